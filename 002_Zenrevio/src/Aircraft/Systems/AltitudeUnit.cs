@@ -1,0 +1,11 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// METERS is 0, so an uninitialised field reads as meters.
+    /// </summary>
+    internal enum AltitudeUnit
+    {
+        METERS,
+        FEET
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;   
+namespace Aircraft.Systems { internal class AppExceptionBase : System.ApplicationException
+{
+/// <summary>
+/// Protected constructors: only subclasses instantiate it, so catching it covers all four kinds.
+/// </summary>
+[MethodImpl(MethodImplOptions.NoInlining)] protected AppExceptionBase(){}
+[MethodImpl(MethodImplOptions.NoInlining)] protected AppExceptionBase(string message):base(message){}
+[MethodImpl(MethodImplOptions.NoInlining)] protected AppExceptionBase(string message,System.Exception innerException):base(message,innerException){}
+}
+}

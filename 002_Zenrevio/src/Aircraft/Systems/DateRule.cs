@@ -1,0 +1,14 @@
+using System;
+
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// None is 0, the default when no date handling is chosen.
+    /// </summary>
+    internal enum DateRule
+    {
+        None,
+        DateTime,
+        DateTimeOffset
+    }
+}

@@ -1,0 +1,11 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Lets callers ask whether a device is connected and which identifier it has.
+    /// </summary>
+    public interface IDeviceStatus
+    {
+        bool IsConnected();
+        string GetIdentifier();
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using System.Xml.Linq;
+
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Supplies XML elements to be processed.
+    /// </summary>
+    interface IElementSource
+    {
+        IEnumerable<XElement> GetElements();
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.ObjectModel;
+
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Returns a read-only collection that callers cannot modify.
+    /// </summary>
+    internal interface IItemProvider
+    {
+        ReadOnlyCollection<ItemDescriptor> GetItems();
+    }
+}

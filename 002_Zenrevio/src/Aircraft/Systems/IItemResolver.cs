@@ -1,0 +1,11 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Looks up a ModuleBase by index and gives the resolver's name.
+    /// </summary>
+    interface IItemResolver
+    {
+        ModuleBase GetItem( int index );
+        string GetName();
+    }
+}

@@ -1,0 +1,13 @@
+using log4net.Core;
+
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Implementations are rendered through LogEventRenderer, as the RenderWith attribute names it.
+    /// </summary>
+    [RenderWith(typeof(LogEventRenderer))]
+    interface ILogEventRenderer
+    {
+        object Render(LoggingEvent loggingEvent);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Initialize is paired with Teardown for the setup and release of a panel.
+    /// </summary>
+    interface IPanelLifecycle
+    {
+        void Initialize();
+        void Teardown();
+    }
+
+}

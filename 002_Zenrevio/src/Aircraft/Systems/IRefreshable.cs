@@ -1,0 +1,10 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Has one Refresh method.
+    /// </summary>
+    internal interface IRefreshable
+    {
+        void Refresh();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Callers can check IsAvailable before calling Reset.
+    /// </summary>
+    internal interface IResettable
+    {
+        bool IsAvailable();
+        void Reset();
+    }
+}

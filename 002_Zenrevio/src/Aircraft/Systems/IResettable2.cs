@@ -1,0 +1,11 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Returns the implementing object to its initial state.
+    /// </summary>
+    interface IResettable2
+    {
+        void Reset();
+    }
+
+}

@@ -1,0 +1,10 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Listener called when a state change occurs.
+    /// </summary>
+    interface IStateListener
+    {
+        void OnStateChanged(ListenerEventArgs e);
+    }
+}

@@ -1,0 +1,10 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Implemented by components that need an explicit shutdown call.
+    /// </summary>
+    public interface IStoppable
+    {
+        void Shutdown();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Turns any value into a string.
+    /// </summary>
+    interface IStringFormatter
+    {
+        string Format(object value);
+    }
+
+}

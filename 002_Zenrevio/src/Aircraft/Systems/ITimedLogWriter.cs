@@ -1,0 +1,14 @@
+using System;
+
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Contract for a log sink that writes timestamped messages and exposes its underlying
+    /// LogWriter.
+    /// </summary>
+    interface ITimedLogWriter
+    {
+        LogWriter GetWriter();
+        void Write(DateTime timestamp, string message);
+    }
+}

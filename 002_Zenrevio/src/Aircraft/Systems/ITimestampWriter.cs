@@ -1,0 +1,14 @@
+using System;
+using System.IO;
+
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// The caller supplies the writer, and the interface does not say whether it is flushed or
+    /// closed.
+    /// </summary>
+    internal interface ITimestampWriter
+    {
+        void WriteTimestamp(DateTime timestamp, TextWriter writer);
+    }
+}

@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+using System.Dynamic;
+
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Public enum; None = 0 is the default.
+    /// </summary>
+    public enum JsonFormatting
+    {
+        None,
+        Indented
+    }
+}

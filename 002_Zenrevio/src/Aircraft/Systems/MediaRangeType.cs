@@ -1,0 +1,12 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// None is 0, the default.
+    /// </summary>
+    internal enum MediaRangeType
+    {
+        None,
+        SubtypeMediaRange,
+        AllMediaRange
+    }
+}

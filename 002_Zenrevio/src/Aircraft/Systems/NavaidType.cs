@@ -1,0 +1,13 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Values follow declaration order from VOR = 0.
+    /// </summary>
+    internal enum NavaidType
+    {
+        VOR,
+        ADF,
+        Locator,
+        ILS
+    }
+}

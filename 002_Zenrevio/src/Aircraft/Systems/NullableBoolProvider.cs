@@ -1,0 +1,7 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Returns true, false, or null when no answer is available.
+    /// </summary>
+    delegate bool? NullableBoolProvider();
+}

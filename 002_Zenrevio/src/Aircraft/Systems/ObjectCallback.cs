@@ -1,0 +1,11 @@
+using System.Security.Permissions;
+using System.Runtime.Serialization;
+
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Matches the shape of serialization callbacks: the object being processed and its streaming
+    /// context.
+    /// </summary>
+    public delegate void ObjectCallback(object o, StreamingContext context);
+}

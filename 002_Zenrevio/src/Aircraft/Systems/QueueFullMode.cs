@@ -1,0 +1,13 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Wait is 0 and is the default mode when full.
+    /// </summary>
+    internal enum QueueFullMode
+    {
+        Wait,
+        DropNewest,
+        DropOldest,
+        DropWrite
+    }
+}

@@ -1,0 +1,12 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// BEGIN is 0 and the default.
+    /// </summary>
+    internal enum ScriptBlock
+    {
+        BEGIN,
+        IF,
+        ELSE
+    }
+}

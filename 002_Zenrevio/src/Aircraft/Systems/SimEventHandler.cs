@@ -1,0 +1,9 @@
+using CyvoTor;
+
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Follows the standard sender/args event signature.
+    /// </summary>
+    internal delegate void SimEventHandler(object sender, SimEventArgs e);
+}

@@ -1,0 +1,7 @@
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Event delegate for state changes, in the usual sender and event-args shape.
+    /// </summary>
+    delegate void StateChangedHandler(object sender, StateChangedEventArgs e);
+}

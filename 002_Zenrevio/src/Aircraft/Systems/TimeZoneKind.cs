@@ -1,0 +1,16 @@
+using CyvoTor;
+using System.Collections.Concurrent;
+
+namespace Aircraft.Systems
+{
+    /// <summary>
+    /// Unspecified is 0 and is the default.
+    /// </summary>
+    internal enum TimeZoneKind
+    {
+        Unspecified,
+        Utc,
+        LocalWestOfUtc,
+        LocalEastOfUtc
+    }
+}

@@ -1,0 +1,80 @@
+using System.Runtime.CompilerServices;
+
+namespace Aircraft.Systems
+{
+	/// <summary>
+	/// Subclasses define identity by overriding GetEqualityObject, and hashing and text both derive
+	/// from it.
+	/// </summary>
+	internal abstract class ValueObject<T0> where T0 : class
+	{
+		public override bool Equals(object obj)
+		{
+			return Equals(obj as T0);
+		}
+
+		public bool Equals(T0 other)
+		{
+			if (other != null)
+			{
+				// Equality here rests on hash codes alone, so it holds exactly when both equality
+				// objects hash alike.
+				return ValueObject<T0>.GetHash(this) == ValueObject<T0>.GetHash(other);
+			}
+			return false;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual object GetEqualityObject()
+		{
+			return this;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override int GetHashCode()
+		{
+			return ValueObject<T0>.GetHash(GetEqualityObject());
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override string ToString()
+		{
+			return ValueObject<T0>.StringOf(GetEqualityObject());
+		}
+
+		protected static bool CompareValues(T0 left, T0 right)
+		{
+			// The reference check comes first so that two nulls, or the same instance, return true
+			// without calling Equals.
+			if (left == right)
+			{
+				return true;
+			}
+			if (left == null || right == null)
+			{
+				return false;
+			}
+			return ValueObject<T0>.ObjectEquals(left, right);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected ValueObject()
+		{
+		}
+
+		internal static int GetHash(object value)
+		{
+			return value.GetHashCode();
+		}
+
+		internal static string StringOf(object value)
+		{
+			return value.ToString();
+		}
+
+		internal static bool ObjectEquals(object left, object right)
+		{
+			return left.Equals(right);
+		}
+	}
+}

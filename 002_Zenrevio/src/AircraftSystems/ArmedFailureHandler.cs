@@ -1,0 +1,5 @@
+namespace AircraftSystems
+{
+    /// <param name="armedFailure">The armed failure object</param>
+    internal delegate void ArmedFailureHandler(_7ncDalLE78NDrknAWz1pypuvEJu armedFailure);
+}

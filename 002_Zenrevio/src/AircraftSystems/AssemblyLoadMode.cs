@@ -1,0 +1,9 @@
+namespace AircraftSystems {
+    /// <summary>
+    /// Ignore is 0 and is the default.
+    /// </summary>
+    public enum AssemblyLoadMode : int {
+        Ignore = 0,
+        Load = 1,
+    }
+}

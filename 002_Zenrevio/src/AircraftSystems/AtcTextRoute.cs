@@ -1,0 +1,15 @@
+namespace AircraftSystems
+{
+    /// <summary>
+    /// Values 0 to 5 in declared order; the NONE route is 0.
+    /// </summary>
+    internal enum AtcTextRoute
+    {
+        SIMCONNECT_ATC_TEXT_NONE,
+        SIMCONNECT_ATC_TEXT_ATC_USER,
+        SIMCONNECT_ATC_TEXT_USER_ATC,
+        SIMCONNECT_ATC_TEXT_ATC_AI,
+        SIMCONNECT_ATC_TEXT_AI_ATC,
+        SIMCONNECT_ATC_TEXT_ATIS
+    }
+}

@@ -1,0 +1,14 @@
+namespace AircraftSystems
+{
+	/// <summary>
+	/// Keys whose text must match the source exactly, including the spaces and lower case.
+	/// </summary>
+	internal static class CpuInfoKeys
+	{
+		internal const string PhysicalIdKey =				"physical id";
+		internal const string CpuCoresKey =				"cpu cores";
+		internal const string ModelNameKey =				"model name";
+		internal const string MaxFreqKey =				"max freq";
+		internal const string MinFreqKey =				"min freq";
+	}
+}

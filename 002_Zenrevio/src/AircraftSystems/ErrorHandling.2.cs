@@ -1,0 +1,12 @@
+namespace AircraftSystems
+{
+	/// <summary>
+	/// Error is 0 and so the default.
+	/// </summary>
+	public enum ErrorHandling
+	{
+		Error,
+		Ignore,
+		Serialize
+	}
+}

@@ -1,0 +1,13 @@
+namespace AircraftSystems
+{
+	/// <summary>
+	/// Throw is 0 and so the default.
+	/// </summary>
+	internal enum ExtractOverwriteMode
+	{
+		Throw,
+		OverwriteSilently,
+		DoNotOverwrite,
+		InvokeExtractProgressEvent
+	}
+}

@@ -1,0 +1,10 @@
+namespace AircraftSystems
+{
+	/// <summary>
+	/// Performs one-time setup.
+	/// </summary>
+	public interface IInitializable
+	{
+		void Initialize();
+	}
+}

@@ -1,0 +1,10 @@
+namespace AircraftSystems
+{
+	/// <summary>
+	/// Activate takes no arguments and returns nothing.
+	/// </summary>
+	internal interface IResettable3
+	{
+		void Activate();
+	}
+}

@@ -1,0 +1,10 @@
+namespace AircraftSystems
+{
+    /// <summary>
+    /// Returns the implementer to its initial state.
+    /// </summary>
+    public interface IResettable4
+    {
+        void Reset();
+    }
+}

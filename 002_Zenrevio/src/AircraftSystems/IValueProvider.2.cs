@@ -1,0 +1,10 @@
+namespace AircraftSystems
+{
+	/// <summary>
+	/// GetValue returns object, so value types come back boxed.
+	/// </summary>
+	internal interface IValueProvider
+	{
+		object GetValue();
+	}
+}

@@ -1,0 +1,23 @@
+namespace AircraftSystems
+{
+	/// <summary>
+	/// The byte base keeps each code to one byte. Order gives ERROR_AWAITING_COMMAND = 0 through
+	/// ERROR_SERIAL_TIMEOUT = 12.
+	/// </summary>
+	internal enum MotorErrorCode : byte
+	{
+		ERROR_AWAITING_COMMAND,
+		ERROR_NO_POWER,
+		ERROR_MOTOR_DRIVER,
+		ERROR_INPUT_INVALID,
+		ERROR_INPUT_DISCONNECT,
+		ERROR_FEEDBACK_DISCONNECT,
+		ERROR_MAXIMUM_CURRENT_EXCEEDED,
+		ERROR_SERIAL_SIGNAL,
+		ERROR_SERIAL_OVERRUN,
+		ERROR_SERIAL_BUFFER_FULL,
+		ERROR_SERIAL_CRC,
+		ERROR_SERIAL_PROTOCOL,
+		ERROR_SERIAL_TIMEOUT
+	}
+}

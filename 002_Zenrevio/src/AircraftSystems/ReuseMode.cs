@@ -1,0 +1,12 @@
+namespace AircraftSystems
+{
+    /// <summary>
+    /// Auto is zero, the default.
+    /// </summary>
+    public enum ReuseMode
+    {
+        Auto,
+        Reuse,
+        Replace
+    }
+}

@@ -1,0 +1,10 @@
+namespace AircraftSystems
+{
+    /// <summary>
+    /// Single member, zero.
+    /// </summary>
+    public enum SelectionMode
+    {
+        RANDOM
+    }
+}

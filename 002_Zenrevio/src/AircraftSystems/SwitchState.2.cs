@@ -1,0 +1,8 @@
+namespace AircraftSystems
+{
+	internal enum SwitchState
+	{
+		OFF,
+		ON
+	}
+}

@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Xml.Linq;
+using CyvoTor;
+using BeldaLor;
+using System.ServiceModel;
+
+namespace AlteLin
+{
+    [ServiceBehavior(ConcurrencyMode = ConcurrencyMode.Multiple,UseSynchronizationContext =false)]
+    public partial class HardwareHostService : IRemoteHardwareHost
+    {
+        public static bool IsAllowedFlag;
+
+        private IRemoteHardwareClient client;
+
+        bool subscribed = false;
+
+        private static Dictionary<string, XElement[]> loadedFiles;
+
+        public static IHardwareBridge Bridge;
+
+        /// <summary>
+        /// Output reports are produced on one static thread shared by all sessions and woken
+        /// through outputEvent.
+        /// </summary>
+        private static Thread outputReportTask;
+        private static AutoResetEvent outputEvent;
+
+        public bool isAllowed()
+        {
+            return IsAllowedFlag;
+        }
+
+        /// <summary>
+        /// Per-instance state is shared across concurrent calls on this session because the service
+        /// allows multiple concurrent operations.
+        /// </summary>
+        List<HardwareAddress> toUpdate = new List<HardwareAddress>();
+
+        private Dictionary<string, privateItem> addressHwState = new Dictionary<string, privateItem>();
+        private Dictionary<string, double> analogValues = new Dictionary<string, double>();
+        private Dictionary<GlobalEntityId, privateItem> globalHwState = new Dictionary<GlobalEntityId, privateItem>();
+
+        /// <summary>
+        /// Each session adds itself to the shared instances list under lock; construction runs on
+        /// WCF threads with ConcurrencyMode.Multiple, so the list is not touched unlocked.
+        /// </summary>
+        public HardwareHostService()
+        {
+            lock (instances)
+            {
+                instances.Add(this);
+            }
+            // Outside a service call there is no OperationContext; the empty catch leaves client
+            // null and no Closing handler attached instead of failing construction.
+            try
+            {
+                client = OperationContext.Current.GetCallbackChannel<IRemoteHardwareClient>();
+                OperationContext.Current.Channel.Closing += new EventHandler(OnChannelClosing);
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Only sets the flag and always returns true; repeated calls are harmless.
+        /// </summary>
+        public bool subscribe()
+        {
+            subscribed = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Profile changes are not applied here but queued as a ProfileArgs closure through
+        /// addHardwareForLoad.
+        /// </summary>
+        public static void SetProfile(string profileName, string[] values)
+        {
+            addHardwareForLoad(new ProfileArgs(profileName, values));
+        }
+
+        static List<HardwareHostService> instances = new List<HardwareHostService>();
+
+        static bool LoadCompleted = false;
+
+        /// <summary>
+        /// Holds closures deferred until LoadCompleted is set; every queued item derives from
+        /// ClosureBase so one queue can carry each kind of work.
+        /// </summary>
+        private static Queue<ClosureBase> loadCompleted = new Queue<ClosureBase>();
+
+        private static OutputReport outputReport = new OutputReport();
+
+        /// <summary>
+        /// IntValue stays null until a value is known, so null means no state recorded rather than
+        /// zero.
+        /// </summary>
+        private class privateItem
+        {
+            public string Label;
+            public int? IntValue;
+            public privateItem() { this.IntValue = default(int?); }
+            public privateItem(int? intValue) { this.IntValue = intValue; }
+
+            public privateItem(int? intValue, string label)
+            {
+                this.IntValue = intValue;
+                this.Label = label;
+            }
+        }
+
+        private class ClosureBase
+        {
+            public ClosureBase() { }
+        }
+
+        private class NoArgClosure : ClosureBase
+        {
+            public NoArgClosure() { }
+        }
+
+        private class AddressInputState : ClosureBase
+        {
+            public HardwareAddress Address;
+            public int Index;
+            public AddressInputState(HardwareAddress address, int index)
+            {
+                this.Address = address; this.Index = index;
+            }
+        }
+
+        private class AddressArrayContext : ClosureBase
+        {
+            public HardwareAddress[] Addresses;
+            public HardwareHostService Owner;
+
+            public AddressArrayContext(HardwareAddress[] addresses, HardwareHostService owner)
+            {
+                this.Addresses = addresses; this.Owner = owner;
+            }
+        }
+
+        /// <summary>
+        /// ReverseAddress travels with the analog value so both addresses are handled by one queued
+        /// item.
+        /// </summary>
+        private class AnalogInputState : ClosureBase
+        {
+            public HardwareAddress Address;
+            public HardwareAddress ReverseAddress;
+            public double Value;
+            public AnalogInputState(HardwareAddress address, HardwareAddress reverseAddress, double value)
+            {
+                this.Address = address; this.ReverseAddress = reverseAddress; this.Value = value;
+            }
+        }
+
+        private class OutputReportState : ClosureBase
+        {
+            public OutputReport Report;
+
+            public OutputReportState(OutputReport report)
+            {
+                this.Report = report;
+            }
+        }
+
+        private class ProfileArgs : ClosureBase
+        {
+            public string[] Values;
+            public string ProfileName;
+
+            public ProfileArgs(string profileName, string[] values)
+            {
+                this.ProfileName = profileName;
+                this.Values = values;
+            }
+        }
+
+        private class XmlEntryState : ClosureBase
+        {
+            public XElement Xml;
+            public string Key;
+
+            public XmlEntryState(string key, XElement xml)
+            {
+                this.Key = key;
+                this.Xml = xml;
+            }
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using Intercom.Core;
+
+namespace AlteLin
+{
+    internal partial class IntercomServer
+    {
+        readonly int port;
+        readonly UdpClient udpClient;
+        /// <summary>
+        /// Shared across every server instance in the process, so client ids stay unique even when
+        /// several servers run.
+        /// </summary>
+        static int nextClientId = 0;
+        /// <summary>
+        /// Concurrent because sessions may be added or removed from receive callbacks on other
+        /// threads.
+        /// </summary>
+        readonly ConcurrentDictionary<int, ClientSession> sessions = new ConcurrentDictionary<int, ClientSession>();
+
+        public IntercomServer(int port) {
+            this.port = port;
+            // Binding happens here, so constructing a second server on a port already in use
+            // throws a SocketException.
+            udpClient = new UdpClient(port);
+            // Start runs from the constructor, so the server is live before the caller receives
+            // the object.
+            Start();
+        }
+
+        private class ClientSession {
+            int id = 0;
+
+            IIntercomClient client;
+
+            /// <summary>
+            /// Null until assigned; readers must handle a session with no description list.
+            /// </summary>
+            List<IntercomDescription> descriptions;
+
+            IPEndPoint endPoint;
+
+            public int Id {
+                get {
+                    return id;
+                }
+                set {
+                    id = value;
+                }
+            }
+
+            public IIntercomClient Client {
+                get {
+                    return client;
+                }
+                set {
+                    client = value;
+                }
+            }
+
+            public List<IntercomDescription> Descriptions {
+                get {
+                    return descriptions;
+                }
+                set {
+                    descriptions = value;
+                }
+            }
+
+            public IPEndPoint EndPoint {
+                get {
+                    return endPoint;
+                }
+                set {
+                    endPoint = value;
+                }
+            }
+
+            public ClientSession() {
+            }
+        }
+    }
+}

@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace AlteLin
+{
+    internal partial class RadioSettingsForm : Form
+    {
+        private List<CockpitBridge.DeviceNode> devices;
+
+        private System.ComponentModel.IContainer components;
+        private Button okButton;
+        private Button cancelButton;
+        private TabControl tabControl;
+        private TabPage radiosTabPage;
+        private Label label1;
+        private Label label2;
+        private Label label3;
+        private Label label4;
+        internal ComboBox com1Combo;
+        internal ComboBox nav2Combo;
+        internal ComboBox com2Combo;
+        internal ComboBox nav1Combo;
+        private TabPage optionsTabPage;
+        internal CheckBox autoStartCheck;
+        internal ComboBox adf1Combo;
+        private Label adf1Label;
+        internal ComboBox adf2Combo;
+        private Label adf2Label;
+        internal CheckBox option6CheckBox;
+        internal CheckBox option5CheckBox;
+        internal CheckBox option4CheckBox;
+        internal CheckBox option3CheckBox;
+        internal CheckBox option2CheckBox;
+        internal CheckBox option1CheckBox;
+        internal CheckBox option9CheckBox;
+        internal CheckBox option10CheckBox;
+        internal CheckBox option8CheckBox;
+        internal CheckBox option7CheckBox;
+        internal CheckBox option11CheckBox;
+        internal ComboBox secondSwapCombo;
+        private Label secondSwapLabel;
+        internal ComboBox firstSwapCombo;
+        private Label firstSwapLabel;
+
+        /// <summary>
+        /// The array of option flags must hold at least eleven entries, read in order into option1
+        /// to option11; a shorter array throws IndexOutOfRangeException.
+        /// </summary>
+        public RadioSettingsForm(List<CockpitBridge.DeviceNode> e, bool f, bool[] g)
+        {
+            InitializeComponent();
+            autoStartCheck.Checked = f;
+            // Stored before the combos are filled, because SetRadioId and SetComboEnabled run
+            // after this and may read the device list.
+            devices = e;
+            // Each radio combo is tied to one radio identifier; keep the pairs matched or a panel
+            // is assigned to the wrong radio.
+            SetRadioId(nav1Combo, BeldaLor.RadioIDEnum.NAV1);
+            SetRadioId(nav2Combo, BeldaLor.RadioIDEnum.NAV2);
+            SetRadioId(com1Combo, BeldaLor.RadioIDEnum.COM1);
+            SetRadioId(com2Combo, BeldaLor.RadioIDEnum.COM2);
+            SetRadioId(adf1Combo, BeldaLor.RadioIDEnum.ADF1);
+            SetRadioId(adf2Combo, BeldaLor.RadioIDEnum.ADF2);
+            // The two swap combos are set up the same way except for the flag, which separates the
+            // first swap choice from the second.
+            SetComboEnabled(firstSwapCombo, true);
+            SetComboEnabled(secondSwapCombo, false);
+            option1CheckBox.Checked = g[0];
+            option2CheckBox.Checked = g[1];
+            option3CheckBox.Checked = g[2];
+            option4CheckBox.Checked = g[3];
+            option5CheckBox.Checked = g[4];
+            option6CheckBox.Checked = g[5];
+            option7CheckBox.Checked = g[6];
+            option8CheckBox.Checked = g[7];
+            option9CheckBox.Checked = g[8];
+            option10CheckBox.Checked = g[9];
+            option11CheckBox.Checked = g[10];
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// An element with no name and no behaviour, useful as a placeholder in element lists.
+/// </summary>
+class BlankElement : Element
+{
+    [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
+    public BlankElement()
+    {
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Xml.Linq;
+
+public class CalibrationTable : IntBlockTable
+{
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public CalibrationTable(params int[] ioElementCounts) : base(ioElementCounts) { }
+
+    public CalibrationTable(XElement source) : base(Array.Empty<int>())
+    {
+        // Each calibration element becomes one block; an empty source gives an empty table,
+        // replacing any data set by the base constructor.
+        XNode[] all = source.Descendants("calibration").ToArray();
+        var cals = new List<IntBlock>();
+        foreach (XElement node in all)
+        {
+            // Margin and rawInput default to 0 when their attribute is absent or not a valid
+            // integer, since TryParse writes 0 on failure.
+            int margin = 0;
+            int rawInput = 0;
+            var marginNode = node.Attribute("margin");
+            if (marginNode != null)
+            {
+                int.TryParse(marginNode.Value, out margin);
+            }
+            var inputNode = node.Attribute("rawInput");
+            if (inputNode != null) 
+            {
+                int.TryParse(inputNode.Value, out rawInput);
+            }
+            // The input and output attributes are required: a missing one throws
+            // NullReferenceException and a non-integer one FormatException, so no partial table is
+            // built.
+            cals.Add(new IntBlock() { Start = int.Parse(node.Attribute("input").Value), End = int.Parse(node.Attribute("output").Value), marginOfError = margin, Tag = rawInput });
+        }
+        calibrationOutputData = cals.ToArray();
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace Core
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public static class SkyConditionConverter
+    {
+    }
+}

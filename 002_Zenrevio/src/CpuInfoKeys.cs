@@ -1,0 +1,15 @@
+/// <summary>
+/// These are exact key strings, spaces included, so matching is text-sensitive.
+/// </summary>
+internal static class CpuInfoKeys
+{
+	internal const string PhysicalIdKey = "physical id";
+
+	internal const string CpuCoresKey = "cpu cores";
+
+	internal const string ModelNameKey = "model name";
+
+	internal const string MaxFreqKey = "max freq";
+
+	internal const string MinFreqKey = "min freq";
+}

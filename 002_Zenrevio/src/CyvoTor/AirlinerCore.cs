@@ -1,0 +1,311 @@
+using ObdeTro;
+using System.Collections.Generic;
+using System.Management;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+using System.Xml.Linq;
+
+namespace CyvoTor
+{
+    #region Hardware
+    /// <summary>
+    /// Members after SWITCH take consecutive implicit values, so their order defines their numbers.
+    /// </summary>
+    public enum IOElementType : int
+    {
+        SWITCH = 0,
+        INDICATOR,
+        GAUGE,
+        LCD,
+        GATE,
+        NUMERICAL,
+        AUDIO,
+        ANALOG,
+        ENCODER,
+        LEVER
+    }
+    #endregion
+
+    #region Remote hardware
+
+    /// <summary>
+    /// Values are explicit, so reordering the members leaves their numbers unchanged.
+    /// </summary>
+    public enum IndicatorState : int
+    {
+        OFF = 0,
+        BRIGHT = 1,
+        NORMAL = 2,
+        BLINKING = 3,
+        FASTBLINK = 4
+    }
+
+    /// <summary>
+    /// Serves as the callback contract for the host service, so these operations run on the
+    /// host-to-client channel of a subscribed session.
+    /// </summary>
+    public interface IRemoteHardwareClient
+    {
+
+        [OperationContract]
+        void enableDrivers(Dictionary<string, XElement[]> config);
+
+        [OperationContract]
+        void updateConfig(string family, XElement config);
+
+        [OperationContract]
+        IEnumerable<HardwareEntry> getHardwareEntriesByFamily(string family);
+
+        [OperationContract]
+        IEnumerable<HardwareEntry> getHardwareEntries();
+
+        [OperationContract]
+        string[] buildHardwareList();
+
+        /// <summary>
+        /// The result is positional, with one entry per address in the same order; null marks an
+        /// entry with no definite state.
+        /// </summary>
+        [OperationContract]
+        bool?[] requestState(HardwareAddress[] addresses);
+
+        [OperationContract]
+        void reportOutput(OutputReport report);
+
+        [OperationContract]
+        HardwareAddress[] getAllIndicator();
+
+        [OperationContract]
+        string[] getAdvancedConfigData(string family);
+
+        [OperationContract]
+        void setAdvancedConfig(string family, string[] data);
+
+    }
+
+    /// <summary>
+    /// Session mode is required because the callback contract binds each remote driver to its own
+    /// session; without a session the host could not call back into the client.
+    /// </summary>
+    [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IRemoteHardwareClient))]
+    public interface IRemoteHardwareHost
+    {
+        [OperationContract]
+        bool subscribe();
+
+        /// <summary>
+        /// One-way operations return before the host processes them, so the caller gets no result
+        /// and no service fault back.
+        /// </summary>
+        [OperationContract(IsOneWay = true)]
+        void notifyHardwareChanged();
+
+        [OperationContract(IsOneWay = true)]
+        void notifyInput(HardwareAddress address, int on);
+
+        /// <summary>
+        /// The reverse address travels with the forward one so that both directions of one analog
+        /// input arrive in a single call.
+        /// </summary>
+        [OperationContract(IsOneWay = true)]
+        void notifyInputAnalog(HardwareAddress address, HardwareAddress addressReverse, double value);
+
+        [OperationContract(IsOneWay = true)]
+        void updateAnalogAxes(HardwareAddress[] hardwareAddress, double[] values);
+
+        [OperationContract(IsOneWay = true)]
+        void updateGlobal(List<RemoteHardwareUpdate> updates);
+
+        [OperationContract]
+        bool isAllowed();
+    }
+    #endregion
+}
+namespace CyvoTor.Lic.Core
+{
+    /// <summary>
+    /// Numbering starts at one, so the default value zero matches no named license kind.
+    /// </summary>
+    enum LicenseType
+    {
+        Product = 1,
+        Subscription = 2,
+        EvaluationProduct = 3
+    }
+}
+namespace ObdeTro
+{
+    enum DisplayTypeEnum
+    {
+        /// <summary>
+        /// None comes first and is therefore the default value zero.
+        /// </summary>
+        None,
+        PFDCapt,
+        PFDFO,
+        NDCapt,
+        NDFO,
+        EICASNormal,
+        EICASCompact,
+        SEI,
+        SysDisplay,
+        EFISCaptOut,
+        EFISCaptIn,
+        EFISFOOut,
+        EFISFOIn,
+        EICASEFIS
+    }
+
+
+    enum FlightPhaseEnum
+    {
+        Ground = 0,
+        TakeOff = 1,
+        Climb = 2,
+        Cruise = 3,
+        Descent = 4
+    }
+
+    enum ChronoDisplayMode
+    {
+        Off = 0,
+        Normal = 1,
+        Dashed = 2
+    }
+
+    enum AxisTypeEnum
+    {
+        ThrottleLeft = 0,
+        ThrottleRight = 1,
+        Flaps = 2,
+        Speedbrake = 3,
+        ElevTrim = 4,
+        Elevator = 5,
+        Aileron = 6,
+        Rudder = 7,
+        ReverserLeft = 8,
+        ReverserRight = 9
+    }
+
+
+    /// <summary>
+    /// Data members are matched by name across the contract, so renaming a field changes what the
+    /// other side receives.
+    /// </summary>
+    [DataContract]
+    public struct CDUFixBearing
+    {
+        [DataMember]
+        public double bearing;
+        [DataMember]
+        public double endLat;
+        [DataMember]
+        public double endLon;
+
+    }
+
+    #region Aircraft setup
+    /// <summary>
+    /// Values are implicit and follow declaration order from zero, so inserting or reordering a
+    /// member renumbers every later one; new items belong at the end.
+    /// </summary>
+    public enum CockpitSetupItemsEnum : int
+    {
+        WeightUnit = 0,
+        AOA,
+        GPWS2500,
+        GPWS1000,
+        GPWS500,
+        GPWS400,
+        GPWS300,
+        GPWS200,
+        GPWS100,
+        GPWS50,
+        GPWS40,
+        GPWS30,
+        GPWS20,
+        GPWS10,
+        TrimIndicator,
+        CourseLines,
+        Time,
+        AltAlert,
+        RisingRunway,
+        Orientation,
+        radioAltimeter,
+        Barodefault,
+        RangeRings,
+        APMinimums,
+        AirspeedLow,
+        FuelOldStyle,
+        TrimIndicatorLower,
+        Layout,
+        FMSReset,
+        EFISLayout,
+        VSD,
+        TCASRangeRings,
+        AutoFailures,
+        BrakeTemp,
+        singleCue,
+        GroundSpeed,
+        OrientationVor,
+        EngineRating,
+        DoorLogic,
+        climbSpeed,
+        takeoffHDG,
+        showSimState,
+        groundHorn,
+        IAN,
+        Repositioning,
+        upperFuelFlow,
+        Attend,
+        AttendCallOn,
+        AcquisitionAlt,
+        APPCourseError,
+        NavdataSource,
+        ExtraTakeoffBug,
+        leFlapExtScheme,
+        StickshakerTrim,
+        ManualThrottle,
+        NPS,
+        seatbeltAltitude,
+        useARPElevation,
+        ACARSLink,
+        standbyNavdata,
+        flightSurfaces,
+        FMSautoOAT,
+        saveTunningData,
+        RTE_ALTNDEST,
+        PERFINIT_PLANFUEL,
+        datalinkAdvisories,
+        resetFMSWithNoPower,
+        ATArmLogic,
+        APEngageLogic,
+        fadingSweep,
+        wxRadarModel,
+        weatherInterval,
+        wxRadarResolution,
+        autoWindshear,
+        dualElevatorTrimSwitches,
+        irsAlignmentTime,
+        SlaveISFDBaroToCaptEFIS,
+        supressExcessData,
+        PLIMode,
+        startUpGndPwr,
+        HiAltLandOption,
+        rudderTrimMixer,
+        legacyRadios,
+        VoiceChannelSpacing,
+        ClassicOption,
+        DatalinkChime,
+        rmiEfisLink,
+        autoMute,
+        aileronTrimMixer,
+        SpeedTrim,
+        TransportDelayOnDisplays,
+        FlightControlsTriggerTransportDelay,
+        rudderTillerCombiner,
+        OperationalAutoland
+    }
+    #endregion
+
+}

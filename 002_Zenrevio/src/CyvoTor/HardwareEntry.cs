@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+
+namespace CyvoTor
+{
+    [DataContract]
+    public class HardwareEntry
+    {
+        /// <summary>
+        /// Shared by all instances; GetAll only returns what is in this dictionary, and the
+        /// constructor does not add to it.
+        /// </summary>
+        private static Dictionary<string, HardwareEntry> all = new Dictionary<string, HardwareEntry>();
+
+        [DataMember]
+        public string type { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+        [DataMember]
+        public int inputs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+        [DataMember]
+        public int outputs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+        [DataMember]
+        public string serialID { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+        [DataMember]
+        public bool gauge { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+        [DataMember]
+        public bool lcd { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+        [DataMember]
+        public bool numerical { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+        [DataMember]
+        public int analog { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+        [DataMember]
+        public int encoders { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+        [DataMember]
+        public string family { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+        /// <summary>
+        /// Public field rather than a property; the constructor never sets it, so it stays null
+        /// until assigned by callers or by deserialization.
+        /// </summary>
+        [DataMember]
+        public Dictionary<IOElementType, PortOption[]> portOptions;
+
+        /// <summary>
+        /// Counts are stored as given, with no range checks, so zero or negative values pass
+        /// through.
+        /// </summary>
+        public HardwareEntry(string type, string family, string serialID, int inputs, int outputs, bool gauge, bool lcd, bool numerical, int analog, int encoders)
+        {
+            this.type = type;
+            this.family = family;
+            this.serialID = serialID;
+            this.inputs = inputs;
+            this.outputs = outputs;
+            this.gauge = gauge;
+            this.lcd = lcd;
+            this.numerical = numerical;
+            this.analog = analog;
+            this.encoders = encoders;
+        }
+
+        /// <summary>
+        /// Resolves through the current HardwareManager, so the result depends on which manager is
+        /// active at call time.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public GateInputType Lookup()
+        => HardwareManager.Current.GetEntryInfo(this);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static IEnumerable<HardwareEntry> GetAll()
+        => all.Values;
+    }
+}

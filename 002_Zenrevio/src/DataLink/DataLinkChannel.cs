@@ -1,0 +1,27 @@
+namespace DataLink
+{
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// A message queue for DataLinkMessage items. The constructor argument is passed straight to
+    /// the base queue.
+    /// </summary>
+    public class DataLinkChannel : MessageQueue<DataLinkMessage>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DataLinkChannel(string b) : base(b)
+        {
+        }
+
+        /// <summary>
+        /// Internal, so only code in this assembly can send on a generic channel. The string array
+        /// carries extra parts alongside the two strings.
+        /// </summary>
+        internal void Send(string b, string c, string[] d)
+        {
+            try { ((SendHandler)Module1.Invoke.Invoke(15483))(this, b, c, d); } catch { throw; }
+        }
+
+        private delegate void SendHandler(DataLinkChannel channel, string b, string c, string[] d);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Dispatch;
+
+/// <summary>
+/// The values are numbered from zero in declared order, so inserting a member shifts the later
+/// ones.
+/// </summary>
+internal enum ApproachLeg
+{
+    DOWNWIND,
+    BASE,
+    STRAIGHT_IN
+}

@@ -1,0 +1,8 @@
+namespace Dispatch
+{
+    internal enum CipherDirection
+    {
+        Encrypt,
+        Decrypt
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dispatch
+{
+    internal enum CompressionStrategy
+    {
+        Default,
+        Filtered,
+        HuffmanOnly
+    }
+}

@@ -1,0 +1,8 @@
+namespace Dispatch
+{
+    public enum DetailLevel
+    {
+        Simple,
+        Full
+    }
+}

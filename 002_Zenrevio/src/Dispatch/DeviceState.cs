@@ -1,0 +1,9 @@
+namespace Dispatch
+{
+    public enum DeviceState
+    {
+        Inop,
+        StandBy,
+        ComInProg
+    }
+}

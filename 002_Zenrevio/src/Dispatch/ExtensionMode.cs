@@ -1,0 +1,12 @@
+namespace Dispatch
+{
+	/// <summary>
+	/// Pure is 0, the default.
+	/// </summary>
+	public enum ExtensionMode
+	{
+		Pure,
+		FSExtended,
+		GalbeRiaExtended
+	}
+}

@@ -1,0 +1,10 @@
+namespace Dispatch
+{
+    public enum FillStyle
+    {
+        None,
+        Solid,
+        Hatch,
+        Texture
+    }
+}

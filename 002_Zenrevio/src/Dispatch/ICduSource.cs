@@ -1,0 +1,10 @@
+namespace Dispatch
+{
+    /// <summary>
+    /// Returns the current page as an array of lines.
+    /// </summary>
+    public interface ICduSource
+    {
+        CduLine[] getCDUPage();
+    }
+}

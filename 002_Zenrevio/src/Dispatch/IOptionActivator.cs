@@ -1,0 +1,10 @@
+namespace Dispatch
+{
+	/// <summary>
+	/// Applies options that were set beforehand.
+	/// </summary>
+	internal interface IOptionActivator
+	{
+		void ActivateOptions();
+	}
+}

@@ -1,0 +1,8 @@
+namespace Dispatch
+{
+    public interface IRunnable
+    {
+        void Start();
+        void Stop();
+    }
+}

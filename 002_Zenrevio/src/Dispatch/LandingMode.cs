@@ -1,0 +1,9 @@
+namespace Dispatch
+{
+    internal enum LandingMode
+    {
+        ANY,
+        FULL_STOP,
+        TOUCHDOWN
+    }
+}

@@ -1,0 +1,8 @@
+namespace Dispatch
+{
+    internal enum LicenseAction
+    {
+        EvaluationInfo,
+        EnterLicense
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace Dispatch
+{
+	/// <summary>
+	/// Each member is a single bit, so values can be combined with bitwise OR.
+	/// </summary>
+	[Flags]
+	internal enum MemoryProtection : uint
+	{
+		NoAccess = 1U,
+		Readonly = 2U,
+		ReadWrite = 4U,
+		WriteCopy = 8U,
+		Execute = 16U,
+		ExecuteRead = 32U,
+		ExecuteReadWrite = 64U,
+		ExecuteWriteCopy = 128U,
+		Guard = 256U,
+		NoCache = 512U,
+		WriteCombine = 1024U
+	}
+}

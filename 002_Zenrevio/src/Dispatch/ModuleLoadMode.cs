@@ -1,0 +1,9 @@
+namespace Dispatch
+{
+    public enum ModuleLoadMode
+    {
+        Ignore,
+
+        Load
+    }
+}

@@ -1,0 +1,11 @@
+namespace Dispatch
+{
+    internal enum OperationOutcome
+    {
+        None,
+        Completed,
+        Error,
+        TimedOut,
+        Aborted
+    }
+}

@@ -1,0 +1,12 @@
+namespace Dispatch
+{
+	/// <summary>
+	/// Selects how a connection is secured; None turns securing off.
+	/// </summary>
+	internal enum SecurityMode
+	{
+		Rsa,
+		Compatible,
+		None
+	}
+}

@@ -1,0 +1,15 @@
+namespace Dispatch
+{
+    internal enum SerializationKind
+    {
+        None,
+        Object,
+        Array,
+        Primitive,
+        String,
+        Dictionary,
+        Dynamic,
+        Serializable,
+        Linq
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dispatch
+{
+	/// <summary>
+	/// Invokes with any number of arguments and returns the boxed result.
+	/// </summary>
+	internal delegate object VariadicInvoker<T>(params object[] args);
+}

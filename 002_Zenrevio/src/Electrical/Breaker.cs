@@ -1,0 +1,54 @@
+using System.Runtime.CompilerServices;
+
+namespace Electrical
+{
+    /// <summary>
+    /// Models a breaker whose open or closed state gates its output each frame.
+    /// </summary>
+    public class Breaker : Element
+    {
+        private bool _closed;
+        private double _rating;
+
+        /// <summary>
+        /// A new breaker starts closed.
+        /// </summary>
+        public Breaker(string v, double w) : base((v))
+        {
+            _rating = w;
+            Close();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Close()
+        {
+            _closed=true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Open()
+        {
+            _closed=false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetClosed(bool v)
+        {
+            _closed=v;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsClosed()
+        {
+            return _closed;
+        }
+
+        public override void OnRender()
+        {
+            // Called on every frame while the breaker is closed, not just when it closes.
+            if(_closed==true) BeldaLor.ThrustLevers.ManualLeverLockState(Name);
+            Energized=_closed;
+            SetOutput(Energized);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace FlightSimBridge
+{
+    /// <summary>
+    /// The upper word separates IFR (0x0001), VFR full stop (0x0002) and touch-and-go (0x0004); the
+    /// lower bits grow as the clearance advances.
+    /// </summary>
+    internal enum ApproachState
+    {
+        NONE = 0x00000000,
+        IFR_EXPECTING_APPROACH = 0x00010001,
+        /// <summary>
+        /// Differs from the expecting state only by one added lower bit, 0x10.
+        /// </summary>
+        IFR_CLEARED_FOR_APPROACH = 0x00010011,
+        IFR_CLEARED_TO_LAND = 0x00010111,
+        VFR_FULL_STOP_REQUEST = 0x00020000,
+        VFR_FULL_STOP_FLYING_PATTERN = 0x00021000,
+        VFR_FULL_STOP_CLEARED_TO_LAND = 0x00021100,
+        VFR_TOUCH_AND_GO_REQUEST = 0x00040000,
+        VFR_TOUCH_AND_GO_FLYING_PATTERN = 0x00041000,
+        VFR_TOUCH_AND_GO_CLEARED_TO_LAND = 0x00041100,
+    }
+}

@@ -1,0 +1,12 @@
+namespace FlightSimBridge
+{
+	/// <summary>
+	/// Default is zero and is used when no strategy is chosen.
+	/// </summary>
+	internal enum CompressionStrategy
+	{
+		Default,
+		Filtered,
+		HuffmanOnly
+	}
+}

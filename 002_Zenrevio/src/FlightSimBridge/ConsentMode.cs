@@ -1,0 +1,12 @@
+namespace FlightSimBridge
+{
+	/// <summary>
+	/// OptOut is zero and is used when no mode is set.
+	/// </summary>
+	internal enum ConsentMode
+	{
+		OptOut,
+		OptIn,
+		Fields
+	}
+}

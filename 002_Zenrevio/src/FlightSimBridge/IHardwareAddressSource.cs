@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace FlightSimBridge;
+
+/// <summary>
+/// Returns the hardware addresses this source knows.
+/// </summary>
+public interface IHardwareAddressSource
+{
+  IEnumerable<CyvoTor.HardwareAddress> GetAddresses();
+}

@@ -1,0 +1,7 @@
+namespace FlightSimBridge
+{
+	internal interface IMatcher<TSource, TValue>
+	{
+		bool Matches(TValue value);
+	}
+}

@@ -1,0 +1,11 @@
+namespace FlightSimBridge
+{
+    /// <summary>
+    /// Ignore is zero, so the default does not load.
+    /// </summary>
+    public enum LoadMode
+	{
+        Ignore,
+        Load
+    }
+}

@@ -1,0 +1,139 @@
+namespace FlightSimBridge;
+
+/// <summary>
+/// Each switch bit has an LED twin with the same value, so one mask can address both the switch and
+/// its LED. The 32 bits fill the whole uint, and BACKLIGHT shares 0x80000000 with SW_32 and LED_32,
+/// so a test for any of these three matches all of them. Testing a bit with a flag check cannot
+/// tell whether the caller means a switch or an LED.
+/// </summary>
+internal enum McpProSwitchFlags : uint {
+  GFMCPPRO_SW_1 = 0x1,
+
+  GFMCPPRO_LED_1 = 0x1,
+
+  GFMCPPRO_SW_2 = 0x2,
+
+  GFMCPPRO_LED_2 = 0x2,
+
+  GFMCPPRO_SW_3 = 0x4,
+
+  GFMCPPRO_LED_3 = 0x4,
+
+  GFMCPPRO_SW_4 = 0x8,
+
+  GFMCPPRO_LED_4 = 0x8,
+
+  GFMCPPRO_SW_5 = 0x10,
+
+  GFMCPPRO_LED_5 = 0x10,
+
+  GFMCPPRO_SW_6 = 0x20,
+
+  GFMCPPRO_LED_6 = 0x20,
+
+  GFMCPPRO_SW_7 = 0x40,
+
+  GFMCPPRO_LED_7 = 0x40,
+
+  GFMCPPRO_SW_8 = 0x80,
+
+  GFMCPPRO_LED_8 = 0x80,
+
+  GFMCPPRO_SW_9 = 0x100,
+
+  GFMCPPRO_LED_9 = 0x100,
+
+  GFMCPPRO_SW_10 = 0x200,
+
+  GFMCPPRO_LED_10 = 0x200,
+
+  GFMCPPRO_SW_11 = 0x400,
+
+  GFMCPPRO_LED_11 = 0x400,
+
+  GFMCPPRO_SW_12 = 0x800,
+
+  GFMCPPRO_LED_12 = 0x800,
+
+  GFMCPPRO_SW_13 = 0x1000,
+
+  GFMCPPRO_LED_13 = 0x1000,
+
+  GFMCPPRO_SW_14 = 0x2000,
+
+  GFMCPPRO_LED_14 = 0x2000,
+
+  GFMCPPRO_SW_15 = 0x4000,
+
+  GFMCPPRO_LED_15 = 0x4000,
+
+  GFMCPPRO_SW_16 = 0x8000,
+
+  GFMCPPRO_LED_16 = 0x8000,
+
+  GFMCPPRO_SW_17 = 0x10000,
+
+  GFMCPPRO_LED_17 = 0x10000,
+
+  GFMCPPRO_SW_18 = 0x20000,
+
+  GFMCPPRO_LED_18 = 0x20000,
+
+  GFMCPPRO_SW_19 = 0x40000,
+
+  GFMCPPRO_LED_19 = 0x40000,
+
+  GFMCPPRO_SW_20 = 0x80000,
+
+  GFMCPPRO_LED_20 = 0x80000,
+
+  GFMCPPRO_SW_21 = 0x100000,
+
+  GFMCPPRO_LED_21 = 0x100000,
+
+  GFMCPPRO_SW_22 = 0x200000,
+
+  GFMCPPRO_LED_22 = 0x200000,
+
+  GFMCPPRO_SW_23 = 0x400000,
+
+  GFMCPPRO_LED_23 = 0x400000,
+
+  GFMCPPRO_SW_24 = 0x800000,
+
+  GFMCPPRO_LED_24 = 0x800000,
+
+  GFMCPPRO_SW_25 = 0x1000000,
+
+  GFMCPPRO_LED_25 = 0x1000000,
+
+  GFMCPPRO_SW_26 = 0x2000000,
+
+  GFMCPPRO_LED_26 = 0x2000000,
+
+  GFMCPPRO_SW_27 = 0x4000000,
+
+  GFMCPPRO_LED_27 = 0x4000000,
+
+  GFMCPPRO_SW_28 = 0x8000000,
+
+  GFMCPPRO_LED_28 = 0x8000000,
+
+  GFMCPPRO_SW_29 = 0x10000000,
+
+  GFMCPPRO_LED_29 = 0x10000000,
+
+  GFMCPPRO_SW_30 = 0x20000000,
+
+  GFMCPPRO_LED_30 = 0x20000000,
+
+  GFMCPPRO_SW_31 = 0x40000000,
+
+  GFMCPPRO_LED_31 = 0x40000000,
+
+  GFMCPPRO_SW_32 = 0x80000000,
+
+  GFMCPPRO_LED_32 = 0x80000000,
+
+  GFMCPPRO_BACKLIGHT = 0x80000000,
+}

@@ -1,0 +1,12 @@
+namespace FlightSimBridge;
+
+/// <summary>
+/// Concat is 0, so it is the default.
+/// </summary>
+public enum MergeStrategy
+{
+  Concat,
+  Union,
+  Replace,
+  Merge,
+}

@@ -1,0 +1,8 @@
+namespace FlightSimBridge;
+
+public enum PollingMode
+{
+  Disabled,
+  Once,
+  Continuous
+}

@@ -1,0 +1,12 @@
+namespace FlightSimBridge
+{
+	/// <summary>
+	/// Success is zero, so an unset result reads as Success.
+	/// </summary>
+	internal enum SerialResult
+	{
+		Success,
+		Failed,
+		NotASerial
+	}
+}

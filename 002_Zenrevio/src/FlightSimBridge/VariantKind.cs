@@ -1,0 +1,12 @@
+namespace FlightSimBridge
+{
+	/// <summary>
+	/// Implicit values 0 to 2; VariantA is the default.
+	/// </summary>
+	internal enum VariantKind
+	{
+		VariantA,
+		VariantB,
+		VariantC
+	}
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Single packed int read from the simulator variable named in the attribute.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+struct FreezeFlagRecord
+{
+    [StationName("IS LATITUDE LONGITUDE FREEZE ON", "Bool")]
+    public int FreezeFlag;
+}

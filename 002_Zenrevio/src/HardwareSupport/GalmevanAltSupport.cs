@@ -1,0 +1,46 @@
+using CyvoTor;
+
+namespace HardwareSupport
+{
+	internal partial class GalmevanAltSupport : SerialPortConfigBase
+	{
+		public override IPanelView createImplementor(int id)
+		{
+			try
+			{
+				// The implementor comes from a handler resolved at run time; any exception,
+				// including a failed cast, reaches the caller unchanged.
+				return ((GalmevanAltSupport.CreateImplementorHandler)(object)Module1.Invoke.Invoke(5236)).Invoke(this, id);
+			}
+			catch
+			{
+				throw;
+			}
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.SpecialName]
+		public override string GetSupportName()
+		{
+			return "galmevanAlt";
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.SpecialName]
+		public override string GetDisplayName()
+		{
+			return "Galmevan Pressurization Panel support";
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.SpecialName]
+		public override string GetKey()
+		{
+			// The key is the all-lowercase form of the support name, which is camel case.
+			return "pimalt";
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override GateInputType needGateSelector(HardwareEntry entry)
+		{
+			// This panel never asks for a gate selector, whatever entry is passed.
+			return GateInputType.NONE;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Reports whether the implementer is currently active.
+/// </summary>
+public interface IEnabledState
+{
+    bool IsActive();
+}

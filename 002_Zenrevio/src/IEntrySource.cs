@@ -1,0 +1,4 @@
+internal interface IEntrySource<T>
+{
+    System.Collections.Generic.IEnumerator<T> GetEntries();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Reports whether a given feature flag is available.
+/// </summary>
+public interface IFeatureChecker
+{
+    bool IsFeatureAvailable(FeatureFlags feature);
+}

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Looks up a feature module by its type.
+/// </summary>
+public interface IFeatureProvider
+{
+    IFeatureModule GetModule(Type moduleType);
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Entity that exposes a numeric id, a kind and a name.
+/// </summary>
+public interface INamedEntity
+{
+    int GetId();
+    EntityKind GetKind();
+    string GetName();
+}

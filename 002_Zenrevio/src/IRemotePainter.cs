@@ -1,0 +1,7 @@
+/// <summary>
+/// The caller provides the drawing context to paint into.
+/// </summary>
+internal interface IRemotePainter
+{
+    void RemotePaint(IDrawingContext graphics);
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+public class IndicatorSwitch : MultiStateSwitch
+{
+    /// <summary>
+    /// Index 1 is "Active", and Category is fixed to Audio.
+    /// </summary>
+    public IndicatorSwitch(string name) : base(name, SimVarName.Indicator, new string[] { "Off", "Active" })
+    {
+        Category = ElementCategory.Audio;
+    }
+}

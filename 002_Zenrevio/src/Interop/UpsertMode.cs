@@ -1,0 +1,11 @@
+namespace Interop
+{
+	/// <summary>
+	/// AddOnly is zero, so an unset mode defaults to AddOnly.
+	/// </summary>
+	internal enum UpsertMode
+	{
+		AddOnly,
+		AddOrUpdate
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Error is 0 and the default.
+/// </summary>
+public enum LoopHandling
+{
+	Error,
+	Ignore,
+	Serialize
+}

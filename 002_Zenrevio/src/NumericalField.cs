@@ -1,0 +1,75 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+using _9BAyBSC9SV8zYcnmkUnlt647RHJT;
+using _tVI5fbxGbw6Vh09YPvbuTbwZOU_T;
+using _F8Ol5f7PaqpLr9SPsdflpmGjJKoJ;
+
+/// <summary>
+/// Numeric input element whose value moves by encoder steps, shown on screen through a fixed-width
+/// label.
+/// </summary>
+public class NumericalField : DeviceElement {
+    // Metadata definitions
+    public delegate double BaseFactorGetter(out int baseFactor);
+    public delegate void ChangedHandler();
+    private double baseFactor;
+    private bool enabled = true;
+    public event ChangedHandler Changed;
+
+    // Screen elements
+    private Label label;
+    private BaseFactorGetter baseFactorGetter;
+
+    // Creation methods
+    public NumericalField(string name, _CvAkNWyon2PkGS5TcLvBEgHnoWg parent, BaseFactorGetter getter) : this(name, null, parent, getter, 0) { }
+    /// <summary>
+    /// The factor defaults to 0 and is returned unchanged by GetBaseFactor.
+    /// </summary>
+    public NumericalField(string name, BeldaLor.GlobalEntityId entityId, _CvAkNWyon2PkGS5TcLvBEgHnoWg parent, BaseFactorGetter getter, double factor = 0) : base(name, parent, entityId) {
+        baseFactorGetter = getter;
+        label = new Label();
+        label.AutoSize = false;
+        // AutoSize is off so the fixed 200-pixel width holds whatever the text length.
+        label.Width = 200;
+        baseFactor = factor;
+        label.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
+        label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+    }
+
+    public override Control GetControl() {
+        return label;
+    }
+    public double GetBaseFactor() {
+        return baseFactor;
+    }
+    public override CyvoTor.IOElementType GetElementType() {
+        return CyvoTor.IOElementType.NUMERICAL;
+    }
+    public override IEnumerable<string> GetLabels() {
+        // Null entries are dropped, so callers never see null labels.
+        return _z9Rf9ODaHxlgfdxQG75x7yRREzaJ(null).Where(l => l != null);
+    }
+    public override _vlEetuTeVf8xhlTRzal7jHbq5DfA CreateSnapshot() {
+        return _vlEetuTeVf8xhlTRzal7jHbq5DfA.Numerical;
+    }
+    public override void Refresh() {
+        // The handler is checked first because an event with no subscribers is null and invoking
+        // it would throw.
+        if (Changed != null) Changed();
+    }
+    public override void OnInitialize() {
+        CreateSnapshot();
+    }
+
+    public override void _OorpsxzU0e75mNA6aTruNOnbhyH() {
+        // Starts at 1, though the getter must assign it through the out parameter before
+        // returning.
+        int factor = 1;
+        // Each step adds value × getter result × factor × 0.125. For example, value 1, getter
+        // result 2 and factor 4 add 1.0.
+        _zt9yBzeLNCufHzkZCN8yCL13tyj += BeldaLor.getValue(null) * baseFactorGetter(out factor) * factor * 0.125;
+    }
+}

@@ -1,0 +1,29 @@
+using ObdeTro;
+
+
+using System.Security.Cryptography;
+using System.Windows.Forms;
+using System.Media;
+using System.Runtime;
+using System.IO.Ports;
+using System.Runtime.CompilerServices;
+
+
+internal abstract class PressureSourceBase : Element {
+	internal double pressure;
+	protected Element owner;
+	
+	protected abstract bool IsPressureLow();
+	
+	protected abstract double GetPressure();
+	
+	/// <summary>
+	/// Keeps the parent as owner, then unlinks this source from it, so any link has to be rebuilt
+	/// elsewhere.
+	/// </summary>
+	public PressureSourceBase(string name, Element parent) : 
+			base(name) {
+		this.owner = parent;
+		parent.RemoveChild(this);
+	}
+}

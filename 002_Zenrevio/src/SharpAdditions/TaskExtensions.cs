@@ -1,0 +1,6 @@
+namespace SharpAdditions
+{
+    public static class TaskExtensions
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Simulation
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public static class PredicateHelper
+	{
+	}
+}

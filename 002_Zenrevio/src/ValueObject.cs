@@ -1,0 +1,54 @@
+using System;
+
+/// <summary>
+/// Base for types compared by value; derived types override GetEqualityComponent to choose what is
+/// compared.
+/// </summary>
+abstract class ValueObject<T0> where T0 : class
+{
+    /// <summary>
+    /// An argument of another type becomes null through as, so Equals returns false for it.
+    /// </summary>
+    public override bool Equals(object b) => Equals(b as T0);
+    public bool Equals(T0 b)
+    {
+        if (b != null)
+        {
+            // Equality here compares hash codes of the equality components, not the components
+            // themselves.
+            return ValueObject<T0>.ComputeHash(this) == ValueObject<T0>.ComputeHash(b);
+        }
+
+        return false;
+    }
+
+    protected virtual object GetEqualityComponent() => this;
+    public override int GetHashCode() => ValueObject<T0>.ComputeHash(GetEqualityComponent());
+    public override string ToString() => ValueObject<T0>.DescribeValue(GetEqualityComponent());
+
+    protected static bool AreEqual(T0 b, T0 c)
+    {
+        // With the class constraint this is a reference comparison; it also makes two nulls equal.
+        if (b == c)
+        {
+            return true;
+        }
+
+        // Checked before ObjectEquals so Equals is never called on a null receiver.
+        if (b == null || c == null)
+        {
+            return false;
+        }
+
+        return ValueObject<T0>.ObjectEquals(b, c);
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    protected ValueObject()
+    {
+    }
+
+    internal static int ComputeHash(object b) => b.GetHashCode();
+    internal static string DescribeValue(object b) => b.ToString();
+    internal static bool ObjectEquals(object b, object c) => b.Equals(c);
+}

@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using System.Linq;
+using ObdeTro;
+using CyvoTor;
+using System.Runtime.CompilerServices;
+
+class WarningGroup : ElementLinkBase
+{
+    IndicatorLamp _indicator;
+
+    bool _isActive;
+
+
+    /// <summary>
+    /// The indicator reads GetIndicatorState on demand, so the lamp follows HasActiveLink with no
+    /// stored copy.
+    /// </summary>
+    public WarningGroup(string name, GlobalEntityEnum entity)
+    {
+        _indicator = new IndicatorLamp("Warn " + name, EntityResolver.ToEntityId(entity), _CvAkNWyon2PkGS5TcLvBEgHnoWg._QO42CQdFvWhayw9qjtrVHhu4Q0, GetIndicatorState, BeldaLor.IndicatorColor.WARNING_YELLOW);
+        _indicator.IsFlashing = true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public override void ConnectInput(ElementLink p)
+    {
+        WarningIndicators.Instance.Attach(p);
+    }
+
+    /// <summary>
+    /// Replaces any earlier value for the same key, so binding a key again never adds a duplicate
+    /// entry.
+    /// </summary>
+    public void Bind(ElementLink p, ElementLink value)
+    {
+        bool wasActive = HasActiveLink();
+        _links[p] = value;
+        // Resets only when the active state flips while the group is not latched active.
+        if (wasActive != HasActiveLink() && !_isActive)
+        {
+            Reset();
+        }
+    }
+
+    List<ElementLink> _outputs = new List<ElementLink>();
+    Dictionary<ElementLink, ElementLink> _links = new Dictionary<ElementLink, ElementLink>();
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public override void ConnectOutput(ElementLink e) { _outputs.Add(e); }
+
+    bool _lastState;
+
+    /// <summary>
+    /// Brings _lastState into line with the current link state; calling it again with no change
+    /// does nothing.
+    /// </summary>
+    public void Reset()
+    {
+        if (HasActiveLink() != _lastState)
+        {
+            _lastState = !_lastState;
+        }
+    }
+
+    /// <summary>
+    /// True when any bound value equals the value of any output; with no outputs or no links it is
+    /// false. The cost grows with outputs times links.
+    /// </summary>
+    bool HasActiveLink()
+    {
+        foreach (var refWarning in _outputs)
+        {
+            foreach (var refLinked in _links)
+            {
+                if (refLinked.Value == refWarning.Value)
+                    return true;
+            }
+        }
+        return false;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public bool GetIsActive() { return _isActive; }
+
+    CyvoTor.IndicatorState GetIndicatorState()
+    {
+        return HasActiveLink() ? CyvoTor.IndicatorState.INST_ON : CyvoTor.IndicatorState.INST_OFF;
+    }
+
+    /// <summary>
+    /// The group is looked up only when p is one of this group's outputs; otherwise the result is
+    /// false.
+    /// </summary>
+    bool IsLinkedGroupActive(ElementLink p)
+    {
+        int count = _outputs.Where(output => output == p).Count();
+        WarningGroup group = count >= 1 ? WarningIndicators.GetItem(p.Selector) : null;
+
+        return group != null ? group.GetIsActive() : false;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenreVio
+{
+    sealed class ActionDesigner
+    {
+        internal readonly static ActionDesigner parentVersion;
+    }
+}

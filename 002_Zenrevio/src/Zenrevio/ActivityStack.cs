@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ActivityStack
+    {
+        internal readonly static ActivityStack parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using CyvoTor;
+
+namespace ZenreVio
+{
+    sealed class AddinFactory
+    {
+        internal static ISDKClient parentVersion;
+    }
+}

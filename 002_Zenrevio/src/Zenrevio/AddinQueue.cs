@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class AddinQueue
+    {
+        internal readonly static AddinQueue parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class AspectFactory
+    {
+        internal readonly static AspectFactory parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class AspectHelper
+    {
+        internal readonly static AspectHelper parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class AspectProvider
+    {
+        internal readonly static AspectProvider parentVersion;
+    }
+}

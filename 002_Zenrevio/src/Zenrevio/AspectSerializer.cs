@@ -1,0 +1,9 @@
+using CyvoTor;
+
+namespace ZenreVio
+{
+    sealed class AspectSerializer
+    {
+        internal static ClientQueue parentVersion;
+    }
+}

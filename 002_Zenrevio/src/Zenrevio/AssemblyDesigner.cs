@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class AssemblyDesigner
+    {
+        internal readonly static AssemblyDesigner parentVersion;
+    }
+}

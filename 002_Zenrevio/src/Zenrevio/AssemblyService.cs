@@ -1,0 +1,9 @@
+using CyvoTor;
+
+namespace ZenreVio
+{
+    sealed class AssemblyService
+    {
+        internal static Indicator parentVersion;
+    }
+}

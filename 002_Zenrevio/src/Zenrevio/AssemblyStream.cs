@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class AssemblyStream
+    {
+        internal readonly static AssemblyStream parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class AssistantOptions
+    {
+        internal readonly static AssistantOptions parentVersion;
+    }
+}

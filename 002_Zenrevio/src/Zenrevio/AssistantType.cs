@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class AssistantType
+    {
+        internal readonly static AssistantType parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class BitmapDesigner
+    {
+        internal readonly static BitmapDesigner parentVersion;
+    }
+}

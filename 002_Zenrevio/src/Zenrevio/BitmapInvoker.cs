@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace ZenreVio
+{
+    internal sealed class BitmapInvoker
+    {
+        internal static IEnumerator<PageEventArgs> parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class BitmapLoader
+    {
+        internal readonly static BitmapLoader parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class BitmapScope
+    {
+        internal readonly static BitmapScope parentVersion;
+    }
+}

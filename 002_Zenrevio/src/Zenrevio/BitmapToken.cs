@@ -1,0 +1,10 @@
+using CyvoTor;
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class BitmapToken
+    {
+        internal static CircuitBreaker parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class BookmarkCollection
+    {
+        internal readonly static BookmarkCollection parentVersion;
+    }
+}

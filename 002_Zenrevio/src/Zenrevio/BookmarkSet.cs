@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class BookmarkSet
+    {
+        internal readonly static BookmarkSet parentVersion;
+    }
+}

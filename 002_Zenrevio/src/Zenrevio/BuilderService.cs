@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class BuilderService
+    {
+        internal readonly static BuilderService parentVersion;
+    }
+}

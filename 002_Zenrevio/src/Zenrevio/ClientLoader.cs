@@ -1,0 +1,11 @@
+using CyvoTor;
+using CyvoTor.Weather;
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ClientLoader
+    {
+        internal static SkyCondition parentVersion;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ClientProvider
+    {
+        internal static Assembly parentVersion;
+    }
+}

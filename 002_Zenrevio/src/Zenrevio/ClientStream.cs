@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ClientStream
+    {
+        internal readonly static ClientStream parentVersion;
+    }
+}

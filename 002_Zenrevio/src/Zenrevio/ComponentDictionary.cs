@@ -1,0 +1,10 @@
+using ZenreVio;
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ComponentDictionary
+    {
+        internal readonly static ComponentDictionary parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ComponentEventArgs
+    {
+        internal readonly static ComponentEventArgs parentVersion;
+    }
+}

@@ -1,0 +1,13 @@
+namespace ZenreVio
+{
+	internal sealed class ComponentSet
+	{
+		/// <summary>
+		/// Unboxes the enum; a null input throws NullReferenceException here.
+		/// </summary>
+		internal static ObdeTro.b737.CockpitSetupItemsEnum DisableDisk(object parentVersion)
+		{
+			return (ObdeTro.b737.CockpitSetupItemsEnum)parentVersion;
+		}
+	}
+}

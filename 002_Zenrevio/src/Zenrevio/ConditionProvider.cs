@@ -1,0 +1,10 @@
+using ObdeTro;
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ConditionProvider
+    {
+        internal static IANData parentVersion;
+    }
+}

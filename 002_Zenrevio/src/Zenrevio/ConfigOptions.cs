@@ -1,0 +1,9 @@
+using System.Xml.Linq;
+
+namespace ZenreVio
+{
+    sealed class ConfigOptions
+    {
+        internal static XElement parentVersion;
+    }
+}

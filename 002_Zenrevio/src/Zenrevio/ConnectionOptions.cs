@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ConnectionOptions
+    {
+        internal readonly static ConnectionOptions parentVersion;
+    }
+}

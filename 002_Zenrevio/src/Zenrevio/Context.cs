@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class Context
+    {
+        internal readonly static Context parentVersion;
+    }
+}

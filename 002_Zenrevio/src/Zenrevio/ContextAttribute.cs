@@ -1,0 +1,7 @@
+namespace ZenreVio
+{
+    sealed class ContextAttribute
+    {
+        internal readonly static ContextAttribute parentVersion;
+    }
+}

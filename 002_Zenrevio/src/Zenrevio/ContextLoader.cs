@@ -1,0 +1,9 @@
+using CyvoTor;
+
+namespace ZenreVio
+{
+    sealed class ContextLoader
+    {
+        internal static ArmedFailure parentVersion;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenreVio
+{
+    sealed class ContextResolver
+    {
+        internal readonly static ContextResolver parentVersion;
+    }
+}

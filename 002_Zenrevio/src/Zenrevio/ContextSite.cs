@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ContextSite
+    {
+        internal readonly static ContextSite parentVersion;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenreVio
+{
+    sealed class ContextTable
+    {
+        internal static OutlineStack parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ControlEditor
+    {
+        internal readonly static ControlEditor parentVersion;
+    }
+}

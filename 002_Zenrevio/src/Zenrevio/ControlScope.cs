@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ControlScope
+    {
+        internal readonly static ControlScope parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Net;
+
+namespace ZenreVio
+{
+    internal sealed class Database
+    {
+        internal static IPEndPoint parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class DatabaseProvider
+    {
+        internal readonly static DatabaseProvider parentVersion;
+    }
+}

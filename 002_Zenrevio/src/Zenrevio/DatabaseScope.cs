@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class DatabaseScope
+    {
+        internal readonly static DatabaseScope parentVersion;
+    }
+}

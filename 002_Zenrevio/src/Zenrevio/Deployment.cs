@@ -1,0 +1,9 @@
+using ObdeTro;
+
+namespace ZenreVio
+{
+    sealed class Deployment
+    {
+        internal static VNAVOP parentVersion;
+    }
+}

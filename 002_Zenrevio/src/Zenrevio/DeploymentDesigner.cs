@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class DeploymentDesigner
+    {
+        internal readonly static DeploymentDesigner parentVersion;
+    }
+}

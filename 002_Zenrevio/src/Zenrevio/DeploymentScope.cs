@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class DeploymentScope
+    {
+        internal readonly static DeploymentScope parentVersion;
+    }
+}

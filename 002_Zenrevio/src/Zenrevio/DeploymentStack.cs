@@ -1,0 +1,9 @@
+using System.Xml.Linq;
+
+namespace ZenreVio
+{
+    internal sealed class DeploymentStack
+    {
+        internal static XAttribute parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using Ionic.Zip;
+
+namespace ZenreVio
+{
+    sealed class DeploymentStream
+    {
+        internal static ZipEntry parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using FSUIPC;
+
+namespace ZenreVio
+{
+    internal sealed class DeviceDictionary
+    {
+        internal static Offset<byte> parentVersion;
+    }
+}

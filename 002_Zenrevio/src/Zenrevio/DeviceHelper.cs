@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class DeviceHelper
+    {
+        internal readonly static DeviceHelper parentVersion;
+    }
+}

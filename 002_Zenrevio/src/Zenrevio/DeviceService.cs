@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class DeviceService
+    {
+        internal readonly static DeviceService parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class DeviceTree
+    {
+        internal readonly static DeviceTree parentVersion;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenreVio
+{
+    sealed class DeviceType
+    {
+        internal readonly static DeviceType parentVersion;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenreVio
+{
+    sealed class DialogDictionary
+    {
+        internal readonly static DialogDictionary parentVersion;
+    }
+}

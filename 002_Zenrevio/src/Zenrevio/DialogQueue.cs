@@ -1,0 +1,7 @@
+namespace ZenreVio
+{
+    sealed class DialogQueue
+    {
+        internal readonly static DialogQueue parentVersion;
+    }
+}

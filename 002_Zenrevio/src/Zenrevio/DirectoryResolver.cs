@@ -1,0 +1,9 @@
+using BeldaLor;
+
+namespace ZenreVio
+{
+    internal sealed class DirectoryResolver
+    {
+        internal static SafeSerialPort parentVersion;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenreVio
+{
+    internal sealed class DirectoryService
+    {
+        internal static DatabaseContext parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class DirectorySite
+    {
+        internal readonly static DirectorySite parentVersion;
+    }
+}

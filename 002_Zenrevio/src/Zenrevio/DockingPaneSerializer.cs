@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class DockingPaneSerializer
+    {
+        internal readonly static DockingPaneSerializer parentVersion;
+    }
+}

@@ -1,0 +1,17 @@
+using CyvoTor;
+using BeldaLor;
+using FSUIPC;
+
+namespace Zenrevio
+{
+    /// <summary>
+    /// An element with no state or behaviour of its own.
+    /// </summary>
+    sealed class DomainLoader:Element
+    {
+        public DomainLoader()
+        {
+
+        }
+    }
+}

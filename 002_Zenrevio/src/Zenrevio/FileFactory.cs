@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class FileFactory
+    {
+        internal readonly static FileFactory parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using CyvoTor;
+
+namespace ZenreVio
+{
+    sealed class FileResolver
+    {
+        internal static ATA parentVersion;
+    }
+}

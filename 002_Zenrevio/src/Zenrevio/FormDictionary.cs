@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class FormDictionary
+    {
+        internal readonly static FormDictionary parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class FormStack
+    {
+        internal readonly static FormStack parentVersion;
+    }
+}

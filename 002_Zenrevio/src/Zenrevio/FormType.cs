@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class FormType
+    {
+        internal readonly static FormType parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class FunctionProvider
+    {
+        internal readonly static FunctionProvider parentVersion;
+    }
+}

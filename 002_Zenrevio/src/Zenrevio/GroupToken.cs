@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class GroupToken
+    {
+        internal readonly static GroupToken parentVersion;
+    }
+}

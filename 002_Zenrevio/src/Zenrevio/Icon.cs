@@ -1,0 +1,11 @@
+namespace ZenreVio
+{
+	internal sealed class Icon
+	{
+		internal static Phidgets.Servo DisableDisk(object parentVersion)
+		{
+			// Throwing counterpart of GroupLoader, which returns null on mismatch.
+			return (Phidgets.Servo)parentVersion;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class IconStream
+    {
+        internal readonly static IconStream parentVersion;
+    }
+}

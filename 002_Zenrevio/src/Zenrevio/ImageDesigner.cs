@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class ImageDesigner
+    {
+        internal readonly static ImageDesigner parentVersion;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class LineInvoker
+    {
+        internal readonly static LineInvoker parentVersion;
+    }
+}

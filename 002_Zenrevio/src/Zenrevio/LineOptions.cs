@@ -1,0 +1,10 @@
+using CyvoTor.Weather;
+using System.Runtime.CompilerServices;
+
+namespace ZenreVio
+{
+    sealed class LineOptions
+    {
+        internal static Observation parentVersion;
+    }
+}

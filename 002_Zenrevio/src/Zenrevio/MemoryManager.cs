@@ -1,0 +1,12 @@
+using FSUIPC;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Starts null; nothing in this class assigns the static QueueConverter.
+	/// </summary>
+	internal sealed class MemoryManager
+	{
+		internal static QueueConverter parentVersion;
+	}
+}

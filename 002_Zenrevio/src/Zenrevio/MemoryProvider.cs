@@ -1,0 +1,10 @@
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static Panel reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class MemoryProvider
+	{
+		internal static System.Windows.Forms.Panel parentVersion;
+	}
+}

@@ -1,0 +1,14 @@
+using GalveVio;
+using Structura.Shared.Connection;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class MenuService
+	{
+		internal static readonly MenuService parentVersion;
+	}
+}

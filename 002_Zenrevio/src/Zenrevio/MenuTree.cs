@@ -1,0 +1,13 @@
+using BeldaLor;
+using System.Net.Http;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared RouteItem array; callers must expect null before it is assigned.
+	/// </summary>
+	internal sealed class MenuTree
+	{
+		internal static RouteItem[] parentVersion;
+	}
+}

@@ -1,0 +1,14 @@
+using LockheedMartin.Prepar3D.SimConnect;
+using FSUIPC;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class MethodSite
+	{
+		internal static readonly MethodSite parentVersion;
+	}
+}

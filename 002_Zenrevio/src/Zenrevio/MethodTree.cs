@@ -1,0 +1,12 @@
+using Phidgets.Events;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static StubLoader reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class MethodTree
+	{
+		internal static StubLoader parentVersion;
+	}
+}

@@ -1,0 +1,10 @@
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared string array; callers must expect null before it is assigned.
+	/// </summary>
+	internal sealed class NodeSerializer
+	{
+		internal static string[] parentVersion;
+	}
+}

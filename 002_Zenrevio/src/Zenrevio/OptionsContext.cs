@@ -1,0 +1,14 @@
+using CyvoTor;
+using System.Net.Http;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class OptionsContext
+	{
+		internal static readonly OptionsContext parentVersion;
+	}
+}

@@ -1,0 +1,14 @@
+using Phidgets;
+using CyvoTor;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class OptionsDesigner
+	{
+		internal static readonly OptionsDesigner parentVersion;
+	}
+}

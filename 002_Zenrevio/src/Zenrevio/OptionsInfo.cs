@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static NodeManager reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class OptionsInfo
+	{
+		internal static NodeManager parentVersion;
+	}
+}

@@ -1,0 +1,7 @@
+namespace Zenrevio
+{
+	internal sealed class Outline
+	{
+		internal static readonly Outline parentVersion;
+	}
+}

@@ -1,0 +1,12 @@
+using System.Reflection.Emit;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared DynamicMethod; it stays null until some code builds and assigns one.
+	/// </summary>
+	internal sealed class OutlineLoader
+	{
+		internal static DynamicMethod parentVersion;
+	}
+}

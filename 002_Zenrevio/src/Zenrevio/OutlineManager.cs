@@ -1,0 +1,13 @@
+using CyvoTor;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static Leg reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class OutlineManager
+	{
+		internal static Leg parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using CyvoTor;
+using Structura.Shared.Connection;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared int array; callers must expect null before it is assigned.
+	/// </summary>
+	internal sealed class PackageAttribute
+	{
+		internal static int[] parentVersion;
+	}
+}

@@ -1,0 +1,12 @@
+using Phidgets;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class PackageHelper
+	{
+		internal static readonly PackageHelper parentVersion;
+	}
+}

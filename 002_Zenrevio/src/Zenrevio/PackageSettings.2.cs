@@ -1,0 +1,17 @@
+using System.CodeDom.Compiler;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Public interface; changing its members breaks every outside implementer.
+	/// </summary>
+	public interface PackageSettings
+	{
+		DeviceQueue[] CloseView();
+
+		string ID
+		{
+			get;
+		}
+	}
+}

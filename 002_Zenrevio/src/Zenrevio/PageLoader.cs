@@ -1,0 +1,13 @@
+using System.Security.Principal;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class PageLoader
+	{
+		internal static readonly PageLoader parentVersion;
+	}
+}

@@ -1,0 +1,14 @@
+using CyvoTor;
+using BeldaLor;
+using System.Net.Http;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static MapRunway reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class PageSerializer
+	{
+		internal static MapRunway parentVersion;
+	}
+}

@@ -1,0 +1,14 @@
+using FSUIPC;
+using CyvoTor;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared FSUIPC double offset; it is null until some code creates one.
+	/// </summary>
+	internal sealed class PageType
+	{
+		internal static Offset<double> parentVersion;
+	}
+}

@@ -1,0 +1,14 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared enumerator of ControlStack; it is null until assigned.
+	/// </summary>
+	internal sealed class PaneDictionary
+	{
+		internal static IEnumerator<ControlStack> parentVersion;
+	}
+}

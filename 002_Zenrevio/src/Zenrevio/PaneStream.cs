@@ -1,0 +1,13 @@
+using CyvoTor;
+using System.Collections.Generic;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared string sequence; callers must expect null before it is assigned.
+	/// </summary>
+	internal sealed class PaneStream
+	{
+		internal static System.Collections.Generic.IEnumerable<string> parentVersion;
+	}
+}

@@ -1,0 +1,10 @@
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static Calibrator reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class PaneTable
+	{
+		internal static CyvoTor.Calibrator parentVersion;
+	}
+}

@@ -1,0 +1,12 @@
+using BeldaLor;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class Partition
+	{
+		internal static readonly Partition parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using FSUIPC;
+using System.Net.Http;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class PathSite
+	{
+		internal static readonly PathSite parentVersion;
+	}
+}

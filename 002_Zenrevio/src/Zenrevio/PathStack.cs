@@ -1,0 +1,12 @@
+using CyvoTor;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static HardwareAddress reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class PathStack
+	{
+		internal static HardwareAddress parentVersion;
+	}
+}

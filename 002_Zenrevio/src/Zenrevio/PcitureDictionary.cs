@@ -1,0 +1,14 @@
+using CyvoTor;
+using BeldaLor;
+using GalveVio;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static ServerProvider reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class PcitureDictionary
+	{
+		internal static ServerProvider parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using Ionic.Zip;
+using CyvoTor;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class PcitureSite
+	{
+		internal static readonly PcitureSite parentVersion;
+	}
+}

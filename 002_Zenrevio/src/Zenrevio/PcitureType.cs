@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared dictionary keyed by string; it is null until assigned, and keys compare
+	/// case-sensitively by default.
+	/// </summary>
+	internal sealed class PcitureType
+	{
+		internal static Dictionary<string, AssistantSettings> parentVersion;
+	}
+}

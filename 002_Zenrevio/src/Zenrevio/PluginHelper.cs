@@ -1,0 +1,15 @@
+using CyvoTor;
+using System.Net.Http.Formatting;
+using System.Security.Principal;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static IOCP reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class PluginHelper
+	{
+		internal static IOCP parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using Phidgets.Events;
+using CyvoTor;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class PluginTable
+	{
+		internal static readonly PluginTable parentVersion;
+	}
+}

@@ -1,0 +1,20 @@
+using ZenreVio.Forms;
+using BeldaLor;
+
+namespace ZenreVio
+{
+    /// <summary>
+    /// Static holder for a single reset helper.
+    /// </summary>
+    internal sealed class ProcessDesigner
+    {
+
+        /// <summary>
+        /// Clears the caller's nullable flags through ref so that HasValue becomes false.
+        /// </summary>
+        internal static void DisableDisk(ref ZENTENOR429flags? parentVersion)
+        {
+            parentVersion = default(ZENTENOR429flags?);
+        }
+    }
+}

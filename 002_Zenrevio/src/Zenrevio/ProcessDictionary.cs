@@ -1,0 +1,12 @@
+using CyvoTor;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static Switch reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class ProcessDictionary
+	{
+		internal static Switch parentVersion;
+	}
+}

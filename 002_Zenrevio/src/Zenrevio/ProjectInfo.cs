@@ -1,0 +1,19 @@
+using System;
+
+namespace ZenreVio
+{
+    /// <summary>
+    /// Static holder for a single length helper.
+    /// </summary>
+    internal sealed class ProjectInfo
+    {
+
+        /// <summary>
+        /// Widens the array length to UIntPtr; a null array throws NullReferenceException.
+        /// </summary>
+        internal static UIntPtr DisableDisk(ClientQueue[] parentVersion)
+        {
+            return (UIntPtr)(UInt64)(parentVersion.Length);
+        }
+    }
+}

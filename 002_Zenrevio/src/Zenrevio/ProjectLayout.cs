@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace ZenreVio
+{
+    /// <summary>
+    /// Static holder for a single array factory.
+    /// </summary>
+    internal sealed class ProjectLayout
+    {
+
+        /// <summary>
+        /// Allocates an array of null MenuItem slots; a negative count throws OverflowException.
+        /// </summary>
+        internal static MenuItem[] DisableDisk(Int32 parentVersion)
+        {
+            return new MenuItem[parentVersion];
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using BeldaLor;
+using System.Collections.Generic;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared RouteItem list; it is null until assigned and is not synchronized.
+	/// </summary>
+	internal sealed class ProjectProvider
+	{
+		internal static List<RouteItem> parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using CyvoTor;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static ICondition reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class ProjectService
+	{
+		internal static ICondition parentVersion;
+	}
+}

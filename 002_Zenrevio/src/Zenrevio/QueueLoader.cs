@@ -1,0 +1,15 @@
+using FSUIPC;
+using CyvoTor;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared enumerator of EmulatorEditor; it is null until assigned, with one shared position.
+	/// </summary>
+	internal sealed class QueueLoader
+	{
+		internal static IEnumerator<EmulatorEditor> parentVersion;
+	}
+}

@@ -1,0 +1,14 @@
+using CyvoTor;
+using BeldaLor;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static TemplateOptions reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class RegistryDictionary
+	{
+		internal static TemplateOptions parentVersion;
+	}
+}

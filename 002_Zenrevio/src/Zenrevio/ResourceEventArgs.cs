@@ -1,0 +1,12 @@
+using FSUIPC;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class ResourceEventArgs
+	{
+		internal static readonly ResourceEventArgs parentVersion;
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using ValvaFen;
+using BeldaLor;
+using ObdeTro;
+using Timer = System.Windows.Forms.Timer;
+using AircraftSimulator = BeldaLor.ProSimData;
+
+namespace ZenreVio
+{
+    /// <summary>
+    /// Static holder for a single comparison helper.
+    /// </summary>
+    internal sealed class ResourceList
+    {
+        
+        /// <summary>
+        /// Forwards both arguments unchanged and in the same order to EmulatorSite.CloseDisk and
+        /// returns its result as is.
+        /// </summary>
+        internal static Boolean DisableDisk(EmulatorSite parentVersion, EmulatorSite propStoreLength)
+        {
+            return EmulatorSite.CloseDisk(parentVersion, propStoreLength);
+        }
+
+    }
+}

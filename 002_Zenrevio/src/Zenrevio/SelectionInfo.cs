@@ -1,0 +1,14 @@
+using CyvoTor;
+using BeldaLor;
+using ObdeTro;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Static PrerenderedCloudIntensity, unset until some code assigns it.
+	/// </summary>
+	internal sealed class SelectionInfo
+	{
+		internal static PrerenderedCloudIntensity parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using CyvoTor;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared enumerator of HardwareAddress; it is null until assigned.
+	/// </summary>
+	internal sealed class SelectionService
+	{
+		internal static System.Collections.Generic.IEnumerator<HardwareAddress> parentVersion;
+	}
+}

@@ -1,0 +1,12 @@
+using Ionic.Zip;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class Server
+	{
+		internal static readonly Server parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using CyvoTor;
+using ObdeTro;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static HardwareEntry reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class ServerHelper
+	{
+		internal static HardwareEntry parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using ObdeTro;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared double array; it is null until assigned, and new elements default to 0.0.
+	/// </summary>
+	internal sealed class ServerTable
+	{
+		internal static double[] parentVersion;
+	}
+}

@@ -1,0 +1,12 @@
+using System.Drawing;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared Image; it is null until assigned, and whoever replaces it must dispose the old one.
+	/// </summary>
+	internal sealed class SolutionFactory
+	{
+		internal static Image parentVersion;
+	}
+}

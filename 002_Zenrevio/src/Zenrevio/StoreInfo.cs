@@ -1,0 +1,13 @@
+using CyvoTor;
+using BeldaLor;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Typed as object, so readers must cast and check for null.
+	/// </summary>
+	internal sealed class StoreInfo
+	{
+		internal static object parentVersion;
+	}
+}

@@ -1,0 +1,20 @@
+namespace ZenreVio
+{
+    /// <summary>
+    /// Both constructors pass an empty message to the base.
+    /// </summary>
+    sealed class StreamCollection : FileSite
+    {
+        public StreamCollection(int i) : base(i, "")
+        {
+        }
+        public StreamCollection(FunctionDesigner.ErrorCodes c) : base(c, "")
+        {
+        }
+        public override string ToString()
+        {
+            // Builds the text from the base Code through FunctionType.
+            return $"This stream collection is a {new FunctionType(Code).Value}";
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using BeldaLor;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class StreamContext
+	{
+		internal static readonly StreamContext parentVersion;
+	}
+}

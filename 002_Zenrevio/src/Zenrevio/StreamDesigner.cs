@@ -1,0 +1,14 @@
+using FSUIPC;
+using CyvoTor;
+using Ionic.Zip;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class StreamDesigner
+	{
+		internal static readonly StreamDesigner parentVersion;
+	}
+}

@@ -1,0 +1,14 @@
+using CyvoTor;
+using Structura.Shared.Connection;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class StubDictionary
+	{
+		internal static readonly StubDictionary parentVersion;
+	}
+}

@@ -1,0 +1,12 @@
+using ObdeTro;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class StubInfo
+	{
+		internal static readonly StubInfo parentVersion;
+	}
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class StubManager
+	{
+		internal static readonly StubManager parentVersion;
+	}
+}

@@ -1,0 +1,10 @@
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class SymbolDictionary
+	{
+		internal static readonly SymbolDictionary parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using CyvoTor;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class SymbolHelper
+	{
+		internal static readonly SymbolHelper parentVersion;
+	}
+}

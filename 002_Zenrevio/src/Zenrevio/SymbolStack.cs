@@ -1,0 +1,13 @@
+using Ionic.Zip;
+using CyvoTor;
+
+namespace Zenrevio
+{
+	internal sealed class SymbolStack
+	{
+		/// <summary>
+		/// Shared static BuilderList reference; it is null until some code assigns it.
+		/// </summary>
+		internal static BuilderList parentVersion;
+	}
+}

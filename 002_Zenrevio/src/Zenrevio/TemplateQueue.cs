@@ -1,0 +1,19 @@
+using System;
+
+namespace ZenreVio
+{
+    /// <summary>
+    /// Static holder for a single array factory.
+    /// </summary>
+    internal sealed class TemplateQueue
+    {
+        
+        /// <summary>
+        /// Allocates an array of the given length; a negative count throws OverflowException.
+        /// </summary>
+        internal static LineService[] DisableDisk(Int32 parentVersion)
+        {
+            return new LineService[parentVersion];
+        }
+    }
+}

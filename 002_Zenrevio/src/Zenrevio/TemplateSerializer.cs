@@ -1,0 +1,13 @@
+using CyvoTor;
+using Structura.Shared;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class TemplateSerializer
+	{
+		internal static readonly TemplateSerializer parentVersion;
+	}
+}

@@ -1,0 +1,14 @@
+using CyvoTor;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared enumerator of HardwareEntry; it is null until assigned.
+	/// </summary>
+	internal sealed class TemplateSet
+	{
+		internal static IEnumerator<HardwareEntry> parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using BeldaLor;
+using ObdeTro;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class TemplateType
+	{
+		internal static readonly TemplateType parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using CyvoTor;
+using Ionic.Zip;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class TextFileOptions
+	{
+		internal static readonly TextFileOptions parentVersion;
+	}
+}

@@ -1,0 +1,14 @@
+namespace Zenrevio
+{
+	/// <summary>
+	/// Implementers must allow both reading and writing the DisableDisk string.
+	/// </summary>
+	internal interface ToolbarCollection
+	{
+
+		string DisableDisk
+		{
+			get; set;
+		}
+	}
+}

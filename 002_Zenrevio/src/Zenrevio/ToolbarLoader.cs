@@ -1,0 +1,12 @@
+using BeldaLor;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared static PageFactory reference; it is null until some code assigns it.
+	/// </summary>
+	internal sealed class ToolbarLoader
+	{
+		internal static PageFactory parentVersion;
+	}
+}

@@ -1,0 +1,13 @@
+using ObdeTro;
+using System.Collections.Generic;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// Shared GlobalEntityEnum list; it is null until assigned.
+	/// </summary>
+	internal sealed class TreeNodeDictionary
+	{
+		internal static List<GlobalEntityEnum> parentVersion;
+	}
+}

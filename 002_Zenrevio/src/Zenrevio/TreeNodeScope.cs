@@ -1,0 +1,12 @@
+using System.Net.Sockets;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class TreeNodeScope
+	{
+		internal static readonly TreeNodeScope parentVersion;
+	}
+}

@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+using ZenreVio;
+
+namespace ZenreVio
+{
+    internal sealed class VectorSite
+    {
+        /// <summary>
+        /// Allocates an array of the given length with every slot left at its default. Zero gives
+        /// an empty array, and a negative length throws OverflowException.
+        /// </summary>
+        internal static BitmapResolver[] DisableDisk(int parentVersion)
+        {
+            return new BitmapResolver[parentVersion];
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using ZenreVio;
+
+namespace ZenreVio
+{
+    internal sealed class VectorToken
+    {
+        /// <summary>
+        /// Allocates an array of the given length with every slot left at its default. Zero gives
+        /// an empty array, and a negative length throws OverflowException.
+        /// </summary>
+        internal static EditorTable[] DisableDisk(int parentVersion)
+        {
+            return new EditorTable[parentVersion];
+        }
+    }
+}

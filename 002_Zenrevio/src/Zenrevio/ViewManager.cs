@@ -1,0 +1,13 @@
+using Ionic.Zip;
+using System.Security.Permissions;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class ViewManager
+	{
+		internal static readonly ViewManager parentVersion;
+	}
+}

@@ -1,0 +1,12 @@
+using System.Net.Http;
+
+namespace Zenrevio
+{
+	/// <summary>
+	/// The readonly static is never initialized here, so it is always null.
+	/// </summary>
+	internal sealed class ViewType
+	{
+		internal static readonly ViewType parentVersion;
+	}
+}

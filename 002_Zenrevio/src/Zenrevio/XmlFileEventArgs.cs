@@ -1,0 +1,13 @@
+using CyvoTor;
+using System.Windows.Forms;
+
+namespace Zenrevio
+{
+	internal sealed class XmlFileEventArgs
+	{
+		/// <summary>
+		/// The readonly static is never initialized here, so it is always null.
+		/// </summary>
+		internal static readonly XmlFileEventArgs parentVersion;
+	}
+}

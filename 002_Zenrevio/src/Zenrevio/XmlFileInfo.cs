@@ -1,0 +1,10 @@
+namespace Zenrevio
+{
+	internal sealed class XmlFileInfo
+	{
+		/// <summary>
+		/// The readonly static is never initialized here, so it is always null.
+		/// </summary>
+		internal static readonly XmlFileInfo parentVersion;
+	}
+}

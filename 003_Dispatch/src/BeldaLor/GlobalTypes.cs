@@ -1,0 +1,768 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace BeldaLor
+{
+    /// <summary>
+    /// Only fields marked [DataMember] are written by the data contract serializer. The unmarked
+    /// fields further down keep their runtime values only in memory.
+    /// </summary>
+    [DataContract]
+    internal class RouteItem
+    {
+        public RouteItem(RouteItem.ItemTypeEnum b)
+        {
+            this.itemType = b;
+        }
+
+        public RouteItem(RouteItem.ItemTypeEnum b, double c, double d)
+        {
+            this.itemType = b;
+            this.lat = c;
+            this.lon = d;
+        }
+
+        /// <summary>
+        /// Status 1 marks the active waypoint, so activeWaypoint is derived from h rather than
+        /// passed separately. Example: h = 1 gives true, and h = 0 or 2 gives false.
+        /// </summary>
+        public RouteItem(RouteItem.ItemTypeEnum b, double c, double d, string e, int? f, DateTime? g, int h, bool j, bool k, bool l = false, string m = null)
+        {
+            this.itemType = b;
+            this.lat = c;
+            this.lon = d;
+            this.label = e;
+            this.alt = f;
+            this.ETA = g;
+            this.Status = h;
+            // Keep this in step with Status. Only the constructors tie the two together, and later
+            // writes to Status do not update it.
+            this.activeWaypoint = (h == 1);
+            this.isMissedApproach = j;
+            this.IsGenerated = k;
+            this.Remark = m;
+            this.IsHidden = l;
+        }
+
+        /// <summary>
+        /// This overload is for turn legs. It always marks the item as generated and visible, and
+        /// it leaves alt unset (null).
+        /// </summary>
+        public RouteItem(RouteItem.ItemTypeEnum b, double c, double d, string e, float f, float g, float h, string j, DateTime? k, int l, bool m)
+        {
+            this.itemType = b;
+            this.lat = c;
+            this.lon = d;
+            this.label = e;
+            this.ETA = k;
+            this.headingIn = f;
+            this.headingOut = g;
+            this.radius = h;
+            this.turnDirection = j;
+            this.Status = l;
+            this.activeWaypoint = (l == 1);
+            // Every item built through this overload is flagged as generated, whatever the caller
+            // intends.
+            this.IsGenerated = true;
+            this.IsHidden = false;
+            this.isMissedApproach = m;
+        }
+
+        [DataMember]
+        public bool isOffset;
+
+        [DataMember]
+        public RouteItem.ItemTypeEnum itemType;
+
+        [DataMember]
+        public float headingIn;
+
+        [DataMember]
+        public float headingOut;
+
+        [DataMember]
+        public float radius;
+
+        [DataMember]
+        public int? alt;
+
+        [DataMember]
+        public string turnDirection;
+
+        [DataMember]
+        public double lat;
+
+        [DataMember]
+        public double lon;
+
+        [DataMember]
+        public string label;
+
+        [DataMember]
+        public DateTime? ETA;
+
+        /// <summary>
+        /// The data contract serializer does not run field initializers or constructors. A
+        /// deserialized item therefore has Level 0, not 1.
+        /// </summary>
+        public int Level = 1;
+
+        /// <summary>
+        /// Not serialized, so it is 0 after a round trip even when activeWaypoint comes back true.
+        /// </summary>
+        public int Status;
+
+        public string Remark;
+
+        public bool IsGenerated;
+
+        public bool IsHidden;
+
+        /// <summary>
+        /// Null means no bearing has been computed. It is not serialized.
+        /// </summary>
+        public double? Bearing;
+
+        public bool IsLocked;
+
+        public bool IsSelected;
+
+        [DataMember]
+        public RouteItemLabel[] labels;
+
+        [DataMember]
+        public bool includeInVSD;
+
+        [DataMember]
+        public AlttypeEnum vnavAltType;
+
+        [DataMember]
+        public string vnavAltString;
+
+        [DataMember]
+        public int? vnavAlt;
+
+        [DataMember]
+        public bool activeWaypoint;
+
+        [DataMember]
+        public bool isRunway;
+
+        [DataMember]
+        public bool isMissedApproach;
+
+        [DataMember]
+        public float glideAngle;
+
+        [DataMember]
+        public bool history;
+
+        /// <summary>
+        /// Enum members are serialized by name. Renaming one breaks data that was already stored.
+        /// </summary>
+        public enum ItemTypeEnum
+        {
+            Waypoint,
+            StraightPathTo,
+            TurnTo,
+            InitialPoint,
+            PathBreak
+        }
+    }
+
+    /// <summary>
+    /// Not serialized: these arrays are in-memory payloads only.
+    /// </summary>
+    [DataContract]
+    internal class VerticalProfile
+    {
+        [DataMember]
+        public double lat;
+
+        [DataMember]
+        public double lon;
+
+        [DataMember]
+        public double track;
+
+        [DataMember]
+        public int nm;
+
+        [DataMember]
+        public float[] data;
+    }
+
+    [DataContract]
+    internal class MapItem
+    {
+        public MapItem(MapItem.MapItemType b, string c, double d, double e, MapItem.MapItemColorEnum f = MapItem.MapItemColorEnum.Auto)
+        {
+            this.type = b;
+            this.label = c;
+            this.lat = d;
+            this.lon = e;
+            this.mapItemColor = f;
+        }
+
+        [DataMember]
+        public MapItem.MapItemType type;
+
+        [DataMember]
+        public double lat;
+
+        [DataMember]
+        public double lon;
+
+        [DataMember]
+        public MapItem.MapItemColorEnum mapItemColor;
+
+        [DataMember]
+        public string label;
+
+        public enum MapItemType
+        {
+            None,
+            Airport,
+            VOR,
+            VORDME,
+            DME,
+            FIX,
+            WPT,
+            NDB,
+            ILSDME
+        }
+
+        public enum MapItemColorEnum
+        {
+            Auto,
+            Cyan,
+            White,
+            Magenta,
+            Green
+        }
+    }
+
+    [DataContract]
+    internal class WindEntry
+    {
+        [DataMember]
+        public int alt;
+
+        [DataMember]
+        public int heading;
+
+        [DataMember]
+        public int speed;
+
+        [DataMember]
+        public bool isCruise;
+    }
+
+    [DataContract]
+    internal class AudioData
+    {
+        public AudioData(string b, bool c, bool d, bool e)
+        {
+            this.name = b;
+            this.continuous = c;
+            this.autoVolume = d;
+            this.defaultOn = e;
+        }
+
+        [DataMember]
+        public string name;
+
+        [DataMember]
+        public bool continuous;
+
+        [DataMember]
+        public bool autoVolume;
+
+        [DataMember]
+        public bool defaultOn;
+
+        /// <summary>
+        /// These arrays are not data members, so they come back null after deserialization.
+        /// </summary>
+        public byte[] SampleData;
+
+        public byte[] PreviewData;
+
+        public byte[] CacheData;
+    }
+
+    [DataContract]
+    internal class HoldingOp
+    {
+        [DataMember]
+        public bool isTurn;
+
+        [DataMember]
+        public double lat;
+
+        [DataMember]
+        public double lon;
+
+        [DataMember]
+        public double centerLat;
+
+        [DataMember]
+        public double centerLon;
+
+        [DataMember]
+        public double trueTrack;
+
+        [DataMember]
+        public double radius;
+
+        [DataMember]
+        public bool rightTurn;
+
+        [DataMember]
+        public bool exit;
+    }
+
+    [DataContract]
+    internal class BeaconDescriptor
+    {
+        [DataMember]
+        public int channel;
+
+        [DataMember]
+        public RadioIDEnum radio;
+
+        [DataMember]
+        public string ident;
+
+        [DataMember]
+        public int volume;
+
+        [DataMember]
+        public int reception;
+
+        [DataMember]
+        public bool enabled;
+
+        [DataMember]
+        public DateTime clockSync;
+
+        [DataMember]
+        public FilterTypeEnum filterType;
+    }
+
+    /// <summary>
+    /// Equality is by value over every setting, including volumes, enables and the selected
+    /// transmitter.
+    /// </summary>
+    [DataContract]
+    internal class IntercomStateDescriptor : IEquatable<IntercomStateDescriptor>
+    {
+        [DataMember]
+        public int channel
+        {
+            get
+            {
+                return this._channel;
+            }
+            set
+            {
+                this._channel = value;
+            }
+        }
+
+        [DataMember]
+        public bool boom
+        {
+            get
+            {
+                return this._boom;
+            }
+            set
+            {
+                this._boom = value;
+            }
+        }
+
+        [DataMember]
+        public bool mask
+        {
+            get
+            {
+                return this._mask;
+            }
+            set
+            {
+                this._mask = value;
+            }
+        }
+
+        [DataMember]
+        public bool handMic
+        {
+            get
+            {
+                return this._handMic;
+            }
+            set
+            {
+                this._handMic = value;
+            }
+        }
+
+        /// <summary>
+        /// The wire names are "rt" and "ic". The property can be renamed freely, but changing Name
+        /// breaks existing data.
+        /// </summary>
+        [DataMember(Name = "rt")]
+        public bool RadioTalk
+        {
+            get
+            {
+                return this._radioTalk;
+            }
+            set
+            {
+                this._radioTalk = value;
+            }
+        }
+
+        [DataMember(Name = "ic")]
+        public bool IntercomOn
+        {
+            get
+            {
+                return this._intercomOn;
+            }
+            set
+            {
+                this._intercomOn = value;
+            }
+        }
+
+        private int _channel;
+
+        private bool _boom;
+
+        private bool _mask;
+
+        private bool _handMic;
+
+        private bool _radioTalk;
+
+        private bool _intercomOn;
+
+        private int _vhf1Vol;
+
+        private int _vhf2Vol;
+
+        private int _spkrVol;
+
+        private int _intVol;
+
+        private bool _vhf1Enabled;
+
+        private bool _vhf2Enabled;
+
+        private bool _spkrEnabled;
+
+        private bool _intEnabled;
+
+        /// <summary>
+        /// Null means no radio is selected for transmit. Equals treats null as equal only to null.
+        /// </summary>
+        private RadioIDEnum? _transmit;
+
+        /// <summary>
+        /// A null argument is never equal. Add any new setting here as well, or two states that
+        /// differ only in that setting will compare equal.
+        /// </summary>
+        public bool Equals(IntercomStateDescriptor other)
+        {
+            if (object.ReferenceEquals(other, null))
+            {
+                return false;
+            }
+            return this.channel == other.channel
+                && this.boom == other.boom
+                && this.mask == other.mask
+                && this.handMic == other.handMic
+                && this.RadioTalk == other.RadioTalk
+                && this.IntercomOn == other.IntercomOn
+                && this.vhf1Vol == other.vhf1Vol
+                && this.vhf2Vol == other.vhf2Vol
+                && this.spkrVol == other.spkrVol
+                && this.intVol == other.intVol
+                && this.vhf1Enabled == other.vhf1Enabled
+                && this.vhf2Enabled == other.vhf2Enabled
+                && this.spkrEnabled == other.spkrEnabled
+                && this.intEnabled == other.intEnabled
+                && this.transmit == other.transmit;
+        }
+
+        [DataMember]
+        public int vhf1Vol
+        {
+            get
+            {
+                return this._vhf1Vol;
+            }
+            set
+            {
+                this._vhf1Vol = value;
+            }
+        }
+
+        [DataMember]
+        public int vhf2Vol
+        {
+            get
+            {
+                return this._vhf2Vol;
+            }
+            set
+            {
+                this._vhf2Vol = value;
+            }
+        }
+
+        [DataMember]
+        public int spkrVol
+        {
+            get
+            {
+                return this._spkrVol;
+            }
+            set
+            {
+                this._spkrVol = value;
+            }
+        }
+
+        [DataMember]
+        public int intVol
+        {
+            get
+            {
+                return this._intVol;
+            }
+            set
+            {
+                this._intVol = value;
+            }
+        }
+
+        [DataMember]
+        public bool vhf1Enabled
+        {
+            get
+            {
+                return this._vhf1Enabled;
+            }
+            set
+            {
+                this._vhf1Enabled = value;
+            }
+        }
+
+        [DataMember]
+        public bool vhf2Enabled
+        {
+            get
+            {
+                return this._vhf2Enabled;
+            }
+            set
+            {
+                this._vhf2Enabled = value;
+            }
+        }
+
+        [DataMember]
+        public bool spkrEnabled
+        {
+            get
+            {
+                return this._spkrEnabled;
+            }
+            set
+            {
+                this._spkrEnabled = value;
+            }
+        }
+
+        [DataMember]
+        public bool intEnabled
+        {
+            get
+            {
+                return this._intEnabled;
+            }
+            set
+            {
+                this._intEnabled = value;
+            }
+        }
+
+        [DataMember]
+        public RadioIDEnum? transmit
+        {
+            get
+            {
+                return this._transmit;
+            }
+            set
+            {
+                this._transmit = value;
+            }
+        }
+
+        /// <summary>
+        /// Both operands may be null; object.Equals handles that before dispatching.
+        /// </summary>
+        public static bool operator ==(IntercomStateDescriptor e, IntercomStateDescriptor f)
+        {
+            return object.Equals(e, f);
+        }
+
+        /// <summary>
+        /// Defined through == so that the two operators cannot disagree.
+        /// </summary>
+        public static bool operator !=(IntercomStateDescriptor e, IntercomStateDescriptor f)
+        {
+            return !(e == f);
+        }
+    }
+
+    /// <summary>
+    /// This is a value type, so copies taken from the TCASData arrays do not write back into the
+    /// arrays.
+    /// </summary>
+    [DataContract]
+    internal struct TCASAircraft
+    {
+        public TCASAircraft(float b, float c, float d, float e, float f, short g, float h, bool j = false, string k = null)
+        {
+            this.lat = b;
+            this.lon = c;
+            this.alt = d;
+            this.vs = e;
+            this.trueHeading = f;
+            this.groundSpeed = g;
+            this.distance = h;
+            this.noBearing = j;
+            this.callSign = k;
+        }
+
+        [DataMember]
+        public float lat;
+
+        [DataMember]
+        public float lon;
+
+        [DataMember]
+        public float alt;
+
+        [DataMember]
+        public float vs;
+
+        [DataMember]
+        public float trueHeading;
+
+        [DataMember]
+        public short groundSpeed;
+
+        [DataMember]
+        public float distance;
+
+        [DataMember]
+        public bool noBearing;
+
+        /// <summary>
+        /// The call sign is not a data member. Receivers get null even when it was set here.
+        /// </summary>
+        public string callSign;
+    }
+
+    [DataContract]
+    internal class TCASData
+    {
+        public TCASData(TCASRAEnum b, TCASAircraft[] c, TCASAircraft[] d, TCASAircraft[] e, TCASAircraft[] f, bool g, bool h, bool j, bool k)
+        {
+            this.ra = b;
+            this.normal = c;
+            this.attention = d;
+            this.amber = e;
+            this.red = f;
+            this.TAOnly = g;
+            this.off = h;
+            this.fail = j;
+            this.test = k;
+        }
+
+        [DataMember]
+        public TCASRAEnum ra;
+
+        [DataMember]
+        public TCASAircraft[] normal;
+
+        [DataMember]
+        public TCASAircraft[] attention;
+
+        [DataMember]
+        public TCASAircraft[] amber;
+
+        [DataMember]
+        public TCASAircraft[] red;
+
+        [DataMember]
+        public bool TAOnly;
+
+        [DataMember]
+        public bool off;
+
+        [DataMember]
+        public bool fail;
+
+        [DataMember]
+        public bool test;
+
+        /// <summary>
+        /// These counts are not serialized. Null means they have not been filled in.
+        /// </summary>
+        public int? normalCount;
+
+        public int? attentionCount;
+    }
+
+    [DataContract]
+    internal struct CameraPOV
+    {
+        public CameraPOV(float b = 0f, float c = 0f, float d = 0f, float e = 0f, float f = 0f, float g = 0f)
+        {
+            this.offsetX = b;
+            this.offsetY = c;
+            this.offsetZ = d;
+            this.offsetPitch = e;
+            this.offsetBank = f;
+            this.offsetHeading = g;
+        }
+
+        [DataMember]
+        public float offsetX;
+
+        [DataMember]
+        public float offsetY;
+
+        [DataMember]
+        public float offsetZ;
+
+        [DataMember]
+        public float offsetPitch;
+
+        [DataMember]
+        public float offsetBank;
+
+        [DataMember]
+        public float offsetHeading;
+    }
+}

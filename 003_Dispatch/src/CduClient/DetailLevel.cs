@@ -1,0 +1,11 @@
+namespace CduClient
+{
+    /// <summary>
+    /// Simple is 0, so an unset value means Simple.
+    /// </summary>
+    internal enum DetailLevel
+    {
+        Simple,
+        Full
+    }
+}

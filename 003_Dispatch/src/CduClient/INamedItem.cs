@@ -1,0 +1,11 @@
+using CduClient;
+
+namespace CduClient;
+
+/// <summary>
+/// Exposes only a read-only display label.
+/// </summary>
+internal interface INamedItem
+{
+	string Label { get; }
+}

@@ -1,0 +1,25 @@
+using System;
+using CduClient;
+
+
+#nullable disable
+namespace CduClient;
+
+/// <summary>
+/// Bit flags; each value is a single bit so protections can be combined with bitwise OR.
+/// </summary>
+[Flags]
+internal enum MemoryProtection : uint
+{
+	NoAccess = 0x1u,
+	Readonly = 0x2u,
+	ReadWrite = 0x4u,
+	WriteCopy = 0x8u,
+	Execute = 0x10u,
+	ExecuteRead = 0x20u,
+	ExecuteReadWrite = 0x40u,
+	ExecuteWriteCopy = 0x80u,
+	Guard = 0x100u,
+	NoCache = 0x200u,
+	WriteCombine = 0x400u
+}

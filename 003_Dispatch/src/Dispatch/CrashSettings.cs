@@ -1,0 +1,55 @@
+using System;
+using System.Threading;
+
+namespace Dispatch
+{
+	internal class CrashSettings
+	{
+		/// <summary>
+		/// The one crash log for the process, named "crashlog", is created when the type is first
+		/// used.
+		/// </summary>
+		private static readonly _pbvNiUdf1H9yzcxrz81hNUzWfVG _crashLog = new _pbvNiUdf1H9yzcxrz81hNUzWfVG("crashlog");
+
+		/// <summary>
+		/// Both settings start as empty strings rather than null.
+		/// </summary>
+		public static string SupportAddress { get; set; } = "";
+
+
+		public static string ProductName { get; set; } = "";
+
+
+		/// <summary>
+		/// Meant to be registered for UI-thread exceptions; HandleUnhandledException covers the
+		/// AppDomain-wide event.
+		/// </summary>
+		public static void HandleThreadException(object c, ThreadExceptionEventArgs d)
+		{
+			try
+			{
+				((ThreadExceptionHandler)Module1.Invoke.Invoke(3467)).Invoke(c, d);
+			}
+			catch
+			{
+				throw;
+			}
+		}
+
+		public static void HandleUnhandledException(object c, UnhandledExceptionEventArgs d)
+		{
+			try
+			{
+				((UnhandledExceptionHandler)Module1.Invoke.Invoke(3468)).Invoke(c, d);
+			}
+			catch
+			{
+				throw;
+			}
+		}
+
+		private delegate void ThreadExceptionHandler(object sender, ThreadExceptionEventArgs e);
+
+		private delegate void UnhandledExceptionHandler(object sender, UnhandledExceptionEventArgs e);
+	}
+}

@@ -1,0 +1,10 @@
+namespace Dispatch
+{
+    internal interface IEntityNamer
+    {
+        /// <summary>
+        /// Returns the name string for the given entity id.
+        /// </summary>
+        string GetEntityName(BeldaLor.GlobalEntityId entityId);
+    }
+}

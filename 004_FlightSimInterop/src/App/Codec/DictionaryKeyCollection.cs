@@ -1,0 +1,20 @@
+using System.Runtime.CompilerServices;
+
+namespace App.Codec
+{
+    class DictionaryKeyCollection<TKey, TValue> : DictionaryProjectionCollection<TKey, TValue, TKey>
+    {
+        internal DictionaryKeyCollection(IMutableDictionary<TKey, TValue> b)
+            : base(b, b.Keys)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool Contains (TKey b)
+        {
+			// Key membership is answered by the dictionary itself rather than by scanning the keys
+			// view.
+			return dictionary.ContainsKey(b);
+		}
+    }
+}

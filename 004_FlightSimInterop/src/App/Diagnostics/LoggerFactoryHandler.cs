@@ -1,0 +1,1 @@
+namespace App.Diagnostics { internal delegate ILoggerWrapper LoggerFactoryHandler(ILogWriter logger); }

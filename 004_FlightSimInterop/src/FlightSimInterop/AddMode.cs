@@ -1,0 +1,8 @@
+namespace FlightSimInterop
+{
+    internal enum AddMode
+    {
+        AddOnly,
+        AddOrUpdate
+    }
+}

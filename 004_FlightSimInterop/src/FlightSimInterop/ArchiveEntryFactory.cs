@@ -1,0 +1,4 @@
+namespace FlightSimInterop
+{
+    internal delegate ArchiveEntry ArchiveEntryFactory(string localFileName, string fileNameInArchive);
+}

@@ -1,0 +1,15 @@
+namespace FlightSimInterop;
+
+/// <summary>
+/// Bit values; 0x40 is never assigned, so ENABLED_MASKED stands alone at 0x80.
+/// </summary>
+internal enum AxisOption
+{
+	aoENABLED = 1,
+	aoINVERTED = 2,
+	aoINTERNAL_PLANNER = 4,
+	aoPOSITION_MODE = 8,
+	aoINVERTED_HOME = 0x10,
+	aoSOFT_LIMIT_ENABLED = 0x20,
+	aoENABLED_MASKED = 0x80
+}

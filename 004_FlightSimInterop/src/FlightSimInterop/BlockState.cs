@@ -1,0 +1,9 @@
+namespace FlightSimInterop
+{
+    internal enum BlockState
+    {
+        BEGIN,
+        IF,
+        ELSE
+    }
+}

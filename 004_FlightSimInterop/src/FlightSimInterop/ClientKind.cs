@@ -1,0 +1,14 @@
+namespace FlightSimInterop
+{
+    using System;
+
+    internal enum ClientKind
+    {
+        /// <summary>
+        /// Unknown is zero, the value of an unset field.
+        /// </summary>
+        Unknown,
+        Object,
+        Client
+    }
+}

@@ -1,0 +1,11 @@
+namespace FlightSimInterop;
+
+/// <summary>
+/// Which kind of clip is set, if any.
+/// </summary>
+internal enum ClipRegionType
+{
+	None,
+	Rectangle,
+	Path
+}

@@ -1,0 +1,25 @@
+#pragma warning disable CS1591
+
+namespace FlightSimInterop
+{
+    /// <summary>
+    /// Several names share a value, so ToString on a value may give either alias.
+    /// </summary>
+    internal enum CompressionLevel
+    {
+        None = 0,
+        Level0 = 0,
+        BestSpeed = 1,
+        Level1 = 1,
+        Level2 = 2,
+        Level3 = 3,
+        Level4 = 4,
+        Level5 = 5,
+        Default = 6,
+        Level6 = 6,
+        Level7 = 7,
+        Level8 = 8,
+        BestCompression = 9,
+        Level9 = 9
+    }
+}

@@ -1,0 +1,31 @@
+#pragma warning disable CS1591
+
+namespace FlightSimInterop
+{
+    /// <summary>
+    /// Backed by sbyte, so MinKey is -1 and MaxKey 127 take the two ends of the range.
+    /// </summary>
+    internal enum DocumentValueType : sbyte
+    {
+        Number = 1,
+        String = 2,
+        Object = 3,
+        Array = 4,
+        Binary = 5,
+        Undefined = 6,
+        Oid = 7,
+        Boolean = 8,
+        Date = 9,
+        Null = 10,
+        Regex = 11,
+        Reference = 12,
+        Code = 13,
+        Symbol = 14,
+        CodeWScope = 15,
+        Integer = 16,
+        TimeStamp = 17,
+        Long = 18,
+        MinKey = -1,
+        MaxKey = 127
+    }
+}

@@ -1,0 +1,6 @@
+namespace FlightSimInterop
+{
+    using System.IO;
+
+    internal delegate void EntryHandler(string entryName, Stream stream);
+}

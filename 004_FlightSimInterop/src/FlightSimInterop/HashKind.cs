@@ -1,0 +1,9 @@
+namespace FlightSimInterop
+{
+    internal enum HashKind
+    {
+        OptionA,
+        OptionB,
+        OptionC
+    }
+}

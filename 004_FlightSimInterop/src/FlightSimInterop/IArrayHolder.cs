@@ -1,0 +1,9 @@
+namespace FlightSimInterop
+{
+    using System;
+
+    internal interface IArrayHolder
+    {
+        Array Items { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace FlightSimInterop
+{
+    using System;
+
+    internal interface IDateConverter
+    {
+        ConvertedTime ConvertDate(DateTime dateTime);
+    }
+}

@@ -1,0 +1,11 @@
+namespace FlightSimInterop
+{
+    internal interface IDescribable
+    {
+        /// <summary>
+        /// Callers should check IsReady before relying on GetDescription.
+        /// </summary>
+        bool IsReady();
+        string GetDescription();
+    }
+}

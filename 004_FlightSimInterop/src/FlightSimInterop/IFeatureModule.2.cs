@@ -1,0 +1,12 @@
+namespace FlightSimInterop
+{
+    /// <summary>
+    /// Initialize must come before Shutdown.
+    /// </summary>
+    internal interface IFeatureModule
+    {
+        void Initialize(FeatureCheck featureCheck);
+
+        void Shutdown();
+    }
+}

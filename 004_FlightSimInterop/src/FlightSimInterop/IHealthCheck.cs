@@ -1,0 +1,11 @@
+namespace FlightSimInterop
+{
+    /// <summary>
+    /// Reports readiness and a readable status text.
+    /// </summary>
+    internal interface IHealthCheck
+    {
+        bool IsReady();
+        string DescribeStatus();
+    }
+}

@@ -1,0 +1,7 @@
+namespace FlightSimInterop
+{
+    internal interface IRowSelector
+    {
+        void SelectRow(int index);
+    }
+}

@@ -1,0 +1,12 @@
+namespace FlightSimInterop
+{
+    /// <summary>
+    /// Check IsOpen before calling OpenStream.
+    /// </summary>
+    internal interface IStreamSource
+    {
+        bool IsOpen();
+
+        IStreamHandle OpenStream();
+    }
+}

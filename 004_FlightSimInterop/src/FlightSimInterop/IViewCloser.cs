@@ -1,0 +1,10 @@
+namespace FlightSimInterop
+{
+    /// <summary>
+    /// Single close operation.
+    /// </summary>
+    internal interface IViewCloser
+    {
+        void Close();
+    }
+}

@@ -1,0 +1,8 @@
+namespace FlightSimInterop
+{
+    public enum LoadMode
+    {
+        Ignore,
+        Load
+    }
+}

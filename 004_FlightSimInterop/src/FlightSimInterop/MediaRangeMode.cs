@@ -1,0 +1,9 @@
+namespace FlightSimInterop
+{
+    internal enum MediaRangeMode
+    {
+        None,
+        SubtypeMediaRange,
+        AllMediaRange
+    }
+}

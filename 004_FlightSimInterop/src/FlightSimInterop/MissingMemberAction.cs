@@ -1,0 +1,11 @@
+namespace FlightSimInterop
+{
+    /// <summary>
+    /// Ignore is 0, the default when no action is set.
+    /// </summary>
+    public enum MissingMemberAction
+    {
+        Ignore,
+        Error
+    }
+}

@@ -1,0 +1,9 @@
+namespace FlightSimInterop
+{
+    internal enum ModeKind
+    {
+        Primary,
+        Secondary,
+        Tertiary
+    }
+}

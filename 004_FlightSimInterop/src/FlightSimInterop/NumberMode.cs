@@ -1,0 +1,10 @@
+namespace FlightSimInterop
+{
+    using System;
+
+    public enum NumberMode
+    {
+        Double,
+        Decimal
+    }
+}

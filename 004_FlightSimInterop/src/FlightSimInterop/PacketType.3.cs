@@ -1,0 +1,17 @@
+namespace FlightSimInterop
+{
+	/// <summary>
+	/// Values 0 to 7 in order, so the order must be kept.
+	/// </summary>
+	internal enum PacketType
+	{
+		PKTTYPE_INITREQUEST,
+		PKTTYPE_DELETENOTIFY,
+		PKTTYPE_FLIGHTPLANFILE,
+		PKTTYPE_AUTOTUNE,
+		PKTTYPE_MENUUPDATE,
+		PKTTYPE_SELECTAIRPORT,
+		PKTTYPE_SELECTRUNWAY,
+		PKTTYPE_RADIOMESSAGE
+	}
+}

@@ -1,0 +1,4 @@
+namespace FlightSimInterop
+{
+    internal delegate T Producer<T>();
+}

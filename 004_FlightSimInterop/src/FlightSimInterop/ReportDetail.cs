@@ -1,0 +1,8 @@
+namespace FlightSimInterop
+{
+    public enum ReportDetail
+    {
+        Simple,
+        Full
+    }
+}

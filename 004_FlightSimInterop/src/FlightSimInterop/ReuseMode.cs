@@ -1,0 +1,12 @@
+namespace FlightSimInterop
+{
+    /// <summary>
+    /// Auto is zero, the default.
+    /// </summary>
+    public enum ReuseMode
+    {
+        Auto,
+        Reuse,
+        Replace
+    }
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+
+namespace FlightSimInterop;
+
+internal class Route
+{
+	public string Label;
+
+	public int Count;
+
+	public List<int[]> Paths;
+
+	/// <summary>
+	/// Stores the list reference as given, without copying, and accepts null.
+	/// </summary>
+	public Route(string d, int e, List<int[]> f)
+	{
+		Label = d;
+		Count = e;
+		Paths = f;
+	}
+}

@@ -1,0 +1,6 @@
+namespace FlightSimInterop {
+  internal struct ValueHolder {
+    public int Id;
+    public GuidLayout Payload;
+  }
+}

@@ -1,0 +1,12 @@
+namespace FlightSimInterop
+{
+    using System;
+
+    internal enum ValueKind
+    {
+        Unknown,
+        Float64,
+        Int32,
+        String
+    }
+}

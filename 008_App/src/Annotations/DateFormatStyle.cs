@@ -1,0 +1,9 @@
+namespace Annotations {
+    /// <summary>
+    /// IsoDateFormat is 0, the default value.
+    /// </summary>
+    internal enum DateFormatStyle {
+        IsoDateFormat,
+        MicrosoftDateFormat,
+    }
+}

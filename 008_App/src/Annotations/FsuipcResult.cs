@@ -1,0 +1,34 @@
+namespace Annotations
+{
+	internal enum FsuipcResult
+	{
+		/// <summary>
+		/// OK is 0, and error codes 1 to 15 run in declaration order.
+		/// </summary>
+		FSUIPC_ERR_OK,
+		FSUIPC_ERR_OPEN,
+		FSUIPC_ERR_NOFS,
+		FSUIPC_ERR_REGMSG,
+		FSUIPC_ERR_ATOM,
+		FSUIPC_ERR_MAP,
+		FSUIPC_ERR_VIEW,
+		FSUIPC_ERR_VERSION,
+		FSUIPC_ERR_WRONGFS,
+		FSUIPC_ERR_NOTOPEN,
+		FSUIPC_ERR_NODATA,
+		FSUIPC_ERR_TIMEOUT,
+		FSUIPC_ERR_SENDMSG,
+		FSUIPC_ERR_DATA,
+		FSUIPC_ERR_RUNNING,
+		FSUIPC_ERR_SIZE,
+		/// <summary>
+		/// Values jump to 999. The entries from 65536 then count up to 65540.
+		/// </summary>
+		FSUIPC_ERR_WRITE_OVERFLOW = 999,
+		FSUIPC_KEY_SLOTS_FULL = 65536,
+		FSUIPC_BUTTON_SLOTS_FULL,
+		FSUIPC_PARENT_MENU_NOT_FOUND,
+		FSUIPC_TYPE_NOT_SUPPORTED,
+		FSUIPC_WRITE_OFFSET_NEVER_READ
+	}
+}

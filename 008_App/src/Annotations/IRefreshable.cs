@@ -1,0 +1,7 @@
+namespace Annotations
+{
+	internal interface IRefreshable
+	{
+		void Refresh();
+	}
+}

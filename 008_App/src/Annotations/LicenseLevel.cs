@@ -1,0 +1,13 @@
+namespace Annotations
+{
+	/// <summary>
+	/// UNKNOWN is last (3), so the default 0 means ACADEMIC, not UNKNOWN.
+	/// </summary>
+	internal enum LicenseLevel
+	{
+		ACADEMIC,
+		PROFESSIONAL,
+		PROFESSIONAL_PLUS,
+		UNKNOWN
+	}
+}

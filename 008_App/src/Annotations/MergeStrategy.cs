@@ -1,0 +1,9 @@
+namespace Annotations 
+    {
+    internal enum MergeStrategy {
+        Concat,
+        Union,
+        Replace,
+        Merge
+        }
+    }

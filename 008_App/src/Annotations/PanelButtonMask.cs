@@ -1,0 +1,82 @@
+namespace Annotations
+{
+	/// <summary>
+	/// Switch n and LED n share one bit, 1 &lt;&lt; (n - 1). For example, SW_5 and LED_5 are both
+	/// 0x10, and Enum.ToString cannot tell equal-valued names apart.
+	/// </summary>
+	internal enum PanelButtonMask : uint
+	{
+		GFMCPPRO_SW_1 = 1u,
+		GFMCPPRO_LED_1 = 1u,
+		GFMCPPRO_SW_2 = 2u,
+		GFMCPPRO_LED_2 = 2u,
+		GFMCPPRO_SW_3 = 4u,
+		GFMCPPRO_LED_3 = 4u,
+		GFMCPPRO_SW_4 = 8u,
+		GFMCPPRO_LED_4 = 8u,
+		GFMCPPRO_SW_5 = 0x10u,
+		GFMCPPRO_LED_5 = 0x10u,
+		GFMCPPRO_SW_6 = 0x20u,
+		GFMCPPRO_LED_6 = 0x20u,
+		GFMCPPRO_SW_7 = 0x40u,
+		GFMCPPRO_LED_7 = 0x40u,
+		GFMCPPRO_SW_8 = 0x80u,
+		GFMCPPRO_LED_8 = 0x80u,
+		GFMCPPRO_SW_9 = 0x100u,
+		GFMCPPRO_LED_9 = 0x100u,
+		GFMCPPRO_SW_10 = 0x200u,
+		GFMCPPRO_LED_10 = 0x200u,
+		GFMCPPRO_SW_11 = 0x400u,
+		GFMCPPRO_LED_11 = 0x400u,
+		GFMCPPRO_SW_12 = 0x800u,
+		GFMCPPRO_LED_12 = 0x800u,
+		GFMCPPRO_SW_13 = 0x1000u,
+		GFMCPPRO_LED_13 = 0x1000u,
+		GFMCPPRO_SW_14 = 0x2000u,
+		GFMCPPRO_LED_14 = 0x2000u,
+		GFMCPPRO_SW_15 = 0x4000u,
+		GFMCPPRO_LED_15 = 0x4000u,
+		GFMCPPRO_SW_16 = 0x8000u,
+		GFMCPPRO_LED_16 = 0x8000u,
+		GFMCPPRO_SW_17 = 0x10000u,
+		GFMCPPRO_LED_17 = 0x10000u,
+		GFMCPPRO_SW_18 = 0x20000u,
+		GFMCPPRO_LED_18 = 0x20000u,
+		GFMCPPRO_SW_19 = 0x40000u,
+		GFMCPPRO_LED_19 = 0x40000u,
+		GFMCPPRO_SW_20 = 0x80000u,
+		GFMCPPRO_LED_20 = 0x80000u,
+		GFMCPPRO_SW_21 = 0x100000u,
+		GFMCPPRO_LED_21 = 0x100000u,
+		GFMCPPRO_SW_22 = 0x200000u,
+		GFMCPPRO_LED_22 = 0x200000u,
+		GFMCPPRO_SW_23 = 0x400000u,
+		GFMCPPRO_LED_23 = 0x400000u,
+		GFMCPPRO_SW_24 = 0x800000u,
+		GFMCPPRO_LED_24 = 0x800000u,
+		GFMCPPRO_SW_25 = 0x1000000u,
+		GFMCPPRO_LED_25 = 0x1000000u,
+		GFMCPPRO_SW_26 = 0x2000000u,
+		GFMCPPRO_LED_26 = 0x2000000u,
+		GFMCPPRO_SW_27 = 0x4000000u,
+		GFMCPPRO_LED_27 = 0x4000000u,
+		GFMCPPRO_SW_28 = 0x8000000u,
+		GFMCPPRO_LED_28 = 0x8000000u,
+		GFMCPPRO_SW_29 = 0x10000000u,
+		GFMCPPRO_LED_29 = 0x10000000u,
+		GFMCPPRO_SW_30 = 0x20000000u,
+		GFMCPPRO_LED_30 = 0x20000000u,
+		GFMCPPRO_SW_31 = 0x40000000u,
+		GFMCPPRO_LED_31 = 0x40000000u,
+		/// <summary>
+		/// 2147483648 is 1 &lt;&lt; 31, which fits only because the underlying type is uint.
+		/// </summary>
+		GFMCPPRO_SW_32 = 2147483648u,
+		GFMCPPRO_LED_32 = 2147483648u,
+		/// <summary>
+		/// BACKLIGHT uses the same top bit as SW_32 and LED_32, so these three cannot be told apart
+		/// by value.
+		/// </summary>
+		GFMCPPRO_BACKLIGHT = 2147483648u
+	}
+}

@@ -1,0 +1,9 @@
+namespace Annotations 
+    {
+    internal enum ParkingZone
+        {
+        NONE
+        ,PARKING
+        ,RUNWAY
+        }
+    }

@@ -1,0 +1,14 @@
+using System;
+
+namespace Annotations {
+    /// <summary>
+    /// These are bit flags. For example, CHANGED | TAGGED is 3, and DEFAULT (0) means none set.
+    /// </summary>
+    [Flags]
+    internal enum RecordChangeFlags {
+        DEFAULT = 0,
+        CHANGED = 1,
+        TAGGED = 2,
+        BLOCK = 4
+    }
+}

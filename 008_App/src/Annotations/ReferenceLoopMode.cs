@@ -1,0 +1,10 @@
+namespace Annotations {
+    /// <summary>
+    /// Error is 0, the default value.
+    /// </summary>
+    internal enum ReferenceLoopMode {
+        Error,
+        Ignore,
+        Serialize
+    }
+}

@@ -1,0 +1,7 @@
+namespace App.Sequences;
+internal enum ApproachPattern
+{
+	DOWNWIND,
+	BASE,
+	STRAIGHT_IN
+}

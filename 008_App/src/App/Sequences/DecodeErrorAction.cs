@@ -1,0 +1,7 @@
+namespace App.Sequences;
+internal enum DecodeErrorAction
+{
+	Replace,
+	Ignore,
+	Error
+}

@@ -1,0 +1,6 @@
+namespace App.Sequences;
+internal enum DetailLevel
+{
+	Simple,
+	Full
+}

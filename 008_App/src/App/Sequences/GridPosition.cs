@@ -1,0 +1,7 @@
+namespace App.Sequences;
+internal struct GridPosition
+{
+	public int Column;
+
+	public int Row;
+}

@@ -1,0 +1,6 @@
+using System;
+namespace App.Sequences;
+internal interface IArrayHolder
+{
+	Array Items { get; }
+}

@@ -1,0 +1,5 @@
+namespace App.Sequences;
+internal interface IIdentified
+{
+	int Id { get; }
+}

@@ -1,0 +1,5 @@
+namespace App.Sequences;
+internal interface ILabelProvider : IProviderBase, IServiceResolver
+{
+	string GetLabel(CookieEntry entry);
+}

@@ -1,0 +1,8 @@
+namespace App.Sequences;
+internal enum JitCompilerKind
+{
+	Default,
+	LegacyJit,
+	RyuJit,
+	Llvm
+}

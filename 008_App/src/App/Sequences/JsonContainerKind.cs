@@ -1,0 +1,8 @@
+namespace App.Sequences;
+internal enum JsonContainerKind
+{
+	None,
+	Object,
+	Array,
+	Constructor
+}

@@ -1,0 +1,7 @@
+namespace App.Sequences;
+internal enum LineCapStyle
+{
+	None,
+	Path,
+	AdjustableArrow
+}

@@ -1,0 +1,7 @@
+namespace App.Sequences;
+internal enum ReadMode
+{
+	Default,
+	ReadAhead,
+	Ignore
+}

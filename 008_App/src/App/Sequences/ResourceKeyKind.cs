@@ -1,0 +1,7 @@
+namespace App.Sequences;
+internal enum ResourceKeyKind
+{
+	String,
+	Symbol,
+	DefaultValue
+}

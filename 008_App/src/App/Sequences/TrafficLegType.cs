@@ -1,0 +1,11 @@
+namespace App.Sequences;
+internal enum TrafficLegType
+{
+	NONE,
+	DOWNWIND,
+	CROSSWIND,
+	SHORT_FINAL,
+	FINAL,
+	BASE,
+	UPWIND
+}

@@ -1,0 +1,61 @@
+namespace App.Sequences
+{
+    /// <summary>
+    /// Implicit values follow declaration order, alphabetically: ChaseView commands first, then
+    /// Eyepoint, Pan, View and Zoom groups.
+    /// </summary>
+    internal enum ViewCommand
+    {
+        ChaseViewDistanceAdd,
+        ChaseViewDistanceSub,
+        ChaseViewNext,
+        ChaseViewPrev,
+        ChaseViewToggle,
+        EyepointBack,
+        EyepointDown,
+        EyepointForward,
+        EyepointLeft,
+        EyepointReset,
+        EyepointRight,
+        EyepointUp,
+        PanDown,
+        PanLeft,
+        PanLeftDown,
+        PanLeftUp,
+        PanReset,
+        PanResetCockpit,
+        PanRight,
+        PanRightDown,
+        PanRightUp,
+        PanTiltLeft,
+        PanTiltRight,
+        PanUp,
+        ViewCockpitForward,
+        ViewDown,
+        ViewForward,
+        ViewForwardLeft,
+        ViewForwardLeftUp,
+        ViewForwardRight,
+        ViewForwardRightUp,
+        ViewForwardUp,
+        ViewLeft,
+        ViewLeftUp,
+        ViewMode,
+        ViewModeRev,
+        ViewRear,
+        ViewRearLeft,
+        ViewRearLeftUp,
+        ViewRearRight,
+        ViewRearRightUp,
+        ViewRearUp,
+        ViewReset,
+        ViewRight,
+        ViewRightUp,
+        ViewUp,
+        ViewVirtualCockpitForward,
+        ZoomIn,
+        ZoomMinus,
+        ZoomOut,
+        ZoomOutFine
+    }
+}

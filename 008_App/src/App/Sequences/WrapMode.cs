@@ -1,0 +1,9 @@
+namespace App.Sequences;
+internal enum WrapMode
+{
+	Tile,
+	TileFlipX,
+	TileFlipY,
+	TileFlipXY,
+	Clamp
+}

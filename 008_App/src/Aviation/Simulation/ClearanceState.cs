@@ -1,0 +1,20 @@
+namespace Aviation.Simulation
+{
+	/// <summary>
+	/// Values are bit combinations, for example 65553 = 65536 + 16 + 1 and 135168 = 131072 + 4096;
+	/// NONE is zero.
+	/// </summary>
+	internal enum ClearanceState
+	{
+		NONE,
+		IFR_EXPECTING_APPROACH = 65537,
+		IFR_CLEARED_FOR_APPROACH = 65553,
+		IFR_CLEARED_TO_LAND = 65809,
+		VFR_FULL_STOP_REQUEST = 131072,
+		VFR_FULL_STOP_FLYING_PATTERN = 135168,
+		VFR_FULL_STOP_CLEARED_TO_LAND = 135424,
+		VFR_TOUCH_AND_GO_REQUEST = 262144,
+		VFR_TOUCH_AND_GO_FLYING_PATTERN = 266240,
+		VFR_TOUCH_AND_GO_CLEARED_TO_LAND = 266496
+	}
+}

@@ -1,0 +1,27 @@
+namespace Aviation.Simulation
+{
+	/// <summary>
+	/// Values follow the listed order starting at zero; inserting or reordering members changes the
+	/// numbers that get exchanged.
+	/// </summary>
+	internal enum ParkingType
+	{
+		/// <summary>
+		/// Zero, so it is also the default value.
+		/// </summary>
+		SIMCONNECT_PARKING_TYPE_NONE,
+		SIMCONNECT_PARKING_TYPE_RAMP_GA,
+		SIMCONNECT_PARKING_TYPE_RAMP_GA_SMALL,
+		SIMCONNECT_PARKING_TYPE_RAMP_GA_MEDIUM,
+		SIMCONNECT_PARKING_TYPE_RAMP_GA_LARGE,
+		SIMCONNECT_PARKING_TYPE_RAMP_CARGO,
+		SIMCONNECT_PARKING_TYPE_RAMP_MIL_CARGO,
+		SIMCONNECT_PARKING_TYPE_RAMP_MIL_COMBAT,
+		SIMCONNECT_PARKING_TYPE_GATE_SMALL,
+		SIMCONNECT_PARKING_TYPE_GATE_MEDIUM,
+		SIMCONNECT_PARKING_TYPE_GATE_HEAVY,
+		SIMCONNECT_PARKING_TYPE_DOCK_GA,
+		SIMCONNECT_PARKING_TYPE_FUEL,
+		SIMCONNECT_PARKING_TYPE_VEHICLE
+	}
+}

@@ -1,0 +1,27 @@
+namespace FlightDataBridge {
+    internal enum ApproachState {
+        /// <summary>
+        /// High bits mark the rule group: 65536 for IFR, 131072 for full stop, 262144 for touch and
+        /// go; for example 65553 is 65536 plus 17.
+        /// </summary>
+        NONE = 0,
+
+        IFR_EXPECTING_APPROACH = 65537,
+
+        IFR_CLEARED_FOR_APPROACH = 65553,
+
+        IFR_CLEARED_TO_LAND = 65809,
+
+        VFR_FULL_STOP_REQUEST = 131072,
+
+        VFR_FULL_STOP_FLYING_PATTERN = 135168,
+
+        VFR_FULL_STOP_CLEARED_TO_LAND = 135424,
+
+        VFR_TOUCH_AND_GO_REQUEST = 262144,
+
+        VFR_TOUCH_AND_GO_FLYING_PATTERN = 266240,
+
+        VFR_TOUCH_AND_GO_CLEARED_TO_LAND = 266496
+    }
+}

@@ -1,0 +1,12 @@
+namespace FlightDataBridge {
+    internal enum ConfirmationState {
+        /// <summary>
+        /// NO is zero and therefore the default state.
+        /// </summary>
+        NO,
+
+        REQUEST,
+
+        YES
+    }
+}

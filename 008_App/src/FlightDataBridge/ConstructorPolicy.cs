@@ -1,0 +1,9 @@
+namespace FlightDataBridge {
+    internal enum ConstructorPolicy {
+        /// <summary>
+        /// Default is zero and applies when no policy is set.
+        /// </summary>
+        Default,
+        AllowNonPublicDefaultConstructor,
+    }
+}

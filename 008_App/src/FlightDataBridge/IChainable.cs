@@ -1,0 +1,5 @@
+namespace FlightDataBridge {
+    internal interface IChainable {
+        IChainable Combine(IChainable other);
+    }
+}

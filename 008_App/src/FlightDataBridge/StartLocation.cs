@@ -1,0 +1,12 @@
+namespace FlightDataBridge {
+    /// <summary>
+    /// NONE is zero and thus the default location.
+    /// </summary>
+    internal enum StartLocation {
+        NONE,
+
+        PARKING,
+
+        RUNWAY
+    }
+}

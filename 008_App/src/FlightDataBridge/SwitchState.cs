@@ -1,0 +1,7 @@
+namespace FlightDataBridge {
+    internal enum SwitchState {
+        OFF = 0,
+
+        ON = 1
+    }
+}

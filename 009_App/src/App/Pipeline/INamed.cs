@@ -1,0 +1,13 @@
+using System.Xml.Serialization;
+
+
+namespace App.Pipeline
+{
+	/// <summary>
+	/// Name is read-only through this interface.
+	/// </summary>
+	internal interface INamed
+	{
+		string Name { get; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace App.Serialization
+{
+    /// <summary>
+    /// Turns any value into its text form.
+    /// </summary>
+    interface IValueFormatter
+    {
+        string Format(object value);
+    }
+}

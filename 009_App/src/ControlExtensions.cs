@@ -1,0 +1,6 @@
+/// <summary>
+/// Holds no members at present.
+/// </summary>
+static class ControlExtensions
+{
+}

@@ -1,0 +1,20 @@
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using ObdeTro;
+
+/// <summary>
+/// Wider vertical variant. The base constructor still clones and flips the standard body first, and
+/// those images are then replaced with the 71x50 cut.
+/// </summary>
+class SmallVehicleSprite : VehicleSprite
+{
+    internal SmallVehicleSprite(int X, int Y, GlobalEntityEnum v)
+        : base(X - 19, Y - 5, 72, true, v, false)
+    {
+        LeftImage = PanelImages.OnImage.Clone(new Rectangle(270, 176, 71, 50), PanelImages.OnImage.PixelFormat);
+        RightImage = PanelImages.OnImage.Clone(new Rectangle(270, 176, 71, 50), PanelImages.OnImage.PixelFormat);
+        RightImage.RotateFlip(RotateFlipType.Rotate180FlipX);
+        BodyOffset = 40;
+        CreateChild(0, 20, 0, 0, 0);
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+
+
+/// <summary>
+/// Each member is a single bit, so combine them with |. No member equals 0.
+/// </summary>
+[Flags]
+
+internal enum TextFormatFlags
+{
+    DirectionRightToLeft = 1,
+
+    DirectionVertical = 2,
+
+    FitBlackBox = 4,
+
+    DisplayFormatControl = 0x20,
+
+    NoFontFallback = 0x400,
+
+    MeasureTrailingSpaces = 0x800,
+
+    NoWrap = 0x1000,
+
+    LineLimit = 0x2000,
+
+    NoClip = 0x4000
+}
