@@ -38,9 +38,8 @@ namespace ExeRedirector
                     new NamePair("ProSimAudio.exe", "ZenreVio-Audio.exe"),
                 };
 
-                // CodeBase is a URI, but the file name and folder taken from it still name this
-                // launcher.
-                var me = Assembly.GetEntryAssembly().CodeBase;
+                // CodeBase is a URI: its local path names this launcher's file and folder.
+                var me = new Uri(Assembly.GetEntryAssembly().CodeBase).LocalPath;
                 var myName = Path.GetFileName(me);
                 // Check and lookup both ignore case, so a renamed copy still matches; the lookup
                 // below relies on this check having found a match.
