@@ -7,7 +7,7 @@ namespace BeldaLor {
     /// types alters the contract.
     /// </summary>
     [DataContract]
-    public struct panelUpdate {
+    internal struct panelUpdate {
         [DataMember]
         public GlobalEntityId entity;
         [DataMember]

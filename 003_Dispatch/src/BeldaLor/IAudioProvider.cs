@@ -4,6 +4,13 @@ using System.ServiceModel;
 namespace BeldaLor
 {
 	/// <summary>
+	/// Base of the audio service contract; AudioService names it beside IAudioProvider.
+	/// </summary>
+	internal interface IBaseAudioProvider
+	{
+	}
+
+	/// <summary>
 	/// Audio notifications come back through IAudioReceiver, which also carries the intercom
 	/// one-way messages.
 	/// </summary>

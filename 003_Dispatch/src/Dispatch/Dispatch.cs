@@ -304,55 +304,6 @@ namespace Dispatch
 	}
 }
 
-namespace BeldaLor
-{
-	[DataContract]
-	internal class GlobalEntityId
-	{
-		[DataMember]
-		public int id;
-
-		public GlobalEntityId(int id)
-		{
-			this.id = id;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override string ToString()
-		{
-			return base.ToString();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int GetId()
-		{
-			return this.id;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static GlobalEntityId FromId(int id)
-		{
-			return new GlobalEntityId(id);
-		}
-
-		/// <summary>
-		/// The id alone is the hash, consistent with Equals comparing only ids.
-		/// </summary>
-		public override int GetHashCode()
-		{
-			return this.id;
-		}
-
-		public override bool Equals(object obj)
-		{
-			// The direct cast means a non-GlobalEntityId argument throws InvalidCastException and
-			// null throws NullReferenceException rather than returning false.
-			GlobalEntityId other = (GlobalEntityId)obj;
-			return other.id.Equals(this.id);
-		}
-	}
-}
-
 namespace Dispatch
 {
 	internal class PanelCategory
@@ -459,28 +410,5 @@ namespace Dispatch
 
 	internal static class SimulatorInfo
 	{
-	}
-}
-
-namespace BeldaLor
-{
-	[DataContract]
-	internal class RemoteData
-	{
-		[DataMember]
-		public Dictionary<string, double[]> doubleData;
-
-		[DataMember]
-		public Dictionary<string, bool[]> boolData;
-
-		[DataMember]
-		public Dictionary<string, string[]> stringData;
-
-		[DataMember]
-		public Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]> zentenor429Data;
-
-		public RemoteData()
-		{
-		}
 	}
 }

@@ -50,6 +50,11 @@ namespace Intercom.Core
     /// Equality goes through Equals, so both Position and Type decide it as defined by the
     /// IEquatable implementation.
     /// </summary>
+    public bool Equals(IntercomDevice other)
+    {
+      return _position == other._position && _type == other._type;
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     [SpecialName]
     public static bool OperatorEquals(IntercomDevice left, IntercomDevice right)

@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+
+namespace BeldaLor
+{
+	[DataContract]
+	internal class GlobalEntityId
+	{
+		[DataMember]
+		public int id;
+
+		public GlobalEntityId(int id)
+		{
+			this.id = id;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override string ToString()
+		{
+			return base.ToString();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int GetId()
+		{
+			return this.id;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static GlobalEntityId fromId(int id)
+		{
+			return new GlobalEntityId(id);
+		}
+
+		public static GlobalEntityId fromEnum(ObdeTro.GlobalEntityEnum entity)
+		{
+			return new GlobalEntityId((int)entity);
+		}
+
+		/// <summary>
+		/// The id alone is the hash, consistent with Equals comparing only ids.
+		/// </summary>
+		public override int GetHashCode()
+		{
+			return this.id;
+		}
+
+		public override bool Equals(object obj)
+		{
+			// The direct cast means a non-GlobalEntityId argument throws InvalidCastException and
+			// null throws NullReferenceException rather than returning false.
+			GlobalEntityId other = (GlobalEntityId)obj;
+			return other.id.Equals(this.id);
+		}
+	}
+}
+
+namespace BeldaLor
+{
+	[DataContract]
+	internal class RemoteData
+	{
+		[DataMember]
+		public Dictionary<string, double[]> doubleData;
+
+		[DataMember]
+		public Dictionary<string, bool[]> boolData;
+
+		[DataMember]
+		public Dictionary<string, string[]> stringData;
+
+		[DataMember]
+		public Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]> zentenor429Data;
+
+		public RemoteData()
+		{
+		}
+	}
+}
