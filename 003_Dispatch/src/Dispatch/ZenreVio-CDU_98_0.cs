@@ -318,18 +318,6 @@ namespace Dispatch
         System.Collections.Generic.IComparer<T0> Comparer { get; }
     }
 
-    /// <summary>
-    /// The numbers may be stored or passed elsewhere, so existing members should keep their values;
-    /// add new platforms at the end.
-    /// </summary>
-    internal enum SimulatorPlatform : int
-    {
-        MSFS = 0,
-        XPlane = 1,
-        Embedded = 2,
-        SimConnect = 3,
-    }
-
     internal interface IRuntimeInfo
     {
         string Name { get; }

@@ -222,6 +222,8 @@ namespace GalveVio.Weather
 			return true;
 		}
 
+		string IWeatherItem.Format(FormatMode mode) => FormatVisibility(mode);
+
 		public string FormatVisibility(FormatMode iformat)
 		{
 			string output;

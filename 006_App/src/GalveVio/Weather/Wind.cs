@@ -253,6 +253,8 @@ namespace GalveVio.Weather
 			return (Direction.HasValue ? string.Format("{0:000}", Direction.Value) : "VRB") + gustingComponent + "KT";
 		}
 
+		string IWeatherItem.Format(FormatMode mode) => FormatWind(mode);
+
 		public string FormatWind(FormatMode iformat)
 		{
 			string windsAloft = (this is WindsAloft) ? "A" : "D";
