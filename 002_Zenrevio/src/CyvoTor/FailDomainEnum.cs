@@ -16,6 +16,8 @@ namespace CyvoTor
         Navigation,
         Misc,
         Fire,
-        Gear
+        Gear,
+        SYSTEMB_AIR_GROUND,
+        FWS
     }
 }

@@ -93,7 +93,7 @@ namespace BeldaLor
 	internal interface IUpdater
 	{
 		[OperationContract]
-		void register(PackageEnum package, int major, int minor, bool beta, int build);
+		void register(PackageEnum package, string release);
 	}
 	internal interface IUpdaterCallback
 	{

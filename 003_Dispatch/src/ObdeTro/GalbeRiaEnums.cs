@@ -13,7 +13,9 @@ namespace ObdeTro
 		ElevTrim,
 		Elevator,
 		Aileron,
-		Rudder
+		Rudder,
+		ReverserLeft,
+		ReverserRight
 	}
 }
 namespace BeldaLor
@@ -22,7 +24,14 @@ namespace BeldaLor
 	{
 		Voice,
 		Data,
-		Both
+		Both,
+		None,
+		V,
+		R,
+		B,
+		BEACON,
+		Range,
+		Allcall
 	}
 	/// <summary>
 	/// Numeric values follow declaration order. COM3 and XPDR2 come after ILS2, and adding new
@@ -43,7 +52,85 @@ namespace BeldaLor
 		ILS1,
 		ILS2,
 		COM3,
-		XPDR2
+		XPDR2,
+		Com1,
+		Com2,
+		Left,
+		Right,
+		DEFPL,
+		Economy,
+		Performance,
+		Conservative,
+		Liveries,
+		VHF1,
+		VHF2,
+		VHF3,
+		VOR1,
+		VOR2,
+		Radio_COM1,
+		Radio_COM2,
+		Radio_NAV1,
+		Radio_NAV2,
+		Radio_ADF1,
+		Radio_ADF2,
+		left,
+		right,
+		copilotleft,
+		copilotright,
+		th,
+		customEvents,
+		mcpWheel,
+		COMM_1,
+		COMM_2,
+		TRANSPONDER,
+		TRANS,
+		PDTE_ENGINE_DUAL,
+		PDTE_ENGINE_ACT,
+		QRH,
+		BUILDER,
+		POS_INIT,
+		PERF_INIT,
+		ACARS,
+		RADIO_CAPTAIN,
+		RADIO_CO,
+		vor1,
+		vor2,
+		adf1,
+		adf2,
+		identify,
+		AP1,
+		AP2,
+		SQUAWK,
+		XPD1,
+		XPD2,
+		ATC,
+		TCAS,
+		A,
+		B,
+		L,
+		R,
+		R2,
+		Main,
+		Aux,
+		VhfRight,
+		VhfMiddle,
+		ACP3,
+		CVR,
+		SATCOM,
+		BackupLeft,
+		BackupRight,
+		Off,
+		RecieverID2,
+		RecieverID6,
+		CCDLID,
+		RecieverID7,
+		GLA,
+		GLB,
+		FMA,
+		FMB,
+		GPS1,
+		GPS2,
+		GPS3
 	}
 	internal enum AlttypeEnum
 	{
@@ -51,7 +138,22 @@ namespace BeldaLor
 		AT,
 		ABOVE,
 		BELOW,
-		BLOCK
+		BLOCK,
+		Unknown,
+		POSITIVE_ALT,
+		AT_ALT,
+		at,
+		ap,
+		sp,
+		baro,
+		Asap,
+		Cross,
+		Over,
+		none,
+		Baro,
+		NA,
+		AB,
+		BE
 	}
 	internal enum TCASRAEnum
 	{
@@ -66,7 +168,18 @@ namespace BeldaLor
 		IncreaseClimb,
 		IncreaseDescend,
 		MonitorVS,
-		LevelOff
+		LevelOff,
+		none,
+		up,
+		reverse,
+		down,
+		reduce,
+		climb,
+		Nil,
+		Nothing,
+		CorrectiveDown,
+		IncreaseDescent,
+		CorrectiveUP
 	}
 	internal enum PathItemTypeEnum
 	{
@@ -74,7 +187,9 @@ namespace BeldaLor
 		TurnTo,
 		InitialPoint,
 		PathBreak,
-		Label
+		Label,
+		Waypoint,
+		Leg
 	}
 	/// <summary>
 	/// Passed to IUpdater.register. Its numeric order must match what the update service expects.
@@ -92,7 +207,23 @@ namespace BeldaLor
 		GalbeRia320Audio,
 		GalbeRia320CDU,
 		GalbeRiaHardwareConnector,
-		GalbeRia320HardwareConnector
+		GalbeRia320HardwareConnector,
+		ZenreVio = Zenrevio,
+		A320,
+		E737_400CFMi,
+		A321,
+		A319,
+		A320_232,
+		A320_NEO,
+		E737_NEO,
+		R767_400ER_ADV,
+		R767_320HGW_ADV,
+		R777_200LR_ADV,
+		ARP,
+		panels = BrasaTor,
+		ProSimHardwareConnector = GalbeRiaHardwareConnector,
+		RalteTec = GalbeRiaAudio,
+		Display = EldaVo
 	}
 	internal enum IndicatorColor
 	{
@@ -102,7 +233,21 @@ namespace BeldaLor
 		RED,
 		WARNING_RED,
 		WARNING_YELLOW,
-		WHITE
+		WHITE,
+		eRed,
+		eGreen,
+		Amber,
+		Red,
+		FctPass,
+		None,
+		yellow,
+		ORANGE,
+		green,
+		AMBER,
+		Blue,
+		Green,
+		Yellow,
+		Off
 	}
 }
 namespace ObdeTro
@@ -113,6 +258,36 @@ namespace ObdeTro
 		TakeOff,
 		Climb,
 		Cruise,
-		Descent
+		Descent,
+		CLIMB,
+		LANDING,
+		APPROACH,
+		FLIGHT_PHASE_DESCENT,
+		FLIGHT_PHASE_TAKEOFF,
+		FLIGHT_PHASE_ASCENT,
+		FLIGHT_PHASE_APPROACH,
+		FLIGHT_PHASE_GOAROUND,
+		PHASE_CLIMB,
+		PHASE_DESCENT,
+		PHASE_APPROACH,
+		PHASE_FINAL,
+		PHASE_PARKING,
+		Climb1,
+		Climb2,
+		Decent,
+		APP,
+		CLB,
+		CRZ,
+		PREFLIGHT,
+		FINAL_DESCENT,
+		TAKEOFF,
+		CONFIRM,
+		GO_AROUND,
+		DESCENT,
+		CruiseDescent,
+		fp_cruise,
+		fp_climb,
+		landed,
+		FLIGHT_PHASE_CLB
 	}
 }

@@ -110,7 +110,23 @@ namespace ObdeTro
 		TransportDelayOnDisplays = 90,
 		FlightControlsTriggerTransportDelay = 91,
 		rudderTillerCombiner = 92,
-		OperationalAutoland = 93
+		OperationalAutoland = 93,
+		ND_OVERLAY,
+		AIRPORT_V2,
+		radarInterpolation,
+		defaultWheater,
+		TrafficDisplay,
+		TcasDisplay,
+		DualNavDisplay,
+		EFIS_AIRPORT,
+		FUEL_FF_MODE,
+		EFIS_BARO_MODE,
+		FQI_UNIT,
+		ccs,
+		pfdAnnunPosition,
+		efisDataView,
+		fltDirCond,
+		takeoffAvionics
 	}
 	/// <summary>
 	/// No explicit values, so numbering follows declaration order; inserting a member shifts every
