@@ -7,7 +7,7 @@ namespace BeldaLor {
     /// types alters the contract.
     /// </summary>
     [DataContract]
-    internal struct panelUpdate {
+    public struct panelUpdate {
         [DataMember]
         public GlobalEntityId entity;
         [DataMember]

@@ -7,7 +7,7 @@ namespace BeldaLor
     /// sample lies in -32768..32767.
     /// </summary>
     [DataContract]
-    internal class DemData
+    public class DemData
     {
         [DataMember]
         public short[] data;
@@ -38,7 +38,7 @@ namespace BeldaLor
     /// Only the members marked DataMember are serialized; id and runwayNumber stay local.
     /// </summary>
     [DataContract]
-    internal class MapRunway
+    public class MapRunway
     {
         [DataMember]
         public double lat;
@@ -86,7 +86,7 @@ namespace BeldaLor
     /// A text label placed at a distance in miles along a route.
     /// </summary>
     [DataContract]
-    internal class RouteItemLabel
+    public class RouteItemLabel
     {
         [DataMember]
         public double miles;
@@ -100,7 +100,7 @@ namespace BeldaLor
     /// local state.
     /// </summary>
     [DataContract]
-    internal class MapLeg
+    public class MapLeg
     {
         [DataMember]
         public double lat;

@@ -9,7 +9,7 @@ namespace BeldaLor
 	/// IPanelCallback on the same session.
 	/// </summary>
 	[ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IPanelCallback))]
-	internal interface IPanels
+	public interface IPanels
 	{
 		[OperationContract]
 		Dictionary<GlobalEntityId, int> getInitialState();
@@ -48,7 +48,7 @@ namespace BeldaLor
 	/// <summary>
 	/// Every callback is one-way, so the service can push updates without waiting on the panel.
 	/// </summary>
-	internal interface IPanelCallback
+	public interface IPanelCallback
 	{
 		[OperationContract(IsOneWay = true)]
 		void pushUpdate(panelUpdate update);
@@ -62,7 +62,7 @@ namespace BeldaLor
 		[OperationContract(IsOneWay = true)]
 		void shutdown();
 	}
-	internal interface IAudioReceiver : IIntercomClient
+	public interface IAudioReceiver : IIntercomClient
 	{
 		[OperationContract(IsOneWay = true)]
 		void notifyAudio(string audio, bool state, bool killFlag);
@@ -90,12 +90,12 @@ namespace BeldaLor
 	/// other returns.
 	/// </summary>
 	[ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IUpdaterCallback))]
-	internal interface IUpdater
+	public interface IUpdater
 	{
 		[OperationContract]
 		void register(PackageEnum package, string release);
 	}
-	internal interface IUpdaterCallback
+	public interface IUpdaterCallback
 	{
 		[OperationContract]
 		void update(byte[] updater, byte[] package);

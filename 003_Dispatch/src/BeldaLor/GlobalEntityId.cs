@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace BeldaLor
 {
 	[DataContract]
-	internal class GlobalEntityId
+	public class GlobalEntityId
 	{
 		[DataMember]
 		public int id;
@@ -38,6 +38,16 @@ namespace BeldaLor
 			return new GlobalEntityId((int)entity);
 		}
 
+		public static explicit operator GlobalEntityId(ObdeTro.GlobalEntityEnum entity)
+		{
+			return new GlobalEntityId((int)entity);
+		}
+
+		public static explicit operator GlobalEntityId(int id)
+		{
+			return new GlobalEntityId(id);
+		}
+
 		/// <summary>
 		/// The id alone is the hash, consistent with Equals comparing only ids.
 		/// </summary>
@@ -59,7 +69,7 @@ namespace BeldaLor
 namespace BeldaLor
 {
 	[DataContract]
-	internal class RemoteData
+	public class RemoteData
 	{
 		[DataMember]
 		public Dictionary<string, double[]> doubleData;

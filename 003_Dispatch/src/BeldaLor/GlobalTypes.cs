@@ -8,7 +8,7 @@ namespace BeldaLor
     /// fields further down keep their runtime values only in memory.
     /// </summary>
     [DataContract]
-    internal class RouteItem
+    public class RouteItem
     {
         public RouteItem(RouteItem.ItemTypeEnum b)
         {
@@ -174,7 +174,7 @@ namespace BeldaLor
     /// Not serialized: these arrays are in-memory payloads only.
     /// </summary>
     [DataContract]
-    internal class VerticalProfile
+    public class VerticalProfile
     {
         [DataMember]
         public double lat;
@@ -193,7 +193,7 @@ namespace BeldaLor
     }
 
     [DataContract]
-    internal class MapItem
+    public class MapItem
     {
         public MapItem(MapItem.MapItemType b, string c, double d, double e, MapItem.MapItemColorEnum f = MapItem.MapItemColorEnum.Auto)
         {
@@ -243,7 +243,7 @@ namespace BeldaLor
     }
 
     [DataContract]
-    internal class WindEntry
+    public class WindEntry
     {
         [DataMember]
         public int alt;
@@ -259,7 +259,7 @@ namespace BeldaLor
     }
 
     [DataContract]
-    internal class AudioData
+    public class AudioData
     {
         public AudioData(string b, bool c, bool d, bool e)
         {
@@ -292,7 +292,7 @@ namespace BeldaLor
     }
 
     [DataContract]
-    internal class HoldingOp
+    public class HoldingOp
     {
         [DataMember]
         public bool isTurn;
@@ -323,7 +323,7 @@ namespace BeldaLor
     }
 
     [DataContract]
-    internal class BeaconDescriptor
+    public class BeaconDescriptor
     {
         [DataMember]
         public int channel;
@@ -355,7 +355,7 @@ namespace BeldaLor
     /// transmitter.
     /// </summary>
     [DataContract]
-    internal class IntercomStateDescriptor : IEquatable<IntercomStateDescriptor>
+    public class IntercomStateDescriptor : IEquatable<IntercomStateDescriptor>
     {
         [DataMember]
         public int channel
@@ -638,7 +638,7 @@ namespace BeldaLor
     /// arrays.
     /// </summary>
     [DataContract]
-    internal struct TCASAircraft
+    public struct TCASAircraft
     {
         public TCASAircraft(float b, float c, float d, float e, float f, short g, float h, bool j = false, string k = null)
         {
@@ -684,7 +684,7 @@ namespace BeldaLor
     }
 
     [DataContract]
-    internal class TCASData
+    public class TCASData
     {
         public TCASData(TCASRAEnum b, TCASAircraft[] c, TCASAircraft[] d, TCASAircraft[] e, TCASAircraft[] f, bool g, bool h, bool j, bool k)
         {
@@ -735,7 +735,7 @@ namespace BeldaLor
     }
 
     [DataContract]
-    internal struct CameraPOV
+    public struct CameraPOV
     {
         public CameraPOV(float b = 0f, float c = 0f, float d = 0f, float e = 0f, float f = 0f, float g = 0f)
         {

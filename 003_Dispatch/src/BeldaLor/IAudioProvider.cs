@@ -6,7 +6,7 @@ namespace BeldaLor
 	/// <summary>
 	/// Base of the audio service contract; AudioService names it beside IAudioProvider.
 	/// </summary>
-	internal interface IBaseAudioProvider
+	public interface IBaseAudioProvider
 	{
 	}
 
@@ -15,7 +15,7 @@ namespace BeldaLor
 	/// one-way messages.
 	/// </summary>
 	[ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IAudioReceiver))]
-	internal interface IAudioProvider : IBaseAudioProvider
+	public interface IAudioProvider : IBaseAudioProvider
 	{
 		[OperationContract(IsOneWay = true)]
 		void guard();

@@ -4,7 +4,7 @@ namespace Dispatch
     /// The numbers may be stored or passed elsewhere, so existing members should keep their values;
     /// add new platforms at the end.
     /// </summary>
-    internal enum SimulatorPlatform : int
+    public enum SimulatorPlatform : int
     {
         MSFS = 0,
         XPlane = 1,

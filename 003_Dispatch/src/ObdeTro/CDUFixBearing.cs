@@ -8,7 +8,7 @@ namespace ObdeTro
     /// the other end.
     /// </summary>
     [DataContract]
-    internal struct CDUFixBearing
+    public struct CDUFixBearing
     {
         [DataMember]
         public double bearing;

@@ -7,7 +7,7 @@ namespace ObdeTro
     /// This is the callback side of ICDUGlobal. Every member is one-way, so the service never waits
     /// for a client to handle a key, message, power or shutdown call.
     /// </summary>
-    interface ICDUClient
+    public interface ICDUClient
     {
         [OperationContract(IsOneWay = true)]
         void keyChanged(string key);

@@ -6,7 +6,7 @@ using System.Runtime.Serialization;
 namespace ObdeTro
 {
     [DataContract]
-    class Cloud
+    public class Cloud
     {
         [DataMember]
         public double lat;

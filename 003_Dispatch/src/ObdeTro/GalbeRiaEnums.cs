@@ -4,7 +4,7 @@ namespace ObdeTro
 	/// Members are numbered implicitly from 0. Inserting or reordering members changes the integer
 	/// values that anything storing or casting them relies on.
 	/// </summary>
-	internal enum AxisTypeEnum
+	public enum AxisTypeEnum
 	{
 		ThrottleLeft,
 		ThrottleRight,
@@ -20,7 +20,7 @@ namespace ObdeTro
 }
 namespace BeldaLor
 {
-	internal enum FilterTypeEnum
+	public enum FilterTypeEnum
 	{
 		Voice,
 		Data,
@@ -37,7 +37,7 @@ namespace BeldaLor
 	/// Numeric values follow declaration order. COM3 and XPDR2 come after ILS2, and adding new
 	/// members only at the end keeps existing numbers stable.
 	/// </summary>
-	internal enum RadioIDEnum
+	public enum RadioIDEnum
 	{
 		NAV1,
 		NAV2,
@@ -132,7 +132,7 @@ namespace BeldaLor
 		GPS2,
 		GPS3
 	}
-	internal enum AlttypeEnum
+	public enum AlttypeEnum
 	{
 		NONE,
 		AT,
@@ -155,7 +155,7 @@ namespace BeldaLor
 		AB,
 		BE
 	}
-	internal enum TCASRAEnum
+	public enum TCASRAEnum
 	{
 		None,
 		Traffic,
@@ -181,7 +181,7 @@ namespace BeldaLor
 		IncreaseDescent,
 		CorrectiveUP
 	}
-	internal enum PathItemTypeEnum
+	public enum PathItemTypeEnum
 	{
 		StraightPathTo,
 		TurnTo,
@@ -194,7 +194,7 @@ namespace BeldaLor
 	/// <summary>
 	/// Passed to IUpdater.register. Its numeric order must match what the update service expects.
 	/// </summary>
-	internal enum PackageEnum
+	public enum PackageEnum
 	{
 		Zenrevio,
 		EldaVo,
@@ -225,7 +225,7 @@ namespace BeldaLor
 		RalteTec = GalbeRiaAudio,
 		Display = EldaVo
 	}
-	internal enum IndicatorColor
+	public enum IndicatorColor
 	{
 		YELLOW,
 		BLUE,
@@ -252,7 +252,7 @@ namespace BeldaLor
 }
 namespace ObdeTro
 {
-	internal enum FlightPhaseEnum
+	public enum FlightPhaseEnum
 	{
 		Ground,
 		TakeOff,

@@ -9,7 +9,7 @@ namespace ObdeTro
     /// call for data and never receive pushes from it.
     /// </summary>
     [ServiceContract]
-    interface IAircraftDataSource
+    public interface IAircraftDataSource
     {
         [OperationContract]
         BeldaLor.MapItem[] getMapData(MapDataEnum type, int offset);

@@ -9,7 +9,7 @@ namespace ObdeTro
     /// without waiting for the service.
     /// </summary>
     [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IMCPCallback))]
-    interface IMCP
+    public interface IMCP
     {
         [OperationContract(IsOneWay = true)]
         void setFD(double pitch, double bank);
@@ -103,7 +103,7 @@ namespace ObdeTro
     /// Every callback is one-way, so the service can push to the cockpit without blocking on a slow
     /// client.
     /// </summary>
-    interface IMCPCallback
+    public interface IMCPCallback
     {
         [OperationContract(IsOneWay = true)]
         void setDefaultBaro(bool inch);

@@ -7,7 +7,7 @@ namespace ObdeTro
     /// belongs to one client session.
     /// </summary>
     [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IRemotecontrolCallback))]
-    interface IRemoteControl
+    public interface IRemoteControl
     {
         [OperationContract(IsOneWay = true)]
         void guard();
@@ -19,7 +19,7 @@ namespace ObdeTro
         bool subscribe();
     }
 
-    interface IRemotecontrolCallback
+    public interface IRemotecontrolCallback
     {
 
         [OperationContract(IsOneWay = true)]

@@ -4,7 +4,7 @@ namespace ObdeTro
     /// The values are powers of two so states combine by OR, e.g. HasAtt | HasPos = 3. Without
     /// [Flags], ToString prints 3 rather than the names.
     /// </summary>
-    enum IRSAlignType
+    public enum IRSAlignType
     {
         None = 0,
         HasAtt = 1,
@@ -19,7 +19,7 @@ namespace ObdeTro
     /// <summary>
     /// This selects the category returned by IAircraftDataSource.getMapData.
     /// </summary>
-    enum MapDataEnum
+    public enum MapDataEnum
     {
         Airports,
         HighNavaids,
@@ -33,7 +33,7 @@ namespace ObdeTro
         FIXES
     }
 
-    enum MapOptionsEnum
+    public enum MapOptionsEnum
     {
         Weather,
         Stations,
@@ -44,7 +44,7 @@ namespace ObdeTro
         Terrain,
     }
 
-    enum NavModeEnum
+    public enum NavModeEnum
     {
         NONE,
         TOGA,
@@ -131,7 +131,7 @@ namespace ObdeTro
         single
     }
 
-    enum RMPDisplayMode
+    public enum RMPDisplayMode
     {
         Off,
         Dashed,
@@ -157,7 +157,7 @@ namespace ObdeTro
         Vor
     }
 
-    enum ThrustLimitEnum
+    public enum ThrustLimitEnum
     {
         TO,
         TO1,

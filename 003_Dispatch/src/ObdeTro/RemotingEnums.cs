@@ -5,7 +5,7 @@ namespace ObdeTro
 	/// Values are set explicitly; keep them stable, as they may cross the remoting boundary as
 	/// numbers.
 	/// </summary>
-	enum ChronoDisplayMode
+	public enum ChronoDisplayMode
 	{
 		Off = 0,
 		Normal = 1,
@@ -15,7 +15,7 @@ namespace ObdeTro
 	/// Each member's number is its setup item index; renumbering or reusing one changes which
 	/// setting a stored or sent value refers to.
 	/// </summary>
-	enum CockpitSetupItemsEnum
+	public enum CockpitSetupItemsEnum
 	{
 		WeightUnit = 0,
 		AOA = 1,
@@ -132,7 +132,7 @@ namespace ObdeTro
 	/// No explicit values, so numbering follows declaration order; inserting a member shifts every
 	/// later value.
 	/// </summary>
-	enum DisplayTypeEnum
+	public enum DisplayTypeEnum
 	{
 		None,
 		PFDCapt,
@@ -152,7 +152,7 @@ namespace ObdeTro
 	/// <summary>
 	/// Explicit numbers; keep them fixed when adding modes.
 	/// </summary>
-	enum IRSDisplayMode
+	public enum IRSDisplayMode
 	{
 		Off = 0,
 		Test = 1,
@@ -171,7 +171,7 @@ namespace ObdeTro
 	/// <summary>
 	/// Implicit values 0 to 3; order matters if stored as numbers.
 	/// </summary>
-	enum MultiNavDisplayMode
+	public enum MultiNavDisplayMode
 	{
 		Off,
 		Normal,
@@ -182,7 +182,7 @@ namespace ObdeTro
 	/// <summary>
 	/// Explicit numbers; keep existing values unchanged.
 	/// </summary>
-	enum RadioDisplayMode
+	public enum RadioDisplayMode
 	{
 		Off = 0,
 		Normal = 1,
@@ -194,7 +194,7 @@ namespace ObdeTro
 	/// Implicit numbering from 0 in declaration order; add new controls only at the end so existing
 	/// numbers keep their meaning.
 	/// </summary>
-	enum RemoteControlEnum
+	public enum RemoteControlEnum
 	{
 		G_TQ_ATLeftPower,
 		G_TQ_ATRightPower,

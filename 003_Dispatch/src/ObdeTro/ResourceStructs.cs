@@ -132,7 +132,7 @@ namespace ObdeTro
 	/// <summary>
 	/// Turns a NavModeEnum into its display text through handler 4114.
 	/// </summary>
-	internal class NavMode
+	public class NavMode
 	{
 		public static string NavModeString(NavModeEnum mode)
 		{
@@ -158,7 +158,7 @@ namespace ObdeTro
 	/// Vertical-path guidance data exchanged with the simulator.
 	/// </summary>
 	[DataContract]
-	internal class VNAVOP
+	public class VNAVOP
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public VNAVOP()

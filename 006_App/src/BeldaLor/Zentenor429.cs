@@ -6,7 +6,7 @@ using System.Text;
 
 namespace BeldaLor
 {
-    internal class Zentenor429
+    public class Zentenor429
     {
         public static List<Equipment> Registry = new List<Equipment>();
 

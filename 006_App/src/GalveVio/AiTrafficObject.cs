@@ -5,7 +5,7 @@ namespace GalveVio
     /// marked as a data member, so each travels in the serialized form.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute()]
-    internal class AiTrafficObject
+    public class AiTrafficObject
     {
         /// <summary>
         /// Backing fields carry no default beyond the language's, so strings stay null and numbers

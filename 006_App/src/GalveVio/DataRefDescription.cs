@@ -5,7 +5,7 @@ namespace GalveVio
     /// written, and its type and unit as strings.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute()]
-    internal class DataRefDescription
+    public class DataRefDescription
     {
         private string name;
         private string description;

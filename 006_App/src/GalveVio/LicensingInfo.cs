@@ -5,7 +5,7 @@ namespace GalveVio
     /// iterating.
     /// </summary>
     [System.Runtime.Serialization.DataContract]
-    class LicensingInfo
+    public class LicensingInfo
     {
         private string _mode;
         [System.Runtime.Serialization.DataMember]

@@ -5,7 +5,7 @@ namespace GalveVio
     /// all three at zero.
     /// </summary>
     [System.Runtime.Serialization.DataContract]
-    class RepositionLatLonHeadingData
+    public class RepositionLatLonHeadingData
     {
         public RepositionLatLonHeadingData() { }
         /// <summary>
@@ -38,7 +38,7 @@ namespace GalveVio
     /// form, so the two are not interchangeable.
     /// </summary>
     [System.Runtime.Serialization.DataContract]
-    class RepositionData
+    public class RepositionData
     {
         private double _latitude;
         [System.Runtime.Serialization.DataMember]

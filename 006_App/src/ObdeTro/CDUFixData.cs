@@ -7,7 +7,7 @@ namespace ObdeTro
     /// null.
     /// </summary>
     [DataContract]
-    class CDUFixData
+    public class CDUFixData
     {
         [DataMember]
         public string name;

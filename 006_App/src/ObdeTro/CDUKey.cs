@@ -8,7 +8,7 @@ namespace ObdeTro
     /// keyboard; keyType says which key, value carries the character only for NormalKey.
     /// </summary>
     [System.Runtime.Serialization.DataContractAttribute()]
-    class CDUKey
+    public class CDUKey
     {
         [System.Runtime.Serialization.DataMemberAttribute()]
         public CDUKeyEnum keyType { get; private set; }

@@ -8,7 +8,7 @@ namespace ObdeTro
 	/// EFIS panel state serialised to clients.
 	/// </summary>
 	[DataContract]
-	internal class EFIS
+	public class EFIS
 	{
 		public enum EfisModeEnum
 		{

@@ -8,7 +8,7 @@ namespace ObdeTro
     /// the receiving side even though the constructor sets them.
     /// </summary>
     [DataContract]
-    class IANData
+    public class IANData
     {
         /// <summary>
         /// The runwayAlt argument is stored in alt.

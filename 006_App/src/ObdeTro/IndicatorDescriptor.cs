@@ -8,7 +8,7 @@ namespace ObdeTro
 	/// Describes one indicator so clients can build it by name and id.
 	/// </summary>
 	[DataContract]
-	class IndicatorDescriptor
+	public class IndicatorDescriptor
 	{
 		[DataMember]
 		public String name;

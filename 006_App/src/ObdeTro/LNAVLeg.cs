@@ -8,7 +8,7 @@ namespace ObdeTro
     /// this point (lat, lon). turnAnticipation is null when no value is given.
     /// </summary>
     [System.Runtime.Serialization.DataContractAttribute()]
-    class LNAVLeg
+    public class LNAVLeg
     {
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string trackCode;

@@ -10,7 +10,7 @@ namespace ObdeTro
 	/// Fields marked DataMember travel to clients. The dictionaries are declared in the base class.
 	/// </summary>
 	[DataContract]
-	class RemoteData : BeldaLor.RemoteData
+	public class RemoteData : BeldaLor.RemoteData
 	{
 		[DataMember]
 		private NavModeEnum[] navModes;

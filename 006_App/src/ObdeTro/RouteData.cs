@@ -7,7 +7,7 @@ namespace ObdeTro
     /// exist.
     /// </summary>
     [DataContract]
-    class RouteData
+    public class RouteData
     {
         [DataMember]
         public BeldaLor.MapRunway[] runways;

@@ -8,7 +8,7 @@ namespace ObdeTro
     /// heading, scale and anchor position.
     /// </summary>
     [DataContract]
-    class PrerenderedCloudIntensity
+    public class PrerenderedCloudIntensity
     {
         [DataMember]
         public byte[] data;
@@ -35,7 +35,7 @@ namespace ObdeTro
     /// Clouds near the given position, with an optional prerendered image.
     /// </summary>
     [DataContract]
-    class CloudReport
+    public class CloudReport
     {
         [DataMember]
         public double lat;

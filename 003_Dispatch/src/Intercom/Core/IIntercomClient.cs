@@ -7,7 +7,7 @@ namespace Intercom.Core
 	/// Every operation is one-way: the sender does not wait for the call to be processed and
 	/// receives no fault back.
 	/// </summary>
-	internal interface IIntercomClient
+	public interface IIntercomClient
 	{
 		[OperationContract(IsOneWay = true)]
 		void NotifyNewClients(List<IntercomDescription> msg);

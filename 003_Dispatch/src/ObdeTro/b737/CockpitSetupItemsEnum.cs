@@ -5,7 +5,7 @@ namespace ObdeTro.b737
     /// sent through IMCPCallback.pushConfig. Every option's setting is a plain int, and each
     /// member's number follows declaration order.
     /// </summary>
-    internal enum CockpitSetupItemsEnum
+    public enum CockpitSetupItemsEnum
     {
         Weight,
         AOA,

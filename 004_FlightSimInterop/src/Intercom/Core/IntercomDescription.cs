@@ -8,7 +8,7 @@ namespace Intercom.Core
   /// new field is dropped unless it gets the attribute too.
   /// </summary>
   [DataContract]
-  internal class IntercomDescription
+  public class IntercomDescription
   {
     private int _id;
     private int _channels;

@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace Intercom.Core
 {
   [DataContract]
-  internal partial struct IntercomDevice : IEquatable<IntercomDevice>
+  public partial struct IntercomDevice : IEquatable<IntercomDevice>
   {
     private IntercomPosition _position;
     private IntercomCaptureType _type;

@@ -12,7 +12,7 @@ namespace GalveVio.Weather
 	/// the millibar unit.
 	/// </remarks>
 	[DataContract]
-    internal class Altimeter: IWeatherItem
+    public class Altimeter: IWeatherItem
 	{
 		#region Member declarations
 

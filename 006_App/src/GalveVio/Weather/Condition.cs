@@ -10,7 +10,7 @@ namespace GalveVio.Weather
 	/// Represents a weather phenomenon.
 	/// </summary>
 	[DataContract]
-    internal class Condition: IWeatherItem
+    public class Condition: IWeatherItem
 	{
 		#region Declarations
 

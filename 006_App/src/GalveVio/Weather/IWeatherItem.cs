@@ -3,7 +3,7 @@ namespace GalveVio.Weather
     /// <summary>
     /// A part of a weather report that writes itself in the requested format.
     /// </summary>
-    internal interface IWeatherItem
+    public interface IWeatherItem
     {
         string Format(FormatMode mode);
     }
@@ -11,7 +11,7 @@ namespace GalveVio.Weather
     /// <summary>
     /// The output formats the weather parts are written in.
     /// </summary>
-    internal enum FormatMode
+    public enum FormatMode
     {
         FSX,
         FSExtended,

@@ -8,7 +8,7 @@ namespace GalveVio.Weather
 	/// Represents the date at which a observation is made.
 	/// </summary>
 	[DataContract]
-    internal class MetarDate : IWeatherItem
+    public class MetarDate : IWeatherItem
 	{
 		#region Member declarations
 

@@ -12,7 +12,7 @@ namespace GalveVio.Weather
     /// them directly. Altimeter starts as an instance, so Format can always write it.
     /// </summary>
     [DataContract()]
-    internal class Observation
+    public class Observation
     {
         #region Public properties
         /// <summary>

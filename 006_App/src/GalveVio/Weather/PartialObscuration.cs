@@ -5,7 +5,7 @@ using App.Naming;
 namespace GalveVio.Weather
 {
     [DataContract()]
-    class PartialObscuration : IWeatherItem
+    public class PartialObscuration : IWeatherItem
     {
         private string _Type;
         [DataMember()]

@@ -6,7 +6,7 @@ using App.Naming;
 namespace GalveVio.Weather
 {
     [DataContract()]
-    class RVR : IWeatherItem
+    public class RVR : IWeatherItem
     {
         private System.Nullable<int> _Range;
         [DataMember()]

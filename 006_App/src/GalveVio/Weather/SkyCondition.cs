@@ -7,7 +7,7 @@ using App.Naming;
 namespace GalveVio.Weather
 {
 	[DataContract]
-	internal partial class SkyCondition : IComparable, IWeatherItem
+	public partial class SkyCondition : IComparable, IWeatherItem
 	{
 		#region Properties
 

@@ -7,7 +7,7 @@ using App.Naming;
 
 namespace GalveVio.Weather
 {
-	internal partial class SkyCondition : IComparable
+	public partial class SkyCondition : IComparable
 	{
 		#region Static Fields
 

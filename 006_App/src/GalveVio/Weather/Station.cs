@@ -5,7 +5,7 @@ using App.Naming;
 namespace GalveVio.Weather
 {
 	[DataContract]
-	internal class Station : IWeatherItem
+	public class Station : IWeatherItem
 	{
 		#region Properties
 

@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 namespace GalveVio.Weather
 {
 	[DataContract]
-	internal class SurfaceWind : Wind
+	public class SurfaceWind : Wind
 	{
 		#region Constants
 

@@ -5,7 +5,7 @@ using App.Naming;
 namespace GalveVio.Weather
 {
 	[DataContract]
-	internal class Temperature : IComparable, IWeatherItem
+	public class Temperature : IComparable, IWeatherItem
 	{
 		#region Properties
 

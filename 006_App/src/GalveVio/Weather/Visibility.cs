@@ -11,7 +11,7 @@ namespace GalveVio.Weather
 	/// the optional &amp;B&amp;D suffix.
 	/// </summary>
 	[DataContract]
-	internal class Visibility : IComparable, IWeatherItem
+	public class Visibility : IComparable, IWeatherItem
 	{
 		private int _meters;
 		private int? _baseAlt;

@@ -5,7 +5,7 @@ using App.Naming;
 namespace GalveVio.Weather
 {
 	[DataContract]
-	internal abstract class Wind : IWeatherItem
+	public abstract class Wind : IWeatherItem
 	{
 		/// <summary>
 		/// Values are the ASCII letters of the text form, so a character cast to byte converts

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace GalveVio.Weather
 {
 	[DataContract]
-	internal class WindsAloft : Wind, IComparable
+	public class WindsAloft : Wind, IComparable
 	{
 		public const string AloftCode = "A";
 
