@@ -10,7 +10,7 @@ namespace GalveVio
     /// The first argument names a method on the contract type that returns extra known types; the
     /// name must match a static method there or the service host fails to open.
     /// </summary>
-    [ServiceKnownType("_lPGP1F5ZgqF5ehsGs1T8dq3TfuH", typeof(KnownPayload))]
+    [ServiceKnownType("GetKnownTypes", typeof(App.Naming.KnownTypeProvider))]
     [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(ISDKCallback))]
     interface ISDK
     {
@@ -104,7 +104,7 @@ namespace GalveVio
     /// Must list the same known types as the service contract, or payloads pushed back through the
     /// callback fail to deserialize.
     /// </summary>
-    [ServiceKnownType("_lPGP1F5ZgqF5ehsGs1T8dq3TfuH", typeof(KnownPayload))]
+    [ServiceKnownType("GetKnownTypes", typeof(App.Naming.KnownTypeProvider))]
     interface ISDKCallback
     {
         /// <summary>

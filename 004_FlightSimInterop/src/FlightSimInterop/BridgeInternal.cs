@@ -9,12 +9,6 @@ using file = System.IO.File;
 
 using ObdeTro;
 using GalveVio;
-using ProSimUtility;
-using ProSimFCU;
-using ProSimMCDU;
-using ProSimModelCommand;
-using ProSimModel;
-using ProSimModel.System.Electrical;
 
 namespace FlightSimInterop {
     /// <summary>
