@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace Gauges
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using ObdeTro;
-using ObdeTro.b737;
 using BeldaLor;
 using CyvoTor;
 

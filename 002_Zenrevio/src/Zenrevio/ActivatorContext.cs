@@ -46,7 +46,7 @@ namespace Zenrevio
             pitot = new MenuItem[] { new MenuItem("Port 1", parentVersion, true, staticPort[0]), new MenuItem("Port 2", parentVersion,true, staticPort[1]), new MenuItem("Pitot Probe Standby", parentVersion, false, staticPort[2]) };
             aoaSensor = new AssemblyResolver[] { new AssemblyResolver("Port 1", parentVersion), new AssemblyResolver("Port 2", parentVersion) };
             // The probe counts as aspirated only when the cockpit setup item reads exactly 1.
-            tatProbe=new PcitureAttribute("TAT Probe", parentVersion,OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.ASPIRATE_TAT)==1);
+            tatProbe=new PcitureAttribute("TAT Probe", parentVersion,OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.ASPIRATE_TAT)==1);
         }
         /// <summary>
         /// Indicated airspeeds of the three pitot probes.

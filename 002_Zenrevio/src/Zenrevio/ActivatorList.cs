@@ -179,7 +179,7 @@ namespace ZenreVio {
         private void HidePane() {
             pushConfiguration(OptionsOptions.DetachPciture.NavigateConnection());
         }
-        private void pushConfiguration(Dictionary<ObdeTro.b737.CockpitSetupItemsEnum, int> config) {   
+        private void pushConfiguration(Dictionary<ObdeTro.CockpitSetupItemsEnum, int> config) {   
             DoNextAction(b => b.pushConfig(config));
         }
         public void RebuildBuilder(int elevatorTrim) {
@@ -307,7 +307,7 @@ namespace ZenreVio {
                 nav.fms.RegisterLine();
                 sender.setBacklight(pd.electrical.backlightPower, IOElement.lightTest, pd.electrical.mcpPower);
                 BatchBuildPackage();
-                sender.setDefaultBaro(OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.Settings_USE_HPA) == 1);
+                sender.setDefaultBaro(OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.Settings_USE_HPA) == 1);
                 sender.pushConfig(OptionsOptions.DetachPciture.NavigateConnection());
                 sender.setControlLoadingPower(PathTree.EditClient.ConnectEmulator);
                 sender.setATAvailable((!PathTree.EditClient.navigation.atFailed && PathTree.EditClient.navigation.fms.viewPerfInit.SortDeployment) || !double.IsNaN(PathTree.EditClient.navigation.fms.oat));

@@ -660,7 +660,7 @@ namespace ZenreVio
             var node = new XElement("module.aircraft");
             propStoreLength = true;
 
-            node.Add(new XElement("type", OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.EFB_AND_EICAS_UNITS) == 0 ? "PAX" : "CARGO"));
+            node.Add(new XElement("type", OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.EFB_AND_EICAS_UNITS) == 0 ? "PAX" : "CARGO"));
             node.Add(new XElement("origin", new XElement("city", orig.name), new XElement("icao", orig.icao)));
             node.Add(new XElement("destination", new XElement("city", dest.name), new XElement("icao", dest.icao)));
             node.Add(new XElement("flightPlan", new XElement("city", "1312 Custom"), new XElement("icao", "GSJ")));
@@ -1170,7 +1170,7 @@ namespace ZenreVio
         private static string UpdateEmulator(Dictionary<string, string> parentVersion, Dictionary<string, string> propStoreLength, Session keywordsMap)
         {
             CommandType ourCommand = CommandType.AddMenu("/mod");
-            bool flag = OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.EFB_AND_EICAS_UNITS) == 0;
+            bool flag = OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.EFB_AND_EICAS_UNITS) == 0;
 
             StringBuilder sb = new StringBuilder();
 

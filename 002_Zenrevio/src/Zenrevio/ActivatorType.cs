@@ -5,7 +5,7 @@ using System.Xml.Linq;
 using log4net;
 using CyvoTor;
 using BeldaLor;
-using ObdeTro.b737;
+using ObdeTro;
 using System.Windows.Forms;
 
 namespace ZenreVio

@@ -1,5 +1,5 @@
 using System;
-using ObdeTro.b737;
+using ObdeTro;
 
 namespace ZenreVio
 {

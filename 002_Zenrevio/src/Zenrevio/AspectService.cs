@@ -6,7 +6,7 @@ using ObdeTro;
 using CyvoTor;
 using BeldaLor;
 using RemoteData = ObdeTro.RemoteData;
-using CockpitSetupItemsEnum = ObdeTro.b737.CockpitSetupItemsEnum;
+using CockpitSetupItemsEnum = ObdeTro.CockpitSetupItemsEnum;
 
 namespace ZenreVio
 {

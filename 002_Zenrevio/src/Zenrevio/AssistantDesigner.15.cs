@@ -8,7 +8,6 @@ using CyvoTor.RoutePlanner;
 using CyvoTor.Weather;
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {

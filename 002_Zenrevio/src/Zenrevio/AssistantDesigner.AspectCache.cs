@@ -4,7 +4,7 @@ using BeldaLor;
 using CyvoTor;
 using CyvoTor.Weather;
 using CyvoTor.Webserver;
-using ObdeTro.b737;
+using ObdeTro;
 using System;
 using System.Collections.Generic;
 using System.Linq;

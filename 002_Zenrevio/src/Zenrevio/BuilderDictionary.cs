@@ -174,7 +174,7 @@ namespace Zenrevio {
 					ComponentInfo.DisableDisk(
 						NetworkConverter.AttachTemplate(215458),
 						(OptionsOptions.DetachPciture.OrderMenuItem(
-							default(ObdeTro.b737.CockpitSetupItemsEnum)) == 0
+							default(ObdeTro.CockpitSetupItemsEnum)) == 0
 						? NetworkConverter.AttachTemplate(215508)
 						: NetworkConverter.AttachTemplate(215493))),
 					NetworkConverter.AttachTemplate(215523),

@@ -49,8 +49,8 @@ namespace ZenreVio {
 		/// outside 0 to 5 falls to the default.
 		/// </summary>
 		public ObdeTro.b737.DisplayTypeEnum LoadResource(int display) {
-			bool alternateDisplays = OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.ND_DUMMY_TEXT1) == 1;
-			bool alternateLower = OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.ND_DUMMY_TEXT3) == 1;
+			bool alternateDisplays = OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.ND_DUMMY_TEXT1) == 1;
+			bool alternateLower = OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.ND_DUMMY_TEXT3) == 1;
 			ObdeTro.b737.DisplayTypeEnum result;
 			switch (display) {
 			case 0:

@@ -1,7 +1,7 @@
 using System;
 using CyvoTor;
 using BeldaLor;
-using ObdeTro.b737;
+using ObdeTro;
 using Structura.Shared.Utilities;
 
 namespace ZenreVio

@@ -1,7 +1,6 @@
 using BeldaLor;
 using CyvoTor;
 using ObdeTro;
-using ObdeTro.b737;
 using System.Linq;
 using System;
 

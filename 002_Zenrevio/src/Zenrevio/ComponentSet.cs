@@ -5,9 +5,9 @@ namespace ZenreVio
 		/// <summary>
 		/// Unboxes the enum; a null input throws NullReferenceException here.
 		/// </summary>
-		internal static ObdeTro.b737.CockpitSetupItemsEnum DisableDisk(object parentVersion)
+		internal static ObdeTro.CockpitSetupItemsEnum DisableDisk(object parentVersion)
 		{
-			return (ObdeTro.b737.CockpitSetupItemsEnum)parentVersion;
+			return (ObdeTro.CockpitSetupItemsEnum)parentVersion;
 		}
 	}
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using BeldaLor;
 using CyvoTor;
-using ObdeTro.b737;
+using ObdeTro;
 using System.Linq;
 
 namespace ZenreVio

@@ -1,6 +1,5 @@
 using CyvoTor;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {

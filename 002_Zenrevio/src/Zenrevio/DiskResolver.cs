@@ -1,4 +1,4 @@
-using ObdeTro.b737;
+using ObdeTro;
 
 namespace ZenreVio
 {

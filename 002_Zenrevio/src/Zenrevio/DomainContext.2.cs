@@ -5,7 +5,6 @@ using BeldaLor;
 using ObdeTro;
 using CyvoTor;
 using System.Windows.Forms;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {

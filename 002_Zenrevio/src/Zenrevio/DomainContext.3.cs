@@ -987,7 +987,7 @@ namespace ZenreVio
             }
         }
         
-        private int climbDelta { get => OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.MCDU_CLB) != 0 ? 20 : 15; }
+        private int climbDelta { get => OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.MCDU_CLB) != 0 ? 20 : 15; }
         //! Speed scheduling
         //!  Input 0: active waypoint index
         //!  Input 1: flight plan

@@ -1,7 +1,6 @@
 using CyvoTor;
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.b737;
 using System;
 using System.Collections.Generic;
 
@@ -33,7 +32,7 @@ namespace ZenreVio
       // Returns false, so the condition does not hold, while on the ground, climbing faster than
       // 100 ft/min, with the mouse wheel page setup option at zero, or when neither function 1 nor
       // 2 tests true.
-      if (PathTree.EditClient.onGround || PathTree.EditClient.verticalSpeed > 100.0 || OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.MouseWheelPage) == 0 || (!PathTree.EditClient.TestFunction(1) && !PathTree.EditClient.TestFunction(2)))
+      if (PathTree.EditClient.onGround || PathTree.EditClient.verticalSpeed > 100.0 || OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.MouseWheelPage) == 0 || (!PathTree.EditClient.TestFunction(1) && !PathTree.EditClient.TestFunction(2)))
         return false;
       return true;
     }

@@ -620,7 +620,7 @@ namespace ZenreVio
         {
             // With engine rating setting 1, D_TO_1 maps to 24, TO to 26 and everything else to 22.
             // Otherwise TO maps to 24 and everything else to 22.
-            if (OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.ENGINE_RATING) == 1)
+            if (OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.ENGINE_RATING) == 1)
             {
                 switch (limit)
                 {

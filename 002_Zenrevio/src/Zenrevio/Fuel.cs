@@ -2,7 +2,6 @@ using System;
 using CyvoTor;
 using ObdeTro;
 using BeldaLor;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {

@@ -2,7 +2,7 @@ using CyvoTor;
 using BeldaLor;
 using ObdeTro;
 using System;
-using static ObdeTro.b737.CockpitSetupItemsEnum;
+using static ObdeTro.CockpitSetupItemsEnum;
 
 namespace ZenreVio
 {

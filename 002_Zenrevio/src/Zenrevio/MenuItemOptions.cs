@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
-using ObdeTro.b737;
+using ObdeTro;
 using ZenreVio;
 
 namespace ZenreVio {

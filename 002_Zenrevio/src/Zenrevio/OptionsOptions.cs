@@ -1,7 +1,7 @@
 using LogicNP.CryptoLicensing;
 using CyvoTor;
 using BeldaLor;
-using ObdeTro.b737;
+using ObdeTro;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -141,7 +141,7 @@ namespace ZenreVio
                                         // After a successful download the configured interval is
                                         // used; after a failure a new try is made one minute
                                         // later.
-                                        this.nextDownloadInterval = (this.CopyImage(this.firstLoad) ? this.downloadIntervals[OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.UMR_T4_T6)] : 1);
+                                        this.nextDownloadInterval = (this.CopyImage(this.firstLoad) ? this.downloadIntervals[OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.UMR_T4_T6)] : 1);
                                         bool flag3 = !this.firstLoad;
                                         if (flag3)
                                         {
@@ -302,7 +302,7 @@ namespace ZenreVio
                                 // Automatic refresh is on whenever the configured interval is not
                                 // 0. Turning it on also sets weatherRequestRequired, which then
                                 // stays true because nothing here clears it.
-                                this.onWeatherRefreshButtonpressed = (this.downloadIntervals[OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.UMR_T4_T6)] != 0);
+                                this.onWeatherRefreshButtonpressed = (this.downloadIntervals[OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.UMR_T4_T6)] != 0);
                                 bool flag = this.onWeatherRefreshButtonpressed;
                                 if (flag)
                                 {
@@ -313,7 +313,7 @@ namespace ZenreVio
                                 {
                                         // While weatherRequestRequired is set, a 15-minute
                                         // interval replaces the configured one.
-                                        this.nextDownloadInterval = (this.weatherRequestRequired ? 15 : this.downloadIntervals[OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.UMR_T4_T6)]);
+                                        this.nextDownloadInterval = (this.weatherRequestRequired ? 15 : this.downloadIntervals[OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.CockpitSetupItemsEnum.UMR_T4_T6)]);
                                         // Moving more than 15 from the last download position
                                         // forces a new download.
                                         bool flag3 = BeldaLor.util.distance(this.downloadLat, this.downloadLon, PathTree.EditClient.latitude, PathTree.EditClient.longitude) > 15.0;

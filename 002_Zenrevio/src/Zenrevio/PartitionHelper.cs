@@ -3,7 +3,6 @@ using System.Linq;
 using CyvoTor;
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {

@@ -11,7 +11,6 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.Remoting.Channels.Tcp;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using CyvoTor;
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {

@@ -1,6 +1,6 @@
 using CyvoTor;
 using BeldaLor;
-using ObdeTro.b737;
+using ObdeTro;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -161,7 +161,7 @@ namespace ZenreVio
 
             // The event is placed only when the random draw is below the value of radar and the
             // cockpit setup item is not 1.
-            if (!(PathTree.parentVersion.NextDouble() >= radar) && OptionsOptions.DetachPciture.OrderMenuItem((ObdeTro.b737.CockpitSetupItemsEnum)73) != 1)
+            if (!(PathTree.parentVersion.NextDouble() >= radar) && OptionsOptions.DetachPciture.OrderMenuItem((ObdeTro.CockpitSetupItemsEnum)73) != 1)
             {
                 dataAvailable = new ServerProvider(400 + PathTree.parentVersion.Next(600), false);
             }

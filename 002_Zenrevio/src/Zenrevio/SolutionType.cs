@@ -1,7 +1,6 @@
 using System;
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.b737;
 using CyvoTor;
 using GalveVio;
 

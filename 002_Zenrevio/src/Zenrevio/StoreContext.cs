@@ -3,7 +3,6 @@ using System.Linq;
 using BeldaLor;
 using CyvoTor;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CyvoTor;
-using ObdeTro.b737;
+using ObdeTro;
 
 namespace ZenreVio
 {

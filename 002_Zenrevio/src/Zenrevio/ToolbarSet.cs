@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.b737;
 using CyvoTor;
 using GalveVio;
 

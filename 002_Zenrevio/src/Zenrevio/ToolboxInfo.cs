@@ -1,5 +1,5 @@
 using CyvoTor;
-using ObdeTro.b737;
+using ObdeTro;
 using System.Collections.Generic;
 
 namespace ZenreVio

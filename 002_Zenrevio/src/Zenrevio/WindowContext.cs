@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.b737;
 using LockheedMartin.Prepar3D.SimConnect;
 using System.Linq;
 

@@ -1,6 +1,6 @@
 using LogicNP.CryptoLicensing;
 using CyvoTor;
-using ObdeTro.b737;
+using ObdeTro;
 using System.Collections.Generic;
 
 namespace ZenreVio

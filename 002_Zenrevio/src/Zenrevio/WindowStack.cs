@@ -3,7 +3,6 @@ using ObdeTro;
 using System;
 using System.Runtime.Remoting;
 using BeldaLor;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ServiceModel;
-using ObdeTro.b737;
 
 namespace ObdeTro
 {

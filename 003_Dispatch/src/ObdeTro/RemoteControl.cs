@@ -13,7 +13,7 @@ namespace ObdeTro
         void guard();
 
         [OperationContract(IsOneWay = true)]
-        void pushValue(ObdeTro.b737.RemoteControlEnum id, int value);
+        void pushValue(ObdeTro.RemoteControlEnum id, int value);
 
         [OperationContract]
         bool subscribe();
@@ -23,7 +23,7 @@ namespace ObdeTro
     {
 
         [OperationContract(IsOneWay = true)]
-        void pushValue(ObdeTro.b737.RemoteControlEnum id, int value);
+        void pushValue(ObdeTro.RemoteControlEnum id, int value);
 
     }
 }

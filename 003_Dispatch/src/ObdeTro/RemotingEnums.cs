@@ -126,7 +126,24 @@ namespace ObdeTro
 		pfdAnnunPosition,
 		efisDataView,
 		fltDirCond,
-		takeoffAvionics
+		takeoffAvionics,
+		ASPIRATE_TAT,
+		Settings_USE_HPA,
+		EFB_AND_EICAS_UNITS,
+		ProSimHub,
+		RoutePlannerHighAirways,
+		ND_DUMMY_TEXT1,
+		ND_DUMMY_TEXT3,
+		MIN_07,
+		PLI_POPUP_DISABLE,
+		MCDU_CLB,
+		MouseWheelPage,
+		ENGINE_RATING,
+		TCASCommandDisplayWidth,
+		VerticalSpeedUnit,
+		UMR_T4_T6,
+		OCX_Color_Layout_1,
+		Weight = WeightUnit
 	}
 	/// <summary>
 	/// No explicit values, so numbering follows declaration order; inserting a member shifts every

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Numerics;
 using ObdeTro;
-using ObdeTro.b737;
 using System.Media;
 using System.ServiceModel;
 

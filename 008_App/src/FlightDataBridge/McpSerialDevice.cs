@@ -9,7 +9,6 @@ using System.Timers;
 using System.Windows.Forms;
 using SolriRia.Properties;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace FlightDataBridge;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Windows.Forms;
 using System.Linq;
-using ObdeTro.b737;
+using ObdeTro;
 
 namespace Aircraft.Systems
 {

@@ -1,4 +1,4 @@
-using ObdeTro.b737;
+using ObdeTro;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using ObdeTro.b737;
+using ObdeTro;
 
 namespace Aircraft.Systems
 {

@@ -1,6 +1,5 @@
 using System;
 using ObdeTro;
-using ObdeTro.b737;
 using BeldaLor;
 
 namespace Aircraft.Systems

@@ -1,7 +1,6 @@
 using Aircraft.Systems;
 using CyvoTor;
 using ObdeTro;
-using ObdeTro.b737;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 

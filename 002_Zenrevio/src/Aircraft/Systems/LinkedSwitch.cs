@@ -1,5 +1,5 @@
 using BeldaLor;
-using ObdeTro.b737;
+using ObdeTro;
 
 namespace Aircraft.Systems
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using BeldaLor;
-using ObdeTro.b737;
+using ObdeTro;
 using System.Windows.Forms;
 
 namespace Aircraft.Systems

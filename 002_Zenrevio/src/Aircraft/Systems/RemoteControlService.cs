@@ -1,6 +1,5 @@
 using Aircraft.Systems;
 using ObdeTro;
-using ObdeTro.b737;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
