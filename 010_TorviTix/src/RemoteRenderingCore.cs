@@ -15,8 +15,9 @@ namespace TorviTix {
 
         static RemoteRenderingCore() {
             // Reads the private style flags that Control keeps, since GetStyle is protected and
-            // cannot be called from outside the control.
-            _styleField = typeof(Control).GetField("controlStyle", BindingFlags.NonPublic | BindingFlags.Instance);
+            // cannot be called from outside the control. Mono names the field control_style.
+            _styleField = typeof(Control).GetField("controlStyle", BindingFlags.NonPublic | BindingFlags.Instance)
+                          ?? typeof(Control).GetField("control_style", BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         /// <summary>
