@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using Zenrevio;
+using ZenreVio;
 using CyvoTor;
 using ObdeTro;
 using BeldaLor;

@@ -3,9 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
+using SharpAdditions;
 
 public class CalibrationTable : IntBlockTable
 {
+    /// <summary>Calibration points (Start = input, End = output, Tag = raw input).</summary>
+    public IntBlock[] calibrationOutputData = new IntBlock[0];
+
+    public int[] analogModifier;
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public CalibrationTable(params int[] ioElementCounts) : base(ioElementCounts) { }
 
@@ -37,5 +43,19 @@ public class CalibrationTable : IntBlockTable
             cals.Add(new IntBlock() { Start = int.Parse(node.Attribute("input").Value), End = int.Parse(node.Attribute("output").Value), marginOfError = margin, Tag = rawInput });
         }
         calibrationOutputData = cals.ToArray();
+    }
+
+    /// <summary>Calibrated once it holds at least one calibration point.</summary>
+    public bool calibrated()
+    {
+        return calibrationOutputData.Length > 0;
+    }
+
+    /// <summary>The calibrator element the XElement constructor reads back.</summary>
+    public XElement toXml()
+    {
+        return new XElement("calibrator", calibrationOutputData.Select(b => new XElement("calibration",
+            new XAttribute("input", b.Start), new XAttribute("output", b.End),
+            new XAttribute("margin", b.marginOfError), new XAttribute("rawInput", b.Tag))));
     }
 }

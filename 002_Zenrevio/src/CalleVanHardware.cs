@@ -41,9 +41,9 @@ internal class CalleVanHardware : HardwareConstructor
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public override GateInputType needGateSelector(HardwareEntry hardwareEntry)
+	public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry hardwareEntry)
 	{
-		return GateInputType.DROPDOWN;
+		return CyvoTor.GateSelectorEnum.DROPDOWN;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

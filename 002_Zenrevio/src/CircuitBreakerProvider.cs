@@ -55,7 +55,7 @@ class CircuitBreakerProvider : UdpHubProviderBase
         );
     }
 
-    public override GateInputType needGateSelector(HardwareEntry entry) => GateInputType.DROPDOWN;
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry) => CyvoTor.GateSelectorEnum.DROPDOWN;
 
     public override IEnumerable<PortOption> GetPortOptions(HardwareEntry entry, bool isInput, IOElementType elementType)
     {

@@ -31,8 +31,8 @@ internal class ControllerBoardDriver : _YrICwf5kKsPRNNvi3rEDzExgrLC
     /// <summary>
     /// A dropdown gate selector is offered for every hardware entry; the entry is not inspected.
     /// </summary>
-    public override GateInputType needGateSelector(HardwareEntry e)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry e)
     {
-        return GateInputType.DROPDOWN;
+        return CyvoTor.GateSelectorEnum.DROPDOWN;
     }
 }

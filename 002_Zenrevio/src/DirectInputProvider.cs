@@ -73,8 +73,8 @@ internal class DirectInputProvider : HardwareProviderBase
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override GateInputType needGateSelector(HardwareEntry entry)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
     {
-        return GateInputType.DROPDOWN;
+        return CyvoTor.GateSelectorEnum.DROPDOWN;
     }
 }

@@ -27,7 +27,7 @@ internal partial class DoorFault : Element {
             // state also feeds that group's warning indicator.
             new IndicatorLamp($"Door {name}", name, EntityResolver.ToEntityId(entity), ElementCategory.Doors, aircraft.ActiveMode.Panels[7],
                 new IndicatorLamp.IndicatorStateGetter(GetIndicatorState),
-                (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.DOORS));
+                (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.DOORS));
 
             // The fault notice wording and group depend on the side; a left door files under
             // "Doors left", anything else under "Doors right".

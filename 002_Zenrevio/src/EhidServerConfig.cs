@@ -72,9 +72,9 @@ internal partial class EhidServerConfig : HardwareModuleBase
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override GateInputType needGateSelector(HardwareEntry entry)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
     {
-        return GateInputType.DROPDOWN;
+        return CyvoTor.GateSelectorEnum.DROPDOWN;
     }
 
     /// <summary>

@@ -1,7 +1,7 @@
 using CyvoTor;
 using BeldaLor;
 using ObdeTro;
-using Zenrevio;
+using ZenreVio;
 using System;
 using System.Linq;
 

@@ -20,7 +20,7 @@ internal partial class EltIndicator : Element
 		});
 		// The yellow ELT lamp is powered by bus 7; its state comes from the shared context rather
 		// than the switch directly.
-		_ = new IndicatorLamp("ELT", "ELT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_ELT), BeldaLor.Overhead, aircraft.ActiveMode.Buses[7], new IndicatorLamp.IndicatorStateGetter(context.GetState), BeldaLor.IndicatorColor.YELLOW, (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.OVERHEAD));
+		_ = new IndicatorLamp("ELT", "ELT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_ELT), BeldaLor.Overhead, aircraft.ActiveMode.Buses[7], new IndicatorLamp.IndicatorStateGetter(context.GetState), BeldaLor.IndicatorColor.YELLOW, (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVERHEAD));
 	}
 
 	private sealed partial class EltStateContext

@@ -19,9 +19,9 @@ internal class GateInputDriver : NullHardwareModule
         return "gateInput";
     }
 
-    public override GateInputType needGateSelector(HardwareEntry e)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry e)
     {
-        return GateInputType.DROPDOWN;
+        return CyvoTor.GateSelectorEnum.DROPDOWN;
     }
 
     /// <summary>

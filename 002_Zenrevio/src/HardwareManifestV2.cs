@@ -18,9 +18,9 @@ internal class SimSystemsSupport : NetworkConfigPanel
 
     public override string LocalizationKey => "SimSystems support";
 
-    public override GateInputType needGateSelector(HardwareEntry entry)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
     {
-        return GateInputType.NONE;
+        return CyvoTor.GateSelectorEnum.NONE;
     }
 }
 
@@ -37,9 +37,9 @@ internal class CymelorSupport : HardwareDriver
 
     public override string LocalizationKey => "Cymelor hardware support";
 
-    public override GateInputType needGateSelector(HardwareEntry entry)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
     {
-        return GateInputType.NONE;
+        return CyvoTor.GateSelectorEnum.NONE;
     }
 }
 
@@ -76,11 +76,11 @@ internal partial class SismoSupport : HardwareDriver
         { GlobalEntityEnum.E_MCP_EFIS2_MINIMUMS, new PlaybackSpeedControl.GainSetting("MINS2", 3, 10) }
     };
 
-    public override GateInputType needGateSelector(HardwareEntry entry)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
     {
         // This is the only driver here that asks the setup screen for a dropdown. The others
         // return NONE.
-        return GateInputType.DROPDOWN;
+        return CyvoTor.GateSelectorEnum.DROPDOWN;
     }
 
     public override string LocalizationKey => "Sismo ethernet boards support";
@@ -176,9 +176,9 @@ internal class VrInsightOverheadSupport : SerialPortConfigBase
     public static string ModuleKey = "VRInsightOvhd";
     public override string DisplayName => ModuleKey;
 
-    public override GateInputType needGateSelector(HardwareEntry entry)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
     {
-        return GateInputType.NONE;
+        return CyvoTor.GateSelectorEnum.NONE;
     }
 
     public override string LocalizationKey => "VRInsight overhead panel support";

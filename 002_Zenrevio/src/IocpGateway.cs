@@ -75,8 +75,8 @@ internal partial class IocpGateway : HardwareModuleBase, IDisplayTarget
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public override GateInputType needGateSelector(CyvoTor.HardwareEntry g)
+	public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry g)
 	{
-		return GateInputType.SIOCVAR;
+		return CyvoTor.GateSelectorEnum.SIOCVAR;
 	}
 }

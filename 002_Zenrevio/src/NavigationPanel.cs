@@ -152,7 +152,7 @@ internal partial class NavigationPanel : LabeledItem {
       EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_GPS),
       PanelGroups.Overhead,
       new IndicatorLamp.IndicatorStateGetter(context.ComputeIndicatorState),
-      (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.IRS)
+      (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.IRS)
     );
     // The ILS and GLS lamps always report OFF, and only the GPS lamp computes its state.
     new IndicatorLamp(
@@ -161,7 +161,7 @@ internal partial class NavigationPanel : LabeledItem {
       EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_ILS),
       PanelGroups.Overhead,
       new IndicatorLamp.IndicatorStateGetter(() => CyvoTor.IndicatorState.OFF),
-      (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.IRS)
+      (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.IRS)
     );
     new IndicatorLamp(
       "GLS",
@@ -169,7 +169,7 @@ internal partial class NavigationPanel : LabeledItem {
       EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_GLS),
       PanelGroups.Overhead,
       new IndicatorLamp.IndicatorStateGetter(() => CyvoTor.IndicatorState.OFF),
-      (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.IRS)
+      (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.IRS)
     );
     this.landingPanel = new LandingPanel(this);
     // The localiser and glideslope failures share one activity scope and the "Radio receivers"

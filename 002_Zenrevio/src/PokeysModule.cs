@@ -53,9 +53,9 @@ internal partial class PokeysModule : HardwareModule
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  public override GateInputType needGateSelector(HardwareEntry entry)
+  public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
   {
-    return GateInputType.DROPDOWN;
+    return CyvoTor.GateSelectorEnum.DROPDOWN;
   }
 
   public override string GetElementLabel(bool isExpansion, int index, IOElementType elementType)

@@ -27,9 +27,9 @@ class PanelSupportProvider : FtdiPortConfig
     /// <summary>
     /// Both panel kinds always ask for a dropdown, whatever the entry.
     /// </summary>
-    public override GateInputType needGateSelector(HardwareEntry entry)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
     {
-        return GateInputType.DROPDOWN;
+        return CyvoTor.GateSelectorEnum.DROPDOWN;
     }
 
     public override bool IsAvailable
@@ -70,9 +70,9 @@ class OverheadSupportProvider : FtdiPortConfig
         return "Poldragonet overhead panel support";
     }
 
-    public override GateInputType needGateSelector(HardwareEntry entry)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
     {
-        return GateInputType.DROPDOWN;
+        return CyvoTor.GateSelectorEnum.DROPDOWN;
     }
 
     /// <summary>

@@ -25,8 +25,8 @@ internal class SdkDriver : NullHardwareModule
     /// <summary>
     /// This driver never asks for a gate selector, unlike the other drivers here.
     /// </summary>
-    public override GateInputType needGateSelector(HardwareEntry e)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry e)
     {
-        return GateInputType.NONE;
+        return CyvoTor.GateSelectorEnum.NONE;
     }
 }

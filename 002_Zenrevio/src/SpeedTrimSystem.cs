@@ -121,7 +121,7 @@ internal partial class SpeedTrimSystem : Element
       LampColor.Amber,
       parent,
       new IndicatorLamp.IndicatorStateGetter(GetIndicatorState),
-      WarningIndicators.GetItem(Zenrevio.warningGroupEnum.FLT_CONT));
+      WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
 
     // The speed trim feature follows the GearAuralEnabled flag; when it is off, the constructor
     // returns before subscribing, so panel and elevator changes never restart the pilot-input

@@ -28,8 +28,8 @@ internal class SystemDriver : NullHardwareModule
     /// <summary>
     /// Always a dropdown selector, whatever entry is passed.
     /// </summary>
-    public override GateInputType needGateSelector(HardwareEntry e)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry e)
     {
-        return GateInputType.DROPDOWN;
+        return CyvoTor.GateSelectorEnum.DROPDOWN;
     }
 }

@@ -78,7 +78,7 @@ class TqProvider : SerialPortConfigBase
 
     public override string DisplayName() => "FSC/Poldragonet TQ (Beta)";
 
-    public override GateInputType needGateSelector(HardwareEntry entry) => GateInputType.DROPDOWN;
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry) => CyvoTor.GateSelectorEnum.DROPDOWN;
 
     public override IEnumerable<PortOption> GetPortOptions(HardwareEntry entry, bool isInput, IOElementType elementType)
     {

@@ -35,5 +35,5 @@ internal partial class VelsaTixDirectBoard : SerialPortConfigBase
     /// As with the MCP variant, no gate selector is needed for any entry.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public override GateInputType needGateSelector(CyvoTor.HardwareEntry entry) => GateInputType.NONE;
+    public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry) => CyvoTor.GateSelectorEnum.NONE;
 }

@@ -64,7 +64,7 @@ internal partial class VelsaTixMcpBoard : ConfigurableHardwareModuleBase
     /// These boards take no gate input, so no gate selector is offered for any entry.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public override GateInputType needGateSelector(CyvoTor.HardwareEntry entry) => GateInputType.NONE;
+    public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry) => CyvoTor.GateSelectorEnum.NONE;
 
     /// <summary>
     /// Both static flags start true before any instance is created.

@@ -14,9 +14,9 @@ class VelsaTixProvider : NetworkConfigPanel
     /// <summary>
     /// This device takes no gate selection, unlike the dropdown providers.
     /// </summary>
-    public override GateInputType needGateSelector(HardwareEntry entry)
+    public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
     {
-        return GateInputType.NONE;
+        return CyvoTor.GateSelectorEnum.NONE;
     }
 
     public override string ProviderId() => "VelsaTixISFD";

@@ -11,13 +11,13 @@ partial class WarningIndicators : LabeledItem
     static WarningIndicators _instance;
     public static WarningIndicators Instance { get { return _instance; } }
 
-    Dictionary<Zenrevio.warningGroupEnum, WarningGroup> _groups = new Dictionary<Zenrevio.warningGroupEnum, WarningGroup>();
+    Dictionary<ZenreVio.warningGroupEnum, WarningGroup> _groups = new Dictionary<ZenreVio.warningGroupEnum, WarningGroup>();
 
     /// <summary>
     /// Throws KeyNotFoundException for any enum value that the constructor skipped, since only the
     /// mapped groups are added.
     /// </summary>
-    public static WarningGroup GetItem(Zenrevio.warningGroupEnum p) { return Instance._groups[p]; }
+    public static WarningGroup GetItem(ZenreVio.warningGroupEnum p) { return Instance._groups[p]; }
 
     public bool IsArmed;
     bool _lightTest;
@@ -38,23 +38,23 @@ partial class WarningIndicators : LabeledItem
 
         // Builds one flashing caution lamp per warning group that has a panel entity; enum values
         // not listed below get no group.
-        foreach (Zenrevio.warningGroupEnum p in Enum.GetValues(typeof(Zenrevio.warningGroupEnum)))
+        foreach (ZenreVio.warningGroupEnum p in Enum.GetValues(typeof(ZenreVio.warningGroupEnum)))
         {
             GlobalEntityEnum entEnum;
             switch (p)
             {
-                case Zenrevio.warningGroupEnum.AIR_COND: entEnum = GlobalEntityEnum.I_MC_AIRCOND; break;
-                case Zenrevio.warningGroupEnum.ANTI_ICE: entEnum = GlobalEntityEnum.I_MC_ANTIICE; break;
-                case Zenrevio.warningGroupEnum.APU: entEnum = GlobalEntityEnum.I_MC_APU; break;
-                case Zenrevio.warningGroupEnum.DOORS: entEnum = GlobalEntityEnum.I_MC_DOORS; break;
-                case Zenrevio.warningGroupEnum.ELEC: entEnum = GlobalEntityEnum.I_MC_ELEC; break;
-                case Zenrevio.warningGroupEnum.ENG: entEnum = GlobalEntityEnum.I_MC_ENG; break;
-                case Zenrevio.warningGroupEnum.FLT_CONT: entEnum = GlobalEntityEnum.I_MC_FLT_CONT; break;
-                case Zenrevio.warningGroupEnum.FUEL: entEnum = GlobalEntityEnum.I_MC_FUEL; break;
-                case Zenrevio.warningGroupEnum.HYD: entEnum = GlobalEntityEnum.I_MC_HYDRAULICS; break;
-                case Zenrevio.warningGroupEnum.IRS: entEnum = GlobalEntityEnum.I_MC_IRS; break;
-                case Zenrevio.warningGroupEnum.OVERHEAD: entEnum = GlobalEntityEnum.I_MC_OVERHEAD; break;
-                case Zenrevio.warningGroupEnum.OVHT_DET: entEnum = GlobalEntityEnum.I_MC_OVHT; break;
+                case ZenreVio.warningGroupEnum.AIR_COND: entEnum = GlobalEntityEnum.I_MC_AIRCOND; break;
+                case ZenreVio.warningGroupEnum.ANTI_ICE: entEnum = GlobalEntityEnum.I_MC_ANTIICE; break;
+                case ZenreVio.warningGroupEnum.APU: entEnum = GlobalEntityEnum.I_MC_APU; break;
+                case ZenreVio.warningGroupEnum.DOORS: entEnum = GlobalEntityEnum.I_MC_DOORS; break;
+                case ZenreVio.warningGroupEnum.ELEC: entEnum = GlobalEntityEnum.I_MC_ELEC; break;
+                case ZenreVio.warningGroupEnum.ENG: entEnum = GlobalEntityEnum.I_MC_ENG; break;
+                case ZenreVio.warningGroupEnum.FLT_CONT: entEnum = GlobalEntityEnum.I_MC_FLT_CONT; break;
+                case ZenreVio.warningGroupEnum.FUEL: entEnum = GlobalEntityEnum.I_MC_FUEL; break;
+                case ZenreVio.warningGroupEnum.HYD: entEnum = GlobalEntityEnum.I_MC_HYDRAULICS; break;
+                case ZenreVio.warningGroupEnum.IRS: entEnum = GlobalEntityEnum.I_MC_IRS; break;
+                case ZenreVio.warningGroupEnum.OVERHEAD: entEnum = GlobalEntityEnum.I_MC_OVERHEAD; break;
+                case ZenreVio.warningGroupEnum.OVHT_DET: entEnum = GlobalEntityEnum.I_MC_OVHT; break;
                 // Unmapped enum values are skipped rather than failing, which keeps new enum
                 // members from breaking construction.
                 default: continue;

@@ -1,4 +1,4 @@
-using Zenrevio;
+using ZenreVio;
 using ObdeTro;
 
 namespace AircraftSystems

@@ -1,4 +1,4 @@
-using Zenrevio;
+using ZenreVio;
 using CyvoTor;
 using ObdeTro;
 using System;
@@ -34,7 +34,7 @@ namespace AircraftSystems
 
             // The annunciator is not stored; it reads the lamp through GetIndicatorState on each
             // query, so that method must stay cheap and side-effect free.
-            new Annunciator($"Door {doorName}", doorName, EntityLookup.Get(doorEntity), ControlGroup.Overhead, doorAdapter.Airframe.PowerSources[7], new Annunciator.IndicatorStateSource(GetIndicatorState), (AtcStateSnapshot)WarningGroups.Get(Zenrevio.warningGroupEnum.DOORS));
+            new Annunciator($"Door {doorName}", doorName, EntityLookup.Get(doorEntity), ControlGroup.Overhead, doorAdapter.Airframe.PowerSources[7], new Annunciator.IndicatorStateSource(GetIndicatorState), (AtcStateSnapshot)WarningGroups.Get(ZenreVio.warningGroupEnum.DOORS));
 
             // Alarm code 0x34 is shared by every door; the side text picks the left or right group
             // from leftSide.

@@ -1,4 +1,4 @@
-using Zenrevio;
+using ZenreVio;
 using ObdeTro;
 using System.Collections.Generic;
 using System.Xml.Linq;

@@ -109,7 +109,7 @@ namespace AircraftSystems
             AddFailure(pumpFailure);
             // The overheat light runs on the same bus as the pump (4 for pump 0, 5 otherwise), so
             // it goes dark when that bus loses power.
-            overheatLight = new IndicatorLight(name + " OVHT", "OVERHEAT", EntityLookup.Find((ObdeTro.GlobalEntityEnum)((index == 0) ? 222 : 221)), AnnunciatorPanel.Default, model.Electrical.Buses[(index == 0) ? 4 : 5], new IndicatorLight.StateGetter(GetOverheatState), (WarningGroup)WarningGroupProvider.GetGroup(Zenrevio.warningGroupEnum.HYD));
+            overheatLight = new IndicatorLight(name + " OVHT", "OVERHEAT", EntityLookup.Find((ObdeTro.GlobalEntityEnum)((index == 0) ? 222 : 221)), AnnunciatorPanel.Default, model.Electrical.Buses[(index == 0) ? 4 : 5], new IndicatorLight.StateGetter(GetOverheatState), (WarningGroup)WarningGroupProvider.GetGroup(ZenreVio.warningGroupEnum.HYD));
             RegisterInput(source);
         }
 

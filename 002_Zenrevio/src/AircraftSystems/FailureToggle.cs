@@ -73,16 +73,16 @@ namespace AircraftSystems
                 EntityLookup.Get(isLeft ? ObdeTro.GlobalEntityEnum.F_EEC_1_ALTN_N1 : ObdeTro.GlobalEntityEnum.F_EEC_2_ALTN_N1),
                 ControlGroup.Engine,
                 altnSource,
-                () => HasWarning(altnSource, Zenrevio.warningGroupEnum.ENG) ?
+                () => HasWarning(altnSource, ZenreVio.warningGroupEnum.ENG) ?
                     CyvoTor.IndicatorState.Flashing : CyvoTor.IndicatorState.LedOn,
-                WarningGroups.Get(Zenrevio.warningGroupEnum.ENG)
+                WarningGroups.Get(ZenreVio.warningGroupEnum.ENG)
             );
             new Annunciator(
                 "EEC On " + side,
                 EntityLookup.Get(isLeft ? ObdeTro.GlobalEntityEnum.F_EEC_1_ON : ObdeTro.GlobalEntityEnum.F_EEC_2_ON),
                 ControlGroup.Engine,
                 w.Airframe.PrimarySystems[1],
-                () => HasWarning(w.Airframe.PrimarySystems[1], Zenrevio.warningGroupEnum.ENG) ?
+                () => HasWarning(w.Airframe.PrimarySystems[1], ZenreVio.warningGroupEnum.ENG) ?
                     CyvoTor.IndicatorState.Flashing : CyvoTor.IndicatorState.LedOff
             );
             new Annunciator(
@@ -90,9 +90,9 @@ namespace AircraftSystems
                 "ENGINE CONTROL",
                 EntityLookup.Get(isLeft ? ObdeTro.GlobalEntityEnum.S_OH_EEC_1 : ObdeTro.GlobalEntityEnum.S_OH_EEC_2),
                 ControlGroup.Engine,
-                () => HasGroupWarning(Zenrevio.warningGroupEnum.ENG) ?
+                () => HasGroupWarning(ZenreVio.warningGroupEnum.ENG) ?
                     CyvoTor.IndicatorState.Flashing : CyvoTor.IndicatorState.LedOff,
-                WarningGroups.Get(Zenrevio.warningGroupEnum.ENG)
+                WarningGroups.Get(ZenreVio.warningGroupEnum.ENG)
             );
             InitializeElements();
         }
@@ -110,7 +110,7 @@ namespace AircraftSystems
         /// <summary>
         /// True only when the engine has an ENG warning and the EEC switch is off.
         /// </summary>
-        public bool ShouldAutoStart() => HasWarning(engine, Zenrevio.warningGroupEnum.ENG) && !eecSwitchOn;
+        public bool ShouldAutoStart() => HasWarning(engine, ZenreVio.warningGroupEnum.ENG) && !eecSwitchOn;
         public bool IsManualOverride() => HasGroupWarning(this);
     }
 }

@@ -25,7 +25,7 @@ namespace AircraftSystems
             AddDependency(noseGear);
             // The light is not kept in a field; it reads its state through GetOffState on each
             // query.
-            new IndicatorLight("Flight recorder off", "OFF", EntityLookup.Get(GlobalEntityEnum.I_OH_FLIGHT_REC), AnnunciatorPanel.Overhead, model.Systems.PowerSources[3], new IndicatorLight.StateGetter(GetOffState), WarningGroupProvider.Get(Zenrevio.warningGroupEnum.OVERHEAD));
+            new IndicatorLight("Flight recorder off", "OFF", EntityLookup.Get(GlobalEntityEnum.I_OH_FLIGHT_REC), AnnunciatorPanel.Overhead, model.Systems.PowerSources[3], new IndicatorLight.StateGetter(GetOffState), WarningGroupProvider.Get(ZenreVio.warningGroupEnum.OVERHEAD));
             testSwitch = new MultiPositionSwitch("Flight recorder", EntityLookup.Get(GlobalEntityEnum.S_OH_FLIGHT_REC), AnnunciatorPanel.Overhead, new string[]
             {
                 "Normal",

@@ -23,7 +23,7 @@ namespace AircraftSystems
                 EntityLookup.Get(GlobalEntityEnum.I_OH_FLIGHT_REC),
                 ControlGroup.AcPower, e.Airframe.IndicatorPanels[3],
                 new Annunciator.IndicatorStateSource(LeftLine),
-                (AtcStateSnapshot)WarningGroups.ToGroup(Zenrevio.warningGroupEnum.OVERHEAD)
+                (AtcStateSnapshot)WarningGroups.ToGroup(ZenreVio.warningGroupEnum.OVERHEAD)
                 );
 
             // The switch has two positions, index 0 "Normal" and index 1 "Test", in that order.

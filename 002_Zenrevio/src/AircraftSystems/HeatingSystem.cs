@@ -60,8 +60,8 @@ namespace AircraftSystems {
 			overpressure.overpressureRight = new FaultReport("Cowl overpressure R", null, new FaultCodes(new short[] { 30 }), "A cowl anti ice overpressure situation has been detected. Crew should close the cowl anti ice valve.", "Cowl overpressure", "Right");
 			// Lights take their state from the overpressure reports and belong to the anti-ice
 			// warning group.
-			new IndicatorLight("Cowl Anti-Ice L", "COWL ANTI-ICE", EntityLookup.Get(GlobalEntityEnum.I_OH_COWL_AI_L), AnnunciatorPanel.Annunciators, f.IndicatorBuses[0], new IndicatorLight.StateGetter(overpressure.GetLeftIndicatorState), (WarningGroup)WarningGroupProvider.Get(Zenrevio.warningGroupEnum.ANTI_ICE));
-			new IndicatorLight("Cowl Anti-Ice R", "COWL ANTI-ICE", EntityLookup.Get(GlobalEntityEnum.I_OH_COWL_AI_R), AnnunciatorPanel.Annunciators, f.IndicatorBuses[3], new IndicatorLight.StateGetter(overpressure.GetRightIndicatorState), (WarningGroup)WarningGroupProvider.Get(Zenrevio.warningGroupEnum.ANTI_ICE));
+			new IndicatorLight("Cowl Anti-Ice L", "COWL ANTI-ICE", EntityLookup.Get(GlobalEntityEnum.I_OH_COWL_AI_L), AnnunciatorPanel.Annunciators, f.IndicatorBuses[0], new IndicatorLight.StateGetter(overpressure.GetLeftIndicatorState), (WarningGroup)WarningGroupProvider.Get(ZenreVio.warningGroupEnum.ANTI_ICE));
+			new IndicatorLight("Cowl Anti-Ice R", "COWL ANTI-ICE", EntityLookup.Get(GlobalEntityEnum.I_OH_COWL_AI_R), AnnunciatorPanel.Annunciators, f.IndicatorBuses[3], new IndicatorLight.StateGetter(overpressure.GetRightIndicatorState), (WarningGroup)WarningGroupProvider.Get(ZenreVio.warningGroupEnum.ANTI_ICE));
 			// Reminder shown while the delegate reports the temperature is above ten degrees.
 			new ConditionMessage("TAI ON ABOVE 10`C", false, new ConditionMessage.BoolProvider(context.IsAboveTenDegrees));
 			// Must be assigned before TatTemperature is read, which dereferences it.

@@ -24,7 +24,7 @@ namespace AircraftSystems
 			_adapter = adapter;
 			// The annunciator is not stored. It gets the parent system and a state callback bound
 			// to this instance.
-			new Annunciator("Mach Trim Fail", "MACH TRIM", EntityLookup.GetEntity(ObdeTro.GlobalEntityEnum.I_OH_MACH_TRIM), ControlGroup.Overhead, parentSystem, new Annunciator.IndicatorStateSource(GetIndicatorState), (AtcStateSnapshot)WarningGroups.GetGroup(Zenrevio.warningGroupEnum.FLT_CONT));
+			new Annunciator("Mach Trim Fail", "MACH TRIM", EntityLookup.GetEntity(ObdeTro.GlobalEntityEnum.I_OH_MACH_TRIM), ControlGroup.Overhead, parentSystem, new Annunciator.IndicatorStateSource(GetIndicatorState), (AtcStateSnapshot)WarningGroups.GetGroup(ZenreVio.warningGroupEnum.FLT_CONT));
 		}
 		private IndicatorState GetIndicatorState() => ((IndicatorGetter)Module1.Invoke.Invoke(806))(this);
 	}

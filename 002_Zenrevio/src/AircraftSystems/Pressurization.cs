@@ -164,9 +164,9 @@ namespace AircraftSystems
             modeSwitch = new SystemSwitch("Pressurization", EntityLookup.Get(ObdeTro.GlobalEntityEnum.S_OH_PRESS_MODE), ControlGroup.Overhead, new SystemSwitch.SwitchValueSource(state.OnModeSwitchChanged), new string[] { "Auto", "Altn", "Man" });
 
             new Annunciator("Pressurization manual", "MANUAL", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_PRES_MANUAL), ControlGroup.Overhead, airframe.MasterCautions[0], new Annunciator.IndicatorStateSource(state.GetManualLightState), BeldaLor.IndicatorColor.GREEN);
-            new Annunciator("Pressurization auto fail", "AUTO FAIL", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_PRES_AUTO_FAIL), ControlGroup.Overhead, airframe.MasterCautions[0], new Annunciator.IndicatorStateSource(state.GetAutoFailLightState), WarningManager.GetGroup(Zenrevio.warningGroupEnum.AIR_COND));
+            new Annunciator("Pressurization auto fail", "AUTO FAIL", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_PRES_AUTO_FAIL), ControlGroup.Overhead, airframe.MasterCautions[0], new Annunciator.IndicatorStateSource(state.GetAutoFailLightState), WarningManager.GetGroup(ZenreVio.warningGroupEnum.AIR_COND));
             new Annunciator("Pressurization altn", "ALTN", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_PRES_ALTN), ControlGroup.Overhead, airframe.MasterCautions[0], new Annunciator.IndicatorStateSource(state.GetAltnLightState), BeldaLor.IndicatorColor.GREEN);
-            new Annunciator("Off sched descent", "OFF SCHED DESCENT", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_PRES_OFFSCHED), ControlGroup.Overhead, airframe.MasterCautions[0], new Annunciator.IndicatorStateSource(state.GetOffScheduleLightState), WarningManager.GetGroup(Zenrevio.warningGroupEnum.AIR_COND));
+            new Annunciator("Off sched descent", "OFF SCHED DESCENT", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_PRES_OFFSCHED), ControlGroup.Overhead, airframe.MasterCautions[0], new Annunciator.IndicatorStateSource(state.GetOffScheduleLightState), WarningManager.GetGroup(ZenreVio.warningGroupEnum.AIR_COND));
             new Actuator("Pressurisation display dashed out", ControlGroup.Overhead, EntityLookup.Get(ObdeTro.GlobalEntityEnum.B_PRESSURISATION_DASHED), new Actuator.ActuatorCondition(state.IsDisplayDashedOut));
             new Actuator("Pressurisation display power", ControlGroup.Overhead, EntityLookup.Get(ObdeTro.GlobalEntityEnum.B_PRESSURISATION_DISPLAY_POWER), new Actuator.ActuatorCondition(state.IsDisplayPowered));
 
@@ -181,7 +181,7 @@ namespace AircraftSystems
 
             passengerOxygenMessage = new AlarmMessage("Passenger oxygen", (BeldaLor.GlobalEntityId)null, new FailureSource(new short[] { 36 }), "Passenger oxygen masks have been deployed.", "Passenger oxygen", "Masks deployed", Array.Empty<RandomKind>());
 
-            new Annunciator("Pass oxy on", "PASS OXY ON", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_PASS_OXY_ON), ControlGroup.Overhead, airframe.MasterCautions[3], new Annunciator.IndicatorStateSource(state.GetPassOxyLightState), WarningManager.GetGroup(Zenrevio.warningGroupEnum.OVERHEAD));
+            new Annunciator("Pass oxy on", "PASS OXY ON", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_PASS_OXY_ON), ControlGroup.Overhead, airframe.MasterCautions[3], new Annunciator.IndicatorStateSource(state.GetPassOxyLightState), WarningManager.GetGroup(ZenreVio.warningGroupEnum.OVERHEAD));
             new Actuator("Pass oxy deployed", ControlGroup.Overhead, EntityLookup.Get(ObdeTro.GlobalEntityEnum.B_OH_PASS_OXY_DEPLOYED), new Actuator.ActuatorCondition(state.IsPassengerOxygenDeployed));
 
             // Pass oxygen positions are 0 = Normal and 1 = On, and changes are delivered through
@@ -194,7 +194,7 @@ namespace AircraftSystems
             // The air-conditioning message group becomes active from the cabin altitude warning
             // condition. The same group also receives the AUTO FAIL and OFF SCHED DESCENT
             // annunciators.
-            airCondMessages = new MessageGroup(WarningManager.GetGroup(Zenrevio.warningGroupEnum.AIR_COND), new MessageGroup.ActiveCondition(state.IsCabinAltitudeWarningActive));
+            airCondMessages = new MessageGroup(WarningManager.GetGroup(ZenreVio.warningGroupEnum.AIR_COND), new MessageGroup.ActiveCondition(state.IsCabinAltitudeWarningActive));
 
             // Captain and first-officer cabin altitude lights use separate state sources and
             // separate push-to-test switches, so each side can be tested on its own.

@@ -199,7 +199,7 @@ internal class SpeedTrimAlarm : AircraftSystem
         // The annunciator is built before the feature-flag check, so the overhead light and its
         // state source exist whether or not the optional logic is enabled.
         _ = new Annunciator("Speed Trim Fail", "SPEED TRIM", EntityLookup.GetEntity(ObdeTro.GlobalEntityEnum.I_OH_SPEED_TRIM), AlertLevel.Caution, ak,
-            new Annunciator.IndicatorStateSource(GetIndicatorState), (AlarmGroup)WarningGroupMapper.Map(Zenrevio.warningGroupEnum.FLT_CONT));
+            new Annunciator.IndicatorStateSource(GetIndicatorState), (AlarmGroup)WarningGroupMapper.Map(ZenreVio.warningGroupEnum.FLT_CONT));
 
         // When the flag is off the constructor returns here and neither handler is subscribed, so
         // OnTrimChanged and OnConditionsChanged never run and weather changes never restart

@@ -93,7 +93,7 @@ namespace AircraftSystems
             _aircraft = aircraft;
             // The light is only constructed here and not stored, so its state always comes from
             // GetIndicatorState.
-            new IndicatorLight("Speed Trim Fail", "SPEED TRIM", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_SPEED_TRIM), AnnunciatorPanel.Overhead, parent, new IndicatorLight.StateGetter(GetIndicatorState), WarningGroupProvider.Get(Zenrevio.warningGroupEnum.FLT_CONT));
+            new IndicatorLight("Speed Trim Fail", "SPEED TRIM", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_SPEED_TRIM), AnnunciatorPanel.Overhead, parent, new IndicatorLight.StateGetter(GetIndicatorState), WarningGroupProvider.Get(ZenreVio.warningGroupEnum.FLT_CONT));
             _enhancedLogic = FeatureSwitches.VariantFlags.EnhancedSpeedTrim;
             // Without the enhanced speed trim variant, the constructor stops here, so neither the
             // trim change handler nor the reset handler is attached and the ten second timer is

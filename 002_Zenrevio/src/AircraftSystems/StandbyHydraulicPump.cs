@@ -45,10 +45,10 @@ namespace AircraftSystems
             }), "Standby hydraulic fluid level is too low. Standby pump will not provide pressure.", "Low quantity", "Hydraulic standby", Array.Empty<FailureEffect>()));
             // The lights are not stored; the constructor hands each one to the annunciator panel,
             // and their state comes only from the getter delegates.
-            new IndicatorLight("Hyd standby low quantity", "LOW QUANTITY", EntityLookup.Find(ObdeTro.GlobalEntityEnum.I_OH_HYD_STBY_LOW_QUANT), AnnunciatorPanel.Default, model.Electrical.Buses[3], new IndicatorLight.StateGetter(GetLowQuantityState), (WarningGroup)WarningGroupProvider.GetGroup(Zenrevio.warningGroupEnum.FLT_CONT));
+            new IndicatorLight("Hyd standby low quantity", "LOW QUANTITY", EntityLookup.Find(ObdeTro.GlobalEntityEnum.I_OH_HYD_STBY_LOW_QUANT), AnnunciatorPanel.Default, model.Electrical.Buses[3], new IndicatorLight.StateGetter(GetLowQuantityState), (WarningGroup)WarningGroupProvider.GetGroup(ZenreVio.warningGroupEnum.FLT_CONT));
             // Both standby lights run on bus 3 and belong to the flight control warning group, not
             // the HYD group the electric pump lights use.
-            new IndicatorLight("Hyd standby low pressure", "LOW PRESSURE", EntityLookup.Find(ObdeTro.GlobalEntityEnum.I_OH_HYD_STBY_LOW_PRESS), AnnunciatorPanel.Default, model.Electrical.Buses[3], new IndicatorLight.StateGetter(GetLowPressureState), (WarningGroup)WarningGroupProvider.GetGroup(Zenrevio.warningGroupEnum.FLT_CONT));
+            new IndicatorLight("Hyd standby low pressure", "LOW PRESSURE", EntityLookup.Find(ObdeTro.GlobalEntityEnum.I_OH_HYD_STBY_LOW_PRESS), AnnunciatorPanel.Default, model.Electrical.Buses[3], new IndicatorLight.StateGetter(GetLowPressureState), (WarningGroup)WarningGroupProvider.GetGroup(ZenreVio.warningGroupEnum.FLT_CONT));
         }
     }
 }

@@ -72,7 +72,7 @@ namespace AlteLin
                 _CvAkNWyon2PkGS5TcLvBEgHnoWg._NN8MHRd5X4rnzodYNwOjb1qdJEi,
                 aircraft.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[0],
                 new IndicatorLamp.IndicatorStateGetter(() => GetIndicatorState()),
-                WarningIndicators.GetItem(Zenrevio.warningGroupEnum.AIR_COND));
+                WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND));
         }
         public override void OnUpdate()
         {

@@ -1,6 +1,6 @@
 using ObdeTro;
-using Zenrevio;
-using static Zenrevio.warningGroupEnum;
+using ZenreVio;
+using static ZenreVio.warningGroupEnum;
 
 namespace AlteLin {
 	partial class EngineElectronicControl : Element {

@@ -291,8 +291,8 @@ namespace AlteLin {
             return controls.ToArray();
         }
 
-        public override GateInputType needGateSelector(CyvoTor.HardwareEntry entry) {
-            return GateInputType.DROPDOWN;
+        public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry) {
+            return CyvoTor.GateSelectorEnum.DROPDOWN;
         }
 
         public static int MapEntityValue(ObdeTro.GlobalEntityEnum entity, int efisIndex) {

@@ -97,9 +97,9 @@ namespace AlteLin
             }
         }
 
-        public override GateInputType needGateSelector(CyvoTor.HardwareEntry entry)
+        public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry)
         {
-            return GateInputType.DROPDOWN;
+            return CyvoTor.GateSelectorEnum.DROPDOWN;
         }
 
         public override bool HasPortOptions

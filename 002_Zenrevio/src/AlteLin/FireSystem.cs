@@ -76,7 +76,7 @@ namespace AlteLin
             Engine1OverheatAlert.ElementChanged += new NetworkElement.ElementChangedHandler(p.Context.OnElementChanged);
             Engine2OverheatAlert.ElementChanged += new NetworkElement.ElementChangedHandler(p.Context.OnElementChanged);
 
-            WarningGroup overheatGroup = WarningIndicators.GetItem(Zenrevio.warningGroupEnum.OVHT_DET);
+            WarningGroup overheatGroup = WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVHT_DET);
 
             MultiStateSwitch extinguisherTest = new MultiStateSwitch("Fire Ext test", EntityResolver.ToEntityId(GlobalEntityEnum.S_FIRE_EXT_TEST),
                 ItemGroup.Primary, "Off", "1", "2");
@@ -141,7 +141,7 @@ namespace AlteLin
 
             new IndicatorLamp("Lavatory smoke", "LAVATORY SMOKE", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_LAV_SMOKE),
                 ItemGroup.Secondary, new IndicatorLamp.IndicatorStateGetter(smoke.GetSmokeIndicator),
-                WarningIndicators.GetItem(Zenrevio.warningGroupEnum.OVERHEAD));
+                WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVERHEAD));
 
             // The cargo fire panel is built last and shares the same aircraft context;
             // IsSelfTestDone reads its DischargeReady.

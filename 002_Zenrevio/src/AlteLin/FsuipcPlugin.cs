@@ -31,10 +31,10 @@ namespace AlteLin
             return "fsuipc";
         }
 
-        public override GateInputType needGateSelector(CyvoTor.HardwareEntry entry)
+        public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry)
         {
             // Each entry gets the compound FSUIPC selector, whatever hardware entry is passed in.
-            return GateInputType.FSUIPCCOMPOUND;
+            return CyvoTor.GateSelectorEnum.FSUIPCCOMPOUND;
         }
         #endregion
     }

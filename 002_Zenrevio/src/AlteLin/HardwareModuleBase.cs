@@ -16,7 +16,7 @@ namespace AlteLin
         public abstract string ModuleCategory { get; }
         public abstract string ModuleName { get; }
         public abstract string ModuleDescription { get; }
-        public abstract GateInputType needGateSelector(HardwareEntry entry);
+        public abstract CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry);
         public abstract void loadConfig(XElement element);
         public abstract IEnumerable<XElement> createConfig();
         public abstract Control[] getControls(int instance);

@@ -58,9 +58,9 @@ internal partial class HydraulicPressureCheck : Element
 		RemoveChild(hydA);
 		RemoveChild(hydB);
 		RemoveChild(hydStandby);
-		new IndicatorLamp("FLT Control low pressure A", "LOW PRESSURE", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_FLT_CTRL_LOW_PRESS_A), ElementScope.Global, plane.ActiveMode.LightBuses[3], GetLowPressureAState, (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.FLT_CONT));
-		new IndicatorLamp("FLT Control low pressure B", "LOW PRESSURE", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_FLT_CTRL_LOW_PRESS_B), ElementScope.Global, plane.ActiveMode.LightBuses[3], GetLowPressureBState, (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.FLT_CONT));
-		new IndicatorLamp("Feel Diff Press", "FEEL DIFF PRESS", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_FEEL_DIFF_PRESS), ElementScope.Global, plane.ActiveMode.LightBuses[3], GetFeelDiffPressState, (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.FLT_CONT));
+		new IndicatorLamp("FLT Control low pressure A", "LOW PRESSURE", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_FLT_CTRL_LOW_PRESS_A), ElementScope.Global, plane.ActiveMode.LightBuses[3], GetLowPressureAState, (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
+		new IndicatorLamp("FLT Control low pressure B", "LOW PRESSURE", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_FLT_CTRL_LOW_PRESS_B), ElementScope.Global, plane.ActiveMode.LightBuses[3], GetLowPressureBState, (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
+		new IndicatorLamp("Feel Diff Press", "FEEL DIFF PRESS", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_FEEL_DIFF_PRESS), ElementScope.Global, plane.ActiveMode.LightBuses[3], GetFeelDiffPressState, (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
 	}
 }
 internal partial class HydraulicsSystem : LabeledItem

@@ -50,7 +50,7 @@ namespace AlteLin
         /// </summary>
         /// <param name="entry">The hardware entry.</param>
         /// <returns>The kind of gate selector used for the port configuration.</returns>
-        GateInputType needGateSelector(HardwareEntry entry);
+        CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry);
 
         /// <summary>
         /// Determines whether the specified <paramref name="address"/> supports the I/O element <paramref name="type"/>.

@@ -98,7 +98,7 @@ namespace AlteLin
                  EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_EMERG_EXIT_LIGHTS),
                 _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                  new IndicatorLamp.IndicatorStateGetter(context.GetExitLightsIndicatorState),
-                 (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.OVERHEAD)
+                 (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVERHEAD)
                 );
 
             // The gate reports whether the panel itself is powered, read through the context each

@@ -38,8 +38,8 @@ namespace AlteLin {
             return new PoldragonetImplementor(this, index);
         }
 
-        public override GateInputType needGateSelector(CyvoTor.HardwareEntry entry) {
-            return GateInputType.DROPDOWN;
+        public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry) {
+            return CyvoTor.GateSelectorEnum.DROPDOWN;
         }
 
         public static IEnumerable<CyvoTor.PortOption> GetPortOptions(CyvoTor.IOElementType type) {

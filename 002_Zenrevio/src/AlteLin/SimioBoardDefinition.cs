@@ -16,8 +16,8 @@ namespace AlteLin
         { return BoardName; }
         public override string CategoryName()
         { return "SimIO boards"; }
-        public override GateInputType needGateSelector(CyvoTor.HardwareEntry e)
-        { return GateInputType.DROPDOWN; }
+        public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry e)
+        { return CyvoTor.GateSelectorEnum.DROPDOWN; }
         /// <summary>
         /// Lists the ports offered for one kind of control: main-board ports first, then each
         /// attached expansion board in the order GetAttachedBoards returns them. Kinds with no

@@ -36,9 +36,9 @@ namespace AlteLin
             return new IPanelView(this, slot);
         }
 
-        public override GateInputType needGateSelector(CyvoTor.HardwareEntry entry)
+        public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry)
         {
-            return GateInputType.NONE;
+            return CyvoTor.GateSelectorEnum.NONE;
         }
         #endregion
     }

@@ -41,7 +41,7 @@ namespace AlteLin
                 EntityResolver.ToEntityId(side == 1 ? ObdeTro.GlobalEntityEnum.P92_WING_BODY_OVERHEAT_L : ObdeTro.GlobalEntityEnum.P92_WING_BODY_OVERHEAT_R),
                 _CvAkNWyon2PkGS5TcLvBEgHnoWg._NN8MHRd5X4rnzodYNwOjb1qdJEi,
                 new IndicatorLamp.IndicatorStateGetter(() => GetIndicatorState()),
-                WarningIndicators.GetItem(Zenrevio.warningGroupEnum.AIR_COND));
+                WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND));
         }
 
         public override void OnClose()

@@ -74,8 +74,8 @@ namespace CyvoTor
         /// active at call time.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public GateInputType Lookup()
-        => HardwareManager.Current.GetEntryInfo(this);
+        public GateSelectorEnum Lookup()
+        => Hal.instance.needGateSelector(this);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IEnumerable<HardwareEntry> GetAll()

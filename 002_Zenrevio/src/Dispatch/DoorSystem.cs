@@ -34,7 +34,7 @@ namespace Dispatch
             entity = x;
 
             {
-                ColoredIndicator indicator = new ColoredIndicator("Door " + w, w, EntityIds.Resolve(x), Categories.Doors, v.AirData.Panels[7], new ColoredIndicator.StateGetter(GetIndicatorState), (IEventSource)WarningGroupRegistry.GetGroup(Zenrevio.warningGroupEnum.DOORS));
+                ColoredIndicator indicator = new ColoredIndicator("Door " + w, w, EntityIds.Resolve(x), Categories.Doors, v.AirData.Panels[7], new ColoredIndicator.StateGetter(GetIndicatorState), (IEventSource)WarningGroupRegistry.GetGroup(ZenreVio.warningGroupEnum.DOORS));
                 // The side flag picks "Doors left" or "Doors right" as the alarm's location; alarm
                 // code 52 is also used by the flight-deck lock-fail alarm.
                 AddFailure(new LookupResult(w + " door", null, new AlarmCodeSet(new short[] { 52 }), "The door may not have been properly locked. Crew should check door status.", "Doors " + (z ? "left" : "right"), aa));

@@ -125,7 +125,7 @@ namespace Dispatch
 			Engine2FireAlert.Triggered += system.OnFireAlarm;
 			Engine1OverheatAlert.Triggered += system.OnFireAlarm;
 			Engine2OverheatAlert.Triggered += system.OnFireAlarm;
-			WarningGroup mip = WarningGroups.Get(Zenrevio.warningGroupEnum.OVHT_DET);
+			WarningGroup mip = WarningGroups.Get(ZenreVio.warningGroupEnum.OVHT_DET);
 			// One test switch is shared by all three bottles. Its positions are Off, 1 and 2.
 			IEntryProvider extTestSwitch = new DiscreteInput("Fire Ext test", EntityIds.Get(GlobalEntityEnum.S_FIRE_EXT_TEST), Categories.FireProtection, new string[3] { "Off", "1", "2" });
 			// The bottles must be built before the squibs, because each squib receives the whole
@@ -160,7 +160,7 @@ namespace Dispatch
 			// This alarm exists only as a local. The lavatory smoke light's getter captures it,
 			// and that closure is the only thing that keeps it alive.
 			EngineAlarm lavatorySmokeAlert = new EngineAlarm("Lavatory smoke", (GlobalEntityId)null, new AlarmCodeSet(new short[2] { 26, 14 }), "Smoke has been detected in a lavatory.", "Smoke", "Lavatory");
-			new ColoredIndicator("Lavatory smoke", "LAVATORY SMOKE", EntityIds.Get(GlobalEntityEnum.I_OH_LAV_SMOKE), Categories.Overhead, new ColoredIndicator.StateGetter(() => (lavatorySmokeAlert.IsActive || lavatorySmokeAlert.IsTriggered) ? CyvoTor.IndicatorState.On : CyvoTor.IndicatorState.Off), (IEventSource)WarningGroups.Get(Zenrevio.warningGroupEnum.OVERHEAD));
+			new ColoredIndicator("Lavatory smoke", "LAVATORY SMOKE", EntityIds.Get(GlobalEntityEnum.I_OH_LAV_SMOKE), Categories.Overhead, new ColoredIndicator.StateGetter(() => (lavatorySmokeAlert.IsActive || lavatorySmokeAlert.IsTriggered) ? CyvoTor.IndicatorState.On : CyvoTor.IndicatorState.Off), (IEventSource)WarningGroups.Get(ZenreVio.warningGroupEnum.OVERHEAD));
 			// Keep this as the last step. The lambdas above capture this and only reach _control
 			// once the constructor has finished.
 			_control = new FireLogic(system);

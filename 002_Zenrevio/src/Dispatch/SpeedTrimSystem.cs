@@ -240,7 +240,7 @@ namespace Dispatch
             // This must be assigned before the TrimEvents subscription below, because TrimEvents
             // reads through _bridge.
             _bridge = bridge;
-            new ColoredIndicator("Speed Trim Fail", "SPEED TRIM", EntityIds.FromEnum(ObdeTro.GlobalEntityEnum.I_OH_SPEED_TRIM), Categories.Lookup, panelHost, new ColoredIndicator.StateGetter(GetTrimState), (IEventSource)WarningGroups.Get(Zenrevio.warningGroupEnum.FLT_CONT));
+            new ColoredIndicator("Speed Trim Fail", "SPEED TRIM", EntityIds.FromEnum(ObdeTro.GlobalEntityEnum.I_OH_SPEED_TRIM), Categories.Lookup, panelHost, new ColoredIndicator.StateGetter(GetTrimState), (IEventSource)WarningGroups.Get(ZenreVio.warningGroupEnum.FLT_CONT));
             _isInstalled = Simulator.Instance.HasSpeedTrim;
             // When speed trim is not installed, the indicator above is still created, but neither
             // event is subscribed. Power restoration then never restarts the power-up timer.

@@ -33,7 +33,7 @@ namespace FlightSimBridge
             // needs no field.
             new SimpleLight("Auto slat Fail", "AUTO SLAT", EntityLookup.Get(GlobalEntityEnum.I_OH_AUTO_SLAT),
                 Availability.Standard, parent, new SimpleLight.IndicatorStateGetter(GetIndicatorState),
-            (WarningGroup)WarningGroupLookup.FromEnum(Zenrevio.warningGroupEnum.FLT_CONT));
+            (WarningGroup)WarningGroupLookup.FromEnum(ZenreVio.warningGroupEnum.FLT_CONT));
         }
 
     }

@@ -49,7 +49,7 @@ namespace FlightSimBridge
                 Availability.Secondary,
                  panel.Elements[0],
                  new IndicatorLight.IndicatorStateGetter(overpressure.GetLeftState),
-                (WarningGroup)WarningGroupLookup.GetGroup(Zenrevio.warningGroupEnum.ANTI_ICE));
+                (WarningGroup)WarningGroupLookup.GetGroup(ZenreVio.warningGroupEnum.ANTI_ICE));
             // Uses panel element 3, not 1, so the right light sits on a different panel element
             // from the left one.
             new IndicatorLight
@@ -59,7 +59,7 @@ namespace FlightSimBridge
                 Availability.Secondary,
                  panel.Elements[3],
                  new IndicatorLight.IndicatorStateGetter(overpressure.GetRightState),
-                (WarningGroup)WarningGroupLookup.GetGroup(Zenrevio.warningGroupEnum.ANTI_ICE));
+                (WarningGroup)WarningGroupLookup.GetGroup(ZenreVio.warningGroupEnum.ANTI_ICE));
             // The alert text quotes 10 degrees C; whether it fires is decided by the context's
             // condition callback, not by this text.
             new AcarsAlert("TAI ON ABOVE 10`C", false, new AcarsAlert.CommandCallback(context.CheckCondition));
@@ -104,7 +104,7 @@ namespace FlightSimBridge
             AddDependency(source);
             // The state getter is bound to the context, which holds the entity and owner.
             _indicator = new IndicatorLight(name, label, EntityLookup.Resolve(context.entity), Availability.Primary, element,
-                new IndicatorLight.IndicatorStateGetter(context.GetIndicatorState), (WarningGroup)WarningGroupLookup.GetGroup(Zenrevio.warningGroupEnum.ANTI_ICE));
+                new IndicatorLight.IndicatorStateGetter(context.GetIndicatorState), (WarningGroup)WarningGroupLookup.GetGroup(ZenreVio.warningGroupEnum.ANTI_ICE));
         }
         private sealed partial class HeatingElementContext
         {
@@ -164,10 +164,10 @@ namespace FlightSimBridge
                 model.Panel.Elements[elementIndex], new IndicatorLight.IndicatorStateGetter(GetOnState), IndicatorColor.GREEN);
             new IndicatorLight(name + " off", "OFF", EntityLookup.Resolve(offEntity), Availability.Primary,
                 model.Panel.Elements[elementIndex],
-                 new IndicatorLight.IndicatorStateGetter(GetOffState), (WarningGroup)WarningGroupLookup.GetGroup(Zenrevio.warningGroupEnum.ANTI_ICE));
+                 new IndicatorLight.IndicatorStateGetter(GetOffState), (WarningGroup)WarningGroupLookup.GetGroup(ZenreVio.warningGroupEnum.ANTI_ICE));
             new IndicatorLight(name + " overheat", "OVERHEAT", EntityLookup.Resolve(overheatEntity), Availability.Primary,
                 model.Panel.Elements[elementIndex], new IndicatorLight.IndicatorStateGetter(GetOverheatState),
-                (WarningGroup)WarningGroupLookup.GetGroup(Zenrevio.warningGroupEnum.ANTI_ICE));
+                (WarningGroup)WarningGroupLookup.GetGroup(ZenreVio.warningGroupEnum.ANTI_ICE));
         }
     }
 }

@@ -47,7 +47,7 @@ internal class FlightRecorderSwitch : BaseSystem
 		dependency = v.Indicators.Systems[0];
 		AddDependency(dependency);
 		// The OFF light is powered from bus index 3. GetOffIndicatorState supplies its state.
-		new Indicator("Flight recorder off", "OFF", EntityLookup.GetEntityId(GlobalEntityEnum.I_OH_FLIGHT_REC), Availability.Toggle, v.Indicators.Buses[3], new Indicator.IndicatorStateGetter(GetOffIndicatorState), (WarningGroup)WarningGroupLookup.GetGroup(Zenrevio.warningGroupEnum.OVERHEAD));
+		new Indicator("Flight recorder off", "OFF", EntityLookup.GetEntityId(GlobalEntityEnum.I_OH_FLIGHT_REC), Availability.Toggle, v.Indicators.Buses[3], new Indicator.IndicatorStateGetter(GetOffIndicatorState), (WarningGroup)WarningGroupLookup.GetGroup(ZenreVio.warningGroupEnum.OVERHEAD));
 		testSwitch = new ButtonControl("Flight recorder", EntityLookup.GetEntityId(GlobalEntityEnum.S_OH_FLIGHT_REC), Availability.Toggle, new string[]
 		{
 				"Normal",

@@ -180,7 +180,7 @@ namespace FlightSimBridge
             aircraft = model;
             // The overhead light object is not kept in a field; its state comes back through the
             // GetIndicatorState callback.
-            new _jtmCis4g3PlxhzG1xTojB6LJFOT("Speed Trim Fail", "SPEED TRIM", EntityLookup._g01YZCHUtaiaFGO1yFcHIhDbWOW(GlobalEntityEnum.I_OH_SPEED_TRIM), Availability._SrzF1tW8A1uagFt49PRW3bCjG3q, parent, new _jtmCis4g3PlxhzG1xTojB6LJFOT.IndicatorStateGetter(GetIndicatorState), (WarningGroup)WarningGroupLookup._bk9dpaapyFlCOKjjKlm7Y2CVUG8(Zenrevio.warningGroupEnum.FLT_CONT));
+            new _jtmCis4g3PlxhzG1xTojB6LJFOT("Speed Trim Fail", "SPEED TRIM", EntityLookup._g01YZCHUtaiaFGO1yFcHIhDbWOW(GlobalEntityEnum.I_OH_SPEED_TRIM), Availability._SrzF1tW8A1uagFt49PRW3bCjG3q, parent, new _jtmCis4g3PlxhzG1xTojB6LJFOT.IndicatorStateGetter(GetIndicatorState), (WarningGroup)WarningGroupLookup._bk9dpaapyFlCOKjjKlm7Y2CVUG8(ZenreVio.warningGroupEnum.FLT_CONT));
             // The enabled flag is read once at construction, so a later configuration change does
             // not attach or detach the handlers below.
             enabled = ConfigValues._gbr2zlSZVwG2jdGgDMDAdOO2JVn._9LyvIZB8G1cuDIvzaJUewxpfEOi;

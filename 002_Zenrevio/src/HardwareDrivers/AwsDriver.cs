@@ -40,10 +40,10 @@ namespace HardwareDrivers
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override GateInputType needGateSelector(HardwareEntry entry)
+		public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
 		{
 			// Gates are typed as free text rather than picked from a dropdown list.
-			return GateInputType.TEXT;
+			return CyvoTor.GateSelectorEnum.TEXT;
 		}
 
 		public override bool HasConfig

@@ -45,9 +45,9 @@ namespace HardwareDrivers
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override GateInputType needGateSelector(HardwareEntry entry)
+		public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
 		{
-			return GateInputType.TEXT;
+			return CyvoTor.GateSelectorEnum.TEXT;
 		}
 
 		public override bool HasConfig

@@ -40,9 +40,9 @@ namespace HardwareDrivers
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override GateInputType needGateSelector(HardwareEntry entry)
+		public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
 		{
-			return GateInputType.DROPDOWN;
+			return CyvoTor.GateSelectorEnum.DROPDOWN;
 		}
 
 		public override IEnumerable<PortOption> GetPortOptions(HardwareEntry entry, bool flag, IOElementType elementType)

@@ -41,9 +41,9 @@ namespace HardwareDrivers
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override GateInputType needGateSelector(HardwareEntry entry)
+		public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
 		{
-			return GateInputType.DROPDOWN;
+			return CyvoTor.GateSelectorEnum.DROPDOWN;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

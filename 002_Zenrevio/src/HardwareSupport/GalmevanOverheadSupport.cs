@@ -37,10 +37,10 @@ namespace HardwareSupport
 			return "pimoverhead";
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override GateInputType needGateSelector(HardwareEntry entry)
+		public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
 		{
 			// This panel never asks for a gate selector, whatever entry is passed.
-			return GateInputType.NONE;
+			return CyvoTor.GateSelectorEnum.NONE;
 		}
 	}
 }

@@ -47,7 +47,7 @@ namespace HardwareSupport
 				return true;
 			}
 		}
-		public override GateInputType needGateSelector(HardwareEntry entry)
+		public override CyvoTor.GateSelectorEnum needGateSelector(HardwareEntry entry)
 		{
 			try
 			{

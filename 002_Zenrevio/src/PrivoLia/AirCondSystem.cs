@@ -88,7 +88,7 @@ namespace PrivoLia
         , "Both primary and stanby pack controls have failed and the pack will not provide any air. Pressurisation cannot be maintained when both packs have failed. Crew should monitor pressurisation and turn off the pack.", "Pack", packIdx == 1 ? "Left" : "Right", new ISystemMessage[1]));
 
       new IndicatorLamp("Pack " + side, "PACK", EntityResolver.ToEntityId(packIdx == 1 ? ObdeTro.GlobalEntityEnum.PNEUMATIC_PACK_1 : ObdeTro.GlobalEntityEnum.PNEUMATIC_PACK_2)
-        , GlobalVars.lampsModeUnitedCockpitModel, aircraft.ActiveMode.PowerSources[0], new IndicatorLamp.IndicatorStateGetter(packIndicatorState), (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.AIR_COND));
+        , GlobalVars.lampsModeUnitedCockpitModel, aircraft.ActiveMode.PowerSources[0], new IndicatorLamp.IndicatorStateGetter(packIndicatorState), (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND));
 
       ramOpr = new MultiStateSwitch("Recirc Fan " + side, EntityResolver.ToEntityId(packIdx == 1 ? ObdeTro.GlobalEntityEnum.PNEUMATIC_RECIRC_FAN_L : ObdeTro.GlobalEntityEnum.PNEUMATIC_RECIRC_FAN_R)
         , GlobalVars.lampsModeUnitedCockpitModel, new string[2] { "Off", "Auto" });
@@ -179,7 +179,7 @@ namespace PrivoLia
       // This lamp's state getter always returns OFF.
       new IndicatorLamp("Zone temp " + v, "ZONE", EntityResolver.ToEntityId(zoneTemperatureEntity)
       , GlobalVars.lampsModeUnitedCockpitModel, new IndicatorLamp.IndicatorStateGetter(() => CyvoTor.IndicatorState.OFF)
-      , (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.AIR_COND));
+      , (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND));
 
       // Both target and current temperature start at 24 degrees.
       this.TargetTemperature = this.CurrentTemperature = 24d;

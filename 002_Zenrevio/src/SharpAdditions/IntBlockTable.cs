@@ -35,6 +35,7 @@ namespace SharpAdditions
             public int End;
             public int Position;
             public int Tag;
+            public int marginOfError;
         }
     }
 }

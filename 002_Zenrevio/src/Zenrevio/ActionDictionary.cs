@@ -95,9 +95,9 @@ namespace ZenreVio
         {
             if (!this.bleedTrip.failed)
             {
-                return IndicatorState.WHITE;
+                return IndicatorState.BRIGHT;
             }
-            return IndicatorState.ABNORMAL;
+            return IndicatorState.BRIGHT;
         }
     }
 }

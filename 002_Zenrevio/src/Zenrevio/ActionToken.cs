@@ -616,13 +616,13 @@ namespace ZenreVio
 				switch (value)
 				{
 				case 2:
-					state = IndicatorState.SMALL;
+					state = IndicatorState.BRIGHT;
 					break;
 				case 1:
-					state = IndicatorState.BIG;
+					state = IndicatorState.BRIGHT;
 					break;
 				default:
-					state = IndicatorState.DASH;
+					state = IndicatorState.BRIGHT;
 					break;
 				}
 				toolboxInfo.OrderAddin(state);

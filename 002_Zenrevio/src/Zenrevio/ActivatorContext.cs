@@ -2,7 +2,7 @@ using FSUIPC;
 using BeldaLor;
 using CyvoTor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     /// <summary>
     /// Pitot-Static system.

@@ -339,9 +339,9 @@ namespace ZenreVio
 					return;
 				}
 
-				if (selector == GateSelectorEnum.TEXT || selector == GateSelectorEnum.HEX || selector == GateSelectorEnum.ADDRESS || selector == GateSelectorEnum.NUMBER)
+				if (selector == GateSelectorEnum.TEXT || selector == GateSelectorEnum.TEXTHEX || selector == GateSelectorEnum.ADDRESS || selector == GateSelectorEnum.NUMBER)
 				{
-					if (selector == GateSelectorEnum.HEX)
+					if (selector == GateSelectorEnum.TEXTHEX)
 						portString.Text = string.Format(NetworkConverter.AttachTemplate(50004), current.port);
 					else if (selector == GateSelectorEnum.ADDRESS)
 						portString.Text = GroupInvoker.InsertNode(current).ToString();
@@ -408,7 +408,7 @@ namespace ZenreVio
 					{
 						// HEX is parsed in base 16, so "1F" gives 31; others are base 10. Negative
 						// values are rejected, and NUMBER also rejects values above 9999.
-						current.port = Convert.ToInt32(box.Text.Trim(), selector == GateSelectorEnum.HEX ? 16 : 10);
+						current.port = Convert.ToInt32(box.Text.Trim(), selector == GateSelectorEnum.TEXTHEX ? 16 : 10);
 						if (current.port < 0)
 							throw new Exception();
 						if (selector == GateSelectorEnum.NUMBER && current.port > 9999)
@@ -424,7 +424,7 @@ namespace ZenreVio
 					}
 					else
 					{
-						string kind = selector == GateSelectorEnum.HEX ? NetworkConverter.AttachTemplate(224650) : NetworkConverter.AttachTemplate(224635);
+						string kind = selector == GateSelectorEnum.TEXTHEX ? NetworkConverter.AttachTemplate(224650) : NetworkConverter.AttachTemplate(224635);
 						message = NetworkConverter.AttachTemplate(224673) + kind + NetworkConverter.AttachTemplate(224706);
 					}
 					MessageBox.Show(message, NetworkConverter.AttachTemplate(224448), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -536,9 +536,9 @@ namespace ZenreVio
 
 			// Only digital reads and encoders count as inputs when boards are filtered by input or
 			// output capacity.
-			bool isInput = type == IOElementType.DIGITAL_READ || type == IOElementType.ENCODER;
+			bool isInput = type == IOElementType.SWITCH || type == IOElementType.ENCODER;
 			// These types may drive several addresses at once, so they get a "+" button.
-			bool allowsMultiple = type == IOElementType.DIGITAL_WRITE || type == IOElementType.INDICATOR || type == IOElementType.LED_DRIVER || type == IOElementType.SERIAL_READ;
+			bool allowsMultiple = type == IOElementType.INDICATOR || type == IOElementType.INDICATOR || type == IOElementType.INDICATOR || type == IOElementType.SERIAL_READ;
 
 			title.Text = name;
 			title.Location = new Point(10, 8);
@@ -568,11 +568,11 @@ namespace ZenreVio
 					if (!entry.lcd)
 						continue;
 				}
-				else if (type == IOElementType.LED_DRIVER) {
+				else if (type == IOElementType.INDICATOR) {
 					if (!entry.numerical)
 						continue;
 				}
-				else if (type == IOElementType.ANALOG_READ ) {
+				else if (type == IOElementType.ANALOG ) {
 					if (entry.analog == 0)
 						continue;
 				}
@@ -630,8 +630,8 @@ namespace ZenreVio
 				portBox.Location = stateDropDown.Location = new Point(520, subGaugeY * configLineHeight);
 				labelBox.Location = new Point(790, subGaugeY * configLineHeight);
 
-				if (type == IOElementType.DIGITAL_READ ||
-					type == IOElementType.ANALOG_READ ) {
+				if (type == IOElementType.SWITCH ||
+					type == IOElementType.ANALOG ) {
 					Button buttonDetect = new Button();
 					buttonDetect.Text = "Detect";
 					buttonDetect.Location = new Point(240, 0);
@@ -639,7 +639,7 @@ namespace ZenreVio
 					buttonDetect.AutoSize = false;
 					buttonDetect.Click += (sender, e) =>
 					{
-						HardwareAddress hwa = type == IOElementType.DIGITAL_READ ? lastInput : lastAnalogInput;
+						HardwareAddress hwa = type == IOElementType.SWITCH ? lastInput : lastAnalogInput;
 						if (hwa != null)
 						{
 							selectAddress(boardBox, portBox, hwa);
@@ -854,7 +854,7 @@ namespace ZenreVio
 			PortOption port = ContextScope.parentVersion;
 			if (entry != null)
 			{
-				port = Hal.instance.getPortOptions(entry, true, IOElementType.DIGITAL_READ).Where(x => x.port == address.port).FirstOrDefault();
+				port = Hal.instance.getPortOptions(entry, true, IOElementType.SWITCH).Where(x => x.port == address.port).FirstOrDefault();
 			}
 			string device = entry == null ? lastInput.serial : entry.type + NetworkConverter.AttachTemplate(18555) + entry.serialID;
 			string portName = port == null ? lastInput.port.ToString() : port.name;
@@ -932,7 +932,7 @@ namespace ZenreVio
 			PortOption port = ContextScope.parentVersion;
 			if (entry != null)
 			{
-				port = Hal.instance.getPortOptions(entry, true, IOElementType.ANALOG_READ).Where(x => x.port == address.port).FirstOrDefault();
+				port = Hal.instance.getPortOptions(entry, true, IOElementType.ANALOG).Where(x => x.port == address.port).FirstOrDefault();
 			}
 			string device = entry == null ? lastAnalogInput.serial : entry.type + NetworkConverter.AttachTemplate(18555) + entry.serialID;
 			string portName = port == null ? lastAnalogInput.port.ToString() : port.name;
@@ -1052,7 +1052,7 @@ namespace ZenreVio
 					case IOElementType.GAUGE:
 						portBuilder(((Gauge)currentGauge), panel, ref y);
 						break;
-					case IOElementType.ANALOG_WRITE:
+					case IOElementType.GAUGE:
 						FormatContext(MethodStream.DisableDisk(currentGauge), panel, ref y);
 						break;
 					default:

@@ -1,5 +1,5 @@
 using CyvoTor;
-namespace Zenrevio
+namespace ZenreVio
 {
     sealed class ActivityHelper : ComportConfigurator
     {

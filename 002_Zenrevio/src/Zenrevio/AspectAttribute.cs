@@ -43,7 +43,7 @@ namespace ZenreVio
             }
             this.indicators = new CyvoTor.Indicator[]
             {
-                new CyvoTor.Indicator(ComponentInfo.DisableDisk(parentVersion, NetworkConverter.AttachTemplate(53659)), this.GetStatusEntityId(parentVersion, NetworkConverter.AttachTemplate(53670)), BeldaLor.Domain.Navigation, () => FunctionService.QuoteImage.QuoteWindow ? CyvoTor.IndicatorState.IND_GREEN : CyvoTor.IndicatorState.IND_DARK)
+                new CyvoTor.Indicator(ComponentInfo.DisableDisk(parentVersion, NetworkConverter.AttachTemplate(53659)), this.GetStatusEntityId(parentVersion, NetworkConverter.AttachTemplate(53670)), BeldaLor.Domain.Navigation, () => FunctionService.QuoteImage.QuoteWindow ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF)
             };
             CyvoTor.Indicator[] array = this.indicators;
             for (int i = 0; i < array.Length; i++)
@@ -72,7 +72,7 @@ namespace ZenreVio
         /// </summary>
         public bool[] CloseDisk()
         {
-            return this.indicators.Select(i => i.getState() == CyvoTor.IndicatorState.IND_GREEN).ToArray<bool>();
+            return this.indicators.Select(i => i.getState() == CyvoTor.IndicatorState.BRIGHT).ToArray<bool>();
         }
 
         private void OnIndicatorChanged(CyvoTor.IndicatorState state)

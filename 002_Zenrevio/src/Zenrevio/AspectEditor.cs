@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class AspectEditor
 	{

@@ -2,7 +2,7 @@ using CyvoTor;
 using BeldaLor;
 using FSUIPC;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     /// <summary>
     /// AoA source class.

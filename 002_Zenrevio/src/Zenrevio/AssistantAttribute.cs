@@ -473,7 +473,7 @@ namespace ZenreVio
             GlobalEntityEnum name = (GlobalEntityEnum)globalEntity.getId();
             if (previousCancel.ContainsKey(name)) {
                 uint var = previousCancel[name];
-                DisposeDialog(var, (state == IndicatorState.Off ? 0x000 : 0x0FF));
+                DisposeDialog(var, (state == IndicatorState.OFF ? 0x000 : 0x0FF));
             }
         }
 

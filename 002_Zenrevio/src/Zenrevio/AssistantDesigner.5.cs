@@ -1,5 +1,4 @@
 using CyvoTor;
-using Structura.Shared.Utilities;
 using System.Collections.Generic;
 using System.Xml.Linq;
 

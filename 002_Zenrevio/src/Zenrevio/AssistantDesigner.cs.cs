@@ -6,7 +6,7 @@ using BeldaLor;
 using System.Xml.Linq;
 using CyvoTor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     public sealed partial class AssistantDesigner : WebItems
     {

@@ -1,4 +1,4 @@
-namespace Zenrevio {
+namespace ZenreVio {
     internal sealed class AssistantEventArgs {
         /// <summary>
         /// 32-bit FNV-1a over UTF-16 code units. Null gives 0, and an empty string gives the offset

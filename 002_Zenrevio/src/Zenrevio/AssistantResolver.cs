@@ -9,9 +9,9 @@ using BeldaLor;
 using System.Windows.Forms;
 using System.ComponentModel;
 using ObdeTro;
-using Zenrevio;
+using ZenreVio;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class AssistantResolver : CyvoTor.CheckBoxConfigurator 
     {
@@ -170,14 +170,14 @@ namespace Zenrevio
         {
             // Digital and focus elements are offered the entry's outputs, and analog elements are
             // offered its inputs, each labelled from 1. Any other type gets no options.
-            if (type == IOElementType.DigIO || type == IOElementType.Focus)
+            if (type == IOElementType.SWITCH || type == IOElementType.Focus)
             {
                 for (int i = 0; i < entry.outputs; i++)
                 {
                     yield return new PortOption(string.Format(NetworkConverter.AttachTemplate(221346), i + 1), i, i);
                 }
             }
-            else if (type == IOElementType.Analog)
+            else if (type == IOElementType.ANALOG)
             {
                 for (int i = 0; i < entry.inputs; i++)
                 {

@@ -197,7 +197,7 @@ namespace ZenreVio
 
 		CyvoTor.IndicatorState SplitAddin()
 		{
-			return faulted ? CyvoTor.IndicatorState.FAILED : CyvoTor.IndicatorState.OFF;
+			return faulted ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
 		}
 
 		/// <summary>

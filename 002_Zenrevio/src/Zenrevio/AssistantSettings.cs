@@ -135,7 +135,7 @@ namespace ZenreVio
             // Digital elements list dataAvailable ports; other types list propStoreLength ports
             // when the flag is set and keywordsMap ports otherwise. Each option uses its
             // zero-based index for both values and a one-based number in its label.
-            if (propStoreLength == CyvoTor.IOElementType.Digital)
+            if (propStoreLength == CyvoTor.IOElementType.SWITCH)
             {
                 for (int i = 0; i < dataAvailable; i++)
                     yield return new PortOption(DialogFactory.DisableDisk(NetworkConverter.AttachTemplate(225224), (object)(i + 1)), i, i);

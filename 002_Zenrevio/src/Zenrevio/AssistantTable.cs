@@ -143,7 +143,7 @@ namespace ZenreVio
 			{
 				return CyvoTor.IndicatorState.OFF;
 			}
-			return CyvoTor.IndicatorState.FAULT;
+			return CyvoTor.IndicatorState.BRIGHT;
 		}
 	}
 }

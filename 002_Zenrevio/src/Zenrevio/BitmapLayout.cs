@@ -177,15 +177,15 @@ namespace ZenreVio
 		private IndicatorState AlternateState()
 		{
 			if (alternate == false)
-				return IndicatorState.Off;
-			return IndicatorState.Green;
+				return IndicatorState.OFF;
+			return IndicatorState.BRIGHT;
 		}
 
 		private IndicatorState PoweredState()
 		{
 			if (powered == false)
-				return IndicatorState.Off;
-			return IndicatorState.Green;
+				return IndicatorState.OFF;
+			return IndicatorState.BRIGHT;
 		}
 		#endregion
 

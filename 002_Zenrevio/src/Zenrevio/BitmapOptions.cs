@@ -288,7 +288,7 @@ namespace ZenreVio
 
         public void setOutput(HardwareAddress address, IndicatorState state, BeldaLor.IndicatorColor color)
         {
-            this.setOutput(address, state != IndicatorState.Off);
+            this.setOutput(address, state != IndicatorState.OFF);
         }
 
         public void setOutput(HardwareAddress address, bool value)

@@ -116,7 +116,7 @@ namespace ZenreVio
         {
             if (BatchBuildStub)
             {
-                return IndicatorState.FLICKERFAST;
+                return IndicatorState.FASTBLINK;
             }
             return IndicatorState.OFF;
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Security.Cryptography;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal static class BookmarkEditor
     {

@@ -562,7 +562,7 @@ namespace ZenreVio
             {
                 if (hw != null)
                 {
-                    hw.EditRegistry(address, state != IndicatorState.Off, color);
+                    hw.EditRegistry(address, state != IndicatorState.OFF, color);
                 }
             }
             catch
@@ -574,7 +574,7 @@ namespace ZenreVio
         public void setOutput(HardwareAddress address, bool value)
         {
             // A plain boolean output is always sent as a red indicator.
-            setOutput(address, value ? IndicatorState.On : IndicatorState.Off, IndicatorColor.Red);
+            setOutput(address, value ? IndicatorState.BRIGHT : IndicatorState.OFF, IndicatorColor.Red);
         }
 
         public void setOutput(HardwareAddress address, double value)

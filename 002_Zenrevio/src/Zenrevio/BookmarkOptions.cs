@@ -237,10 +237,10 @@ namespace ZenreVio {
                         speedTarget.setValue(vref, true);
                     }
 
-                    if (gMeasureStateIndicator.state != IndicatorState.STEADY)
+                    if (gMeasureStateIndicator.state != IndicatorState.BRIGHT)
                         gSetPressStateStd.setState(1, true, "ExternalConnection", true);
 
-                    if (aMeasureStateIndicator.state != IndicatorState.STEADY)
+                    if (aMeasureStateIndicator.state != IndicatorState.BRIGHT)
                         aSetPressStateStd.setState(1, true, "ExternalConnection", true);
                 }
 
@@ -314,7 +314,7 @@ namespace ZenreVio {
             foreach (string engine in engines) {
                 try {
                     Indicator engineState = ToolboxLoader.DisableDisk(IOElement.byEntity(StubDesigner.DisableDisk((ObdeTro.GlobalEntityEnum)Enum.Parse(typeof(ObdeTro.GlobalEntityEnum), "ISA_ENGINE_" + engine))));
-                    if (engineState.state != IndicatorState.STEADY) {
+                    if (engineState.state != IndicatorState.BRIGHT) {
                         Switch startSwitch = DirectoryTree.DisableDisk(IOElement.byEntity(StubDesigner.DisableDisk((ObdeTro.GlobalEntityEnum)Enum.Parse(typeof(ObdeTro.GlobalEntityEnum), "MIP_ENG_" + engine))));
                         startSwitch.setState(1, true, "ExternalConnection", true);
                     }

@@ -195,7 +195,7 @@ namespace ZenreVio
 
 		private void StoreValue (GlobalEntityId id, IndicatorState state)
 		{
-			StoreValue(id, state == IndicatorState.ON ? 2 : state == IndicatorState.OFF ? 0 : 1);
+			StoreValue(id, state == IndicatorState.BRIGHT ? 2 : state == IndicatorState.OFF ? 0 : 1);
 		}
 
         #endregion Thread-Methoden

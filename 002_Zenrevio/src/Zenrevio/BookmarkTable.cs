@@ -83,7 +83,7 @@ namespace ZenreVio {
             // Only OUT elements with at least one address on this serial count. The result marks
             // where each display field starts, and SetDisplay reads it to find how wide a field
             // is.
-            foreach(IOElement element in lastMapping.Keys.Where(e => e.getType() == IOElementType.OUT && lastMapping[e].Any(a => a.serial == serial))) {
+            foreach(IOElement element in lastMapping.Keys.Where(e => e.getType() == IOElementType.INDICATOR && lastMapping[e].Any(a => a.serial == serial))) {
                 foreach(HardwareAddress address in lastMapping[element].Where(a => a.serial == serial)) {
                     // Port packs the controller in the high byte and the index in the low byte, so
                     // port 0x0A05 is controller 10, index 5. An index of 32 or more would overrun
@@ -109,10 +109,10 @@ namespace ZenreVio {
             List<HardwareAddress> encoderAddresses = new List<HardwareAddress>();
             if (mapping != null) {
                 // calculate all used addresses
-                foreach (IOElement element in mapping.Keys.Where((e) => e.getType() == IOElementType.OUT && e.name.StartsWith(PanelElement.OUTPUT_INTERNAL_PREFIX))) {
+                foreach (IOElement element in mapping.Keys.Where((e) => e.getType() == IOElementType.INDICATOR && e.name.StartsWith(PanelElement.OUTPUT_INTERNAL_PREFIX))) {
                     internalOutputs.AddRange(mapping[element]);
                 }
-                foreach (IOElement element in mapping.Keys.Where((e) => e.getType() == IOElementType.OUT_PID)) {
+                foreach (IOElement element in mapping.Keys.Where((e) => e.getType() == IOElementType.GAUGE)) {
                     encoderAddresses.AddRange(mapping[element]);
                 }
                 // These two lists are replaced only when a mapping is given. A null mapping keeps

@@ -1,4 +1,4 @@
-namespace Zenrevio {
+namespace ZenreVio {
     /// <summary>
     /// Page set shared through CloneDeployment. Its menu rows link to the status and message pages
     /// built in the constructor.

@@ -1,7 +1,7 @@
 using CyvoTor.Lic.Core;
 using System;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     /// <summary>
     /// Possible product names

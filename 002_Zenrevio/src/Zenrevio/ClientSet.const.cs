@@ -2,7 +2,6 @@ using System;
 using CyvoTor;
 using BeldaLor;
 using ObdeTro.b737;
-using Structura.Shared.Utilities;
 
 namespace ZenreVio
 {

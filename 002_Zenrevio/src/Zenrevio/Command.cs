@@ -90,7 +90,7 @@ namespace ZenreVio
         {
             // Only addresses with a nonzero high byte take a modifier, and analog ports are
             // excluded even though they also carry a high byte.
-            return (address.port >> 8) != 0 && elementType != IOElementType.analog;
+            return (address.port >> 8) != 0 && elementType != IOElementType.ANALOG;
         }
 
         public override bool parseModifier(HardwareAddress address)
@@ -129,7 +129,7 @@ namespace ZenreVio
                
         public override IEnumerable<PortOption> getPortOptions(HardwareEntry entry, bool isInput, IOElementType type) 
         {
-            if (type == IOElementType.encoder) 
+            if (type == IOElementType.ENCODER) 
             {
                 int index = 0;
 
@@ -162,11 +162,11 @@ namespace ZenreVio
 
             // Analog options are listed even when the caller asks for outputs, and analog requests
             // skip the button list.
-            if (isInput || type == IOElementType.analog) // input only from here
+            if (isInput || type == IOElementType.ANALOG) // input only from here
             {
                 int index = 0;
 
-                if (type != IOElementType.analog) 
+                if (type != IOElementType.ANALOG) 
                 {
                     for (int i = 0; i < entry.inputs; ++i)
                         yield return new PortOption("Button " + i, i, index++) ;
@@ -179,7 +179,7 @@ namespace ZenreVio
             }
 
             // output only from here
-            if (type == IOElementType.gate && !entry.gauge)
+            if (type == IOElementType.GATE && !entry.gauge)
                 yield break;
             
             foreach (PortOption option in  base.getPortOptions(entry, isInput, type))

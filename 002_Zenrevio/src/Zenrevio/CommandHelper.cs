@@ -405,7 +405,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(0))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         private IndicatorState SelectReference()
@@ -413,7 +413,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(1))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         private IndicatorState LoadResource()
@@ -421,7 +421,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(2))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         private IndicatorState BuildToolbar()
@@ -429,7 +429,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(3))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         private IndicatorState ClearActivator()
@@ -437,7 +437,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(4))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         private IndicatorState SortStub()
@@ -445,7 +445,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(5))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         public sealed class ConfigFactory : Element
@@ -1263,14 +1263,14 @@ namespace ZenreVio
             {
                 if (!this.entCue && !PathTree.EditClient.navigation.adirs.IRSLightTest)
                     return IndicatorState.OFF;
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
             }
 
             private IndicatorState FreeIcon()
             {
                 if (!this.clrCue && !PathTree.EditClient.navigation.adirs.IRSLightTest)
                     return IndicatorState.OFF;
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
             }
         }
     }

@@ -66,9 +66,9 @@ namespace ZenreVio
 		public bool UncheckFunction()
 		{
 			if(IsPowered() == false) return false;
-			if(seatbeltSwitch.getState() == (int)IndicatorState.Off)
+			if(seatbeltSwitch.getState() == (int)IndicatorState.OFF)
 				return false;
-			if(seatbeltSwitch.getState() == (int)IndicatorState.Green)
+			if(seatbeltSwitch.getState() == (int)IndicatorState.BRIGHT)
 				return true;
 			if (aircraft.gearDown == false && aircraft.OrderServer())
 			{
@@ -85,9 +85,9 @@ namespace ZenreVio
 		public bool CloseDatabase()
 		{
 			if(IsPowered() == false) return false;
-			if(noSmokingSwitch.getState() == (int)IndicatorState.Off)
+			if(noSmokingSwitch.getState() == (int)IndicatorState.OFF)
 				return false;
-			if(noSmokingSwitch.getState() == (int)IndicatorState.Green)
+			if(noSmokingSwitch.getState() == (int)IndicatorState.BRIGHT)
 				return true;
 			return aircraft.gearDown;
 		}

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Xml.Linq;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	public abstract class Timeline<T0> where T0 : HistoryItem
 	{

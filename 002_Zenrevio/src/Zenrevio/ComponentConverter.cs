@@ -53,7 +53,7 @@ namespace ZenreVio
 			// unit 1 backs up unit 0.
 			if (powerSwitch.getState() == 1)
 				return parentVersion[0].ReduceServer();
-			else if (powerSwitch.getState() == (int)IndicatorState.Green)
+			else if (powerSwitch.getState() == (int)IndicatorState.BRIGHT)
 				return parentVersion[1].ReduceServer();
 			else if (parentVersion[0].ReduceServer() == false)
 				return parentVersion[1].ReduceServer();
@@ -72,9 +72,9 @@ namespace ZenreVio
 				// failures and switch position.
 				if (!aircraft.AllocateImage(0) || !aircraft.AllocateImage(1))
 					return parentVersion[0].failed || parentVersion[1].failed ||
-						powerSwitch.getState() != (int)IndicatorState.Off;
+						powerSwitch.getState() != (int)IndicatorState.OFF;
 			}
-			if (powerSwitch.getState() == (int)IndicatorState.Off && parentVersion[0].ReduceServer())
+			if (powerSwitch.getState() == (int)IndicatorState.OFF && parentVersion[0].ReduceServer())
 				return !parentVersion[1].ReduceServer();
 			return true;
 		}

@@ -250,7 +250,7 @@ namespace ZenreVio {
     /// <summary>
     /// Indicator lit on ground while failures are memorized
     /// </summary>
-    private IndicatorState hasMemorizedFault => (aircraft.onGround && memory.Any(mem => mem.failure)) ? IndicatorState.ON : IndicatorState.OFF;
+    private IndicatorState hasMemorizedFault => (aircraft.onGround && memory.Any(mem => mem.failure)) ? IndicatorState.BRIGHT : IndicatorState.OFF;
 
     /// <summary>
     /// Content of the meters LCD

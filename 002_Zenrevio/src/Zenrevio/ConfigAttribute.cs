@@ -104,12 +104,12 @@ namespace ZenreVio {
 
     private IndicatorState GenerateAssistant() {
       // Engine fault light: either engine detection point 0 or 1 has a fault.
-      return ovht[0].hasFault || ovht[1].hasFault ? IndicatorState.ON : IndicatorState.OFF;
+      return ovht[0].hasFault || ovht[1].hasFault ? IndicatorState.BRIGHT : IndicatorState.OFF;
     }
 
     private IndicatorState QuoteWindow() {
       // APU fault light from detection point 2.
-      return ovht[2].hasFault ? IndicatorState.ON : IndicatorState.OFF;
+      return ovht[2].hasFault ? IndicatorState.BRIGHT : IndicatorState.OFF;
     }
 
     private void ClearStore(int oldValue, int newValue) {
@@ -135,7 +135,7 @@ namespace ZenreVio {
       public Failure parentVersion;
 
       internal IndicatorState AttachTemplate() {
-        return parentVersion.failed ? IndicatorState.ON : IndicatorState.OFF;
+        return parentVersion.failed ? IndicatorState.BRIGHT : IndicatorState.OFF;
       }
     }
 
@@ -147,7 +147,7 @@ namespace ZenreVio {
       public ConfigAttribute propStoreLength;
       internal IndicatorState FormatContext() {
         // Lit only while the fire test runs and transfer bus index 1 is powered.
-        return !propStoreLength.fireTest || !parentVersion.electrical.transferBus[1].isActive() ? IndicatorState.OFF : IndicatorState.ON;
+        return !propStoreLength.fireTest || !parentVersion.electrical.transferBus[1].isActive() ? IndicatorState.OFF : IndicatorState.BRIGHT;
       }
     }
 

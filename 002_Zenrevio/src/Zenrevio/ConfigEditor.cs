@@ -151,10 +151,10 @@ namespace ZenreVio
         {
             if (!isOverheat)
             {
-                return IndicatorState.CLEAR;
+                return IndicatorState.OFF;
             }
 
-            return IndicatorState.CAUTION;
+            return IndicatorState.BRIGHT;
         }
     }
 }

@@ -50,7 +50,7 @@ namespace ZenreVio
 
 		public override IEnumerable<PortOption> getPortOptions(HardwareEntry entry, bool isInput, IOElementType type)
 		{
-			if (type != IOElementType.input)
+			if (type != IOElementType.SWITCH)
 			{
 				// Each axis is listed twice, the second time with 0x100 set in its port number.
 				// Option indices run on, so axis n takes options 2n and 2n+1.

@@ -200,11 +200,11 @@ namespace ZenreVio
         {
             if (brakeTempIndicator)
             {
-                return IndicatorState.CAUTION;
+                return IndicatorState.BRIGHT;
             }
 
 
-            return IndicatorState.CLEAR;
+            return IndicatorState.OFF;
         }
 
         private bool IsBelowClearThreshold(double value)

@@ -61,8 +61,8 @@ namespace ZenreVio
     private IndicatorState GetFanOffState()
     {
       if (!this.off)
-        return IndicatorState.None;
-      return IndicatorState.Fault;
+        return IndicatorState.OFF;
+      return IndicatorState.BRIGHT;
     }
   }
 
@@ -84,7 +84,7 @@ namespace ZenreVio
         NetworkConverter.AttachTemplate(148895),
         NetworkConverter.AttachTemplate(20768)
       });
-      new Indicator(NetworkConverter.AttachTemplate(158871), NetworkConverter.AttachTemplate(158871), StubDesigner.DisableDisk(GlobalEntityEnum.MDG__ELT_OVERRIDE), BeldaLor.Domain.Misc, parent.electrical.masterDimSectors[7], new Indicator.calculateState(() => this.ELTSwitch.getState() != 1 || !bus.isActive() ? IndicatorState.None : IndicatorState.Fault), IndicatorColor.None, warningGroupEnum.OVERHEAD);
+      new Indicator(NetworkConverter.AttachTemplate(158871), NetworkConverter.AttachTemplate(158871), StubDesigner.DisableDisk(GlobalEntityEnum.MDG__ELT_OVERRIDE), BeldaLor.Domain.Misc, parent.electrical.masterDimSectors[7], new Indicator.calculateState(() => this.ELTSwitch.getState() != 1 || !bus.isActive() ? IndicatorState.OFF : IndicatorState.BRIGHT), IndicatorColor.None, warningGroupEnum.OVERHEAD);
     }
   }
 }

@@ -98,10 +98,10 @@ namespace ZenreVio
 			{
 				if (!aircraft.ReducePartition())
 				{
-					return CyvoTor.IndicatorState.Off;
+					return CyvoTor.IndicatorState.OFF;
 				}
 
-				return CyvoTor.IndicatorState.On;
+				return CyvoTor.IndicatorState.BRIGHT;
 			}
 
 			public void OnSwitchChanged(int oldState, int newState)

@@ -154,7 +154,7 @@ namespace ZenreVio
 		{
 			if (filterBypass[0].failed && EnableEditor())
 			{
-				return CyvoTor.IndicatorState.FAULT;
+				return CyvoTor.IndicatorState.BRIGHT;
 			}
 			return CyvoTor.IndicatorState.OFF;
 		}
@@ -163,7 +163,7 @@ namespace ZenreVio
 		{
 			if (filterBypass[1].failed && EditFunction())
 			{
-				return CyvoTor.IndicatorState.FAULT;
+				return CyvoTor.IndicatorState.BRIGHT;
 			}
 			return CyvoTor.IndicatorState.OFF;
 		}

@@ -31,7 +31,7 @@ namespace ZenreVio
             // Starts at mid-scale so the selected temperature matches the initial 24 degree cabin
             // and duct values.
             this.selector.setValue(128, false);
-            new Indicator(ComponentInfo.DisableDisk(NetworkConverter.AttachTemplate(169596), parentVersion), NetworkConverter.AttachTemplate(169617), StubDesigner.DisableDisk(keywordsMap), BeldaLor.Domain.Pneumatic, new Indicator.calculateState(() => IndicatorState.WHITE), TemplateStack.SearchDomain(warningGroupEnum.AIR_COND));
+            new Indicator(ComponentInfo.DisableDisk(NetworkConverter.AttachTemplate(169596), parentVersion), NetworkConverter.AttachTemplate(169617), StubDesigner.DisableDisk(keywordsMap), BeldaLor.Domain.Pneumatic, new Indicator.calculateState(() => IndicatorState.BRIGHT), TemplateStack.SearchDomain(warningGroupEnum.AIR_COND));
             ductTemp = cabTemp = 24.0;
         }
 

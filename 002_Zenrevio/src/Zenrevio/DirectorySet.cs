@@ -54,7 +54,7 @@ namespace ZenreVio
             // The light is on while the loops are activated and no triggered failure is pending,
             // or whenever the given selector is in state 1.
             new CyvoTor.Indicator(ComponentInfo.DisableDisk(NetworkConverter.AttachTemplate(90402), via),
-                StubDesigner.DisableDisk(alertEnum), BeldaLor.Domain.Fire, () => ((this.activated && !keywordsMap) || selector.getState() == 1) ? CyvoTor.IndicatorState.LIGHT_ON : CyvoTor.IndicatorState.OFF, BeldaLor.IndicatorColor.ORANGE);
+                StubDesigner.DisableDisk(alertEnum), BeldaLor.Domain.Fire, () => ((this.activated && !keywordsMap) || selector.getState() == 1) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF, BeldaLor.IndicatorColor.ORANGE);
             new CyvoTor.Indicator(ComponentInfo.DisableDisk(NetworkConverter.AttachTemplate(90445), via),
                 StubDesigner.DisableDisk(overheatEnum), BeldaLor.Domain.Fire, this.DetectIndicatorState);
 
@@ -147,14 +147,14 @@ namespace ZenreVio
         }
         private CyvoTor.IndicatorState LatchIndicatorState()
         {
-            return propStoreLength ? CyvoTor.IndicatorState.LIGHT_ON : CyvoTor.IndicatorState.OFF;
+            return propStoreLength ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
         /// <summary>
         /// The overheat light follows GenerateStream, so it is off when unpowered.
         /// </summary>
         private CyvoTor.IndicatorState DetectIndicatorState()
         {
-            return GenerateStream ? CyvoTor.IndicatorState.LIGHT_ON : CyvoTor.IndicatorState.OFF;
+            return GenerateStream ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
 
         private void OnFailureReset()

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Zenrevio {
+namespace ZenreVio {
 	/// <summary>
 	/// Brightness dialog whose slider writes each new value straight into
 	/// SelectionScope.activeMessage, so changes apply before OK or Cancel is pressed.

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using BeldaLor;
 using CyvoTor;
 using ObdeTro;
-using Structura.Shared.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,7 @@ using CyvoTor;
 using BeldaLor;
 using FSUIPC;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     /// <summary>
     /// An element with no state or behaviour of its own.

@@ -49,10 +49,10 @@ namespace ZenreVio
 				{
 					if (target.getState() != position)
 					{
-						return CyvoTor.IndicatorState.Off;
+						return CyvoTor.IndicatorState.OFF;
 					}
 
-					return CyvoTor.IndicatorState.On;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 			}
 		}

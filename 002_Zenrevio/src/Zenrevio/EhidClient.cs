@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal partial class EhidClient : IPanelView, IDeviceNotifier, IHardwareProvider
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     class ElectricHydraulicPump : _dR1rB2LxQcteVcEBzWzjFs1R4aF
     {
@@ -111,7 +111,7 @@ namespace Zenrevio
                 EntityResolver.ToEntityId((ObdeTro.GlobalEntityEnum)(x == 0 ? 222 : 221)),
                 _CvAkNWyon2PkGS5TcLvBEgHnoWg._7y38mVcCojhEn89asZEVEDytv3G,
                 v.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[x == 0 ? 4 : 5],
-                new IndicatorLamp.IndicatorStateGetter(GetOverheatIndicatorState), WarningIndicators.GetItem(Zenrevio.warningGroupEnum.HYD));
+                new IndicatorLamp.IndicatorStateGetter(GetOverheatIndicatorState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.HYD));
 
 
             // The supply element is kept as a field for GetPressure but detached as a child.

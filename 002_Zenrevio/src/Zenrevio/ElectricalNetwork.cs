@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-namespace Zenrevio {
+namespace ZenreVio {
 	internal class StandbyBatteryGate : NodeGroup {
 		/// <summary>
 		/// State 0 has no pairs and state 1 joins source to target.

@@ -256,9 +256,9 @@ namespace ZenreVio
         {
             if (this.loadRelief == null)
             {
-                return IndicatorState.Off;
+                return IndicatorState.OFF;
             }
-            return IndicatorState.Amber;
+            return IndicatorState.BRIGHT;
         }
         
         public double position;

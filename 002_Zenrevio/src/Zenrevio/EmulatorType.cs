@@ -65,7 +65,7 @@ namespace ZenreVio
             }
 
             // Any state other than Off turns the light on.
-            if (state == IndicatorState.Off)
+            if (state == IndicatorState.OFF)
                 indicators &= (byte)~t;
             else
                 indicators |= t;

@@ -1,6 +1,6 @@
 using System;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     class FileSite : Exception
     {

@@ -270,7 +270,7 @@ namespace ZenreVio
                 }
                 if (messageInitialized.ContainsKey(id))
                 {
-                    FreeTreeNode(messageInitialized[id], state == IndicatorState.ON);
+                    FreeTreeNode(messageInitialized[id], state == IndicatorState.BRIGHT);
                     flag = true;
                 }
                 if (flag)
@@ -285,7 +285,7 @@ namespace ZenreVio
             BuildEmulator(previousCancel[id], state != IndicatorState.OFF);
             if (!messageSet.ContainsKey(id))
                 return;
-            BuildEmulator(messageSet[id], state == IndicatorState.ON);
+            BuildEmulator(messageSet[id], state == IndicatorState.BRIGHT);
         }
 
         public void setLightTest(bool test)

@@ -182,10 +182,10 @@ namespace ZenreVio
                 case GlobalEntityEnum.DisplayToModelScale:
                     // These two gates are driven with opposite polarity: DisplayToModelScale
                     // lights its bit when true, while CpccInterruptS lights its bit when false.
-                    this.setGlobalOutput(globalEntity, value ? IndicatorState.BLANKED : IndicatorState.OFF);
+                    this.setGlobalOutput(globalEntity, value ? IndicatorState.OFF : IndicatorState.OFF);
                     break;
                 case GlobalEntityEnum.CpccInterruptS:
-                    this.setGlobalOutput(globalEntity, value ? IndicatorState.OFF : IndicatorState.BLANKED);
+                    this.setGlobalOutput(globalEntity, value ? IndicatorState.OFF : IndicatorState.OFF);
                     break;
             }
         }

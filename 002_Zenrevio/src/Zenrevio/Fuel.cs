@@ -49,8 +49,8 @@ namespace ZenreVio
     private IndicatorState GetWarningState()
     {
       if (!this.statusIndicator)
-        return IndicatorState.None;
-      return IndicatorState.Fault;
+        return IndicatorState.OFF;
+      return IndicatorState.BRIGHT;
     }
 
     private void OnSwitchChange(int previousState, int newState)
@@ -124,8 +124,8 @@ namespace ZenreVio
       // The indicator shows a fault whenever detection is inactive, including when the bus is
       // unpowered.
       if (!this.active)
-        return IndicatorState.Fault;
-      return IndicatorState.None;
+        return IndicatorState.BRIGHT;
+      return IndicatorState.OFF;
     }
   }
 
@@ -241,8 +241,8 @@ namespace ZenreVio
       // An open door and an active failure light the same fault state, so the indicator alone does
       // not show which caused it.
       if (!open && !failed)
-        return IndicatorState.None;
-      return IndicatorState.Fault;
+        return IndicatorState.OFF;
+      return IndicatorState.BRIGHT;
     }
   }
 

@@ -157,10 +157,10 @@ namespace ZenreVio
             {
                 if (bleedairSwitch[0].getState() == 1 || (bleedairSwitch[1].getState() == 1 && isolationValve.isOpen))
                 {
-                    return IndicatorState.On;
+                    return IndicatorState.BRIGHT;
                 }
             }
-            return IndicatorState.Off;
+            return IndicatorState.OFF;
         }
         private double airTemp()
         {

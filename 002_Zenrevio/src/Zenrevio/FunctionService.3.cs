@@ -2,7 +2,7 @@ using ObdeTro;
 using System;
 using System.Linq;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed partial class FunctionService : ICDUGlobal, PaneEditor
     {

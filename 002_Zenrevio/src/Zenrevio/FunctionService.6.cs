@@ -3,7 +3,7 @@ using System.ServiceModel;
 
 using CyvoTor;
 using ObdeTro;
-namespace Zenrevio
+namespace ZenreVio
 {
   sealed partial class FunctionService : ICDUGlobal, PaneEditor
   {

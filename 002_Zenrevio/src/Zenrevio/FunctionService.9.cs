@@ -138,34 +138,34 @@ namespace ZenreVio
         }
 
 
-        private IndicatorState ExtractFile() => this.QuoteWindow? IndicatorState.BRIGHT : IndicatorState.DARK;
+        private IndicatorState ExtractFile() => this.QuoteWindow? IndicatorState.BRIGHT : IndicatorState.OFF;
 
 
-        private IndicatorState SplitPlugin() => parentVersion.Any((client) => client.dataAvailable == 1)? IndicatorState.DARK : IndicatorState.BRIGHT;
+        private IndicatorState SplitPlugin() => parentVersion.Any((client) => client.dataAvailable == 1)? IndicatorState.OFF : IndicatorState.BRIGHT;
 
 
         /// <summary>
         /// Captain CDU call light
         /// </summary>
-        private IndicatorState FindDeployment() => this.keywordsMap.cduCallLights[0]? IndicatorState.BRIGHT : IndicatorState.DARK;
+        private IndicatorState FindDeployment() => this.keywordsMap.cduCallLights[0]? IndicatorState.BRIGHT : IndicatorState.OFF;
 
 
-        private IndicatorState ViewAssistant() => this.keywordsMap.cduOffsetLights[0]? IndicatorState.BRIGHT : IndicatorState.DARK;
+        private IndicatorState ViewAssistant() => this.keywordsMap.cduOffsetLights[0]? IndicatorState.BRIGHT : IndicatorState.OFF;
 
 
-        private IndicatorState AddOptions() => this.QuoteWindow? IndicatorState.BRIGHT : IndicatorState.DARK;
+        private IndicatorState AddOptions() => this.QuoteWindow? IndicatorState.BRIGHT : IndicatorState.OFF;
 
 
-        private IndicatorState CopyToolbox() => (!parentVersion.Any((client) => client.dataAvailable == 2)? IndicatorState.BRIGHT : IndicatorState.DARK);
+        private IndicatorState CopyToolbox() => (!parentVersion.Any((client) => client.dataAvailable == 2)? IndicatorState.BRIGHT : IndicatorState.OFF);
 
 
         /// <summary>
         /// First officer CDU call light
         /// </summary>
-        private IndicatorState RemoveToolbox() => this.keywordsMap.cduCallLights[1]? IndicatorState.BRIGHT : IndicatorState.DARK;
+        private IndicatorState RemoveToolbox() => this.keywordsMap.cduCallLights[1]? IndicatorState.BRIGHT : IndicatorState.OFF;
 
 
-        private IndicatorState EnableClient() => this.keywordsMap.cduOffsetLights[1]? IndicatorState.BRIGHT : IndicatorState.DARK;
+        private IndicatorState EnableClient() => this.keywordsMap.cduOffsetLights[1]? IndicatorState.BRIGHT : IndicatorState.OFF;
 
 
         private string SaveAssistant(string key, string field, string value, string previous)

@@ -77,20 +77,20 @@ namespace ZenreVio
 					// In test mode only the light whose entity matches the selected one is lit.
 					if (transitEntity != WindowHelper.AttachTemplate)
 					{
-						return CyvoTor.IndicatorState.Off;
+						return CyvoTor.IndicatorState.OFF;
 					}
 
-					return CyvoTor.IndicatorState.On;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 
 				// The transit light is on while the position is changing or the test switch is in
 				// position 1.
 				if (testSwitch.getState() != 1 && !owner.motion)
 				{
-					return CyvoTor.IndicatorState.Off;
+					return CyvoTor.IndicatorState.OFF;
 				}
 
-				return CyvoTor.IndicatorState.On;
+				return CyvoTor.IndicatorState.BRIGHT;
 			}
 
 			public CyvoTor.IndicatorState GetExtendedState()
@@ -99,25 +99,25 @@ namespace ZenreVio
 				{
 					if (extendedEntity != WindowHelper.AttachTemplate)
 					{
-						return CyvoTor.IndicatorState.Off;
+						return CyvoTor.IndicatorState.OFF;
 					}
 
-					return CyvoTor.IndicatorState.On;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 
 				if (testSwitch.getState() == 1)
 				{
-					return CyvoTor.IndicatorState.On;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 
 				// Extended is lit when stationary and partly out, or fully out when no separate
 				// full light exists.
 				if (!owner.motion && owner.prev > 0.0 && (owner.prev < 1.0 || !hasFullLight))
 				{
-					return CyvoTor.IndicatorState.On;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 
-				return CyvoTor.IndicatorState.Off;
+				return CyvoTor.IndicatorState.OFF;
 			}
 
 			public CyvoTor.IndicatorState GetFullExtendedState()
@@ -126,10 +126,10 @@ namespace ZenreVio
 				{
 					if (fullEntity != WindowHelper.AttachTemplate)
 					{
-						return CyvoTor.IndicatorState.Off;
+						return CyvoTor.IndicatorState.OFF;
 					}
 
-					return CyvoTor.IndicatorState.On;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 
 				// The full light needs an exact 1.0 position, unless the test switch is in
@@ -137,10 +137,10 @@ namespace ZenreVio
 				if (testSwitch.getState() != 1 && (!owner.prev.HasValue ||
 				                                   !(owner.prev == 1.0)))
 				{
-					return CyvoTor.IndicatorState.Off;
+					return CyvoTor.IndicatorState.OFF;
 				}
 
-				return CyvoTor.IndicatorState.On;
+				return CyvoTor.IndicatorState.BRIGHT;
 			}
 		}
 	}

@@ -205,20 +205,20 @@ namespace ZenreVio
         {
             // Low oil pressure (below 30 rpm) shows amber only while the APU switch is not at 0.
             if (apuSwitch.getState() == 0 || !lowOilPressure)
-                return CyvoTor.IndicatorState.Off;
-            return CyvoTor.IndicatorState.Amber;
+                return CyvoTor.IndicatorState.OFF;
+            return CyvoTor.IndicatorState.BRIGHT;
         }
         CyvoTor.IndicatorState maintenanceIndicatorState()
         {
             if (!this.failed)
-                return CyvoTor.IndicatorState.Off;
-            return CyvoTor.IndicatorState.Amber;
+                return CyvoTor.IndicatorState.OFF;
+            return CyvoTor.IndicatorState.BRIGHT;
         }
         CyvoTor.IndicatorState availableIndicatorState()
         {
             if (!this.failed)
-                return CyvoTor.IndicatorState.Off;
-            return CyvoTor.IndicatorState.Amber;
+                return CyvoTor.IndicatorState.OFF;
+            return CyvoTor.IndicatorState.BRIGHT;
         }
         double egtValue()
         {

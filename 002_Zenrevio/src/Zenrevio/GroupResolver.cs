@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class GroupResolver : CyvoTor.CheckBoxConfigurator
     {
@@ -201,7 +201,7 @@ namespace Zenrevio
                     yield return new CyvoTor.PortOption(NetworkConverter.AttachTemplate(230566) + side + NetworkConverter.AttachTemplate(230522) + number + NetworkConverter.AttachTemplate(221578) + (number + 1), port | 131072, optionIndex++);
                 }
             }
-            else if (type == CyvoTor.IOElementType.LED)
+            else if (type == CyvoTor.IOElementType.INDICATOR)
             {
                 // The LED options exist only when the entry has module flag 4. Their port value
                 // and option index are both the plain index, 0 to 15.

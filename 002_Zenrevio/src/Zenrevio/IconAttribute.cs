@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Profile comprising of climb and descent ramps.

@@ -66,11 +66,11 @@ namespace ZenreVio
             // The light is suppressed while IncreaseQueue reports true for this side.
             if (lowPressure && !IncreaseQueue())
             {
-                return IndicatorState.CAUTION;
+                return IndicatorState.BRIGHT;
             }
 
 
-            return IndicatorState.CLEAR;
+            return IndicatorState.OFF;
         }
     }
 }

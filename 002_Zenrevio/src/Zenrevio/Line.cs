@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using BeldaLor;
 
-namespace Zenrevio {
+namespace ZenreVio {
 	/// <summary>
 	/// Flight state serialized under a "state" root; getters fill defaults for any value left
 	/// unset.

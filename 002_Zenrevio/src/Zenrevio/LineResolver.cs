@@ -1,4 +1,4 @@
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class LineResolver
     {

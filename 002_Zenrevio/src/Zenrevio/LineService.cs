@@ -4,7 +4,7 @@ using CyvoTor;
 using BeldaLor;
 using ObdeTro;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     /// <summary>
     /// One side of the radio tuning panel. Two instances exist, one per bus; otherSide must be set
@@ -286,7 +286,7 @@ namespace Zenrevio
         IndicatorState GetPageLampState(RadioIDEnum radio)
         {
             if (activeRadio == radio && on)
-                return IndicatorState.ON;
+                return IndicatorState.BRIGHT;
             else
                 return IndicatorState.OFF;
         }
@@ -294,7 +294,7 @@ namespace Zenrevio
         private IndicatorState GetAmLampState()
         {
             if ((activeRadio == RadioIDEnum.ADF1 || activeRadio == RadioIDEnum.ADF2) && on && aircraft.currentId[activeRadio.Value].AMModulation)
-                return IndicatorState.ON;
+                return IndicatorState.BRIGHT;
             else
                 return IndicatorState.OFF;
         }
@@ -329,13 +329,13 @@ namespace Zenrevio
             {
                 if (activeRadio == RadioIDEnum.VHF2 || activeRadio == RadioIDEnum.VHF3 || activeRadio == RadioIDEnum.ADF2 || activeRadio == RadioIDEnum.HF2
                     || otherSide.activeRadio == RadioIDEnum.VHF1 || otherSide.activeRadio == RadioIDEnum.ADF1 || otherSide.activeRadio == RadioIDEnum.HF1)
-                    return IndicatorState.ON;
+                    return IndicatorState.BRIGHT;
             }
             else
             {
                 if (activeRadio == RadioIDEnum.VHF1 || activeRadio == RadioIDEnum.VHF3 || activeRadio == RadioIDEnum.ADF1 || activeRadio == RadioIDEnum.HF1
                     || otherSide.activeRadio == RadioIDEnum.VHF2 || otherSide.activeRadio == RadioIDEnum.ADF2 || otherSide.activeRadio == RadioIDEnum.HF2)
-                    return IndicatorState.ON;
+                    return IndicatorState.BRIGHT;
             }
             return IndicatorState.OFF;
         }

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed partial class LineTable : Form
     {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal class MatrixOrbitalHardware2 : IPanelView, IHardwareProvider
 	{

@@ -1,4 +1,4 @@
-namespace Zenrevio
+namespace ZenreVio
 {
     public partial class MatrixOrbitalSettingsForm
     {

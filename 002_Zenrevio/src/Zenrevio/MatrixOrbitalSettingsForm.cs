@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	public partial class MatrixOrbitalSettingsForm : Form
 	{

@@ -6,7 +6,7 @@ using System.ServiceModel;
 using System.Threading;
 using ObdeTro;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     /// <summary>
     /// A single service instance is shared by every WCF client, so all calls reach the same fields

@@ -1,6 +1,6 @@
 using FSUIPC;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Sealed, with no constructor or initializer, so this readonly field always stays null.

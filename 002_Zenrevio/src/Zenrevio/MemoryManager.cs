@@ -1,6 +1,6 @@
 using FSUIPC;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Starts null; nothing in this class assigns the static QueueConverter.

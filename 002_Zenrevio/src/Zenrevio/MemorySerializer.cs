@@ -1,6 +1,6 @@
 using System;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal abstract class MemorySerializer<parentVersion> where parentVersion : class
     {

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Security.Cryptography;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class MenuInfo
     {

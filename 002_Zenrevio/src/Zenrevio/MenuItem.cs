@@ -4,7 +4,7 @@ using BeldaLor;
 using CyvoTor;
 using FSUIPC;
 
-namespace Zenrevio {
+namespace ZenreVio {
     /// <summary>
     /// A 737 pitot tube.
     /// </summary>

@@ -3,7 +3,7 @@ using CyvoTor;
 using GalveVio;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static string; it stays null until some code assigns it.

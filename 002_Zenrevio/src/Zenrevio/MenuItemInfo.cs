@@ -533,7 +533,7 @@ namespace ZenreVio
         IndicatorState FreeTreeNode()
         {
             if(activeController == 3)
-                return IndicatorState.FLASHING;
+                return IndicatorState.BLINKING;
             return IndicatorState.OFF;
         }
         IndicatorState SelectDatabase()
@@ -543,26 +543,26 @@ namespace ZenreVio
             if (QueueEditor.DisableDisk(bootTime, System.DateTime.MinValue))//a reset of the pressure controller was requested
             {
                 if (DateTime.Now.CompareTo(bootTime) < 0)//and the reset time is still pending 
-                    return IndicatorState.FLASHING;
+                    return IndicatorState.BLINKING;
             }
             bootTime = DateTime.MinValue;
             // Flashes when the controller in use under the current mode has failed, or when both
             // controllers have failed.
             if(!(modeSelector.getState() == 0 && masterControllerFail) && !(modeSelector.getState() == 1 && slaveControllerFail) && !(masterControllerFail && slaveControllerFail))
                 return IndicatorState.OFF;
-            return IndicatorState.FLASHING;
+            return IndicatorState.BLINKING;
         }
         IndicatorState FindAssistant()
         {
             if (activeController == slaveController && !slaveControllerFail)
-                return IndicatorState.FLASHING;
+                return IndicatorState.BLINKING;
             return IndicatorState.OFF;
         }
         IndicatorState FreePackage()
         {
             bool cond1 = offSchedDescent && this.modeSelector.getState() != 2;
             if (cond1)
-                return IndicatorState.FLASHING;
+                return IndicatorState.BLINKING;
             return IndicatorState.OFF;
         }
         bool UnregisterEditor()
@@ -577,7 +577,7 @@ namespace ZenreVio
         IndicatorState BuildDockingPane()
         {
             if (passsengerOxygenDeployed.failed)
-                return IndicatorState.FLASHING;
+                return IndicatorState.BLINKING;
             else
                 return IndicatorState.OFF;
         }
@@ -601,14 +601,14 @@ namespace ZenreVio
         IndicatorState ToggleOptions()
         {
             if (cabinAltitudeAlert.isACtive())
-                return IndicatorState.FLASHING;
+                return IndicatorState.BLINKING;
             else
                 return IndicatorState.OFF;
         }
         IndicatorState ProcessPciture()
         {
             if (this.cabinAltitudeAlert.isACtive())
-                return IndicatorState.FLASHING;
+                return IndicatorState.BLINKING;
             else
                 return IndicatorState.OFF;
         }

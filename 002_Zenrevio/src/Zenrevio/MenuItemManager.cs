@@ -3,7 +3,7 @@ using CyvoTor;
 using GalveVio;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

@@ -1,4 +1,3 @@
-using Structura.Shared.Utilities;
 
 using CyvoTor;
 
@@ -104,9 +103,9 @@ namespace ZenreVio
             internal CyvoTor.IndicatorState FormatContext()
             {
                 if (!generator.failed && PathTree.EditClient.UpdateSymbol(engineIndex))
-                    return CyvoTor.IndicatorState.unlit;
+                    return CyvoTor.IndicatorState.OFF;
                 else
-                    return CyvoTor.IndicatorState.lit;
+                    return CyvoTor.IndicatorState.BRIGHT;
             }
         }
     }

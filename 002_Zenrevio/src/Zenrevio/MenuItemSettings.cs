@@ -3,7 +3,7 @@ using CyvoTor;
 using System.Net.Sockets;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared TreeNode array; callers must expect null before it is assigned.

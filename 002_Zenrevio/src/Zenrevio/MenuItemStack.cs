@@ -1,4 +1,3 @@
-using Structura.Shared.Utilities;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using BeldaLor;

@@ -1,7 +1,7 @@
 using CyvoTor;
 using GalveVio;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static Cloud reference; it is null until some code assigns it.

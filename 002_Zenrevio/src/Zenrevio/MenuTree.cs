@@ -1,7 +1,7 @@
 using BeldaLor;
 using System.Net.Http;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared RouteItem array; callers must expect null before it is assigned.

@@ -3,7 +3,6 @@ using CyvoTor;
 using System.Collections.Generic;
 using System.Linq;
 
-using Structura.Shared.Utilities;
 
 
 namespace ZenreVio

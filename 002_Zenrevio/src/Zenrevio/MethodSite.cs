@@ -2,7 +2,7 @@ using LockheedMartin.Prepar3D.SimConnect;
 using FSUIPC;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

@@ -1,6 +1,6 @@
 using Phidgets.Events;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static StubLoader reference; it is null until some code assigns it.

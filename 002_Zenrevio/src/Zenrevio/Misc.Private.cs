@@ -1,6 +1,6 @@
 using ObdeTro;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     partial class Misc : LabeledItem
     {

@@ -1,7 +1,7 @@
 using ObdeTro;
 using static ObdeTro.GlobalEntityEnum;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     partial class Misc : LabeledItem
     {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class NetworkDictionary : GroupSet
     {

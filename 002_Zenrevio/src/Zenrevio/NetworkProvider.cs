@@ -104,9 +104,9 @@ namespace ZenreVio
         {
             if (!lowQuantity.failed)
             {
-                return IndicatorState.CLEAR;
+                return IndicatorState.OFF;
             }
-            return IndicatorState.CAUTION;
+            return IndicatorState.BRIGHT;
         }
 
         private IndicatorState LowPressureState()
@@ -115,9 +115,9 @@ namespace ZenreVio
             // so it covers the spin-up.
             if (!ProcessDirectory() || !(curentPressure < 100.0))
             {
-                return IndicatorState.CLEAR;
+                return IndicatorState.OFF;
             }
-            return IndicatorState.CAUTION;
+            return IndicatorState.BRIGHT;
         }
     }
 }

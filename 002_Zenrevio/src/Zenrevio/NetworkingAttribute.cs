@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class PageEventArgs
     {

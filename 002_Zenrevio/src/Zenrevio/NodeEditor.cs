@@ -70,7 +70,7 @@ namespace ZenreVio {
     /// </summary>
     /// <returns>OFF on no fault detected, ON otherwise</returns>
     private IndicatorState RemoveDrive() {
-      return el1.ToggleProject || el2.ToggleProject ? IndicatorState.ON : IndicatorState.OFF;
+      return el1.ToggleProject || el2.ToggleProject ? IndicatorState.BRIGHT : IndicatorState.OFF;
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ namespace ZenreVio {
     private IndicatorState JoinDrive() {
       // The smoke light is lit for the test as well as for detected smoke.
       return (el1.propStoreLength && el1.SortDeployment) || (el2.propStoreLength && el2.SortDeployment) || testMode ?
-        IndicatorState.ON : IndicatorState.OFF;
+        IndicatorState.BRIGHT : IndicatorState.OFF;
     }
 
     /// <summary>

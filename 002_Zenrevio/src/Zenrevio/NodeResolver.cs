@@ -1,4 +1,4 @@
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Static CommandType, null until some code assigns it.

@@ -1,4 +1,4 @@
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared string array; callers must expect null before it is assigned.

@@ -2,7 +2,7 @@ using CyvoTor;
 using System.Net.Http;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

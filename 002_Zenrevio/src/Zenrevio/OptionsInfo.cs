@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static NodeManager reference; it is null until some code assigns it.

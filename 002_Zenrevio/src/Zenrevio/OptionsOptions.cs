@@ -9,7 +9,7 @@ using System.Text;
 ///
 /// Manager for Cockpit Set up
 ///
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class OptionsOptions
     {

@@ -1,4 +1,4 @@
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Both members are read-only; implementers decide how the values are produced.

@@ -1,7 +1,7 @@
 using CyvoTor;
 using GalveVio;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Implementers must supply all five members; two parameters reuse the name parentVersion.

@@ -628,7 +628,7 @@ namespace ZenreVio
         {
             //lookup desired intensity
             int intensity;
-            if (state == IndicatorState.Off)
+            if (state == IndicatorState.OFF)
             {
                 intensity = 0;
             }
@@ -640,7 +640,7 @@ namespace ZenreVio
             {
                 // The intensities array holds the flashing level at index 0 and the steady level
                 // at index 1; a color with no configured entry stays dark.
-                intensity = intensities[color][state == IndicatorState.Flashing ? 0 : 1];
+                intensity = intensities[color][state == IndicatorState.BLINKING ? 0 : 1];
             }
 
             //reduce for dimmed mode
@@ -963,7 +963,7 @@ namespace ZenreVio
             {
                 foreach (IOElement item in mapping.Keys)
                 {
-                    if (item.getType() == IOElementType.Encoder)
+                    if (item.getType() == IOElementType.ENCODER)
                     {
                         HardwareAddress[] addresses = mapping[item];
                         for (int i = 0; i < addresses.Count(); i++)

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class OutlineHelper
     {

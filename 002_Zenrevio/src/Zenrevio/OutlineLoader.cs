@@ -1,6 +1,6 @@
 using System.Reflection.Emit;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared DynamicMethod; it stays null until some code builds and assigns one.

@@ -1,7 +1,6 @@
 using CyvoTor;
-using Structura.Shared.Connection;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared int array; callers must expect null before it is assigned.

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Linq;
 
 using CyvoTor;
-using Structura.Shared.Utilities;
 
 
 namespace ZenreVio
@@ -84,19 +83,19 @@ namespace ZenreVio
                 {
                     if (electrical.TRs.Any(x => x.failed))
                     {
-                        return CyvoTor.IndicatorState.lit;
+                        return CyvoTor.IndicatorState.BRIGHT;
                     }
                     else
                     {
-                        return CyvoTor.IndicatorState.unlit;
+                        return CyvoTor.IndicatorState.OFF;
                     }
                 }
                 else
                 {
                     if (!electrical.TRs[0].failed && (!electrical.TRs[1].failed || !electrical.TRs[2].failed))
-                        return CyvoTor.IndicatorState.unlit;
+                        return CyvoTor.IndicatorState.OFF;
                     else
-                        return CyvoTor.IndicatorState.lit;
+                        return CyvoTor.IndicatorState.BRIGHT;
                 }
             }
         }
@@ -169,7 +168,7 @@ namespace ZenreVio
                 if (owner.electrical.battery.demand <= 5.0)
                 {
                     dischargeStart = System.DateTime.MinValue;
-                    return CyvoTor.IndicatorState.unlit;
+                    return CyvoTor.IndicatorState.OFF;
                 }
 
                 if (owner.electrical.battery.demand > 5.0 && dischargeStart == System.DateTime.MinValue)
@@ -180,14 +179,14 @@ namespace ZenreVio
                 // Thresholds get shorter as demand rises: above 100 after 1.2 s, above 10 after 25
                 // s, above 5 after 95 s.
                 if (owner.electrical.battery.demand > 100.0 && elapsedTime.TotalMilliseconds > 1200.0)
-                    return CyvoTor.IndicatorState.lit;
+                    return CyvoTor.IndicatorState.BRIGHT;
                 if (owner.electrical.battery.demand > 10.0 && elapsedTime.TotalSeconds >= 25.0)
-                    return CyvoTor.IndicatorState.lit;
+                    return CyvoTor.IndicatorState.BRIGHT;
 
                 if (owner.electrical.battery.demand > 5.0 && elapsedTime.TotalSeconds >= 095.0)
-                    return CyvoTor.IndicatorState.lit;
+                    return CyvoTor.IndicatorState.BRIGHT;
 
-                return CyvoTor.IndicatorState.unlit;
+                return CyvoTor.IndicatorState.OFF;
             }
         }
 
@@ -220,66 +219,66 @@ namespace ZenreVio
         private CyvoTor.IndicatorState FormatXmlFile()
         {
             if (leftSwitch.getState() == 1)
-                return CyvoTor.IndicatorState.unlit;
+                return CyvoTor.IndicatorState.OFF;
             else
-                return CyvoTor.IndicatorState.lit;
+                return CyvoTor.IndicatorState.BRIGHT;
         }
 
         private CyvoTor.IndicatorState EditStream()
         {
             if (rightSwitch.getState() == 1)
-                return CyvoTor.IndicatorState.unlit;
+                return CyvoTor.IndicatorState.OFF;
             else
-                return CyvoTor.IndicatorState.lit;
+                return CyvoTor.IndicatorState.BRIGHT;
         }
 
         private CyvoTor.IndicatorState DisconnectTextFile()
         {
             if (!leftSwitch.ProcessProcess())
-                return CyvoTor.IndicatorState.unlit;
+                return CyvoTor.IndicatorState.OFF;
             else
-                return CyvoTor.IndicatorState.lit;
+                return CyvoTor.IndicatorState.BRIGHT;
         }
 
         private CyvoTor.IndicatorState RegisterReference()
         {
             if (!rightSwitch.ProcessProcess())
-                return CyvoTor.IndicatorState.unlit;
+                return CyvoTor.IndicatorState.OFF;
             else
-                return CyvoTor.IndicatorState.lit;
+                return CyvoTor.IndicatorState.BRIGHT;
         }
 
         private CyvoTor.IndicatorState EditPane()
         {
             if (transferBus[0].isActive())
-                return CyvoTor.IndicatorState.unlit;
+                return CyvoTor.IndicatorState.OFF;
             else
-                return CyvoTor.IndicatorState.lit;
+                return CyvoTor.IndicatorState.BRIGHT;
         }
 
         private CyvoTor.IndicatorState CopyImage()
         {
             if (transferBus[1].isActive())
-                return CyvoTor.IndicatorState.unlit;
+                return CyvoTor.IndicatorState.OFF;
             else
-                return CyvoTor.IndicatorState.lit;
+                return CyvoTor.IndicatorState.BRIGHT;
         }
 
         private CyvoTor.IndicatorState ProcessDirectory()
         {
             // Light is lit only while the APU is active and neither switch is in position 2.
             if (this.leftSwitch.getState() == 2 || this.rightSwitch.getState() == 2 || !apu.isActive())
-                return CyvoTor.IndicatorState.unlit;
+                return CyvoTor.IndicatorState.OFF;
             else
-                return CyvoTor.IndicatorState.lit;
+                return CyvoTor.IndicatorState.BRIGHT;
         }
 
         private CyvoTor.IndicatorState CloseView()
         {
             if (batteryBus.isActive() && DCStandbyBus.isActive() && ACStandbyBus.isActive())
-                return CyvoTor.IndicatorState.unlit;
+                return CyvoTor.IndicatorState.OFF;
             else
-                return CyvoTor.IndicatorState.lit;
+                return CyvoTor.IndicatorState.BRIGHT;
         }
 
         private bool IncreaseQueue()

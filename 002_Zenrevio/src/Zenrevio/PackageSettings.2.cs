@@ -1,6 +1,6 @@
 using System.CodeDom.Compiler;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Public interface; changing its members breaks every outside implementer.

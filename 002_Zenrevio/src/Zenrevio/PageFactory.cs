@@ -1,6 +1,6 @@
 using System;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class PageFactory : IDisposable
     {

@@ -1,7 +1,7 @@
 using CyvoTor;
 using BeldaLor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared RouteItemLabel array; callers must expect null before it is assigned.

@@ -1,7 +1,7 @@
 using System.Security.Principal;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

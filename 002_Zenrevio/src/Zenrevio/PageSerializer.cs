@@ -2,7 +2,7 @@ using CyvoTor;
 using BeldaLor;
 using System.Net.Http;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static MapRunway reference; it is null until some code assigns it.

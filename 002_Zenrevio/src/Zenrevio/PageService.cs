@@ -79,11 +79,11 @@ namespace ZenreVio
         {
             if (FltCtrlA.getState() == 1 || FltCtrlB.getState() == 1)
             {
-                return IndicatorState.CAUTION;
+                return IndicatorState.BRIGHT;
             }
 
 
-            return IndicatorState.CLEAR;
+            return IndicatorState.OFF;
         }
 
         private double GetBrakePressure()

@@ -1,7 +1,7 @@
 using FSUIPC;
 using System.Collections.Generic;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared list; it is null until assigned and is not guarded for concurrent access.

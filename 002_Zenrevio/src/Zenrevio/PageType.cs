@@ -2,7 +2,7 @@ using FSUIPC;
 using CyvoTor;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared FSUIPC double offset; it is null until some code creates one.

@@ -1,6 +1,6 @@
 using CyvoTor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The method returns a sequence that callers enumerate; the interface fixes no order.

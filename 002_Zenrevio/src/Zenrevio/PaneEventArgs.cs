@@ -73,8 +73,8 @@ namespace ZenreVio
 		private IndicatorState GetFaultState()
 		{
 			return indicator == false ?
-				IndicatorState.Off :
-				IndicatorState.Green;
+				IndicatorState.OFF :
+				IndicatorState.BRIGHT;
 		}
 		#endregion
 	}

@@ -3,7 +3,7 @@ using System.Linq;
 using LogicNP.CryptoLicensing;
 using CyvoTor.Lic.Core;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal static class PaneResolver
 	{

@@ -61,7 +61,7 @@ namespace ZenreVio
         private IndicatorState GetOverheatState()
         {
             // FAULT turns on above 60, so a test reaching 70 will light it.
-            return temp <= 60 ? IndicatorState.Off : IndicatorState.On;
+            return temp <= 60 ? IndicatorState.OFF : IndicatorState.BRIGHT;
         }
     }
 }

@@ -1,7 +1,7 @@
 using CyvoTor;
 using System.Collections.Generic;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared string sequence; callers must expect null before it is assigned.

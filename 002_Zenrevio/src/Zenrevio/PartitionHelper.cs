@@ -68,7 +68,7 @@ namespace ZenreVio
                     // Light shows the fault: on whenever the heater is not active.
                     if (!active)
                     {
-                        return IndicatorState.ON;
+                        return IndicatorState.BRIGHT;
                     }
 
                     return IndicatorState.OFF;
@@ -188,14 +188,14 @@ namespace ZenreVio
             {
                 if (failed || !powered || !active)
                     return IndicatorState.OFF;
-                return IndicatorState.ON;
+                return IndicatorState.BRIGHT;
             }
 
             IndicatorState ConnectMenu()
             {
                 if (!overheatLight)
                     return IndicatorState.OFF;
-                return IndicatorState.ON;
+                return IndicatorState.BRIGHT;
             }
 
             DateTime overheatStart = DateTime.MinValue;

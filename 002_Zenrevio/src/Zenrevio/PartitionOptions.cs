@@ -1,7 +1,7 @@
 using Ionic.Zip;
 using CyvoTor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

@@ -1,7 +1,7 @@
 using CyvoTor;
 using System.Collections.Generic;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared dictionary keyed by int; it is null until assigned, and duplicate keys throw on Add.

@@ -265,9 +265,9 @@ namespace ZenreVio
             // let it run.
             if (!base.failed || !this.CleanVector())
             {
-                return IndicatorState.WHITE;
+                return IndicatorState.BRIGHT;
             }
-            return IndicatorState.ABNORMAL;
+            return IndicatorState.BRIGHT;
         }
 
         private bool ResolvePath()
@@ -279,9 +279,9 @@ namespace ZenreVio
         {
             if (!this.ramDoor)
             {
-                return IndicatorState.WHITE;
+                return IndicatorState.BRIGHT;
             }
-            return IndicatorState.ABNORMAL;
+            return IndicatorState.BRIGHT;
         }
 
         private bool ExitCommand()

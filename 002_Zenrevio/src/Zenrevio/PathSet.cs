@@ -120,9 +120,9 @@ namespace ZenreVio
         {
             if (!yawDamperOn)
             {
-                return IndicatorState.CAUTION;
+                return IndicatorState.BRIGHT;
             }
-            return IndicatorState.CLEAR;
+            return IndicatorState.OFF;
         }
 
         private bool IsForcedOff()

@@ -1,7 +1,7 @@
 using FSUIPC;
 using System.Net.Http;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

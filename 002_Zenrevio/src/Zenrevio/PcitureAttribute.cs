@@ -2,7 +2,7 @@ using BeldaLor;
 using CyvoTor;
 using FSUIPC;
 
-namespace Zenrevio {
+namespace ZenreVio {
     /// <summary>
     /// TAT probe.
     /// </summary>

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using BeldaLor;
 using System.Diagnostics;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     public static class PcitureContext
     {

@@ -2,7 +2,7 @@ using CyvoTor;
 using BeldaLor;
 using GalveVio;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static ServerProvider reference; it is null until some code assigns it.

@@ -925,12 +925,12 @@ namespace ZenreVio
                 return;
             }
             var location = previousCancel[globalEntityEnum];
-            EnableAddin(location, state != IndicatorState.IndicatorOff);
+            EnableAddin(location, state != IndicatorState.OFF);
 
             if (messageSet.ContainsKey(globalEntityEnum))
             {
                 var connectorLocation = messageSet[globalEntityEnum];
-                EnableAddin(connectorLocation, state == IndicatorState.IndicatorOn);
+                EnableAddin(connectorLocation, state == IndicatorState.BRIGHT);
             }
         }
 
@@ -1340,7 +1340,7 @@ namespace ZenreVio
         /// </summary>
         public void setOutput(HardwareAddress address, IndicatorState state, IndicatorColor color)
         {
-            setOutput(address,state != IndicatorState.IndicatorOff);
+            setOutput(address,state != IndicatorState.OFF);
         }
 
         public void setOutput(HardwareAddress hw, bool value)

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared dictionary keyed by string; it is null until assigned, and keys compare

@@ -3,7 +3,7 @@ using System.Net.Http.Formatting;
 using System.Security.Principal;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static IOCP reference; it is null until some code assigns it.

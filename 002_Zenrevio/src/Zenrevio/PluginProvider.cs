@@ -1,6 +1,6 @@
 using System;
 
-namespace Zenrevio {
+namespace ZenreVio {
     /// <summary>
     /// Shared page that first shows a short placeholder and switches to its full content ten
     /// seconds after CopyImage.

@@ -1,7 +1,7 @@
 using Phidgets.Events;
 using CyvoTor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

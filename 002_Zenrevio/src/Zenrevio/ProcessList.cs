@@ -1,4 +1,4 @@
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static LineTable reference; it is null until some code assigns it.

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Xml.Linq;
 using BeldaLor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     /// <summary>
     /// Class that takes care of reading and writing the camera setup.

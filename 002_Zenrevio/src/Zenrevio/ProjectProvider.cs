@@ -1,7 +1,7 @@
 using BeldaLor;
 using System.Collections.Generic;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared RouteItem list; it is null until assigned and is not synchronized.

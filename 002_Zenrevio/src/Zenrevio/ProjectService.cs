@@ -1,7 +1,7 @@
 using CyvoTor;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static ICondition reference; it is null until some code assigns it.

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using Structura.Shared.Utilities;
 using CyvoTor;
 using BeldaLor;
 using ObdeTro;

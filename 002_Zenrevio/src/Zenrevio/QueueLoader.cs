@@ -3,7 +3,7 @@ using CyvoTor;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared enumerator of EmulatorEditor; it is null until assigned, with one shared position.

@@ -1,6 +1,6 @@
 using FSUIPC;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared FSUIPC ushort offset; it is null until some code creates one.

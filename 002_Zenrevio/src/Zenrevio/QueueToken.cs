@@ -393,7 +393,7 @@ namespace ZenreVio
         public void setOutput(HardwareAddress address, IndicatorState state, IndicatorColor color)
         {
             // DIM counts as lit, because the board only takes on or off.
-            setOutput(address, (state == IndicatorState.ON || state == IndicatorState.DIM));
+            setOutput(address, (state == IndicatorState.BRIGHT || state == IndicatorState.NORMAL));
         }
 
         private void SendByte(byte value)

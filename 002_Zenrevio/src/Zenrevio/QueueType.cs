@@ -272,7 +272,7 @@ namespace ZenreVio
 	/// <summary>
 	/// Sets one annunciator on the fixed panels and on every connected board. For the main panel,
 	/// previousCancel and currentOptions light on any non-zero state, while lockEnabled lights only
-	/// on IndicatorState.ON. This lets a light with two bits show a dimmed and a full state.
+	/// on IndicatorState.BRIGHT. This lets a light with two bits show a dimmed and a full state.
 	/// </summary>
 	public void setGlobalOutput(GlobalEntityId globalEntity, IndicatorState state)
         {
@@ -284,7 +284,7 @@ namespace ZenreVio
                 _main.SearchEditor(this.previousCancel[dataAvailable.parentVersion], (uint)dataAvailable.propStoreLength != 0);
                 if (this.lockEnabled.ContainsKey(dataAvailable.parentVersion))
                 {
-                    _main.SearchEditor(this.lockEnabled[dataAvailable.parentVersion], dataAvailable.propStoreLength == IndicatorState.ON);
+                    _main.SearchEditor(this.lockEnabled[dataAvailable.parentVersion], dataAvailable.propStoreLength == IndicatorState.BRIGHT);
                 }
                 if (this.currentOptions.ContainsKey(dataAvailable.parentVersion))
                 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using CyvoTor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class ReferenceSite : CheckBoxConfigurator
 	{

@@ -2,7 +2,7 @@ using CyvoTor;
 using BeldaLor;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static TemplateOptions reference; it is null until some code assigns it.

@@ -52,47 +52,47 @@ namespace ZenreVio {
 			// from these lamps.
 			new CyvoTor.Indicator(P2L.ID556 + str, left ? ObdeTro.GlobalEntityEnum.I_ASA_AP_AMBER_CAPT : ObdeTro.GlobalEntityEnum.I_ASA_AP_AMBER_FO, BeldaLor.Domain.MIP, () => {
 				if (testSwitch.getState() == 1) {
-					return CyvoTor.IndicatorState.ON;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 				if (apDisconnect == APDisconnectEnum.CWS) {
-					return CyvoTor.IndicatorState.FLASHING;
+					return CyvoTor.IndicatorState.BLINKING;
 				}
 				return CyvoTor.IndicatorState.OFF;
 			}, BeldaLor.IndicatorColor.AMBER).lightTestInhibit = true;
 			new CyvoTor.Indicator(P2L.ID560 + str, left ? ObdeTro.GlobalEntityEnum.I_ASA_AT_AMBER_CAPT : ObdeTro.GlobalEntityEnum.I_ASA_AT_AMBER_FO, BeldaLor.Domain.MIP, () => {
 				if (testSwitch.getState() == 1) {
-					return CyvoTor.IndicatorState.ON;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 				return CyvoTor.IndicatorState.OFF;
 			}, BeldaLor.IndicatorColor.AMBER).lightTestInhibit = true;
 			new CyvoTor.Indicator(P2L.ID564 + str, left ? ObdeTro.GlobalEntityEnum.I_ASA_AP_RED_CAPT : ObdeTro.GlobalEntityEnum.I_ASA_AP_RED_FO, BeldaLor.Domain.MIP, () => {
 				if (testSwitch.getState() == 2) {
-					return CyvoTor.IndicatorState.ON;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 				if (apDisconnect != APDisconnectEnum.None && apDisconnect != APDisconnectEnum.CWS) {
-					return CyvoTor.IndicatorState.FLASHING;
+					return CyvoTor.IndicatorState.BLINKING;
 				}
 				return CyvoTor.IndicatorState.OFF;
 			}, BeldaLor.IndicatorColor.RED).lightTestInhibit = true;
 			new CyvoTor.Indicator(P2L.ID568 + str, left ? ObdeTro.GlobalEntityEnum.I_ASA_AT_RED_CAPT : ObdeTro.GlobalEntityEnum.I_ASA_AT_RED_FO, BeldaLor.Domain.MIP, () => {
 				if (testSwitch.getState() == 2) {
-					return CyvoTor.IndicatorState.ON;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 				if (atDisconnect) {
-					return CyvoTor.IndicatorState.FLASHING;
+					return CyvoTor.IndicatorState.BLINKING;
 				}
 				return CyvoTor.IndicatorState.OFF;
 			}, BeldaLor.IndicatorColor.RED).lightTestInhibit = true;
 			new CyvoTor.Indicator(P2L.ID572 + str, left ? ObdeTro.GlobalEntityEnum.I_ASA_FMC_CAPT : ObdeTro.GlobalEntityEnum.I_ASA_FMC_FO, BeldaLor.Domain.MIP, () => {
 				if (testSwitch.getState() != 0) {
-					return CyvoTor.IndicatorState.ON;
+					return CyvoTor.IndicatorState.BRIGHT;
 				}
 				// The lamp is off after a reset press until DisconnectBitmap clears the cancel
 				// flag.
 				if (!BookmarkToken.ToggleProject() || fmcMessageCancel) {
 					return CyvoTor.IndicatorState.OFF;
 				}
-				return CyvoTor.IndicatorState.ON;
+				return CyvoTor.IndicatorState.BRIGHT;
 			}, BeldaLor.IndicatorColor.AMBER).lightTestInhibit = true;
 			new CyvoTor.Switch(P2L.ID573 + str, left ? ObdeTro.GlobalEntityEnum.S_ASA_AT_RESET_CAPT : ObdeTro.GlobalEntityEnum.S_ASA_AT_RESET_FO, BeldaLor.Domain.MIP, (from, to) => {
 				if (from != to && to == 1) {

@@ -1,6 +1,6 @@
 using CyvoTor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static Waypoint reference; it is null until some code assigns it.

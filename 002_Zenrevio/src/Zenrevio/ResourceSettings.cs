@@ -202,7 +202,7 @@ namespace ZenreVio
                 int activePath;
                 activePath = StubLoader.ActionContext.EditPane[int.Parse(parentVersion.serialID)].namesHandle.initialDigitalOutput;
 
-                if (keywordsMap == CyvoTor.IOElementType.PotPos)
+                if (keywordsMap == CyvoTor.IOElementType.ANALOG)
                 {
                     for (int onIndex = 0; onIndex < parentVersion.encoders; onIndex++)
                     {
@@ -212,7 +212,7 @@ namespace ZenreVio
                     }
                     yield break;
                 }
-                else if (keywordsMap == CyvoTor.IOElementType.AnalogIn)
+                else if (keywordsMap == CyvoTor.IOElementType.ANALOG)
                 {
                     for (int onIndex = 0; onIndex < parentVersion.inputs; onIndex++)
                     {
@@ -220,7 +220,7 @@ namespace ZenreVio
                     }
                     yield break;
                 }
-                else if (keywordsMap == CyvoTor.IOElementType.AnalogOut)
+                else if (keywordsMap == CyvoTor.IOElementType.GAUGE)
                 {
                     for (int onIndex = 0; onIndex <= parentVersion.analog; onIndex++)
                     {
@@ -228,7 +228,7 @@ namespace ZenreVio
                     }
                     yield break;
                 }
-                else if (keywordsMap == CyvoTor.IOElementType.Segment_Other)
+                else if (keywordsMap == CyvoTor.IOElementType.NUMERICAL)
                 {
                     // The digit count comes from the context and not from the hardware entry.
                     // Labels run from 1 and values from 0.
@@ -238,7 +238,7 @@ namespace ZenreVio
                     }
                     yield break;
                 }
-                else if (keywordsMap == CyvoTor.IOElementType.Dot)
+                else if (keywordsMap == CyvoTor.IOElementType.NUMERICAL)
                 {
                     for (int onIndex = 1; onIndex <= parentVersion.outputs; onIndex++)
                     {

@@ -1,7 +1,6 @@
 using BeldaLor;
-using Structura.Shared.Native;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared GlobalEntityId array; callers must expect null before it is assigned.

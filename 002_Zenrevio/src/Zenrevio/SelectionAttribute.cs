@@ -1,7 +1,7 @@
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     static class SelectionAttribute
     {

@@ -59,7 +59,7 @@ namespace ZenreVio
 		{
 			
 			// Only digital outputs offer ports. The three fixed outputs are numbered 160–162.
-			if(type == IOElementType.DIGITAL_OUTPUT)
+			if(type == IOElementType.INDICATOR)
 			{
 				yield return new PortOption(NetworkConverter.AttachTemplate(150998), 160, 2);
 				yield return new PortOption(NetworkConverter.AttachTemplate(227939), 161, 1);

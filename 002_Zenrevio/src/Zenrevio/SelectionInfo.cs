@@ -2,7 +2,7 @@ using CyvoTor;
 using BeldaLor;
 using ObdeTro;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Static PrerenderedCloudIntensity, unset until some code assigns it.

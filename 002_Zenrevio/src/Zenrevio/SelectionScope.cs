@@ -180,7 +180,7 @@ namespace ZenreVio
 
             // Each option carries a fixed port code and its list index; input types other than
             // Output and Analog yield nothing.
-            if (type == IOElementType.Output)
+            if (type == IOElementType.INDICATOR)
             {
 
                 yield return new PortOption(Res.bitloadCmd, 284692481, 0);
@@ -195,7 +195,7 @@ namespace ZenreVio
                 yield return new PortOption(Res.cmdRicta, 541593601, 9);
 
             }
-            else if (type == IOElementType.Analog)
+            else if (type == IOElementType.ANALOG)
             {
 
                 yield return new PortOption(Res.cmdRctac, 1356878849, 0);

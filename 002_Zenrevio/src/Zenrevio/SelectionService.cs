@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using CyvoTor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared enumerator of HardwareAddress; it is null until assigned.

@@ -1,6 +1,6 @@
 using FSUIPC;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared bool array; it is null until assigned, and new elements default to false.

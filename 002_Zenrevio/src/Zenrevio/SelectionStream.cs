@@ -14,7 +14,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml.Linq;
 
-namespace Zenrevio {
+namespace ZenreVio {
 	internal sealed class SelectionStream {
         #region Variables
 		public static SelectionStream activePath;

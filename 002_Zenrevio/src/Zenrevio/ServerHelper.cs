@@ -1,7 +1,7 @@
 using CyvoTor;
 using ObdeTro;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static HardwareEntry reference; it is null until some code assigns it.

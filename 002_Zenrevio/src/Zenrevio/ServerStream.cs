@@ -1,5 +1,4 @@
 using System;
-using Structura.Shared.Utilities;
 
 using CyvoTor;
 using BeldaLor;
@@ -108,9 +107,9 @@ namespace ZenreVio
         CyvoTor.IndicatorState InsertPath()
         {
             if (available)
-                return CyvoTor.IndicatorState.lit;
+                return CyvoTor.IndicatorState.BRIGHT;
             else
-                return CyvoTor.IndicatorState.unlit;
+                return CyvoTor.IndicatorState.OFF;
         }
     }
 }

@@ -1,7 +1,7 @@
 using ObdeTro;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared double array; it is null until assigned, and new elements default to 0.0.

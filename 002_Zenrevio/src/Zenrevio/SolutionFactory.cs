@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared Image; it is null until assigned, and whoever replaces it must dispose the old one.

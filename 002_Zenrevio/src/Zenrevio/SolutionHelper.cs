@@ -247,7 +247,7 @@ namespace ZenreVio
                     Domain displayName = Domain.Communication;
                     // Lights only while transmitChannel equals this channel's entity after it has
                     // been remapped for the station.
-                    Indicator.calculateState initialize = () => parentVersion.transmitChannel == namesAvailable ? IndicatorState.On : IndicatorState.Off;
+                    Indicator.calculateState initialize = () => parentVersion.transmitChannel == namesAvailable ? IndicatorState.BRIGHT : IndicatorState.OFF;
                     _ = new Indicator(read, splitter, displayName, initialize);
                 }
 
@@ -336,7 +336,7 @@ namespace ZenreVio
 
             private IndicatorState LoadMethod()
             {
-                return this.CloseDisk ? IndicatorState.On : IndicatorState.Off;
+                return this.CloseDisk ? IndicatorState.BRIGHT : IndicatorState.OFF;
             }
 
             /// <summary>
@@ -354,18 +354,18 @@ namespace ZenreVio
                     case RadioIDEnum.L:
                         if (PathTree.EditClient.communication.selcal == null)
                         {
-                            return IndicatorState.Off;
+                            return IndicatorState.OFF;
                         }
 
                         if (PathTree.EditClient.communication.selcal.dataAvailable[this.propStoreLength.Value].called)
                         {
-                            return IndicatorState.On;
+                            return IndicatorState.BRIGHT;
                         }
 
                         break;
                 }
 
-                return IndicatorState.Off;
+                return IndicatorState.OFF;
             }
         }
     }

@@ -143,27 +143,27 @@ namespace ZenreVio
 
         private bool IsSwitch(IOElement element)
         {
-            return element.getType() == IOElementType.Switch;
+            return element.getType() == IOElementType.SWITCH;
         }
 
         private bool IsIndicator(IOElement element)
         {
-            return element.getType() == IOElementType.Indicator;
+            return element.getType() == IOElementType.INDICATOR;
         }
 
         private bool IsAnalog(IOElement element)
         {
-            return element.getType() == IOElementType.Analog;
+            return element.getType() == IOElementType.ANALOG;
         }
 
         private bool IsGate(IOElement element)
         {
-            return element.getType() == IOElementType.Gate;
+            return element.getType() == IOElementType.GATE;
         }
 
         private bool IsGauge(IOElement element)
         {
-            return element.getType() == IOElementType.Gauge;
+            return element.getType() == IOElementType.GAUGE;
         }
 
         private void EnqueueUpdate(panelUpdate update)
@@ -218,17 +218,17 @@ namespace ZenreVio
             // Off maps to 0, On to 1 and Flashing to 2. Any other state is sent as 0.
             switch (state)
             {
-                case IndicatorState.Off:
+                case IndicatorState.OFF:
                     {
                         value = 0;
                         break;
                     }
-                case IndicatorState.On:
+                case IndicatorState.BRIGHT:
                     {
                         value = 1;
                         break;
                     }
-                case IndicatorState.Flashing:
+                case IndicatorState.BLINKING:
                     {
                         value = 2;
                         break;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BeldaLor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     public sealed class SolutionScope : Form
     {

@@ -35,7 +35,7 @@ namespace ZenreVio
 		{
 			// The light shows only 4 seconds after discharge, so it stays off at first.
 			if (discharched.failed && DateTime.Now.Subtract(dischargedTime).TotalSeconds > 4.0d) // still failed after 4 seconds
-				return CyvoTor.IndicatorState.LIGHT_ON;
+				return CyvoTor.IndicatorState.BRIGHT;
 			else
 				return CyvoTor.IndicatorState.OFF;
 		}

@@ -2,7 +2,7 @@ using BeldaLor;
 using System;
 using Ionic.Zip;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static EventArgs reference; it is null until some code assigns it.

@@ -1,7 +1,7 @@
 using CyvoTor;
 using BeldaLor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Typed as object, so readers must cast and check for null.

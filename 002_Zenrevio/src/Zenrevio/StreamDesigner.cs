@@ -2,7 +2,7 @@ using FSUIPC;
 using CyvoTor;
 using Ionic.Zip;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

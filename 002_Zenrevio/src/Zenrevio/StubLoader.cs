@@ -620,7 +620,7 @@ namespace ZenreVio {
         public void setMapping(Dictionary<IOElement, HardwareAddress[]> mapping) {
             if (mapping != null) {
                 foreach (IOElement element in mapping.Keys) {
-                    if (element.getType() == IOElementType.Encoder) {
+                    if (element.getType() == IOElementType.ENCODER) {
                         foreach (HardwareAddress address in mapping[element]) {
                             if (address != null) {
                                 DiskScope.CheckActivator(address);
@@ -693,7 +693,7 @@ namespace ZenreVio {
         }
 
         public void setOutput(HardwareAddress address, IndicatorState state, IndicatorColor color) {
-            setOutput(address, state != IndicatorState.PowerOff);
+            setOutput(address, state != IndicatorState.OFF);
         }
 
         public void setOutput(HardwareAddress address, bool value) {
@@ -703,7 +703,7 @@ namespace ZenreVio {
         public void setOutput(HardwareAddress address, double value) {
             // Outputs with no element type are treated as indicators.
             if (!address.elementType.HasValue) {
-                address.elementType = IOElementType.Indicator;
+                address.elementType = IOElementType.INDICATOR;
             }
             writeOutput(address, value);
         }
@@ -723,15 +723,15 @@ namespace ZenreVio {
             ActionContext.deviceTypeEnum type = ActionContext.EditPane[int.Parse(address.serial)].propStoreMap;
             if (address.elementType.HasValue) {
                 switch (address.elementType.Value) {
-                    case IOElementType.Gauge:
+                    case IOElementType.GAUGE:
                         // Gauges produce output only on servo or stepper cards. On any other type
                         // the prefix stays null and nothing is sent.
                         prefix = type == ActionContext.deviceTypeEnum.USBServos ? Strings.Get(51586) : type == ActionContext.deviceTypeEnum.USBStepper ? Strings.Get(51579) : null;
                         break;
-                    case IOElementType.Indicator:
+                    case IOElementType.INDICATOR:
                         prefix = Strings.Get(51593);
                         break;
-                    case IOElementType.Display:
+                    case IOElementType.NUMERICAL:
                         prefix = Strings.Get(51598);
                         break;
                 }
@@ -1228,7 +1228,7 @@ namespace ZenreVio {
                 // card and output.
                 if (variable.keywordsMap != null) {
                     foreach (MethodConverter part in variable.keywordsMap) {
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51593), part.parentNames, part.pathDisposed, indicatorState == IndicatorState.PowerOff ? 0 : 1));
+                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51593), part.parentNames, part.pathDisposed, indicatorState == IndicatorState.OFF ? 0 : 1));
                     }
                     return;
                 }
@@ -1237,10 +1237,10 @@ namespace ZenreVio {
                 if (variable.childSession.HasValue) {
                     int value = 0;
                     switch (indicatorState) {
-                        case IndicatorState.PowerOff:
+                        case IndicatorState.OFF:
                             value = 0;
                             break;
-                        case IndicatorState.PowerOn:
+                        case IndicatorState.BRIGHT:
                             value = 1;
                             break;
                         default:
@@ -1253,9 +1253,9 @@ namespace ZenreVio {
                 // For plain indicators only PowerAndLight gives 1. PowerOn and any other state
                 // give 0.
                 int data = 0;
-                if (indicatorState == IndicatorState.PowerOff) {
+                if (indicatorState == IndicatorState.OFF) {
                     data = 0;
-                } else if (indicatorState == IndicatorState.PowerAndLight) {
+                } else if (indicatorState == IndicatorState.BRIGHT) {
                     data = 1;
                 }
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared Exception slot; it is null until some code stores one.

@@ -1,7 +1,7 @@
 using CyvoTor;
 using System.Collections.Generic;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared dictionary from string to CommandType; it is null until assigned.

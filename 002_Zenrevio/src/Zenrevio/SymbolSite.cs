@@ -1,7 +1,7 @@
 using CyvoTor;
 using System.Net.Http;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static Translation reference; it is null until some code assigns it.

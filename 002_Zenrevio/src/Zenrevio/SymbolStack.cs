@@ -1,7 +1,7 @@
 using Ionic.Zip;
 using CyvoTor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class SymbolStack
 	{

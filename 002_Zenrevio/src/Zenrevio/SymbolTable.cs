@@ -1,4 +1,4 @@
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

@@ -1,7 +1,6 @@
 using CyvoTor;
 using System;
 using System.Collections.Generic;
-using Structura.Shared.Extensions;
 using BeldaLor;
 using ObdeTro;
 
@@ -122,7 +121,7 @@ namespace ZenreVio
                     // The lamp is re-evaluated on each read and clears a pending call once power
                     // is lost or the failure is set, so the light does not come back when power
                     // returns.
-                    new Indicator(("INTERROGATE_" + propStoreLength + "_selcal"), dataAvailable, Domain.Communication, delegate { if (called) { if (!parentVersion.BatchBuildStub) { called = false; } } return called == false ? IndicatorState.OFF : IndicatorState.ON; });
+                    new Indicator(("INTERROGATE_" + propStoreLength + "_selcal"), dataAvailable, Domain.Communication, delegate { if (called) { if (!parentVersion.BatchBuildStub) { called = false; } } return called == false ? IndicatorState.OFF : IndicatorState.BRIGHT; });
                 }
 
                 public Boolean called { get { return propStoreLength; } set { propStoreLength = value; } }

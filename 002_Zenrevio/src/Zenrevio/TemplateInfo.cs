@@ -1,9 +1,8 @@
 using BeldaLor;
 using ObdeTro;
 using System.Net.Http;
-using Structura.Shared.Native;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

@@ -1,5 +1,4 @@
 using System;
-using Structura.Shared.Utilities;
 
 using CyvoTor;
 

@@ -1,7 +1,6 @@
 using CyvoTor;
-using Structura.Shared;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

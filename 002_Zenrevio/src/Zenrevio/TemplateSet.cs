@@ -2,7 +2,7 @@ using CyvoTor;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared enumerator of HardwareEntry; it is null until assigned.

@@ -318,7 +318,7 @@ namespace ZenreVio
         {
             if (masterCautionActive || lightTest)
             {
-                return IndicatorState.FLICKERFAST;
+                return IndicatorState.FASTBLINK;
             }
 
             return IndicatorState.OFF;
@@ -340,7 +340,7 @@ namespace ZenreVio
                 ((PathTree.EditClient.fire.hasFire) ||
                 (PathTree.EditClient.fire.test)))
             {
-                return IndicatorState.FLICKERFAST;
+                return IndicatorState.FASTBLINK;
             }
 
             return IndicatorState.OFF;

@@ -1,9 +1,8 @@
 using CyvoTor;
-using Structura.Shared.Native;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared Airport list; it is null until assigned and is not synchronized.

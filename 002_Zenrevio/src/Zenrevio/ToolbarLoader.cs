@@ -1,6 +1,6 @@
 using BeldaLor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared static PageFactory reference; it is null until some code assigns it.

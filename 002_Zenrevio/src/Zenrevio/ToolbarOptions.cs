@@ -1,7 +1,7 @@
 using BeldaLor;
 using GalveVio;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class ToolbarOptions
 	{

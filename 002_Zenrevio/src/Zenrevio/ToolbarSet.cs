@@ -289,29 +289,29 @@ namespace ZenreVio
             }
             internal IndicatorState BatchBuildStub()
             {
-                return (!this.parentVersion.pneumatic.DetachMethod()[0]) ? IndicatorState.OFF : IndicatorState.BLUE;
+                return (!this.parentVersion.pneumatic.DetachMethod()[0]) ? IndicatorState.OFF : IndicatorState.BRIGHT;
             }
             internal IndicatorState FindSelection()
             {
-                return (!this.parentVersion.pneumatic.DetachMethod()[1]) ? IndicatorState.OFF : IndicatorState.BLUE;
+                return (!this.parentVersion.pneumatic.DetachMethod()[1]) ? IndicatorState.OFF : IndicatorState.BRIGHT;
             }
             internal IndicatorState AddMenu()
             {
                 // The light is blue only while the value is under 10.0; 10.0 and above turn it
                 // off.
-                return (this.parentVersion.EnableSymbol()[0] >= 10.0) ? IndicatorState.OFF : IndicatorState.BLUE;
+                return (this.parentVersion.EnableSymbol()[0] >= 10.0) ? IndicatorState.OFF : IndicatorState.BRIGHT;
             }
             internal IndicatorState SearchConnection()
             {
-                return (this.parentVersion.EnableSymbol()[1] >= 10.0) ? IndicatorState.OFF : IndicatorState.BLUE;
+                return (this.parentVersion.EnableSymbol()[1] >= 10.0) ? IndicatorState.OFF : IndicatorState.BRIGHT;
             }
             internal IndicatorState LoadMethod()
             {
-                return (!this.parentVersion.ProcessPlugin()) ? IndicatorState.OFF : IndicatorState.BLUE;
+                return (!this.parentVersion.ProcessPlugin()) ? IndicatorState.OFF : IndicatorState.BRIGHT;
             }
             internal IndicatorState CheckActivator()
             {
-                return (!this.parentVersion.ProcessPlugin()) ? IndicatorState.OFF : IndicatorState.BLUE;
+                return (!this.parentVersion.ProcessPlugin()) ? IndicatorState.OFF : IndicatorState.BRIGHT;
             }
             internal void InsertNode(int parentVersion, int propStoreLength)
             {
@@ -445,9 +445,9 @@ namespace ZenreVio
                     case 0:
                     case 2:
                     case 4:
-                        return IndicatorState.AMBER;
+                        return IndicatorState.BRIGHT;
                     default:
-                        return IndicatorState.BLUE;
+                        return IndicatorState.BRIGHT;
                 }
             }
             internal void ToggleProject(int parentVersion, int propStoreLength)

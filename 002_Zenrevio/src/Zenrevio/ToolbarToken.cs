@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     static class ToolbarToken
     {

@@ -1,9 +1,8 @@
 using FSUIPC;
 using CyvoTor;
-using Structura.Shared.Connection;
 using System.IO;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class ToolbarTree
 	{

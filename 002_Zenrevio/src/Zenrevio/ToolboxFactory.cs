@@ -1,6 +1,6 @@
 using System.Net.Http.Headers;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

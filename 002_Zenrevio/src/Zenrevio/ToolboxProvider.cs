@@ -1,9 +1,8 @@
 using CyvoTor;
-using Structura.Shared.Connection;
 using System.ServiceModel;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class ToolboxProvider
 	{

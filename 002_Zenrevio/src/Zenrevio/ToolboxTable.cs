@@ -1,7 +1,6 @@
 using CyvoTor;
-using Structura.Shared.Globalization;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Here DisableDisk is a method, unlike the property of the same name in ToolbarCollection.

@@ -1,7 +1,7 @@
 using ObdeTro;
 using System.Collections.Generic;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Shared GlobalEntityEnum list; it is null until assigned.

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using CyvoTor;
-namespace Zenrevio
+namespace ZenreVio
 {
     sealed class TreeNodeList : CheckBoxConfigurator
     {

@@ -1,6 +1,6 @@
 using LogicNP.CryptoLicensing;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class TreeNodeOptions
 	{

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using System.Xml.Linq;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     public class ValueRange
     {

@@ -80,18 +80,18 @@ namespace ZenreVio
             // Below 10 the light is amber, so any value near zero counts as unpressurized.
             if (this.fltCtrlAPressure < 10.0)
             {
-                return IndicatorState.Amber;
+                return IndicatorState.BRIGHT;
             }
-            return IndicatorState.Off;
+            return IndicatorState.OFF;
         }
         
         private IndicatorState OpenActivity()
         {
             if (this.fltCtrlBPressure < 10.0)
             {
-                return IndicatorState.Amber;
+                return IndicatorState.BRIGHT;
             }
-            return IndicatorState.Off;
+            return IndicatorState.OFF;
         }
         
         private IndicatorState NavigateBuilder()
@@ -99,9 +99,9 @@ namespace ZenreVio
             // Amber when the two flight control pressures differ by more than 2000.
             if (Math.Abs(this.fltCtrlAPressure - this.fltCtrlBPressure) > 2000.0)
             {
-                return IndicatorState.Amber;
+                return IndicatorState.BRIGHT;
             }
-            return IndicatorState.Off;
+            return IndicatorState.OFF;
         }
         
         private Element a;

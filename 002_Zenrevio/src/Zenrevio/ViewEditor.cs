@@ -1,9 +1,8 @@
 using BeldaLor;
 using ObdeTro;
-using Structura.Shared.Native;
 using System;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// Typed as System.Enum, so any boxed enum value fits; readers must cast.

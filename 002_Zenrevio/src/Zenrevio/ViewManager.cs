@@ -1,7 +1,7 @@
 using Ionic.Zip;
 using System.Security.Permissions;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

@@ -3,7 +3,7 @@ using Ionic.Zip;
 using CyvoTor;
 using System.Threading;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class ViewResolver
 	{

@@ -155,11 +155,11 @@ namespace ZenreVio
 
         private CyvoTor.IndicatorState ArmedLightState()
         {
-            return (speedbrakeArmed) ? CyvoTor.IndicatorState.Static : CyvoTor.IndicatorState.Off;
+            return (speedbrakeArmed) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
         private CyvoTor.IndicatorState DoNotArmLightState()
         {
-            return (donotArm) ? CyvoTor.IndicatorState.Static : CyvoTor.IndicatorState.Off;
+            return (donotArm) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
     }
     internal sealed class AddinHelper : CyvoTor.Element
@@ -393,7 +393,7 @@ namespace ZenreVio
 
         private CyvoTor.IndicatorState FailLightState()
         {
-            return (failLight) ? CyvoTor.IndicatorState.Static : CyvoTor.IndicatorState.Off;
+            return (failLight) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
     }
     /// <summary>
@@ -413,7 +413,7 @@ namespace ZenreVio
 
         private CyvoTor.IndicatorState FailLightState()
         {
-            return (failLight) ? CyvoTor.IndicatorState.Static : CyvoTor.IndicatorState.Off;
+            return (failLight) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
     }
     /// <summary>
@@ -433,7 +433,7 @@ namespace ZenreVio
 
         private CyvoTor.IndicatorState FailLightState()
         {
-            return (failLight) ? CyvoTor.IndicatorState.Static : CyvoTor.IndicatorState.Off;
+            return (failLight) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
     }
     /// <summary>

@@ -1,8 +1,7 @@
 using LogicNP.CryptoLicensing;
 using CyvoTor;
-using Structura.Shared.Connection;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class WindowHelper
 	{

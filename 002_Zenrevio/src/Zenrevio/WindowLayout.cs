@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Security.Permissions;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class WindowLayout
 	{

@@ -2,7 +2,7 @@ using Ionic.Zip;
 using CyvoTor;
 using CyvoTor.Lic.Core;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	/// <summary>
 	/// The readonly static is never initialized here, so it is always null.

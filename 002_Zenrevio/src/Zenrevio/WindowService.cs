@@ -1,6 +1,6 @@
 using CyvoTor;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class WindowService
 	{

@@ -1,7 +1,7 @@
 using CyvoTor;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class XmlFileEventArgs
 	{

@@ -2,7 +2,7 @@ using FSUIPC;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-namespace Zenrevio
+namespace ZenreVio
 {
 	internal sealed class XmlFileSet
 	{

@@ -1,6 +1,6 @@
 using System;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     class HydraulicPumpFailure : _dR1rB2LxQcteVcEBzWzjFs1R4aF
     {
@@ -92,9 +92,9 @@ namespace Zenrevio
                    "Low quantity", "Hydraulic standby", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]));
             // Both lamps are created only for registration; no reference is kept.
             new IndicatorLamp("Hyd standby low quantity", "LOW QUANTITY", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_HYD_STBY_LOW_QUANT), _CvAkNWyon2PkGS5TcLvBEgHnoWg._7y38mVcCojhEn89asZEVEDytv3G,
-                   x.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[3], new IndicatorLamp.IndicatorStateGetter(GetLowQuantityIndicatorState), WarningIndicators.GetItem(Zenrevio.warningGroupEnum.FLT_CONT));
+                   x.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[3], new IndicatorLamp.IndicatorStateGetter(GetLowQuantityIndicatorState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
             new IndicatorLamp("Hyd standby low pressure", "LOW PRESSURE", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_HYD_STBY_LOW_PRESS), _CvAkNWyon2PkGS5TcLvBEgHnoWg._7y38mVcCojhEn89asZEVEDytv3G,
-                   x.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[3], new IndicatorLamp.IndicatorStateGetter(GetLowPressureIndicatorState), WarningIndicators.GetItem(Zenrevio.warningGroupEnum.FLT_CONT));
+                   x.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[3], new IndicatorLamp.IndicatorStateGetter(GetLowPressureIndicatorState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
         }
 
         protected override double GetPressure()

@@ -82,18 +82,18 @@ namespace ZenreVio
         {
             if (!hasPower || mode != ADFModeEnum.Antenna)
             {
-                return IndicatorState.Unlit;
+                return IndicatorState.OFF;
             }
-            return IndicatorState.Manual;
+            return IndicatorState.BRIGHT;
         }
 
         private IndicatorState AdfLightState()
         {
             if (!hasPower || mode != ADFModeEnum.ADF)
             {
-                return IndicatorState.Unlit;
+                return IndicatorState.OFF;
             }
-            return IndicatorState.Manual;
+            return IndicatorState.BRIGHT;
         }
 
         private double ModeValue(out int count)
@@ -256,9 +256,9 @@ namespace ZenreVio
         {
             if (!hasPower || standBy)
             {
-                return IndicatorState.Unlit;
+                return IndicatorState.OFF;
             }
-            return IndicatorState.Manual;
+            return IndicatorState.BRIGHT;
         }
 
         private void PressKey0()
@@ -339,9 +339,9 @@ namespace ZenreVio
         {
             if (!AMModulation)
             {
-                return IndicatorState.Unlit;
+                return IndicatorState.OFF;
             }
-            return IndicatorState.Manual;
+            return IndicatorState.BRIGHT;
         }
     }
 

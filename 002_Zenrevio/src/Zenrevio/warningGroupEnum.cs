@@ -1,4 +1,4 @@
-namespace Zenrevio
+namespace ZenreVio
 {
     /// <summary>
     /// NONE is zero, so an unset group value reads as NONE.

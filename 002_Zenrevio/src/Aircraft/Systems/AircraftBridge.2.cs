@@ -1,5 +1,5 @@
-using Zenrevio.Core;
-using Zenrevio.Core.Objects;
+using ZenreVio.Core;
+using ZenreVio.Core.Objects;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

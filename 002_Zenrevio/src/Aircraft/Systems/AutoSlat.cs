@@ -11,7 +11,7 @@ namespace Aircraft.Systems
 
         public AutoSlat(EntityBinding[] members, EntityBinding parent) : base("Autoslat", members)
         {
-            new DisarmSwitch("Auto slat Fail", "AUTO SLAT", EntityLookup._Rkqa7kAlgxefFQquZIquQodqpzP(ObdeTro.GlobalEntityEnum.I_OH_AUTO_SLAT), ControlGroups._b3DxZ9tUymowA4J0n2PvIfh0u7h, parent, new DisarmSwitch.DisarmStateHandler(this.GetIndicatorState), WarningLookup._KwbdYXtY39s9uYHq6dkcIu6cp0U(Zenrevio.warningGroupEnum.FLT_CONT));
+            new DisarmSwitch("Auto slat Fail", "AUTO SLAT", EntityLookup._Rkqa7kAlgxefFQquZIquQodqpzP(ObdeTro.GlobalEntityEnum.I_OH_AUTO_SLAT), ControlGroups._b3DxZ9tUymowA4J0n2PvIfh0u7h, parent, new DisarmSwitch.DisarmStateHandler(this.GetIndicatorState), WarningLookup._KwbdYXtY39s9uYHq6dkcIu6cp0U(ZenreVio.warningGroupEnum.FLT_CONT));
         }
 
         /// <summary>

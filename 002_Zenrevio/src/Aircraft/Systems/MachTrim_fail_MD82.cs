@@ -15,7 +15,7 @@ namespace Aircraft.Systems
             // The light is linked to the FLT_CONT warning group, and isMachTrimFailOn decides when
             // it shows the failure.
             new DisarmSwitch("Mach Trim Fail", "MACH TRIM", EntityLookup.GetEntityId(GlobalEntityEnum.I_OH_MACH_TRIM), ControlGroups.Overhead, binding,
-                new DisarmSwitch.DisarmStateHandler(isMachTrimFailOn), WarningLookup.GetWarningGroup(Zenrevio.warningGroupEnum.FLT_CONT));
+                new DisarmSwitch.DisarmStateHandler(isMachTrimFailOn), WarningLookup.GetWarningGroup(ZenreVio.warningGroupEnum.FLT_CONT));
         }
     }
 

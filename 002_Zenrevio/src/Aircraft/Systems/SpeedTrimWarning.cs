@@ -14,7 +14,7 @@ namespace Aircraft.Systems
         {
             // The light is wired to the flight-controls warning group, and its state comes from
             // GetIndicatorState.
-            new DisarmSwitch("Speed Trim Fail", "SPEED TRIM", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_SPEED_TRIM), ControlGroups.Overhead, source, new DisarmSwitch.DisarmStateHandler(this.GetIndicatorState), WarningLookup.FromGroup(Zenrevio.warningGroupEnum.FLT_CONT));
+            new DisarmSwitch("Speed Trim Fail", "SPEED TRIM", EntityLookup.Get(ObdeTro.GlobalEntityEnum.I_OH_SPEED_TRIM), ControlGroups.Overhead, source, new DisarmSwitch.DisarmStateHandler(this.GetIndicatorState), WarningLookup.FromGroup(ZenreVio.warningGroupEnum.FLT_CONT));
         }
     }
 }

@@ -63,8 +63,8 @@ namespace Aircraft.Systems
             new DisarmSwitch(name + " on", "ON", EntityLookup.Get(onLightEntity), ControlGroups.Default, aircraft.Core.IndicatorPower[panelIndex], new DisarmSwitch.DisarmStateHandler(this.GetOnState), BeldaLor.IndicatorColor.GREEN);
             // OFF and OVERHEAT are tied to the ANTI_ICE warning group, while ON is a plain green
             // light with no warning group.
-            new DisarmSwitch(name + " off", "OFF", EntityLookup.Get(offLightEntity), ControlGroups.Default, aircraft.Core.IndicatorPower[panelIndex], new DisarmSwitch.DisarmStateHandler(this.GetOffState), (WarningGroup)WarningLookup.Get(Zenrevio.warningGroupEnum.ANTI_ICE));
-            new DisarmSwitch(name + " overheat", "OVERHEAT", EntityLookup.Get(overheatLightEntity), ControlGroups.Default, aircraft.Core.IndicatorPower[panelIndex], new DisarmSwitch.DisarmStateHandler(this.GetOverheatState), (WarningGroup)WarningLookup.Get(Zenrevio.warningGroupEnum.ANTI_ICE));
+            new DisarmSwitch(name + " off", "OFF", EntityLookup.Get(offLightEntity), ControlGroups.Default, aircraft.Core.IndicatorPower[panelIndex], new DisarmSwitch.DisarmStateHandler(this.GetOffState), (WarningGroup)WarningLookup.Get(ZenreVio.warningGroupEnum.ANTI_ICE));
+            new DisarmSwitch(name + " overheat", "OVERHEAT", EntityLookup.Get(overheatLightEntity), ControlGroups.Default, aircraft.Core.IndicatorPower[panelIndex], new DisarmSwitch.DisarmStateHandler(this.GetOverheatState), (WarningGroup)WarningLookup.Get(ZenreVio.warningGroupEnum.ANTI_ICE));
             return;
         }
     }

@@ -409,7 +409,7 @@ namespace Aircraft.Systems
 			// The low-pressure light is powered from light source 5 when the alternate source is
 			// selected and from source 0 otherwise. Its lit state comes from GetLightState each
 			// time it is polled.
-			lowPressureLight = new DisarmSwitch(pumpName + " LP", "LOW PRESSURE", EntityLookup.Get(lightEntity), ControlGroups.Fuel, aircraft.Electrical.LightSources[useAlternateSource ? 5 : 0], GetLightState, (WarningGroup)WarningLookup.Get(Zenrevio.warningGroupEnum.FUEL));
+			lowPressureLight = new DisarmSwitch(pumpName + " LP", "LOW PRESSURE", EntityLookup.Get(lightEntity), ControlGroups.Fuel, aircraft.Electrical.LightSources[useAlternateSource ? 5 : 0], GetLightState, (WarningGroup)WarningLookup.Get(ZenreVio.warningGroupEnum.FUEL));
 			// Links this pump to its power source, then links the consumer to this pump. The chain
 			// runs power source, then pump, then consumer, and the consumer is expected to see the
 			// pump only after the pump has its own source.

@@ -1,4 +1,4 @@
-namespace Zenrevio.Core
+namespace ZenreVio.Core
 {
 using System;
 

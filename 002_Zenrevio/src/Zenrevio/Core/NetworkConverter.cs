@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 
-namespace ZenreVio.Core
+namespace ZenreVio
 {
     internal sealed class NetworkConverter
     {

@@ -4,7 +4,7 @@ namespace ObdeTro
     /// Every cockpit entity the programs name; its number travels as the GlobalEntityId. S_OH_FMC is the
     /// first member and so the default value, zero.
     /// </summary>
-    internal enum GlobalEntityEnum
+    public enum GlobalEntityEnum
     {
         S_OH_FMC,
         A,

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 
-namespace Zenrevio.Systems
+namespace ZenreVio.Systems
 {
 	internal partial class ApuSystem : Element, IGeoCoordinates
 	{
@@ -95,7 +95,7 @@ namespace Zenrevio.Systems
 			NotifyAnnotation(apuFault);
 			// The overspeed lamp always reads OFF; no overspeed condition drives it.
 			_ = new IndicatorLamp("APU Overspeed", "OVERSPEED", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_APU_OVERSPEED), ElementDefaults.Default2, lampPower, new IndicatorLamp.IndicatorStateGetter(() => CyvoTor.IndicatorState.OFF));
-			_ = new IndicatorLamp("APU FAULT", "FAULT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_APU_FAULT), ElementDefaults.Default2, lampPower, new IndicatorLamp.IndicatorStateGetter(GetFaultState), (ElementLinkBase)WarningIndicators.GetItem(Zenrevio.warningGroupEnum.APU));
+			_ = new IndicatorLamp("APU FAULT", "FAULT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_APU_FAULT), ElementDefaults.Default2, lampPower, new IndicatorLamp.IndicatorStateGetter(GetFaultState), (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.APU));
 			_ = new IndicatorLamp("APU Maint", "MAINT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_APU_MAINT), ElementDefaults.Default2, lampPower, new IndicatorLamp.IndicatorStateGetter(GetMaintState), BeldaLor.IndicatorColor.BLUE, false);
 			// EGT gauge shows whole degrees C; the numbers 0, 1000 and 1100 are passed to the
 			// gauge as its scale limits.

@@ -3,7 +3,7 @@ using CyvoTor;
 using ObdeTro;
 using BeldaLor;
 
-namespace Zenrevio.Systems
+namespace ZenreVio.Systems
 {
 	/// <summary>
 	/// Description of EngineAntiIce.
@@ -44,10 +44,10 @@ namespace Zenrevio.Systems
             NetworkElement wCowlPressure2 = new NetworkElement("Cowl overpressure R", null, new ActivityScope(new short[] { 30 }), "A cowl anti ice overpressure situation has been detected. Crew should close the cowl anti ice valve.", "Cowl overpressure", "Right");            
 
 			// eng anti-ice
-			new IndicatorLamp("Cowl Anti-Ice L", "COWL ANTI-ICE", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_COWL_AI_L), PanelGroups.EngineIndication, electrical.Nodes[0], new IndicatorLamp.IndicatorStateGetter(GetLeftWarning), WarningIndicators.GetItem(Zenrevio.warningGroupEnum.ANTI_ICE));
+			new IndicatorLamp("Cowl Anti-Ice L", "COWL ANTI-ICE", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_COWL_AI_L), PanelGroups.EngineIndication, electrical.Nodes[0], new IndicatorLamp.IndicatorStateGetter(GetLeftWarning), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.ANTI_ICE));
 			// The left lamp is on node 0 and the right on node 3, so losing one node darkens only
 			// one side.
-			new IndicatorLamp("Cowl Anti-Ice R", "COWL ANTI-ICE", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_COWL_AI_R), PanelGroups.EngineIndication, electrical.Nodes[3], new IndicatorLamp.IndicatorStateGetter(GetRightWarning), WarningIndicators.GetItem(Zenrevio.warningGroupEnum.ANTI_ICE));
+			new IndicatorLamp("Cowl Anti-Ice R", "COWL ANTI-ICE", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_COWL_AI_R), PanelGroups.EngineIndication, electrical.Nodes[3], new IndicatorLamp.IndicatorStateGetter(GetRightWarning), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.ANTI_ICE));
 			
 			// This page appears only while IsAntiIceOn returns true.
 			new PageCache("TAI ON ABOVE 10`C", false, new PageCache.ActivationCondition(IsAntiIceOn));

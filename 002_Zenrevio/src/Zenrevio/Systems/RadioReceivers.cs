@@ -2,7 +2,7 @@ using System;
 using BeldaLor;
 using BeldaLor.Zentenor429;
 
-namespace Zenrevio.Systems
+namespace ZenreVio.Systems
 {
 	/// <summary>
 	/// ILS receiver for one radio side. It registers its failure item under scope 34/31 when it is

@@ -1,7 +1,7 @@
 using System;
 using ObdeTro;
 
-namespace Zenrevio.Systems
+namespace ZenreVio.Systems
 {
 	internal class LandingGearSystem : LabeledItem
 	{

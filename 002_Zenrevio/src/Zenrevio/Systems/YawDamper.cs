@@ -4,7 +4,7 @@ using CyvoTor;
 using ObdeTro;
 using BeldaLor;
 
-namespace Zenrevio.Systems
+namespace ZenreVio.Systems
 {
 	/// <summary>
 	/// Description of YawDamper.
@@ -29,7 +29,7 @@ namespace Zenrevio.Systems
 			new IndicatorLamp(
 				"Yaw damper", "YAW DAMPER", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_YAW_DAMPER), PanelGroups.FlightControls,
 				v.ActiveMode.Nodes[3], new IndicatorLamp.IndicatorStateGetter(GetWarningState),
-				WarningIndicators.GetItem(Zenrevio.warningGroupEnum.FLT_CONT));
+				WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
 			new GateElement("Yaw damper off actuator", PanelGroups.FlightControls, EntityResolver.ToEntityId(GlobalEntityEnum.B_YAW_DAMPER_OFF_ACTUATOR),
 			                new GateElement.GateStateQuery(() => offActuatorState));
 			new GateElement("Yaw damper hold actuator", PanelGroups.FlightControls, EntityResolver.ToEntityId(GlobalEntityEnum.B_YAW_DAMPER_HOLD_ACTUATOR),

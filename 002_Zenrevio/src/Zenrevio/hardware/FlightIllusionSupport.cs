@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml.Linq;
 
-namespace Zenrevio.hardware {
+namespace ZenreVio.hardware {
 	/// <summary>
 	/// Connects Flight Illusion gauges; every config element it loads or writes is forced to
 	/// combine altitude and speed.

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using CyvoTor;
 
-namespace Zenrevio.hardware {
+namespace ZenreVio.hardware {
     /// <summary>
     /// Connects FSBUS modules; the user picks the port from a dropdown and some output bits are
     /// refused.
@@ -29,7 +29,7 @@ namespace Zenrevio.hardware {
         }
 
         public override String GetElementLabel(bool input, int index, IOElementType type) {
-            if (!input && type == IOElementType.SINGLE_BIT) {
+            if (!input && type == IOElementType.SWITCH) {
                 // Single-bit outputs 23 to 26 inclusive are rejected because writing them one bit
                 // at a time would also change bit 0, the A/T lights.
                 if (index >= 23 && index <= 26) {

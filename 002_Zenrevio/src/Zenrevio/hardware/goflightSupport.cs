@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
-namespace Zenrevio.hardware {
+namespace ZenreVio.hardware {
 	internal partial class GoFlightSupport : GenericConfiguredSerialPortSupport {
 		/// <summary>
 		/// Set once in the static constructor so PortKey returns the same key for every instance.

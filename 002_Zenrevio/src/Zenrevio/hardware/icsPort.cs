@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using CyvoTor;
 
-namespace Zenrevio.hardware {
+namespace ZenreVio.hardware {
     internal partial class icsPort : SerialPortConfigBase {
         /// <summary>
         /// Gives this module priority 2; the other modules shown keep the base priority.

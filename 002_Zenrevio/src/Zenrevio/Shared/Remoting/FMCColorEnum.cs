@@ -1,4 +1,4 @@
-namespace Zenrevio.Shared.Remoting
+namespace ZenreVio.Shared.Remoting
 {
     /// <summary>
     /// White is zero, so it is the color of any unset value.

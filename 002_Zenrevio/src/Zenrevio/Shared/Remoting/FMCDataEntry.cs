@@ -2,7 +2,7 @@ using System.ServiceModel;
 using System.Runtime.Serialization;
 
 
-namespace Zenrevio.Shared.Remoting
+namespace ZenreVio.Shared.Remoting
 {
     #region FMC Data
 

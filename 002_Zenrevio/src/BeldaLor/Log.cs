@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace BeldaLor
+{
+    /// <summary>
+    /// The program log: every line goes to the trace output and into entries, which the main
+    /// window shows; drivers also report their state on their node of the hardware tree.
+    /// </summary>
+    public class Log
+    {
+        public enum LogLevelEnum
+        {
+            Normal,
+            Full,
+            Verbose
+        }
+
+        public static readonly Log instance = new Log();
+        public static readonly List<string> entries = new List<string>();
+
+        public static void log(string source, Exception ex)
+        {
+            log(source, ex == null ? "" : ex.ToString(), true);
+        }
+
+        public static void log(string source, string message, bool error)
+        {
+            string line = string.Format("{0:HH:mm:ss} {1}{2}: {3}", DateTime.Now, error ? "ERROR " : "", source, message);
+            lock (entries)
+                entries.Add(line);
+            Trace.WriteLine(line);
+        }
+
+        public static void log(TreeNode node, string source, string message, bool error)
+        {
+            setInfoNode(node, message);
+            log(source, message, error);
+        }
+
+        public void log(string message, bool error)
+        {
+            log("", message, error);
+        }
+
+        /// <summary>Logs a block of bytes sent (outgoing) or received on a device link.</summary>
+        public static void logIO(string source, bool outgoing, byte[] data, int length)
+        {
+            log(source, (outgoing ? "> " : "< ") + BitConverter.ToString(data, 0, Math.Min(length, data.Length)), false);
+        }
+
+        public static void setInfoNode(TreeNode node, string text)
+        {
+            if (node == null)
+                return;
+            if (node.TreeView != null && node.TreeView.InvokeRequired)
+                node.TreeView.BeginInvoke(new Action(() => node.Text = text));
+            else
+                node.Text = text;
+        }
+    }
+}

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BeldaLor;
+
+namespace CyvoTor
+{
+    /// <summary>ATA chapter(s) a failure belongs to.</summary>
+    public class ATA
+    {
+        public readonly short[] chapters;
+
+        public ATA(params short[] chapters)
+        {
+            this.chapters = chapters;
+        }
+
+        public ATA(int chapter) : this((short)chapter)
+        {
+        }
+
+        public override string ToString()
+        {
+            return string.Join("-", chapters.Select(c => c.ToString("00")));
+        }
+    }
+
+    /// <summary>Groups that arm or trigger several failures together.</summary>
+    public enum FailGroupEnum
+    {
+        None,
+        Emergency
+    }
+
+    /// <summary>
+    /// A failure that the instructor, a trigger or the software can set; the element that owns it
+    /// reads failed.
+    /// </summary>
+    public class Failure
+    {
+        private static readonly List<Failure> all = new List<Failure>();
+        private static readonly Random random = new Random();
+
+        public delegate void failureHandler();
+        public event failureHandler onFail;
+        public event failureHandler onReset;
+
+        public readonly string id;
+        public readonly GlobalEntityId entity;
+        public readonly ATA ata;
+        public readonly string description;
+        public readonly string category;
+        public readonly string groupMember;
+        public readonly FailGroupEnum[] groups;
+        public bool softwareOnly;
+        public bool failed { get; private set; }
+
+        public Failure(string id, GlobalEntityId entity, ATA ata, string description, string category, string groupMember, params FailGroupEnum[] groups)
+        {
+            this.id = id;
+            this.entity = entity;
+            this.ata = ata;
+            this.description = description;
+            this.category = category;
+            this.groupMember = groupMember;
+            this.groups = groups ?? new FailGroupEnum[0];
+            all.Add(this);
+        }
+
+        public static IEnumerable<Failure> getFailures()
+        {
+            return all;
+        }
+
+        public void set()
+        {
+            if (failed)
+                return;
+            failed = true;
+            onFail?.Invoke();
+        }
+
+        /// <summary>A failure set by the system logic itself, not by the instructor.</summary>
+        public void softwareTrigger()
+        {
+            set();
+        }
+
+        public void reset()
+        {
+            if (!failed)
+                return;
+            failed = false;
+            onReset?.Invoke();
+        }
+
+        /// <summary>Sets one failure, picked at random among those not failed.</summary>
+        public static void triggerRandom()
+        {
+            Failure[] candidates = all.Where(f => !f.failed && !f.softwareOnly).ToArray();
+            if (candidates.Length > 0)
+                candidates[random.Next(candidates.Length)].set();
+        }
+
+        public override string ToString()
+        {
+            return id;
+        }
+    }
+}

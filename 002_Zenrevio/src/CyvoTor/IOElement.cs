@@ -1,0 +1,126 @@
+using System.Collections.Generic;
+using BeldaLor;
+
+namespace CyvoTor
+{
+    /// <summary>
+    /// An element that stands for one cockpit input or output (switch, light, gauge...), known by
+    /// its global entity id; all of them are listed for the hardware mapping and the panels.
+    /// </summary>
+    public abstract class IOElement : Element
+    {
+        private static readonly List<IOElement> all = new List<IOElement>();
+        private static readonly Dictionary<int, IOElement> byId = new Dictionary<int, IOElement>();
+
+        /// <summary>True while the lights test is on.</summary>
+        public static bool lightTest;
+
+        public readonly GlobalEntityId globalEntity;
+        public readonly Domain domain;
+
+        protected IOElement(string name, GlobalEntityId globalEntity, Domain domain) : base(name)
+        {
+            this.globalEntity = globalEntity;
+            this.domain = domain;
+            all.Add(this);
+            if (globalEntity != null)
+                byId[globalEntity.id] = this;
+        }
+
+        public abstract IOElementType getType();
+
+        public string getName()
+        {
+            return Name;
+        }
+
+        public Domain getDomain()
+        {
+            return domain;
+        }
+
+        public static IEnumerable<IOElement> getIOElements()
+        {
+            return all;
+        }
+
+        /// <summary>The element with this entity id, or null.</summary>
+        public static IOElement byEntity(GlobalEntityId entity)
+        {
+            IOElement element;
+            return entity != null && byId.TryGetValue(entity.id, out element) ? element : null;
+        }
+    }
+
+    /// <summary>What a panel reads from a switch-like input.</summary>
+    public interface ISwitch
+    {
+        Domain getDomain();
+        string getName();
+        int getState();
+    }
+
+    /// <summary>
+    /// A cockpit switch with named positions. The state comes from the hardware or a remote panel
+    /// (setState); onChange handlers get the old and the new position.
+    /// </summary>
+    public class Switch : IOElement, ISwitch
+    {
+        public delegate void onChange(int oldState, int newState);
+
+        public readonly string[] states;
+        private readonly onChange changed;
+        private int state;
+        /// <summary>True once a hardware or panel input has set the state.</summary>
+        public bool hasActiveInput { get; private set; }
+        /// <summary>Who set the state last.</summary>
+        public string lastSource { get; private set; }
+
+        public Switch(string name, GlobalEntityId globalEntity, Domain domain, params string[] states)
+            : this(name, globalEntity, domain, null, states)
+        {
+        }
+
+        public Switch(string name, GlobalEntityId globalEntity, Domain domain, onChange changed, params string[] states)
+            : base(name, globalEntity, domain)
+        {
+            this.changed = changed;
+            this.states = states;
+        }
+
+        public override IOElementType getType()
+        {
+            return IOElementType.SWITCH;
+        }
+
+        public virtual int getState()
+        {
+            return state;
+        }
+
+        /// <summary>
+        /// Moves the switch to newState; fromInput marks it as set by a real input, source names
+        /// who set it, force reports the change even when the state is the same.
+        /// </summary>
+        public virtual void setState(int newState, bool fromInput, string source, bool force)
+        {
+            int old = state;
+            state = newState;
+            lastSource = source;
+            if (fromInput)
+                hasActiveInput = true;
+            if ((old != newState || force) && changed != null)
+                changed(old, newState);
+        }
+
+        public override bool isActive()
+        {
+            return state != 0 && !failed;
+        }
+
+        public string getStateName()
+        {
+            return state >= 0 && state < states.Length ? states[state] : state.ToString();
+        }
+    }
+}
