@@ -27,18 +27,6 @@ namespace BeldaLor
         {
             return id;
         }
-        public static GlobalEntityId fromEnum(ObdeTro.GlobalEntityEnum e)
-        {
-            return new GlobalEntityId((int)e);
-        }
-        public static explicit operator GlobalEntityId(ObdeTro.GlobalEntityEnum e)
-        {
-            return new GlobalEntityId((int)e);
-        }
-        public static explicit operator GlobalEntityId(Int32 id)
-        {
-            return new GlobalEntityId(id);
-        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static GlobalEntityId Create(Int32 b)
         {
