@@ -13,7 +13,9 @@ namespace ObdeTro
 		ElevTrim,
 		Elevator,
 		Aileron,
-		Rudder
+		Rudder,
+		ReverserLeft,
+		ReverserRight
 	}
 }
 namespace BeldaLor
