@@ -20,7 +20,7 @@ namespace ZenreVio
         /// <summary>
         /// Total pitot probes.
         /// </summary>
-        public MenuItem[] pitot;
+        public PitotTube[] pitot;
         /// <summary>
         /// AoA sources.
         /// </summary>
@@ -43,7 +43,7 @@ namespace ZenreVio
                                                 new MethodDesigner("Port Standby", parentVersion, false) };
             // Pitot i is paired with static port i. A blocked static port therefore makes that
             // pitot report its pressure-derived speed.
-            pitot = new MenuItem[] { new MenuItem("Port 1", parentVersion, true, staticPort[0]), new MenuItem("Port 2", parentVersion,true, staticPort[1]), new MenuItem("Pitot Probe Standby", parentVersion, false, staticPort[2]) };
+            pitot = new PitotTube[] { new PitotTube("Port 1", parentVersion, true, staticPort[0]), new PitotTube("Port 2", parentVersion,true, staticPort[1]), new PitotTube("Pitot Probe Standby", parentVersion, false, staticPort[2]) };
             aoaSensor = new AssemblyResolver[] { new AssemblyResolver("Port 1", parentVersion), new AssemblyResolver("Port 2", parentVersion) };
             // The probe counts as aspirated only when the cockpit setup item reads exactly 1.
             tatProbe=new PcitureAttribute("TAT Probe", parentVersion,OptionsOptions.DetachPciture.OrderMenuItem(ObdeTro.b737.CockpitSetupItemsEnum.ASPIRATE_TAT)==1);

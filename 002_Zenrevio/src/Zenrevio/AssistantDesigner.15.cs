@@ -491,7 +491,7 @@ namespace ZenreVio
 
             internal string[] IncreaseDirectory()
             {
-                return Queue.SearchConnection().ToArray();
+                return SetupProfile.SearchConnection().ToArray();
             }
 
             internal string[] BuildProcess()

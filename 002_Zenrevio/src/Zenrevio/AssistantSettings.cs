@@ -61,7 +61,7 @@ namespace ZenreVio
 
         public virtual CyvoTor.HardwareEntry ProcessDirectory()
         {
-            return new CyvoTor.HardwareEntry(CopyImage, Stream.parentNames, managerLength, propStoreLength,
+            return new CyvoTor.HardwareEntry(CopyImage, GoFlightConfigurator.parentNames, managerLength, propStoreLength,
                 keywordsMap, false, false, false, 0, dataAvailable);
         }
 
@@ -203,7 +203,7 @@ namespace ZenreVio
         {
             // By default there is one output address per keywordsMap entry, numbered from zero.
             for (int i = 0; i < keywordsMap; i++)
-                yield return new CyvoTor.HardwareAddress(Stream.parentNames, managerLength, i, null, null, PackageAttribute.parentVersion);
+                yield return new CyvoTor.HardwareAddress(GoFlightConfigurator.parentNames, managerLength, i, null, null, PackageAttribute.parentVersion);
         }
 
         public static IEnumerable<HardwareAddress> ConnectAddin()

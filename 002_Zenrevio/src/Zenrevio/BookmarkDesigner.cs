@@ -24,7 +24,7 @@ namespace ZenreVio
             led = new Indicator("Master Caution Group Light - " + name,
                 GeneralGlobalEntityRepository.GetGenericGlobalEntity(repoIndex),
                 BeldaLor.Domain.Warning,
-                CheckBoxScanning, BeldaLor.IndicatorColor.Amber);
+                CheckBoxScanning, BeldaLor.IndicatorColor.YELLOW);
             led.lightTestInhibit = true;
         }
 

@@ -283,7 +283,7 @@ namespace ZenreVio
                 switch (hardwareType)
                 {
                     case 19:
-                        sendingSettings = new ImageList(serial, deviceIndex);
+                        sendingSettings = new SwitchBankPanel(serial, deviceIndex);
                         break;
 
                     case 7:
@@ -574,7 +574,7 @@ namespace ZenreVio
         public void setOutput(HardwareAddress address, bool value)
         {
             // A plain boolean output is always sent as a red indicator.
-            setOutput(address, value ? IndicatorState.BRIGHT : IndicatorState.OFF, IndicatorColor.Red);
+            setOutput(address, value ? IndicatorState.BRIGHT : IndicatorState.OFF, IndicatorColor.RED);
         }
 
         public void setOutput(HardwareAddress address, double value)
@@ -678,7 +678,7 @@ namespace ZenreVio
 
         public string driver
         {
-            get { return Stream.parentNames; }
+            get { return GoFlightConfigurator.parentNames; }
         }
 
         public int? getGlobalInput(BeldaLor.GlobalEntityId globalEntity)

@@ -18,7 +18,7 @@ namespace ZenreVio
 			this.aircraft = binding.aircraft;
 			new CyvoTor.Indicator(NetworkConverter.AttachTemplate(157923), NetworkConverter.AttachTemplate(157950),
 				StubDesigner.DisableDisk((ObdeTro.GlobalEntityEnum)799), BeldaLor.Domain.Throttle_MCP,
-				binding.GetIndicatorState, BeldaLor.IndicatorColor.yellow);
+				binding.GetIndicatorState, BeldaLor.IndicatorColor.YELLOW);
 			brakeSwitch = new CyvoTor.Switch(NetworkConverter.AttachTemplate(157923),
 				StubDesigner.DisableDisk((ObdeTro.GlobalEntityEnum)422), BeldaLor.Domain.Throttle_MCP,
 				binding.OnSwitchChanged,

@@ -54,7 +54,7 @@ namespace ZenreVio
             // The light is on while the loops are activated and no triggered failure is pending,
             // or whenever the given selector is in state 1.
             new CyvoTor.Indicator(ComponentInfo.DisableDisk(NetworkConverter.AttachTemplate(90402), via),
-                StubDesigner.DisableDisk(alertEnum), BeldaLor.Domain.Fire, () => ((this.activated && !keywordsMap) || selector.getState() == 1) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF, BeldaLor.IndicatorColor.ORANGE);
+                StubDesigner.DisableDisk(alertEnum), BeldaLor.Domain.Fire, () => ((this.activated && !keywordsMap) || selector.getState() == 1) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF, BeldaLor.IndicatorColor.YELLOW);
             new CyvoTor.Indicator(ComponentInfo.DisableDisk(NetworkConverter.AttachTemplate(90445), via),
                 StubDesigner.DisableDisk(overheatEnum), BeldaLor.Domain.Fire, this.DetectIndicatorState);
 

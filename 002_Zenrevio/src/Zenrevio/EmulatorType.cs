@@ -120,7 +120,7 @@ namespace ZenreVio
                 if (capturingState > 0)
                     DiskSet.instance.Invoke(new MethodInvoker(delegate
                     {
-                        flapsSwitch.setState(capturingState - 1, false, Stream.parentNames, false);
+                        flapsSwitch.setState(capturingState - 1, false, GoFlightConfigurator.parentNames, false);
                     }));
             }
             if ((changed & (byte)SwitchEnum.flapDown) != 0 && (switches & (byte)SwitchEnum.flapDown) != 0)
@@ -131,7 +131,7 @@ namespace ZenreVio
                 if (capturingState < 8)
                     DiskSet.instance.Invoke(new MethodInvoker(delegate
                     {
-                        flapsSwitch.setState(capturingState + 1, false, Stream.parentNames, false);
+                        flapsSwitch.setState(capturingState + 1, false, GoFlightConfigurator.parentNames, false);
                     }));
             }
         }

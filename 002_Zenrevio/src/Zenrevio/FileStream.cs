@@ -2,8 +2,8 @@ using System.Runtime.CompilerServices;
 
 namespace ZenreVio
 {
-    sealed class FileStream
+    sealed class FileStreamHolder
     {
-        internal readonly static FileStream parentVersion;
+        internal readonly static FileStreamHolder parentVersion;
     }
 }

@@ -6,7 +6,7 @@ namespace ZenreVio
 	/// Ties the gear, anti-skid and autobrake elements to one shared aircraft model so they read
 	/// the same gear and ground state.
 	/// </summary>
-	internal sealed class Form : CyvoTor.Subsystem
+	internal sealed class LandingGearSystem : CyvoTor.Subsystem
 	{
 		PathTree aircraft;
 
@@ -30,7 +30,7 @@ namespace ZenreVio
 		private sealed class SwitchStateListener
 		{
 			public PathTree aircraft;
-			public Form owner;
+			public LandingGearSystem owner;
 
 			public SwitchStateListener()
 			{
@@ -538,7 +538,7 @@ namespace ZenreVio
 			private sealed class SelectorStateListener
 			{
 				public PathTree aircraft;
-				public Form.ComponentEditor editor;
+				public LandingGearSystem.ComponentEditor editor;
 
 				public SelectorStateListener()
 				{

@@ -33,17 +33,17 @@ namespace ZenreVio
 			new CyvoTor.Indicator(
 				ReferenceTable.DisableDisk(text, NetworkConverter.AttachTemplate(158369), number),
 				StubDesigner.DisableDisk(lights.transitEntity), BeldaLor.Domain.Misc,
-				powerSource, lights.GetTransitState, BeldaLor.IndicatorColor.yellow);
+				powerSource, lights.GetTransitState, BeldaLor.IndicatorColor.YELLOW);
 			new CyvoTor.Indicator(
 				ReferenceTable.DisableDisk(text, NetworkConverter.AttachTemplate(158388), number),
 				StubDesigner.DisableDisk(lights.extendedEntity), BeldaLor.Domain.Misc, powerSource,
-				lights.GetExtendedState, BeldaLor.IndicatorColor.green);
+				lights.GetExtendedState, BeldaLor.IndicatorColor.GREEN);
 			if (lights.hasFullLight)
 			{
 				new CyvoTor.Indicator(
 					ReferenceTable.DisableDisk(text, NetworkConverter.AttachTemplate(158409), number),
 					StubDesigner.DisableDisk(lights.fullEntity), BeldaLor.Domain.Misc, powerSource,
-					lights.GetFullExtendedState, BeldaLor.IndicatorColor.green);
+					lights.GetFullExtendedState, BeldaLor.IndicatorColor.GREEN);
 			}
 		}
 

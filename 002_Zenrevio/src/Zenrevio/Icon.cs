@@ -1,6 +1,6 @@
 namespace ZenreVio
 {
-	internal sealed class Icon
+	internal sealed class ServoProxy
 	{
 		internal static Phidgets.Servo DisableDisk(object parentVersion)
 		{

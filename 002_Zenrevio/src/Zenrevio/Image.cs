@@ -2,8 +2,8 @@ using System.Runtime.CompilerServices;
 
 namespace ZenreVio
 {
-    sealed class Image
+    sealed class ImageHolder
     {
-        internal readonly static Image parentVersion;
+        internal readonly static ImageHolder parentVersion;
     }
 }

@@ -9,13 +9,13 @@ namespace ZenreVio
     /// Driver for a panel with 7 switch banks of 8 bits and 4 indicator banks of 8 bits. Ports are
     /// numbered bank * 8 + bit.
     /// </summary>
-    sealed class ImageList : AssistantSettings
+    sealed class SwitchBankPanel : AssistantSettings
     {
         byte[] switchStates = PluginOptions.DisableDisk(7);
 
         byte[] indicatorStates = PluginOptions.DisableDisk(4);
         
-        public ImageList(string name, ushort index) : base(name, index)
+        public SwitchBankPanel(string name, ushort index) : base(name, index)
         {
             
             // 7 banks * 8 bits gives 56 switch ports, numbered 0 to 55.

@@ -4,7 +4,7 @@ using CyvoTor;
 
 namespace ZenreVio
 {
-	class Assembly : Element
+	class RadioUnitElement : Element
 	{
 		private bool _testMode;
 
@@ -15,7 +15,7 @@ namespace ZenreVio
 		private Element powerSource;
 		protected QueueConverter radio;
 
-		internal Assembly(QueueConverter radioUnit, Element power)
+		internal RadioUnitElement(QueueConverter radioUnit, Element power)
 		{
 			radio = radioUnit;
 			powerSource = power;
@@ -51,7 +51,7 @@ namespace ZenreVio
 		}
 	}
 
-	sealed class LineSite : Assembly
+	sealed class LineSite : RadioUnitElement
 	{
 		internal LineSite(QueueConverter radioUnit, Element power):base(radioUnit, power)
 		{
@@ -119,7 +119,7 @@ namespace ZenreVio
 		}
 	}
 
-	sealed class ToolbarInfo : Assembly
+	sealed class ToolbarInfo : RadioUnitElement
 	{
 		internal bool hasMarker;
 
@@ -201,7 +201,7 @@ namespace ZenreVio
 		}
 	}
 
-	sealed class DockingPaneCollection : Assembly
+	sealed class DockingPaneCollection : RadioUnitElement
 	{
 		internal DockingPaneCollection(QueueConverter radioUnit, Element power):base(radioUnit, power)
 		{
@@ -235,7 +235,7 @@ namespace ZenreVio
 		}
 	}
 
-	sealed class SolutionInvoker : Assembly
+	sealed class SolutionInvoker : RadioUnitElement
 	{
 		internal SolutionInvoker(QueueConverter radioUnit, Element power):base(radioUnit, power)
 		{

@@ -1,6 +1,6 @@
 namespace ZenreVio
 {
-	internal sealed class MemoryStream
+	internal sealed class EfisArrayProxy
 	{
 		internal static ObdeTro.EFIS[] DisableDisk(int parentVersion)
 		{

@@ -8,7 +8,7 @@ namespace ZenreVio {
     /// <summary>
     /// A 737 pitot tube.
     /// </summary>
-    internal sealed class MenuItem : Element {
+    internal sealed class PitotTube : Element {
         Failure airspeedUnreliable;
         Failure blockedPort;
         Failure ADMFailed;
@@ -27,7 +27,7 @@ namespace ZenreVio {
         /// A failure is created only when its feature flag is set, so any failure field may be
         /// null. Every use checks for null first.
         /// </summary>
-        public MenuItem(string parentVersion, PathTree propStoreLength, bool keywordsMap, MethodDesigner dataAvailable)
+        public PitotTube(string parentVersion, PathTree propStoreLength, bool keywordsMap, MethodDesigner dataAvailable)
             : base(parentVersion + " " + CyvoTor.Database.Pitot_Tube) {
             aircraft = propStoreLength;
             staticPort = dataAvailable;

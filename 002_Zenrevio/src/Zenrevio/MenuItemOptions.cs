@@ -81,7 +81,7 @@ namespace ZenreVio {
 
 		/// <summary>
 		/// A missing element falls back to the default option; a present but non-numeric value
-		/// attribute throws, which aborts the whole file load in Queue.CloseDisk.
+		/// attribute throws, which aborts the whole file load in SetupProfile.CloseDisk.
 		/// </summary>
 		internal int LoadMethod(XElement element) {
 			XElement content = element.Descendants(xmlName).FirstOrDefault();

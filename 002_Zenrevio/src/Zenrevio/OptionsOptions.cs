@@ -19,7 +19,7 @@ namespace ZenreVio
 
         public OptionsOptions.ActionResolver propStoreLength;
 
-        private Queue settings;
+        private SetupProfile settings;
 
         private OptionsOptions()
         {
@@ -264,11 +264,11 @@ namespace ZenreVio
             // constructed objects are discarded right away, so creating them must be what makes
             // them visible to the enumerations used in CloseDisk and AddMenu. An option created
             // after this point would miss SDK registration.
-            Queue.CloseDisk();
+            SetupProfile.CloseDisk();
             this.CloseDisk();
             // The settings are built last, once every option exists, so that stored values can be
             // matched to the options.
-            this.settings = Queue.BatchBuildMethod();
+            this.settings = SetupProfile.BatchBuildMethod();
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace ZenreVio
 
         internal string SearchConnection()
         {
-            return Queue.LoadMethod();
+            return SetupProfile.LoadMethod();
         }
 
         /// <summary>
@@ -375,15 +375,15 @@ namespace ZenreVio
             if (text.Length <= 0)
                 return;
             this.settings.FindSelection(text);
-            // The settings object is replaced with a new Queue built from the old one after the
+            // The settings object is replaced with a new SetupProfile built from the old one after the
             // text is applied. Code holding the previous settings reference does not see the
             // change.
-            this.settings = new Queue(this.settings);
+            this.settings = new SetupProfile(this.settings);
         }
 
         internal void SortDeployment(string path)
         {
-            Queue.FormatXmlFile(path);
+            SetupProfile.FormatXmlFile(path);
         }
 
         /// <summary>
@@ -393,7 +393,7 @@ namespace ZenreVio
         /// </summary>
         internal void ToggleProject(string path)
         {
-            this.settings = Queue.BatchBuildStub(path);
+            this.settings = SetupProfile.BatchBuildStub(path);
             if (this.propStoreLength == null)
                 return;
             this.propStoreLength();

@@ -68,7 +68,7 @@ namespace ZenreVio
                 if (capturingState > 0)
                     DiskSet.instance.Invoke(new MethodInvoker(delegate
                     {
-                        flapsSwitch.setState(capturingState - 1, false, Stream.parentNames, false);
+                        flapsSwitch.setState(capturingState - 1, false, GoFlightConfigurator.parentNames, false);
                     }));
             }
 
@@ -81,7 +81,7 @@ namespace ZenreVio
                 if (capturingState < 8)
                     DiskSet.instance.Invoke(new MethodInvoker(delegate
                     {
-                        flapsSwitch.setState(capturingState + 1, false, Stream.parentNames, false);
+                        flapsSwitch.setState(capturingState + 1, false, GoFlightConfigurator.parentNames, false);
                     }));
             }
             // If both generic switches change in one poll, port 1 overwrites port 0 in the report,

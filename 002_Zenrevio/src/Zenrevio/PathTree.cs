@@ -94,7 +94,7 @@ namespace ZenreVio
 		#endregion
 
 		public
-				Form landingGear
+				LandingGearSystem landingGear
 		{
 			get;
 			private set;

@@ -10,11 +10,11 @@ namespace ZenreVio
     {
 
         /// <summary>
-        /// Allocates an array of null MenuItem slots; a negative count throws OverflowException.
+        /// Allocates an array of null PitotTube slots; a negative count throws OverflowException.
         /// </summary>
-        internal static MenuItem[] DisableDisk(Int32 parentVersion)
+        internal static PitotTube[] DisableDisk(Int32 parentVersion)
         {
-            return new MenuItem[parentVersion];
+            return new PitotTube[parentVersion];
         }
     }
 }

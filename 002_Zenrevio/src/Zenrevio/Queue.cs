@@ -11,7 +11,7 @@ namespace ZenreVio {
 	/// Named profile of cockpit setup values; the profile with the empty name is the default and is
 	/// never removed by FormatXmlFile.
 	/// </summary>
-	internal sealed class Queue {
+	internal sealed class SetupProfile {
 
 		private string name;
 		private Dictionary<CockpitSetupItemsEnum, int> values = new Dictionary<CockpitSetupItemsEnum, int>();
@@ -20,7 +20,7 @@ namespace ZenreVio {
 		/// Every registered setup item gets a value, read from the element or taken from the item's
 		/// default when its child is absent.
 		/// </summary>
-		private Queue(XElement element) {
+		private SetupProfile(XElement element) {
 			name = element.Attribute("name")?.Value ?? "";
 			foreach (var setupItem in MenuItemOptions.BatchBuildStub())
 			{
@@ -29,13 +29,13 @@ namespace ZenreVio {
 			}
 		}
 
-		private Queue() : this(new XElement("menu")) {}
+		private SetupProfile() : this(new XElement("menu")) {}
 
 		/// <summary>
 		/// Copies only the values, so the copy has the empty name until FindSelection gives it one;
 		/// edits to it leave the stored profile unchanged until then.
 		/// </summary>
-		internal Queue(Queue other)
+		internal SetupProfile(SetupProfile other)
 		{
 			foreach (var key in other.values.Keys)
 			{
@@ -43,7 +43,7 @@ namespace ZenreVio {
 			}
 		}
 
-		private static Dictionary<string, Queue> profiles = new Dictionary<string, Queue>();
+		private static Dictionary<string, SetupProfile> profiles = new Dictionary<string, SetupProfile>();
 
 		private bool IsDefault => name == "";
 
@@ -52,7 +52,7 @@ namespace ZenreVio {
 				// Any failure while loading, including a missing file, leaves whatever profiles
 				// were read so far and falls through to ensuring a default exists.
 				foreach (XElement node in XDocument.Load("@").Descendants("menu")) {
-					var menu = new Queue(node);
+					var menu = new SetupProfile(node);
 					lock (profiles)
 						profiles[menu.name] = menu;
 				}
@@ -62,19 +62,19 @@ namespace ZenreVio {
 			// Guarantees the default profile exists so BatchBuildMethod and the profile list
 			// always have an entry.
 			if (!profiles.ContainsKey("")) {
-				Queue newMenu = new Queue();
+				SetupProfile newMenu = new SetupProfile();
 				newMenu.name = "";
 				lock (profiles)
 					profiles[""] = newMenu;
 			}
 		}
 
-		internal static Queue BatchBuildStub(string profileName)
+		internal static SetupProfile BatchBuildStub(string profileName)
 		{
 			lock (profiles) {
 				// Returns a copy so the caller can edit values without changing the stored
 				// profile; an unknown name yields a fresh profile with item defaults.
-				return profiles.ContainsKey(profileName) ? new Queue(profiles[profileName]) : new Queue();
+				return profiles.ContainsKey(profileName) ? new SetupProfile(profiles[profileName]) : new SetupProfile();
 			}
 		}
 
@@ -164,7 +164,7 @@ namespace ZenreVio {
 			XElement menus = new XElement("profiles");
 			lock (profiles)
 			{
-				foreach (Queue menu in profiles.Values)
+				foreach (SetupProfile menu in profiles.Values)
 				{
 					menus.Add(menu.ToXml());
 				}
@@ -183,12 +183,12 @@ namespace ZenreVio {
 			return elt;
 		}
 
-		internal static Queue BatchBuildMethod()
+		internal static SetupProfile BatchBuildMethod()
 		{
 			lock (profiles)
 			{
-				Queue menu = profiles.Values.Where(profile => profile.IsDefault).FirstOrDefault();
-				return menu ?? new Queue();
+				SetupProfile menu = profiles.Values.Where(profile => profile.IsDefault).FirstOrDefault();
+				return menu ?? new SetupProfile();
 			}
 		}
 

@@ -58,13 +58,13 @@ namespace ZenreVio {
 					return CyvoTor.IndicatorState.BLINKING;
 				}
 				return CyvoTor.IndicatorState.OFF;
-			}, BeldaLor.IndicatorColor.AMBER).lightTestInhibit = true;
+			}, BeldaLor.IndicatorColor.YELLOW).lightTestInhibit = true;
 			new CyvoTor.Indicator(P2L.ID560 + str, left ? ObdeTro.GlobalEntityEnum.I_ASA_AT_AMBER_CAPT : ObdeTro.GlobalEntityEnum.I_ASA_AT_AMBER_FO, BeldaLor.Domain.MIP, () => {
 				if (testSwitch.getState() == 1) {
 					return CyvoTor.IndicatorState.BRIGHT;
 				}
 				return CyvoTor.IndicatorState.OFF;
-			}, BeldaLor.IndicatorColor.AMBER).lightTestInhibit = true;
+			}, BeldaLor.IndicatorColor.YELLOW).lightTestInhibit = true;
 			new CyvoTor.Indicator(P2L.ID564 + str, left ? ObdeTro.GlobalEntityEnum.I_ASA_AP_RED_CAPT : ObdeTro.GlobalEntityEnum.I_ASA_AP_RED_FO, BeldaLor.Domain.MIP, () => {
 				if (testSwitch.getState() == 2) {
 					return CyvoTor.IndicatorState.BRIGHT;
@@ -93,7 +93,7 @@ namespace ZenreVio {
 					return CyvoTor.IndicatorState.OFF;
 				}
 				return CyvoTor.IndicatorState.BRIGHT;
-			}, BeldaLor.IndicatorColor.AMBER).lightTestInhibit = true;
+			}, BeldaLor.IndicatorColor.YELLOW).lightTestInhibit = true;
 			new CyvoTor.Switch(P2L.ID573 + str, left ? ObdeTro.GlobalEntityEnum.S_ASA_AT_RESET_CAPT : ObdeTro.GlobalEntityEnum.S_ASA_AT_RESET_FO, BeldaLor.Domain.MIP, (from, to) => {
 				if (from != to && to == 1) {
 					PathTree.EditClient.mip.BuildToolbar();

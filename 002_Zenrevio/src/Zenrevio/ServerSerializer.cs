@@ -46,15 +46,15 @@ namespace ZenreVio
             else
                 switch (indicatorColor)
                 {
-                    case IndicatorColor.Blue:
+                    case IndicatorColor.BLUE:
                         color = Color.Blue;
                         break;
-                    case IndicatorColor.Green:
+                    case IndicatorColor.GREEN:
                         color = Color.Green;
                         break;
-                    case IndicatorColor.Red:
+                    case IndicatorColor.RED:
                     // Yellow is shown as red on this panel.
-                    case IndicatorColor.Yellow:
+                    case IndicatorColor.YELLOW:
                         color = Color.Red;
                         break;
                     default:

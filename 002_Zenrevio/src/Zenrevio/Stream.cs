@@ -8,7 +8,7 @@ using BeldaLor;
 
 namespace ZenreVio
 {
-	internal sealed class Stream : CheckBoxConfigurator
+	internal sealed class GoFlightConfigurator : CheckBoxConfigurator
 	{
 		public static string parentNames = NetworkConverter.AttachTemplate(102584);
 

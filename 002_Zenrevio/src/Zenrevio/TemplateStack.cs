@@ -126,7 +126,7 @@ namespace ZenreVio
                 new Indicator("Master Caution " + i,
                     GeneralGlobalEntityRepository.GetGenericGlobalEntity(notifieCaption),
                     BeldaLor.Domain.Warning,
-                    CheckCaution, BeldaLor.IndicatorColor.Amber).lightTestInhibit = true;
+                    CheckCaution, BeldaLor.IndicatorColor.YELLOW).lightTestInhibit = true;
 
                 // The master warning button silences fire alerting by setting fireCancelled, the
                 // same as the bell cutout.
@@ -138,7 +138,7 @@ namespace ZenreVio
                 new Indicator("Master Warning " + i,
                     GeneralGlobalEntityRepository.GetGenericGlobalEntity(notifieWarning),
                     BeldaLor.Domain.Warning,
-                    CheckWarning, BeldaLor.IndicatorColor.Red).lightTestInhibit = true;
+                    CheckWarning, BeldaLor.IndicatorColor.RED).lightTestInhibit = true;
 
             }
         }

@@ -3,9 +3,9 @@ namespace ZenreVio
     /// <summary>
     /// Draws a text element using only the base class state.
     /// </summary>
-    internal class TextRenderer : RectangleSplitter
+    internal class TextSplitRenderer : RectangleSplitter
     {
-        private delegate void TextDrawHandler(TextRenderer p0, Canvas p1, RectangleSplitter.Rect p2);
+        private delegate void TextDrawHandler(TextSplitRenderer p0, Canvas p1, RectangleSplitter.Rect p2);
 
         /// <summary>
         /// Delegates to a handler from Module1.Invoke. The handler's signature must match

@@ -30,7 +30,7 @@ namespace BeldaLor
 	/// Numeric values follow declaration order. COM3 and XPDR2 come after ILS2, and adding new
 	/// members only at the end keeps existing numbers stable.
 	/// </summary>
-	internal enum RadioIDEnum
+	public enum RadioIDEnum
 	{
 		NAV1,
 		NAV2,
@@ -96,7 +96,7 @@ namespace BeldaLor
 		GalbeRiaHardwareConnector,
 		GalbeRia320HardwareConnector
 	}
-	internal enum IndicatorColor
+	public enum IndicatorColor
 	{
 		YELLOW,
 		BLUE,
