@@ -43,7 +43,7 @@ namespace Gauges
         {
 
             int? p;
-            p = DisplayForm.instance.client.GetValue(PrimaryEntityId);
+            p = DisplayForm.instance.client.GetPanelState(PrimaryEntityId);
             // The int? value is compared with 0, and null is not equal to 0, so the image also
             // shows when no value comes back; only an exact 0 hides it.
             if (p != 0)
@@ -52,11 +52,11 @@ namespace Gauges
 
         public void TurnOn()
         {
-            DisplayForm.instance.client.SetValue(SecondaryEntityId, 1, false);
+            DisplayForm.instance.client.UpdatePanelState(SecondaryEntityId, 1, false);
         }
         public void TurnOff()
         {
-            DisplayForm.instance.client.SetValue(SecondaryEntityId, 0, false);
+            DisplayForm.instance.client.UpdatePanelState(SecondaryEntityId, 0, false);
         }
         public void HandleInput(CockpitPanelBase.PointerArgs sender)
         {
@@ -67,7 +67,7 @@ namespace Gauges
             yield return this;
         }
 
-        public RectangleF ScaleBounds(DisplayBase box2)
+        public RectangleF GetScaledBounds(DisplayBase box2)
         {
             float Eratio = (float)box2.Width / (float)this.originalSize.Width;
             float ratio = (float)box2.Height / (float)this.originalSize.Height;

@@ -58,7 +58,7 @@ namespace Gauges {
       pen.StartCap = System.Drawing.Drawing2D.LineCap.Round;
       pen.EndCap = System.Drawing.Drawing2D.LineCap.NoAnchor;
       gr.DrawLine(pen, 0, 0, 5, 0);
-      PaintOverlay(gr, host.GetOverlayState());
+      DrawOverlay(gr, host.GetOverlayState());
     }
 
     public double Value {
@@ -70,7 +70,7 @@ namespace Gauges {
           return;
 
         gaugeValue = value;
-        NeedsRedraw = true;
+        needsRedraw = true;
       }
     }
   }
@@ -100,7 +100,7 @@ namespace Gauges {
       if(Text != null)
         gr.DrawString(Text, font, Brushes.White, 0.0f, .5f);
 
-      PaintOverlay(gr, host.GetOverlayState());
+      DrawOverlay(gr, host.GetOverlayState());
     }
 
     /// <summary>
@@ -114,7 +114,7 @@ namespace Gauges {
           return;
 
         text = value;
-        NeedsRedraw = true;
+        needsRedraw = true;
       }
     }
   }

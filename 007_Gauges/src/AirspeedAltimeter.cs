@@ -73,7 +73,7 @@ namespace Gauges
                 )
                     return;
                 altitude = value;
-                dirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -85,7 +85,7 @@ namespace Gauges
                 if (System.Math.Round(value, 2) ==
                     System.Math.Round(qnh, 2)) return;
                 qnh = value;
-                dirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -98,7 +98,7 @@ namespace Gauges
                     System.Math.Round(speed, 2)
                 ) return;
                 speed = value;
-                dirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -348,7 +348,7 @@ namespace Gauges
                 FaceHeight), pixelFormat);
         }
 
-        internal override void ProcessData(
+        internal override void ApplyRemoteData(
             ObdeTro.RemoteData remoteData, ObdeTro.EFIS[] efis, RouteData route,
             BeldaLor.TCASData tcas)
         {
@@ -359,7 +359,7 @@ namespace Gauges
             if (remoteData != null) this.remoteData = remoteData;
         }
 
-        internal override void RefreshValues()
+        internal override void PullInterpolatedValues()
         {
             // Falls back to 1013 when no data has arrived yet or the key yields no value.
             double? qnhData = remoteData?.getDouble("qnh");
@@ -372,7 +372,7 @@ namespace Gauges
             Altitude = efis.indicatedAlt(baroAltInterpolator.value, qnhSetting, Qnh);
         }
 
-        internal override DisplayContainer.PanelFlags GetDisplayMode()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.
                 Displayed;
@@ -483,7 +483,7 @@ namespace Gauges
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (!DisplayForm.instance.settings.useBitmapInstruments)
+            if (!DisplayForm.instance.settings.Photorealistic)
             {
                 PaintDial(e);
                 return;
@@ -551,7 +551,7 @@ namespace Gauges
             renderer.EndFrame();
             // Exponential moving average that gives the latest frame rate a weight of 0.1.
             DisplayForm.instance.standbyFps[1] = 0.9 * DisplayForm.instance.standbyFps[1] +
-                       0.1 * renderer.fps;
+                       0.1 * renderer.FrameRate;
         }
 
         protected  void PaintDial(PaintEventArgs e)
@@ -563,7 +563,7 @@ namespace Gauges
 
             G.Clear(Color.Black);
 
-            if (DisplayForm.instance.settings.drawBezel)
+            if (DisplayForm.instance.settings.ShowFrame)
             {
                 G.FillPath(Brushes.Gray, bezelPath);
 

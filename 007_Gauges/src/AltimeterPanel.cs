@@ -131,7 +131,7 @@ namespace Gauges
                 // change.
                 if (AltitudeStatus == value) return;
                 altiStatus = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
         public ZENTENOR429flags VerticalSpeedStatus
@@ -141,7 +141,7 @@ namespace Gauges
             {
                 if (VerticalSpeedStatus == value) return;
                 vsStatus = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -155,7 +155,7 @@ namespace Gauges
             {
                 if (showVerticalSpeedBug == value) return;
                 showVerticalSpeedBug = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -169,7 +169,7 @@ namespace Gauges
             {
                 if (showAltitudeDisagree == value) return;
                 showAltitudeDisagree = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -183,7 +183,7 @@ namespace Gauges
             {
                 if (isWarning == value) return;
                 isWarning = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -197,7 +197,7 @@ namespace Gauges
             {
                 if (minimumsActive == value) return;
                 minimumsActive = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -211,7 +211,7 @@ namespace Gauges
             {
                 if (showTapeFrame == value) return;
                 showTapeFrame = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -225,7 +225,7 @@ namespace Gauges
             {
                 if (altitudeAlert == value) return;
                 altitudeAlert = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -239,7 +239,7 @@ namespace Gauges
             {
                 if (showMinimums == value) return;
                 showMinimums = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -253,7 +253,7 @@ namespace Gauges
             {
                 if (showAltitudeTrend == value) return;
                 showAltitudeTrend = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -264,7 +264,7 @@ namespace Gauges
             {
                 if (ShowSelectedAltitude == value) return;
                 showSelectedAltitude = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -281,7 +281,7 @@ namespace Gauges
                 // then 100.04 is ignored, but 100.08 rounds to 100.1 and is stored.
                 if (Math.Round(tapeAltitude, 1) == Math.Round(value, 1)) return;
                 tapeAltitude = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -295,7 +295,7 @@ namespace Gauges
             {
                 if (Math.Round(targetAltitude, 1) == Math.Round(value, 1)) return;
                 targetAltitude = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -309,7 +309,7 @@ namespace Gauges
             {
                 if (Math.Round(minimumsAltitude, 1) == Math.Round(value, 1)) return;
                 minimumsAltitude = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -323,7 +323,7 @@ namespace Gauges
             {
                 if (Math.Round(selectedAltitude, 1) == Math.Round(value, 1)) return;
                 selectedAltitude = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -337,7 +337,7 @@ namespace Gauges
             {
                 if (Math.Round(verticalSpeed, 1) == Math.Round(value, 1)) return;
                 verticalSpeed = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -351,7 +351,7 @@ namespace Gauges
             {
                 if (Math.Round(verticalSpeedBug, 1) == Math.Round(value, 1)) return;
                 verticalSpeedBug = value;
-                Redraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -413,7 +413,7 @@ namespace Gauges
             {
                 //Display "ALT"
                 case ZENTENOR429flags.FW:
-                    parentReference.writeVerticalText(g, "A\nL\nT", 1);
+                    parentReference.DrawFailureFlag(g, "A\nL\nT", 1);
                     break;
 
                 //Normal behaviour
@@ -666,7 +666,7 @@ namespace Gauges
                 //Display "VERT"
                 case ZENTENOR429flags.FW:
                     g.TranslateTransform(16, 0);
-                    parentReference.writeVerticalText(g, "V\nE\nR\nT", 1);
+                    parentReference.DrawFailureFlag(g, "V\nE\nR\nT", 1);
                     break;
 
                 //Normal behaviour
@@ -739,7 +739,7 @@ namespace Gauges
             }
 
 
-            DrawOverlay(g, parentReference.GetDisplayState());
+            DrawOverlay(g, parentReference.GetOverlayState());
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Gauges
 				if (this.Altitude != value)
 				{
 					this.altitude = value;
-					isDirty = true;
+					needsRedraw = true;
 				}
 			}
 		}
@@ -35,7 +35,7 @@ namespace Gauges
 				if (this.alert != value)
 				{
 					this.alert = value;
-					isDirty = true;
+					needsRedraw = true;
 				}
 			}
 		}
@@ -51,7 +51,7 @@ namespace Gauges
 				if (this.showSourceLabel != value)
 				{
 					this.showSourceLabel = value;
-					isDirty = true;
+					needsRedraw = true;
 				}
 			}
 		}
@@ -69,7 +69,7 @@ namespace Gauges
 				if (Math.Round(this.referenceAltitude, 1) != Math.Round(value, 1))
 				{
 					this.referenceAltitude = value;
-					isDirty = true;
+					needsRedraw = true;
 				}
 			}
 		}
@@ -85,7 +85,7 @@ namespace Gauges
 				if (this.radioMode != value)
 				{
 					this.radioMode = value;
-					isDirty = true;
+					needsRedraw = true;
 				}
 			}
 		}
@@ -139,7 +139,7 @@ namespace Gauges
 				}
 			}
 			// Drawn last, so the overlay sits over everything above.
-			this.PaintOverlay(graphics, this.panel.GetOverlayState());
+			this.DrawOverlay(graphics, this.panel.GetOverlayState());
 		}
 
 		private bool isDecisionHeight;

@@ -151,7 +151,7 @@ namespace Gauges {
                 // not picked up.
                 if (double.IsNaN(value) || Math.Round(pitch, 2) == Math.Round(value, 2)) return;
                 pitch = WrapAngle(value);
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -161,7 +161,7 @@ namespace Gauges {
                 // Compared at three decimals, finer than the other angles.
                 if (Math.Round(sideSlip, 3) == Math.Round(value, 3)) return;
                 sideSlip = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -170,7 +170,7 @@ namespace Gauges {
             set {
                 if (double.IsNaN(value) || Math.Round(roll, 2) == Math.Round(value, 2)) return;
                 roll = WrapAngle(value);
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -179,7 +179,7 @@ namespace Gauges {
             set {
                 if (Math.Round(heading, 2) == Math.Round(value, 2)) return;
                 heading = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -191,7 +191,7 @@ namespace Gauges {
                 if (value.HasValue && flightDirectorPitch.HasValue && Math.Round(flightDirectorPitch.Value, 2) == Math.Round(value.Value, 2)) return;
                 if (!value.HasValue && !flightDirectorPitch.HasValue) return;
                 flightDirectorPitch = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -200,7 +200,7 @@ namespace Gauges {
             set {
                 if (showTrackBar == value) return;
                 showTrackBar = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -209,7 +209,7 @@ namespace Gauges {
             set {
                 if (showTargetPitch == value) return;
                 showTargetPitch = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -218,7 +218,7 @@ namespace Gauges {
             set {
                 if (isPowered == value) return;
                 isPowered = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -227,7 +227,7 @@ namespace Gauges {
             set {
                 if (double.IsNaN(value) || Math.Round(targetPitch, 2) == Math.Round(value, 2)) return;
                 targetPitch = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -236,7 +236,7 @@ namespace Gauges {
             set {
                 if (double.IsNaN(value) || Math.Round(trackBearing, 2) == Math.Round(value, 2)) return;
                 trackBearing = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -245,7 +245,7 @@ namespace Gauges {
             set {
                 if (Math.Round((double)fpvPitch, 2) == Math.Round((double)value, 2)) return;
                 fpvPitch = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -254,7 +254,7 @@ namespace Gauges {
             set {
                 if (Math.Round((double)fpvYaw, 2) == Math.Round((double)value, 2)) return;
                 fpvYaw = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
@@ -410,7 +410,7 @@ namespace Gauges {
             g.DrawRectangle(thinWhitePen, -1.5f, -1.5f, 3, 3);
 
             //SPEEDBAR
-            DrawSpeedBar(g, panel.GetSpeedBarData());
+            DrawOverlay(g, panel.GetOverlayState());
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Gauges
         private int modeIndex;
         private int flareAltitude;
         private ZENTENOR429flags attitudeFlag = ZENTENOR429flags.Failed;
-        private TCASRAEnum tcasRaState = TCASRAEnum.Nil;
+        private TCASRAEnum tcasRaState = TCASRAEnum.None;
         private bool showTcasRa = false;
         private const float DefaultLineWidth = 0.4f;
         private Pen whitePen = new Pen(Color.White, 0.8f);
@@ -234,7 +234,7 @@ namespace Gauges
                 if (AttitudeFlag != value)
                 {
                     attitudeFlag = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -254,7 +254,7 @@ namespace Gauges
                 if (value != TcasRaState)
                 {
                     tcasRaState = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -266,7 +266,7 @@ namespace Gauges
                 if (value != ShowTcasRa)
                 {
                     showTcasRa = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -277,7 +277,7 @@ namespace Gauges
             {
                 if (centerAnnunciation == value) return;
                 centerAnnunciation = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
         public double Pitch
@@ -291,7 +291,7 @@ namespace Gauges
                 if (Math.Round(pitch, 2) != Math.Round(value, 2))
                 {
                     pitch = NormalizeAngle(value);
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -304,7 +304,7 @@ namespace Gauges
                 if (Math.Round(lateralOffset, 3) != Math.Round(value, 3))
                 {
                     lateralOffset = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -317,7 +317,7 @@ namespace Gauges
                 if (Math.Round(roll, 2) != Math.Round(value, 2))
                 {
                     roll = NormalizeAngle(value);
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -329,7 +329,7 @@ namespace Gauges
                 if (Math.Round(localizerDeviation, 2) != Math.Round(value, 2))
                 {
                     localizerDeviation = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -341,7 +341,7 @@ namespace Gauges
                 if (Math.Round(radioAltitude, 2) != Math.Round(value, 2))
                 {
                     radioAltitude = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -352,7 +352,7 @@ namespace Gauges
             {
                 if (FlareAltitude == value) return;
                 flareAltitude = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
         public int ModeIndex
@@ -362,7 +362,7 @@ namespace Gauges
             {
                 if (modeIndex == value) return;
                 modeIndex = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
         public bool ShowRadioAltitude
@@ -372,7 +372,7 @@ namespace Gauges
             {
                 if (showRadioAltitude == value) return;
                 showRadioAltitude = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
         public bool ShowFlightDirector
@@ -382,7 +382,7 @@ namespace Gauges
             {
                 if (showFlightDirector == value) return;
                 showFlightDirector = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
         public bool ShowTrackBug
@@ -392,7 +392,7 @@ namespace Gauges
             {
                 if (showTrackBug == value) return;
                 showTrackBug = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
         public bool ShowHeadingMode
@@ -402,7 +402,7 @@ namespace Gauges
             {
                 if (showHeadingMode == value) return;
                 showHeadingMode = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
         public bool ShowLocalizer
@@ -412,7 +412,7 @@ namespace Gauges
             {
                 if (showLocalizer == value) return;
                 showLocalizer = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
         public bool ShowFlightPath
@@ -422,7 +422,7 @@ namespace Gauges
             {
                 if (showFlightPath == value) return;
                 showFlightPath = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
         public double FlightPathAngle
@@ -437,7 +437,7 @@ namespace Gauges
                 if (Math.Round(flightPathAngle, 2) != Math.Round(value, 2))
                 {
                     flightPathAngle = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -453,7 +453,7 @@ namespace Gauges
                 if (Math.Round(trackAngle, 2) != Math.Round(value, 2))
                 {
                     trackAngle = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -470,7 +470,7 @@ namespace Gauges
                 if (value != GlideSlopeDeviationRaw)
                 {
                     GlideSlopeDeviationRaw = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -485,7 +485,7 @@ namespace Gauges
                 if (value != GlideSlopeFlagRaw)
                 {
                     GlideSlopeFlagRaw = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -505,7 +505,7 @@ namespace Gauges
                     return;
 
                 selectedPitch = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
         public float VerticalSpeed
@@ -519,7 +519,7 @@ namespace Gauges
                 if (Math.Round(verticalSpeed, 2) != Math.Round(value, 2))
                 {
                     verticalSpeed = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -534,7 +534,7 @@ namespace Gauges
                 if (Math.Round(lateralAcceleration, 2) != Math.Round(value, 2))
                 {
                     lateralAcceleration = value;
-                    needsRepaint = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -702,12 +702,12 @@ namespace Gauges
                     };
                         graphics.DrawLines(raPen, points3);
                     }
-                    if (TcasRaState != TCASRAEnum.Nil && TcasRaState != TCASRAEnum.Nothing)
+                    if (TcasRaState != TCASRAEnum.None && TcasRaState != TCASRAEnum.Traffic)
                     {
                         state = graphics.Save();
                         graphics.TranslateTransform(0f, PitchToHeight(Pitch));
 
-                        if (TcasRaState == TCASRAEnum.CorrectiveDown || TcasRaState == TCASRAEnum.IncreaseDescent)
+                        if (TcasRaState == TCASRAEnum.Descend || TcasRaState == TCASRAEnum.IncreaseDescend)
                         {
                             // The commanded zone moves two units per unit of VerticalSpeed. It is
                             // drawn after the ladder state was restored, so it is not rolled or
@@ -721,7 +721,7 @@ namespace Gauges
                         };
                             graphics.DrawLines(raPen, points2);
                         }
-                        else if (TcasRaState == TCASRAEnum.IncreaseClimb || TcasRaState == TCASRAEnum.CorrectiveUP)
+                        else if (TcasRaState == TCASRAEnum.IncreaseClimb || TcasRaState == TCASRAEnum.Climb)
                         {
                             float height2 = -PitchToHeight(-VerticalSpeed);
                             PointF[] points3 = new PointF[] {
@@ -939,7 +939,7 @@ namespace Gauges
             }
             // DrawOverlay runs last so the overlay is painted on top of every instrument element.
             format.Dispose();
-            DrawOverlay(graphics, primaryFlightDisplay.GetOverlay());
+            DrawOverlay(graphics, primaryFlightDisplay.GetOverlayState());
         }
     }
 }

@@ -62,7 +62,7 @@ namespace Gauges
 					{
 						this.changeTimes[0] = DateTime.Now;
 					}
-					this.NeedsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}
@@ -80,7 +80,7 @@ namespace Gauges
 					this.cwsP = value;
 					this.highlightFlags[1] = this.cwsP;
 					this.changeTimes[1] = DateTime.Now;
-					this.NeedsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}
@@ -98,7 +98,7 @@ namespace Gauges
 					this.cwsR = value;
 					this.highlightFlags[2] = this.cwsR;
 					this.changeTimes[2] = DateTime.Now;
-					this.NeedsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}
@@ -123,7 +123,7 @@ namespace Gauges
 				if (this.highlightFlags[i] && DateTime.Now.Subtract(this.changeTimes[i]).TotalSeconds > 10.0)
 				{
 					this.highlightFlags[i] = false;
-					this.NeedsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}

@@ -43,7 +43,7 @@ namespace Gauges
 				// Changes under 0.01 are ignored to avoid repaints.
 				if (Math.Round(value, 2) == Math.Round(this.brakePressure, 2)) { return; }
 				this.brakePressure = value;
-				this.NeedsRedraw = true;
+				this.needsRedraw = true;
 			}
 		}
 
@@ -83,17 +83,17 @@ namespace Gauges
 			e.Graphics.DrawImage(canvas, ClientRectangle, new Rectangle(0, 0, 600, 600), GraphicsUnit.Pixel);
 		}
 
-		internal override void Feed(ObdeTro.RemoteData remoteData, ObdeTro.EFIS[] efis, ObdeTro.RouteData routeData, BeldaLor.TCASData tcasData)
+		internal override void ApplyRemoteData(ObdeTro.RemoteData remoteData, ObdeTro.EFIS[] efis, ObdeTro.RouteData routeData, BeldaLor.TCASData tcasData)
 		{
 			if (remoteData != null) { pressureInterpolator.feed((BeldaLor.RemoteData)remoteData); }
 		}
 
-		internal override void ReadValues()
+		internal override void PullInterpolatedValues()
 		{
 			this.BrakePressure = this.pressureInterpolator.value;
 		}
 
-		internal override DisplayContainer.PanelFlags GetRenderLayer()
+		internal override DisplayContainer.PanelFlags GetPanelKind()
 		{
 			return DisplayContainer.PanelFlags.Displayed;
 		}

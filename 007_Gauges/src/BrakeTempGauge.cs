@@ -109,7 +109,7 @@ namespace Gauges
       this.DrawBrake(graphics, 55, 20, false, 1, this.BrakeTemps[1] > this.BrakeTemps[0]);
       this.DrawBrake(graphics, 145, 20, true, 2, this.BrakeTemps[2] > this.BrakeTemps[3]);
       this.DrawBrake(graphics, 170, 20, false, 3, this.BrakeTemps[3] > this.BrakeTemps[2]);
-      this.DrawFrame(graphics, this.owner.GetFrameState());
+      this.DrawOverlay(graphics, this.owner.GetOverlayState());
     }
   }
 }

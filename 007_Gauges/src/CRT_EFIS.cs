@@ -63,7 +63,7 @@ namespace Gauges
 				if (Math.Round(value, 1) != Math.Round(_altitude, 1))
 				{
 					_altitude = value;
-					needRefresh = true;
+					needsRedraw = true;
 				}
 			}
 		}
@@ -79,7 +79,7 @@ namespace Gauges
 				if (Math.Round(value, 1) != Math.Round(_minimumsBug, 1))
 				{
 					_minimumsBug = value;
-					needRefresh = true;
+					needsRedraw = true;
 				}
 			}
 		}
@@ -95,7 +95,7 @@ namespace Gauges
 				if (value != _qnhAlert)
 				{
 					_qnhAlert = value;
-					needRefresh = true;
+					needsRedraw = true;
 				}
 			}
 		}
@@ -111,7 +111,7 @@ namespace Gauges
 				if (value != _minimumsBugOn)
 				{
 					_minimumsBugOn = value;
-					needRefresh = true;
+					needsRedraw = true;
 				}
 			}
 		}
@@ -251,7 +251,7 @@ namespace Gauges
 			graphics.RotateTransform((float)(Altitude % 1000.0) * 360f / 1000f);
 			graphics.DrawLine(pen, 0, -2, 0, -28);
 			graphics.FillPath(Brushes.White, pointerPath);
-			paintBug(graphics, parent.GetBugState());
+			DrawOverlay(graphics, parent.GetOverlayState());
 		}
 	}
 
@@ -298,7 +298,7 @@ namespace Gauges
 					return;
 				}
 				_verticalSpeed = value;
-				needRefresh = true;
+				needsRedraw = true;
 			}
 		}
 
@@ -455,7 +455,7 @@ namespace Gauges
 				graphics.DrawEllipse(thinPen, -3f, -3f, 6f, 6f);
 				graphics.FillEllipse(Brushes.Black, -2.5f, -2.5f, 5f, 5f);
 			}
-			paintBug(graphics, parent.GetBugState());
+			DrawOverlay(graphics, parent.GetOverlayState());
 		}
 	}
 
@@ -493,7 +493,7 @@ namespace Gauges
 				graphics.DrawLine(thinPen, 0, 0, 100, 0);
 			}
 			DisplayForm.instance.ApplyTextQuality(graphics);
-			paintBug(graphics, parent.GetBugState());
+			DrawOverlay(graphics, parent.GetOverlayState());
 		}
 	}
 }

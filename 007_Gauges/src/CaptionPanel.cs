@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-using ObdeTro.clsIpc;
-using ProSim;
 
 
 namespace Gauges
@@ -53,7 +51,7 @@ namespace Gauges
             s.DrawLine(new Pen(Brushes.White), new Point(-100, -100), new Point(100, 100));
             
             // The overlay is drawn last so it sits on top of the panel content.
-            DrawOverlay(s, display.GetOverlay());
+            DrawOverlay(s, display.GetOverlayState());
         }
 
     }

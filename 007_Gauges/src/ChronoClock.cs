@@ -92,19 +92,19 @@ namespace Gauges
             // first id of each pair and any other index uses the second.
             if (!embedded)
             {
-                hitTargets
+                HitTargets
                     .Add(new CockpitPanelBase.IndicatorLamp(GlobalEntityId.fromId(clockIndex == 1 ? 771 : 772), new Rectangle(10, 11, 13, 13)));
-                hitTargets
+                HitTargets
                     .Add(new CockpitPanelBase.IndicatorLamp(GlobalEntityId.fromId(clockIndex == 1 ? 777 : 778), new Rectangle(73,  5, 12, 12)));
-                hitTargets
+                HitTargets
                     .Add(new CockpitPanelBase.IndicatorLamp(GlobalEntityId.fromId(clockIndex == 1 ? 783 : 784), new Rectangle(82, 14, 12, 12)));
-                hitTargets
+                HitTargets
                     .Add(new CockpitPanelBase.IndicatorLamp(GlobalEntityId.fromId(clockIndex == 1 ? 773 : 774), new Rectangle( 5, 73, 13, 13)));
-                hitTargets
+                HitTargets
                     .Add(new CockpitPanelBase.IndicatorLamp(GlobalEntityId.fromId(clockIndex == 1 ? 775 : 776), new Rectangle(13, 82, 13, 13)));
-                hitTargets
+                HitTargets
                     .Add(new CockpitPanelBase.IndicatorLamp(GlobalEntityId.fromId(clockIndex == 1 ? 779 : 780), new Rectangle(82, 73, 13, 13)));
-                hitTargets
+                HitTargets
                     .Add(new CockpitPanelBase.IndicatorLamp(GlobalEntityId.fromId(clockIndex == 1 ? 781 : 782), new Rectangle(73, 83, 13, 13)));
             }
         }
@@ -113,7 +113,7 @@ namespace Gauges
         /// Null data clears the texts and flags and parks the hand at zero. A change in texts,
         /// flags, whole hand value or power requests a repaint.
         /// </summary>
-        internal override void ProcessData
+        internal override void ApplyRemoteData
         (
             ObdeTro.RemoteData data,
             EFIS[] efis,
@@ -158,7 +158,7 @@ namespace Gauges
                 // The arrays are kept by reference, not copied.
                 displayTexts = texts;
                 flags = flagValues;
-                needsRepaint = true;
+                needsRedraw = true;
             }
             wasPowered = powered;
         }
@@ -167,7 +167,7 @@ namespace Gauges
         /// While the light test is on, blinkOn toggles every 1.2 s. It only changes at a tick, so
         /// it can stay set for up to 1.2 s after the test ends.
         /// </summary>
-        internal override void UpdateBlink()
+        internal override void PullInterpolatedValues()
         {
             bool newBlink = blinkOn;
             if (DateTime.Now.CompareTo(nextBlinkTime) >= 0)
@@ -180,15 +180,15 @@ namespace Gauges
             if (lastLightTest != lightTest)
             {
                 lastLightTest = lightTest;
-                needsRepaint = true;
+                needsRedraw = true;
             }
             if (newBlink == blinkOn) 
                 return;
             blinkOn = newBlink;
-            needsRepaint = true;
+            needsRedraw = true;
         }
 
-        internal override DisplayContainer.PanelFlags GetUpdateMode()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Displayed;
         }
@@ -215,7 +215,7 @@ namespace Gauges
             {
                 g.Clear(Color.Transparent);
                 g.DrawImage(faceImage, 64, 64);
-                if (DisplayForm.instance.settings.showBezel && !embedded) g.DrawImage(bezelImage, 0, 20);
+                if (DisplayForm.instance.settings.ShowFrame && !embedded) g.DrawImage(bezelImage, 0, 20);
                 if (powered)
                 {
                     // During the light test the face alternates between blank and everything lit,

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.Cockpit;
 
 namespace Gauges
 {

@@ -9,7 +9,6 @@ using System.Threading;
 
 using ObdeTro;
 using BeldaLor;
-using ObdeTro.Cockpit;
 
 namespace Gauges
 {
@@ -193,7 +192,7 @@ namespace Gauges
                     {
                         if (currentRadar.Sync != Level) newRight = false;
                     }
-                    CloudReport cr = DisplayForm.instance.client.GetCloudArray(latitude.Value, longitude.Value, newRight);
+                    CloudReport cr = DisplayForm.instance.client.GetWeather(latitude.Value, longitude.Value, newRight);
                     if (cr != null)
                     {
                         if (cr.prerenderedCloudIntensity != null)

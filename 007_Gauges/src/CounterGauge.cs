@@ -55,7 +55,7 @@ namespace Gauges
             {
                 if (_hide == value) return;
                 _hide = value;
-                redrawasked = true;
+                needsRedraw = true;
             }
         }
 
@@ -70,7 +70,7 @@ namespace Gauges
                 if (Math.Round(_mach, 3) == Math.Round(value, 3)) return;
                 else _mach = Math.Round(value, 3);
 
-                redrawasked = true;
+                needsRedraw = true;
             }
         }
 
@@ -82,7 +82,7 @@ namespace Gauges
             {
                 if (_csp == value) return;
                 _csp = value;
-                redrawasked = true;
+                needsRedraw = true;
             }
         }
 

@@ -91,7 +91,7 @@ namespace Gauges {
         // Setters request a repaint only when the value changes.
         if (value == mode) return;
         mode = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -100,7 +100,7 @@ namespace Gauges {
       set {
         if (isWideScale == value) return;
         isWideScale = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -109,7 +109,7 @@ namespace Gauges {
       set {
         if (showLocLabel == value) return;
         showLocLabel = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -118,7 +118,7 @@ namespace Gauges {
       set {
         if (hideArc == value) return;
         hideArc = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
     public bool IsAlert {
@@ -126,7 +126,7 @@ namespace Gauges {
       set {
         if (isAlert == value) return;
         isAlert = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -137,7 +137,7 @@ namespace Gauges {
         // always requests a refresh.
         if (Math.Round(deviation, 2) == Math.Round(value, 2)) return;
         deviation = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -146,7 +146,7 @@ namespace Gauges {
       set {
         if (Math.Round(fullScale, 2) == Math.Round(value, 2)) return;
         fullScale = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -155,7 +155,7 @@ namespace Gauges {
       set {
         if (Math.Round(magnitude, 2) == Math.Round(value, 2)) return;
         magnitude = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -165,7 +165,7 @@ namespace Gauges {
         // Offset is compared at four decimals, finer than the other inputs.
         if (Math.Round(offset, 4) == Math.Round(value, 4)) return;
         offset = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -297,7 +297,7 @@ namespace Gauges {
       }
 
       // The overlay is drawn last so it sits above the gauge.
-      DrawOverlay(g, source.GetDisplayState());
+      DrawOverlay(g, source.GetOverlayState());
     }
   }
 }

@@ -135,11 +135,11 @@ namespace Gauges
             // the Displayed flag. The same applies to occurrences and the Highlighted flag.
             bool efisNeeded = SessionNotifier.EfisRequested || Containers.Any(container =>
             {
-                return container.Panel != null && (container.Panel.GetDataFlags() & PanelFlags.Displayed) != 0;
+                return container.Panel != null && (container.Panel.GetPanelKind() & PanelFlags.Displayed) != 0;
             });
             bool occurrencesNeeded = SessionNotifier.StatusRequested || Containers.Any(container =>
             {
-                return container.Panel != null && (container.Panel.GetDataFlags() & PanelFlags.Highlighted) != 0;
+                return container.Panel != null && (container.Panel.GetPanelKind() & PanelFlags.Highlighted) != 0;
             });
             remoteData = client.GetPrimaryData(efisNeeded, occurrencesNeeded);
             if (remoteData != null)
@@ -150,7 +150,7 @@ namespace Gauges
                     DisplayForm.instance.UpdateIndicatorFlags(features);
                 }
 
-                if (remoteData.getBool("shutdown") && DisplayForm.instance.settings.AllowRemoteShutdown)
+                if (remoteData.getBool("shutdown") && DisplayForm.instance.settings.AllowShutdown)
                 {
                     util.shutdown();
                 }
@@ -315,6 +315,7 @@ namespace Gauges
         internal enum PanelFlags: int
         {
             Displayed = 1,
+            Continuous = 4,
             Highlighted = 2,
             None = 0
         }

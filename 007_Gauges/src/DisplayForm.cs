@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace Gauges
 {
@@ -303,7 +302,7 @@ namespace Gauges
             // fraction, so 30 gives 16 ms.
             tick_timer.Interval = 1000/(2*settings.FrameRate);
             tick_timer.Start();
-            updater = new Updater(PackageEnum.Display, settings.Server, settings.Port, ProtocolData.version);
+            updater = new Updater(PackageEnum.EldaVo, settings.Server, settings.Port, ProtocolData.version);
         }
 
         private void CreateDynamicMenuContent(IndicatorDescriptor[] descriptors)
@@ -324,8 +323,8 @@ namespace Gauges
                 menuItemIndicators.DropDownItems.Add(menuItem);
 
                 foreach (var indicatorDefinition in descriptors.Where(descriptor => descriptor.domain == domain
-                    && descriptor.color != IndicatorColor.Amber
-                    && descriptor.color != IndicatorColor.Red
+                    && descriptor.color != IndicatorColor.YELLOW
+                    && descriptor.color != IndicatorColor.RED
                     && descriptor.color != IndicatorColor.Off))
                 {
                     containers.Add(new DisplayItem<IndicatorDisplay>("Indicator " + indicatorDefinition.name, indicatorDefinition.name, Keys.None, settings.Document, menuItem, null, indicatorDefinition, 2.397436f, null));
@@ -868,7 +867,7 @@ namespace Gauges
         private void aboutToolStripMenuItemClick(object sender, EventArgs e)
         {
             aboutOpen = true;
-            Form aboutForm = new BeldaLor.AboutBox(PackageEnum.Display, ProtocolData.version);
+            Form aboutForm = new BeldaLor.AboutBox(PackageEnum.EldaVo, ProtocolData.version);
             aboutForm.TopMost = true;
             aboutForm.ShowDialog();
             aboutOpen = false;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BeldaLor;
 using ObdeTro;
-using Cockpit;
 
 namespace Gauges
 {
@@ -114,13 +113,13 @@ namespace Gauges
             LayoutPanel();
         }
 
-        internal override void Update(ObdeTro.RemoteData data, ObdeTro.EFIS[] efis, RouteData route, TCASData tcasData)
+        internal override void ApplyRemoteData(ObdeTro.RemoteData data, ObdeTro.EFIS[] efis, RouteData route, TCASData tcasData)
         {
             remoteData = data;
             if (route != null)
             {
                 NavDisplay.Route = route;
-                NavDisplay.IsDirty = true;
+                NavDisplay.needsRedraw = true;
             }
 
             // Read the old update counter before the EFIS object is replaced, so the comparison
@@ -139,7 +138,7 @@ namespace Gauges
                 // Redraw only when the EFIS update counter has changed since the last frame.
                 if (this.Efis.@update != previousUpdate)
                 {
-                    NavDisplay.IsDirty = true;
+                    NavDisplay.needsRedraw = true;
                 }
 
                 minimumsInterpolators[0].feed(this.Efis.minimumsBaro);
@@ -173,7 +172,7 @@ namespace Gauges
             return -360.0 + heading;
         }
 
-        internal override void UpdateOutputs()
+        internal override void PullInterpolatedValues()
         {
             // Reported as not on ground until a data frame has arrived.
             OnGround = remoteData != null && remoteData.getBool("groundState");
@@ -275,7 +274,7 @@ namespace Gauges
                 tcasTest = remoteData.tcasData != null && remoteData.tcasData.test;
                 // Blinking follows the vertical mode slot, navModes[1]: glideslope, flare or glide
                 // path.
-                NavDisplay.IsBlinkEnabled = navModes[1] == NavModeEnum.GlideSlope || navModes[1] == NavModeEnum.Flare || navModes[1] == NavModeEnum.GlidePath;
+                NavDisplay.IsBlinkEnabled = navModes[1] == NavModeEnum.GLIDESLOPE || navModes[1] == NavModeEnum.FLARE || navModes[1] == NavModeEnum.GLIDEPATH;
                 NavDisplay.SetDisplayState(nav1Status[0], nav2Status[0], ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1][6].doubleValue, ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1][7].doubleValue, ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2][6].doubleValue, ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2][7].doubleValue, (int) Math.Round(ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1][2].doubleValue), (int) Math.Round(ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2][2].doubleValue), nav1Status[2], nav2Status[2], dualNav);
                 NavDisplay.Altitude = altitude;
                 NavDisplay.IsCaptainSide = (irsFlags & 1) != 0;
@@ -283,7 +282,7 @@ namespace Gauges
                 NavDisplay.IsHeadingValid = (irsFlags & 4) != 0;
                 NavDisplay.MapOffset = remoteData.getDoubleOrZero("radar bearing");
                 // A value is shown only while navModes[2] is vertical speed; otherwise NaN.
-                NavDisplay.CrossTrackError = navModes[2] == NavModeEnum.VerticalSpeed ? mcp[3] : Double.NaN;
+                NavDisplay.CrossTrackError = navModes[2] == NavModeEnum.VERTICAL_SPEED ? mcp[3] : Double.NaN;
                 navWords = IsCaptain ? ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1] : ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2];
                 NavDisplay.WaypointLatitudes = new double[] {ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1][0].doubleValue, ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2][0].doubleValue};
                 // Must follow the assignment above, since it picks this side's entry from that
@@ -495,7 +494,7 @@ namespace Gauges
             NavDisplay.Height = (int) (scaleY * 100.0f);
         }
 
-        internal override DisplayContainer.PanelFlags GetDisplayKind()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Displayed;
         }

@@ -176,7 +176,7 @@ namespace Gauges
             hydraulicPressureGauges[0].Height = hydraulicPressureGauges[1].Height = (int)(270 * s);
         }
 
-        internal override void FeedRemoteData(ObdeTro.RemoteData re, ObdeTro.EFIS[] efis, ObdeTro.RouteData rd, BeldaLor.TCASData tcasData)
+        internal override void ApplyRemoteData(ObdeTro.RemoteData re, ObdeTro.EFIS[] efis, ObdeTro.RouteData rd, BeldaLor.TCASData tcasData)
         {
             // This loop runs before the null check, so every interpolator gets a feed call on
             // every update, even when no data arrived and the argument is null.
@@ -204,7 +204,7 @@ namespace Gauges
             hydraulicQuantityTexts[1].DisplayText = Math.Round(hydraulicQuantity[1]).ToString();
         }
 
-        internal override void UpdateIndicators()
+        internal override void PullInterpolatedValues()
         {
             n1Gauges[0].Value = n1Interpolators[0].value;
             n1Gauges[1].Value = n1Interpolators[1].value;
@@ -237,7 +237,7 @@ namespace Gauges
             hydraulicPressureGauges[1].Value = hydraulicInterpolators[1].value;
         }
 
-        internal override DisplayContainer.PanelFlags GetDisplayKind()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Highlighted;
         }
@@ -286,7 +286,7 @@ namespace Gauges
                     return;
 
                 this.value = Math.Round(value, 3);
-                Dirty = true;
+                needsRedraw = true;
             }
 
             get
@@ -348,7 +348,7 @@ namespace Gauges
                     return;
 
                 text = value;
-                Dirty = true;
+                needsRedraw = true;
             }
 
             get

@@ -7,7 +7,6 @@ using System.Drawing;
 using BeldaLor;
 
 using ObdeTro;
-using ObdeTro.Cockpit;
 
 namespace Gauges
 {
@@ -15,7 +14,7 @@ namespace Gauges
     /// Engine and fuel panel. Simulator values are smoothed by interpolators in FeedRemoteData, and
     /// UpdateGauges copies them onto the child controls each frame.
     /// </summary>
-    sealed class EngineDisplayForm : CockpitPanelBase
+    class EngineDisplayForm : CockpitPanelBase
     {
         // data
         ObdeTro.RemoteData data;
@@ -337,7 +336,7 @@ namespace Gauges
         }
 
         // called by parent to update layout
-        internal override void RefreshDisplay()
+        internal override void RefreshLayout()
         {
             if (this.InvokeRequired)
             {
@@ -351,7 +350,7 @@ namespace Gauges
             }
 
 
-            base.RefreshDisplay();
+            base.RefreshLayout();
         }
 
         protected override void OnResize(EventArgs e)
@@ -367,10 +366,10 @@ namespace Gauges
 
             e.Graphics.Clear(Palette.tftBackground);
 
-            paintBackground(e.Graphics, getFrameStyle());
+            DrawOverlay(e.Graphics, GetOverlayState());
         }
 
-        internal override void FeedRemoteData(ObdeTro.RemoteData data, EFIS[] efis, RouteData routeData,
+        internal override void ApplyRemoteData(ObdeTro.RemoteData data, EFIS[] efis, RouteData routeData,
             TCASData tcasData)
         {
             // The raw snapshot is kept for UpdateGauges, which reads flags and arrays straight
@@ -383,7 +382,7 @@ namespace Gauges
         }
 
         // interpolate
-        internal override void UpdateGauges()
+        internal override void PullInterpolatedValues()
         {
             bool[] eec;
             var fuelUsed = false;
@@ -506,7 +505,7 @@ namespace Gauges
                     EecPanel.FuelUsedMode = fuelUsed;
                 }
 
-                OilPanel.UpdateReadings(
+                OilPanel.UpdateData(
                     data.getDoubleArray("oilpres"),
                     data.getBoolArray("start"),
                     data.getBoolArray("oilfilterbyp"),
@@ -542,7 +541,7 @@ namespace Gauges
             }
         }
 
-        internal override DisplayContainer.PanelFlags GetViewMode()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Highlighted;
         }

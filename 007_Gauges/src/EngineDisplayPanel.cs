@@ -124,7 +124,7 @@ namespace Gauges
             DoubleBuffered = true;
         }
 
-        internal override void FeedRemoteData(ObdeTro.RemoteData rd, ObdeTro.EFIS[] e, ObdeTro.RouteData rt, BeldaLor.TCASData tci)
+        internal override void ApplyRemoteData(ObdeTro.RemoteData rd, ObdeTro.EFIS[] e, ObdeTro.RouteData rt, BeldaLor.TCASData tci)
         {
             // Kept so RefreshGauges can read flags that are not smoothed; it stays null until the
             // first feed.
@@ -135,7 +135,7 @@ namespace Gauges
             }
         }
 
-        internal override void RefreshGauges()
+        internal override void PullInterpolatedValues()
         {
             Boolean[] eec;
             bool ffused = false;
@@ -236,7 +236,7 @@ namespace Gauges
 
             // A setup value of 0 keeps kilograms; any other value converts to pounds, so 1000 kg
             // shows as about 2204.6 lb.
-            double kgToLb = DisplayForm.instance.GetSetupItemValue(ObdeTro.Cockpit.CockpitSetupItemsEnum.WeightUnit) == 0 ? 1.0 : 2.20462262;
+            double kgToLb = DisplayForm.instance.GetSetupItemValue(CockpitSetupItemsEnum.WeightUnit) == 0 ? 1.0 : 2.20462262;
 
             double fuelUsed1 = ffu[0].value;
             double fuelUsed2 = ffu[1].value;
@@ -253,7 +253,7 @@ namespace Gauges
             fuelFlowGauges[1].ActualValue = eec[1] || ffused ? kgToLb * fuelTarget2 : 0;
         }
 
-        internal override DisplayContainer.PanelFlags GetDisplayMode()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Highlighted;
         }
@@ -391,7 +391,7 @@ namespace Gauges
             // Text quality is set before the background is cleared and the page is drawn.
             DisplayForm.instance.ApplyTextQuality(e.Graphics);
             e.Graphics.Clear(Palette.tftBackground);
-            triggerRotation(e.Graphics, scrollMode());
+            DrawOverlay(e.Graphics, GetOverlayState());
         }
     }
 }

@@ -45,14 +45,14 @@ namespace Gauges
 					return;
 				}
 				this.kgs = value;
-				base.Dirty = true;
+				base.needsRedraw = true;
 			}
 		}
 
 		public void SetChannelEnabled(bool[] value)
 		{
 			this.ChannelEnabled = value;
-			base.Dirty = true;
+			base.needsRedraw = true;
 		}
 
 		public EngineGaugePanel(Interpolator[] n1, Interpolator[] ff, Interpolator[] ffkgs, Interpolator[] oilPressure, Interpolator[] oilTemp, Interpolator[] oilQuantity, Interpolator[] vibration, CockpitPanelBase data)
@@ -140,7 +140,7 @@ namespace Gauges
 			DisplayForm.instance.ApplyTextQuality(graphics);
 			// A nonzero Operator setting converts kilograms to pounds (2.20462262 lb per kg). Only
 			// the FF row uses this factor.
-			double conversionFactor = (DisplayForm.instance.GetSetupItemValue(Cockpit.CockpitSetupItemsEnum.Operator) == 0) ? 1.0 : 2.20462262;
+			double conversionFactor = (DisplayForm.instance.GetSetupItemValue(CockpitSetupItemsEnum.Operator) == 0) ? 1.0 : 2.20462262;
 			graphics.Clear(Palette.tftBackground);
 			this.DrawRow(graphics, "N2", this.n1, 0, false, 1);
 			// Fuel used is shown for both engines whatever ChannelEnabled says. Fuel flow is
@@ -150,7 +150,7 @@ namespace Gauges
 			this.DrawRow(graphics, "OIL TEMP", this.oilTemp, 3, true, 0);
 			this.DrawRow(graphics, "OIL QTY", this.oilQuantity, 4, false, 0);
 			this.DrawRow(graphics, "VIB", this.vibration, 5, false, 1);
-			base.DrawPowerStatus(graphics, this.data.PowerActive());
+			base.DrawOverlay(graphics, this.data.GetOverlayState());
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace Gauges {
     /// temperature, oil quantity and vibration, with index 0 the left engine and 1 the right, plus
     /// an optional trim pointer.
     /// </summary>
-    internal sealed class EngineGaugePanel2 : CockpitPanelBase {
+    internal class EngineGaugePanel2 : CockpitPanelBase {
         
         public N1Gauge[] NeedleGauges;
 
@@ -134,7 +134,7 @@ namespace Gauges {
             interpolators.Add(trimInterpolator);
 
         }
-        internal override void RequestLayout() {
+        internal override void RefreshLayout() {
             if (InvokeRequired) {
                 // Windows Forms controls may only be moved or resized on the UI thread, so a call
                 // from another thread is marshalled there and waits until it finishes.
@@ -142,9 +142,9 @@ namespace Gauges {
             } else {
                 LayoutControls();
             }
-            base.RequestLayout();
+            base.RefreshLayout();
         }
-        internal override void UpdateData(ObdeTro.RemoteData remoteData,
+        internal override void ApplyRemoteData(ObdeTro.RemoteData remoteData,
             EFIS[] efis,
             RouteData routeData,
             TCASData tcasData) {
@@ -154,7 +154,7 @@ namespace Gauges {
             }
         }
 
-        internal override void UpdateGauges() {
+        internal override void PullInterpolatedValues() {
 
             // With no data yet, onGround stays true, so both oil pressure bars show as failed
             // until the first update arrives.
@@ -180,7 +180,7 @@ namespace Gauges {
             // Scales only the fuel readouts: 1 when the setup item is 0, otherwise 2.20462262, the
             // pounds-per-kilogram ratio, so 2.50 becomes about 5.51.
             var weightFactor = DisplayForm.instance
-                .GetSetupItemValue(Cockpit.CockpitSetupItemsEnum.METRIC_UNITS) == 0
+                .GetSetupItemValue(CockpitSetupItemsEnum.METRIC_UNITS) == 0
                 ? 1
                 : 2.20462262;
 
@@ -228,14 +228,14 @@ namespace Gauges {
         }
 
 
-        internal override DisplayContainer.PanelFlags GetPanelMode() {
+        internal override DisplayContainer.PanelFlags GetPanelKind() {
             return DisplayContainer.PanelFlags.Highlighted;
         }
 
         protected override void OnPaint(PaintEventArgs e) {
             DisplayForm.instance.ApplyTextQuality(e.Graphics);
             e.Graphics.Clear(Palette.tftBackground);
-            PaintBorder(e.Graphics, GetBorderBounds());
+            DrawOverlay(e.Graphics, GetOverlayState());
         }
         private void LayoutControls() {
             float panelHeight = Height;
@@ -325,7 +325,7 @@ namespace Gauges {
             // Visibility is read from setup only when layout runs, so a setting change shows up
             // after the next resize or RequestLayout.
             TrimIndicator.Visible = DisplayForm.instance
-                .GetSetupItemValue(Cockpit.CockpitSetupItemsEnum.XPSIGNALS) == 1;
+                .GetSetupItemValue(CockpitSetupItemsEnum.XPSIGNALS) == 1;
 
 
             // Passing true repaints the child controls as well as the panel.

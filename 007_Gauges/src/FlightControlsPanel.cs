@@ -155,10 +155,10 @@ namespace Gauges
       Graphics graphics = e.Graphics;
       Color tftBackground = Palette.tftBackground;
       graphics.Clear(tftBackground);
-      this.DrawFrame(e.Graphics, (CockpitPanelBase) this, this.GetFrameState());
+      this.DrawOverlay(e.Graphics, this.GetOverlayState());
     }
 
-    internal override void RefreshValues()
+    internal override void PullInterpolatedValues()
     {
       this.leftAileron.LowerLimit = new double?(this.controlInterpolators[0].value);
       this.rightAileron.UpperLimit = new double?(this.controlInterpolators[1].value);
@@ -187,8 +187,8 @@ namespace Gauges
           this.brakeTempGauge.BrakeTemps = doubleArray;
       }
       // Only a setup value of exactly 1 shows a section. Any other value hides it.
-      bool showControls = DisplayForm.instance.GetSetupItemValue(ObdeTro.Cockpit.CockpitSetupItemsEnum.FLIGHT_CONTROLS_INDICATION) == 1;
-      bool showBrakeTemp = DisplayForm.instance.GetSetupItemValue(ObdeTro.Cockpit.CockpitSetupItemsEnum.BRAKE_TEMP) == 1;
+      bool showControls = DisplayForm.instance.GetSetupItemValue(CockpitSetupItemsEnum.FLIGHT_CONTROLS_INDICATION) == 1;
+      bool showBrakeTemp = DisplayForm.instance.GetSetupItemValue(CockpitSetupItemsEnum.BrakeTemp) == 1;
       // Visibility is touched only on a change, so repeated refreshes don't queue UI calls. The
       // field is set before BeginInvoke so the deferred call reads the new state.
       if (this.brakeTempVisible != showBrakeTemp)
@@ -219,7 +219,7 @@ namespace Gauges
       }
     }
 
-    internal override DisplayContainer.PanelFlags GetPanelMode()
+    internal override DisplayContainer.PanelFlags GetPanelKind()
     {
       return DisplayContainer.PanelFlags.Highlighted;
     }

@@ -110,7 +110,7 @@ namespace Gauges
                     return;
 
                 _flaps = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -125,7 +125,7 @@ namespace Gauges
                     return;
 
                 _commanded = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -139,7 +139,7 @@ namespace Gauges
                     return;
 
                 _blinkBelow = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -153,7 +153,7 @@ namespace Gauges
                     return;
 
                 _reverseTarget = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -172,7 +172,7 @@ namespace Gauges
                 }
 
                 _secondaryTarget = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -186,7 +186,7 @@ namespace Gauges
                     return;
 
                 _flexPercent = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -200,7 +200,7 @@ namespace Gauges
                     return;
 
                 _caption = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -214,7 +214,7 @@ namespace Gauges
                     return;
 
                 _reverse = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -228,7 +228,7 @@ namespace Gauges
                     return;
 
                 _reverseArmed = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -242,7 +242,7 @@ namespace Gauges
                     return;
 
                 _crossBleed = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -256,7 +256,7 @@ namespace Gauges
                     return;
 
                 _engineFailed = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -270,7 +270,7 @@ namespace Gauges
                     return;
 
                 _reverseLine = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -552,7 +552,7 @@ namespace Gauges
             }
 
             // This is drawn last so it sits over the whole dial.
-            digitalConnectionImage(g, panel.GetConnectionImage());
+            DrawOverlay(g, panel.GetOverlayState());
         }
 
 
@@ -596,7 +596,7 @@ namespace Gauges
                     return;
 
                 _tat = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -615,7 +615,7 @@ namespace Gauges
                     return;
 
                 _taxt = value;
-                isDirty = true;
+                needsRedraw = true;
 
             }
         }
@@ -678,7 +678,7 @@ namespace Gauges
             g.DrawString(_taxt, captionFont, warn ? Palette.orangeBrush : Palette.greenBrush, labelRect, s);
 
 
-            digitalConnectionImage(g, panel.GetConnectionImage());
+            DrawOverlay(g, panel.GetOverlayState());
 
         }
     }

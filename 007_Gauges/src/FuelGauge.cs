@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ObdeTro;
-using ObdeTro.Cockpit;
 using BeldaLor;
 
 namespace Gauges
@@ -40,7 +39,7 @@ namespace Gauges
                 // An equal value leaves needRedraw unset, so only a real change repaints.
                 if (value == _readingKG) return;
                 _readingKG = value;
-                needRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -88,7 +87,7 @@ namespace Gauges
             drawGauge(g, 20, 20, Weight.fromKg(_readingKG), Weight.fromKg(_tankNumber == 1 ? 13000 : 3915), _tankNumber == 1 ? "CTR" : _tankNumber == 0 ? "1" : "2", kg);
         }
 
-        internal override void UpdateFromRemoteData(ObdeTro.RemoteData powerData, EFIS[] e, RouteData route, TCASData tcasData)
+        internal override void ApplyRemoteData(ObdeTro.RemoteData powerData, EFIS[] e, RouteData route, TCASData tcasData)
         {
             if (powerData != null)
             {
@@ -98,7 +97,7 @@ namespace Gauges
             }
         }
 
-        internal override void ResetDisplay()
+        internal override void PullInterpolatedValues()
         {
         }
 

@@ -55,7 +55,7 @@ namespace Gauges {
 
                 configFault = value;
 
-                c1145d7e427b6036d54d1de98ba7b916f = true;
+                needsRedraw = true;
             }
         }
 
@@ -66,7 +66,7 @@ namespace Gauges {
 
                 centerTankLocked = value;
 
-                c1145d7e427b6036d54d1de98ba7b916f = true;
+                needsRedraw = true;
             }
         }
 
@@ -90,7 +90,7 @@ namespace Gauges {
                     imbalanceLatched = false;
                 }
 
-                c1145d7e427b6036d54d1de98ba7b916f = true;
+                needsRedraw = true;
             }
         }
 
@@ -166,7 +166,7 @@ namespace Gauges {
         }
 
         void DrawDialLayout(System.Drawing.Graphics g) {
-            bool useKg = DisplayForm.instance.GetSetupItemValue(ObdeTro.Cockpit.CockpitSetupItemsEnum.Fuel_increaseCapacity) == 0;
+            bool useKg = DisplayForm.instance.GetSetupItemValue(ObdeTro.CockpitSetupItemsEnum.Fuel_increaseCapacity) == 0;
             float leftX = 25, rightX = 100f / 1.4f, centerX = (leftX + rightX) / 2f;
             float leftY = 80, rightY = 80;
             float centerY = 45;
@@ -209,7 +209,7 @@ namespace Gauges {
         }
 
         void DrawDigitalLayout(System.Drawing.Graphics g) {
-            bool useKg = DisplayForm.instance.GetSetupItemValue(ObdeTro.Cockpit.CockpitSetupItemsEnum.Fuel_increaseCapacity) == 0;
+            bool useKg = DisplayForm.instance.GetSetupItemValue(ObdeTro.CockpitSetupItemsEnum.Fuel_increaseCapacity) == 0;
 
             string title = "FUEL QTY-" + (useKg ? "KGS" : "LBS") + " x 1000";
 
@@ -298,14 +298,14 @@ namespace Gauges {
 
             g.Clear(Palette.tftBackground);
 
-            if(!wideLayout && DisplayForm.instance.GetSetupItemValue(ObdeTro.Cockpit.CockpitSetupItemsEnum.FUEL_Qty_DisplaySelect) == 0) {
+            if(!wideLayout && DisplayForm.instance.GetSetupItemValue(ObdeTro.CockpitSetupItemsEnum.FUEL_Qty_DisplaySelect) == 0) {
                 DrawDigitalLayout(g);
             }
             else {
                 DrawDialLayout(g);
             }
 
-            c7986eb8cddf478f1e6ea422a00a117da(g, panel.cffda41f98cdbcc47a81361a48fbab6a2());
+            DrawOverlay(g, panel.GetOverlayState());
         }
 
     }

@@ -3,11 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using ObdeTro;
 using BeldaLor;
-using ObdeTro.Cockpit;
 
 namespace Gauges
 {
-    sealed class FuelPanel : IUpdatable
+    sealed class FuelPanel : CockpitPanelBase
     {
         /// <summary>
         /// All three are cut from one sheet: the 1097 px square panel face, plus two overlays taken
@@ -38,9 +37,9 @@ namespace Gauges
 
             // These are the ids OnPaint reads for the speedbrake and stab trim captions; keep both
             // lists in step.
-            addDiscrete(GlobalEntityId.fromId(406));
-            addDiscrete(GlobalEntityId.fromId(7));
-            addDiscrete(GlobalEntityId.fromId(405));
+            AddInputEntity(GlobalEntityId.fromId(406));
+            AddInputEntity(GlobalEntityId.fromId(7));
+            AddInputEntity(GlobalEntityId.fromId(405));
         }
 
         public int LeftFuel
@@ -50,7 +49,7 @@ namespace Gauges
             {
                 if (value == _leftKG) return;
                 _leftKG = value;
-                needRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -61,7 +60,7 @@ namespace Gauges
             {
                 if (value == _rightKG) return;
                 _rightKG = value;
-                needRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -72,7 +71,7 @@ namespace Gauges
             {
                 if (value == _centerKG) return;
                 _centerKG = value;
-                needRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -136,21 +135,21 @@ namespace Gauges
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Center;
             // A nonzero discrete lights the caption; zero leaves it gray.
-            g.DrawString("SPEEDBRAKE ARMED", _font5, DisplayForm.instance.client.getDiscrete(GlobalEntityId.fromId(7)) != 0 ? Brushes.Green : Brushes.Gray, rr, stringFormat);
+            g.DrawString("SPEEDBRAKE ARMED", _font5, DisplayForm.instance.client.GetPanelState(GlobalEntityId.fromId(7)) != 0 ? Brushes.Green : Brushes.Gray, rr, stringFormat);
 
             rr.Y = 110;
-            g.DrawString("SPEEDBRAKE DO NOT ARM", _font5, DisplayForm.instance.client.getDiscrete(GlobalEntityId.fromId(405)) != 0 ? Brushes.Yellow : Brushes.Gray, rr, stringFormat);
+            g.DrawString("SPEEDBRAKE DO NOT ARM", _font5, DisplayForm.instance.client.GetPanelState(GlobalEntityId.fromId(405)) != 0 ? Brushes.Yellow : Brushes.Gray, rr, stringFormat);
 
             rr = new Rectangle(820, 41, 137, 154);
-            g.DrawString("STAB OUT OF TRIM", _font5, DisplayForm.instance.client.getDiscrete(GlobalEntityId.fromId(406)) != 0 ? Brushes.Yellow : Brushes.Gray, rr, stringFormat);
+            g.DrawString("STAB OUT OF TRIM", _font5, DisplayForm.instance.client.GetPanelState(GlobalEntityId.fromId(406)) != 0 ? Brushes.Yellow : Brushes.Gray, rr, stringFormat);
         }
 
-        internal override void ResetDisplay()
+        internal override void PullInterpolatedValues()
         {
             
         }
 
-        internal override void UpdateFromRemoteData(ObdeTro.RemoteData powerData, EFIS[] e, RouteData route, TCASData tcasData)
+        internal override void ApplyRemoteData(ObdeTro.RemoteData powerData, EFIS[] e, RouteData route, TCASData tcasData)
         {
             if (powerData != null)
             {

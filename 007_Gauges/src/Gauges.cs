@@ -43,7 +43,7 @@ namespace Gauges {
                 }
 
                 this.values = value;
-                this.needsRepaint = true;
+                this.needsRedraw = true;
             }
         }
         internal virtual void DrawOverlay(Graphics g) { }
@@ -121,7 +121,7 @@ namespace Gauges {
             this.DrawDial(g, this.NeedleValues[1]);
 
             // The transform still carries the offset of the second dial here.
-            this.DrawStatus(g, this.source.GetStatus());
+            this.DrawOverlay(g, this.source.GetOverlayState());
         }
     }
 
@@ -200,7 +200,7 @@ namespace Gauges {
                 }
 
                 this.values = value;
-                this.needsRepaint = true;
+                this.needsRedraw = true;
             }
         }
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e) {
@@ -222,7 +222,7 @@ namespace Gauges {
             g.DrawString(Math.Round(this.Readings[0]).ToString(), this.valueFont, Brushes.White, leftBox, this.centerFormat);
             g.DrawString(Math.Round(this.Readings[1]).ToString(), this.valueFont, Brushes.White, rightBox, this.centerFormat);
 
-            this.DrawStatus(g, this.source.GetStatus());
+            this.DrawOverlay(g, this.source.GetOverlayState());
         }
     }
 }

@@ -87,7 +87,7 @@ namespace Gauges {
             // Goes through the property so the rounding check decides whether a repaint is needed.
             NeedleValue = valueInterpolator.value;
         }
-        internal override DisplayContainer.PanelFlags GetDrawState()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Continuous;
         }
@@ -171,7 +171,7 @@ namespace Gauges {
             FirstValue = firstInterpolator.value;
             SecondValue = secondInterpolator.value;
         }
-        internal override DisplayContainer.PanelFlags GetDrawState()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Continuous;
         }
@@ -265,7 +265,7 @@ namespace Gauges {
             PrimaryValue = primaryInterpolator.value;
             SecondaryValue = secondaryInterpolator.value;
         }
-        internal override DisplayContainer.PanelFlags GetDrawState()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Continuous;
         }
@@ -329,7 +329,7 @@ namespace Gauges {
         {
             Value = valueInterpolator.value;
         }
-        internal override DisplayContainer.PanelFlags GetDrawState()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Continuous;
         }

@@ -60,7 +60,7 @@ namespace Gauges {
       set {
         if (SourceStatus == value) return;
         sourceStatus = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -69,7 +69,7 @@ namespace Gauges {
       set {
         if (Math.Round(heading, 2) == Math.Round(value, 2)) return;
         heading = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -78,7 +78,7 @@ namespace Gauges {
       set {
         // This setter has no equality check and always requests a repaint.
         bugVisible = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -87,7 +87,7 @@ namespace Gauges {
       set {
         if (Math.Round(bugHeading, 2) == Math.Round(value, 2)) return;
         bugHeading = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -96,7 +96,7 @@ namespace Gauges {
       set {
         if (displayedHeading == value) return;
         displayedHeading = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -105,7 +105,7 @@ namespace Gauges {
       set {
         if (Math.Round(track, 2) == Math.Round(value, 2)) return;
         track = value;
-        requestRefresh = true;
+        needsRedraw = true;
       }
     }
 
@@ -193,7 +193,7 @@ namespace Gauges {
       }
       }
       
-      DrawOverlay(g, source.GetDisplayState());
+      DrawOverlay(g, source.GetOverlayState());
     }
   }
 }

@@ -9,7 +9,7 @@ namespace Gauges {
 	/// Drives the navigation indicator: smoothed heading, two bearing needles, their radio sources
 	/// and DME distances.
 	/// </summary>
-	class HeadingPanel : IUpdatable
+	class HeadingPanel : CockpitPanelBase
 	{
 		EFIS efis;
 		Boolean isCaptain;
@@ -108,7 +108,7 @@ namespace Gauges {
 			}
 		}	
 		
-		internal override void PushHeadingToView()
+		internal override void PullInterpolatedValues()
 		{
 			if(efis != null)
 			{

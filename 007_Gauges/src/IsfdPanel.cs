@@ -139,7 +139,7 @@ namespace Gauges
                 HitTargets.Add(new IndicatorLamp(GlobalEntityId.fromId(885), new Rectangle(23, 4, 23, 7)));
                 HitTargets.Add(new IndicatorLamp(GlobalEntityId.fromId(883), new Rectangle(54, 4, 23, 7)));
                 HitTargets.Add(new IndicatorLamp(GlobalEntityId.fromId(884), new Rectangle(25, 89, 23, 7)));
-                AddSwitch(new StepSwitch((GlobalEntityEnum)886, 465, 471,
+                AddElement(new StepSwitch((GlobalEntityEnum)886, 465, 471,
                     80, bezelImage.Size), bezelImage.Size);
             }
 
@@ -169,7 +169,7 @@ namespace Gauges
                     return;
                 }
                 initSeconds = value;
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -186,7 +186,7 @@ namespace Gauges
                     return;
                 }
                 brightness = value;
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -203,7 +203,7 @@ namespace Gauges
                     return;
                 }
                 attSeconds = value;
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -222,7 +222,7 @@ namespace Gauges
                     return;
                 }
                 pitch = NormalizeAngle(value);
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -239,7 +239,7 @@ namespace Gauges
                     return;
                 }
                 roll = NormalizeAngle(value);
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -260,7 +260,7 @@ namespace Gauges
                     return;
                 }
                 airspeed = Math.Max(value, 30);
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -277,7 +277,7 @@ namespace Gauges
                     return;
                 }
                 altitude = value;
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -296,7 +296,7 @@ namespace Gauges
                     return;
                 }
                 heading = value;
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -313,7 +313,7 @@ namespace Gauges
                     return;
                 }
                 altimeterBaro = value;
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -331,7 +331,7 @@ namespace Gauges
                     return;
                 }
                 displayBaro = value;
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -355,7 +355,7 @@ namespace Gauges
                     return;
                 }
                 courseLeft = value;
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -377,7 +377,7 @@ namespace Gauges
                     return;
                 }
                 courseRight = value;
-                NeedsRedraw = true;
+                needsRedraw = true;
             }
         }
 
@@ -393,7 +393,7 @@ namespace Gauges
                 {
                     return;
                 }
-                NeedsRedraw = true;
+                needsRedraw = true;
                 inHg = value;
             }
         }
@@ -410,7 +410,7 @@ namespace Gauges
                 {
                     return;
                 }
-                NeedsRedraw = true;
+                needsRedraw = true;
                 approachMode = value;
             }
         }
@@ -427,7 +427,7 @@ namespace Gauges
                 {
                     return;
                 }
-                NeedsRedraw = true;
+                needsRedraw = true;
                 bcrsMode = value;
             }
         }
@@ -444,12 +444,12 @@ namespace Gauges
                 {
                     return;
                 }
-                NeedsRedraw = true;
+                needsRedraw = true;
                 stdMode = value;
             }
         }
 
-        internal override void UpdateData(
+        internal override void ApplyRemoteData(
             ObdeTro.RemoteData remoteData,
             EFIS[] efisData,
             RouteData routeData,
@@ -490,7 +490,7 @@ namespace Gauges
                 this.efis = efisData[0];
             }
         }
-        internal override void UpdateFromInterpolators()
+        internal override void PullInterpolatedValues()
         {
             Pitch = attitudeInterpolators[0].value;
             Roll = attitudeInterpolators[1].value;

@@ -52,7 +52,7 @@ namespace Gauges
 				return;
 			fuelUsed = value;
 			// Only flags a redraw, and only when the value actually changes.
-			redrawPending = true;
+			needsRedraw = true;
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
@@ -112,7 +112,7 @@ namespace Gauges
 				}
 			}
 
-			PaintOverlay(graphics, panel.GetOverlayState());
+			DrawOverlay(graphics, panel.GetOverlayState());
 		}
 	}
 }

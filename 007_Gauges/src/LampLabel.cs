@@ -66,7 +66,7 @@ namespace Gauges
 
       internal override void Paint(Graphics g)
       {
-         bool on = DisplayForm.instance.client.GetEntityValue(entity) != 0;
+         bool on = DisplayForm.instance.client.GetPanelState(entity) != 0;
          if (DisplayForm.DebugOverlayEnabled)
             BeldaLor.Log.log("PanelInterface", "Redraw " + label + " state = " + on.ToString(), false);
 
@@ -127,25 +127,25 @@ namespace Gauges
          // A non-zero alternate id sends clicks as 1/0 to altEntity, while Paint still reads
          // entity. The shorter constructors pass default(GlobalEntityEnum), which leads to
          // SetSwitch on entity.
-         if(altEntity.getId() != 0)
+         if(altEntity.GetId() != 0)
          {
-            DisplayForm.instance.client.SetEntityValue(altEntity, 1, false);
+            DisplayForm.instance.client.UpdatePanelState(altEntity, 1, false);
          }
          else
          {
-            DisplayForm.instance.client.SetSwitch(entity, true);
+            DisplayForm.instance.client.SetLightTest(entity, true);
          }
       }
 
       public void PressOff()
       {
-         if (altEntity.getId() != 0)
+         if (altEntity.GetId() != 0)
          {
-            DisplayForm.instance.client.SetEntityValue(altEntity, 0, false);
+            DisplayForm.instance.client.UpdatePanelState(altEntity, 0, false);
          }
          else
          {
-            DisplayForm.instance.client.SetSwitch(entity, false);
+            DisplayForm.instance.client.SetLightTest(entity, false);
          }
       }
 
@@ -160,7 +160,7 @@ namespace Gauges
          return new RectangleF(point.X * xtrans, point.Y * ytrans, xtrans * modeOnKnobMap.Width * scale, ytrans * modeOnKnobMap.Height * scale );
       }
 
-      public void HandleUpdate(CockpitPanelBase.PointerArgs args)
+      public void HandleInput(CockpitPanelBase.PointerArgs args)
       {
       }
    }

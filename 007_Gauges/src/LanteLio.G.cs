@@ -36,9 +36,9 @@ namespace Gauges
             g.DrawImage(overlayImage, centerX - 53, centerY - 55);
         }
 
-        public override void ApplyRotation(CockpitPanelBase.PointerArgs args)
+        public override void HandleInput(CockpitPanelBase.PointerArgs args)
         {
-            base.ApplyRotation(args);
+            base.HandleInput(args);
         }
     }
 }

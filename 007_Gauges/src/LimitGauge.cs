@@ -191,7 +191,7 @@ namespace Gauges
 
             g.DrawString(text, textFont, Brushes.Cyan, textRect, textFormat);
 
-            paintDebugRectangle(g, cockpitDataObject.IsDebugMode());
+            DrawOverlay(g, cockpitDataObject.GetOverlayState());
         }
     }
 }

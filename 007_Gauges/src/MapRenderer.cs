@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Linq;
 using ObdeTro;
-using ObdeTro.EFIS;
+using static ObdeTro.EFIS;
 using BeldaLor;
 
 namespace Gauges {
@@ -88,32 +88,32 @@ namespace Gauges {
 
             p = new GraphicsPath();
             p.AddEllipse(new RectangleF(-1.5F, -1.5F, 3, 3));
-            mapItemSymbols[MapItem.MapItemType.airport] = p;
+            mapItemSymbols[MapItem.MapItemType.Airport] = p;
 
             p = new GraphicsPath();
             p.AddLines(new PointF[] { new PointF(-1.5F, 0.0F), new PointF(0.0F - 0.7F, 0.0F - 1.5F), new PointF(0.7F, 0.0F - 1.5F), new PointF(1.5F, 0.0F), new PointF(0.7F, 1.5F), new PointF(0.0F - 0.7F, 1.5F), new PointF(-1.5F, 0.0F) });
-            mapItemSymbols[MapItem.MapItemType.vhf] = p;
+            mapItemSymbols[MapItem.MapItemType.VOR] = p;
 
             p = new GraphicsPath();
             p.AddLines(new PointF[] { new PointF(-1.5F, 0.0F), new PointF(0.0F - 2.6F, 0.0F - 0.7F), new PointF(0.0F - 1.8F, 0.0F - 2.2F), new PointF(0.0F - 0.7F, 0.0F - 1.5F), new PointF(-1.5F, 0.0F), new PointF(0.0F - 0.7F, 0.0F - 1.5F), new PointF(0.7F, 0.0F - 1.5F), new PointF(1.8F, 0.0F - 2.2F), new PointF(2.6F, 0.0F - 0.7F), new PointF(1.5F, 0.0F), new PointF(0.7F, 0.0F - 1.5F), new PointF(1.5F, 0.0F), new PointF(0.7F, 1.5F), new PointF(0.7F, 2.7F), new PointF(0.0F - 0.7F, 2.7F), new PointF(0.0F - 0.7F, 1.5F), new PointF(0.7F, 1.5F), new PointF(0.0F - 0.7F, 1.5F), new PointF(-1.5F, 0.0F) });
-            mapItemSymbols[MapItem.MapItemType.vortactive] = p;
+            mapItemSymbols[MapItem.MapItemType.VORDME] = p;
 
             p = new GraphicsPath();
             p.AddLines(new PointF[] { new PointF(-1.5F, 0.0F), new PointF(0.0F - 2.6F, 0.0F - 0.7F), new PointF(0.0F - 1.8F, 0.0F - 2.2F), new PointF(0.0F - 0.7F, 0.0F - 1.5F), new PointF(0.7F, 0.0F - 1.5F), new PointF(1.8F, 0.0F - 2.2F), new PointF(2.6F, 0.0F - 0.7F), new PointF(1.5F, 0.0F), new PointF(0.7F, 1.5F), new PointF(0.7F, 2.7F), new PointF(0.0F - 0.7F, 2.7F), new PointF(0.0F - 0.7F, 1.5F), new PointF(-1.5F, 0.0F) });
             // Both types share one path instance.
-            mapItemSymbols[MapItem.MapItemType.vordme] = mapItemSymbols[MapItem.MapItemType.vortdme] = p;
+            mapItemSymbols[MapItem.MapItemType.DME] = mapItemSymbols[MapItem.MapItemType.DME] = p;
 
             p = new GraphicsPath();
             p.AddLines(new PointF[] { new PointF(-1.5F, 2), new PointF(1.5F, 2), new PointF(0.0F, -2), new PointF(-1.5F, 2) });
-            mapItemSymbols[MapItem.MapItemType.ndb] = p;
+            mapItemSymbols[MapItem.MapItemType.NDB] = p;
 
             p = new GraphicsPath();
             p.AddLines(new PointF[] { new PointF(-1.5F, 2), new PointF(1.5F, 2), new PointF(0.0F, -2), new PointF(-1.5F, 2) });
-            mapItemSymbols[MapItem.MapItemType.ils] = p;
+            mapItemSymbols[MapItem.MapItemType.ILSDME] = p;
 
             p = new GraphicsPath();
             p.AddLines(new PointF[] { new PointF(0.6F, -0.6F), new PointF(2.7F, 0), new PointF(0.6F, 0.4F), new PointF(0, 2.7F), new PointF(-0.6F, 0.6F), new PointF(-2.7F, 0), new PointF(-0.6F, -0.6F), new PointF(0, -2.7F), new PointF(0.6F, -0.6F) });
-            mapItemSymbols[MapItem.MapItemType.holding] = p;
+            mapItemSymbols[MapItem.MapItemType.WPT] = p;
 
             aircraftSymbol = new GraphicsPath();
             aircraftSymbol.AddLines(new PointF[] { new PointF(0, -6), new PointF(1, -5), new PointF(1, -2.5F), new PointF(5, 1), new PointF(5, 2), new PointF(1, 0), new PointF(1, 3), new PointF(2, 3.5F), new PointF(2, 4.5F), new PointF(0, 4), new PointF(-2, 4.5F), new PointF(-2, 3.5F), new PointF(-1, 3), new PointF(-1, 0), new PointF(-5, 2), new PointF(-5, 1), new PointF(-1, -2.5F), new PointF(-1, -5), new PointF(0, -6) });
@@ -371,7 +371,7 @@ namespace Gauges {
                 // Path selection only moves forward: history, then active at the first
                 // non-history, non-position item, then missed approach. Once on the missed path,
                 // later items never return to the active path.
-                if (currentPath == historyPath && !item.history && item.itemType != RouteItem.ItemTypeEnum.Position) {
+                if (currentPath == historyPath && !item.history && item.itemType != RouteItem.ItemTypeEnum.InitialPoint) {
                     currentPath = activePath;
                 }
                 if (currentPath == activePath && item.isMissedApproach) {
@@ -383,14 +383,14 @@ namespace Gauges {
                     skipNext = false;
                 } else {
                     switch (item.itemType) {
-                        case RouteItem.ItemTypeEnum.Discontinuity:
+                        case RouteItem.ItemTypeEnum.PathBreak:
                             // A discontinuity opens a new figure and skips the following item, so
                             // no segment bridges the gap. The skipped item still updates the
                             // previous position, so the next leg starts from it.
                             currentPath.StartFigure();
                             skipNext = true;
                             break;
-                        case RouteItem.ItemTypeEnum.Line:
+                        case RouteItem.ItemTypeEnum.StraightPathTo:
                             // After an arc the line must start where the arc actually ended, which
                             // can differ from the arc item's projected position. If the path has
                             // no point to read, the previous position is kept.
@@ -416,7 +416,7 @@ namespace Gauges {
                                 }
                             }
                             break;
-                        case RouteItem.ItemTypeEnum.Arc:
+                        case RouteItem.ItemTypeEnum.TurnTo:
                             string direction = item.turnDirection != null ? item.turnDirection : util.headingDelta(item.headingOut, item.headingIn) < 0 ? "L" : "R";
                             // Route headings are true, so subtracting the map rotation turns them
                             // into screen headings.
@@ -464,7 +464,7 @@ namespace Gauges {
 
             float lastX = 0;
             float lastY = 0;
-            GraphicsPath waypointSymbol = mapItemSymbols[MapItem.MapItemType.holding];
+            GraphicsPath waypointSymbol = mapItemSymbols[MapItem.MapItemType.WPT];
             RectangleF rect = new RectangleF(2, 1, 20, 9);
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Near;
@@ -690,7 +690,7 @@ namespace Gauges {
             g.DrawPath(routePath, mapItemSymbols[mi.type]);
             display.DrawText(g, mi.label, textFont, Palette.greenBrush, 2f, 1f);
 
-            if (showCourseLines && mi.type != MapItem.MapItemType.vordme) {
+            if (showCourseLines && mi.type != MapItem.MapItemType.DME) {
                 //rotate for drawing the input runway
                 g.RotateTransform(headingRotationAngle);
 
@@ -762,7 +762,7 @@ namespace Gauges {
 
             // While a cached bitmap exists it is positioned at the centre it was rendered for.
             // That keeps it geo-aligned until a newer one replaces it.
-            if (DisplayForm.instance.settings.useTerrainCache && cachedLat.HasValue) {
+            if (DisplayForm.instance.settings.Terrain && cachedLat.HasValue) {
                 ToScreen(cachedLat.Value, cachedLon.Value, out x, out y);
             } else {
                 ToScreen(centerLat, centerLon, out x, out y);
@@ -773,7 +773,7 @@ namespace Gauges {
             // Centres the 200×200 terrain area on the projected point.
             g.TranslateTransform(-100, -100);
 
-            if (DisplayForm.instance.settings.useTerrainCache) {
+            if (DisplayForm.instance.settings.Terrain) {
                 // A null cached value never equals a real centre, so the first call counts as
                 // moved.
                 bool moved = cachedLat != centerLat || cachedLon != centerLon;
@@ -843,7 +843,7 @@ namespace Gauges {
             }
 
             if (CloudLayerRenderer.DisplayMode != 4) {
-                if (DisplayForm.instance.client.FindWeatherData(lat, lon, true) == null) {
+                if (DisplayForm.instance.client.GetWeather(lat, lon, true) == null) {
                     return;
                 }
             } else if (!CloudLayerRenderer.LayerEnabled[11]) {
@@ -921,14 +921,14 @@ namespace Gauges {
                 return false;
             }
             if (isLocalizerFrequency) {
-                if (mi.type == MapItem.MapItemType.vhf
-                    || mi.type == MapItem.MapItemType.vortactive
-                    || mi.type == MapItem.MapItemType.vordme) {
+                if (mi.type == MapItem.MapItemType.VOR
+                    || mi.type == MapItem.MapItemType.VORDME
+                    || mi.type == MapItem.MapItemType.DME) {
                     return true;
                 }
             }
             if (!isLocalizerFrequency) {
-                if (mi.type == MapItem.MapItemType.ils || mi.type == MapItem.MapItemType.holding) {
+                if (mi.type == MapItem.MapItemType.ILSDME || mi.type == MapItem.MapItemType.WPT) {
                     return true;
                 }
             }
@@ -953,7 +953,7 @@ namespace Gauges {
             }
 
             if (mapRegion == null) {
-                mapRegion = DisplayForm.instance.client.GetMapRegion(lat, lon);
+                mapRegion = DisplayForm.instance.client.GetMapData(lat, lon);
             }
 
             if (mapRegion == null) {
@@ -1008,7 +1008,7 @@ namespace Gauges {
                                 }
                             }
                         }
-                        if (mi.type == MapItem.MapItemType.vhf || mi.type == MapItem.MapItemType.vortactive || mi.type == MapItem.MapItemType.vordme || mi.type == MapItem.MapItemType.ndb) {
+                        if (mi.type == MapItem.MapItemType.VOR || mi.type == MapItem.MapItemType.VORDME || mi.type == MapItem.MapItemType.DME || mi.type == MapItem.MapItemType.NDB) {
                             renderMapItemSymbol(g, divertRoute, Palette.blueBrush, mi);
                         }
                     }
@@ -1039,11 +1039,11 @@ namespace Gauges {
                 // Without a matched station, an available ILS position fills the slot as an
                 // unlabeled vhf item.
                 if (selectedMapItems[0] == null && ils1Available) {
-                    selectedMapItems[0] = new MapItem(MapItem.MapItemType.vhf, "", ils1Lat, ils1Lon);
+                    selectedMapItems[0] = new MapItem(MapItem.MapItemType.VOR, "", ils1Lat, ils1Lon);
                 }
 
                 if (selectedMapItems[1] == null && ils2Available) {
-                    selectedMapItems[1] = new MapItem(MapItem.MapItemType.vhf, "", ils2Lat, ils2Lon);
+                    selectedMapItems[1] = new MapItem(MapItem.MapItemType.VOR, "", ils2Lat, ils2Lon);
                 }
 
                 if (selectedMapItems[0] != null) {

@@ -31,7 +31,7 @@ namespace Gauges
 				if (this.highlighted != value)
 				{
 					this.highlighted = value;
-					this.NeedsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}

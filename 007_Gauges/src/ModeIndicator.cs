@@ -29,7 +29,7 @@ namespace Gauges
         {
             get { return _modeInfo; }
             // Setting the same value leaves dirty untouched, so no redraw is requested.
-            set { if (_modeInfo != value) { _modeInfo = value; dirty = true; } }
+            set { if (_modeInfo != value) { _modeInfo = value; needsRedraw = true; } }
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -22,7 +22,7 @@ namespace Gauges
                 // switches between the HDG warning and the rose.
                 if (value == null && _heading == null)  return;
                 _heading = value;
-                needUpdate = true;
+                needsRedraw = true;
             }
         }
         private double? _heading;
@@ -36,7 +36,7 @@ namespace Gauges
                 // untouched.
                 if (Math.Round(_course, 2) == Math.Round(value, 2)) return;
                 _course = value;
-                needUpdate = true;
+                needsRedraw = true;
             }
         }
         private double _course;
@@ -47,7 +47,7 @@ namespace Gauges
             {
                 if (Math.Round(_bearing, 2) == Math.Round(value, 2)) return;
                 _bearing = value;
-                needUpdate = true;
+                needsRedraw = true;
             }
         }
         private double _bearing;
@@ -58,7 +58,7 @@ namespace Gauges
             {
                 if (Math.Round(_deviation, 2) == Math.Round(value, 2)) return;
                 _deviation = value;
-                needUpdate = true;
+                needsRedraw = true;
             }
         }
         private double _deviation;
@@ -194,7 +194,7 @@ namespace Gauges
 
             paintHSI(g);
 
-            DrawTCAS(g, simulator.getTCASoffmode());
+            DrawOverlay(g, simulator.GetOverlayState());
         }
         private void paintHSI(Graphics g)
         {
@@ -317,7 +317,7 @@ namespace Gauges
                 }
             }
 
-            DrawTCAS(g, simulator.getTCASoffmode());
+            DrawOverlay(g, simulator.GetOverlayState());
         }
     }
 }

@@ -49,7 +49,7 @@ namespace Gauges
 						this.highlightFlags[1] = (this.NavModes[1] != NavModeEnum.NONE);
 						this.highlightFlags[2] = (this.NavModes[2] != NavModeEnum.NONE);
 					}
-					this.NeedsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}
@@ -95,7 +95,7 @@ namespace Gauges
 					return;
 				}
 				this.navModes = value;
-				this.NeedsRepaint = true;
+				this.needsRedraw = true;
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace Gauges
 				if (this.highlightFlags[i] && DateTime.Now.Subtract(this.changeTimes[i]).TotalSeconds > 10.0)
 				{
 					this.highlightFlags[i] = false;
-					this.NeedsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}

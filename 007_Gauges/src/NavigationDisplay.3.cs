@@ -1,10 +1,10 @@
 namespace Gauges
 {
     using System;
+    using ObdeTro;
     using System.Drawing.Drawing2D;
     using System.ServiceModel;
     using System.Windows.Forms;
-    using Cockpit;
 
 
 internal sealed partial class NavigationDisplay : DisplayBase
@@ -180,7 +180,7 @@ internal sealed partial class NavigationDisplay : DisplayBase
             // The new offset is always stored. A repaint is flagged only when
             // CloudLayerRenderer.DisplayMode is 4, or when Efis is set with mapOptions[0] on, the
             // mode is not PLAN, and the map is not centred in APP mode.
-            if (CloudLayerRenderer.DisplayMode == 4 || (Efis != null && (Efis.mapOptions[0] && Efis.mode != ObdeTro.EFIS.EfisModeEnum.PLAN && ((!Efis.centerMode || Efis.mode != ObdeTro.EFIS.EfisModeEnum.APP)))))
+            if (CloudLayerRenderer.DisplayMode == 4 || (Efis != null && (Efis.mapOptions[0] && Efis.mode != ObdeTro.EFIS.EfisModeEnum.PLN && ((!Efis.centerMode || Efis.mode != ObdeTro.EFIS.EfisModeEnum.APP)))))
                 needsRedraw = true;
         }
     }
@@ -629,7 +629,7 @@ internal sealed partial class NavigationDisplay : DisplayBase
         {
             // ARC mode reads the ARC traffic setup item and every other mode reads the traffic
             // switch item. Efis must be non-null here.
-            CockpitSetupItemsEnum cockpitSetupItemsEnum = Efis.mode == ObdeTro.EFIS.EfisModeEnum.ARC ? CockpitSetupItemsEnum.nd_arc_tfc_setting_mode : CockpitSetupItemsEnum.nd_tfc_switch_mode;
+            CockpitSetupItemsEnum cockpitSetupItemsEnum = Efis.mode == ObdeTro.EFIS.EfisModeEnum.APP ? CockpitSetupItemsEnum.nd_arc_tfc_setting_mode : CockpitSetupItemsEnum.nd_tfc_switch_mode;
             // True only when the setup item reads 0.
             return DisplayForm.instance.GetSetupItemValue(cockpitSetupItemsEnum) == 0;
         }
@@ -974,13 +974,13 @@ internal sealed partial class NavigationDisplay : DisplayBase
     internal void SetDisplayState(bool firstFlag, bool secondFlag, double firstValue, double secondValue, double thirdValue, double fourthValue, int firstIndex, int secondIndex, bool thirdFlag, bool fourthFlag, bool fifthFlag)
     {
         // Passed straight to routeRenderer, which must be non-null. No repaint is flagged here.
-        routeRenderer.SetDisplayState(firstFlag, secondFlag, firstValue, secondValue, thirdValue, fourthValue, firstIndex, secondIndex, thirdFlag, fourthFlag, fifthFlag);
+        routeRenderer.ConfigureMap(firstFlag, secondFlag, firstValue, secondValue, thirdValue, fourthValue, firstIndex, secondIndex, thirdFlag, fourthFlag, fifthFlag);
     }
 
     internal void ApplyTcasData(BeldaLor.TCASData tcasData)
     {
         // Traffic data goes only to routeRenderer. This class keeps no copy and flags no repaint.
-        routeRenderer.ApplyTcasData(tcasData);
+        routeRenderer.SetTcasData(tcasData);
     }
 
     private float ComputeRangeScale()
@@ -988,7 +988,7 @@ internal sealed partial class NavigationDisplay : DisplayBase
         // Uses 43 in PLAN, 35 when centred, or courseLineLength otherwise, divided by zoom. For
         // example, PLAN at zoom 2 gives 21.5. This is float division, so a zoom of 0 gives
         // infinity instead of throwing.
-        return (Efis.mode == ObdeTro.EFIS.EfisModeEnum.PLAN ? 43f : (Efis.centerMode ? 35f : courseLineLength)) / Efis.zoom;
+        return (Efis.mode == ObdeTro.EFIS.EfisModeEnum.PLN ? 43f : (Efis.centerMode ? 35f : courseLineLength)) / Efis.zoom;
     }
 }
 }

@@ -194,7 +194,7 @@ namespace Gauges
             {
                 state = gfx.Save();
                 gfx.TranslateTransform(0, y - 7);
-                Painter.drawLabel(gfx, "HDG", 1);
+                Painter.DrawFailureFlag(gfx, "HDG", 1);
                 gfx.Restore(state);
                 state = gfx.Save();
                 return;
@@ -252,7 +252,7 @@ namespace Gauges
             {
                 // For example, 45 and 12.4 read "045°/12".
                 gfx.DrawString(string.Format("{0:000}°/{1:0}", util.roundHeading(Heading), (int)Math.Round(Range)), LabelFont, Brushes.White, r, sffm);
-                if (Efis.mode != ObdeTro.EFIS.EfisModeEnum.PLAN)
+                if (Efis.mode != ObdeTro.EFIS.EfisModeEnum.PLN)
                 {
                     var state = gfx.Save();
                     gfx.TranslateTransform(5, 15);

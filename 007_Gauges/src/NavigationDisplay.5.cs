@@ -22,7 +22,7 @@ namespace Gauges
             g.DrawString("TAS", labelFont, Brushes.White, rect, sf);
 
             string xtk = null;
-            if (this.Efis.mode == EFIS.EfisModeEnum.NAV || this.Efis.mode == EFIS.EfisModeEnum.PLAN)
+            if (this.Efis.mode == EFIS.EfisModeEnum.MAP || this.Efis.mode == EFIS.EfisModeEnum.PLN)
             {
                 rect.X += g.MeasureString("TAS", labelFont).Width;
                 if (this.Route != null)
@@ -89,7 +89,7 @@ namespace Gauges
                 g.DrawString(string.Format("{0:000}\x00B0/{1:0}", util.roundHeading(Heading), (int) Math.Round(this.Range)), LabelFont,
                      Brushes.White, rect, sf);
 
-                if (this.Efis.mode != EFIS.EfisModeEnum.PLAN)
+                if (this.Efis.mode != EFIS.EfisModeEnum.PLN)
                 {
                     // The nested Save keeps this translation and rotation from affecting anything
                     // drawn later.
@@ -149,7 +149,7 @@ namespace Gauges
                 if (failure)
                 {
                     string s = string.Format("{0} {1}", selector == EFIS.EfisSelectorEnum.ADF ? "ADF" : "VOR", no);
-                    this.Painter.DrawBlackBox(g, s, rect, 1d);
+                    this.Painter.DrawFailureFlag(g, s, rect, 1d);
 
                     return;
                 }
@@ -183,15 +183,15 @@ namespace Gauges
             if (this.isCompact) return;
             StringFormat sf1 = new StringFormat();
             sf1.Alignment = StringAlignment.Near;
-            if (this.Efis.mode != EFIS.EfisModeEnum.NAV)
+            if (this.Efis.mode != EFIS.EfisModeEnum.MAP)
             {
-                string compLET = this.Efis.mode == EFIS.EfisModeEnum.ARC ? ArcModeTitle : RoseModeTitle;
+                string compLET = this.Efis.mode == EFIS.EfisModeEnum.APP ? ArcModeTitle : RoseModeTitle;
                 g.DrawString(compLET, TitleFont, Palette.greenBrush, 67, 0);
             }
 
             string[] values = new string[] { "", "", "" };
             Brush[] brushes = new Brush[] { Brushes.White, Brushes.White, Brushes.White };
-            if (this.Efis.mode == EFIS.EfisModeEnum.NAV)
+            if (this.Efis.mode == EFIS.EfisModeEnum.MAP)
             {
                 // These placeholders stay unless the route has more than one entry.
                 values[1] = "------Z";
@@ -244,7 +244,7 @@ namespace Gauges
                 GraphicsState state = g.Save();
                 g.TranslateTransform(87, 10);
                 // On a DME failure, the black box takes the place of the distance text.
-                this.Painter.DrawBlackBox(g, "DME " + this.ZentenorWordIndex, 1d);
+                this.Painter.DrawFailureFlag(g, "DME " + this.ZentenorWordIndex, 1d);
                 g.Restore(state);
                 g.DrawString("", RouteFont, brushes[2], rect, sf1);
             }
@@ -255,7 +255,7 @@ namespace Gauges
         }
         private void DrawGlideSlope(Graphics g, float dy)
         {
-            if (this.Efis.mode == EFIS.EfisModeEnum.ARC)
+            if (this.Efis.mode == EFIS.EfisModeEnum.APP)
             {
                 int ofsCompact = this.isCompact ? 8 : 0;
                 GraphicsState state3 = g.Save();

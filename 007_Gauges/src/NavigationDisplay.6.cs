@@ -8,8 +8,8 @@ using BeldaLor;
 namespace Gauges {
     internal sealed partial class NavigationDisplay : DisplayBase {
         private void DrawVerticalDeviationScale(Graphics g, float centerY) {
-            bool isInhibited = 0 != DisplayForm.instance.GetSetupItemValue(Cockpit.CockpitSetupItemsEnum.ND_RNP_REPLACE_ADF);
-            if (Efis.mode != EFIS.EfisModeEnum.app || double.IsNaN(GlideSlopeDeviation))
+            bool isInhibited = 0 != DisplayForm.instance.GetSetupItemValue(CockpitSetupItemsEnum.ND_RNP_REPLACE_ADF);
+            if (Efis.mode != EFIS.EfisModeEnum.APP || double.IsNaN(GlideSlopeDeviation))
                 return;
             int magXOffset = isCompact? 8 : 0;
             float fpaOffset = (float)GlideSlopeDeviation;
@@ -110,7 +110,7 @@ namespace Gauges {
 
         private void DrawPerformanceText(Graphics g, float x, float y) {
             // Nothing is drawn in arc or rose mode.
-            if (Efis.mode == EFIS.EfisModeEnum.arc || Efis.mode == EFIS.EfisModeEnum.rose)
+            if (Efis.mode == EFIS.EfisModeEnum.APP || Efis.mode == EFIS.EfisModeEnum.VOR)
                 return;
             g.DrawString("FMC " + (IsLeftFmc ? "L" : "R"), labelFont, Palette.greenBrush, x, y);
             x += 26.5f;

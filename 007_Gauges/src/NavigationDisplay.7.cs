@@ -23,7 +23,7 @@ namespace Gauges
 			{
 				this.DrawSpeedReadout(gc);
 			}
-			if (Efis.mode != EfisModeEnum.PLAN)
+			if (Efis.mode != EfisModeEnum.PLN)
 			{
 				this.DrawBottomLabels(gc);
 				if (Efis.mode == EfisModeEnum.VOR)
@@ -152,7 +152,7 @@ namespace Gauges
 				for (int j = 0; j < 360; j += 30)
 				{
 					r = new RectangleF(-4f, -32f, 8f, 6f);
-					this.DrawTextInRect(gc, (j / 10).ToString(), smallFont, Brushes.White, r, numberFormat);
+					this.DrawText(gc, (j / 10).ToString(), smallFont, Brushes.White, r, numberFormat);
 					gc.RotateTransform(30f);
 				}
 				gc.RotateTransform((float)(ManualOverrideValue));
@@ -240,11 +240,11 @@ namespace Gauges
 				stringFormat.LineAlignment = StringAlignment.Center;
 				stringFormat.Alignment = StringAlignment.Far;
 				gc.TranslateTransform(50f, 52.5f);
-				this.DrawTextInRect(gc, (Efis.zoom / 2f).ToString(), LabelFont, Brushes.White, r, stringFormat);
+				this.DrawText(gc, (Efis.zoom / 2f).ToString(), LabelFont, Brushes.White, r, stringFormat);
 				// Mirrors the label below centre: Y -19 becomes 16, so the boxes span -19..-15 and
 				// 16..20.
 				r.Y = 0f - r.Y - 3f;
-				this.DrawTextInRect(gc, (Efis.zoom / 2f).ToString(), LabelFont, Brushes.White, r, stringFormat);
+				this.DrawText(gc, (Efis.zoom / 2f).ToString(), LabelFont, Brushes.White, r, stringFormat);
 				gc.RotateTransform(distanceToPassAfterArmingSpeed);
 				this.DrawTurnRadiusArcs(gc);
 				gc.Restore(state);

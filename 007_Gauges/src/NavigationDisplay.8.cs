@@ -163,7 +163,7 @@ namespace Gauges
                             WaypointPen.Color = color;
                             pen.Color = color;
                             g.DrawLine(WaypointPen, hPos, 8, hPos, height);
-                            if (item.vnavAltType != AlttypeEnum.NA && item.alt != null)
+                            if (item.vnavAltType != AlttypeEnum.NONE && item.alt != null)
                             {
                                 float vPos = ScaleToPosition(item.vnavAlt.Value);
                                 if (item.isRunway)
@@ -202,7 +202,7 @@ namespace Gauges
                                 wlpen.Color = color;
 
                                 // if above‚this belongs to a waypoint, draw an little upside-down arrow above
-                                if (item.vnavAltType == AlttypeEnum.AT || item.vnavAltType == AlttypeEnum.AB)
+                                if (item.vnavAltType == AlttypeEnum.AT || item.vnavAltType == AlttypeEnum.ABOVE)
                                 {
                                     g.DrawLines(VnavPen, new PointF[] {  new PointF(hPos, vPos),
                                                                            new PointF(hPos - 1, vPos - 2),
@@ -211,7 +211,7 @@ namespace Gauges
                                 }
 
                                 // if below‚this belongs to a waypoint, draw an little arrow below
-                                if (item.vnavAltType == AlttypeEnum.AT || item.vnavAltType == AlttypeEnum.BE)
+                                if (item.vnavAltType == AlttypeEnum.AT || item.vnavAltType == AlttypeEnum.BELOW)
                                 {
                                     g.DrawLines(VnavPen, new PointF[] {  new PointF(hPos, vPos),
                                                                            new PointF(hPos - 1, vPos + 2),

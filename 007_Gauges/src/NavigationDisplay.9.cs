@@ -28,17 +28,17 @@ namespace Gauges
                 DrawSpeedReadout(g);
             }
 
-            if (Efis.mode != EFIS.EfisModeEnum.ILS)
+            if (Efis.mode != EFIS.EfisModeEnum.PLN)
             {
-                if (Efis.mode == EFIS.EfisModeEnum.ROSE)
+                if (Efis.mode == EFIS.EfisModeEnum.VOR)
                     DrawWaypointDirection(g, 60, 87);
                 DrawBottomLabels(g);
             }
             if (!isCompact && !HideSymbols)
             {
-                if (Efis.efisSelectors[0] != EFIS.EfisSelectorEnum.None)
+                if (Efis.efisSelectors[0] != EFIS.EfisSelectorEnum.OFF)
                     DrawNavLabel(g, 0, 90, 1, SelectorStates[0]);
-                if (Efis.efisSelectors[1] != EFIS.EfisSelectorEnum.None)
+                if (Efis.efisSelectors[1] != EFIS.EfisSelectorEnum.OFF)
                     DrawNavLabel(g, 88, 90, 2, SelectorStates[1]);
             }
 
@@ -138,7 +138,7 @@ namespace Gauges
                         bool bigLetters = roseLabel % 10 == 0;
                         g.DrawLine(AxisPen, 0, -offscaleY + (bigLetters ? 5 : 2.5f), 0, -offscaleY);
                         if (roseLabel % 30 == 0 && HeadingStatus == ZENTENOR429flags.OK)
-                            drawText(g, roseLabel / 10 + "", smallFont, Brushes.White, rect, format);
+                            DrawText(g, roseLabel / 10 + "", smallFont, Brushes.White, rect, format);
                         roseLabel += 5;
                         // Wrap so that 355 is followed by 0 rather than 360.
                         if (roseLabel >= 360) roseLabel = 0;
@@ -171,12 +171,12 @@ namespace Gauges
             format.LineAlignment = StringAlignment.Center;
             format.Alignment = StringAlignment.Far;
             // Zoom is halved for display. For example, zoom 40 shows "20".
-            Painter.drawText(g, (Efis.zoom / 2f).ToString(), LabelFont, Brushes.White, asaTextRect, format);
+            Painter.DrawText(g, (Efis.zoom / 2f).ToString(), LabelFont, Brushes.White, asaTextRect, format);
             bool drawVORDME = false;
             bool drawVORILS = false;
-            if (Efis.mode == EFIS.EfisModeEnum.ARC || Efis.mode == EFIS.EfisModeEnum.ROSE)
+            if (Efis.mode == EFIS.EfisModeEnum.APP || Efis.mode == EFIS.EfisModeEnum.VOR)
             {
-                double gs = (Efis.mode == EFIS.EfisModeEnum.ARC) ? LocDeviation : Elevation;
+                double gs = (Efis.mode == EFIS.EfisModeEnum.APP) ? LocDeviation : Elevation;
                 if (IsHeadingAvailable)
                     g.RotateTransform((float)(NeedleAngle - BarometerInHg));
                 else
@@ -200,15 +200,15 @@ namespace Gauges
                 // This persists on AxisPen and also affects the arc path drawn below.
                 AxisPen.EndCap = LineCap.Square;
                 g.DrawPath(markerPen, coursePointerPath);
-                if (Efis.mode == EFIS.EfisModeEnum.ARC && IsLocActive)
+                if (Efis.mode == EFIS.EfisModeEnum.APP && IsLocActive)
                     drawVORDME = true;
-                else if (Efis.mode == EFIS.EfisModeEnum.ROSE && ZentenorWords[ZentenorWordIndex - 1].flag == ZENTENOR429flags.NoData)
+                else if (Efis.mode == EFIS.EfisModeEnum.VOR && ZentenorWords[ZentenorWordIndex - 1].flag == ZENTENOR429flags.NoData)
                     drawVORILS = true;
                 else if (!EfisDisagree && !double.IsNaN(gs))
                 {
                     // Six units per dot. A deviation of 2 reaches the outer dots near ±12.
                     float diffIndicator = (float)(gs * 6);
-                    if (Efis.mode == EFIS.EfisModeEnum.ARC && Math.Abs(gs) < 2.49f)
+                    if (Efis.mode == EFIS.EfisModeEnum.APP && Math.Abs(gs) < 2.49f)
                         g.FillRectangle(Palette.magentaBrush, diffIndicator - 0.75f, -9.6f, 1.5f, 19.2f);
                     else
                         g.DrawRectangle(deviationPen, diffIndicator - 0.75f, -9.6f, 1.5f, 19.2f);
@@ -265,21 +265,21 @@ namespace Gauges
                 g.ScaleTransform(0.8f, 0.8f);
                 g.TranslateTransform(10, Efis.centerMode ? 0 : 10);
             }
-            if (Efis.mode == EFIS.EfisModeEnum.ILS)
+            if (Efis.mode == EFIS.EfisModeEnum.PLN)
                 DrawCompassRose(g);
             else if (Efis.centerMode)
                 DrawNavDisplay(g);
             else
                 DrawRoseDisplay(g);
-            drawImageCenter(g, Painter.IsScaleSelected());
+            DrawOverlay(g, Painter.GetOverlayState());
 
             // Repaint time as a fraction of one frame period. For example, 20 ms at 30 fps gives
             // 0.6.
-            double delta = DateTime.Now.Subtract(startTime).TotalSeconds * DisplayForm.instance.settings.frameRate;
+            double delta = DateTime.Now.Subtract(startTime).TotalSeconds * DisplayForm.instance.settings.FrameRate;
             // Exponential smoothing: each frame contributes 10%.
             delta = 0.9 * lastValue + 0.1 * delta;
             DisplayForm.instance.displayLoad = delta;
-            bool tooSlow = DisplayForm.instance.GetSetupItemValue(ObdeTro.Cockpit.CockpitSetupItemsEnum.SLOW_DISPLAY_RESPONSE) != 0;
+            bool tooSlow = DisplayForm.instance.GetSetupItemValue(CockpitSetupItemsEnum.TransportDelayOnDisplays) != 0;
             // Hysteresis: set above 1.5, cleared below 0.9, unchanged in between. The slow-display
             // setting suppresses it.
             if (delta > 1.5)

@@ -30,20 +30,20 @@ namespace Gauges
         /// Heading and the bearings compare values rounded to two decimals, so a change of 12.341
         /// to 12.344 (both 12.34) leaves c1145d7e427b6036d54d1de98ba7b916f untouched.
         /// </summary>
-        public double Heading { get { return heading; } set { if (Math.Round(value, 2) == Math.Round(heading, 2)) return; heading = value; c1145d7e427b6036d54d1de98ba7b916f = true; } }
+        public double Heading { get { return heading; } set { if (Math.Round(value, 2) == Math.Round(heading, 2)) return; heading = value; needsRedraw = true; } }
         /// <summary>
         /// The source value indexes the three-entry label and brush arrays, so it must stay within
         /// 0 to 2; 0 is OFF and hides the pointer.
         /// </summary>
-        public int Nav1Source { get { return nav1Source; } set { if (value == nav1Source) return; nav1Source = value; c1145d7e427b6036d54d1de98ba7b916f = true; } }
-        public int Nav2Source { get { return nav2Source; } set { if (value == nav2Source) return; nav2Source = value; c1145d7e427b6036d54d1de98ba7b916f = true; } }
+        public int Nav1Source { get { return nav1Source; } set { if (value == nav1Source) return; nav1Source = value; needsRedraw = true; } }
+        public int Nav2Source { get { return nav2Source; } set { if (value == nav2Source) return; nav2Source = value; needsRedraw = true; } }
         /// <summary>
         /// Null means no distance, which OnPaint shows as "---".
         /// </summary>
-        public double? Dme1Distance { get { return dme1Distance; } set { if (value == dme1Distance) return; dme1Distance = value; c1145d7e427b6036d54d1de98ba7b916f = true; } }
-        public double? Dme2Distance { get { return dme2Distance; } set { if (value == dme2Distance) return; dme2Distance = value; c1145d7e427b6036d54d1de98ba7b916f = true; } }
-        public double Nav1Bearing { get { return nav1Bearing; } set { if (Math.Round(value, 2) == Math.Round(nav1Bearing, 2)) return; nav1Bearing = value; c1145d7e427b6036d54d1de98ba7b916f = true; } }
-        public double Nav2Bearing { get { return nav2Bearing; } set { if (Math.Round(value, 2) == Math.Round(nav2Bearing, 2)) return; nav2Bearing = value; c1145d7e427b6036d54d1de98ba7b916f = true; } }
+        public double? Dme1Distance { get { return dme1Distance; } set { if (value == dme1Distance) return; dme1Distance = value; needsRedraw = true; } }
+        public double? Dme2Distance { get { return dme2Distance; } set { if (value == dme2Distance) return; dme2Distance = value; needsRedraw = true; } }
+        public double Nav1Bearing { get { return nav1Bearing; } set { if (Math.Round(value, 2) == Math.Round(nav1Bearing, 2)) return; nav1Bearing = value; needsRedraw = true; } }
+        public double Nav2Bearing { get { return nav2Bearing; } set { if (Math.Round(value, 2) == Math.Round(nav2Bearing, 2)) return; nav2Bearing = value; needsRedraw = true; } }
 
         private double heading;
 
@@ -201,7 +201,7 @@ namespace Gauges
                 g.DrawPath(Nav2Source == 2 ? bluePen : greenPen, nav2BodyPath);
                 g.RotateTransform((float)-Nav2Bearing);
             }
-            c7986eb8cddf478f1e6ea422a00a117da(g, panel.cffda41f98cdbcc47a81361a48fbab6a2());
+            DrawOverlay(g, panel.GetOverlayState());
         }
 
 

@@ -190,11 +190,12 @@ namespace Gauges
             // This local variable hides the field. The field is set only after subscribe and the
             // initial state succeed, so after a failure this.panels stays null and the connection
             // loop retries.
-            IPanels panels = factory.CreateChannel();
             if (DisplayForm.DebugOverlayEnabled)
                 Log.log("PanelInterface", "Connecting to panel interface", false);
             try
             {
+                // Mono's duplex net.tcp channel connects here already, so a missing server throws.
+                IPanels panels = factory.CreateChannel();
                 panels.subscribe(false);
                 if (DisplayForm.DebugOverlayEnabled)
                     Log.log("PanelInterface", "Requesting initial state", false);
@@ -203,7 +204,7 @@ namespace Gauges
                 {
                     StringBuilder debug = new StringBuilder();
                     foreach (var item in this.lastPanelState)
-                        debug.Append(((GlobalEntityEnum)item.Key.getId()).ToString()).Append(" => ")
+                        debug.Append(((GlobalEntityEnum)item.Key.GetId()).ToString()).Append(" => ")
                             .AppendLine(item.Value.ToString());
                     Log.log("PanelInterface", debug.ToString(), false);
                 }
@@ -216,7 +217,7 @@ namespace Gauges
                     foreach (GlobalEntityId entity in DisplayForm.instance.pendingEntities)
                     {
                         if (DisplayForm.DebugOverlayEnabled)
-                            Log.log("PanelInterface", "Subscribing " + ((GlobalEntityEnum)entity.getId()).ToString(), false);
+                            Log.log("PanelInterface", "Subscribing " + ((GlobalEntityEnum)entity.GetId()).ToString(), false);
                         panels.subscribeForUpdates(entity);
                     }
                 }
@@ -244,7 +245,7 @@ namespace Gauges
         /// <param name="positionUpdate">Is <c>true</c> if position data is wanted</param>
         /// <param name="overwriteActualTime">Is <c>true</c> if time shall be sent regardless from which source the actual time is read from</param>
         /// <returns>The data</returns>
-		public RemoteData GetPrimaryData(bool positionUpdate, bool overwriteActualTime)
+		public ObdeTro.RemoteData GetPrimaryData(bool positionUpdate, bool overwriteActualTime)
 		{
             // The finally block stops the timer on every path. Null means disconnected or failed.
             try
@@ -327,7 +328,7 @@ namespace Gauges
 		/// </summary>
 		/// <param name="supportedMask"></param>
 		/// <returns></returns>
-		public Dictionary<ObdeTro.Cockpit.CockpitSetupItemsEnum, int> GetConfig(out int supportedMask)
+		public Dictionary<CockpitSetupItemsEnum, int> GetConfig(out int supportedMask)
 		{
             try
             {
@@ -458,13 +459,13 @@ namespace Gauges
         private void dataloaderTask()
         {
             MapRegion resource = new MapRegion();
-            resource.LooseMatches = this.GetMapItems(MapDataEnum.HIGH_NAVAIDS);
+            resource.LooseMatches = this.GetMapItems(MapDataEnum.HighNavaids);
             Startup.LogException("Loading " + resource.LooseMatches.Count() + " high navaids");
-            resource.WideMatches = this.GetMapItems(MapDataEnum.AIRPORTS);
+            resource.WideMatches = this.GetMapItems(MapDataEnum.Airports);
             Startup.LogException("Loading " + resource.WideMatches.Count() + " airports");
-            resource.TightMatches = GetMapItems(MapDataEnum.LOW_NAVAIDS);
+            resource.TightMatches = GetMapItems(MapDataEnum.Navaids);
             Startup.LogException("Loading " + resource.TightMatches.Count() + " navaids");
-            resource.ClosestMatches = GetMapItems(MapDataEnum.FIXES);
+            resource.ClosestMatches = GetMapItems(MapDataEnum.Fixes);
             Startup.LogException("Loading " + resource.ClosestMatches.Count() + " fixes");
             // The table is assigned only after all four lists are filled, so readers never see a
             // partly loaded region.
@@ -569,7 +570,7 @@ namespace Gauges
         public void pushUpdate(BeldaLor.panelUpdate update)
         {
             if (DisplayForm.DebugOverlayEnabled)
-                Log.log("PanelInterface", "Receiving update: " + ((GlobalEntityEnum)update.entity.getId()).ToString() + " => " + update.state, false);
+                Log.log("PanelInterface", "Receiving update: " + ((GlobalEntityEnum)update.entity.GetId()).ToString() + " => " + update.state, false);
             // The state is stored under the lock and broadcast after it is released.
             lock (lastPanelState)
                 this.lastPanelState[update.entity] = update.state;

@@ -31,7 +31,7 @@ namespace Gauges
 				if (this.angleDegree != value)
 				{
 					this.angleDegree = value;
-					base.Dirty = true;
+					base.needsRedraw = true;
 				}
 			}
 		}
@@ -105,7 +105,7 @@ namespace Gauges
 			// moving down to the value.
 			g.TranslateTransform(0f, this.ToScale(angleDegree));
 			g.FillPath(Brushes.White, this.leverPath);
-			base.DrawPowerStatus(g, this.data.PowerActive());
+			base.DrawOverlay(g, this.data.GetOverlayState());
 		}
 	}
 }

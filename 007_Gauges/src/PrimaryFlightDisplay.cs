@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using ObdeTro.Cockpit;
 
 namespace Gauges
 {
@@ -185,7 +184,7 @@ namespace Gauges
         {
             DisplayForm.instance.ApplyTextQuality(e.Graphics);
             e.Graphics.Clear(Palette.tftBackground);
-            DrawInstruments(e.Graphics, GetDrawingArea());
+            DrawOverlay(e.Graphics, GetOverlayState());
         }
 
         /// <summary>
@@ -292,7 +291,7 @@ namespace Gauges
         /// The side's EFIS block is taken only when exactly two are supplied. Otherwise the
         /// previous block and efisUpdated are kept.
         /// </summary>
-        internal override void UpdateData(ObdeTro.RemoteData remoteData, ObdeTro.EFIS[] efisData, ObdeTro.RouteData routeData, BeldaLor.TCASData tcasData)
+        internal override void ApplyRemoteData(ObdeTro.RemoteData remoteData, ObdeTro.EFIS[] efisData, ObdeTro.RouteData routeData, BeldaLor.TCASData tcasData)
         {
             this.remoteData = remoteData;
             this.tcasData = tcasData;
@@ -323,8 +322,8 @@ namespace Gauges
                 {
                     // The raw director values are scaled by the same 7 and 4 given to these
                     // interpolators.
-                    flightDirectorValues[0].setRate(apAndFd[0] * 7);
-                    flightDirectorValues[1].setRate(apAndFd[1] * 4);
+                    flightDirectorValues[0].set(apAndFd[0] * 7);
+                    flightDirectorValues[1].set(apAndFd[1] * 4);
                 }
             }
             else simRateText = null;
@@ -333,7 +332,7 @@ namespace Gauges
                 it.feed((BeldaLor.RemoteData)remoteData);
         }
 
-        internal override void UpdateInstruments()
+        internal override void PullInterpolatedValues()
         {
             attitudeIndicator.Pitch = attitudeValues[0].value;
             attitudeIndicator.LateralOffset = attitudeValues[2].value;
@@ -430,14 +429,14 @@ namespace Gauges
 
                 // Valid only when both elements 0 and 2 are set.
                 bool navValid = navStatus[0] && navStatus[2];
-                bool ap = flightmodes[isCaptainSide ? 0 : 1] && navModes[2] != ObdeTro.NavModeEnum.none && navModes[2] != ObdeTro.NavModeEnum.ATTENTION,
-                    fd1 = flightmodes[isCaptainSide ? 0 : 1] && navModes[1] != ObdeTro.NavModeEnum.none && navModes[2] != ObdeTro.NavModeEnum.ATTENTION;
+                bool ap = flightmodes[isCaptainSide ? 0 : 1] && navModes[2] != ObdeTro.NavModeEnum.NONE && navModes[2] != ObdeTro.NavModeEnum.ATTENTION,
+                    fd1 = flightmodes[isCaptainSide ? 0 : 1] && navModes[1] != ObdeTro.NavModeEnum.NONE && navModes[2] != ObdeTro.NavModeEnum.ATTENTION;
                 bool atOrAltMode = flightmodes[2];
                 bool altHold = flightmodes[3];
                 bool directorFlying = flightmodes[5];
                 bool autothrottle = flightmodes[6];
                 var atMode = flightmodes[isCaptainSide ? 12 : 13];
-                var spdClosed = navModes[1] == ObdeTro.NavModeEnum.flare || navModes[2] == ObdeTro.NavModeEnum.rollout;
+                var spdClosed = navModes[1] == ObdeTro.NavModeEnum.FLARE || navModes[2] == ObdeTro.NavModeEnum.rollout;
 
                 // On the frame a mode first becomes true, the director series is set straight to
                 // the raw "fd" value instead of being fed toward it. The WasActive fields must be
@@ -595,7 +594,7 @@ namespace Gauges
                     isFinalMode ||
                     (navModes[1] == ObdeTro.NavModeEnum.land && (navModes[3] == ObdeTro.NavModeEnum.dual || navModes[3] == ObdeTro.NavModeEnum.single) && radioAltitudeValue.value <= 1000);
                 bool deviationsOnly = ((radioAltitudeValue.value < 1500 && altHold && Math.Abs(glideslopeBar.Position) > 1) || isFinalMode);
-                bool deviationsFlag = Math.Abs(localizerBar.Deviation) < 1 && (navModes[1] == ObdeTro.NavModeEnum.dual || navModes[1] == ObdeTro.NavModeEnum.single || navModes[1] == ObdeTro.NavModeEnum.flare);
+                bool deviationsFlag = Math.Abs(localizerBar.Deviation) < 1 && (navModes[1] == ObdeTro.NavModeEnum.dual || navModes[1] == ObdeTro.NavModeEnum.single || navModes[1] == ObdeTro.NavModeEnum.FLARE);
                 if (finalModeStart == DateTime.MinValue && isFinalMode)
                     finalModeStart = DateTime.Now;
                 if (finalModeStart != DateTime.MinValue && radioAltitudeValue.value > 1500)

@@ -33,7 +33,7 @@ namespace Gauges
 
         private DateTime alertStartTime = DateTime.MinValue;
         private System.Collections.Generic.List<Interpolator> interpolators = new System.Collections.Generic.List<Interpolator>();
-        private System.Collections.Generic.List<IUpdatable> updatables = new System.Collections.Generic.List<IUpdatable>();
+        private System.Collections.Generic.List<CockpitPanelBase> updatables = new System.Collections.Generic.List<CockpitPanelBase>();
         private Interpolator[] navInterpolators, approachInterpolators;
 
         private Interpolator[] attitudeInterpolators = { new Interpolator("pitch", 0, 30, true), new Interpolator("bank", 0, 30, true), new Interpolator("slip", 0, 4) };
@@ -140,7 +140,7 @@ namespace Gauges
             DoubleBuffered = true;
         }
 
-        internal override void Update(RemoteData remoteData, EFIS[] efis, RouteData routeData, TCASData tcasData)
+        internal override void ApplyRemoteData(RemoteData remoteData, EFIS[] efis, RouteData routeData, TCASData tcasData)
         {
             this.remoteData = remoteData;
             this.tcasData = tcasData;
@@ -171,7 +171,7 @@ namespace Gauges
             updatables.ForEach(updatable => updatable.ApplyRemoteData(remoteData, efis, routeData, tcasData));
         }
 
-        internal override void ApplyData()
+        internal override void PullInterpolatedValues()
         {
             double baseFdPitch = 12, aoa = aoaInterpolator.value, speed = speedInterpolator.value;
             // Speed is clamped to 0..500 before it is used in the flight director pitch test.
@@ -198,7 +198,7 @@ namespace Gauges
             {
                 horizon.Heading = headingInterpolators[0].isAvailable ? heading : (double?)null;
             }
-            updatables.ForEach(updatable => updatable.ApplyData());
+            updatables.ForEach(updatable => updatable.PullInterpolatedValues());
             horizon.Course = mcpInterpolators[2].value;
             horizon.Bearing = navInterpolators[2].value;
             verticalDeviation.Position = approachInterpolators[1].isNan ? Double.NaN : approachInterpolators[1].value;
@@ -349,7 +349,7 @@ namespace Gauges
             modeAnnunciator.UpdateAnnunciators();
         }
 
-        internal override DisplayContainer.PanelFlags GetSide()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Displayed;
         }

@@ -120,7 +120,7 @@ namespace Gauges {
         }
 
         public override bool IsPowerOn() { return DisplayForm.instance.ClassicVisible; }
-        internal override void UpdateFromRemote(ObdeTro.RemoteData data,ObdeTro.EFIS[] efis, ObdeTro.RouteData route,TCASData tcasData) {
+        internal override void ApplyRemoteData(ObdeTro.RemoteData data,ObdeTro.EFIS[] efis, ObdeTro.RouteData route,TCASData tcasData) {
             this.data = data;
 
             // The previous update counter must be read before this.efis is replaced, or a settings
@@ -154,7 +154,7 @@ namespace Gauges {
         }
 
 
-        internal override void PushValues() {
+        internal override void PullInterpolatedValues() {
 
 
             double aoaValue = aoa.value;
@@ -210,10 +210,10 @@ namespace Gauges {
                 bool approachArmed = flightModes[3];
                 bool reverseSense = navStatus[7];
 
-                top.AfdsText = data.getStringArray("afds")[capt ? 0 : 1];
+                top.AfdsStatus = data.getStringArray("afds")[capt ? 0 : 1];
                 top.NavModes = navModes;
-                top.Mode6Active = mode6Active;
-                top.Mode5Active = mode5Active;
+                top.ModeFlag6 = mode6Active;
+                top.ModeFlag5 = mode5Active;
 
                 int irs = (int)irsState[capt ? 0 : 1];
                 ias.IsPowered = (irs & 1) != 0;
@@ -329,7 +329,7 @@ namespace Gauges {
                 }));
             }
 
-            top.UpdateDisplay();
+            top.UpdateAnnunciators();
         }
 
         protected override void OnResize(EventArgs e) {

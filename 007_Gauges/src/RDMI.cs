@@ -88,7 +88,7 @@ namespace Gauges
             {
                 if (value == needle1Visible) return;
                 needle1Visible = value;
-                redrawRequired = true;
+                needsRedraw = true;
             }
         }
 
@@ -99,7 +99,7 @@ namespace Gauges
             {
                 if (value == needle2Visible) return;
                 needle2Visible = value;
-                redrawRequired = true;
+                needsRedraw = true;
             }
         }
 
@@ -110,7 +110,7 @@ namespace Gauges
             {
                 if (value == headingFailed) return;
                 headingFailed = value;
-                redrawRequired = true;
+                needsRedraw = true;
             }
         }
 
@@ -121,7 +121,7 @@ namespace Gauges
             {
                 if (value == nav1Switch) return;
                 nav1Switch = value;
-                redrawRequired = true;
+                needsRedraw = true;
             }
         }
 
@@ -132,7 +132,7 @@ namespace Gauges
             {
                 if (value == nav2Switch) return;
                 nav2Switch = value;
-                redrawRequired = true;
+                needsRedraw = true;
             }
         }
 
@@ -146,7 +146,7 @@ namespace Gauges
                 if (Math.Round(value, 2) == Math.Round(needle1Angle, 2))
                     return;
                 needle1Angle = value;
-                redrawRequired = true;
+                needsRedraw = true;
             }
         }
 
@@ -158,7 +158,7 @@ namespace Gauges
                 if (Math.Round(value, 2) == Math.Round(needle2Angle, 2))
                     return;
                 needle2Angle = value;
-                redrawRequired = true;
+                needsRedraw = true;
             }
         }
 
@@ -170,7 +170,7 @@ namespace Gauges
                 if (Math.Round(value, 2) == Math.Round(headingAngle, 2))
                     return;
                 headingAngle = value;
-                redrawRequired = true;
+                needsRedraw = true;
             }
         }
 
@@ -271,11 +271,11 @@ namespace Gauges
         /// Drums and angles are committed through their setters, which raise redrawRequired only on
         /// real change.
         /// </summary>
-        internal override void CommitInterpolators() {
+        internal override void PullInterpolatedValues() {
             if (nav1Drum.RefreshDigits())
-                redrawRequired = true;
+                needsRedraw = true;
             if (nav2Drum.RefreshDigits())
-                redrawRequired = true;
+                needsRedraw = true;
 
             HeadingAngle = headingInterpolator.value;
             Needle1Angle = needleInterpolators[0].value;

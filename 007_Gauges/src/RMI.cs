@@ -300,7 +300,7 @@ namespace Gauges {
 		}
 
 		protected override void OnPaint (PaintEventArgs e) {
-			if (! DisplayForm.instance.settings.UseBitmaps) {
+			if (! DisplayForm.instance.settings.Photorealistic) {
 				DrawDisabledDial (e);
 				return;
 			}
@@ -347,7 +347,7 @@ namespace Gauges {
 
 				g.DrawImage (hubImage, 229, 226);
 
-				if (DisplayForm.instance.settings.ShowBezel && ! withoutFrame) {
+				if (DisplayForm.instance.settings.ShowFrame && ! withoutFrame) {
 					g.DrawImage (frameImage, 0, 0);
 					DrawElements (g, Size);
 				}
@@ -359,7 +359,7 @@ namespace Gauges {
 
 			// Moving average weighting the new sample 0.1: previous 50 and new 60 give 51.
 			DisplayForm.instance.standbyFps[2] = 0.9 * DisplayForm.instance.standbyFps[2]
-				+ 0.1 * renderer.FramesPerSecond
+				+ 0.1 * renderer.FrameRate
 				;
 		}
 
@@ -377,7 +377,7 @@ namespace Gauges {
 
 			var state = g.Save ();
 
-			if (DisplayForm.instance.settings.ShowBezel && ! withoutFrame) {
+			if (DisplayForm.instance.settings.ShowFrame && ! withoutFrame) {
 				g.FillPath(Brushes.Gray, bezelPath);
 				g.DrawPath(framePen, bezelPath);
 			}
@@ -501,7 +501,7 @@ namespace Gauges {
 			}
 		}
 
-		internal override void UpdateFromRemoteData (ObdeTro.RemoteData data, EFIS[] efis, RouteData route, TCASData tcas) {
+		internal override void ApplyRemoteData (ObdeTro.RemoteData data, EFIS[] efis, RouteData route, TCASData tcas) {
 			foreach (var interpolator in interpolators)
 				interpolator.feed (data);
 
@@ -577,13 +577,13 @@ namespace Gauges {
 		/// <summary>
 		/// Going through the setters raises the redraw flag only when a value changes.
 		/// </summary>
-		internal override void ApplyInterpolatedValues () {
+		internal override void PullInterpolatedValues () {
 			Heading = headingInterpolator.value;
 			Nav1Bearing = needleInterpolators[0].value;
 			Nav2Bearing = needleInterpolators[1].value; 
 		}
 
-		internal override DisplayContainer.PanelFlags GetSourceKind () {
+		internal override DisplayContainer.PanelFlags GetPanelKind () {
 			return DisplayContainer.PanelFlags.Displayed;
 		}
 	}

@@ -1,9 +1,9 @@
 using System;
+using ObdeTro;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using BeldaLor;
-using ObdeTro.Cockpit;
 
 namespace Gauges
 {
@@ -38,7 +38,7 @@ namespace Gauges
 				if (this.isWarning != value)
 				{
 					this.isWarning = value;
-					this.needsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}
@@ -55,7 +55,7 @@ namespace Gauges
 				{
 					this.isRadioActive = value;
 				}
-				this.needsRepaint = true;
+				this.needsRedraw = true;
 			}
 		}
 
@@ -91,7 +91,7 @@ namespace Gauges
 				if (!flag)
 				{
 					this.altitudeStatus = value;
-					this.needsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}
@@ -108,7 +108,7 @@ namespace Gauges
 				if (!flag)
 				{
 					this.radioAltitude = value;
-					this.needsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}
@@ -214,7 +214,7 @@ namespace Gauges
 					RectangleF rect = new RectangleF(-7.5f, -7.5f, 15f, 15f);
 					// The dial shows only below 1000 and above 50 airspeed; otherwise the radio
 					// minimums are drawn as text instead.
-					bool flag = this.RadioAltitude < 1000 && this.parentDisplay.speedTape.Airspeed > 50.0 && this.AltitudeStatus != ZENTENOR429flags.SSM_NO_COMPUTED_DATA;
+					bool flag = this.RadioAltitude < 1000 && this.parentDisplay.speedTape.CurrentSpeed > 50.0 && this.AltitudeStatus != ZENTENOR429flags.SSM_NO_COMPUTED_DATA;
 					if (flag)
 					{
 						bool dialShown = this.showDial;

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using ObdeTro.clsIpc;
-using ProSim;
 
 namespace Gauges {
     /// <summary>
@@ -62,7 +60,7 @@ namespace Gauges {
                     0,
                     0);
             }
-            DrawOverlay(s, display.GetOverlay());
+            DrawOverlay(s, display.GetOverlayState());
         }
 
     }

@@ -86,7 +86,7 @@ namespace Gauges
         {
             get
             {
-                return this.controlId.getId() == 0;
+                return this.controlId.GetId() == 0;
             }
         }
 
@@ -98,7 +98,7 @@ namespace Gauges
                 // follows the pointer. An unbound knob always shows mouseValue.
                 if ((!this.grabbed) && (!this.IsUnbound))
                 {
-                    int? entityValue = DisplayForm.instance.client.GetEntityValue(this.controlId);
+                    int? entityValue = DisplayForm.instance.client.GetPanelState(this.controlId);
                     // A missing entity value reads as 0, which draws the knob at minAngleDeg.
                     return entityValue.HasValue ? entityValue.GetValueOrDefault() : 0;
                 }
@@ -124,7 +124,7 @@ namespace Gauges
                 }
                 if (!this.IsUnbound)
                 {
-                    DisplayForm.instance.client.SetEntityValue(this.controlId, (int)Math.Round((double)this.mouseValue), true);
+                    DisplayForm.instance.client.UpdatePanelState(this.controlId, (int)Math.Round((double)this.mouseValue), true);
                 }
             }
         }
@@ -204,12 +204,12 @@ namespace Gauges
             yield return this;
         }
 
-        public void ApplyValueMessage(CockpitPanelBase.PointerArgs args)
+        public void HandleInput(CockpitPanelBase.PointerArgs args)
         {
             // A drag of mouseDownOffset units covers the full 0..255 range. For example base 50,
             // offset 200 and delta 100 give 50 + 127.5, which rounds to 178.
             this.Value = (int)Math.Round(rememberedVal + (255d * ((double)args.Delta / (double)mouseDownOffset)));
-            args.EntityId = this.controlId;
+            args.ActiveEntityId = this.controlId;
         }
     }
 }

@@ -80,7 +80,7 @@ namespace Gauges
         {
             get
             {
-                int? index = DisplayForm.instance.client.GetSwitchPosition(entityId);
+                int? index = DisplayForm.instance.client.GetPanelState(entityId);
                 if (index == null)
                 {
                     // No reported position counts as the first one.
@@ -178,7 +178,7 @@ namespace Gauges
             var value = ToPositionIndex((int) Math.Round(dragValue));
             if (value != CurrentIndex)
             {
-                DisplayForm.instance.client.SetSwitchPosition(entityId, value, false);
+                DisplayForm.instance.client.UpdatePanelState(entityId, value, false);
             }
             sink.ActiveEntityId = entityId;
         }
@@ -243,7 +243,7 @@ namespace Gauges
             }
             int value;
             int length;
-            var index = DisplayForm.instance.client.GetSwitchPosition(entityId);
+            var index = DisplayForm.instance.client.GetPanelState(entityId);
             value = index != null ? index.GetValueOrDefault() : 0;
             length = positions.Length;
             // Stepping follows the simulator's order and wraps from the last position to the
@@ -252,7 +252,7 @@ namespace Gauges
             {
                 value = 0;
             }
-            DisplayForm.instance.client.SetSwitchPosition(entityId, value, false);
+            DisplayForm.instance.client.UpdatePanelState(entityId, value, false);
         }
 
         public virtual RectangleF GetScaledBounds(DisplayBase display)
@@ -264,7 +264,7 @@ namespace Gauges
                 wscale * KnobImage.Width, hscale * KnobImage.Height);
         }
 
-        public virtual void ApplyRotation(CockpitPanelBase.PointerArgs args)
+        public virtual void HandleInput(CockpitPanelBase.PointerArgs args)
         {
             dragging = true;
             // Each dragSensitivity pixels (50 by default) moves one stop from where the drag
@@ -277,7 +277,7 @@ namespace Gauges
             if (newIndex != CurrentIndex && newIndex != lastSentIndex)
             {
                 lastSentIndex = newIndex;
-                DisplayForm.instance.client.SetSwitchPosition(entityId, newIndex, false);
+                DisplayForm.instance.client.UpdatePanelState(entityId, newIndex, false);
             }
             args.ActiveEntityId = entityId;
         }

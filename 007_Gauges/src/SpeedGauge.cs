@@ -505,7 +505,7 @@ namespace Gauges
 				// bug ends at BugAngle's position.
 				graphics.RotateTransform(this.SpeedToAngle(this.BugAngle) - this.SpeedToAngle(this.CurrentValue));
 				graphics.FillPath(Palette.magentaBrush, this.bugPath);
-				this.DrawStatus(graphics, this.panel.GetStatus());
+				this.DrawOverlay(graphics, this.panel.GetOverlayState());
 			}
 			catch (Exception ex)
 			{

@@ -9,7 +9,7 @@ namespace Gauges
 	/// <summary>
 	/// Drives the speed gauge from one side's airspeed plus shared MCP, limit and reference speeds.
 	/// </summary>
-	class SpeedPanel : IUpdatable
+	class SpeedPanel : CockpitPanelBase
 	{
 		Boolean isCaptain;
 		Interpolator iasInterpolator;
@@ -61,7 +61,7 @@ namespace Gauges
 			interpolators.AddRange(speedLimitInterpolators);
 		}
 		
-		internal override void PushSpeedToView()
+		internal override void PullInterpolatedValues()
 		{
 			Double v = iasInterpolator.value;
 			// Airspeed is held to 0..500 for the dial, so 520 shows as 500.

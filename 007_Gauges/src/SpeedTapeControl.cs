@@ -1,4 +1,5 @@
 using System;
+using ObdeTro;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -19,7 +20,7 @@ namespace Gauges
     /// origin moved to x=1, y=50. The moving scale lives in the window y -40..40, and higher speeds
     /// sit at smaller y.
     /// </summary>
-    internal sealed class SpeedTapeControl: InstrumentControl {
+    internal sealed class SpeedTapeControl: DisplayBase {
         public double DisplayedSpeed; // target speed shown above the tape
         private double speedTrend;
         private double bugSpeed;
@@ -407,7 +408,7 @@ namespace Gauges
 
                     // Mach replaces the ground-speed readout from 0.4 upward.
                     var showMachNumber = MachNumber >= 0.4;
-                    var groundSpeedEnabled = B.instance.GetSetupItemValue(ObdeTro.Cockpit.CockpitSetupItemsEnum.DU_MINIMUM_RADIO_ALT) != 0;
+                    var groundSpeedEnabled = B.instance.GetSetupItemValue(CockpitSetupItemsEnum.DU_MINIMUM_RADIO_ALT) != 0;
                     // A switch between Mach and ground speed starts a 10-second box. machShown
                     // only tracks while the setup item is nonzero, so switches made while it is
                     // zero are picked up later.
@@ -653,7 +654,7 @@ namespace Gauges
                 }
 
                 // The overlay is drawn last so it sits on top of the tape.
-                DrawOverlay(g, panel.GetOverlayMode());
+                DrawOverlay(g, panel.GetOverlayState());
             }
             catch {
             }

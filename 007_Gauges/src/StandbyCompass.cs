@@ -38,11 +38,11 @@ namespace Gauges
                 // trigger a repaint.
                 if (Math.Round(heading, 2) == Math.Round(value, 2)) return;
                 heading = value;
-                needsRepaint = true;
+                needsRedraw = true;
             }
         }
 
-        internal override void ProcessData
+        internal override void ApplyRemoteData
         (
             ObdeTro.RemoteData data,
             EFIS[] efis,
@@ -53,12 +53,12 @@ namespace Gauges
             headingInterpolator.feed(data);
         }
 
-        internal override void UpdateHeading()
+        internal override void PullInterpolatedValues()
         {
             Heading = headingInterpolator.value;
         }
 
-        internal override DisplayContainer.PanelFlags GetUpdateMode()
+        internal override DisplayContainer.PanelFlags GetPanelKind()
         {
             return DisplayContainer.PanelFlags.Displayed;
         }

@@ -89,7 +89,7 @@ namespace Gauges
 				// stays frozen.
 				if (Double.IsNaN(value) || Math.Round(pitch, 2) == Math.Round(value, 2) || !this.PowerOn) { return; }
 				pitch = NormalizeAngle(value);
-				this.NeedsRedraw = true;
+				this.needsRedraw = true;
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace Gauges
 			{
 				if (Double.IsNaN(value) || Math.Round(roll, 2) == Math.Round(value, 2) || !this.PowerOn) { return; }
 				roll = NormalizeAngle(value);
-				this.NeedsRedraw = true;
+				this.needsRedraw = true;
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace Gauges
 				// repaint.
 				if (rightIndicatorOffset.HasValue && value.HasValue && Math.Round(rightIndicatorOffset.Value, 3) == Math.Round(value.Value, 3)) { return; }
 				rightIndicatorOffset = value;
-				this.NeedsRedraw = true;
+				this.needsRedraw = true;
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace Gauges
 				if (!leftIndicatorOffset.HasValue && !value.HasValue) { return; }
 				if (leftIndicatorOffset.HasValue && value.HasValue && Math.Round(leftIndicatorOffset.Value, 3) == Math.Round(value.Value, 3)) { return; }
 				leftIndicatorOffset = value;
-				this.NeedsRedraw = true;
+				this.needsRedraw = true;
 			}
 		}
 
@@ -139,7 +139,7 @@ namespace Gauges
 			{
 				if (value == powerOn) { return; }
 				powerOn = value;
-				this.NeedsRedraw = true;
+				this.needsRedraw = true;
 			}
 		}
 
@@ -200,7 +200,7 @@ namespace Gauges
 			DisplayForm.instance.standbyFps[0] = 0.9 * DisplayForm.instance.standbyFps[0] + 0.1 * this.renderer.FrameRate;
 		}
 
-		internal override void Feed(ObdeTro.RemoteData remoteData, ObdeTro.EFIS[] efis, ObdeTro.RouteData routeData, BeldaLor.TCASData tcasData)
+		internal override void ApplyRemoteData(ObdeTro.RemoteData remoteData, ObdeTro.EFIS[] efis, ObdeTro.RouteData routeData, BeldaLor.TCASData tcasData)
 		{
 			foreach (var interpolator in allInterpolators)
 				interpolator.feed((BeldaLor.RemoteData)remoteData);
@@ -210,7 +210,7 @@ namespace Gauges
 			if (remoteData != null) { this.remoteData = remoteData; }
 		}
 
-		internal override void ReadValues()
+		internal override void PullInterpolatedValues()
 		{
 			// Pitch and Roll are set before PowerOn, so they are gated by the power state left
 			// from the previous call.
@@ -243,7 +243,7 @@ namespace Gauges
 			}
 		}
 
-		internal override DisplayContainer.PanelFlags GetRenderLayer()
+		internal override DisplayContainer.PanelFlags GetPanelKind()
 		{
 			return DisplayContainer.PanelFlags.Displayed;
 		}

@@ -28,7 +28,7 @@ namespace Gauges {
       Application.Run(new DisplayForm());
     }
 
-    static BeldaLor.Log log;
+    static BeldaLor.Log log = new BeldaLor.Log("crashlog");
 
     /// <summary>
     /// UI-thread exceptions are only logged, and the application keeps running.

@@ -171,7 +171,7 @@ namespace Gauges
             actualCodeTextRect.Y += 20;
             g.DrawString(TertiaryExtra < 0 ? null : TertiaryExtra.ToString(), valueFont, Brushes.White, actualCodeTextRect, stringFormat);
 
-            paintDebugRectangle(g, cockpitDataObject.IsDebugMode());
+            DrawOverlay(g, cockpitDataObject.GetOverlayState());
         }
     }
 }

@@ -53,18 +53,18 @@ namespace Gauges
             }
         }
 
-        public void ApplyValueMessage(CockpitPanelBase.PointerArgs args)
+        public void HandleInput(CockpitPanelBase.PointerArgs args)
         {
             // Moves of 10 units or less are ignored. For example, from 0 a delta of 11 sends +1.
             if (Math.Abs(this.rememberedVal - args.Delta) > 10)
             {
                 if (args.Delta < this.rememberedVal)
                 {
-                    DisplayForm.instance.client.SetEntityValue(this.controlId, -1, false);
+                    DisplayForm.instance.client.UpdatePanelState(this.controlId, -1, false);
                 }
                 else if (args.Delta > this.rememberedVal)
                 {
-                    DisplayForm.instance.client.SetEntityValue(this.controlId, 1, false);
+                    DisplayForm.instance.client.UpdatePanelState(this.controlId, 1, false);
                 }
                 // Moving the reference here means each further move of more than 10 units sends
                 // another step.

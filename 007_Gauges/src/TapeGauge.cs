@@ -241,7 +241,7 @@ namespace Gauges
 					valueBox, valueFormat);
 			}
 
-			PaintOverlay(graphics, panel.GetOverlayState());
+			DrawOverlay(graphics, panel.GetOverlayState());
 		}
 	}
 }

@@ -262,7 +262,7 @@ namespace Gauges
             // high-resolution terrain is off.
             int size = (int)(3 * range);
 
-            if (!DisplayForm.instance.settings.highResTerrain)
+            if (!DisplayForm.instance.settings.Terrain)
             {
                 sample *= 2;
             }

@@ -88,15 +88,15 @@ namespace Gauges {
             // the right lever exposes only its own group.
             speedbrakeLever[0].ChainGroup = new LeverIndicator.LeverGroup(speedbrakeLever);
 
-            AddClip(new SpoilerGauge(this), BaseImage.Size);
-            AddClip(speedbrakeLever[0], BaseImage.Size);
-            AddClip(speedbrakeLever[1], BaseImage.Size);
-            AddClip(new SpeedbrakeGauge(this), BaseImage.Size);
+            AddElement(new SpoilerGauge(this), BaseImage.Size);
+            AddElement(speedbrakeLever[0], BaseImage.Size);
+            AddElement(speedbrakeLever[1], BaseImage.Size);
+            AddElement(new SpeedbrakeGauge(this), BaseImage.Size);
 
             AddInputEntity(GlobalEntityId.fromId(799));
             DisplayForm.instance.AddEntity(GlobalEntityId.fromId(422));
 
-            globalEntries.Add(new ClickArea(
+            HitTargets.Add(new ClickArea(
                 GlobalEntityId.fromId(422),
                 new Rectangle(70, 780, 185, 141),
                 BaseImage.Size));
@@ -115,7 +115,7 @@ namespace Gauges {
                 // to 1.23.
                 if (Math.Round(value, 2) != Math.Round(speedbrake, 2)) {
                     speedbrake = value;
-                    redraw = true;
+                    needsRedraw = true;
                 }
             }
         }
@@ -127,11 +127,11 @@ namespace Gauges {
                     return;
 
                 target = value;
-                redraw = true;
+                needsRedraw = true;
             }
         }
 
-        internal override void UpdateData(ObdeTro.RemoteData rd, EFIS[] efis, RouteData rda,
+        internal override void ApplyRemoteData(ObdeTro.RemoteData rd, EFIS[] efis, RouteData rda,
                                           TCASData td) {
             speedbrakeLever[0].FeedRemote(rd);
             speedbrakeLever[1].FeedRemote(rd);
@@ -148,13 +148,13 @@ namespace Gauges {
         public override bool IsActive() =>
                 DisplayForm.instance.FptVisible;
 
-        internal override void SyncTrim() {
+        internal override void PullInterpolatedValues() {
             // The trim value is stored in speedbrakeValue, which is what OnPaint passes to
             // TrimToY.
             speedbrakeValue = trimGauge.value;
         }
 
-        internal override DisplayContainer.PanelFlags GetHitTargets() =>
+        internal override DisplayContainer.PanelFlags GetPanelKind() =>
             DisplayContainer.PanelFlags.Displayed | DisplayContainer.PanelFlags.Highlighted;
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace Gauges {
             var graphics = e.Graphics;
             DisplayForm.instance.ApplyTextQuality(graphics);
 
-            int? pbState = DisplayForm.instance.client.getCurrentValueOf(GlobalEntityId.fromId(799));
+            int? pbState = DisplayForm.instance.client.GetPanelState(GlobalEntityId.fromId(799));
 
             // Only the invalidated region is copied. Source coordinates are divided by the scale
             // to map control pixels back to base-image pixels: at scaleW 0.5, a clip left of 100
@@ -189,7 +189,7 @@ namespace Gauges {
             // unscaled after the paint.
             graphics.ResetTransform();
 
-            paintComponents(graphics, e, BaseImage.Size);
+            DrawElements(graphics, BaseImage.Size);
             graphics.ResetTransform();
         }
 
@@ -257,7 +257,7 @@ namespace Gauges {
                 // Moves of 0.03 or less are ignored, so lastValue can lag the interpolator by up
                 // to that amount.
                 if (Math.Abs(newValue - lastValue) > 0.03) {
-                    ur.setValueFor = EntityId;
+                    ur.ActiveEntityId = EntityId;
                     lastValue = newValue;
                 }
             }
@@ -332,12 +332,12 @@ namespace Gauges {
                     ur.linkMovements = levers.Select(lever => lever.EntityId).ToArray();
 
                     foreach (var sibling in ur.linkMovements) {
-                        DisplayForm.instance.client.addOrUpdate(
+                        DisplayForm.instance.client.UpdatePanelState(
                             sibling, level_z, true /* sendToSim */);
                     }
                 }
 
-                public RectangleF GetHitArea(DisplayBase display) {
+                public RectangleF GetScaledBounds(DisplayBase display) {
                     float sx = levers[0].owner.scaleW;
                     float sy = levers[0].owner.scaleH;
                     Rectangle bounds = levers[0].Bounds;
@@ -383,7 +383,7 @@ namespace Gauges {
             private int level_z {
                 get {
                     int? mobiLevel = DisplayForm.instance.client
-                            .getCurrentValueOf(GlobalEntityId.fromId(464));
+                            .GetPanelState(GlobalEntityId.fromId(464));
                     // With no value yet, flap frame 0 is drawn.
                     if (mobiLevel == null)
                         return 0;
@@ -404,7 +404,7 @@ namespace Gauges {
                 // The value is sent only when it changes, so dragging within one detent sends
                 // nothing.
                 if (level != level_z)
-                    DisplayForm.instance.client.addOrUpdate(GlobalEntityId.fromId(464), level, true);
+                    DisplayForm.instance.client.UpdatePanelState(GlobalEntityId.fromId(464), level, true);
             }
 
             internal override void Paint(Graphics graphics) {
@@ -416,7 +416,7 @@ namespace Gauges {
                 yield return GlobalEntityId.fromId(464);
             }
 
-            public RectangleF GetHitArea(DisplayBase display) {
+            public RectangleF GetScaledBounds(DisplayBase display) {
                 float sx = owner.scaleW;
                 float sy = owner.scaleH;
                 return new RectangleF(Bounds.X * sx, Bounds.Y * sy, Bounds.Width * sx, Bounds.Height * sy);
@@ -482,7 +482,7 @@ namespace Gauges {
                 // The value goes out with sendToSim false, and only when the chosen frame differs
                 // from the shown one.
                 if (index != solve_g)
-                    DisplayForm.instance.client.addOrUpdate(GlobalEntityId.fromId(793), steps[index], false);
+                    DisplayForm.instance.client.UpdatePanelState(GlobalEntityId.fromId(793), steps[index], false);
             }
 
             internal override void Paint(Graphics graphics) {
@@ -493,7 +493,7 @@ namespace Gauges {
                 yield return GlobalEntityId.fromId(793);
             }
 
-            public RectangleF GetHitArea(DisplayBase display) {
+            public RectangleF GetScaledBounds(DisplayBase display) {
                 float sx = owner.scaleW;
                 float sy = owner.scaleH;
                 return new RectangleF(Bounds.X * sx, Bounds.Y * sy, Bounds.Width * sx, Bounds.Height * sy);
@@ -501,19 +501,19 @@ namespace Gauges {
 
             internal override void Attach(CommandSink ur) {
                 int? gear_up = DisplayForm.instance.client
-                        .getCurrentValueOf(GlobalEntityId.fromId(669));
+                        .GetPanelState(GlobalEntityId.fromId(669));
                 // A nonzero entity 669 forces 255 and returns, so it takes precedence over 895 in
                 // the same pass. The frame check stops the value being resent once it is reached.
                 if (gear_up != null && gear_up != 0 && solve_g != 5) {
-                    DisplayForm.instance.client.addOrUpdate(GlobalEntityId.fromId(793), 255, false);
+                    DisplayForm.instance.client.UpdatePanelState(GlobalEntityId.fromId(793), 255, false);
                     return;
                 }
 
                 int? gear_down = DisplayForm.instance.client
-                        .getCurrentValueOf(GlobalEntityId.fromId(895));
+                        .GetPanelState(GlobalEntityId.fromId(895));
                 // A nonzero entity 895 forces 0, unless frame 0 is already shown.
                 if (gear_down != null && gear_down != 0 && solve_g != 0) {
-                    DisplayForm.instance.client.addOrUpdate(GlobalEntityId.fromId(793), 0, false);
+                    DisplayForm.instance.client.UpdatePanelState(GlobalEntityId.fromId(793), 0, false);
                 }
             }
         }

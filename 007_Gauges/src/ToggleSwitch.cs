@@ -57,7 +57,7 @@ namespace Gauges
         {
             get
             {
-                int? num = DisplayForm.instance.client.getValueAtIndex(this._guardId);
+                int? num = DisplayForm.instance.client.GetPanelState(this._guardId);
                 int num2 = 0;
                 bool result;
                 if (num.GetValueOrDefault() != num2)
@@ -81,10 +81,10 @@ namespace Gauges
         {
             get
             {
-                bool flag = this._lightId.getId() != 0;
+                bool flag = this._lightId.GetId() != 0;
                 if (flag)
                 {
-                    int? num = DisplayForm.instance.client.getValueAtIndex(this._lightId);
+                    int? num = DisplayForm.instance.client.GetPanelState(this._lightId);
                     int num2 = 0;
                     bool flag2 = num.GetValueOrDefault() != num2;
                     if (flag2)
@@ -133,7 +133,7 @@ namespace Gauges
         {
             // Skips the light when its id is 0, matching isLit; _id is only written by TurnOn and
             // TurnOff, so it is not listed.
-            bool lightCondition = this._lightId.getId() != 0;
+            bool lightCondition = this._lightId.GetId() != 0;
             if (lightCondition)
             {
                 yield return this._lightId;
@@ -145,12 +145,12 @@ namespace Gauges
         public void TurnOn()
         {
             // Requests 1 for on; TurnOff requests 0.
-            DisplayForm.instance.client.requestSetValue(this._id, 1, false);
+            DisplayForm.instance.client.UpdatePanelState(this._id, 1, false);
         }
 
         public void TurnOff()
         {
-            DisplayForm.instance.client.requestSetValue(this._id, 0, false);
+            DisplayForm.instance.client.UpdatePanelState(this._id, 0, false);
         }
 
         internal override IEnumerable<CockpitPanelBase.IHitTarget> EnumerateChildren()
@@ -170,7 +170,7 @@ namespace Gauges
             return new RectangleF((float)this.location.X * num, (float)this.location.Y * num2, num * (float)ToggleSwitch.backgroundImage.Width, num2 * (float)ToggleSwitch.backgroundImage.Height);
         }
 
-        public void HandleValueChanged(CockpitPanelBase.PointerArgs args)
+        public void HandleInput(CockpitPanelBase.PointerArgs args)
         {
         }
     }

@@ -76,7 +76,7 @@ namespace Gauges
                 g.DrawString(String.Format(format, Value), valueFont, Brushes.White, rect, textFormat);
             }
 
-            paintDebugRectangle(g, cockpitDataObject.IsDebugMode());
+            DrawOverlay(g, cockpitDataObject.GetOverlayState());
         }
     }
 }

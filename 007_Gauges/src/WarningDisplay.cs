@@ -31,7 +31,7 @@ namespace Gauges
 				if (this.pullUp != value)
 				{
 					this.pullUp = value;
-					this.NeedsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}
@@ -47,7 +47,7 @@ namespace Gauges
 				if (this.windshear != value)
 				{
 					this.windshear = value;
-					this.NeedsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}
@@ -63,7 +63,7 @@ namespace Gauges
 				if (this.cautionText != value)
 				{
 					this.cautionText = value;
-					this.NeedsRepaint = true;
+					this.needsRedraw = true;
 				}
 			}
 		}

@@ -149,7 +149,7 @@ namespace Gauges
                     return;
 
                 startValue = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -161,7 +161,7 @@ namespace Gauges
                 if (Math.Round(endValue, 2) == Math.Round(value, 2))
                     return;
                 endValue = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -174,7 +174,7 @@ namespace Gauges
                 if (StepSize == value)
                     return;
                 stepSize = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -193,7 +193,7 @@ namespace Gauges
                 if (value == kind)
                     return;
                 kind = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -205,7 +205,7 @@ namespace Gauges
                 if (isHidden == value)
                     return;
                 isHidden = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -217,7 +217,7 @@ namespace Gauges
                 if (isGsMode == value)
                     return;
                 isGsMode = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -229,7 +229,7 @@ namespace Gauges
                 if (isActive == value)
                     return;
                 isActive = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -244,7 +244,7 @@ namespace Gauges
                     return;
 
                 position = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -272,7 +272,7 @@ namespace Gauges
             }
             
             // Drawn last so the overlay lies on top of the symbol.
-            PaintOverlay(g, panel.GetOverlayState());
+            DrawOverlay(g, panel.GetOverlayState());
         }
 
         private double position;
@@ -316,7 +316,7 @@ namespace Gauges
                 if (isAlarmed == value)
                     return;
                 isAlarmed = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -330,7 +330,7 @@ namespace Gauges
                     return;
 
                 reading = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -342,7 +342,7 @@ namespace Gauges
                 if (caption == value)
                     return;
                 caption = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -354,7 +354,7 @@ namespace Gauges
                 if (unit == value)
                     return;
                 unit = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -366,7 +366,7 @@ namespace Gauges
                 if (Channel == value)
                     return;
                 channel = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -410,7 +410,7 @@ namespace Gauges
                 }
             }
 
-            PaintOverlay(g, panel.GetOverlayState());
+            DrawOverlay(g, panel.GetOverlayState());
         }
 
         private float reading;
@@ -450,7 +450,7 @@ namespace Gauges
                 if (labelText == value)
                     return;
                 labelText = value;
-                isDirty = true;
+                needsRedraw = true;
             }
         }
 
@@ -480,7 +480,7 @@ namespace Gauges
                 warning ? warningFont : normalFont,
                 warning ? Palette.orangeBrush : Palette.greenBrush, textBounds, format);
 
-            PaintOverlay(g, panel.GetOverlayState());
+            DrawOverlay(g, panel.GetOverlayState());
         }
 
         private string labelText;

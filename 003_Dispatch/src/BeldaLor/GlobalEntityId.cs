@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 
@@ -75,6 +76,31 @@ namespace BeldaLor
 
 		public RemoteData()
 		{
+		}
+
+		public double[] getDoubleArray(string name)
+		{
+			return doubleData != null && doubleData.ContainsKey(name) ? doubleData[name] : null;
+		}
+
+		public bool[] getBoolArray(string name)
+		{
+			return boolData != null && boolData.ContainsKey(name) ? boolData[name] : null;
+		}
+
+		public string[] getStringArray(string name)
+		{
+			return stringData != null && stringData.ContainsKey(name) ? stringData[name] : null;
+		}
+
+		/// <summary>The words of one label, converted by label and flag number; a label the frame lacks gives
+		/// eight NaN words flagged no computed data.</summary>
+		public ZENTENOR429[] getZENTENOR429Array(ZENTENOR429DataLabelsEnum label)
+		{
+			Zentenor429.DataStruct[] words;
+			if (zentenor429Data == null || !zentenor429Data.TryGetValue((Zentenor429.DataLabelsEnum)(int)label, out words))
+				return System.Linq.Enumerable.Repeat(new ZENTENOR429(double.NaN, ZENTENOR429flags.NCD), 8).ToArray();
+			return System.Array.ConvertAll(words, w => new ZENTENOR429(w.Value, (ZENTENOR429flags)(int)w.Flag));
 		}
 	}
 }

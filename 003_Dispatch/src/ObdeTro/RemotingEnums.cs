@@ -126,7 +126,18 @@ namespace ObdeTro
 		pfdAnnunPosition,
 		efisDataView,
 		fltDirCond,
-		takeoffAvionics
+		takeoffAvionics,
+		Fuel_increaseCapacity,
+		FUEL_Qty_DisplaySelect,
+		nd_tfc_switch_mode,
+		nd_arc_tfc_setting_mode,
+		XPSIGNALS,
+		Operator,
+		ND_RNP_REPLACE_ADF,
+		METRIC_UNITS,
+		ISIS_RA_DsipayType,
+		FLIGHT_CONTROLS_INDICATION,
+		DU_MINIMUM_RADIO_ALT
 	}
 	/// <summary>
 	/// No explicit values, so numbering follows declaration order; inserting a member shifts every
