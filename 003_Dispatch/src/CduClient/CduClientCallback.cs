@@ -8,7 +8,7 @@ namespace CduClient
 	[CallbackBehavior(ConcurrencyMode = ConcurrencyMode.Reentrant, UseSynchronizationContext = false)]
 	internal partial class CduClientCallback : ICDUClient
 	{
-		private List<CduDevice> devices;
+		private List<MenuPanel> devices;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void newWebCDU(int id)
@@ -30,7 +30,7 @@ namespace CduClient
 			CduHost.CduRegistry.SendKey(id, key);
 		}
 
-		public CduClientCallback(List<CduDevice> devices)
+		public CduClientCallback(List<MenuPanel> devices)
 		{
 			this.devices = devices;
 		}

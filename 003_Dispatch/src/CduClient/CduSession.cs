@@ -22,7 +22,7 @@ namespace CduClient
 
 		private StreamWriter writer;
 
-		private CduDevice device;
+		private MenuPanel device;
 
 		private bool isReady;
 
@@ -103,7 +103,7 @@ namespace CduClient
 			}
 		}
 
-		internal CduSession(CduSettings s, CduDevice t)
+		internal CduSession(ConnectionSettings s, MenuPanel t)
 		{
 			category = s.Category;
 			timeout = s.Timeout;

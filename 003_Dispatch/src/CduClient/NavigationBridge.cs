@@ -37,7 +37,7 @@ namespace CduClient
         private string scratchpad;
         private string[] labels;
         public bool IsEnabled;
-        private CduDevice device;
+        private MenuPanel device;
 
         public event NavigationBridge.ChangeHandler StateChanged
         {

@@ -1,6 +1,6 @@
 namespace Dispatch
 {
-	internal partial class PageController
+	internal partial class CduPage
 	{
 		public partial class CachedPage
 		{
@@ -11,7 +11,7 @@ namespace Dispatch
 			/// </summary>
 			public event CacheChangedHandler Changed;
 
-			public PageController.PageKeyFunc KeyResolver
+			public CduScreen.PageTextProvider KeyResolver
 			{
 				get
 				{
@@ -23,7 +23,7 @@ namespace Dispatch
 				}
 			}
 
-			public CachedPage(PageController owner, string name, string label, PageController.ItemKind command, string title, string hint)
+			public CachedPage(CduPage owner, string name, string label, CduPage.ItemKind command, string title, string hint)
 			{
 				this.Title = title;
 				this.Name = name;
@@ -32,14 +32,14 @@ namespace Dispatch
 				this.Hint = hint;
 				this.Owner = owner;
 				// Enter and exit transitions start bound to this page's ResolveTo and ResolveFrom.
-				this.EnterTransition = new PageController.PageKeyFunc(this.ResolveTo);
+				this.EnterTransition = new CduScreen.PageTextProvider(this.ResolveTo);
 				// Default key resolver returns Label and ignores the page argument; replace
 				// KeyResolver to derive the key another way.
-				this.KeyResolver = new PageController.PageKeyFunc(this.GetKey);
-				this.ExitTransition = new PageController.PageKeyFunc(this.ResolveFrom);
+				this.KeyResolver = new CduScreen.PageTextProvider(this.GetKey);
+				this.ExitTransition = new CduScreen.PageTextProvider(this.ResolveFrom);
 			}
 
-			public string GetKey(PageController.CachedPage page)
+			public string GetKey(CduPage.CachedPage page)
 			{
 				return this.Label;
 			}

@@ -22,8 +22,8 @@ namespace Dispatch
 		internal ConnectionSettings settings;
 		private CduScreen screen;
 		private CduNetworkClient networkClient;
-		private PageUpdateHandler pageUpdateHandler;
-		private CduSessionClient sessionClient;
+		private CduScreen pageUpdateHandler;
+		private CduLink sessionClient;
 		private Thread workerThread;
 
 		public static CduForm Display
@@ -94,7 +94,7 @@ namespace Dispatch
 
 		internal XDocument pageDocument;
 
-		private ConnectionInfo connectionInfo;
+		private App.Naming.UpdateReceiver connectionInfo;
 
 		private bool isDimmed;
 
@@ -156,8 +156,8 @@ namespace Dispatch
 			LoadFont(Resources2.SecondaryFontBytes);
 			callbackClient = new CduCallbackClient(pages);
 			settings = ConnectionSettings.CreateDefault();
-			isPowerOn = settings.IsHidden;
-			connectionInfo = new ConnectionInfo(PackageEnum.ValraTro, settings.HostAddress, settings.PortNumber, ProtocolData.version);
+			isPowerOn = settings.isPowerOn;
+			connectionInfo = new App.Naming.UpdateReceiver(PackageEnum.ValraTro, settings.HostAddress, settings.PortNumber, ProtocolData.version);
 			// An empty Origin means no saved position, so the current form size and location are
 			// written back into settings. Otherwise the saved size is restored, with MarginLeft
 			// holding the width and MarginTop the height.
@@ -202,11 +202,11 @@ namespace Dispatch
 			}
 			if (settings.Footer != null)
 			{
-				pageUpdateHandler = new PageUpdateHandler(settings.Footer, currentPage);
+				pageUpdateHandler = new CduScreen(settings.Footer, currentPage);
 			}
 			if (settings.Tooltip != null)
 			{
-				sessionClient = new CduSessionClient(settings, currentPage);
+				sessionClient = new CduLink(settings, currentPage);
 			}
 			// A Label setting adds a second page with index 2, and that remote client receives
 			// both pages in this order.
@@ -249,7 +249,7 @@ namespace Dispatch
 			// The display is refreshed every 100 ms on the UI thread, about ten times a second.
 			refreshTimer.Interval = 100;
 			refreshTimer.Start();
-			new ConfigStore().Initialize();
+			new App.Naming.ConfigReporter().Run();
 			LayoutHelper.RefreshLayout(this);
 		}
 

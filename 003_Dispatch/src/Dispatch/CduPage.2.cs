@@ -6,6 +6,8 @@ namespace Dispatch {
   internal partial class CduPage {
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ShowAtc(CduPage bs) { bs.Title = "ATC"; }
+    /// <summary>Entry that the hidden key factories return; its members are not in the source.</summary>
+    internal class PageEntry { }
     public struct ExtraData {
       public int Index;
       public string Text;
@@ -100,11 +102,11 @@ namespace Dispatch {
       public ItemKind Command { [MethodImpl(MethodImplOptions.NoInlining)] get { return command; } [MethodImpl(MethodImplOptions.NoInlining)] private set { command = value; } }
       public string Hint { [MethodImpl(MethodImplOptions.NoInlining)] get { return hint; } [MethodImpl(MethodImplOptions.NoInlining)] set { hint = value; } }
       public CduPage Owner { [MethodImpl(MethodImplOptions.NoInlining)] get { return owner; } [MethodImpl(MethodImplOptions.NoInlining)] private set { owner = value; } }
-      public PageTransition EnterTransition { [MethodImpl(MethodImplOptions.NoInlining)] get { return enterTransition; } [MethodImpl(MethodImplOptions.NoInlining)] set { enterTransition = value; } }
-      public PageTransition ExitTransition { [MethodImpl(MethodImplOptions.NoInlining)] get { return exitTransition; } [MethodImpl(MethodImplOptions.NoInlining)] set { exitTransition = value; } }
+      public CduScreen.PageTextProvider EnterTransition { [MethodImpl(MethodImplOptions.NoInlining)] get { return enterTransition; } [MethodImpl(MethodImplOptions.NoInlining)] set { enterTransition = value; } }
+      public CduScreen.PageTextProvider ExitTransition { [MethodImpl(MethodImplOptions.NoInlining)] get { return exitTransition; } [MethodImpl(MethodImplOptions.NoInlining)] set { exitTransition = value; } }
 
       private string title, prefix, label; private ItemKind command; private string hint; private CduPage owner;
-      private PageTransition enterTransition, exitTransition, pendingTransition; private CachedPage.CacheChangedHandler options;
+      private CduScreen.PageTextProvider enterTransition, exitTransition, pendingTransition; private CachedPage.CacheChangedHandler options;
     }
   }
 }

@@ -861,5 +861,58 @@ namespace Dispatch
                 throw;
             }
         }
+    
+        private delegate PageEntry NamedKeyFactory(bool p0, String p1, String p2);
+        private delegate void HostActionAw(CduPage p0);
+        private delegate CduPage OptionsFactory(ItemKind.KeyAction p0, ExtraData p1, MenuPanel p2);
+        private delegate CduPage OptionsFactoryB(ItemKind.KeyAction p0, MenuPanel p1);
+        private delegate CachedPage KeyOptionsFactory(CduPage p0, bool p1, int p2, String p3);
+        private delegate void HostIndexAction(CduPage p0, int p1);
+        private delegate void FlagIndexFlagsAction(CduPage p0, int p1, bool p2, bool p3);
+        private delegate void IndexNamesAction(CduPage p0, int p1, String p2, String p3);
+        private delegate CachedPage OptionsKeyFactory(CduPage p0, bool p1, int p2, String p3, String p4, ItemKind.KeyAction p5, String p6, String p7);
+        private delegate CachedPage OptionsKeyFactoryB(CduPage p0, bool p1, int p2, String p3, String p4, ItemKind.KeyAction p5, String p6);
+        private delegate CachedPage OptionsKeyFactoryC(CduPage p0, bool p1, int p2, String p3, String p4, ItemKind.KeyAction p5);
+        private delegate CachedPage OptionsKeyFactoryD(CduPage p0, bool p1, int p2, String p3, ItemKind.KeyAction p4);
+        private delegate CachedPage OptionsKeyFactoryE(CduPage p0, bool p1, int p2, String p3, ItemKind.KeyAction p4, String p5, String p6);
+        private delegate void HostActionAx(CduPage p0);
+        private delegate void HostActionAy(CduPage p0);
+        private delegate void HostActionAz(CduPage p0);
+        private delegate void HostActionA(CduPage p0);
+        private delegate void HostActionB(CduPage p0);
+        private delegate void HostNamedAction(CduPage p0, String p1);
+        private delegate void HostDisplayAction(CduPage p0, ObdeTro.displayOption[] p1, bool p2);
+        private delegate void HostActionC(CduPage p0);
+        private delegate void HostActionD(CduPage p0);
+        private delegate void HostActionE(CduPage p0);
+        private delegate void HostActionF(CduPage p0);
+        private delegate void HostActionG(CduPage p0);
+        private delegate void HostActionH(CduPage p0);
+        private delegate void HostActionL(CduPage p0);
+        private delegate void HostActionM(CduPage p0);
+        private delegate void HostActionN(CduPage p0);
+        private delegate void HostActionO(CduPage p0);
+        private delegate void HostActionP(CduPage p0);
+        private delegate void FlaggedStringAction(CduPage p0, bool p1, String p2, String p3, String p4, String p5);
+        private delegate void HostActionQ(CduPage p0);
+        private delegate void HostActionR(CduPage p0);
+        private delegate void HostActionS(CduPage p0);
+        private delegate void HostActionT(CduPage p0);
+        private delegate void HostActionU(CduPage p0);
+        private delegate void HostActionV(CduPage p0);
+        private delegate void HostActionW(CduPage p0);
+        private delegate void HostActionX(CduPage p0);
+        private delegate void HostActionY(CduPage p0);
+        private delegate void HostActionZ(CduPage p0);
+        private delegate void HostActionAa(CduPage p0);
+        private delegate void HostActionAb(CduPage p0);
+        private delegate void HostActionAc(CduPage p0);
+        private delegate void HostActionAd(CduPage p0);
+        private delegate void HostActionAe(CduPage p0);
+        private delegate void HostActionAf(CduPage p0);
+        private delegate void HostActionAg(CduPage p0);
+        private delegate void HostActionAh(CduPage p0);
+        private delegate void HostActionAi(CduPage p0);
+        private delegate PageEntry KeyNameFactory();
     }
 }

@@ -42,9 +42,9 @@ namespace Dispatch
 		/// </summary>
 		private delegate void ResetHandler(CduRemoteClient2 @this);
 		private delegate void PollHandler(CduRemoteClient2 @this);
-		private delegate void RenderHandler(CduRemoteClient2 @this, PageTree.PathNode node, StringBuilder builder);
+		private delegate void RenderHandler(CduRemoteClient2 @this, CduPage.PathNode node, StringBuilder builder);
 		private delegate string TranslateHandler(CduRemoteClient2 @this, string text);
-		private delegate string LabelHandler(CduRemoteClient2 @this, PageTree.PathNode node);
+		private delegate string LabelHandler(CduRemoteClient2 @this, CduPage.PathNode node);
 		private delegate string PadHandler(CduRemoteClient2 @this, string text, string other, bool flag);
 		private delegate void RefreshHandler(CduRemoteClient2 @this);
 		private delegate void PageHandler(CduRemoteClient2 @this);
@@ -249,7 +249,7 @@ namespace Dispatch
 		/// </summary>
 		internal CduRemoteClient2(ConnectionSettings settings, MenuPanel menuPanel)
 		{
-			_host = settings.Host;
+			_host = settings.SecondaryHost;
 			// The port is taken from settings.Offset, not from a property named for a port.
 			_port = settings.Offset;
 			_menuPanel = menuPanel;
@@ -293,7 +293,7 @@ namespace Dispatch
 				throw;
 			}
 		}
-		private void Render(PageTree.PathNode node, StringBuilder builder)
+		private void Render(CduPage.PathNode node, StringBuilder builder)
 		{
 			try
 			{
@@ -315,7 +315,7 @@ namespace Dispatch
 				throw;
 			}
 		}
-		private string GetLabel(PageTree.PathNode node)
+		private string GetLabel(CduPage.PathNode node)
 		{
 			try
 			{

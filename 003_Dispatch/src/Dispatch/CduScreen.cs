@@ -12,7 +12,7 @@ namespace Dispatch
         /// Runs an action against the given screen.
         /// </summary>
         public delegate void ContextAction(CduScreen screen);
-        public delegate string PageTextProvider(CachedPage key);
+        public delegate string PageTextProvider(CduPage.CachedPage key);
         public delegate void UpdateCallback();
     }
 }

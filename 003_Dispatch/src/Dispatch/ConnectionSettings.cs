@@ -31,12 +31,11 @@ namespace Dispatch
 		public string ProfileName;
 		public bool IsSelected;
 		public int Sequence;
-		public Color BackColor = Color.White;
+		public Color SmallTextColor = Color.White;
 		/// <summary>
-		/// Fore and back colours both start as white, so text is unreadable until one of them is
-		/// changed.
+		/// Small and large text colours both start as white.
 		/// </summary>
-		public Color ForeColor = Color.White;
+		public Color LargeTextColor = Color.White;
 		public bool UseDarkTheme;
 		public bool ShowHeader;
 		public bool ShowStatusBar = true;
@@ -57,8 +56,15 @@ namespace Dispatch
 		public int Offset;
 
 		public int? OptionalId;
-		public bool IsHidden;
+		public bool isPowerOn;
 		public bool IsTemporary;
+		public string SecondaryHost;
+		public int KeyboardLayout;
+		public bool HandshakeEnabled;
+		public string PrimaryHint;
+		public bool HexSend;
+		public string Terminator;
+		public string DeviceName;
 
 		private delegate string TitleGetter(ConnectionSettings p0);
 

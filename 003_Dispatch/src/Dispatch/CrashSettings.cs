@@ -9,7 +9,7 @@ namespace Dispatch
 		/// The one crash log for the process, named "crashlog", is created when the type is first
 		/// used.
 		/// </summary>
-		private static readonly _pbvNiUdf1H9yzcxrz81hNUzWfVG _crashLog = new _pbvNiUdf1H9yzcxrz81hNUzWfVG("crashlog");
+		private static readonly Logger _crashLog = new Logger("crashlog");
 
 		/// <summary>
 		/// Both settings start as empty strings rather than null.

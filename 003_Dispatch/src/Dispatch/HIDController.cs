@@ -164,7 +164,7 @@ namespace Dispatch
     class PendingMessage
     {
         public string Title;
-        public _HQ0h9G9MKHH380zHUA6OwpsRm6E.ExtraData Payload;
+        public CduPage.ExtraData Payload;
         public bool IsUrgent;
         public bool IsAcknowledged;
         public string Body;

@@ -61,19 +61,19 @@ namespace Dispatch
         /// Fixed at five entries. Code indexing it must stay within 0 to 4.
         /// </summary>
         public bool[] flags = new bool[5];
-        private MenuPage currentMenu;
-        public Stack<MenuPage> menuStack = new Stack<MenuPage>();
+        private CduPage currentMenu;
+        public Stack<CduPage> menuStack = new Stack<CduPage>();
         /// <summary>
         /// Null means no flight-phase page change is waiting.
         /// </summary>
-        public MenuPage.ItemKind.KeyAction? pendingPhase;
+        public CduPage.ItemKind.KeyAction? pendingPhase;
         private string titleText;
         public string headerText;
         /// <summary>
         /// Only this class can replace the current page. Outside code reads it or goes through the
         /// selection methods.
         /// </summary>
-        public MenuPage CurrentMenu
+        public CduPage CurrentMenu
         {
             get => currentMenu;
             private set => currentMenu = value;
@@ -177,6 +177,10 @@ namespace Dispatch
         /// Every event pairs an adder slot with the next slot as its remover: Opened 11/12, Closed
         /// 13/14, up to Cleared 25/26. Shifting one pair misroutes the others.
         /// </summary>
+        /// <summary>Events the link classes subscribe to besides the routed ones above.</summary>
+        public event ChangeHandler ScreenChanged;
+        public event ChangeHandler ResetRequested;
+        public event ChangeHandler VisibilityChanged;
         public event ChangeHandler Opened
         {
             add => ((OpenedAdder)Module1.Invoke.Invoke(11))(this, value);
@@ -239,7 +243,7 @@ namespace Dispatch
         {
             Caption = "";
             CurrentMenu = 
-                MenuPage.Create(MenuPage.ItemKind.KeyAction.GOTOMENU,
+                CduPage.Create(CduPage.ItemKind.KeyAction.GOTOMENU,
                 default, this);
             // Subscribes through the Loaded adder (slot 17), so OnLoaded runs whenever Loaded is
             // raised, including the first load.
@@ -255,30 +259,30 @@ namespace Dispatch
         public void SetStatus(string au) => ((SetStatusDelegate)Module1.Invoke.Invoke(31))(this, au);
         internal void SetPageIndex(int au) => ((SetPageIndexDelegate)Module1.Invoke.Invoke(32))(this, au);
         private void ClearPageIndex() => ((ClearPageIndexDelegate)Module1.Invoke.Invoke(33))(this);
-        private void ShowMenu(MenuPage au) => ((ShowMenuDelegate)Module1.Invoke.Invoke(34))(this, au);
-        private void HideMenu(MenuPage au) => ((HideMenuDelegate)Module1.Invoke.Invoke(35))(this, au);
+        private void ShowMenu(CduPage au) => ((ShowMenuDelegate)Module1.Invoke.Invoke(34))(this, au);
+        private void HideMenu(CduPage au) => ((HideMenuDelegate)Module1.Invoke.Invoke(35))(this, au);
         private void Enter() => ((EnterDelegate)Module1.Invoke.Invoke(36))(this);
         public void SetLabel(string au, bool av) => ((SetLabelDelegate)Module1.Invoke.Invoke(37))(this, au, av);
         public void Confirm() => ((ConfirmDelegate)Module1.Invoke.Invoke(38))(this);
         public void HandleKey(CDUKey au) => ((HandleKeyDelegate)Module1.Invoke.Invoke(39))(this, au);
-        private void ApplyAction(MenuPage.CachedPage au) => ((ApplyActionDelegate)Module1.Invoke.Invoke(40))(this, au);
-        private void RevertAction(MenuPage.CachedPage au) => ((RevertActionDelegate)Module1.Invoke.Invoke(41))(this, au);
+        private void ApplyAction(CduPage.CachedPage au) => ((ApplyActionDelegate)Module1.Invoke.Invoke(40))(this, au);
+        private void RevertAction(CduPage.CachedPage au) => ((RevertActionDelegate)Module1.Invoke.Invoke(41))(this, au);
         private void Advance() => ((AdvanceDelegate)Module1.Invoke.Invoke(42))(this);
-        private void Navigate(MenuPage.CachedPage au) => ((NavigateDelegate)Module1.Invoke.Invoke(43))(this, au);
+        private void Navigate(CduPage.CachedPage au) => ((NavigateDelegate)Module1.Invoke.Invoke(43))(this, au);
         internal void ApplyFlags(bool[] au) => ((ApplyFlagsDelegate)Module1.Invoke.Invoke(44))(this, au);
         internal void SetFlag(bool au) => ((SetFlagDelegate)Module1.Invoke.Invoke(45))(this, au);
-        public void SelectItem(MenuPage.CachedPage au) => ((SelectItemDelegate)Module1.Invoke.Invoke(46))(this, au);
+        public void SelectItem(CduPage.CachedPage au) => ((SelectItemDelegate)Module1.Invoke.Invoke(46))(this, au);
         /// <summary>
         /// Three overloads route to different slots: 46, 47 and 48. Picking an overload picks the
         /// routine.
         /// </summary>
-        public void SelectItem(MenuPage.ItemKind au, MenuPage.ExtraData av) => ((SelectItemWithContextDelegate)Module1.Invoke.Invoke(47))(this, au, av);
-        public void SelectItem(MenuPage.ItemKind au) => ((SelectPageDelegate)Module1.Invoke.Invoke(48))(this, au);
+        public void SelectItem(CduPage.ItemKind au, CduPage.ExtraData av) => ((SelectItemWithContextDelegate)Module1.Invoke.Invoke(47))(this, au, av);
+        public void SelectItem(CduPage.ItemKind au) => ((SelectPageDelegate)Module1.Invoke.Invoke(48))(this, au);
         public void SetEnabled(bool au) => ((SetEnabledDelegate)Module1.Invoke.Invoke(49))(this, au);
         /// <summary>
         /// Maps a flight phase to the key action of the page that phase should show.
         /// </summary>
-        private MenuPage.ItemKind.KeyAction GetPhaseMenu(FlightPhaseEnum au) => ((GetPhaseMenuDelegate)Module1.Invoke.Invoke(50))(this, au);
+        private CduPage.ItemKind.KeyAction GetPhaseMenu(FlightPhaseEnum au) => ((GetPhaseMenuDelegate)Module1.Invoke.Invoke(50))(this, au);
         /// <summary>
         /// Takes two phases. ChangePhaseDelegate declares both in the same order.
         /// </summary>
@@ -297,23 +301,23 @@ namespace Dispatch
         private delegate void ConfirmDelegate(MenuPanel p0);
         private delegate void HandleKeyDelegate(MenuPanel p0, CDUKey p1);
         private delegate void ApplyActionDelegate(MenuPanel p0, 
-            MenuPage.CachedPage p1);
+            CduPage.CachedPage p1);
         private delegate void RevertActionDelegate(MenuPanel p0, 
-            MenuPage.CachedPage p1);
+            CduPage.CachedPage p1);
         private delegate void AdvanceDelegate(MenuPanel p0);
         private delegate void NavigateDelegate(MenuPanel p0, 
-            MenuPage.CachedPage p1);
+            CduPage.CachedPage p1);
         private delegate void ApplyFlagsDelegate(MenuPanel p0, bool[] p1);
         private delegate void SetFlagDelegate(MenuPanel p0, bool p1);
         private delegate void SelectItemDelegate(MenuPanel p0, 
-            MenuPage.CachedPage p1);
+            CduPage.CachedPage p1);
         private delegate void SelectItemWithContextDelegate(MenuPanel p0,
-            MenuPage.ItemKind p1,
-            MenuPage.ExtraData p2);
+            CduPage.ItemKind p1,
+            CduPage.ExtraData p2);
         private delegate void SelectPageDelegate(MenuPanel p0,
-            MenuPage.ItemKind p1);
+            CduPage.ItemKind p1);
         private delegate void SetEnabledDelegate(MenuPanel p0, bool p1);
-        private delegate MenuPage.ItemKind.KeyAction GetPhaseMenuDelegate(
+        private delegate CduPage.ItemKind.KeyAction GetPhaseMenuDelegate(
             MenuPanel p0, FlightPhaseEnum p1);
         private delegate void ChangePhaseDelegate(MenuPanel p0, FlightPhaseEnum p1, FlightPhaseEnum p2);
         private delegate void SetDirtyDelegate(MenuPanel p0, bool p1);
@@ -353,8 +357,8 @@ namespace Dispatch
         private delegate void SetStatusDelegate(MenuPanel p0, string p1);
         private delegate void SetPageIndexDelegate(MenuPanel p0, int p1);
         private delegate void ClearPageIndexDelegate(MenuPanel p0);
-        private delegate void ShowMenuDelegate(MenuPanel p0, MenuPage p1);
-        private delegate void HideMenuDelegate(MenuPanel p0, MenuPage p1);
+        private delegate void ShowMenuDelegate(MenuPanel p0, CduPage p1);
+        private delegate void HideMenuDelegate(MenuPanel p0, CduPage p1);
         /// <summary>
         /// One static Instance plus static cached delegates. The cached delegates start null and
         /// are shared by all panels.

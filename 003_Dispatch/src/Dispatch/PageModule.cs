@@ -21,180 +21,182 @@ namespace Dispatch
 			/// </summary>
 			public static Func<PendingMessage, bool> ActiveFilter;
 
-			public static CallSiteHandler CallSite01;
+			public static CduScreen.PageTextProvider CallSite01;
 
-			public static CallSiteHandler CallSite02;
+			public static CduScreen.PageTextProvider CallSite02;
 
-			public static CallSiteHandler CallSite03;
+			public static CduScreen.PageTextProvider CallSite03;
 
-			public static CallSiteHandler CallSite04;
+			public static CduScreen.PageTextProvider CallSite04;
 
-			public static CallSiteHandler CallSite05;
+			public static CduScreen.PageTextProvider CallSite05;
 
-			public static CallSiteHandler CallSite06;
+			public static CduScreen.PageTextProvider CallSite06;
 
-			public static CallSiteHandler CallSite07;
+			public static CduScreen.PageTextProvider CallSite07;
 
-			public static CallSiteHandler CallSite08;
+			public static CduScreen.PageTextProvider CallSite08;
 
-			public static CallSiteHandler CallSite09;
+			public static CduScreen.PageTextProvider CallSite09;
 
-			public static CallSiteHandler CallSite10;
+			public static CduScreen.PageTextProvider CallSite10;
 
-			public static CallSiteHandler CallSite11;
+			public static CduScreen.PageTextProvider CallSite11;
 
-			public static CallSiteHandler CallSite12;
+			public static CduScreen.PageTextProvider CallSite12;
 
-			public static CallSiteHandler CallSite13;
+			public static CduScreen.PageTextProvider CallSite13;
 
-			public static CallSiteHandler CallSite14;
+			public static CduScreen.PageTextProvider CallSite14;
 
-			public static CallSiteHandler CallSite15;
+			public static CduScreen.PageTextProvider CallSite15;
 
-			public static CallSiteHandler CallSite16;
+			public static CduScreen.PageTextProvider CallSite16;
 
-			public static CallSiteHandler CallSite17;
+			public static CduScreen.PageTextProvider CallSite17;
 
-			public static CallSiteHandler CallSite18;
+			public static CduScreen.PageTextProvider CallSite18;
 
-			public static CallSiteHandler CallSite19;
+			public static CduScreen.PageTextProvider CallSite19;
 
-			public static CallSiteHandler CallSite20;
+			public static CduScreen.PageTextProvider CallSite20;
 
-			public static CallSiteHandler CallSite21;
+			public static CduScreen.PageTextProvider CallSite21;
 
-			public static CallSiteHandler CallSite22;
+			public static CduScreen.PageTextProvider CallSite22;
 
 			/// <summary>
-			/// This binder field has its own delegate type, distinct from CallSiteHandler. It
+			/// This binder field has its own delegate type, distinct from CduScreen.PageTextProvider. It
 			/// cannot be assigned from a call-site handler.
 			/// </summary>
 			public static BinderHandler BinderSite01;
 
-			public static CallSiteHandler CallSite23;
+			public delegate void BinderHandler(CduPage.CachedPage page);
 
-			public static CallSiteHandler CallSite24;
+			public static CduScreen.PageTextProvider CallSite23;
 
-			public static CallSiteHandler CallSite25;
+			public static CduScreen.PageTextProvider CallSite24;
 
-			public static CallSiteHandler CallSite26;
+			public static CduScreen.PageTextProvider CallSite25;
 
-			public static CallSiteHandler CallSite27;
+			public static CduScreen.PageTextProvider CallSite26;
 
-			public static CallSiteHandler CallSite28;
+			public static CduScreen.PageTextProvider CallSite27;
 
-			public static CallSiteHandler CallSite29;
+			public static CduScreen.PageTextProvider CallSite28;
 
-			public static CallSiteHandler CallSite30;
+			public static CduScreen.PageTextProvider CallSite29;
 
-			public static CallSiteHandler CallSite31;
+			public static CduScreen.PageTextProvider CallSite30;
 
-			public static CallSiteHandler CallSite32;
+			public static CduScreen.PageTextProvider CallSite31;
 
-			public static CallSiteHandler CallSite33;
+			public static CduScreen.PageTextProvider CallSite32;
 
-			public static CallSiteHandler CallSite34;
+			public static CduScreen.PageTextProvider CallSite33;
 
-			public static CallSiteHandler CallSite35;
+			public static CduScreen.PageTextProvider CallSite34;
 
-			public static CallSiteHandler CallSite36;
+			public static CduScreen.PageTextProvider CallSite35;
+
+			public static CduScreen.PageTextProvider CallSite36;
 
 			/// <summary>
 			/// These cache-change handler fields are interleaved with the call-site fields.
 			/// Renaming or reordering one kind does not affect the other, because each field is
 			/// referenced by name.
 			/// </summary>
-			public static CachedPage.CacheChangedHandler HandlerSite01;
+			public static CduPage.CachedPage.CacheChangedHandler HandlerSite01;
 
 			public static BinderHandler BinderSite02;
 
-			public static CachedPage.CacheChangedHandler HandlerSite02;
+			public static CduPage.CachedPage.CacheChangedHandler HandlerSite02;
 
-			public static CallSiteHandler CallSite37;
+			public static CduScreen.PageTextProvider CallSite37;
 
-			public static CallSiteHandler CallSite38;
+			public static CduScreen.PageTextProvider CallSite38;
 
-			public static CallSiteHandler CallSite39;
+			public static CduScreen.PageTextProvider CallSite39;
 
-			public static CallSiteHandler CallSite40;
+			public static CduScreen.PageTextProvider CallSite40;
 
-			public static CallSiteHandler CallSite41;
+			public static CduScreen.PageTextProvider CallSite41;
 
-			public static CallSiteHandler CallSite42;
+			public static CduScreen.PageTextProvider CallSite42;
 
-			public static CallSiteHandler CallSite43;
+			public static CduScreen.PageTextProvider CallSite43;
 
-			public static CallSiteHandler CallSite44;
+			public static CduScreen.PageTextProvider CallSite44;
 
-			public static CachedPage.CacheChangedHandler HandlerSite03;
+			public static CduPage.CachedPage.CacheChangedHandler HandlerSite03;
 
-			public static CachedPage.CacheChangedHandler HandlerSite04;
+			public static CduPage.CachedPage.CacheChangedHandler HandlerSite04;
 
-			public static CallSiteHandler CallSite45;
+			public static CduScreen.PageTextProvider CallSite45;
 
-			public static CallSiteHandler CallSite46;
+			public static CduScreen.PageTextProvider CallSite46;
 
-			public static CallSiteHandler CallSite47;
+			public static CduScreen.PageTextProvider CallSite47;
 
-			public static CallSiteHandler CallSite48;
+			public static CduScreen.PageTextProvider CallSite48;
 
-			public static CachedPage.CacheChangedHandler HandlerSite05;
+			public static CduPage.CachedPage.CacheChangedHandler HandlerSite05;
 
-			public static CachedPage.CacheChangedHandler HandlerSite06;
+			public static CduPage.CachedPage.CacheChangedHandler HandlerSite06;
 
-			public static CallSiteHandler CallSite49;
+			public static CduScreen.PageTextProvider CallSite49;
 
-			public static CallSiteHandler CallSite50;
+			public static CduScreen.PageTextProvider CallSite50;
 
-			public static CallSiteHandler CallSite51;
+			public static CduScreen.PageTextProvider CallSite51;
 
-			public static CallSiteHandler CallSite52;
+			public static CduScreen.PageTextProvider CallSite52;
 
-			public static CallSiteHandler CallSite53;
+			public static CduScreen.PageTextProvider CallSite53;
 
-			public static CallSiteHandler CallSite54;
+			public static CduScreen.PageTextProvider CallSite54;
 
-			public static CallSiteHandler CallSite55;
+			public static CduScreen.PageTextProvider CallSite55;
 
-			public static CallSiteHandler CallSite56;
+			public static CduScreen.PageTextProvider CallSite56;
 
-			public static CallSiteHandler CallSite57;
+			public static CduScreen.PageTextProvider CallSite57;
 
-			public static CallSiteHandler CallSite58;
+			public static CduScreen.PageTextProvider CallSite58;
 
-			public static CallSiteHandler CallSite59;
+			public static CduScreen.PageTextProvider CallSite59;
 
-			public static CallSiteHandler CallSite60;
+			public static CduScreen.PageTextProvider CallSite60;
 
-			public static CallSiteHandler CallSite61;
+			public static CduScreen.PageTextProvider CallSite61;
 
-			public static CallSiteHandler CallSite62;
+			public static CduScreen.PageTextProvider CallSite62;
 
-			public static CallSiteHandler CallSite63;
+			public static CduScreen.PageTextProvider CallSite63;
 
-			public static CallSiteHandler CallSite64;
+			public static CduScreen.PageTextProvider CallSite64;
 
-			public static CallSiteHandler CallSite65;
+			public static CduScreen.PageTextProvider CallSite65;
 
-			public static CallSiteHandler CallSite66;
+			public static CduScreen.PageTextProvider CallSite66;
 
-			public static CallSiteHandler CallSite67;
+			public static CduScreen.PageTextProvider CallSite67;
 
-			public static CallSiteHandler CallSite68;
+			public static CduScreen.PageTextProvider CallSite68;
 
-			public static CallSiteHandler CallSite69;
+			public static CduScreen.PageTextProvider CallSite69;
 
-			public static CallSiteHandler CallSite70;
+			public static CduScreen.PageTextProvider CallSite70;
 
-			public static CallSiteHandler CallSite71;
+			public static CduScreen.PageTextProvider CallSite71;
 
-			public static CachedPage.CacheChangedHandler HandlerSite07;
+			public static CduPage.CachedPage.CacheChangedHandler HandlerSite07;
 
-			public static CallSiteHandler CallSite72;
+			public static CduScreen.PageTextProvider CallSite72;
 
-			public static CallSiteHandler CallSite73;
+			public static CduScreen.PageTextProvider CallSite73;
 
-			public static CallSiteHandler CallSite74;
+			public static CduScreen.PageTextProvider CallSite74;
 
 			/// <summary>
 			/// This is a third message predicate, kept alongside the two above. Its rule is set
@@ -234,7 +236,7 @@ namespace Dispatch
 			/// produces for it. The same shape repeats through handler 207, with each index tied to
 			/// its own delegate type.
 			/// </summary>
-			internal string RunHandler175(CachedPage bs)
+			internal string RunHandler175(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -252,7 +254,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler176(CachedPage bs)
+			internal string RunHandler176(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -264,7 +266,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler177(CachedPage bs)
+			internal string RunHandler177(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -276,7 +278,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler178(CachedPage bs)
+			internal string RunHandler178(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -288,7 +290,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler179(CachedPage bs)
+			internal string RunHandler179(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -300,7 +302,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler180(CachedPage bs)
+			internal string RunHandler180(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -312,7 +314,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler181(CachedPage bs)
+			internal string RunHandler181(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -324,7 +326,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler182(CachedPage bs)
+			internal string RunHandler182(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -336,7 +338,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler183(CachedPage bs)
+			internal string RunHandler183(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -348,7 +350,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler184(CachedPage bs)
+			internal string RunHandler184(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -360,7 +362,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler185(CachedPage bs)
+			internal string RunHandler185(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -372,7 +374,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler186(CachedPage bs)
+			internal string RunHandler186(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -384,7 +386,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler187(CachedPage bs)
+			internal string RunHandler187(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -396,7 +398,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler188(CachedPage bs)
+			internal string RunHandler188(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -408,7 +410,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler189(CachedPage bs)
+			internal string RunHandler189(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -420,7 +422,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler190(CachedPage bs)
+			internal string RunHandler190(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -432,7 +434,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler191(CachedPage bs)
+			internal string RunHandler191(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -444,7 +446,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler192(CachedPage bs)
+			internal string RunHandler192(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -456,7 +458,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler193(CachedPage bs)
+			internal string RunHandler193(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -468,7 +470,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler194(CachedPage bs)
+			internal string RunHandler194(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -480,7 +482,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler195(CachedPage bs)
+			internal string RunHandler195(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -492,7 +494,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler196(CachedPage bs)
+			internal string RunHandler196(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -520,7 +522,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler198(CachedPage bs)
+			internal string RunHandler198(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -532,7 +534,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler199(CachedPage bs)
+			internal string RunHandler199(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -544,7 +546,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler200(CachedPage bs)
+			internal string RunHandler200(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -556,7 +558,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler201(CachedPage bs)
+			internal string RunHandler201(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -568,7 +570,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler202(CachedPage bs)
+			internal string RunHandler202(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -580,7 +582,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler203(CachedPage bs)
+			internal string RunHandler203(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -597,12 +599,12 @@ namespace Dispatch
 			/// label in the same form as the other key prompts on the display.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal string GetPauseToken(CachedPage bs)
+			internal string GetPauseToken(CduPage.CachedPage bs)
 			{
 				return "<PAUSE";
 			}
 
-			internal string RunHandler204(CachedPage bs)
+			internal string RunHandler204(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -614,7 +616,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler205(CachedPage bs)
+			internal string RunHandler205(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -631,12 +633,12 @@ namespace Dispatch
 			/// above.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal string GetFreezeToken(CachedPage bs)
+			internal string GetFreezeToken(CduPage.CachedPage bs)
 			{
 				return "<FREEZE";
 			}
 
-			internal string RunHandler206(CachedPage bs)
+			internal string RunHandler206(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -648,7 +650,7 @@ namespace Dispatch
 				}
 			}
 
-			internal string RunHandler207(CachedPage bs)
+			internal string RunHandler207(CduPage.CachedPage bs)
 			{
 				try
 				{
@@ -659,6 +661,49 @@ namespace Dispatch
 					throw;
 				}
 			}
+		}
+	}
+}
+
+namespace Dispatch
+{
+	internal partial class PageModule
+	{
+		private sealed partial class CallbackSignatures
+		{
+			private delegate string RouteHandlerA(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerB(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerC(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerD(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerE(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerF(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerG(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerH(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerI(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerJ(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerK(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerL(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerM(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerN(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerO(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerP(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerQ(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerR(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerS(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerT(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerU(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerV(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate void RouteVoidHandler(CallbackSignatures p0);
+			private delegate string RouteHandlerX(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerY(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerZ(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerEu(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerEv(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerEw(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerEx(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerEy(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerEz(CallbackSignatures p0, CduPage.CachedPage p1);
+			private delegate string RouteHandlerFa(CallbackSignatures p0, CduPage.CachedPage p1);
 		}
 	}
 }

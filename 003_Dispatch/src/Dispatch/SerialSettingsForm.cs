@@ -124,7 +124,7 @@ namespace Dispatch
 			ParityCheckBox.Checked = m.EnableLogging;
 			DtrEnableCheckBox.Checked = m.IsReadOnly;
 			DtrCheckBox.Checked = m.ShowBorder;
-			RtsCheckBox.Checked = m.IsHidden;
+			RtsCheckBox.Checked = m.isPowerOn;
 			HandshakeCheckBox.Checked = m.HandshakeEnabled;
 			TimestampCheckBox.Checked = m.AllowResize;
 			BufferTextBox.Text = m.Tooltip;

@@ -38,7 +38,7 @@ namespace Dispatch
         /// Recursively flattens a parsed page node into XML. Tags that are not recognised produce
         /// no wrapper, so their text and children are yielded directly to the caller's level.
         /// </summary>
-        private IEnumerable<XNode> BuildNodes(ScreenParser.PathNode node)
+        private IEnumerable<XNode> BuildNodes(CduPage.PathNode node)
         {
             XElement element = null;
             // An empty node yields nothing, and its prefix and children are dropped with it.
@@ -93,7 +93,7 @@ namespace Dispatch
                 else
                     element.Add(data);
             }
-            foreach (ScreenParser.PathNode child in node.Children)
+            foreach (CduPage.PathNode child in node.Children)
             {
                 foreach (XNode childNode in BuildNodes(child))
                 {
