@@ -4,8 +4,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DictionaryViews;
-//TEMP using _S8p927XkgK16NjztRF2RF6ANIY;
 
 partial class ErrorReporter : IFormFactory
 {

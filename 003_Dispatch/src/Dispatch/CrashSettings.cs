@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using _S8p927XkgK16NjztRF2RF6ANIY;
 
 namespace Dispatch
 {
