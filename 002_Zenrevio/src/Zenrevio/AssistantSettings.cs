@@ -61,7 +61,7 @@ namespace ZenreVio
 
         public virtual CyvoTor.HardwareEntry ProcessDirectory()
         {
-            return new CyvoTor.HardwareEntry(CopyImage, Stream.parentNames, managerLength, propStoreLength,
+            return new CyvoTor.HardwareEntry(CopyImage, GoFlightConfigurator.parentNames, managerLength, propStoreLength,
                 keywordsMap, false, false, false, 0, dataAvailable);
         }
 
@@ -135,7 +135,7 @@ namespace ZenreVio
             // Digital elements list dataAvailable ports; other types list propStoreLength ports
             // when the flag is set and keywordsMap ports otherwise. Each option uses its
             // zero-based index for both values and a one-based number in its label.
-            if (propStoreLength == CyvoTor.IOElementType.Digital)
+            if (propStoreLength == CyvoTor.IOElementType.SWITCH)
             {
                 for (int i = 0; i < dataAvailable; i++)
                     yield return new PortOption(DialogFactory.DisableDisk(NetworkConverter.AttachTemplate(225224), (object)(i + 1)), i, i);
@@ -203,7 +203,7 @@ namespace ZenreVio
         {
             // By default there is one output address per keywordsMap entry, numbered from zero.
             for (int i = 0; i < keywordsMap; i++)
-                yield return new CyvoTor.HardwareAddress(Stream.parentNames, managerLength, i, null, null, PackageAttribute.parentVersion);
+                yield return new CyvoTor.HardwareAddress(GoFlightConfigurator.parentNames, managerLength, i, null, null, PackageAttribute.parentVersion);
         }
 
         public static IEnumerable<HardwareAddress> ConnectAddin()
