@@ -289,6 +289,13 @@ namespace BeldaLor
         public byte[] PreviewData;
 
         public byte[] CacheData;
+
+        /// <summary>The clip's start, loop and stop parts, fetched apart through getAudioContent (006).</summary>
+        public byte[] StartData, LoopData, StopData;
+
+        /// <summary>Gain steps per frame of a fade, in hundredths (006).</summary>
+        [DataMember]
+        public int fadeRate;
     }
 
     [DataContract]

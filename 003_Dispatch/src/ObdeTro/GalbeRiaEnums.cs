@@ -22,7 +22,8 @@ namespace BeldaLor
 	{
 		Voice,
 		Data,
-		Both
+		Both,
+		Allcall
 	}
 	/// <summary>
 	/// Numeric values follow declaration order. COM3 and XPDR2 come after ILS2, and adding new

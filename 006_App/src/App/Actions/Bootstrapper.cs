@@ -11,22 +11,22 @@ namespace App.Actions
     /// Runs startup once per process: checks the program file name, sets culture, native folder and
     /// crash handlers, then blocks in the message loop until the main form closes.
     /// </summary>
-    internal class Bootstrapper : IStartupTask
+    internal class Bootstrapper : App.Naming.IEventSink
     {
         [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern bool SetDllDirectory(string lpPathName);
 
-        public Bootstrapper(AppConfig config,
-                            SplashWindow splash)
+        public Bootstrapper(App.Naming.IProductInfo config,
+                            App.Naming.MainWindowHost splash)
         {
             this._config = config;
             this._splash = splash;
         }
 
-        public void LaunchForm<TForm>(string launchArgument)
+        public void Run<TForm>(string launchArgument)
                                                         where TForm : Form, new()
         {
-            LaunchForm<TForm>(launchArgument,
+            Run<TForm>(launchArgument,
                               () => new TForm());
         }
 
@@ -34,20 +34,20 @@ namespace App.Actions
         /// The factory runs only after culture, visual styles and handlers are set, so the form is
         /// built under those settings.
         /// </summary>
-        public void LaunchForm<TForm>(string launchArgument,
+        public void Run<TForm>(string launchArgument,
                                       Func<TForm> formFactory)
                                                         where TForm : Form
         {
             // A null base path becomes an empty string so the title and log lines never hold null.
-            _basePath = PathResolver._A6OFRngrEy6hiR4CUHb0hdrYuvD() ?? "";
-            _splash._JpFUlqgNBc2cNmVcMyXftLbF9uz();
-            StartupCleaner._W2VhNDYoehukZ6TgcSK2SktePA(_config);
+            _basePath = App.Naming.PathProvider.GetDataPath() ?? "";
+            _splash.Initialize();
+            App.Naming.WindowManager.Initialize(_config);
             var executingAssembly = Assembly.GetExecutingAssembly();
             var fileStem = Path.GetFileNameWithoutExtension(executingAssembly.Location);
             var assemblyName = executingAssembly.GetName().Name;
             _title = String.Concat(assemblyName, " v",
-                                   _config._SagrQw8CIwngeukxZENrIGMBDfF,
-                                   " by ", _config._hypD0a2PkU27T3oTvLCf1ovTIZu);
+                                   _config.Version,
+                                   " by ", _config.ProductName);
             // A renamed executable looks for a config file named after itself, so the name check
             // also reveals a missing config.
             if (!String.Equals(fileStem, assemblyName, StringComparison.OrdinalIgnoreCase))
@@ -71,9 +71,9 @@ namespace App.Actions
             // The title must be built before this call, because Initialize copies it to the crash
             // handler host.
             Initialize(launchArgument);
-            LogServices._vonGkhVCaKXTINSgU4APMQ2zbNA._9RyqB2dOqPHHoGgC4KyfuUfDfDW("Starting from: ", _basePath,
+            App.Naming.Diagnostics.Logger.Write("Starting from: ", _basePath,
                                                                                  false);
-            LogServices._vonGkhVCaKXTINSgU4APMQ2zbNA._9RyqB2dOqPHHoGgC4KyfuUfDfDW("Startup",
+            App.Naming.Diagnostics.Logger.Write("Startup",
                                                                                  "Launching: " + _title,
                                                                                  false);
             Application.Run(formFactory.Invoke());
@@ -90,21 +90,21 @@ namespace App.Actions
                 SetDllDirectory("x64");
             else
                 SetDllDirectory("x86");
-            _4ipF0screxz1y4tCM4Ym7K1DFbP._SagrQw8CIwngeukxZENrIGMBDfF = _title;
-            _4ipF0screxz1y4tCM4Ym7K1DFbP._l9ryrOAOdCBF5jy5bYFT16aR1PN = _basePath;
+            App.Naming.ErrorHandlers.ApplicationInfo = _title;
+            App.Naming.ErrorHandlers.DataPath = _basePath;
             // When the flag file is present in the working directory, UI thread exceptions
             // propagate instead of going to ThreadException. The call must run before any window
             // is created.
             if (ThrowExceptionsRequested())
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException, false);
             AppDomain.CurrentDomain.UnhandledException +=
-                _4ipF0screxz1y4tCM4Ym7K1DFbP._8yvd8TUwaDxDYaV1qpbT5Q2yKiD;
-            Application.ThreadException += _4ipF0screxz1y4tCM4Ym7K1DFbP._BrG7IdbpwNt5cAL9HZ9PccrdDYq;
+                App.Naming.ErrorHandlers.OnUnhandledException;
+            Application.ThreadException += App.Naming.ErrorHandlers.OnThreadException;
             // Both rendering calls must precede creating any window, or Windows Forms throws.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // The update check runs before the main form exists.
-            UpdateHost._IF2mPvtj4IUm4sMqdChCXlgxlEl._9sCl6HJWDRp15Z9iDCxptV5Asim(launchArgument, _config);
+            App.Naming.AppSession.Instance.StartSession(launchArgument, _config);
         }
 
         private static void SetGuiAndCurrentCultureForThisThread()
@@ -124,7 +124,7 @@ namespace App.Actions
 
         public static void Log(Exception exception)
         {
-            LogServices._vonGkhVCaKXTINSgU4APMQ2zbNA._9RyqB2dOqPHHoGgC4KyfuUfDfDW(string.Empty, string.Empty,
+            App.Naming.Diagnostics.Logger.Write(string.Empty, string.Empty,
                                                                                  exception,
                                                                                  false,
                                                                                  false,
@@ -133,22 +133,22 @@ namespace App.Actions
 
         public static void Log(string message)
         {
-            LogServices._vonGkhVCaKXTINSgU4APMQ2zbNA._9RyqB2dOqPHHoGgC4KyfuUfDfDW(string.Empty, message,
+            App.Naming.Diagnostics.Logger.Write(string.Empty, message,
                                                                                  false);
         }
 
         public static void Log(string message, Exception exception)
         {
-            LogServices._vonGkhVCaKXTINSgU4APMQ2zbNA._9RyqB2dOqPHHoGgC4KyfuUfDfDW(string.Empty, message,
+            App.Naming.Diagnostics.Logger.Write(string.Empty, message,
                                                                                  exception,
                                                                                  false,
                                                                                  false,
                                                                                  false);
         }
 
-        private readonly AppConfig _config;
+        private readonly App.Naming.IProductInfo _config;
 
-        private readonly SplashWindow _splash;
+        private readonly App.Naming.MainWindowHost _splash;
 
         private string _title;
 

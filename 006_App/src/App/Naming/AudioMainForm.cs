@@ -17,7 +17,7 @@ using System.Windows.Forms;
 namespace App.Naming
 {
     [CallbackBehavior(ConcurrencyMode = ConcurrencyMode.Reentrant, UseSynchronizationContext = true)]
-    public partial class AudioMainForm : System.Windows.Forms.Form, BeldaLor.IAudioReceiver, IIntercomClient
+    internal partial class AudioMainForm : System.Windows.Forms.Form, BeldaLor.IAudioReceiver, IIntercomClient
     {
         public AudioMainForm()
         {
@@ -108,10 +108,10 @@ namespace App.Naming
             guardThread.Start();
 
             UpdateConnectionStatus();
-            var package = PackageEnum.RalteTec;
+            var package = PackageEnum.GalbeRiaAudio;
             updateReceiver = new UpdateReceiver(package, settings.ServerAddress,
                 settings.Port, ProtocolData.version);
-            new ConfigReporter().Report();
+            new ConfigReporter().Run();
         }
 
         public int SelectedIntercomPosition
@@ -151,7 +151,7 @@ namespace App.Naming
 		private void InitIntercom()
 		{
 			intercomHub = new IntercomStreamHub(GetIntercomVolume,
-				settings.IntercomPlaybacks.Cast<IntercomHandler>()
+				settings.IntercomPlaybacks.Cast<AudioSource>()
 					.ToList());
 
 			foreach (var capture in settings.IntercomCaptures)
@@ -216,7 +216,7 @@ namespace App.Naming
 
 			// Intercom traffic is scaled by the listener's interphone volume, while radio and hand
 			// mic traffic is scaled by the volume of the radio the talker transmits on.
-			if (channelState.ic)
+			if (channelState.IntercomOn)
 			{
 				// Selected positions of 3 and above get no interphone audio from other seats.
 				if (SelectedIntercomPosition >= 3)
@@ -235,7 +235,7 @@ namespace App.Naming
 
 			// A hand mic is treated like a radio transmission, so its loudness follows the
 			// receiving seat's VHF volume for the talker's selected radio.
-			if (channelState.rt || channelState.handMic)
+			if (channelState.RadioTalk || channelState.handMic)
 			{
 				return GetDeviceVolume(device,
 					GetRadioVolume(ownState,
@@ -258,7 +258,7 @@ namespace App.Naming
 			var targetDevice = device;
 			bool MatchesDevice(IntercomChannelRow a)
 			{
-				return IntercomDevice.AreEqual(a.Device, targetDevice);
+				return IntercomDevice.OperatorEquals(a.Device, targetDevice);
 			}
 
 			var channelRow = intercomChannelRows.FirstOrDefault(MatchesDevice);
@@ -359,7 +359,7 @@ namespace App.Naming
 
 		public void shutdown()
 		{
-			if (settings.ShutdownHostOnExit)
+			if (settings.AllowShutdown)
 			{
 				ShutdownHandler.ShutdownHost();
 			}
@@ -498,7 +498,7 @@ namespace App.Naming
 			}
 			catch (Exception f)
 			{
-				StartupController.ReportError(f);
+				StartupController.Log(f);
 			}
 		}
 
@@ -592,7 +592,7 @@ namespace App.Naming
 			}
 			catch (Exception f)
 			{
-				StartupController.ReportError(f);
+				StartupController.Log(f);
 			}
 		}
 
@@ -825,7 +825,7 @@ namespace App.Naming
 				capture.Stop();
 			}
 
-			intercomHub.Stop();
+			intercomHub.Close();
 		}
 
 		private void AudioMainForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -909,7 +909,7 @@ namespace App.Naming
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var aboutForm = new AboutForm(PackageEnum.RalteTec, ObdeTro.ProtocolData.version);
+            var aboutForm = new AboutForm(PackageEnum.GalbeRiaAudio, ObdeTro.ProtocolData.version);
             aboutForm.ShowDialog();
         }
 
@@ -1043,7 +1043,7 @@ namespace App.Naming
         {
             // Mask and boom microphones open only while the seat is keying radio or interphone.
             // The hand mic follows its own state.
-            var talking = state.rt || state.ic;
+            var talking = state.RadioTalk || state.IntercomOn;
             SetCaptureActive(talking && state.mask,
                 IntercomCaptureType.Mask);
             SetCaptureActive(talking && state.boom,
@@ -1052,10 +1052,10 @@ namespace App.Naming
             // VHF captures are used only when the seat is not keying RT, so the two never capture
             // at once.
             SetCaptureActive(
-                state.vhf1Enabled && !state.rt &&
+                state.vhf1Enabled && !state.RadioTalk &&
                 state.transmit == RadioIDEnum.COM1, IntercomCaptureType.VHF1);
             SetCaptureActive(
-                state.vhf2Enabled && !state.rt && state.transmit == RadioIDEnum.COM2,
+                state.vhf2Enabled && !state.RadioTalk && state.transmit == RadioIDEnum.COM2,
                 IntercomCaptureType.VHF2);
 
             var speakerVolume = state.spkrEnabled ? state.spkrVol : 0;
@@ -1074,7 +1074,7 @@ namespace App.Naming
                     // VHF playback is fully on only while keying RT on that radio; otherwise it is
                     // muted.
                     playback.Volume =
-                        state.rt &&
+                        state.RadioTalk &&
                         state.transmit == RadioIDEnum.COM1
                             ? 100
                             : 0;
@@ -1082,7 +1082,7 @@ namespace App.Naming
                 else
                 {
                     playback.Volume =
-                        state.rt &&
+                        state.RadioTalk &&
                         state.transmit == RadioIDEnum.COM2
                             ? 100
                             : 0;

@@ -2,6 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Intercom.Core;
+using NAudio.CoreAudioApi;
+using AudioFormat = NAudio.Wave.WaveFormat;
+using OutputDevice = NAudio.CoreAudioApi.MMDevice;
+using DeviceEnumerator = NAudio.CoreAudioApi.MMDeviceEnumerator;
+using DeviceOutput = NAudio.Wave.WasapiOut;
+using ShareMode = NAudio.CoreAudioApi.AudioClientShareMode;
+using BufferedSampleProvider = NAudio.Wave.BufferedWaveProvider;
+using VolumeSampleProvider = NAudio.Wave.VolumeWaveProvider16;
 
 namespace App.Naming
 {
@@ -104,7 +112,7 @@ namespace App.Naming
             public void Start(AudioSource a, int b, int c)
             {
                 source = a;
-                OutputDevice device = GetRenderDevices().FirstOrDefault(_ => _.Device == a.Device) ?? throw new Exception("Unable to find output device");
+                OutputDevice device = GetRenderDevices().FirstOrDefault(_ => _.FriendlyName == a.Device) ?? throw new Exception("Unable to find output device");
                 bufferedProvider = new BufferedSampleProvider(new AudioFormat(b, c));
                 volumeProvider = new VolumeSampleProvider(bufferedProvider);
                 output = new DeviceOutput(device, ShareMode.Shared, true, LatencyMilliseconds);
@@ -123,7 +131,7 @@ namespace App.Naming
                 // Once more than 20 ms is queued, the backlog is dropped before writing, so
                 // latency stays capped at the cost of skipped audio.
                 if (bufferedProvider.BufferedDuration > MaxBufferedDuration) { bufferedProvider.ClearBuffer(); }
-                bufferedProvider.Write(a, b, c);
+                bufferedProvider.AddSamples(a, b, c);
             }
 
             void SetSourceVolume(int a)

@@ -1,7 +1,5 @@
 using System;
-using SharpDX.XAudio2;
 using SharpDX.Multimedia;
-using SharpDX.X3DAudio;
 using BeldaLor;
 
 namespace App.Naming
@@ -15,6 +13,7 @@ namespace App.Naming
         protected bool enabled = false;
         private int priority;
         protected bool playing = false;
+        protected BufferedAudioChannel DisplayChannel;
 
         public int Volume
         {
@@ -109,20 +108,20 @@ namespace App.Naming
         internal AudioPlayerBase(ChannelConfig a, CaptainIntercomRow b)
         {
             owner = b;
-            _R6xUTzcN0CJLOonYMJxG5PgC8ZF = new _A6tfGlA7PnvdLuzz2Xzu63kDa3r(a, AudioMainForm._mBaf5d2xl2kbaQPa0iomr5Mul0S, true);
+            DisplayChannel = new BufferedAudioChannel(a, AudioMainForm.StaticSoundStream, true);
         }
 
         internal virtual void BeginPlayback()
         {
             // Playback is reset to the start before every play, so each activation plays from the
             // beginning.
-            _R6xUTzcN0CJLOonYMJxG5PgC8ZF._z7NagqE9Yjok8gBDpDgj5vMcky1 = 0;
-            _R6xUTzcN0CJLOonYMJxG5PgC8ZF._cLUjGPFkgCkds96sHuCzSAdS4YJ();
+            DisplayChannel.StreamPosition = 0;
+            DisplayChannel.Play();
         }
 
         internal virtual void StopPlayback()
         {
-            _R6xUTzcN0CJLOonYMJxG5PgC8ZF._SvlJpxRQzt8qXZUaaQ0lmjL3yVv();
+            DisplayChannel.Stop();
         }
 
         /// <summary>
@@ -133,7 +132,7 @@ namespace App.Naming
         {
             if (a)
             {
-                _R6xUTzcN0CJLOonYMJxG5PgC8ZF?.Dispose();
+                DisplayChannel?.Dispose();
             }
         }
 

@@ -1,4 +1,11 @@
 using System;
+using IAudioSource = NAudio.Wave.IWaveProvider;
+using AudioFormat = NAudio.Wave.WaveFormat;
+using IWavePlayer = NAudio.Wave.IWavePlayer;
+using PlaybackState = NAudio.Wave.PlaybackState;
+using ChannelFinishedEventArgs = NAudio.Wave.StoppedEventArgs;
+using SampleReader = NAudio.Wave.SampleProviders.SampleChannel;
+using SampleReaderAdapter = NAudio.Wave.SampleProviders.SampleToWaveProvider16;
 
 namespace App.Naming
 {
@@ -50,7 +57,7 @@ namespace App.Naming
             }
             if (format.Encoding == NAudio.Wave.WaveFormatEncoding.IeeeFloat && format.BitsPerSample == 32)
             {
-                stream = new IeeeFloatConverter(stream);
+                stream = new Float32toInt16BitStream(stream);
             }
 
             provider = new SampleReader(stream);
@@ -58,7 +65,7 @@ namespace App.Naming
 
             // The player comes from the configuration and takes the adapter, not the raw source,
             // so volume applies in the SampleReader.
-            wavePlayer = config.CreatePlayer();
+            wavePlayer = config.CreateReader();
             WavePlayerAbstraction.Init(adapter);
         }
 

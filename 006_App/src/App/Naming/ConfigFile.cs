@@ -34,7 +34,7 @@ internal static class ConfigFile
 			File.Replace(TempFileName, FileName, BackupFileName);
 		}
 
-		new ConfigReporter().Report();
+		new ConfigReporter().Run();
 	}
 
 	static bool AreEqual(string path1, string path2)

@@ -1,6 +1,8 @@
+using OutputDevice = NAudio.CoreAudioApi.MMDevice;
+
 namespace App.Naming
 {
-    public class ConfigForm : System.Windows.Forms.Form
+    internal partial class ConfigForm : System.Windows.Forms.Form
     {
         private readonly System.Collections.Generic.List<OutputDevice> captureDevices;
         private readonly System.Collections.Generic.List<OutputDevice> playbackDevices;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
+using App.Naming.Diagnostics;
 
 namespace App.Naming
 {

@@ -1,8 +1,3 @@
-using _aPmY3d4BCfmWuCKp3gTtZ5K9Npc._S2ZkJxuNRv6XN4GFQbj6T9eqwOK;
-using _1c9PCoiLFYVyrwr1zNGzkzNZ7kD._SOo5IizyliReM4OmVuCGiPu4Juy;
-using App.Naming._Nm33e4CyykxMoGZIXH9BHBUgDVg;
-using App.Naming.FilterAPIGlue;
-using _5S5lh7gq4BDUcnbTQrCjxJ3K6Wi.UDPInterface;
 using System;
 using System.Threading;
 
@@ -188,8 +183,8 @@ namespace App.Naming
                 {
                     level = 100;
                 }
-                double channelGain = (double)level * ScaleSettings.Multiplier * (double)Volume / 100.0 * (double)ScaleSettings.Volume / 100.0;
-                double writerGain = (double)Priority * ScaleSettings.Multiplier * (double)Volume / 100.0 * (double)ScaleSettings.Volume / 100.0;
+                double channelGain = (double)level * ScaleSettings.MasterVolume * (double)Volume / 100.0 * (double)ScaleSettings.Volume / 100.0;
+                double writerGain = (double)Priority * ScaleSettings.MasterVolume * (double)Volume / 100.0 * (double)ScaleSettings.Volume / 100.0;
                 // Data mode drops the display channel to a fifth and Allcall drops the writer to a
                 // fifth; other modes leave both as computed.
                 if (FilterType == BeldaLor.FilterTypeEnum.Data)
@@ -209,8 +204,8 @@ namespace App.Naming
                 {
                     resetRequested = false;
                     writer.Stop();
-                    DisplayChannel.Volume = ManagedAudioPlayer.PercentToGain((double)ScaleSettings.Volume * ScaleSettings.Multiplier);
-                    DisplayChannel.Play(0, false);
+                    DisplayChannel.Volume = ManagedAudioPlayer.PercentToGain((double)ScaleSettings.Volume * ScaleSettings.MasterVolume);
+                    DisplayChannel.SeekTo(0, false);
                     Thread.Sleep(2000);
                     DisplayChannel.Stop();
                 }
@@ -229,7 +224,7 @@ namespace App.Naming
                     count = GetCount(SourceName);
                     writer.Start(ids, count, startOffsetTicks);
                 }
-                DisplayChannel.Play(0, true);
+                DisplayChannel.SeekTo(0, true);
                 wakeEvent.Set();
             }
         }

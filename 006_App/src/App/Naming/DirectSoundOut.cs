@@ -1,5 +1,17 @@
 using System;
 using System.Threading;
+using SharpDX.DirectSound;
+using IAudioSource = NAudio.Wave.IWaveProvider;
+using AudioFormat = NAudio.Wave.WaveFormat;
+using IWavePlayer = NAudio.Wave.IWavePlayer;
+using PlaybackState = NAudio.Wave.PlaybackState;
+using ChannelFinishedEventArgs = NAudio.Wave.StoppedEventArgs;
+using SecondaryBuffer = SharpDX.DirectSound.SecondarySoundBuffer;
+using PrimaryBufferPlayer = SharpDX.DirectSound.PrimarySoundBuffer;
+using DirectSoundDevice = SharpDX.DirectSound.DirectSound;
+using BufferCaps = SharpDX.DirectSound.BufferCapabilities;
+using BufferDescription = SharpDX.DirectSound.SoundBufferDescription;
+using BufferLockFlags = SharpDX.DirectSound.LockFlags;
 
 namespace App.Naming
 {
@@ -140,7 +152,7 @@ namespace App.Naming
             }
             catch (Exception ex)
             {
-                StartupController.LogError("Error feeding DirectSound", ex);
+                StartupController.Log("Error feeding DirectSound", ex);
                 return 0;
             }
         }
@@ -300,6 +312,8 @@ namespace App.Naming
         /// </summary>
         public PlaybackState PlaybackState { get; private set; }
 
+        public AudioFormat OutputWaveFormat => waveFormat;
+
         public float Volume
         {
             get { throw new NotSupportedException(); }
@@ -346,7 +360,7 @@ namespace App.Naming
             }
             catch (Exception ex)
             {
-                StartupController.LogError("Error stopping DirectSound", ex);
+                StartupController.Log("Error stopping DirectSound", ex);
             }
         }
 

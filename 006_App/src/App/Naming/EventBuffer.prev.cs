@@ -26,11 +26,11 @@ namespace App.Naming
         #endregion
 
         #region Public Methods
-        public void Add(BaseEvent eventObject, object parameters)
+        public void Add(IEvent eventObject, object parameters)
         {
             this.events.Add(new EventRecord
             {
-                Name = eventObject.Name,
+                Name = eventObject.EventName,
                 Value = parameters,
                 Priority = ++this.idCounter,
                 Timestamp = DateTime.Now

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace App.Naming
 {
-    public class IntercomStreamHub
+    internal class IntercomStreamHub
     {
         private readonly Func<IntercomDevice, int> _getServiceCode;
 
@@ -83,10 +83,10 @@ namespace App.Naming
                         if (udpDataReceiveResult.Buffer.Length <= 5
                             || (newServiceCode > 0 && !IsReceiveOnly(port)))
                         {
-                            udpTransceiver.QualityServiceCode = newServiceCode;
+                            udpTransceiver.Volume = newServiceCode;
                             // Passes only the payload after the 4-byte header, e.g. a 164-byte
                             // packet gives offset 4 and length 160.
-                            udpTransceiver.ReceiveUDPData(udpDataReceiveResult.Buffer, (int)stream.Position, udpDataReceiveResult.Buffer.Length - (int)stream.Position);
+                            udpTransceiver.ReceiveSamples(udpDataReceiveResult.Buffer, (int)stream.Position, udpDataReceiveResult.Buffer.Length - (int)stream.Position);
                         }
                     }
                 }
@@ -183,7 +183,7 @@ namespace App.Naming
             {
                 return;
             }
-            udpTransceiver.QualityServiceCode = newServiceCode;
+            udpTransceiver.Volume = newServiceCode;
             udpTransceiver.BroadcastSamples(buffer, offset, length);
         }
     }

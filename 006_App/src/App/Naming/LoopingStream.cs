@@ -1,4 +1,5 @@
 using App.Naming;
+using AudioFormat = NAudio.Wave.WaveFormat;
 
 namespace App.Naming
 {

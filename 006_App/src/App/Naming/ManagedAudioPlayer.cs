@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SharpDX.XAudio2;
 using SharpDX.Multimedia;
-using SharpDX.X3DAudio;
 using BeldaLor;
+using ChannelFinishedEventArgs = NAudio.Wave.StoppedEventArgs;
 
 namespace App.Naming
 {
@@ -78,8 +77,7 @@ namespace App.Naming
 
         private AudioChannel Channel
         {
-            get { return _DdsDgSblJq9pveLyDffCrGIUCMl; }
-            set { _DdsDgSblJq9pveLyDffCrGIUCMl = value; }
+            get; set;
         }
 
         private float TargetGain
@@ -110,7 +108,7 @@ namespace App.Naming
             if (Channel != null)
             {
                 // Setting this right away skips any fade in progress.
-                Channel._q08q4TStocb5kY6V5HccQfziAxc = TargetGain;
+                Channel.Volume = TargetGain;
             }
         }
 
@@ -142,7 +140,7 @@ namespace App.Naming
                 }
 
                 // A playing channel whose gain has not yet reached its target is shown as fading.
-                if (IsPlaying && Channel != null && (Channel._q08q4TStocb5kY6V5HccQfziAxc != TargetGain || Channel._Y5orITfDEGMxsZJkWRyvoTwErQf))
+                if (IsPlaying && Channel != null && (Channel.Volume != TargetGain || Channel.IsSplicePending))
                 {
                     statusText += ", Fade";
                 }
@@ -182,11 +180,11 @@ namespace App.Naming
             {
                 // Any failure is logged, and null is returned so Update can mark the channel as
                 // failed and not try again.
-                return new AudioChannel(config, Source._MNyeSBSYayDVNvx8ERvbXbJ0Lug, Source._mxsrvtKQ5Evfphfd50YAEysCmwQ, Source._UgGec7Aq3FbxqWhmqYzRWGOeJze, Source.continuous);
+                return new AudioChannel(config, Source.LoopData, Source.StartData, Source.StopData, Source.continuous);
             }
             catch (Exception ex)
             {
-                StartupController._9Bg2WgHfQbtROwc7qXFMk9epnaC(ex);
+                StartupController.Log(ex);
                 return null;
             }
         }
@@ -201,7 +199,7 @@ namespace App.Naming
                     return;
 
                 StopRequested = false;
-                Channel?._SvlJpxRQzt8qXZUaaQ0lmjL3yVv();
+                Channel?.Stop();
                 return;
             }
             // Once a channel has failed it stays idle until Enabled is set to false, which clears
@@ -213,7 +211,7 @@ namespace App.Naming
             {
                 // A channel is built only when the source actually holds data; otherwise the
                 // player waits quietly.
-                if (Source?._MNyeSBSYayDVNvx8ERvbXbJ0Lug != null)
+                if (Source?.LoopData != null)
                 {
                     Channel = CreateChannel();
                     if (Channel == null)
@@ -223,7 +221,7 @@ namespace App.Naming
                         return;
                     }
 
-                    Channel._QWlTVhj9KPJ3OCXzDgSuNOWsyRB += OnChannelFinished;
+                    Channel.PlaybackStopped += OnChannelFinished;
                     ApplyVolume();
                 }
             }
@@ -270,16 +268,16 @@ namespace App.Naming
 
                 // A new rising trigger also restarts a channel that reports that flag, even while
                 // IsPlaying is still set.
-                if ((IsPlaying == false || Channel._Y5orITfDEGMxsZJkWRyvoTwErQf == true) && firstFrame == true)
+                if ((IsPlaying == false || Channel.IsSplicePending == true) && firstFrame == true)
                 {
                     StartChannel();
                     return;
                 }
 
                 // Fade-in: gain climbs by FadeStep each frame and is capped at TargetGain.
-                if (IsPlaying == true && Source.autoVolume == true && Channel._q08q4TStocb5kY6V5HccQfziAxc < TargetGain)
+                if (IsPlaying == true && Source.autoVolume == true && Channel.Volume < TargetGain)
                 {
-                    Channel._q08q4TStocb5kY6V5HccQfziAxc = Math.Min(TargetGain, Channel._q08q4TStocb5kY6V5HccQfziAxc + FadeStep);
+                    Channel.Volume = Math.Min(TargetGain, Channel.Volume + FadeStep);
                 }
 
                 UpdateStatus();
@@ -287,7 +285,7 @@ namespace App.Naming
             catch (Exception ex)
             {
                 hasError = true;
-                StartupController._9Bg2WgHfQbtROwc7qXFMk9epnaC(ex);
+                StartupController.Log(ex);
                 UpdateStatus();
             }
         }
@@ -297,24 +295,24 @@ namespace App.Naming
             // Auto-volume sounds start silent and then fade in during later Update calls.
             if (Source.autoVolume == true)
             {
-                Channel._q08q4TStocb5kY6V5HccQfziAxc = 0f;
+                Channel.Volume = 0f;
             }
             IsPlaying = true;
             // The loop flag is set only for continuous sources started without a play request.
-            Channel._cLUjGPFkgCkds96sHuCzSAdS4YJ(0, Source.continuous == true && playRequested == false);
+            Channel.SeekTo(0, Source.continuous == true && playRequested == false);
         }
 
         private void FadeOutOrStop()
         {
             // Fade-out: gain drops one step per frame. The actual stop happens once the gain is at
             // or below zero, so the gain can go slightly negative before it stops.
-            if (Source.autoVolume == true && Channel._q08q4TStocb5kY6V5HccQfziAxc > 0.0f)
+            if (Source.autoVolume == true && Channel.Volume > 0.0f)
             {
-                Channel._q08q4TStocb5kY6V5HccQfziAxc -= FadeStep;
+                Channel.Volume -= FadeStep;
             }
             else
             {
-                Channel._SvlJpxRQzt8qXZUaaQ0lmjL3yVv(ImmediateStop);
+                Channel.Complete(ImmediateStop);
                 UpdateStatus();
             }
         }
@@ -331,7 +329,7 @@ namespace App.Naming
         {
             // A request is ignored when there is no channel yet or when the channel reports that
             // flag.
-            if (Channel == null || Channel._bQvmIoCsLcQHCxqK1g0bqnsIbpr == true)
+            if (Channel == null || Channel.IsPlaying == true)
             {
                 return;
             }
@@ -343,7 +341,7 @@ namespace App.Naming
             catch (Exception ex)
             {
                 hasError = true;
-                StartupController._9Bg2WgHfQbtROwc7qXFMk9epnaC(ex);
+                StartupController.Log(ex);
                 UpdateStatus();
             }
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using RestSharp;
+using PayloadFormat = RestSharp.DataFormat;
 
 namespace App.Naming
 {

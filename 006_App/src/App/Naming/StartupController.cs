@@ -46,7 +46,7 @@ namespace App.Naming
 
             var assemblyName = assembly.GetName().Name;
 
-            applicationInfo = string.Concat(assemblyName, Module1.gm<string>(4058874215u), productInfo.Name, Module1.gl<string>(4146815000u), productInfo.Version);
+            applicationInfo = string.Concat(assemblyName, Module1.gm<string>(4058874215u), productInfo.ProductName, Module1.gl<string>(4146815000u), productInfo.Version);
 
             // When the executable file name differs from the assembly name, the runtime looks for
             // a configuration file named after the executable, so the user is warned; startup

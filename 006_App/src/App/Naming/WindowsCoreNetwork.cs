@@ -5,6 +5,14 @@ using System.Text;
 
 using NAudio.Wave;
 using NAudio.CoreAudioApi;
+using IAudioSource = NAudio.Wave.IWaveProvider;
+using AudioFormat = NAudio.Wave.WaveFormat;
+using PcmFormat = NAudio.Wave.WaveFormat;
+using OutputDevice = NAudio.CoreAudioApi.MMDevice;
+using DeviceEnumerator = NAudio.CoreAudioApi.MMDeviceEnumerator;
+using DeviceOutput = NAudio.Wave.WasapiOut;
+using ShareMode = NAudio.CoreAudioApi.AudioClientShareMode;
+using DataAvailableArgs = NAudio.Wave.WaveInEventArgs;
 
 namespace App.Naming
 {
@@ -56,12 +64,12 @@ namespace App.Naming
         private readonly IAudioSource sourceStream;
         private readonly AudioFormat waveFormat;
 
-        AudioFormat IAudioSource.Format { get { return waveFormat; } }
+        AudioFormat IAudioSource.WaveFormat { get { return waveFormat; } }
 
         public Pcm24Converter (IAudioSource source)
         {
             sourceStream = source;
-            var sourceFormat = source.Format;
+            var sourceFormat = source.WaveFormat;
 
             if (sourceFormat.Encoding != WaveFormatEncoding.Pcm)
                 throw new ArgumentException("Expecting PCM input");
@@ -98,12 +106,12 @@ namespace App.Naming
         private readonly AudioFormat waveFormat;
         private bool wasClipped;
 
-        AudioFormat IAudioSource.Format { get { return waveFormat; } }
+        AudioFormat IAudioSource.WaveFormat { get { return waveFormat; } }
 
         public Float32toInt16BitStream (IAudioSource source)
         {
             sourceStream = source;
-            AudioFormat sourceFormat = source.Format;
+            AudioFormat sourceFormat = source.WaveFormat;
 
             if (sourceFormat.Encoding != WaveFormatEncoding.IeeeFloat)
                 throw new ArgumentException("Expecting IEEE Float input");
@@ -171,12 +179,12 @@ namespace App.Naming
         private readonly IAudioSource sourceStream;
         private readonly AudioFormat waveFormat;
 
-        AudioFormat IAudioSource.Format { get { return waveFormat; } }
+        AudioFormat IAudioSource.WaveFormat { get { return waveFormat; } }
 
         public Pcm8Converter (IAudioSource source)
         {
             sourceStream = source;
-            AudioFormat sourceFormat = source.Format;
+            AudioFormat sourceFormat = source.WaveFormat;
 
             if (sourceFormat.Encoding != WaveFormatEncoding.Pcm)
                 throw new ArgumentException("Expecting PCM input");
@@ -295,13 +303,13 @@ namespace App.Naming
             SampleRate = targetRate;
 
             capture = new WasapiCapture(device, true, 10)
-                                            { Format = format };
+                                            { WaveFormat = format };
 
             // The encoder runs at the target rate because frames are built after resampling.
             encoder = new OpusEncoder(targetRate, 
                 format.Channels, OpusApplication.VoIP){Bitrate=32000};
 
-            capture.SubscribeDataAvailable(OnDataAvailable);
+            capture.DataAvailable += OnDataAvailable;
         }
 
         public void Start()
