@@ -283,9 +283,10 @@ namespace App.Naming
 {
     internal static class CommunicationObjectExtensions
     {
+        /// <summary>Opens the channel or factory on a pool thread.</summary>
         public static System.Threading.Tasks.Task OpenAsync(System.ServiceModel.ICommunicationObject communicationObject)
         {
-            return System.Threading.Tasks.Task.Factory.FromAsync(communicationObject.BeginOpen, communicationObject.EndOpen, null);
+            return System.Threading.Tasks.Task.Run(() => communicationObject.Open());
         }
     }
 }

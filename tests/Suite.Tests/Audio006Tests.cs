@@ -1,0 +1,337 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using App.Naming;
+using BeldaLor;
+using Intercom.Core;
+using NAudio.Wave;
+using Xunit;
+
+namespace Suite.Tests
+{
+    /// <summary>ZenreVio-Audio (006): one test a job, through the program's own classes.</summary>
+    [Collection("006 audio client")]
+    public class Audio006Tests
+    {
+        /// <summary>The audio server the client links to, on this machine's loopback at the settings' port.</summary>
+        [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+        private class AudioServer : IAudioProvider, IUpdater
+        {
+            public readonly List<List<IntercomDescription>> Subscriptions = new List<List<IntercomDescription>>();
+            public readonly Dictionary<string, byte[]> Loops = new Dictionary<string, byte[]>();
+            public int LoopCalls;
+            public IAudioReceiver Client;
+            public IUpdaterCallback UpdateClient;
+            public PackageEnum? Registered;
+
+            public void guard() { }
+
+            public void ApplyAudioState(string name, bool type, bool subscribed) { }
+
+            public List<int> subscribe(List<IntercomDescription> endpoints)
+            {
+                Subscriptions.Add(endpoints);
+                Client = OperationContext.Current.GetCallbackChannel<IAudioReceiver>();
+                return endpoints.Select((e, i) => 100 + i).ToList();
+            }
+
+            public AudioData getAudio(string name) => new AudioData(name, true, false, false) { fadeRate = 5 };
+
+            public AudioData[] getAudioDescription() => Loops.Keys.Select(n => new AudioData(n, true, false, n.StartsWith("Engine"))).ToArray();
+
+            public byte[] getAudioContent(string name, int type, int offset, int count)
+            {
+                if (type != 1) return null;
+                Interlocked.Increment(ref LoopCalls);
+                var data = Loops[name];
+                return data.Skip(offset).Take(count).ToArray();
+            }
+
+            public void register(PackageEnum package, int major, int minor, bool beta, int build)
+            {
+                Registered = package;
+                UpdateClient = OperationContext.Current.GetCallbackChannel<IUpdaterCallback>();
+            }
+
+            public ServiceHost Host(string path, Type contract)
+            {
+                var host = new ServiceHost(this, new Uri("net.tcp://127.0.0.1:8082/"));
+                host.AddServiceEndpoint(contract, new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue }, path);
+                host.Open();
+                return host;
+            }
+        }
+
+        private static string InScratch()
+        {
+            var dir = Programs.Scratch();
+            Environment.CurrentDirectory = dir;
+            return dir;
+        }
+
+        private static void Pump(Func<bool> done, int timeoutMs = 30000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        private static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+
+        private static void Handler(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(o, args);
+
+        private static byte[] Wave(int bytes)
+        {
+            var ms = new MemoryStream();
+            using (var w = new WaveFileWriter(new IgnoreDispose(ms), new WaveFormat(22050, 16, 1)))
+                w.Write(Enumerable.Range(0, bytes).Select(i => (byte)i).ToArray(), 0, bytes);
+            return ms.ToArray();
+        }
+
+        private class IgnoreDispose : Stream
+        {
+            private readonly Stream inner;
+            public IgnoreDispose(Stream inner) { this.inner = inner; }
+            public override bool CanRead => inner.CanRead;
+            public override bool CanSeek => inner.CanSeek;
+            public override bool CanWrite => inner.CanWrite;
+            public override long Length => inner.Length;
+            public override long Position { get => inner.Position; set => inner.Position = value; }
+            public override void Flush() => inner.Flush();
+            public override int Read(byte[] buffer, int offset, int count) => inner.Read(buffer, offset, count);
+            public override long Seek(long offset, SeekOrigin origin) => inner.Seek(offset, origin);
+            public override void SetLength(long value) => inner.SetLength(value);
+            public override void Write(byte[] buffer, int offset, int count) => inner.Write(buffer, offset, count);
+        }
+
+        [Fact]
+        public void Job1_Grid_ListsSeatsIntercomDevicesAndServerClips_AndSavesTheEnabledChoice()
+        {
+            InScratch();
+            var server = new AudioServer();
+            server.Loops["Engine Grid"] = Wave(1000);
+            server.Loops["Chime Grid"] = Wave(1000);
+            using (var host = server.Host("Audio", typeof(IAudioProvider)))
+            {
+                var form = new AudioMainForm();
+                form.Show();
+                try
+                {
+                    var grid = Field<DataGridView>(form, "dataGridView");
+                    Pump(() => grid.Rows.Count == 3 + 11 + 2);
+                    var names = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["NameColumn"].Value).ToList();
+                    Assert.Equal(new[] { "Captain NAV", "F/O NAV", "Observer NAV", "Captain Boom" }, names.Take(4));
+                    Assert.Equal(new[] { "Chime Grid", "Engine Grid" }, names.Skip(14));
+                    // The server's defaultOn clip starts enabled; the other is switched on with its checkbox.
+                    Assert.Equal(true, grid.Rows[15].Cells["Enabled"].Value);
+                    Handler(form, "dataGridView_CellClick", grid, new DataGridViewCellEventArgs(0, 14));
+                    Assert.Equal(true, grid.Rows[14].Cells["Enabled"].Value);
+                    var saved = XDocument.Load("config.xml").Descendants("audio").Single(a => (string)a.Attribute("name") == "Chime Grid");
+                    Assert.Equal("true", (string)saved.Attribute("enabled"));
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void Job2_ConfigXml_IsReadIntoTheDialogAndWrittenBack_KeepingTheOldFile()
+        {
+            InScratch();
+            File.WriteAllText("config.xml", "<config><server name=\"192.0.2.7\"/><startMinimized value=\"false\"/>"
+                + "<audio name=\"Wind\" enabled=\"false\" volume=\"40\"/><intercomPlayback source=\"Cabin\" type=\"Speaker\"/></config>");
+            var settings = Settings.Load();
+            Assert.Equal("192.0.2.7", settings.ServerAddress);
+            Assert.Equal(40, settings.GetVolume("Wind"));
+            Assert.False(settings.IsEnabled("Wind"));
+            Assert.Equal(100, settings.GetVolume("unknown"));
+
+            var form = new AudioMainForm();
+            try
+            {
+                var dialog = new ConfigForm(settings);
+                Assert.Equal("192.0.2.7", dialog.hostnameTextBox.Text);
+                Assert.Same(settings.IntercomPlaybacks[0], dialog.PlaybackRows[0]);
+                dialog.hostnameTextBox.Text = "127.0.0.1";
+                dialog.startMinimizedCheck.Checked = true;
+                settings.LoadFromForm(dialog);
+                settings.Save();
+            }
+            finally
+            {
+                form.Close();
+            }
+
+            var reread = Settings.Load();
+            Assert.Equal("127.0.0.1", reread.ServerAddress);
+            Assert.True(reread.StartMinimized);
+            Assert.Equal(IntercomPlaybackType.Speaker, reread.IntercomPlaybacks.Single().Type);
+            Assert.Equal("Cabin", reread.IntercomPlaybacks.Single().Source);
+            Assert.Contains("192.0.2.7", File.ReadAllText("config-old.xml"));
+        }
+
+        [Fact]
+        public void Job3_ServerLink_SubscribesFetchesClipsInChunksAndObeysTheCallbacks()
+        {
+            InScratch();
+            var server = new AudioServer();
+            var clip = Wave(70000);
+            server.Loops["Engine Link"] = clip;
+            using (var host = server.Host("Audio", typeof(IAudioProvider)))
+            {
+                var form = new AudioMainForm();
+                form.Show();
+                try
+                {
+                    Pump(() => form.ServerConnected && ManagedAudioPlayer.FindByName("Engine Link")?.Source?.LoopData != null);
+                    var player = ManagedAudioPlayer.FindByName("Engine Link");
+                    Assert.Equal(clip, player.Source.LoopData);
+                    Assert.Equal(5, player.Source.fadeRate);
+                    Assert.Single(server.Subscriptions);
+                    // The loop part came in two requests: 64 KiB and the rest.
+                    Assert.Equal(2, server.LoopCalls);
+
+                    server.Client.setMasterVolume(true, 0.5);
+                    server.Client.setMute(true);
+                    Pump(() => form.captainRows[0].MasterVolume == 0.5 && player.Volume == 0);
+                    server.Client.setMute(false);
+                    Pump(() => player.Volume == 100);
+                    server.Client.setRadio(new BeaconDescriptor { channel = 7, radio = RadioIDEnum.NAV1 });
+                    server.Client.shutdown();
+                    Thread.Sleep(200);
+                    Application.DoEvents();
+                    Assert.True(form.ServerConnected);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+        }
+
+        /// <summary>An output for the chain that plays nothing: the test reads what the chain gives it.</summary>
+        private class ReadingOutput : ChannelConfig, IWavePlayer
+        {
+            public IWaveProvider Source;
+            public void Init(IWaveProvider waveProvider) => Source = waveProvider;
+            public IWavePlayer CreateReader() => this;
+            public void Play() => PlaybackState = PlaybackState.Playing;
+            public void Stop() => PlaybackState = PlaybackState.Stopped;
+            public void Pause() => PlaybackState = PlaybackState.Paused;
+            public float Volume { get; set; }
+            public PlaybackState PlaybackState { get; private set; }
+            public WaveFormat OutputWaveFormat => Source.WaveFormat;
+            public event EventHandler<StoppedEventArgs> PlaybackStopped { add { } remove { } }
+            public void Dispose() { }
+        }
+
+        private static byte[] Tone(short value, int samples)
+        {
+            var ms = new MemoryStream();
+            using (var w = new WaveFileWriter(new IgnoreDispose(ms), new WaveFormat(22050, 16, 1)))
+                for (int i = 0; i < samples; i++) w.WriteSample(value / 32768f);
+            return ms.ToArray();
+        }
+
+        private static List<int> Levels(IWaveProvider source, int samples)
+        {
+            var buffer = new byte[samples * 2];
+            int read = source.Read(buffer, 0, buffer.Length);
+            var levels = new List<int>();
+            for (int i = 0; i + 1 < read; i += 2) levels.Add((int)Math.Round(BitConverter.ToInt16(buffer, i) / 1000.0));
+            return levels;
+        }
+
+        [Fact]
+        public void Job4_Playback_PlaysStartThenLoopsTheMiddleUntilStoppedThenTheStopPart()
+        {
+            var output = new ReadingOutput();
+            var channel = new AudioChannel(output, Tone(2000, 100), Tone(1000, 50), Tone(3000, 30), true);
+            channel.SeekTo(0, true);
+            Assert.Equal(PlaybackState.Playing, output.PlaybackState);
+
+            var levels = Levels(output.Source, 300);
+            Assert.Equal(Enumerable.Repeat(1, 50).Concat(Enumerable.Repeat(2, 250)), levels);
+            Assert.True(channel.IsSplicePending == false);
+
+            channel.Complete(false);
+            levels = Levels(output.Source, 100);
+            Assert.Equal(Enumerable.Repeat(3, 30), levels);
+        }
+
+        [Fact]
+        public void Job4_NavaidTones_MorseIdentAndMarkerPatterns()
+        {
+            var output = new ReadingOutput();
+            AudioMainForm.StaticSoundStream = typeof(AudioMainForm).Assembly.GetManifestResourceStream("RalteTec.static.wav");
+            var row = new CaptainIntercomRow(0, "Captain NAV", new Settings(), output);
+            var morse = new MorsePatternProvider(output, row);
+            var marker = new MarkerBeaconPatternProvider(output, row);
+            // E is a dot, D a dash and two dots: tones and gaps alternate, 360 ms between letters, 5 s after.
+            Assert.Equal(new[] { 120, 360, 360, 120, 120, 120, 120, 5000 }, morse.GetIds("ED"));
+            Assert.Equal(1020, morse.GetCount("ED"));
+            Assert.Equal(new[] { 100, 150, 300, 150 }, marker.GetIds("m"));
+            Assert.Equal(1300, marker.GetCount("m"));
+            Assert.Equal(0, marker.GetCount("x"));
+        }
+
+        [Fact]
+        public void Job5_Intercom_AnnouncesItsPortThenSendsFramesWithThePortHeader()
+        {
+            using (var relay = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                relay.Client.ReceiveTimeout = 10000;
+                var hub = new IntercomStreamHub(device => 100, new List<AudioSource>());
+                hub.StartAsync("127.0.0.1", ((IPEndPoint)relay.Client.LocalEndPoint).Port, 7).Wait();
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                Assert.Equal(BitConverter.GetBytes(7), relay.Receive(ref from));
+
+                var encoder = new OpusEncoder(48000, 1, OpusApplication.VoIP);
+                var packet = new byte[OpusEncoder.MaxPacketSize];
+                int length = encoder.Encode(new byte[1920], 1920, packet);
+                hub.EnqueueSend(7, packet, 0, length);
+                var frame = relay.Receive(ref from);
+                Assert.Equal(BitConverter.GetBytes(7).Concat(packet.Take(length)), frame);
+                hub.Close();
+            }
+        }
+
+        [Fact]
+        public void Job6_Update_RegistersWritesUpdaterAndPackageAndStartsTheUpdater()
+        {
+            var dir = InScratch();
+            var updaterSource = Path.Combine(Programs.Scratch(), "updater.exe");
+            Programs.Compile(updaterSource, "System.IO.File.WriteAllText(\"ran.txt\", args[0]);");
+            var server = new AudioServer();
+            using (var host = server.Host("Updater", typeof(IUpdater)))
+            {
+                new UpdateReceiver(PackageEnum.GalbeRiaAudio, "127.0.0.1", 8082, ObdeTro.ProtocolData.version);
+                Pump(() => server.UpdateClient != null);
+                Assert.Equal(PackageEnum.GalbeRiaAudio, server.Registered);
+                // update is request-reply; mono's net.tcp loses the callback's reply, so the call is not waited on.
+                var updater = File.ReadAllBytes(updaterSource);
+                System.Threading.Tasks.Task.Run(() => server.UpdateClient.update(updater, new byte[] { 80, 75, 5, 6 }));
+                Pump(() => File.Exists(Path.Combine(dir, "ran.txt")));
+            }
+
+            Assert.Equal(new byte[] { 80, 75, 5, 6 }, File.ReadAllBytes(Path.Combine(dir, "update.zip")));
+            Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().Id.ToString(), File.ReadAllText(Path.Combine(dir, "ran.txt")));
+            Assert.Contains("RalteTec", Field<Label>(new AboutForm(PackageEnum.GalbeRiaAudio, ObdeTro.ProtocolData.version), "content").Text);
+        }
+    }
+}
