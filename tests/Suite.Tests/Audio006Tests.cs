@@ -54,7 +54,7 @@ namespace Suite.Tests
                 return data.Skip(offset).Take(count).ToArray();
             }
 
-            public void register(PackageEnum package, int major, int minor, bool beta, int build)
+            public void register(PackageEnum package, string release)
             {
                 Registered = package;
                 UpdateClient = OperationContext.Current.GetCallbackChannel<IUpdaterCallback>();
@@ -320,9 +320,9 @@ namespace Suite.Tests
             var server = new AudioServer();
             using (var host = server.Host("Updater", typeof(IUpdater)))
             {
-                new UpdateReceiver(PackageEnum.GalbeRiaAudio, "127.0.0.1", 8082, ObdeTro.ProtocolData.version);
+                new UpdateReceiver(PackageEnum.RalteTec, "127.0.0.1", 8082, ObdeTro.ProtocolData.version);
                 Pump(() => server.UpdateClient != null);
-                Assert.Equal(PackageEnum.GalbeRiaAudio, server.Registered);
+                Assert.Equal(PackageEnum.RalteTec, server.Registered);
                 // update is request-reply; mono's net.tcp loses the callback's reply, so the call is not waited on.
                 var updater = File.ReadAllBytes(updaterSource);
                 System.Threading.Tasks.Task.Run(() => server.UpdateClient.update(updater, new byte[] { 80, 75, 5, 6 }));
@@ -331,7 +331,7 @@ namespace Suite.Tests
 
             Assert.Equal(new byte[] { 80, 75, 5, 6 }, File.ReadAllBytes(Path.Combine(dir, "update.zip")));
             Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().Id.ToString(), File.ReadAllText(Path.Combine(dir, "ran.txt")));
-            Assert.Contains("RalteTec", Field<Label>(new AboutForm(PackageEnum.GalbeRiaAudio, ObdeTro.ProtocolData.version), "content").Text);
+            Assert.Contains("RalteTec", Field<Label>(new AboutForm(PackageEnum.RalteTec, ObdeTro.ProtocolData.version), "content").Text);
         }
     }
 }
