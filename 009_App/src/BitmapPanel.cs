@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ObdeTro;
 
-internal abstract partial class BitmapPanel : PanelBase
+internal abstract partial class BitmapPanel : PanelView
 {
     /// <summary>
     /// Working copy of the surface in 32bpp RGB, kept apart from the stretched BackgroundImage so

@@ -3,13 +3,13 @@ using ObdeTro;
 
 internal class CargoFirePanel
 {
-	internal ElementContainer container;
+	internal ElementContainer Container;
 
-	public CargoFirePanel(OverheadPanel cargoFirePanel, int panelX, int panelY)
+	public CargoFirePanel(BitmapPanel cargoFirePanel, int panelX, int panelY)
 	{
 		// The container frame is 595x261 from the panel origin, but every element below uses
 		// absolute coordinates.
-		container = new ElementContainer(new Rectangle(panelX - 16, panelY - 17, 595, 261), cargoFirePanel, new PanelElement[12]
+		Container = new ElementContainer(new Rectangle(panelX - 16, panelY - 17, 595, 261), cargoFirePanel, new PanelElement[12]
 		{
 			new FireTestSwitch(687, 421, GlobalEntityEnum.I_FIRE_CARGO_FWD_EXT, FireTestSwitch.SwitchShape.Round),
 			new FireTestSwitch(741, 421, GlobalEntityEnum.I_FIRE_CARGO_AFT_EXT, FireTestSwitch.SwitchShape.Round),

@@ -17,20 +17,20 @@ class CarriageSprite : SwitchElement
     int frameIndex;
     bool lastState;
     int statusIndex;
-    internal CarriageSprite(int X, int Y, ObdeTro.GlobalEntityEnum e, bool V, int[] ballPositionData)
-        : this(X, Y, e, V, ballPositionData, null)
+    internal CarriageSprite(int X, int Y, ObdeTro.GlobalEntityEnum e, bool IsVertical, int[] ballPositionData)
+        : this(X, Y, e, IsVertical, ballPositionData, null)
     {
     }
     /// <summary>
     /// When dispenserStatus is given, statusIndex is the first position whose offset equals 1, or
     /// -1 when no position holds 1.
     /// </summary>
-    internal CarriageSprite(int X, int Y, ObdeTro.GlobalEntityEnum e, bool V, int[] ballPositionData, bool[] dispenserStatus
+    internal CarriageSprite(int X, int Y, ObdeTro.GlobalEntityEnum e, bool IsVertical, int[] ballPositionData, bool[] dispenserStatus
         )
-        : base(e, V ? new Rectangle(X, Y, 55, 75) : new Rectangle(X, Y, 75, 55))
+        : base(e, IsVertical ? new Rectangle(X, Y, 55, 75) : new Rectangle(X, Y, 75, 55))
     {
         positionOffsets = ballPositionData;
-        isVertical = V;
+        isVertical = IsVertical;
         statusFlags = dispenserStatus;
         if (dispenserStatus != null)
         {
@@ -39,24 +39,24 @@ class CarriageSprite : SwitchElement
 
         // Clone gives each instance its own bitmaps, so the RotateFlip calls below change only
         // this element's copies and never the shared panel image.
-        this.bodyImage = PanelImages.OnImage.Clone(new Rectangle(221, 180, 28, 50),
-            PanelImages.OnImage.PixelFormat);
-        this.mirroredImage = PanelImages.OnImage.Clone(new Rectangle(221, 180, 28, 50),
-            PanelImages.OnImage.PixelFormat);
-        this.indicatorImage = PanelImages.OnImage.Clone(new Rectangle(219, 132, 32, 32),
-            PanelImages.OnImage.PixelFormat);
+        this.bodyImage = PanelView.OnImage.Clone(new Rectangle(221, 180, 28, 50),
+            PanelView.OnImage.PixelFormat);
+        this.mirroredImage = PanelView.OnImage.Clone(new Rectangle(221, 180, 28, 50),
+            PanelView.OnImage.PixelFormat);
+        this.indicatorImage = PanelView.OnImage.Clone(new Rectangle(219, 132, 32, 32),
+            PanelView.OnImage.PixelFormat);
 
-        if (!V)
+        if (!IsVertical)
         {
             bodyImage.RotateFlip(RotateFlipType.Rotate270FlipNone);
         }
         // The mirrored copy faces the other way from the body: flipped across the horizontal axis
         // when vertical, turned a quarter-turn against the body's 270-degree turn when horizontal.
-        mirroredImage.RotateFlip(V ? RotateFlipType.Rotate180FlipX : RotateFlipType.Rotate90FlipNone);
+        mirroredImage.RotateFlip(IsVertical ? RotateFlipType.Rotate180FlipX : RotateFlipType.Rotate90FlipNone);
 
         // The three rectangles are listed in position order. Vertical zones are 45 pixels apart
         // and widened 20 pixels each side; for the 28x50 body each is 68x50.
-        if (V)
+        if (IsVertical)
         {
             hitAreas.Add(new Rectangle(X - 20, Y - 45, bodyImage.Width + 40, bodyImage.Height));
             hitAreas.Add(new Rectangle(X - 20, Y, bodyImage.Width + 40, bodyImage.Height));

@@ -1,3 +1,5 @@
+using _S8p927XkgK16NjztRF2RF6ANIY;
+
 class CrashLogStore
 {
 	/// <summary>

@@ -9,10 +9,10 @@ internal class CrossfeedSwitch : PanelElement
     /// </summary>
     internal CrossfeedSwitch(int g, int h) : base(ObdeTro.GlobalEntityEnum.S_OH_CROSSFEED, new System.Drawing.Rectangle(g, h, 95, 95))
     {
-        this.normalImage = PanelBase.OnImage.Clone(new System.Drawing.Rectangle(356, 157, 95, 95), PanelBase.OnImage.PixelFormat);
+        this.normalImage = PanelView.OnImage.Clone(new System.Drawing.Rectangle(356, 157, 95, 95), PanelView.OnImage.PixelFormat);
         // Cut from the same 95x95 region as normalImage, then turned a quarter turn for the other
         // switch position.
-        this.rotatedImage = PanelBase.OnImage.Clone(new System.Drawing.Rectangle(356, 157, 95, 95), PanelBase.OnImage.PixelFormat);
+        this.rotatedImage = PanelView.OnImage.Clone(new System.Drawing.Rectangle(356, 157, 95, 95), PanelView.OnImage.PixelFormat);
         this.rotatedImage.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
         this.posX = g;
         this.posY = h;

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-internal class DigitalDisplay : PanelElement
+internal partial class DigitalDisplay : PanelElement
 {
 	internal int? indicatorValue;
 

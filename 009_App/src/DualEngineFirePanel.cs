@@ -3,7 +3,7 @@ using ObdeTro;
 
 internal class DualEngineFirePanel : PanelComponent
 {
-	internal ElementContainer container;
+	internal ElementContainer Container;
 
 	private EngineFireControl leftControl;
 
@@ -13,11 +13,11 @@ internal class DualEngineFirePanel : PanelComponent
 
 	private LoopOverheatDetector rightDetector;
 
-	public DualEngineFirePanel(OverheadPanel panel, int panelX, int panelY)
+	public DualEngineFirePanel(BitmapPanel panel, int panelX, int panelY)
 	{
 		// Both halves mirror each other: detectors 256 px apart, fire controls 347 px apart, all
 		// offset from the panel origin.
-		container = new ElementContainer(new Rectangle(panelX - 16, panelY - 17, 595, 261), panel, new PanelElement[5]
+		Container = new ElementContainer(new Rectangle(panelX - 16, panelY - 17, 595, 261), panel, new PanelElement[5]
 		{
 			leftDetector = new LoopOverheatDetector(GlobalEntityEnum.R_ADF1_ACTIVE, panelX + 81, panelY + 57),
 			rightDetector = new LoopOverheatDetector(GlobalEntityEnum.R_ADF2_ACTIVE, panelX + 337, panelY + 57),

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-internal class ElementContainer : System.Windows.Forms.UserControl
+internal partial class ElementContainer : System.Windows.Forms.UserControl
 {
     Rectangle bounds;
     PanelElement[] elements;

@@ -22,8 +22,8 @@ internal class EngineFireControl : PanelElement
 		owner = senderTower;
 		// Button and ring are copied out of the shared sprite sheet once, so drawing never has to
 		// re-crop it.
-		buttonImage = FirePanel.OffImage.Clone(new Rectangle(228, 311, 72, 72), FirePanel.OffImage.PixelFormat);
-		ringImage = FirePanel.OffImage.Clone(new Rectangle(314, 293, 110, 110), FirePanel.OffImage.PixelFormat);
+		buttonImage = PanelView.OffImage.Clone(new Rectangle(228, 311, 72, 72), PanelView.OffImage.PixelFormat);
+		ringImage = PanelView.OffImage.Clone(new Rectangle(314, 293, 110, 110), PanelView.OffImage.PixelFormat);
 		// The four 55x55 hit areas split the 110x110 bounds into quadrants: top-left, top-right,
 		// bottom-left, bottom-right, in that order.
 		hitAreas.Add(new Rectangle(x, y, 55, 55));

@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using DictionaryViews;
+using _S8p927XkgK16NjztRF2RF6ANIY;
 
 partial class ErrorReporter : IFormFactory
 {
@@ -41,11 +43,11 @@ partial class ErrorReporter : IFormFactory
 		});
 
 		var entryAssembly = Assembly.GetEntryAssembly();
-		var assemblyDirectory = Path.GetDirectoryName(entryAssembly.Location);
+		var assemblyDirectory = Path.GetFileNameWithoutExtension(entryAssembly.Location);
 		var assemblyName = FormatAssemblyName(entryAssembly.GetName());
 
 		versionText = string.Concat(assemblyName, Module1.ym<string>(964350357u), settings.ReportVersion, Module1.yp<string>(4100061004u), settings.ReportBuild);
-		// The warning shows whenever the folder and name differ; start-up stops only if the
+		// The warning shows whenever the program file name and assembly name differ; start-up stops only if the
 		// application base folder is also missing.
 		if (!string.Equals(assemblyDirectory, assemblyName, StringComparison.OrdinalIgnoreCase))
 		{

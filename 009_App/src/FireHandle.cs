@@ -34,8 +34,8 @@ internal class FireHandle : PanelElement
 			x -= 3;
 			x2++;
 		}
-		handleImage = FirePanel.OffImage.Clone(new Rectangle(x, 0, 125, 272), FirePanel.OffImage.PixelFormat);
-		alternateImage = FirePanel.OffImage.Clone(new Rectangle(x2, 0, 125, 272), FirePanel.OffImage.PixelFormat);
+		handleImage = PanelView.OffImage.Clone(new Rectangle(x, 0, 125, 272), PanelView.OffImage.PixelFormat);
+		alternateImage = PanelView.OffImage.Clone(new Rectangle(x2, 0, 125, 272), PanelView.OffImage.PixelFormat);
 		// Two 60 px wide halves with a 5 px dead gap between them.
 		hitAreas.Add(new Rectangle(X, Y, 60, 272));
 		hitAreas.Add(new Rectangle(X + 65, Y, 60, 272));

@@ -21,13 +21,13 @@ internal class FireTestSwitch : PanelElement
 		case SwitchShape.Round:
 			// Each shape crops a differently sized sprite, but the element bounds stay 61x61
 			// whatever the shape.
-			lampImage = FirePanel.OffImage.Clone(new Rectangle(734, 472, 61, 61), FirePanel.OffImage.PixelFormat);
+			lampImage = PanelView.OffImage.Clone(new Rectangle(734, 472, 61, 61), PanelView.OffImage.PixelFormat);
 			break;
 		case SwitchShape.Cargo:
-			lampImage = FirePanel.OffImage.Clone(new Rectangle(941, 487, 74, 35), FirePanel.OffImage.PixelFormat);
+			lampImage = PanelView.OffImage.Clone(new Rectangle(941, 487, 74, 35), PanelView.OffImage.PixelFormat);
 			break;
 		case SwitchShape.Selcal:
-			lampImage = FirePanel.OffImage.Clone(new Rectangle(735, 425, 53, 17), FirePanel.OffImage.PixelFormat);
+			lampImage = PanelView.OffImage.Clone(new Rectangle(735, 425, 53, 17), PanelView.OffImage.PixelFormat);
 			break;
 		}
 	}

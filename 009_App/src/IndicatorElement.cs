@@ -7,6 +7,6 @@ internal class IndicatorElement : PanelElement
     /// </summary>
     public IndicatorElement(int g, int h) : base((ObdeTro.GlobalEntityEnum[])null, new System.Drawing.Rectangle(g - 17, h - 14, 32, 32))
     {
-        lampImage = PanelBase.OnImage.Clone(new System.Drawing.Rectangle(219, 132, 32, 32), PanelBase.OnImage.PixelFormat);
+        lampImage = PanelView.OnImage.Clone(new System.Drawing.Rectangle(219, 132, 32, 32), PanelView.OnImage.PixelFormat);
     }
 }

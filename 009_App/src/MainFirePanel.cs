@@ -3,13 +3,13 @@ using ObdeTro;
 
 internal class MainFirePanel
 {
-	internal ElementContainer container;
+	internal ElementContainer Container;
 
-	public MainFirePanel(OverheadPanel electricalOverheadPanel, int panelX, int panelY)
+	public MainFirePanel(BitmapPanel electricalOverheadPanel, int panelX, int panelY)
 	{
 		// All elements here use absolute coordinates, so panelX and panelY only place the
 		// container frame.
-		container = new ElementContainer(new Rectangle(panelX - 16, panelY - 17, 1195, 312), electricalOverheadPanel, new PanelElement[18]
+		Container = new ElementContainer(new Rectangle(panelX - 16, panelY - 17, 1195, 312), electricalOverheadPanel, new PanelElement[18]
 		{
 			new StationLabel("WHEEL WELL", 687, 45, GlobalEntityEnum.I_FIRE_WHEEL_WELL_OVT, true),
 			new StationLabel("FAULT", 687, 102, GlobalEntityEnum.I_FIRE_FAULT, true),

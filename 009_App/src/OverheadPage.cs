@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 using ObdeTro;
+using _S8p927XkgK16NjztRF2RF6ANIY;
 
 internal class OverheadPage : BitmapPanel
 {
@@ -56,21 +57,21 @@ internal class OverheadPage : BitmapPanel
 		{
 			new StationLabel("YAW DAMPER", 97, 457, GlobalEntityEnum.I_OH_YAW_DAMPER),
 			new VehicleSprite(131, 534, true, GlobalEntityEnum.S_OH_YAW_DAMPER),
-			new GuardCover(86, 300, 1, true, false, true, new VehicleSprite(109, 352, true, GlobalEntityEnum.S_OH_SPOILER_A)),
-			new GuardCover(143, 300, 1, true, false, true, new VehicleSprite(166, 352, true, GlobalEntityEnum.S_OH_SPOILER_B)),
-			new GuardCover(86, 89, 2, true, false, true, new CarriageSprite(93, 117, GlobalEntityEnum.S_OH_FLT_CTRL_A, true, new int[]
+			new GuardedSwitchCover(86, 300, 1, true, false, true, new VehicleSprite(109, 352, true, GlobalEntityEnum.S_OH_SPOILER_A)),
+			new GuardedSwitchCover(143, 300, 1, true, false, true, new VehicleSprite(166, 352, true, GlobalEntityEnum.S_OH_SPOILER_B)),
+			new GuardedSwitchCover(86, 89, 2, true, false, true, new CarriageSprite(93, 117, GlobalEntityEnum.S_OH_FLT_CTRL_A, true, new int[]
 			{
 				1,
 				0,
 				2
 			})),
-			new GuardCover(142, 89, 2, true, false, true, new CarriageSprite(149, 117, GlobalEntityEnum.S_OH_FLT_CTRL_B, true, new int[]
+			new GuardedSwitchCover(142, 89, 2, true, false, true, new CarriageSprite(149, 117, GlobalEntityEnum.S_OH_FLT_CTRL_B, true, new int[]
 			{
 				1,
 				0,
 				2
 			})),
-			new GuardCover(241, 189, 0, true, true, false, new VehicleSprite(264, 253, true, GlobalEntityEnum.S_OH_ALT_FLAPS)),
+			new GuardedSwitchCover(241, 189, 0, true, true, false, new VehicleSprite(264, 253, true, GlobalEntityEnum.S_OH_ALT_FLAPS)),
 			new CarriageSprite(350, 214, GlobalEntityEnum.S_OH_ALT_FLAP_CTRL, true, new int[]
 			{
 				1,
@@ -127,7 +128,7 @@ internal class OverheadPage : BitmapPanel
 		// is a separate StationLabel bound to I_OH_CROSSFEED.
 		this.OnContainerChanged(new ElementContainer(new Rectangle(7, 987, 421, 543), this, new PanelElement[]
 		{
-			new FuelCrossfeedElement(170, 1176),
+			new CrossfeedSwitch(170, 1176),
 			new VehicleSprite(84, 1484, true, GlobalEntityEnum.S_OH_FUEL_PUMP_LA),
 			new VehicleSprite(159, 1484, true, GlobalEntityEnum.S_OH_FUEL_PUMP_LF),
 			new VehicleSprite(348, 1484, true, GlobalEntityEnum.S_OH_FUEL_PUMP_RA),
@@ -209,7 +210,7 @@ internal class OverheadPage : BitmapPanel
 				true,
 				true
 			}),
-			new GuardCover(569, 1174, 1, false, false, true, new VehicleSprite(616, 1225, false, GlobalEntityEnum.S_OH_BUS_TRANSFER)),
+			new GuardedSwitchCover(569, 1174, 1, false, false, true, new VehicleSprite(616, 1225, false, GlobalEntityEnum.S_OH_BUS_TRANSFER)),
 			new StationLabel("APU MAINT", 490, 1403, StationLabel.LabelColor.Blue, GlobalEntityEnum.I_OH_APU_MAINT),
 			new StationLabel("LOW OIL PRESSURE", 570, 1403, GlobalEntityEnum.I_OH_APU_LOW_OIL_PRESSURE),
 			new StationLabel("FAULT", 650, 1403, GlobalEntityEnum.I_OH_APU_FAULT),
@@ -261,14 +262,14 @@ internal class OverheadPage : BitmapPanel
 			new StationLabel("DRIVE", 474, 753, GlobalEntityEnum.I_OH_DRIVE1),
 			new StationLabel("STANDBY PWR OFF", 597, 719, GlobalEntityEnum.I_OH_STDBY_POWER_OFF),
 			new StationLabel("DRIVE", 721, 753, GlobalEntityEnum.I_OH_DRIVE2),
-			new GuardCover(581, 796, 0, false, false, true, new CarriageSprite(600, 807, GlobalEntityEnum.S_OH_STANDBY_POWER, false, new int[]
+			new GuardedSwitchCover(581, 796, 0, false, false, true, new CarriageSprite(600, 807, GlobalEntityEnum.S_OH_STANDBY_POWER, false, new int[]
 			{
 				2,
 				1,
 				0
 			})),
-			new GuardCover(492, 840, 0, true, true, true, new VehicleSprite(515, 919, true, GlobalEntityEnum.S_OH_DISCONNECT1, true)),
-			new GuardCover(738, 840, 0, true, true, true, new VehicleSprite(762, 919, true, GlobalEntityEnum.S_OH_DISCONNECT2, true))
+			new GuardedSwitchCover(492, 840, 0, true, true, true, new VehicleSprite(515, 919, true, GlobalEntityEnum.S_OH_DISCONNECT1, true)),
+			new GuardedSwitchCover(738, 840, 0, true, true, true, new VehicleSprite(762, 919, true, GlobalEntityEnum.S_OH_DISCONNECT2, true))
 		}));
 		this.OnContainerChanged(new ElementContainer(new Rectangle(1063, 19, 429, 399), this, new PanelElement[]
 		{
@@ -425,7 +426,7 @@ internal class OverheadPage : BitmapPanel
 				0,
 				45
 			}),
-			new OutflowValveGauge(),
+			new OutflowValveIndicator(),
 			new CarriageSprite(1778, 1285, GlobalEntityEnum.S_OH_OUTFLOW_VALVE, false, new int[]
 			{
 				1,
@@ -497,7 +498,7 @@ internal class OverheadPage : BitmapPanel
 			new StatusIndicator(891, 1250, GlobalEntityEnum.S_OH_ATTEND),
 			new StationLabel("OFF", 872, 828, GlobalEntityEnum.I_OH_EQUIP_COOLING_SUPPLY),
 			new StationLabel("OFF", 971, 828, GlobalEntityEnum.I_OH_EQUIP_COOLING_EXHAUST),
-			new GuardCover(952, 910, 1, true, false, true, new CarriageSprite(961, 935, GlobalEntityEnum.S_OH_EMERG_EXIT_LIGHTS, true, new int[]
+			new GuardedSwitchCover(952, 910, 1, true, false, true, new CarriageSprite(961, 935, GlobalEntityEnum.S_OH_EMERG_EXIT_LIGHTS, true, new int[]
 			{
 				0,
 				1,

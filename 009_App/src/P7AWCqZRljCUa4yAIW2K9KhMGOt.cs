@@ -1,9 +1,10 @@
 using System.Drawing;
 using ObdeTro;
+using _S8p927XkgK16NjztRF2RF6ANIY;
 
 internal class TransponderPanel : PanelComponent
 {
-	internal ElementContainer container;
+	internal ElementContainer Container;
 	
 	private ZoneOverheatDetector display;
 	
@@ -11,10 +12,10 @@ internal class TransponderPanel : PanelComponent
 	
 	private EngineFireControl rightControl;
 	
-	public TransponderPanel(PanelHost host, int x, int y)
+	public TransponderPanel(BitmapPanel host, int x, int y)
 	{
-		Bitmap knobImage = PanelImages.OffImage.Clone(new Rectangle(446, 300, 58, 83), PanelImages.OffImage.PixelFormat);
-		this.container = new ElementContainer(new Rectangle(x - 16, y - 17, 595, 261), host, new PanelElement[]
+		Bitmap knobImage = PanelView.OffImage.Clone(new Rectangle(446, 300, 58, 83), PanelView.OffImage.PixelFormat);
+		this.Container = new ElementContainer(new Rectangle(x - 16, y - 17, 595, 261), host, new PanelElement[]
 		{
 			new RotaryKnob(1085, 697, GlobalEntityEnum.S_XPDR_MODE, knobImage, new int[]
 			{
@@ -75,9 +76,9 @@ internal class SwitchControl : PanelElement
 	{
 		SwitchControl.images = new Bitmap[]
 		{
-			PanelImages.OffImage.Clone(new Rectangle(16, 298, 40, 40), PanelImages.OffImage.PixelFormat), 
-			PanelImages.OffImage.Clone(new Rectangle(70, 298, 40, 40), PanelImages.OffImage.PixelFormat), 
-			PanelImages.OffImage.Clone(new Rectangle(843, 414, 16, 50), PanelImages.OffImage.PixelFormat)
+			PanelView.OffImage.Clone(new Rectangle(16, 298, 40, 40), PanelView.OffImage.PixelFormat), 
+			PanelView.OffImage.Clone(new Rectangle(70, 298, 40, 40), PanelView.OffImage.PixelFormat), 
+			PanelView.OffImage.Clone(new Rectangle(843, 414, 16, 50), PanelView.OffImage.PixelFormat)
 		};
 	}
 	
@@ -198,36 +199,36 @@ internal class SwitchControl : PanelElement
 
 internal class SwitchPanel
 {
-	internal ElementContainer container;
+	internal ElementContainer Container;
 	
-	public SwitchPanel(PanelHost host, bool leftSide, int x, int y)
+	public SwitchPanel(BitmapPanel host, bool Is1, int x, int y)
 	{
-		Bitmap knobImage = PanelImages.OffImage.Clone(new Rectangle(124, 290, 82, 97), PanelImages.OffImage.PixelFormat);
-		// The leftSide flag picks one of two parallel entity sets, so a single layout serves both
+		Bitmap knobImage = PanelView.OffImage.Clone(new Rectangle(124, 290, 82, 97), PanelView.OffImage.PixelFormat);
+		// The Is1 flag picks one of two parallel entity sets, so a single layout serves both
 		// sides. In each pair the left value comes first, for example 371 on the left and 727 on
 		// the right.
-		this.container = new ElementContainer(new Rectangle(x - 16, y - 17, 595, 479), host, new PanelElement[]
+		this.Container = new ElementContainer(new Rectangle(x - 16, y - 17, 595, 479), host, new PanelElement[]
 		{
-			new SwitchControl((GlobalEntityEnum)(leftSide ? 371 : 727), (GlobalEntityEnum)(leftSide ? 372 : 736), default(GlobalEntityEnum?), x + 97, 942, true), 
-			new SwitchControl((GlobalEntityEnum)(leftSide ? 373 : 729), (GlobalEntityEnum)(leftSide ? 374 : 738), default(GlobalEntityEnum?), x + 149, 942, true), 
-			new SwitchControl((GlobalEntityEnum)(leftSide ? 357 : 726), (GlobalEntityEnum)(leftSide ? 362 : 735), new GlobalEntityEnum?((GlobalEntityEnum)(leftSide ? 741 : 753)), x + 97, 1059, false), 
-			new SwitchControl((GlobalEntityEnum)(leftSide ? 358 : 728), (GlobalEntityEnum)(leftSide ? 363 : 737), new GlobalEntityEnum?((GlobalEntityEnum)(leftSide ? 742 : 754)), x + 147, 1059, false), 
+			new SwitchControl((GlobalEntityEnum)(Is1 ? 371 : 727), (GlobalEntityEnum)(Is1 ? 372 : 736), default(GlobalEntityEnum?), x + 97, 942, true), 
+			new SwitchControl((GlobalEntityEnum)(Is1 ? 373 : 729), (GlobalEntityEnum)(Is1 ? 374 : 738), default(GlobalEntityEnum?), x + 149, 942, true), 
+			new SwitchControl((GlobalEntityEnum)(Is1 ? 357 : 726), (GlobalEntityEnum)(Is1 ? 362 : 735), new GlobalEntityEnum?((GlobalEntityEnum)(Is1 ? 741 : 753)), x + 97, 1059, false), 
+			new SwitchControl((GlobalEntityEnum)(Is1 ? 358 : 728), (GlobalEntityEnum)(Is1 ? 363 : 737), new GlobalEntityEnum?((GlobalEntityEnum)(Is1 ? 742 : 754)), x + 147, 1059, false), 
 			new SwitchControl(x + 198, 1059), 
 			new SwitchControl(x + 249, 1059), 
 			new SwitchControl(x + 297, 1059), 
 			new SwitchControl(x + 347, 1059), 
 			new SwitchControl(x + 395, 1059), 
 			new SwitchControl(x + 448, 1059), 
-			new SwitchControl((GlobalEntityEnum)(leftSide ? 359 : 724), (GlobalEntityEnum)(leftSide ? 364 : 733), new GlobalEntityEnum?((GlobalEntityEnum)(leftSide ? 743 : 751)), x + 150, 1145, false), 
-			new SwitchControl((GlobalEntityEnum)(leftSide ? 360 : 725), (GlobalEntityEnum)(leftSide ? 365 : 734), new GlobalEntityEnum?((GlobalEntityEnum)(leftSide ? 744 : 752)), x + 200, 1145, false), 
-			new SwitchControl((GlobalEntityEnum)(leftSide ? 367 : 721), (GlobalEntityEnum)(leftSide ? 368 : 730), new GlobalEntityEnum?((GlobalEntityEnum)(leftSide ? 745 : 748)), x + 251, 1145, false), 
-			new SwitchControl((GlobalEntityEnum)(leftSide ? 369 : 722), (GlobalEntityEnum)(leftSide ? 370 : 731), new GlobalEntityEnum?((GlobalEntityEnum)(leftSide ? 746 : 749)), x + 299, 1145, false), 
-			new SwitchControl((GlobalEntityEnum)(leftSide ? 361 : 723), (GlobalEntityEnum)(leftSide ? 366 : 732), new GlobalEntityEnum?((GlobalEntityEnum)(leftSide ? 747 : 750)), x + 350, 1145, false), 
+			new SwitchControl((GlobalEntityEnum)(Is1 ? 359 : 724), (GlobalEntityEnum)(Is1 ? 364 : 733), new GlobalEntityEnum?((GlobalEntityEnum)(Is1 ? 743 : 751)), x + 150, 1145, false), 
+			new SwitchControl((GlobalEntityEnum)(Is1 ? 360 : 725), (GlobalEntityEnum)(Is1 ? 365 : 734), new GlobalEntityEnum?((GlobalEntityEnum)(Is1 ? 744 : 752)), x + 200, 1145, false), 
+			new SwitchControl((GlobalEntityEnum)(Is1 ? 367 : 721), (GlobalEntityEnum)(Is1 ? 368 : 730), new GlobalEntityEnum?((GlobalEntityEnum)(Is1 ? 745 : 748)), x + 251, 1145, false), 
+			new SwitchControl((GlobalEntityEnum)(Is1 ? 369 : 722), (GlobalEntityEnum)(Is1 ? 370 : 731), new GlobalEntityEnum?((GlobalEntityEnum)(Is1 ? 746 : 749)), x + 299, 1145, false), 
+			new SwitchControl((GlobalEntityEnum)(Is1 ? 361 : 723), (GlobalEntityEnum)(Is1 ? 366 : 732), new GlobalEntityEnum?((GlobalEntityEnum)(Is1 ? 747 : 750)), x + 350, 1145, false), 
 			new SwitchControl(x + 398, 1145), 
 			new IndicatorElement(98 + x, 1243), 
 			new IndicatorElement(195 + x, 1243), 
 			new IndicatorElement(432 + x, 1243), 
-			new RotaryKnob(x + 278, y + 381, new GlobalEntityEnum?((GlobalEntityEnum)(leftSide ? 739 : 740)), knobImage, new int[]
+			new RotaryKnob(x + 278, y + 381, new GlobalEntityEnum?((GlobalEntityEnum)(Is1 ? 739 : 740)), knobImage, new int[]
 			{
 				0, 
 				-25, 
@@ -239,13 +240,13 @@ internal class SwitchPanel
 
 internal class WeatherRadarPanel
 {
-	internal ElementContainer container;
+	internal ElementContainer Container;
 	
-	public WeatherRadarPanel(PanelHost host, int x, int y)
+	public WeatherRadarPanel(BitmapPanel host, int x, int y)
 	{
-		Bitmap knobImage = PanelImages.OffImage.Clone(new Rectangle(869, 299, 82, 82), PanelImages.OffImage.PixelFormat);
-		Bitmap smallKnobImage = PanelImages.OffImage.Clone(new Rectangle(962, 311, 55, 55), PanelImages.OffImage.PixelFormat);
-		this.container = new ElementContainer(new Rectangle(x - 16, y - 17, 595, 261), host, new PanelElement[]
+		Bitmap knobImage = PanelView.OffImage.Clone(new Rectangle(869, 299, 82, 82), PanelView.OffImage.PixelFormat);
+		Bitmap smallKnobImage = PanelView.OffImage.Clone(new Rectangle(962, 311, 55, 55), PanelView.OffImage.PixelFormat);
+		this.Container = new ElementContainer(new Rectangle(x - 16, y - 17, 595, 261), host, new PanelElement[]
 		{
 			new RotaryKnob(898, 1209, GlobalEntityEnum.S_WR_MODE, knobImage, new int[]
 			{
@@ -261,7 +262,7 @@ internal class WeatherRadarPanel
 	}
 }
 
-internal class NumericDisplay : DisplayElement
+internal class NumericDisplay : DigitalDisplay
 {
 	private Font font = new Font(PanelForm.FontFamilies.DisplayFont, 50f, GraphicsUnit.Pixel);
 	
@@ -303,7 +304,7 @@ internal class NumericDisplay : DisplayElement
 
 internal class DisplayControlPanel : PanelComponent
 {
-	internal ElementContainer container;
+	internal ElementContainer Container;
 	
 	private EngineFireControl leftControl;
 	
@@ -311,9 +312,9 @@ internal class DisplayControlPanel : PanelComponent
 	
 	private NumericDisplay display;
 	
-	public DisplayControlPanel(PanelHost host, int x, int y, GlobalEntityEnum entity)
+	public DisplayControlPanel(BitmapPanel host, int x, int y, GlobalEntityEnum entity)
 	{
-		this.container = new ElementContainer(new Rectangle(x - 16, y - 17, 595, 261), host, new PanelElement[]
+		this.Container = new ElementContainer(new Rectangle(x - 16, y - 17, 595, 261), host, new PanelElement[]
 		{
 			this.display = new NumericDisplay(x + 213, y + 48, entity), 
 			new CargoDetectorSwitch(x + 292, y + 196), 
@@ -349,7 +350,7 @@ internal class KnobControl : PanelElement
 	
 	public KnobControl(int x, int y) : base(null, new Rectangle(x, y, 104, 104))
 	{
-		this.knobImage = PanelImages.OffImage.Clone(new Rectangle(600, 443, 104, 104), PanelImages.OffImage.PixelFormat);
+		this.knobImage = PanelView.OffImage.Clone(new Rectangle(600, 443, 104, 104), PanelView.OffImage.PixelFormat);
 	}
 	
 	internal override void Draw(Graphics graphics)
@@ -369,7 +370,7 @@ internal class KnobControl : PanelElement
 
 internal class RudderTrimPanel
 {
-	internal ElementContainer container;
+	internal ElementContainer Container;
 	
 	private Bitmap knobImage;
 	
@@ -377,14 +378,14 @@ internal class RudderTrimPanel
 	
 	private Bitmap offFlagImage;
 	
-	public RudderTrimPanel(PanelHost host, int x, int y)
+	public RudderTrimPanel(BitmapPanel host, int x, int y)
 	{
 		// Each bitmap is cut once here and held in a field, so every element shares the same
 		// images.
-		this.knobImage = PanelImages.OffImage.Clone(new Rectangle(86, 406, 162, 162), PanelImages.OffImage.PixelFormat);
-		this.scaleImage = PanelImages.OffImage.Clone(new Rectangle(505, 579, 360, 28), PanelImages.OffImage.PixelFormat);
-		this.offFlagImage = PanelImages.OffImage.Clone(new Rectangle(436, 579, 100, 28), PanelImages.OffImage.PixelFormat);
-		this.container = new ElementContainer(new Rectangle(x - 16, y - 17, 598, 325), host, new PanelElement[]
+		this.knobImage = PanelView.OffImage.Clone(new Rectangle(86, 406, 162, 162), PanelView.OffImage.PixelFormat);
+		this.scaleImage = PanelView.OffImage.Clone(new Rectangle(505, 579, 360, 28), PanelView.OffImage.PixelFormat);
+		this.offFlagImage = PanelView.OffImage.Clone(new Rectangle(436, 579, 100, 28), PanelView.OffImage.PixelFormat);
+		this.Container = new ElementContainer(new Rectangle(x - 16, y - 17, 598, 325), host, new PanelElement[]
 		{
 			new RotaryKnob(x + 437, y + 202, GlobalEntityEnum.S_RUDDER_TRIM, this.knobImage, new int[]
 			{

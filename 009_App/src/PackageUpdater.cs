@@ -14,9 +14,9 @@ internal partial class PackageUpdater : IUpdaterCallback {
     private int port;
     private byte[] updaterData;
     private byte[] packageData;
-    private TimeStamp timeStamp;
+    private App.Naming.NameHolder timeStamp;
 
-    public PackageUpdater(PackageEnum package, string host, int port, TimeStamp timeStamp) {
+    public PackageUpdater(PackageEnum package, string host, int port, App.Naming.NameHolder timeStamp) {
         this.host = host;
         this.port = port;
         this.package = package;

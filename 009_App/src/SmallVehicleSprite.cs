@@ -11,8 +11,8 @@ class SmallVehicleSprite : VehicleSprite
     internal SmallVehicleSprite(int X, int Y, GlobalEntityEnum v)
         : base(X - 19, Y - 5, 72, true, v, false)
     {
-        LeftImage = PanelImages.OnImage.Clone(new Rectangle(270, 176, 71, 50), PanelImages.OnImage.PixelFormat);
-        RightImage = PanelImages.OnImage.Clone(new Rectangle(270, 176, 71, 50), PanelImages.OnImage.PixelFormat);
+        LeftImage = PanelView.OnImage.Clone(new Rectangle(270, 176, 71, 50), PanelView.OnImage.PixelFormat);
+        RightImage = PanelView.OnImage.Clone(new Rectangle(270, 176, 71, 50), PanelView.OnImage.PixelFormat);
         RightImage.RotateFlip(RotateFlipType.Rotate180FlipX);
         BodyOffset = 40;
         CreateChild(0, 20, 0, 0, 0);

@@ -49,21 +49,21 @@ class StationLabel : PanelElement
         BlueBrush = new SolidBrush(Color.FromArgb(159, 224, 254));
         OrangeBrush = new SolidBrush(Color.FromArgb(255, 114, 0));
 
-        smallGreenImage = PanelImages.OnImage.Clone(new Rectangle(7, 11, 80, 32),
-            PanelImages.OnImage.PixelFormat);
-        smallYellowImage = PanelImages.OnImage.Clone(new Rectangle(7, 43, 80, 32),
-            PanelImages.OnImage.PixelFormat);
-        smallBlueImage = PanelImages.OnImage.Clone(new Rectangle(7, 75, 80, 32),
-            PanelImages.OnImage.PixelFormat);
+        smallGreenImage = PanelView.OnImage.Clone(new Rectangle(7, 11, 80, 32),
+            PanelView.OnImage.PixelFormat);
+        smallYellowImage = PanelView.OnImage.Clone(new Rectangle(7, 43, 80, 32),
+            PanelView.OnImage.PixelFormat);
+        smallBlueImage = PanelView.OnImage.Clone(new Rectangle(7, 75, 80, 32),
+            PanelView.OnImage.PixelFormat);
 
         // The large images are cut from the "off" panel image but use the "on" image's pixel
         // format.
-        largeGreenImage = PanelImages.OffImage.Clone(new Rectangle(354, 432, 110, 46),
-            PanelImages.OnImage.PixelFormat);
-        largeYellowImage = PanelImages.OffImage.Clone(new Rectangle(354, 477, 110, 46),
-            PanelImages.OnImage.PixelFormat);
-        largeBlueImage = PanelImages.OffImage.Clone(new Rectangle(354, 522, 110, 46),
-            PanelImages.OnImage.PixelFormat);
+        largeGreenImage = PanelView.OffImage.Clone(new Rectangle(354, 432, 110, 46),
+            PanelView.OnImage.PixelFormat);
+        largeYellowImage = PanelView.OffImage.Clone(new Rectangle(354, 477, 110, 46),
+            PanelView.OnImage.PixelFormat);
+        largeBlueImage = PanelView.OffImage.Clone(new Rectangle(354, 522, 110, 46),
+            PanelView.OnImage.PixelFormat);
     }
 
     internal StationLabel(String text, int x, int y, GlobalEntityEnum entity, GlobalEntityEnum linked)
@@ -75,8 +75,8 @@ class StationLabel : PanelElement
     /// </summary>
     internal StationLabel(string text, int x, int y, GlobalEntityEnum entity)
         : this(text, x, y, LabelColor.Yellow, entity, (GlobalEntityEnum?)null) { }
-    internal StationLabel(string text, int x, int y, GlobalEntityEnum entity, bool large)
-        : this(text, x, y, LabelColor.Yellow, entity, null, large) { }
+    internal StationLabel(string text, int x, int y, GlobalEntityEnum entity, bool willResizeToFit)
+        : this(text, x, y, LabelColor.Yellow, entity, null, willResizeToFit) { }
     internal StationLabel(string text, int x, int y, LabelColor color, GlobalEntityEnum entity)
         : this(text, x, y, color, entity, (GlobalEntityEnum?)null) { }
     internal StationLabel(String text, int x, int y,

@@ -16,7 +16,7 @@ class VehicleSprite : SwitchElement
     {
     }
 
-    internal VehicleSprite(int X, int Y, bool V, GlobalEntityEnum v,bool placed) : this(X, Y, 28, V, v, placed)
+    internal VehicleSprite(int X, int Y, bool IsTooltipOn, GlobalEntityEnum v,bool showAsMamual) : this(X, Y, 28, IsTooltipOn, v, showAsMamual)
     {
     }
 
@@ -30,8 +30,8 @@ class VehicleSprite : SwitchElement
     {
         isVertical = V;
         isPlaced = placed;
-        LeftImage = PanelImages.OnImage.Clone(new Rectangle(221, 180, 28, 50), PanelImages.OnImage.PixelFormat);
-        RightImage = PanelImages.OnImage.Clone(new Rectangle(221, 180, 28, 50), PanelImages.OnImage.PixelFormat);
+        LeftImage = PanelView.OnImage.Clone(new Rectangle(221, 180, 28, 50), PanelView.OnImage.PixelFormat);
+        RightImage = PanelView.OnImage.Clone(new Rectangle(221, 180, 28, 50), PanelView.OnImage.PixelFormat);
 
         // Vertical: the right image is the left one flipped top to bottom. Horizontal: both are
         // turned 270 degrees, and the right one is also mirrored.

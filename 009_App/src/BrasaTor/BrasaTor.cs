@@ -1,11 +1,12 @@
 using ObdeTro;
+using _S8p927XkgK16NjztRF2RF6ANIY;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace BrasaTor
 {
-    internal partial class CockpitPanelForm : PanelFormBase
+    internal partial class CockpitPanelForm : PanelView
     {
         private BitmapPanel _overheadPage;
 
@@ -117,9 +118,9 @@ namespace BrasaTor
             {
                 new StationLabel("SPEEDBRAKE EXTENDED", 1195, 136, ObdeTro.GlobalEntityEnum.I_MIP_SPOILER_EXTEND).CreateAt(5),
                 new StationLabel("BELOW G/S P-INHIBIT", 1360, 136, ObdeTro.GlobalEntityEnum.I_MIP_BELOW_GS_FO, ObdeTro.GlobalEntityEnum.S_MIP_GS_PUSH_INHIBIT),
-                new AnnunciatorSwitch("A/P", 1212, 33, ObdeTro.GlobalEntityEnum.S_ASA_AP2, ObdeTro.GlobalEntityEnum.I_MIP_ASA_APA_2, ObdeTro.GlobalEntityEnum.I_MIP_ASA_APR_2),
-                new AnnunciatorSwitch("A/T", 1274, 33, ObdeTro.GlobalEntityEnum.S_ASA_AT2, ObdeTro.GlobalEntityEnum.I_MIP_ASA_ATA_2, ObdeTro.GlobalEntityEnum.I_MIP_ASA_ATR_2),
-                new AnnunciatorSwitch("FMC", 1336, 33, ObdeTro.GlobalEntityEnum.S_ASA_FMC2, ObdeTro.GlobalEntityEnum.I_MIP_ASA_FMC_2, null),
+                new PushResetButton("A/P", 1212, 33, ObdeTro.GlobalEntityEnum.S_ASA_AP2, ObdeTro.GlobalEntityEnum.I_MIP_ASA_APA_2, ObdeTro.GlobalEntityEnum.I_MIP_ASA_APR_2),
+                new PushResetButton("A/T", 1274, 33, ObdeTro.GlobalEntityEnum.S_ASA_AT2, ObdeTro.GlobalEntityEnum.I_MIP_ASA_ATA_2, ObdeTro.GlobalEntityEnum.I_MIP_ASA_ATR_2),
+                new PushResetButton("FMC", 1336, 33, ObdeTro.GlobalEntityEnum.S_ASA_FMC2, ObdeTro.GlobalEntityEnum.I_MIP_ASA_FMC_2, null),
                 new CarriageSprite(1395, 23, ObdeTro.GlobalEntityEnum.S_ASA_TEST_2, IsVertical: true, new int[3]
                 {
                     1,
@@ -141,9 +142,9 @@ namespace BrasaTor
                     2,
                     0
                 }),
-                new AnnunciatorSwitch("A/P", 359, 33, ObdeTro.GlobalEntityEnum.S_ASA_AP1, ObdeTro.GlobalEntityEnum.I_MIP_ASA_APA_1, ObdeTro.GlobalEntityEnum.I_MIP_ASA_APR_1),
-                new AnnunciatorSwitch("A/T", 420, 33, ObdeTro.GlobalEntityEnum.S_ASA_AT1, ObdeTro.GlobalEntityEnum.I_MIP_ASA_ATA_1, ObdeTro.GlobalEntityEnum.I_MIP_ASA_ATR_1),
-                new AnnunciatorSwitch("FMC", 483, 33, ObdeTro.GlobalEntityEnum.S_ASA_FMC1, ObdeTro.GlobalEntityEnum.I_MIP_ASA_FMC_1, null),
+                new PushResetButton("A/P", 359, 33, ObdeTro.GlobalEntityEnum.S_ASA_AP1, ObdeTro.GlobalEntityEnum.I_MIP_ASA_APA_1, ObdeTro.GlobalEntityEnum.I_MIP_ASA_APR_1),
+                new PushResetButton("A/T", 420, 33, ObdeTro.GlobalEntityEnum.S_ASA_AT1, ObdeTro.GlobalEntityEnum.I_MIP_ASA_ATA_1, ObdeTro.GlobalEntityEnum.I_MIP_ASA_ATR_1),
+                new PushResetButton("FMC", 483, 33, ObdeTro.GlobalEntityEnum.S_ASA_FMC1, ObdeTro.GlobalEntityEnum.I_MIP_ASA_FMC_1, null),
                 new CarriageSprite(542, 23, ObdeTro.GlobalEntityEnum.S_ASA_TEST_1, IsVertical: true, new int[3]
                 {
                     1,
@@ -179,7 +180,7 @@ namespace BrasaTor
             EnginePanel nav2Panel = new EnginePanel(this, 1217, 606, ObdeTro.GlobalEntityEnum.R_NAV2_ACTIVE, ObdeTro.GlobalEntityEnum.R_NAV2_STANDBY, ObdeTro.GlobalEntityEnum.S_NAV2_TFC, 108000, 117000, 50, Index1DecXPlus10: false);
             DualEngineFirePanel dualFirePanel = new DualEngineFirePanel(this, 619, 870);
             MainFirePanel mainFirePanel = new MainFirePanel(this, 324, 28);
-            CenterRadioPanel centerPanel = new CenterRadioPanel(this, 618, 346);
+            CargoFirePanel centerPanel = new CargoFirePanel(this, 618, 346);
             TransponderPanel transponderPanel = new TransponderPanel(this, 618, 606);
             SwitchPanel switchPanel1 = new SwitchPanel(this, Is1: true, 16, 867);
             SwitchPanel switchPanel2 = new SwitchPanel(this, Is1: false, 1216, 867);
@@ -203,8 +204,8 @@ namespace BrasaTor
             // The HF radios are registered after the weather radar panel and before the knob row
             // and rudder trim, so the containers are added in this order rather than grouped with
             // the other radios.
-            OnContainerChanged(new HfRadioPanel(this, 20, 1349, ObdeTro.GlobalEntityEnum.R_HF1_ACTIVE).Container);
-            OnContainerChanged(new HfRadioPanel(this, 1213, 1349, ObdeTro.GlobalEntityEnum.R_HF2_ACTIVE).Container);
+            OnContainerChanged(new DisplayControlPanel(this, 20, 1349, ObdeTro.GlobalEntityEnum.R_HF1_ACTIVE).Container);
+            OnContainerChanged(new DisplayControlPanel(this, 1213, 1349, ObdeTro.GlobalEntityEnum.R_HF2_ACTIVE).Container);
             OnContainerChanged(new ElementContainer(new Rectangle(5, 1933, 594, 187), this, new PanelElement[2]
             {
                 new KnobControl(177, 2044),

@@ -10,11 +10,11 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY {
         /// <summary>
         /// Each side pairs its cutout switch with its fire warning light, switch first.
         /// </summary>
-        public FireCutoutSwitch(int x, int y, bool isCaptain) : base(isCaptain ? new GlobalEntityEnum[] { GlobalEntityEnum.S_FIRE_CUTOUT_CP, GlobalEntityEnum.I_FW_CP } : new GlobalEntityEnum[] { GlobalEntityEnum.S_FIRE_CUTOUT_FO, GlobalEntityEnum.I_FW_FO }, new Rectangle(x, y, 0x3d, 0x3f)) {
+        public FireCutoutSwitch(int x, int y, bool Left) : base(Left ? new GlobalEntityEnum[] { GlobalEntityEnum.S_FIRE_CUTOUT_CP, GlobalEntityEnum.I_FW_CP } : new GlobalEntityEnum[] { GlobalEntityEnum.S_FIRE_CUTOUT_FO, GlobalEntityEnum.I_FW_FO }, new Rectangle(x, y, 0x3d, 0x3f)) {
             hitAreas.Add(bounds);
             // The 70 by 74 source tile is larger than the 61 by 63 bounds, so drawing it at full
             // size would run past them.
-            bitmap = PanelPage.OnImage.Clone(new Rectangle(13, 0x126, 70, 0x4a), PanelPage.OnImage.PixelFormat);
+            bitmap = PanelView.OnImage.Clone(new Rectangle(13, 0x126, 70, 0x4a), PanelView.OnImage.PixelFormat);
         }
         internal override void Draw(Graphics graphics) {
             PaintHandler obj;

@@ -10,14 +10,14 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY {
         /// <summary>
         /// Switch entity first, light entity second, for each side.
         /// </summary>
-        public MasterCautionAckSwitch(int x, int y, bool isCaptain) : base(isCaptain ? new GlobalEntityEnum[] { GlobalEntityEnum.S_MC_ACK_CP, GlobalEntityEnum.I_MC_CP } : new GlobalEntityEnum[] { GlobalEntityEnum.S_MC_ACK_FO, GlobalEntityEnum.I_MC_FO }, new Rectangle(x, y, 0x3d, 0x3f)) {
+        public MasterCautionAckSwitch(int x, int y, bool Left) : base(Left ? new GlobalEntityEnum[] { GlobalEntityEnum.S_MC_ACK_CP, GlobalEntityEnum.I_MC_CP } : new GlobalEntityEnum[] { GlobalEntityEnum.S_MC_ACK_FO, GlobalEntityEnum.I_MC_FO }, new Rectangle(x, y, 0x3d, 0x3f)) {
             hitAreas.Add(bounds);
             // The two sides take different tiles from the on-image; the first officer's is 67 by
             // 96, taller than the 63-pixel bounds.
-            if (isCaptain) {
-                bitmap = PanelPage.OnImage.Clone(new Rectangle(0x7c, 0x127, 0x44, 0x47), PanelPage.OnImage.PixelFormat);
+            if (Left) {
+                bitmap = PanelView.OnImage.Clone(new Rectangle(0x7c, 0x127, 0x44, 0x47), PanelView.OnImage.PixelFormat);
             } else {
-                bitmap = PanelPage.OnImage.Clone(new Rectangle(0xe4, 0x127, 0x43, 0x60), PanelPage.OnImage.PixelFormat);
+                bitmap = PanelView.OnImage.Clone(new Rectangle(0xe4, 0x127, 0x43, 0x60), PanelView.OnImage.PixelFormat);
             }
         }
         internal override void Draw(Graphics graphics) {

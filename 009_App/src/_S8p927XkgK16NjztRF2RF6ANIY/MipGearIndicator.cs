@@ -9,7 +9,7 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY {
         private delegate void PaintHandler(MipGearIndicator p0, Graphics p1);
         private Bitmap bitmap;
         public MipGearIndicator(int x, int y) : base(GlobalEntityEnum.S_MIP_GEAR, new Rectangle(x, y, 0x24, 0x42)) {
-            bitmap = PanelPage.OnImage.Clone(new Rectangle(0x17a, 0x13a, 0x4d, 0x2b), PanelPage.OnImage.PixelFormat);
+            bitmap = PanelView.OnImage.Clone(new Rectangle(0x17a, 0x13a, 0x4d, 0x2b), PanelView.OnImage.PixelFormat);
             // The hit area is a 66-pixel square centred on x, y, while the bounds start at x, y,
             // so clicks are tested around the point and not over the drawn box.
             hitAreas.Add(new Rectangle(x - 0x21, y - 0x21, 0x42, 0x42));

@@ -81,7 +81,7 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY
 			OnContainerChanged(new ElementContainer(new Rectangle(1285, 436, 156, 195), this, new PanelElement[]
 			{
 				new StationLabel("PASS OXY ON", 1290, 556, GlobalEntityEnum.I_OH_PASS_OXY_ON),
-				new SwitchGuard(1386, 453, 0, true, false, false, new VehicleSprite(1410, 502, true, GlobalEntityEnum.S_OH_PASS_OXY))
+				new GuardedSwitchCover(1386, 453, 0, true, false, false, new VehicleSprite(1410, 502, true, GlobalEntityEnum.S_OH_PASS_OXY))
 			}));
 			// The keypad is a 3 x 4 grid at about 46 px column spacing (680, 726, 773) and 45 px
 			// row spacing. ENT and CLR also have circle markers at nearly the same points, two
@@ -109,12 +109,12 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY
 			// that pairing.
 			OnContainerChanged(new ElementContainer(new Rectangle(445, 111, 179, 228), this, new PanelElement[]
 			{
-				new DisplayElement(529, 292, GlobalEntityEnum.S_OH_IRS_SYS_DISP, new int[]
+				new RotaryKnob(529, 292, GlobalEntityEnum.S_OH_IRS_SYS_DISP, new int[]
 				{
 					-30,
 					27
 				}).CreateChild(0, 0, 30, 10, -30).CreateChild(1, -10, 30, 10, -30),
-				new DisplayElement(526, 188, GlobalEntityEnum.S_OH_IRS_DISP_SEL, new int[]
+				new RotaryKnob(526, 188, GlobalEntityEnum.S_OH_IRS_DISP_SEL, new int[]
 				{
 					-53,
 					-90,
@@ -174,7 +174,7 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY
 			// flags are swapped, and its sprite passes false plus an extra true.
 			OnContainerChanged(new ElementContainer(new Rectangle(1503, 317, 252, 57), this, new PanelElement[]
 			{
-				new SwitchGuard(1522, 320, 0, false, false, true, new VehicleSprite(1552, 369, false, GlobalEntityEnum.S_OH_FLIGHT_REC, true)),
+				new GuardedSwitchCover(1522, 320, 0, false, false, true, new VehicleSprite(1552, 369, false, GlobalEntityEnum.S_OH_FLIGHT_REC, true)),
 				new StationLabel("OFF", 1651, 326, GlobalEntityEnum.I_OH_FLIGHT_REC)
 			}));
 			OnContainerChanged(new ElementContainer(new Rectangle(1760, 315, 113, 49), this, new PanelElement[]
@@ -215,7 +215,7 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY
 			OnContainerChanged(new ElementContainer(new Rectangle(87, 205, 286, 179), this, new PanelElement[]
 			{
 				new StationLabel("ELT", 93, 275, GlobalEntityEnum.I_OH_ELT),
-				new SwitchGuard(306, 240, 0, true, false, false, new VehicleSprite(328, 296, true, GlobalEntityEnum.S_OH_ELT))
+				new GuardedSwitchCover(306, 240, 0, true, false, false, new VehicleSprite(328, 296, true, GlobalEntityEnum.S_OH_ELT))
 			}));
 		}
 

@@ -25,7 +25,7 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY {
             }
             // Copies a 19 by 26 tile equal to the bounds; the source rectangle must lie inside the
             // on-image or Clone throws.
-            bitmap = PanelPage.OnImage.Clone(new Rectangle(srcX, srcY, 0x13, 0x1a), PanelPage.OnImage.PixelFormat);
+            bitmap = PanelView.OnImage.Clone(new Rectangle(srcX, srcY, 0x13, 0x1a), PanelView.OnImage.PixelFormat);
         }
         internal override void Draw(Graphics graphics) {
             PaintHandler obj;

@@ -13,11 +13,11 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY {
         /// Each side takes its recall switch first, then six annunciator lights in the same order
         /// as the six labels.
         /// </summary>
-        public SystemStatusPanel(bool isCaptain, int x, int y) : base(isCaptain ? new GlobalEntityEnum[] { GlobalEntityEnum.S_RECALL_CP, GlobalEntityEnum.I_MC_FLT_CONT, GlobalEntityEnum.I_MC_IRS, GlobalEntityEnum.I_MC_FUEL, GlobalEntityEnum.I_MC_ELEC, GlobalEntityEnum.I_MC_APU, GlobalEntityEnum.I_MC_OVHT } : new GlobalEntityEnum[] { GlobalEntityEnum.S_RECALL_FO, GlobalEntityEnum.I_MC_ANTIICE, GlobalEntityEnum.I_MC_HYDRAULICS, GlobalEntityEnum.I_MC_DOORS, GlobalEntityEnum.I_MC_ENG, GlobalEntityEnum.I_MC_OVERHEAD, GlobalEntityEnum.I_MC_AIRCOND }, new Rectangle(x, y, 0x8a, 0x4f)) {
+        public SystemStatusPanel(bool isLeftAnim, int x, int y) : base(isLeftAnim ? new GlobalEntityEnum[] { GlobalEntityEnum.S_RECALL_CP, GlobalEntityEnum.I_MC_FLT_CONT, GlobalEntityEnum.I_MC_IRS, GlobalEntityEnum.I_MC_FUEL, GlobalEntityEnum.I_MC_ELEC, GlobalEntityEnum.I_MC_APU, GlobalEntityEnum.I_MC_OVHT } : new GlobalEntityEnum[] { GlobalEntityEnum.S_RECALL_FO, GlobalEntityEnum.I_MC_ANTIICE, GlobalEntityEnum.I_MC_HYDRAULICS, GlobalEntityEnum.I_MC_DOORS, GlobalEntityEnum.I_MC_ENG, GlobalEntityEnum.I_MC_OVERHEAD, GlobalEntityEnum.I_MC_AIRCOND }, new Rectangle(x, y, 0x8a, 0x4f)) {
             hitAreas.Add(bounds);
             // Six labels for six light entities; keep both lists the same length and order or
             // captions land on the wrong light.
-            labels = isCaptain ? new string[] { "FLT CONT", "IRS", "FUEL", "ELEC", "APU", "OVHT/DET" } : new string[] { "ANTI-ICE", "HYD", "DOORS", "ENG", "OVERHEAD", "AIR COND" };
+            labels = isLeftAnim ? new string[] { "FLT CONT", "IRS", "FUEL", "ELEC", "APU", "OVHT/DET" } : new string[] { "ANTI-ICE", "HYD", "DOORS", "ENG", "OVERHEAD", "AIR COND" };
             font = new Font("Arial", 11f, FontStyle.Bold, GraphicsUnit.Pixel);
             // Centring both ways puts each caption in the middle of its cell whatever the string
             // length.

@@ -1,3 +1,4 @@
+using FlightSimBridge;
 using System.Diagnostics.CodeAnalysis;
 using System.Numerics;
 using System.Runtime.CompilerServices;

@@ -1,3 +1,4 @@
+using FlightSimBridge;
 namespace App.Pipeline
 {
 	internal interface IFeatureProbe
