@@ -1,16 +1,17 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using FSUIPC;
 
 namespace FlightDataBridge
 {
     /// <summary>
     /// Bridges the autopilot panel to the simulator's shared memory through IFloatRegister and
-    /// IAutopilotControl. A few members read or write an Offset or a field directly. Every other
+    /// IFlightControl. A few members read or write an Offset or a field directly. Every other
     /// member looks up an entry by number in Module1.Invoke and casts it to the matching private
     /// delegate type, with this instance as the first argument.
     /// </summary>
-    internal class DispatchBridge : IFloatRegister, IAutopilotControl
+    internal class DispatchBridge : IFloatRegister, IFlightControl
     {
         // Module fields
         private bool statusFlag1;
@@ -136,6 +137,19 @@ namespace FlightDataBridge
         public void OnEventRaised(MainForm.NotifyCallback callback) => ((EventRaiseDelegate)Module1.Invoke.Invoke(632))(this, callback);
 
         public void OnEventCleared(MainForm.NotifyCallback callback) => ((EventClearDelegate)Module1.Invoke.Invoke(633))(this, callback);
+
+        // IFlightControl: the status event is the pair above. The readings that callers ask of the link are not in
+        // this class under names that can be matched, so they stop here, like a hidden body.
+        event MainForm.NotifyCallback IFlightControl.StatusChanged { add => OnEventRaised(value); remove => OnEventCleared(value); }
+        bool IFlightControl.IsValid => throw NotInSource("IsValid");
+        bool IFlightControl.IsAvailable() => throw NotInSource("IsAvailable");
+        double IFlightControl.GetAltitude() => throw NotInSource("GetAltitude");
+        double IFlightControl.GetVerticalSpeed() => throw NotInSource("GetVerticalSpeed");
+        double IFlightControl.GetTrack() => throw NotInSource("GetTrack");
+        double IFlightControl.GetTurnRate() => throw NotInSource("GetTurnRate");
+        double IFlightControl.GetMagneticVariation() => throw NotInSource("GetMagneticVariation");
+        float[] IFlightControl.GetDefaultSizes() => throw NotInSource("GetDefaultSizes");
+        private static NotSupportedException NotInSource(string member) => new NotSupportedException("DispatchBridge: IFlightControl." + member + " is not in the source");
 
         public bool IsReady() => ((IsReadyDelegate)Module1.Invoke.Invoke(634))(this);
 

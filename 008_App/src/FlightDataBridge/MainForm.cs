@@ -60,7 +60,7 @@ namespace FlightDataBridge
 
 		internal FlightModel viewState;
 
-		public SpeedbrakeController Controller;
+		internal SpeedbrakeController Controller;
 
 		private readonly bool forceTrimForPitch;
 

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using FlightDataBridge;
+using Microsoft.FlightSimulator.SimConnect;
 
 namespace FlightDataBridge
 {
@@ -369,7 +370,7 @@ namespace FlightDataBridge
       }
     }
 
-    private FieldKind GetFieldKind(FieldInfo b)
+    private DataType GetFieldKind(FieldInfo b)
     {
       var type = b.FieldType;
       if (type == typeof(string))
@@ -378,52 +379,52 @@ namespace FlightDataBridge
         // A string without MarshalAs has no fixed size and is mapped as variable-length. A fixed
         // size other than 8, 32, 64, 128, 256 or 260 yields INVALID.
         if (attr == null)
-          return FieldKind.STRINGV;
+          return DataType.STRINGV;
         switch (attr.SizeConst)
         {
           case 8:
-            return FieldKind.STRING8;
+            return DataType.STRING8;
           case 32:
-            return FieldKind.STRING32;
+            return DataType.STRING32;
           case 64:
-            return FieldKind.STRING64;
+            return DataType.STRING64;
           case 128:
-            return FieldKind.STRING128;
+            return DataType.STRING128;
           case 256:
-            return FieldKind.STRING256;
+            return DataType.STRING256;
           case 260:
-            return FieldKind.STRING260;
+            return DataType.STRING260;
           default:
-            return FieldKind.INVALID;
+            return DataType.INVALID;
         }
       }
 
       // Signed and unsigned types of the same width map to the same kind.
       if (type == typeof(int))
-        return FieldKind.Int32Value;
+        return DataType.INT32;
       if (type == typeof(uint))
-        return FieldKind.Int32Value;
+        return DataType.INT32;
       if (type == typeof(long))
-        return FieldKind.Int64Value;
+        return DataType.INT64;
       if (type == typeof(ulong))
-        return FieldKind.Int64Value;
+        return DataType.INT64;
 
       if (type == typeof(float))
-        return FieldKind.FLOAT32;
+        return DataType.FLOAT32;
       if (type == typeof(double))
-        return FieldKind.FLOAT64;
+        return DataType.FLOAT64;
 
       if (type == typeof(PlaneStateData))
-        return FieldKind.INITPOSITION;
+        return DataType.INITPOSITION;
       if (type == typeof(MarkerStateRecord))
-        return FieldKind.MARKERSTATE;
+        return DataType.MARKERSTATE;
       if (type == typeof(GeoStateRecord))
-        return FieldKind.WAYPOINT;
+        return DataType.WAYPOINT;
       if (type == typeof(EngineState))
-        return FieldKind.LATLONALT;
+        return DataType.LATLONALT;
       if (type == typeof(Vector3D))
-        return FieldKind.XyzValue;
-      return FieldKind.INVALID;
+        return DataType.XYZ;
+      return DataType.INVALID;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Microsoft.FlightSimulator.SimConnect;
 
 namespace FlightDataBridge
 {
@@ -316,7 +317,7 @@ namespace FlightDataBridge
         {
             // The value is read into a local and not passed on. The handler has no effect on the
             // instance's state.
-            var value = ay._7GdNfBmRZhkbyBt6pyVlArqi78T;
+            var value = ay.RequestId;
         }
         private void OnRecvEvent(Channel ax, CommandArgs ay) { try { ((OnRecvEventCall)Module1.Invoke.Invoke(733))(this, ax, ay); } catch { throw; } }
 

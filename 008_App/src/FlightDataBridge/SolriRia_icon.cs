@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Xml.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -79,6 +83,7 @@ namespace FlightDataBridge
         public int ServerPort = 8082;
         public int MaxClients = 40;
         public bool IsNetworkEnabled = true;
+        public bool? ShutdownOnExit;
 
         public FlightInstrument TrimIndicator = new FlightInstrument();
         public FlightInstrument FlapsLever = new FlightInstrument();
@@ -181,6 +186,29 @@ namespace FlightDataBridge
             // argument, so the two centre entries are not configured the same.
             CLPitch.AddEntry(new FlightInstrument.PortLink(0, 0, "Center"));
             CLRoll.AddEntry(new FlightInstrument.PortLink(0, 0, "Center", true));
+        }
+
+        /// <summary>
+        /// Reads config.xml: an axis from the element named as its key in AllAxes, another setting from the
+        /// element named as its field.
+        /// </summary>
+        public static ControlPanel Load()
+        {
+            ControlPanel panel = new ControlPanel();
+            foreach (XElement element in XDocument.Load("config.xml").Root.Elements())
+            {
+                string name = element.Name.LocalName;
+                if (panel.AllAxes.TryGetValue(name, out FlightInstrument axis))
+                {
+                    axis.LoadFromXml(element);
+                    continue;
+                }
+                FieldInfo field = typeof(ControlPanel).GetField(name);
+                Type type = field == null ? null : Nullable.GetUnderlyingType(field.FieldType) ?? field.FieldType;
+                if (type != null && typeof(IConvertible).IsAssignableFrom(type))
+                    field.SetValue(panel, Convert.ChangeType(element.Value, type, CultureInfo.InvariantCulture));
+            }
+            return panel;
         }
     }
 
