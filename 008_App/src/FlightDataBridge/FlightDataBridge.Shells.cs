@@ -65,4 +65,8 @@ namespace FlightDataBridge {
 		IChainable WithValues(string p0, string p1);
 		IChainable WithValues(string p0, string p1, string p2);
 	}
+	internal interface IClientAuthenticator
+	{
+		void Authenticate(IApiClient client, IWebRequestBuilder request);
+	}
 }

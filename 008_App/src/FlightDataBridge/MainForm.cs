@@ -50,7 +50,7 @@ namespace FlightDataBridge
 
 		private FloatOutput floatOutput;
 
-		private StatusReporter statusReporter;
+		private App.Naming.UpdateReceiver statusReporter;
 
 		private PanelLink panelLink;
 
@@ -274,7 +274,7 @@ namespace FlightDataBridge
 			slowTimer.Start();
 			// Status reporting starts last, so the server hears from this instance only after the
 			// window is fully set up.
-			statusReporter = new StatusReporter(BeldaLor.PackageEnum.SolriRia, Settings.ServerAddress, Settings.ServerPort, ProtocolData.version);
+			statusReporter = new App.Naming.UpdateReceiver(BeldaLor.PackageEnum.SolriRia, Settings.ServerAddress, Settings.ServerPort, ProtocolData.version);
 			new StartupTask().Run();
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using ObdeTro;
 using ObdeTro.b737;
+using RemoteControlEnum = ObdeTro.b737.RemoteControlEnum;
 
 namespace FlightDataBridge
 {
@@ -89,6 +90,9 @@ namespace FlightDataBridge
         public void setRudderTrim(int direction) => throw NotInSource("setRudderTrim");
         public void setControlLoadingPower(bool power) => throw NotInSource("setControlLoadingPower");
         public void sendRudderInput(double? yaw) => throw NotInSource("sendRudderInput");
+        internal double GetAirspeedTarget() => throw NotInSource("GetAirspeedTarget");
+        internal void SetSpeedBug(double speed) => throw NotInSource("SetSpeedBug");
+        internal void SetAltitudeBug(double altitude) => throw NotInSource("SetAltitudeBug");
         private void ResetBindings() => throw NotInSource("ResetBindings");
         private void OnModeDisengaged() => throw NotInSource("OnModeDisengaged");
         private void OnRemoteButtonChanged(FcuPanel.AutopilotButton button, bool pressed) => throw NotInSource("OnRemoteButtonChanged");

@@ -6,6 +6,8 @@ using ObdeTro;
 using ObdeTro.b737;
 using System.Media;
 using System.ServiceModel;
+using CockpitSetupItemsEnum = ObdeTro.CockpitSetupItemsEnum;
+using RemoteControlEnum = ObdeTro.b737.RemoteControlEnum;
 
 namespace FlightDataBridge
 {

@@ -9,6 +9,9 @@ namespace FlightDataBridge
     /// </summary>
     internal partial class SimulatorConnection
     {
+        /// <summary>Set by a data reply (OnRecvData).</summary>
+        private bool _dataReceived;
+
         event MainForm.NotifyCallback IFlightControl.StatusChanged { add => AddPacketListener(value); remove => RemovePacketListener(value); }
         bool IFlightControl.IsValid => throw NotInSource("IsValid");
         bool IFlightControl.IsAvailable() => throw NotInSource("IsAvailable");

@@ -335,7 +335,7 @@ namespace FlightDataBridge
         {
             // Setting this flag is the only effect of a data reply. The payload in ay is not read
             // here.
-            _YYdafWxNOUxnZj8lpdkrjgGky01 = true;
+            _dataReceived = true;
         }
 
         private void RegisterDataDefinitions() { try { ((RegisterDataDefinitionsCall)Module1.Invoke.Invoke(736))(this); } catch { throw; } }

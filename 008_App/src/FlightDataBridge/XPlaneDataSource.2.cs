@@ -5,7 +5,7 @@ namespace FlightDataBridge;
 
 /// <summary>
 /// The other half of XPlaneDataSource: the status event over notifyCallback, raised when the X-Plane connection
-/// changes, and the IFlightControl readings. Readings with no dataref behind them in the source stop with
+/// changes, the flight director slots, and the IFlightControl readings. Readings with no dataref behind them in the source stop with
 /// NotSupportedException.
 /// </summary>
 internal partial class XPlaneDataSource
@@ -19,6 +19,17 @@ internal partial class XPlaneDataSource
 	private void OnConnectionChanged()
 	{
 		notifyCallback?.Invoke();
+	}
+
+	/// <summary>The float slots are the flight director's pitch (0) and roll (1), which this program drives.</summary>
+	private void WriteIndexedFloat(int index, float value)
+	{
+		flightDirector[index].Value = value;
+	}
+
+	private float ReadIndexedFloatValue(int index)
+	{
+		return flightDirector[index].Value;
 	}
 
 	public bool IsAvailable() => IsConnected();

@@ -622,10 +622,6 @@ namespace FlightDataBridge
 		TAGGED = 2,
 		BLOCK = 4,
 	}
-	internal interface IClientAuthenticator
-	{
-		void Authenticate(IApiClient client, IWebRequestBuilder request);
-	}
 	#pragma warning disable CS1591
 
 	/// <summary>
