@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using FSUIPC;
 
 namespace Annotations
 {
@@ -672,261 +673,261 @@ namespace Annotations
 		/// Each Segment is a typed view on SharedProvider at a fixed byte offset. The element type
 		/// sets the width read, so offsets of neighbouring fields must not overlap for their types.
 		/// </summary>
-		private Segment<int> offset1396 = new Segment<int>(SharedProvider, 1396);
+		private Offset<int> offset1396 = new Offset<int>(SharedProvider, 1396);
 
-		private Segment<uint> offset1392 = new Segment<uint>(SharedProvider, 1392);
+		private Offset<uint> offset1392 = new Offset<uint>(SharedProvider, 1392);
 
 		/// <summary>
 		/// Two-entry arrays hold one slot per index, 0 and 1. Here the second offset is 152 bytes
 		/// after the first (2200 and 2352), the same spacing used by the 2198, 2188 and 2196
 		/// arrays.
 		/// </summary>
-		private Segment<short>[] offsets2200 = new Segment<short>[]
+		private Offset<short>[] offsets2200 = new Offset<short>[]
 		{
-			new Segment<short>(SharedProvider, 2200),
-			new Segment<short>(SharedProvider, 2352)
+			new Offset<short>(SharedProvider, 2200),
+			new Offset<short>(SharedProvider, 2352)
 		};
 
-		private Segment<short>[] offsets2198 = new Segment<short>[]
+		private Offset<short>[] offsets2198 = new Offset<short>[]
 		{
-			new Segment<short>(SharedProvider, 2198),
-			new Segment<short>(SharedProvider, 2350)
+			new Offset<short>(SharedProvider, 2198),
+			new Offset<short>(SharedProvider, 2350)
 		};
 
-		private Segment<short>[] offsets2188 = new Segment<short>[]
+		private Offset<short>[] offsets2188 = new Offset<short>[]
 		{
-			new Segment<short>(SharedProvider, 2188),
-			new Segment<short>(SharedProvider, 2340)
+			new Offset<short>(SharedProvider, 2188),
+			new Offset<short>(SharedProvider, 2340)
 		};
 
 		/// <summary>
 		/// Slots are 16 bytes apart: 3150 and 3166.
 		/// </summary>
-		private Segment<short>[] offsets3150 = new Segment<short>[]
+		private Offset<short>[] offsets3150 = new Offset<short>[]
 		{
-			new Segment<short>(SharedProvider, 3150),
-			new Segment<short>(SharedProvider, 3166)
+			new Offset<short>(SharedProvider, 3150),
+			new Offset<short>(SharedProvider, 3166)
 		};
 
-		private Segment<ushort>[] offsets848 = new Segment<ushort>[]
+		private Offset<ushort>[] offsets848 = new Offset<ushort>[]
 		{
-			new Segment<ushort>(SharedProvider, 848),
-			new Segment<ushort>(SharedProvider, 850)
+			new Offset<ushort>(SharedProvider, 848),
+			new Offset<ushort>(SharedProvider, 850)
 		};
 
 		/// <summary>
 		/// Slots are 35 bytes apart: 3148 and 3183. The 3149 array uses the same 35-byte spacing,
 		/// one byte later.
 		/// </summary>
-		private Segment<byte>[] offsets3148 = new Segment<byte>[]
+		private Offset<byte>[] offsets3148 = new Offset<byte>[]
 		{
-			new Segment<byte>(SharedProvider, 3148),
-			new Segment<byte>(SharedProvider, 3183)
+			new Offset<byte>(SharedProvider, 3148),
+			new Offset<byte>(SharedProvider, 3183)
 		};
 
 		/// <summary>
 		/// Passes a third argument of true, as do the segments at 1980, 1176 and 1184.
 		/// </summary>
-		private Segment<byte> switchState = new Segment<byte>(SharedProvider, 1285, true);
+		private Offset<byte> switchState = new Offset<byte>(SharedProvider, 1285, true);
 
-		private Segment<int> offset12772 = new Segment<int>(SharedProvider, 12772);
+		private Offset<int> offset12772 = new Offset<int>(SharedProvider, 12772);
 
-		private Segment<uint> offset3036 = new Segment<uint>(SharedProvider, 3036);
+		private Offset<uint> offset3036 = new Offset<uint>(SharedProvider, 3036);
 
 		/// <summary>
 		/// The two uints sit back to back, at 3040 and 3044.
 		/// </summary>
-		private Segment<uint>[] offsets3040 = new Segment<uint>[]
+		private Offset<uint>[] offsets3040 = new Offset<uint>[]
 		{
-			new Segment<uint>(SharedProvider, 3040),
-			new Segment<uint>(SharedProvider, 3044)
+			new Offset<uint>(SharedProvider, 3040),
+			new Offset<uint>(SharedProvider, 3044)
 		};
 
-		private Segment<ushort> offset870 = new Segment<ushort>(SharedProvider, 870);
+		private Offset<ushort> offset870 = new Offset<ushort>(SharedProvider, 870);
 
-		private Segment<int> offset1400 = new Segment<int>(SharedProvider, 1400);
+		private Offset<int> offset1400 = new Offset<int>(SharedProvider, 1400);
 
-		private Segment<int> offset1404 = new Segment<int>(SharedProvider, 1404);
+		private Offset<int> offset1404 = new Offset<int>(SharedProvider, 1404);
 
-		private Segment<int> offset700 = new Segment<int>(SharedProvider, 700);
+		private Offset<int> offset700 = new Offset<int>(SharedProvider, 700);
 
-		private Segment<uint> offset692 = new Segment<uint>(SharedProvider, 692);
+		private Offset<uint> offset692 = new Offset<uint>(SharedProvider, 692);
 
-		private Segment<ushort> offset4550 = new Segment<ushort>(SharedProvider, 4550);
+		private Offset<ushort> offset4550 = new Offset<ushort>(SharedProvider, 4550);
 
-		private Segment<int> offset712 = new Segment<int>(SharedProvider, 712);
+		private Offset<int> offset712 = new Offset<int>(SharedProvider, 712);
 
-		private Segment<long> offset1376 = new Segment<long>(SharedProvider, 1376);
+		private Offset<long> offset1376 = new Offset<long>(SharedProvider, 1376);
 
-		private Segment<long> offset1384 = new Segment<long>(SharedProvider, 1384);
+		private Offset<long> offset1384 = new Offset<long>(SharedProvider, 1384);
 
-		private Segment<uint> offset1408 = new Segment<uint>(SharedProvider, 1408);
+		private Offset<uint> offset1408 = new Offset<uint>(SharedProvider, 1408);
 
-		private Segment<short> offset672 = new Segment<short>(SharedProvider, 672);
+		private Offset<short> offset672 = new Offset<short>(SharedProvider, 672);
 
-		private Segment<double> offset10440 = new Segment<double>(SharedProvider, 10440);
+		private Offset<double> offset10440 = new Offset<double>(SharedProvider, 10440);
 
-		private Segment<ushort> frameRate = new Segment<ushort>(SharedProvider, 3728);
+		private Offset<ushort> frameRate = new Offset<ushort>(SharedProvider, 3728);
 
-		private Segment<double> offset13456 = new Segment<double>(SharedProvider, 13456);
+		private Offset<double> offset13456 = new Offset<double>(SharedProvider, 13456);
 
 		/// <summary>
 		/// Adjacent doubles, 8 bytes apart at 12712 and 12720.
 		/// </summary>
-		private Segment<double> offset12712 = new Segment<double>(SharedProvider, 12712);
+		private Offset<double> offset12712 = new Offset<double>(SharedProvider, 12712);
 
-		private Segment<double> offset12720 = new Segment<double>(SharedProvider, 12720);
+		private Offset<double> offset12720 = new Offset<double>(SharedProvider, 12720);
 
-		private Segment<double> offset11984 = new Segment<double>(SharedProvider, 11984);
+		private Offset<double> offset11984 = new Offset<double>(SharedProvider, 11984);
 
 		/// <summary>
 		/// 21510, 21512, 21514 and 21516 are consecutive 2-byte fields. The 8-byte field at 21520
 		/// follows them, and a 4-byte field at 21528 follows that.
 		/// </summary>
-		private Segment<ushort> offset21512 = new Segment<ushort>(SharedProvider, 21512);
+		private Offset<ushort> offset21512 = new Offset<ushort>(SharedProvider, 21512);
 
-		private Segment<ushort> offset21514 = new Segment<ushort>(SharedProvider, 21514);
+		private Offset<ushort> offset21514 = new Offset<ushort>(SharedProvider, 21514);
 
-		private Segment<ushort> offset21510 = new Segment<ushort>(SharedProvider, 21510);
+		private Offset<ushort> offset21510 = new Offset<ushort>(SharedProvider, 21510);
 
-		private Segment<short> waypointCount = new Segment<short>(SharedProvider, 21516);
+		private Offset<short> waypointCount = new Offset<short>(SharedProvider, 21516);
 
-		private Segment<double> offset12400 = new Segment<double>(SharedProvider, 12400);
+		private Offset<double> offset12400 = new Offset<double>(SharedProvider, 12400);
 
-		private Segment<int> offset696 = new Segment<int>(SharedProvider, 696);
+		private Offset<int> offset696 = new Offset<int>(SharedProvider, 696);
 
-		private Segment<int> offset2064 = new Segment<int>(SharedProvider, 2064);
+		private Offset<int> offset2064 = new Offset<int>(SharedProvider, 2064);
 
-		private Segment<ushort> offset816 = new Segment<ushort>(SharedProvider, 816);
+		private Offset<ushort> offset816 = new Offset<ushort>(SharedProvider, 816);
 
-		private Segment<double> offset13472 = new Segment<double>(SharedProvider, 13472);
+		private Offset<double> offset13472 = new Offset<double>(SharedProvider, 13472);
 
-		private Segment<ushort> offset3016 = new Segment<ushort>(SharedProvider, 3016);
+		private Offset<ushort> offset3016 = new Offset<ushort>(SharedProvider, 3016);
 
-		private Segment<ushort> buttonMask = new Segment<ushort>(SharedProvider, 1264);
+		private Offset<ushort> buttonMask = new Offset<ushort>(SharedProvider, 1264);
 
-		private Segment<ulong> offset21520 = new Segment<ulong>(SharedProvider, 21520);
+		private Offset<ulong> offset21520 = new Offset<ulong>(SharedProvider, 21520);
 
-		private Segment<uint> offset21528 = new Segment<uint>(SharedProvider, 21528);
+		private Offset<uint> offset21528 = new Offset<uint>(SharedProvider, 21528);
 
-		private Segment<ushort> offset1308 = new Segment<ushort>(SharedProvider, 1308);
+		private Offset<ushort> offset1308 = new Offset<ushort>(SharedProvider, 1308);
 
-		private Segment<ushort>[] offsets2196 = new Segment<ushort>[]
+		private Offset<ushort>[] offsets2196 = new Offset<ushort>[]
 		{
-			new Segment<ushort>(SharedProvider, 2196),
-			new Segment<ushort>(SharedProvider, 2348)
+			new Offset<ushort>(SharedProvider, 2196),
+			new Offset<ushort>(SharedProvider, 2348)
 		};
 
-		private Segment<uint> offset1980 = new Segment<uint>(SharedProvider, 1980, true);
+		private Offset<uint> offset1980 = new Offset<uint>(SharedProvider, 1980, true);
 
 		/// <summary>
 		/// Three ints, 4 bytes apart: 3052, 3056 and 3060.
 		/// </summary>
-		private Segment<int>[] offsets3052 = new Segment<int>[]
+		private Offset<int>[] offsets3052 = new Offset<int>[]
 		{
-			new Segment<int>(SharedProvider, 3052),
-			new Segment<int>(SharedProvider, 3056),
-			new Segment<int>(SharedProvider, 3060)
+			new Offset<int>(SharedProvider, 3052),
+			new Offset<int>(SharedProvider, 3056),
+			new Offset<int>(SharedProvider, 3060)
 		};
 
-		private Segment<double>[] offsets12688 = new Segment<double>[]
+		private Offset<double>[] offsets12688 = new Offset<double>[]
 		{
-			new Segment<double>(SharedProvider, 12688),
-			new Segment<double>(SharedProvider, 12696)
+			new Offset<double>(SharedProvider, 12688),
+			new Offset<double>(SharedProvider, 12696)
 		};
 
-		private Segment<int> offset3020 = new Segment<int>(SharedProvider, 3020);
+		private Offset<int> offset3020 = new Offset<int>(SharedProvider, 3020);
 
-		private Segment<short> offset3724 = new Segment<short>(SharedProvider, 3724);
+		private Offset<short> offset3724 = new Offset<short>(SharedProvider, 3724);
 
-		private Segment<int> offset3024 = new Segment<int>(SharedProvider, 3024);
+		private Offset<int> offset3024 = new Offset<int>(SharedProvider, 3024);
 
-		private Segment<double> offset12504 = new Segment<double>(SharedProvider, 12504);
+		private Offset<double> offset12504 = new Offset<double>(SharedProvider, 12504);
 
-		private Segment<byte> offset13157 = new Segment<byte>(SharedProvider, 13157);
+		private Offset<byte> offset13157 = new Offset<byte>(SharedProvider, 13157);
 
-		private Segment<short> offset612 = new Segment<short>(SharedProvider, 612);
+		private Offset<short> offset612 = new Offset<short>(SharedProvider, 612);
 
-		private Segment<short> offset1500 = new Segment<short>(SharedProvider, 1500);
+		private Offset<short> offset1500 = new Offset<short>(SharedProvider, 1500);
 
-		private Segment<short> flapsIndex = new Segment<short>(SharedProvider, 3008);
+		private Offset<short> flapsIndex = new Offset<short>(SharedProvider, 3008);
 
-		private Segment<double> offset11936 = new Segment<double>(SharedProvider, 11936);
+		private Offset<double> offset11936 = new Offset<double>(SharedProvider, 11936);
 
-		private Segment<short> offset2994 = new Segment<short>(SharedProvider, 2994);
+		private Offset<short> offset2994 = new Offset<short>(SharedProvider, 2994);
 
-		private Segment<short> offset2998 = new Segment<short>(SharedProvider, 2998);
+		private Offset<short> offset2998 = new Offset<short>(SharedProvider, 2998);
 
-		private Segment<short> offset13098 = new Segment<short>(SharedProvider, 13098);
+		private Offset<short> offset13098 = new Offset<short>(SharedProvider, 13098);
 
-		private Segment<short> offset13096 = new Segment<short>(SharedProvider, 13096);
+		private Offset<short> offset13096 = new Offset<short>(SharedProvider, 13096);
 
-		private Segment<short> offset3002 = new Segment<short>(SharedProvider, 3002);
+		private Offset<short> offset3002 = new Offset<short>(SharedProvider, 3002);
 
 		/// <summary>
 		/// Interleaved with the 10928 array. Slot 0 uses 10924 and 10928, slot 1 uses 10932 and
 		/// 10936, so each slot is 8 bytes apart and holds two floats.
 		/// </summary>
-		private Segment<float>[] offsets10924 = new Segment<float>[]
+		private Offset<float>[] offsets10924 = new Offset<float>[]
 		{
-			new Segment<float>(SharedProvider, 10924),
-			new Segment<float>(SharedProvider, 10932)
+			new Offset<float>(SharedProvider, 10924),
+			new Offset<float>(SharedProvider, 10932)
 		};
 
-		private Segment<float>[] offsets10928 = new Segment<float>[]
+		private Offset<float>[] offsets10928 = new Offset<float>[]
 		{
-			new Segment<float>(SharedProvider, 10928),
-			new Segment<float>(SharedProvider, 10936)
+			new Offset<float>(SharedProvider, 10928),
+			new Offset<float>(SharedProvider, 10936)
 		};
 
 		/// <summary>
 		/// Here the second slot lies below the first. 2116 is 44 bytes before 2160, and the 2162
 		/// array uses the same 44-byte step.
 		/// </summary>
-		private Segment<ushort>[] offsets2160 = new Segment<ushort>[]
+		private Offset<ushort>[] offsets2160 = new Offset<ushort>[]
 		{
-			new Segment<ushort>(SharedProvider, 2160),
-			new Segment<ushort>(SharedProvider, 2116)
+			new Offset<ushort>(SharedProvider, 2160),
+			new Offset<ushort>(SharedProvider, 2116)
 		};
 
-		private Segment<byte>[] offsets3149 = new Segment<byte>[]
+		private Offset<byte>[] offsets3149 = new Offset<byte>[]
 		{
-			new Segment<byte>(SharedProvider, 3149),
-			new Segment<byte>(SharedProvider, 3184)
+			new Offset<byte>(SharedProvider, 3149),
+			new Offset<byte>(SharedProvider, 3184)
 		};
 
-		private Segment<ushort> offset3098 = new Segment<ushort>(SharedProvider, 3098);
+		private Offset<ushort> offset3098 = new Offset<ushort>(SharedProvider, 3098);
 
 		/// <summary>
 		/// The second slot lies 40 bytes below the first (2164 and 2124), and the 2168 array uses
 		/// the same step. This differs from the 44-byte step of the short and ushort arrays beside
 		/// them.
 		/// </summary>
-		private Segment<int>[] offsets2164 = new Segment<int>[]
+		private Offset<int>[] offsets2164 = new Offset<int>[]
 		{
-			new Segment<int>(SharedProvider, 2164),
-			new Segment<int>(SharedProvider, 2124)
+			new Offset<int>(SharedProvider, 2164),
+			new Offset<int>(SharedProvider, 2124)
 		};
 
-		private Segment<int>[] offsets2168 = new Segment<int>[]
+		private Offset<int>[] offsets2168 = new Offset<int>[]
 		{
-			new Segment<int>(SharedProvider, 2168),
-			new Segment<int>(SharedProvider, 2128)
+			new Offset<int>(SharedProvider, 2168),
+			new Offset<int>(SharedProvider, 2128)
 		};
 
-		private Segment<short>[] offsets2162 = new Segment<short>[]
+		private Offset<short>[] offsets2162 = new Offset<short>[]
 		{
-			new Segment<short>(SharedProvider, 2162),
-			new Segment<short>(SharedProvider, 2118)
+			new Offset<short>(SharedProvider, 2162),
+			new Offset<short>(SharedProvider, 2118)
 		};
 
-		private Segment<double> offset1168 = new Segment<double>(SharedProvider, 1168);
+		private Offset<double> offset1168 = new Offset<double>(SharedProvider, 1168);
 
-		private Segment<double> offset1176 = new Segment<double>(SharedProvider, 1176, true);
+		private Offset<double> offset1176 = new Offset<double>(SharedProvider, 1176, true);
 
-		private Segment<byte> offset1184 = new Segment<byte>(SharedProvider, 1184, true);
+		private Offset<byte> offset1184 = new Offset<byte>(SharedProvider, 1184, true);
 
-		private Segment<short> offset4538 = new Segment<short>(SharedProvider, 4538);
+		private Offset<short> offset4538 = new Offset<short>(SharedProvider, 4538);
 
 		public RelayProxy()
 		{
@@ -937,7 +938,7 @@ namespace Annotations
 		/// instance field initializers above can use it even though it appears later in the file. A
 		/// single provider is shared by every RelayProxy.
 		/// </summary>
-		internal static _beS1K71QpBmOdT06mf2r96MehMB SharedProvider = new _beS1K71QpBmOdT06mf2r96MehMB();
+		internal static OffsetProxy SharedProvider = new OffsetProxy();
 
 		/// <summary>
 		/// Each delegate type below matches exactly one dispatch index. Changing a signature
