@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using FlightDataBridge;
+using Microsoft.FlightSimulator.SimConnect;
+using Xunit;
+
+namespace Suite.Tests
+{
+    public class Mcp008Tests
+    {
+        /// <summary>Job 1: the window's start reads config.xml through ControlPanel.Load, whose settings object stops at a hidden body.</summary>
+        [Fact]
+        public void Settings_LoadStopsAtTheHiddenAxisEntryOfTheSettingsObject()
+        {
+            var e = Assert.Throws<NotSupportedException>(() => ControlPanel.Load());
+            Assert.Equal("hidden member 396", e.Message);
+        }
+
+        /// <summary>Job 2: a calibration point of an axis read from its XML element.</summary>
+        [Fact]
+        public void Calibration_PointTakesPinsLabelAndOptionalMarginButNeverHidden()
+        {
+            var point = new FlightInstrument.PortLink(XElement.Parse("<detent input='120' output='4' label='Flaps 5' hidden='true'/>"));
+            Assert.Equal(120, point.InputPin);
+            Assert.Equal(4, point.OutputPin);
+            Assert.Equal("Flaps 5", point.Label);
+            Assert.Equal(0, point.Margin);
+            Assert.False(point.Hidden);
+            Assert.Equal(25, new FlightInstrument.PortLink(XElement.Parse("<detent input='1' output='2' label='Up' margin='25'/>")).Margin);
+            Assert.Throws<NullReferenceException>(() => new FlightInstrument.PortLink(XElement.Parse("<detent input='1' output='2'/>")));
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        internal struct Altitude
+        {
+            [SimVarInfo("PLANE ALTITUDE", "feet")]
+            public double Feet;
+        }
+
+        /// <summary>Job 4, SimConnect: events by name and typed data go out and come back through the client's id tables.</summary>
+        [Fact]
+        public void SimConnect_ClientRoutesEventsAndTypedDataByTheirIds()
+        {
+            var client = new SimClient<Channel>(new Channel("SolriRia", IntPtr.Zero, 0, null, 0));
+            uint received = 0;
+            client.SubscribeByName("AP_MASTER", data => received = data);
+            client.Send(0, "AP_MASTER", 7);
+            Assert.Equal(7u, received);
+
+            client.SendTypedObject(ObjectKind.USER, new Altitude { Feet = 1200 });
+            double feet = 0;
+            client.RegisterTypedReceiver<Altitude>(ObjectKind.USER, UpdatePeriod.ONCE, a => feet = a.Feet);
+            Assert.Equal(1200, feet);
+        }
+    }
+}
