@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace BeldaLor
 {
 	[DataContract]
-	internal class GlobalEntityId
+	public class GlobalEntityId
 	{
 		[DataMember]
 		public int id;
@@ -36,6 +36,16 @@ namespace BeldaLor
 		public static GlobalEntityId fromEnum(ObdeTro.GlobalEntityEnum entity)
 		{
 			return new GlobalEntityId((int)entity);
+		}
+
+		public static explicit operator GlobalEntityId(ObdeTro.GlobalEntityEnum entity)
+		{
+			return new GlobalEntityId((int)entity);
+		}
+
+		public static explicit operator GlobalEntityId(int id)
+		{
+			return new GlobalEntityId(id);
 		}
 
 		/// <summary>
