@@ -69,7 +69,7 @@ namespace BeldaLor
 namespace BeldaLor
 {
 	[DataContract]
-	internal class RemoteData
+	public class RemoteData
 	{
 		[DataMember]
 		public Dictionary<string, double[]> doubleData;
