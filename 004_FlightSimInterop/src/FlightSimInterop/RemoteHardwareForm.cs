@@ -8,15 +8,16 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using StatusLog = _S8p927XkgK16NjztRF2RF6ANIY.Logger;
 
 namespace FlightSimInterop
 {
-    public partial class RemoteHardwareForm : Form, IDriverHost, IRemoteHardwareClient
+    public partial class RemoteHardwareForm : Form, IHardwareReporter, IRemoteHardwareClient
     {
         private SessionFactory session;
         private IRemoteHardwareHost remoteHost;
         private Dictionary<string, XElement[]> driverConfigs;
-        private Dictionary<string, IPanelControl> drivers = new Dictionary<string, IPanelControl>();
+        private Dictionary<string, IHardwareImplementor> drivers = new Dictionary<string, IHardwareImplementor>();
         private bool isConnected;
         private bool isClosing;
         private Dictionary<GlobalEntityEnum, int?> entityValues = new Dictionary<GlobalEntityEnum, int?>();
