@@ -105,7 +105,7 @@ namespace BeldaLor
 
 		/// <summary>The words of one label, converted by label and flag number; a label the frame lacks gives
 		/// eight NaN words flagged no computed data.</summary>
-		public ZENTENOR429[] getZENTENOR429Array(ZENTENOR429DataLabelsEnum label)
+		internal ZENTENOR429[] getZENTENOR429Array(ZENTENOR429DataLabelsEnum label)
 		{
 			Zentenor429.DataStruct[] words;
 			if (zentenor429Data == null || !zentenor429Data.TryGetValue((Zentenor429.DataLabelsEnum)(int)label, out words))
