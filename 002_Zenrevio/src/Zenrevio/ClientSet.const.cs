@@ -2,7 +2,6 @@ using System;
 using CyvoTor;
 using BeldaLor;
 using ObdeTro;
-using Structura.Shared.Utilities;
 
 namespace ZenreVio
 {

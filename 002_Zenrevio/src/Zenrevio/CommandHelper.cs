@@ -404,7 +404,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(0))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         private IndicatorState SelectReference()
@@ -412,7 +412,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(1))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         private IndicatorState LoadResource()
@@ -420,7 +420,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(2))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         private IndicatorState BuildToolbar()
@@ -428,7 +428,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(3))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         private IndicatorState ClearActivator()
@@ -436,7 +436,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(4))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         private IndicatorState SortStub()
@@ -444,7 +444,7 @@ namespace ZenreVio
             if (!this.CloseSymbol(5))
                 return IndicatorState.OFF;
             else
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
         }
 
         public sealed class ConfigFactory : Element
@@ -1262,14 +1262,14 @@ namespace ZenreVio
             {
                 if (!this.entCue && !PathTree.EditClient.navigation.adirs.IRSLightTest)
                     return IndicatorState.OFF;
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
             }
 
             private IndicatorState FreeIcon()
             {
                 if (!this.clrCue && !PathTree.EditClient.navigation.adirs.IRSLightTest)
                     return IndicatorState.OFF;
-                return IndicatorState.AUTO;
+                return IndicatorState.BRIGHT;
             }
         }
     }

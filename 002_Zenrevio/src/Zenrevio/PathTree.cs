@@ -93,7 +93,7 @@ namespace ZenreVio
 		#endregion
 
 		public
-				Form landingGear
+				LandingGearSystem landingGear
 		{
 			get;
 			private set;

@@ -154,11 +154,11 @@ namespace ZenreVio
 
         private CyvoTor.IndicatorState ArmedLightState()
         {
-            return (speedbrakeArmed) ? CyvoTor.IndicatorState.Static : CyvoTor.IndicatorState.Off;
+            return (speedbrakeArmed) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
         private CyvoTor.IndicatorState DoNotArmLightState()
         {
-            return (donotArm) ? CyvoTor.IndicatorState.Static : CyvoTor.IndicatorState.Off;
+            return (donotArm) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
     }
     internal sealed class AddinHelper : CyvoTor.Element
@@ -392,7 +392,7 @@ namespace ZenreVio
 
         private CyvoTor.IndicatorState FailLightState()
         {
-            return (failLight) ? CyvoTor.IndicatorState.Static : CyvoTor.IndicatorState.Off;
+            return (failLight) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
     }
     /// <summary>
@@ -412,7 +412,7 @@ namespace ZenreVio
 
         private CyvoTor.IndicatorState FailLightState()
         {
-            return (failLight) ? CyvoTor.IndicatorState.Static : CyvoTor.IndicatorState.Off;
+            return (failLight) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
     }
     /// <summary>
@@ -432,7 +432,7 @@ namespace ZenreVio
 
         private CyvoTor.IndicatorState FailLightState()
         {
-            return (failLight) ? CyvoTor.IndicatorState.Static : CyvoTor.IndicatorState.Off;
+            return (failLight) ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
         }
     }
     /// <summary>

@@ -5,6 +5,8 @@ using System.Numerics;
 using ObdeTro;
 using System.Media;
 using System.ServiceModel;
+using CockpitSetupItemsEnum = ObdeTro.CockpitSetupItemsEnum;
+using RemoteControlEnum = ObdeTro.RemoteControlEnum;
 
 namespace FlightDataBridge
 {
