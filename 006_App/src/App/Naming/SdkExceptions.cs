@@ -20,16 +20,16 @@ namespace App.Naming
         }
     }
 
-    class SdkCommunicationException : SdkException
+    class SdkConnectionException : SdkException
     {
         /// <summary>
         /// Constructors are internal, so only this assembly can raise a communication fault.
         /// </summary>
-        internal SdkCommunicationException()
+        internal SdkConnectionException()
         {
         }
 
-        internal SdkCommunicationException(Exception innerException) : base(innerException)
+        internal SdkConnectionException(Exception innerException) : base(innerException)
         {
         }
     }
