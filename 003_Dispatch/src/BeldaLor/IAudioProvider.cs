@@ -23,7 +23,7 @@ namespace BeldaLor
 		/// <summary>
 		/// Not an operation contract, so it is not exposed over the service.
 		/// </summary>
-		void SetReceiverState(string name, bool type, bool subscribed);
+		void ApplyAudioState(string name, bool type, bool subscribed);
 
 		[OperationContract]
 		List<int> subscribe(List<Intercom.Core.IntercomDescription> endpoints);
