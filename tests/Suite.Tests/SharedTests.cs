@@ -82,5 +82,26 @@ namespace Suite.Tests
             Assert.True(word.IsFlagNcd());
             Assert.True(word.IsValueAvailable);
         }
+
+        [Fact]
+        public void RemoteData_PrimaryValuesSurviveTheWire_AndMissingOrEmptyReadAsAbsent()
+        {
+            var sent = new ObdeTro.RemoteData(new[] { 1 },
+                new Dictionary<string, double[]> { ["ias"] = new[] { 250.5 }, ["empty"] = new double[0] },
+                new Dictionary<string, bool[]> { ["gear"] = new[] { true } },
+                new Dictionary<string, string[]> { ["fmc"] = new[] { "LNAV" } },
+                new[] { NavModeEnum.LNAV }, new EFIS[0], null);
+
+            var data = RoundTrip(sent);
+
+            Assert.Equal(250.5, data.getDouble("ias"));
+            Assert.Null(data.getDouble("empty"));
+            Assert.Null(data.getDouble("missing"));
+            Assert.Equal(0, data.getDoubleOrZero("missing"));
+            Assert.True(data.getBool("gear"));
+            Assert.False(data.getBool("missing"));
+            Assert.Equal("LNAV", data.getString("fmc"));
+            Assert.Equal(new[] { NavModeEnum.LNAV }, data.getNavModes());
+        }
     }
 }
