@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BeldaLor;
 using CyvoTor;
 using Newtonsoft.Json;
-using GalveVio.Json;
 
 namespace ZenreVio
 {

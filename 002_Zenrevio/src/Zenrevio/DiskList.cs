@@ -1,5 +1,4 @@
 using log4net;
-using ProSim2.b737;
 namespace ZenreVio {
 	/// <summary>
 	/// Holds the lower display-unit page chosen by the engine and system buttons, starting on

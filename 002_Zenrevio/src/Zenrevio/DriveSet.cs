@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 
-using Common.Service;
 
 namespace ZenreVio {
 	internal sealed class DriveSet : ToolboxSettings {

@@ -1,4 +1,3 @@
-using DialogSite;
 using CyvoTor;
 using BeldaLor;
 using System;

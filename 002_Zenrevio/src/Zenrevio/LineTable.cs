@@ -1,6 +1,5 @@
 using log4net;
 using CyvoTor;
-using ObdeTro.Communication;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,8 +1,5 @@
 using CyvoTor;
 using BeldaLor;
-using BeldaLor.Debugging;
-using BeldaLor.HardwareDrivers;
-using BeldaLor.Panels;
 using ObdeTro;
 using ValvaFen;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel.Channels;
-using ZenreVio.Properties;
 using ObdeTro;
 using Logger = CyvoTor.Logger;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ZenreVio.Common;
 using BeldaLor;
 using ValvaFen;
 using ObdeTro;

@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Reflection.Emit;
 using FTD2XX_NET;
 using log4net;
-using ZenreVio.Common;
 using ValvaFen;
 using ObdeTro;
 using Logger = CyvoTor.Logger;

@@ -3,9 +3,7 @@ using CyvoTor;
 using BeldaLor;
 using System.Threading;
 using System.Windows.Forms;
-using ZenreVio.Properties;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 
 namespace ZenreVio
 {

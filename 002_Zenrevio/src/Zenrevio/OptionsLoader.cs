@@ -5,7 +5,6 @@ using ValvaFen;
 using BeldaLor;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.Reflection.Emit;
 
 namespace ZenreVio

@@ -1,11 +1,9 @@
 using System;
 using System.Net.Http;
 using FSUIPC;
-using FSUIPC.Utilities;
 using CyvoTor;
 using BeldaLor;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 
 namespace ZenreVio
 {

@@ -3,11 +3,9 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using ZenreVio.Forms;
 using ValvaFen;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using IProcess = BeldaLor.IProcess;
 
 namespace ZenreVio

@@ -2,10 +2,8 @@ using System;
 using System.Linq.Expressions;
 using GalveVio;
 using ValvaFen;
-using ZenreVio.Forms;
 using BeldaLor;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using ObdeTro;
 using System.Threading;
 

@@ -5,10 +5,8 @@ using CyvoTor;
 using BeldaLor;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using log4net;
 using System.Windows.Forms;
-using ZenreVio.Forms;
 
 namespace ZenreVio
 {

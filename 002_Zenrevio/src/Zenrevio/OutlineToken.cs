@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.Windows.Forms;
 using FSUIPC;
-using ZenreVio.Common;
 using CyvoTor;
 using BeldaLor;
 using ObdeTro;

@@ -6,7 +6,6 @@ using CyvoTor;
 using BeldaLor;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.IO.Ports;
 using System.Windows.Forms;
 

@@ -1,4 +1,3 @@
-using Common.Service;
 using System;
 using System.Collections.Generic;
 

@@ -1,10 +1,7 @@
 using System;
 using FSUIPC;
-using FSUIPC.Utilities;
 using BeldaLor;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
-using ZenreVio.Forms;
 
 namespace ZenreVio
 {

@@ -1,9 +1,7 @@
-using AircraftSimulator = BeldaLor.ProSimData;
 using System;
 using System.ServiceModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using ZenreVio.Common;
 using CyvoTor;
 using BeldaLor;
 using ObdeTro;

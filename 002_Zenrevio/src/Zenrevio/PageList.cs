@@ -1,7 +1,5 @@
 using System;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.Windows.Forms;
-using ZenreVio.Properties;
 using BeldaLor;
 using Timer = System.Windows.Forms.Timer;
 using log4net;

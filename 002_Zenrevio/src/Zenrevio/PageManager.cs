@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GalveVio;
 using FSUIPC;
-using FSUIPC.Utilities;
 using BeldaLor;
 using Microsoft.FlightSimulator.SimConnect;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ZenreVio.Forms;
 using CyvoTor;
 using BeldaLor;
 using System.Runtime.CompilerServices;

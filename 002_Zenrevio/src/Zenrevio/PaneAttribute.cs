@@ -1,17 +1,14 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using FSUIPC;
-using FSUIPC.Utilities;
 using ValvaFen;
 using ObdeTro;
 using BeldaLor;
 using Timer = System.Windows.Forms.Timer;
 using IProcess = ObdeTro.IProcess;
-using AircraftSimulator = BeldaLor.ProSimData;
 using IPanels = BeldaLor.IPanels;
 using CyvoTor;
 using Task = System.Threading.Tasks.Task;
-using ObdeTro.Common;
 
 namespace ZenreVio
 {

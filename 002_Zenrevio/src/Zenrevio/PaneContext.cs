@@ -9,11 +9,9 @@ using System.ServiceModel.Description;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
-using ZenreVio.Properties;
 using ValvaFen;
 using BeldaLor;
 using System.IO.Ports;
-using AircraftSimulator = BeldaLor.ProSimData;
 
 namespace ZenreVio
 {

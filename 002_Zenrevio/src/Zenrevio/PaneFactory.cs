@@ -1,4 +1,3 @@
-using ZenreVio.Common;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
 using log4net;
@@ -12,9 +11,7 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.Windows.Forms;
 using log4net.Appender;
-using ZenreVio.Properties;
 using CyvoTor;
-using ZenreVio.Forms;
 using ValvaFen;
 using Logger = CyvoTor.Logger;
 

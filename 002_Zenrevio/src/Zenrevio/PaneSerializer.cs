@@ -2,7 +2,6 @@ using System;
 using ValvaFen;
 using Timer = System.Windows.Forms.Timer;
 using IProcess = ObdeTro.IProcess;
-using AircraftSimulator = BeldaLor.ProSimData;
 using BeldaLor;
 using ObdeTro;
 

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using BeldaLor;
 using ObdeTro;
-using ZenreVio.Common;
-using ZenreVio.Forms;
 
 namespace ZenreVio
 {

@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json.Linq;
 using FSUIPC;
-using FSUIPC.Utilities;
 using System.Net.Http;
 
 namespace ZenreVio

@@ -4,7 +4,6 @@ using Microsoft.FlightSimulator.SimConnect;
 using Phidgets;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 
 namespace ZenreVio
 {

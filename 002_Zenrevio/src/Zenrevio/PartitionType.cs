@@ -1,5 +1,4 @@
 using FSUIPC;
-using FSUIPC.Utilities;
 
 namespace ZenreVio
 {

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using ProSG = BeldaLor;
-using ZenreVio.Common;
-using ZenreVio.Forms;
 using ValvaFen;
 using System.ServiceModel;
 

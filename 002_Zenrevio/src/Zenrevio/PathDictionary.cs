@@ -6,7 +6,6 @@ using ValvaFen;
 using BeldaLor;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.Net.Http;
 using CyvoTor;
 

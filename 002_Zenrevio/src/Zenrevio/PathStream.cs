@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.Windows.Forms;
-using ZenreVio.Forms;
 using BeldaLor;
 using Timer = System.Windows.Forms.Timer;
 using ObdeTro;

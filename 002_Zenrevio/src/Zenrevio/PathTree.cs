@@ -6,7 +6,6 @@ using System.Runtime.Remoting;
 using BeldaLor;
 using CyvoTor;
 using System.Windows.Forms;
-using FSUIPCClient;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.Remoting.Channels.Tcp;

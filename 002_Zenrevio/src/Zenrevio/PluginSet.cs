@@ -5,7 +5,6 @@ using BeldaLor;
 using ValvaFen;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.ServiceModel;
 
 namespace ZenreVio

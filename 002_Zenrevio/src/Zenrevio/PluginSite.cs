@@ -3,12 +3,9 @@ using BeldaLor;
 using ValvaFen;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using FSUIPC;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using FSUIPC.Utilities;
-using ZenreVio.Forms;
 using CyvoTor;
 using System.Windows.Forms;
 

@@ -1,4 +1,3 @@
-using ZenreVio.Forms;
 using BeldaLor;
 
 namespace ZenreVio

@@ -4,7 +4,6 @@ using ValvaFen;
 using BeldaLor;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.Threading;
 using System.ServiceModel;
 using System.Windows.Forms;

@@ -3,9 +3,7 @@ using System.Threading;
 using System.Linq.Expressions;
 using System.Net.NetworkInformation;
 using ObdeTro;
-using FSUIPC.Utilities;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 
 
 namespace ZenreVio

@@ -6,7 +6,6 @@ using BeldaLor;
 using ValvaFen;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.Threading;
 
 namespace ZenreVio

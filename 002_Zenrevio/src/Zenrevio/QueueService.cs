@@ -4,10 +4,8 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using Timer = System.Windows.Forms.Timer;
 using GalveVio;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.Windows.Forms;
 using System.Windows;
-using FSUIPC.Utilities;
 using CyvoTor;
 
 namespace ZenreVio

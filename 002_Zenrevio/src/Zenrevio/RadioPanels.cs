@@ -1,6 +1,5 @@
 using CyvoTor;
 using ObdeTro;
-using GalveVio.Classes;
 using System;
 
 namespace ZenreVio

@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using ZenreVio.Forms;
 using ObdeTro;
 using BeldaLor;
 using log4net;

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using ZenreVio.Forms;
 using CyvoTor;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 

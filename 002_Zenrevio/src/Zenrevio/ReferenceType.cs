@@ -5,7 +5,6 @@ using Phidgets;
 using BeldaLor;
 using ValvaFen;
 using ObdeTro;
-using AircraftSimulator = BeldaLor.ProSimData;
 using common = ZenreVio.Common;
 using System.Reflection.Emit;
 

@@ -1,10 +1,8 @@
 using log4net;
-using ZenreVio.Common;
 using ValvaFen;
 using BeldaLor;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.Runtime.CompilerServices;
 
 namespace ZenreVio

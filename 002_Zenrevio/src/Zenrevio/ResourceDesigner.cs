@@ -1,5 +1,4 @@
 using log4net;
-using ProSim2.b737;
 using System;
 namespace ZenreVio {
 	/// <summary>

@@ -3,7 +3,6 @@ using ValvaFen;
 using BeldaLor;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 
 namespace ZenreVio
 {

@@ -3,13 +3,10 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using CyvoTor;
 using ValvaFen;
-using BeldaLor.Panels;
 using FTD2XX_NET;
 using System.Management;
 using System.Linq;
 using System;
-using ProSimConfig.Program;
-using BeldaLor.Sound;
 
 namespace ZenreVio
 {

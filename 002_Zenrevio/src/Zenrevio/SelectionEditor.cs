@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using Timer = System.Windows.Forms.Timer;
 using log4net;
-using ZenreVio.Properties;
 using System.Windows.Forms;
 
 namespace ZenreVio

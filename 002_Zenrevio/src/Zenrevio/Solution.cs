@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using FSUIPC.Utilities;
 using Timer = System.Windows.Forms.Timer;
-using ZenreVio.Common;
 using CyvoTor;
 
 namespace ZenreVio

@@ -1,6 +1,5 @@
 using Phidgets;
 using System;
-using FSUIPC.Utilities;
 using CyvoTor;
 
 namespace ZenreVio

@@ -2,7 +2,6 @@ using System;
 using System.Net.Http;
 using System.Threading;
 using System.Windows.Forms;
-using ZenreVio.Common;
 using ValvaFen;
 using BeldaLor;
 using Timer = System.Windows.Forms.Timer;

@@ -1,4 +1,3 @@
-using FSUIPC.Utilities;
 using GalveVio;
 using System;
 using System.Net.Http;

@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.ServiceModel;
 using FSUIPC;
 using Phidgets;
-using ZenreVio.Common;
 using BeldaLor;
 using ValvaFen;
 using System.Net.Http.Headers;

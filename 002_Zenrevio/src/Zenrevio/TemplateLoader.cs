@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ObdeTro;
-using ZenreVio.Forms;
 using System.Net.Http;
 using Timer = System.Windows.Forms.Timer;
 using System.Runtime.CompilerServices;

@@ -7,7 +7,6 @@ using BeldaLor;
 using Timer = System.Windows.Forms.Timer;
 using System.Threading;
 using System.Net.Http;
-using ZenreVio.Common;
 using GalveVio;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;

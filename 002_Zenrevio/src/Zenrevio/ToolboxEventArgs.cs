@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using BeldaLor;
-using FSUIPC.Utilities;
 using FSUIPC;
 
 namespace ZenreVio

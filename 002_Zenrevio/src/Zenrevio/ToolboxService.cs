@@ -1,7 +1,6 @@
 using System;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.Threading;
 
 namespace ZenreVio

@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using ValvaFen;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using AircraftSimulator = BeldaLor.ProSimData;
 using System.ServiceModel;
 using System.IO.Ports;
 using System.ServiceModel.Channels;

@@ -1,5 +1,4 @@
 using System;
-using ZenreVio.Forms;
 
 namespace ZenreVio
 {
