@@ -1,4 +1,5 @@
 using Phidgets;
+using Encoder = Phidgets.Encoder;
 using Phidgets.Events;
 using BeldaLor;
 using CyvoTor;
