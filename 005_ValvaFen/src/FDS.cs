@@ -721,7 +721,7 @@ namespace ValvaFen
 
         public int? getGlobalInput(GlobalEntityId globalEntity)
         {
-            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.GetId();
             foreach (FDSSpecificDevice d in specificDevices.Values)
             {
                 int? ret = d.getGlobalInput(entity);
@@ -749,7 +749,7 @@ namespace ValvaFen
 
         public void setGlobalOutput(GlobalEntityId globalEntity, IndicatorState state)
         {
-            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.GetId();
             foreach (FDSSpecificDevice d in specificDevices.Values)
             {
                 d.setGlobalOutput(entity, (state == 0) ? 0 : 1);
@@ -762,7 +762,7 @@ namespace ValvaFen
 
         public void setGlobalGate(GlobalEntityId globalEntity, bool value)
         {
-            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.GetId();
             foreach (FDSSpecificDevice d in specificDevices.Values)
             {
                 d.setGlobalOutput(entity, value ? 1 : 0);
@@ -798,7 +798,7 @@ namespace ValvaFen
 
         public void setGlobalOutput(GlobalEntityId globalEntity, double value)
         {
-            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.GetId();
             foreach (FDSSpecificDevice d in specificDevices.Values)
             {
                 d.setGlobalOutput(entity, (int)value);
@@ -2487,13 +2487,13 @@ namespace ValvaFen
                 String text = "";
                 switch (RMPDisplayMode)
                 {
-                    case RMPDisplayMode.Blank:
+                    case RMPDisplayMode.Off:
                         text = "".PadLeft(6);
                         break;
-                    case RMPDisplayMode.Sensitivity:
+                    case RMPDisplayMode.Sense:
                         text = "SEN" + String.Format("{0:000}", data);
                         break;
-                    case RMPDisplayMode.VHFCom:
+                    case RMPDisplayMode.HF:
                         // The value is in hundredths of a unit and formatted with '.' whatever the
                         // culture. For example, 11850 becomes "118.500".
                         text = (data / 100.0).ToString("000.000", CultureInfo.InvariantCulture);
@@ -2502,7 +2502,7 @@ namespace ValvaFen
                         // The value is in tenths. For example, 3805 becomes "380.5".
                         text = (data / 10).ToString("000") + "." + data % 10;
                         break;
-                    case RMPDisplayMode.Vor:
+                    case RMPDisplayMode.NAV:
                         text = (data / 1000) + "." + String.Format("{0:000}", data % 1000);
                         break;
                     case RMPDisplayMode.Data:

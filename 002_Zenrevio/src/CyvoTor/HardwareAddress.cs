@@ -76,6 +76,10 @@ namespace CyvoTor
             }
         }
 
+        public HardwareAddress(string family, string serial, int port) : this(family, serial, port, null, null, null)
+        {
+        }
+
         public HardwareAddress(string family, string serial, int port, string portString, string modifierString, int[] modifier)
         {
             try

@@ -55,6 +55,11 @@ namespace CyvoTor
         /// Counts are stored as given, with no range checks, so zero or negative values pass
         /// through.
         /// </summary>
+        public HardwareEntry(string type, string family, string serialID, int inputs, int outputs, bool gauge, bool lcd, bool numerical)
+            : this(type, family, serialID, inputs, outputs, gauge, lcd, numerical, 0, 0)
+        {
+        }
+
         public HardwareEntry(string type, string family, string serialID, int inputs, int outputs, bool gauge, bool lcd, bool numerical, int analog, int encoders)
         {
             this.type = type;

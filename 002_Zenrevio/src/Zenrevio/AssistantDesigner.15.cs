@@ -266,7 +266,7 @@ namespace ZenreVio
 
             internal string DisconnectMenu()
             {
-                return PathTree.EditClient.currentId[RadioIDEnum.VHF1].standbyString;
+                return PathTree.EditClient.currentId[RadioIDEnum.COM1].standbyString;
             }
 
             internal string AllocateToolbar()
@@ -276,7 +276,7 @@ namespace ZenreVio
 
             internal string EditEmulator()
             {
-                return PathTree.EditClient.currentId[RadioIDEnum.VHF2].standbyString;
+                return PathTree.EditClient.currentId[RadioIDEnum.COM2].standbyString;
             }
 
             internal string ClearTemplate()
@@ -291,7 +291,7 @@ namespace ZenreVio
 
             internal string ToggleProcess()
             {
-                return PathTree.EditClient.currentId[RadioIDEnum.VHF3].activeString;
+                return PathTree.EditClient.currentId[RadioIDEnum.COM3].activeString;
             }
 
             internal string DeleteSelection(ReportItem parentVersion)

@@ -324,12 +324,12 @@ namespace ZenreVio
 
             namesHandle = frm.mcpEnable.Checked;
 
-            assignRadio(RadioIDEnum.Radio_COM1, frm.com1, localRadios);
-            assignRadio(RadioIDEnum.Radio_COM2, frm.com2, localRadios);
-            assignRadio(RadioIDEnum.Radio_NAV1, frm.nav1, localRadios);
-            assignRadio(RadioIDEnum.Radio_NAV2, frm.nav2, localRadios);
-            assignRadio(RadioIDEnum.Radio_ADF1, frm.adf1, localRadios);
-            assignRadio(RadioIDEnum.Radio_ADF2, frm.adf2, localRadios);
+            assignRadio(RadioIDEnum.COM1, frm.com1, localRadios);
+            assignRadio(RadioIDEnum.COM2, frm.com2, localRadios);
+            assignRadio(RadioIDEnum.NAV1, frm.nav1, localRadios);
+            assignRadio(RadioIDEnum.NAV2, frm.nav2, localRadios);
+            assignRadio(RadioIDEnum.ADF1, frm.adf1, localRadios);
+            assignRadio(RadioIDEnum.ADF2, frm.adf2, localRadios);
             assignMcom(frm.mcom1, localRadios, true);    // update COM1 mcom
             assignMcom(frm.mcom2, localRadios, false);    // update COM2 mcom
             // Checkboxes 1 to 11 map in order onto the eleven option slots. These are written as

@@ -2206,7 +2206,7 @@ namespace ZenreVio
                         this.containerSet[((parentVersion == BeldaLor.RadioIDEnum.NAV1) ? 0 : 1) + collectionCollection].Value = eventHeader;
                     }
                 }
-                else if (parentVersion == BeldaLor.RadioIDEnum.TRANSPONDER)
+                else if (parentVersion == BeldaLor.RadioIDEnum.XPDR)
                 {
                     ushort generatorLength = (ushort)Convert.ToInt32(generatorActive, 16);
                     // The transponder is parsed as hex up to 0x7777. The check against 0 can never

@@ -40,9 +40,9 @@ namespace ZenreVio
             new IOEncoder(base_ + "." + "MenuItemSelect", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_RMPModeSelect_FO : GlobalEntityEnum.COMM_RMPModeSelect_CA), Domain.Communication, TuneStandbyOuter);
             new IOEncoder(base_ + "." + "MenuItemStep", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_RMPModeStep_FO : GlobalEntityEnum.COMM_RMPModeStep_CA), Domain.Communication, TuneStandbyInner);
 
-            AddRadioPage(base_ + "." + "VHF1Switch", onStandbyBus ? GlobalEntityEnum.COMM_RMPVHFPanelOn_FO : GlobalEntityEnum.COMM_RMPVHFPanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPVHFPanelOff_FO : GlobalEntityEnum.COMM_RMPVHFPanelOff_CA, RadioIDEnum.VHF1);
-            AddRadioPage(base_ + "." + "VHF2Switch", onStandbyBus ? GlobalEntityEnum.COMM_RMPVHF2PanelOn_FO : GlobalEntityEnum.COMM_RMPVHF2PanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPVHF2PanelOff_FO : GlobalEntityEnum.COMM_RMPVHF2PanelOff_CA, RadioIDEnum.VHF2);
-            AddRadioPage(base_ + "." + "VHF3Switch", onStandbyBus ? GlobalEntityEnum.COMM_RMPVHF3PanelOn_FO : GlobalEntityEnum.COMM_RMPVHF3PanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPVHF3PanelOff_FO : GlobalEntityEnum.COMM_RMPVHF3PanelOff_CA, RadioIDEnum.VHF3);
+            AddRadioPage(base_ + "." + "VHF1Switch", onStandbyBus ? GlobalEntityEnum.COMM_RMPVHFPanelOn_FO : GlobalEntityEnum.COMM_RMPVHFPanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPVHFPanelOff_FO : GlobalEntityEnum.COMM_RMPVHFPanelOff_CA, RadioIDEnum.COM1);
+            AddRadioPage(base_ + "." + "VHF2Switch", onStandbyBus ? GlobalEntityEnum.COMM_RMPVHF2PanelOn_FO : GlobalEntityEnum.COMM_RMPVHF2PanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPVHF2PanelOff_FO : GlobalEntityEnum.COMM_RMPVHF2PanelOff_CA, RadioIDEnum.COM2);
+            AddRadioPage(base_ + "." + "VHF3Switch", onStandbyBus ? GlobalEntityEnum.COMM_RMPVHF3PanelOn_FO : GlobalEntityEnum.COMM_RMPVHF3PanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPVHF3PanelOff_FO : GlobalEntityEnum.COMM_RMPVHF3PanelOff_CA, RadioIDEnum.COM3);
             AddRadioPage(base_ + "." + "ADFSwitch", onStandbyBus ? GlobalEntityEnum.COMM_RMPADFPanelOn_FO : GlobalEntityEnum.COMM_RMPADFPanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPADFPanelOff_FO : GlobalEntityEnum.COMM_RMPADFPanelOff_CA, RadioIDEnum.ADF1);
             AddRadioPage(base_ + "." + "ADF2Switch", onStandbyBus ? GlobalEntityEnum.COMM_RMPADF2PanelOn_FO : GlobalEntityEnum.COMM_RMPADF2PanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPADF2PanelOff_FO : GlobalEntityEnum.COMM_RMPADF2PanelOff_CA, RadioIDEnum.ADF2);
 
@@ -59,7 +59,7 @@ namespace ZenreVio
 
             // The panel on the standby bus defaults to VHF1, the other to VHF2; the same values
             // are used again at each power-on.
-            activeRadio = defaultRadio = onStandbyBus ? RadioIDEnum.VHF1 : RadioIDEnum.VHF2;
+            activeRadio = defaultRadio = onStandbyBus ? RadioIDEnum.COM1 : RadioIDEnum.COM2;
 
             new NumericalOutput(base_ + "." + "Display", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_Display_CA : GlobalEntityEnum.COMM_Display), Domain.Communication, GetDisplayMode, 0.0);
             new NumericalOutput(base_ + "." + "Active", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_Active_FO : GlobalEntityEnum.COMM_Active), Domain.Communication, GetActiveValue, 0.0);
@@ -131,9 +131,9 @@ namespace ZenreVio
                         {
                             case RadioIDEnum.HF1: return (int)RMPDisplayMode.VHF;
                             case RadioIDEnum.HF2: return (int)RMPDisplayMode.VHF;
-                            case RadioIDEnum.VHF1: return (int)RMPDisplayMode.VHF;
-                            case RadioIDEnum.VHF2: return (int)RMPDisplayMode.VHF;
-                            case RadioIDEnum.VHF3: return (int)RMPDisplayMode.VHF;
+                            case RadioIDEnum.COM1: return (int)RMPDisplayMode.VHF;
+                            case RadioIDEnum.COM2: return (int)RMPDisplayMode.VHF;
+                            case RadioIDEnum.COM3: return (int)RMPDisplayMode.VHF;
                             case RadioIDEnum.ADF1: return (int)RMPDisplayMode.ILS_VOR_MLS_BFO;
                             case RadioIDEnum.ADF2: return (int)RMPDisplayMode.ILS_VOR_MLS_BFO;
                             case RadioIDEnum.VOR1: return (int)RMPDisplayMode.ILS_VOR_MLS_BFO_DME;
@@ -179,9 +179,9 @@ namespace ZenreVio
                     {
                         case RadioIDEnum.HF1: return aircraft.currentId[activeRadio.Value].data ? 5 : 2;
                         case RadioIDEnum.HF2: return aircraft.currentId[activeRadio.Value].data ? 5 : 2;
-                        case RadioIDEnum.VHF1: return aircraft.currentId[activeRadio.Value].data ? 5 : 2;
-                        case RadioIDEnum.VHF2: return aircraft.currentId[activeRadio.Value].data ? 5 : 2;
-                        case RadioIDEnum.VHF3: return aircraft.currentId[activeRadio.Value].data ? 5 : 2;
+                        case RadioIDEnum.COM1: return aircraft.currentId[activeRadio.Value].data ? 5 : 2;
+                        case RadioIDEnum.COM2: return aircraft.currentId[activeRadio.Value].data ? 5 : 2;
+                        case RadioIDEnum.COM3: return aircraft.currentId[activeRadio.Value].data ? 5 : 2;
                         case RadioIDEnum.ADF1: return (int)RMPDisplayMode.ILS_VOR_MLS_BFO;
                         case RadioIDEnum.ADF2: return (int)RMPDisplayMode.ILS_VOR_MLS_BFO;
                         case RadioIDEnum.VOR1: return (int)RMPDisplayMode.ILS_VOR_MLS_BFO_DME;
@@ -327,14 +327,14 @@ namespace ZenreVio
                 return IndicatorState.OFF;
             if (onStandbyBus)
             {
-                if (activeRadio == RadioIDEnum.VHF2 || activeRadio == RadioIDEnum.VHF3 || activeRadio == RadioIDEnum.ADF2 || activeRadio == RadioIDEnum.HF2
-                    || otherSide.activeRadio == RadioIDEnum.VHF1 || otherSide.activeRadio == RadioIDEnum.ADF1 || otherSide.activeRadio == RadioIDEnum.HF1)
+                if (activeRadio == RadioIDEnum.COM2 || activeRadio == RadioIDEnum.COM3 || activeRadio == RadioIDEnum.ADF2 || activeRadio == RadioIDEnum.HF2
+                    || otherSide.activeRadio == RadioIDEnum.COM1 || otherSide.activeRadio == RadioIDEnum.ADF1 || otherSide.activeRadio == RadioIDEnum.HF1)
                     return IndicatorState.BRIGHT;
             }
             else
             {
-                if (activeRadio == RadioIDEnum.VHF1 || activeRadio == RadioIDEnum.VHF3 || activeRadio == RadioIDEnum.ADF1 || activeRadio == RadioIDEnum.HF1
-                    || otherSide.activeRadio == RadioIDEnum.VHF2 || otherSide.activeRadio == RadioIDEnum.ADF2 || otherSide.activeRadio == RadioIDEnum.HF2)
+                if (activeRadio == RadioIDEnum.COM1 || activeRadio == RadioIDEnum.COM3 || activeRadio == RadioIDEnum.ADF1 || activeRadio == RadioIDEnum.HF1
+                    || otherSide.activeRadio == RadioIDEnum.COM2 || otherSide.activeRadio == RadioIDEnum.ADF2 || otherSide.activeRadio == RadioIDEnum.HF2)
                     return IndicatorState.BRIGHT;
             }
             return IndicatorState.OFF;

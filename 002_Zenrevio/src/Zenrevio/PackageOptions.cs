@@ -20,10 +20,10 @@ namespace ZenreVio
 		{
 			// Changes to a receiver's ident force that receiver to be reviewed on the next update
 			// instead of waiting for its timer.
-			tree.currentId[RadioIDEnum.vor1].UpdateContext += OnVor1Changed;
-			tree.currentId[RadioIDEnum.vor2].UpdateContext += OnVor2Changed;
-			tree.currentId[RadioIDEnum.adf1].UpdateContext += OnAdf1Changed;
-			tree.currentId[RadioIDEnum.adf2].UpdateContext += OnAdf2Changed;
+			tree.currentId[RadioIDEnum.VOR1].UpdateContext += OnVor1Changed;
+			tree.currentId[RadioIDEnum.VOR2].UpdateContext += OnVor2Changed;
+			tree.currentId[RadioIDEnum.ADF1].UpdateContext += OnAdf1Changed;
+			tree.currentId[RadioIDEnum.ADF2].UpdateContext += OnAdf2Changed;
 		}
 		#endregion
 		#region  private methods
@@ -198,10 +198,10 @@ namespace ZenreVio
 		/// </summary>
 		private void UpdateBeacons()
 		{
-			UpdateReceiver(RadioIDEnum.adf1);
-			UpdateReceiver(RadioIDEnum.adf2);
-			UpdateReceiver(RadioIDEnum.vor1);
-			UpdateReceiver(RadioIDEnum.vor2);
+			UpdateReceiver(RadioIDEnum.ADF1);
+			UpdateReceiver(RadioIDEnum.ADF2);
+			UpdateReceiver(RadioIDEnum.VOR1);
+			UpdateReceiver(RadioIDEnum.VOR2);
 			UpdateReceiver(RadioIDEnum.identify);
 		}
 		/// <summary>
@@ -386,15 +386,15 @@ namespace ZenreVio
 				// already returned.
 				ident = beaconStation.ident;
 
-				if (radio == RadioIDEnum.vor1 || radio == RadioIDEnum.vor2) { beaconType = BeaconTypeEnum.ils; }
+				if (radio == RadioIDEnum.VOR1 || radio == RadioIDEnum.VOR2) { beaconType = BeaconTypeEnum.ils; }
 				else { beaconType = BeaconTypeEnum.ndbIdent; }
 			}
 			else
 			{
-				if (radio == RadioIDEnum.adf1 || radio == RadioIDEnum.adf2) { beaconType = BeaconTypeEnum.ndbIdent; }
+				if (radio == RadioIDEnum.ADF1 || radio == RadioIDEnum.ADF2) { beaconType = BeaconTypeEnum.ndbIdent; }
 				else
 				{
-					bool[] state = PathTree.EditClient.AttachMenu(radio == RadioIDEnum.vor1 ? 1 : 2);
+					bool[] state = PathTree.EditClient.AttachMenu(radio == RadioIDEnum.VOR1 ? 1 : 2);
 					beaconType = state[2] == true ? BeaconTypeEnum.mlsIdent : BeaconTypeEnum.ils;
 				}
 
@@ -402,7 +402,7 @@ namespace ZenreVio
 				{
 					// The mlsIdent position comes from the GPS data array, elements 6 and 7, and
 					// replaces any database station position.
-					double[] dataGPS = PathTree.EditClient.SelectControl(radio == RadioIDEnum.vor1 ? 0 : 1);
+					double[] dataGPS = PathTree.EditClient.SelectControl(radio == RadioIDEnum.VOR1 ? 0 : 1);
 					navLat = dataGPS[6];
 					navLon = dataGPS[7];
 					navElev = 0;
@@ -603,22 +603,22 @@ namespace ZenreVio
 
 		private void OnVor1Changed()
 		{
-			CheckActivator(RadioIDEnum.vor1);
+			CheckActivator(RadioIDEnum.VOR1);
 		}
 
 		private void OnVor2Changed()
 		{
-			CheckActivator(RadioIDEnum.vor2);
+			CheckActivator(RadioIDEnum.VOR2);
 		}
 
 		private void OnAdf1Changed()
 		{
-			CheckActivator(RadioIDEnum.adf1);
+			CheckActivator(RadioIDEnum.ADF1);
 		}
 
 		private void OnAdf2Changed()
 		{
-			CheckActivator(RadioIDEnum.adf2);
+			CheckActivator(RadioIDEnum.ADF2);
 		}
 
 		#endregion

@@ -2562,9 +2562,9 @@ namespace ZenreVio
 					return local1;
 				}
 			}
-			else if (parentVersion == RadioIDEnum.XPD1 || parentVersion == RadioIDEnum.XPD2)
+			else if (parentVersion == RadioIDEnum.XPDR || parentVersion == RadioIDEnum.XPDR2)
 			{
-				var squawkPod = parentVersion == RadioIDEnum.XPD1 ? 0 : 1;
+				var squawkPod = parentVersion == RadioIDEnum.XPDR ? 0 : 1;
 				string local2 = outputMap.FormatActivity(squawkPod, propStoreLength);
 				if (local2 == "")
 				{

@@ -74,9 +74,9 @@ namespace ZenreVio
                         get
                         {
                                 return
-                                id == RadioIDEnum.VHF1 ||
-                                id == RadioIDEnum.VHF2 ||
-                                id == RadioIDEnum.VHF3 ||
+                                id == RadioIDEnum.COM1 ||
+                                id == RadioIDEnum.COM2 ||
+                                id == RadioIDEnum.COM3 ||
                                 id == RadioIDEnum.NAV1 ||
                                 id == RadioIDEnum.NAV2 ||
                                 id == RadioIDEnum.ADF1 ||
@@ -148,7 +148,7 @@ namespace ZenreVio
                                 switch (this.id)
                                 {
                                         case RadioIDEnum.ADF2:
-                                        case RadioIDEnum.VHF2:
+                                        case RadioIDEnum.COM2:
                                         case RadioIDEnum.NAV2:
                                                 return PathTree.EditClient.electrical.transferBus[1].isActive();
                                 }
@@ -226,9 +226,9 @@ namespace ZenreVio
                                                 // parses.
                                                 if (!(radioValue >= 10800 && radioValue < 11800)) { return false; }
                                                 break;
-                                        case RadioIDEnum.VHF1:
-                                        case RadioIDEnum.VHF2:
-                                        case RadioIDEnum.VHF3:
+                                        case RadioIDEnum.COM1:
+                                        case RadioIDEnum.COM2:
+                                        case RadioIDEnum.COM3:
                                                 if (!(radioValue >= 11800 && radioValue < 13600)) { return false; }
                                                 break;
                                         case RadioIDEnum.ADF1:
@@ -302,7 +302,7 @@ namespace ZenreVio
 
                         // VHF comm radios step the fraction by 2 and all other radios by 5. For
                         // example, fraction 30 plus one step gives 32 on VHF and 35 on NAV.
-                        int multi = id == RadioIDEnum.VHF1 || id == RadioIDEnum.VHF2 || id == RadioIDEnum.VHF3 ? 2 : 5;
+                        int multi = id == RadioIDEnum.COM1 || id == RadioIDEnum.COM2 || id == RadioIDEnum.COM3 ? 2 : 5;
                         int radioString = frequency % 100;
                         radioString += steps * multi;
 
@@ -371,7 +371,7 @@ namespace ZenreVio
                         if (data) { return frequency; };
 
                         int max, min;
-                        if ((id == RadioIDEnum.VHF1 || id == RadioIDEnum.VHF2 || id == RadioIDEnum.VHF3))
+                        if ((id == RadioIDEnum.COM1 || id == RadioIDEnum.COM2 || id == RadioIDEnum.COM3))
                         {
                                 max = 136;
                                 min = 118;
@@ -436,9 +436,9 @@ namespace ZenreVio
                 {
                         if (newState != previousState)
                         {
-                                BeaconDescriptor b1 = new BeaconDescriptor() { channel = 0, enabled = newState == 1 ? true : false, filterType = FilterTypeEnum.BEACON, volume = 100, radio = RadioIDEnum.VHF1 };
-                                BeaconDescriptor b2 = new BeaconDescriptor() { channel = 1, enabled = newState == 1 ? true : false, filterType = FilterTypeEnum.BEACON, volume = 100, radio = RadioIDEnum.VHF2 };
-                                BeaconDescriptor b3 = new BeaconDescriptor() { channel = 2, enabled = newState == 1 ? true : false, filterType = FilterTypeEnum.BEACON, volume = 100, radio = RadioIDEnum.VHF3 };
+                                BeaconDescriptor b1 = new BeaconDescriptor() { channel = 0, enabled = newState == 1 ? true : false, filterType = FilterTypeEnum.BEACON, volume = 100, radio = RadioIDEnum.COM1 };
+                                BeaconDescriptor b2 = new BeaconDescriptor() { channel = 1, enabled = newState == 1 ? true : false, filterType = FilterTypeEnum.BEACON, volume = 100, radio = RadioIDEnum.COM2 };
+                                BeaconDescriptor b3 = new BeaconDescriptor() { channel = 2, enabled = newState == 1 ? true : false, filterType = FilterTypeEnum.BEACON, volume = 100, radio = RadioIDEnum.COM3 };
 
                                 if (b1 != null && b2 != null)
                                 {

@@ -51,9 +51,9 @@ namespace ZenreVio
             internal Method(PathTree parentVersion)
             {
                 activePath = parentVersion;
-                dataAvailable[RadioIDEnum.VHF1] = new ImageDictionary(this, "vhf1", GlobalEntityEnum.VHF1_SYM_INTERROGATION_MODE, GlobalEntityEnum.VHF1_SYM_REPLY_LIGHT, parentVersion.currentId[RadioIDEnum.VHF1]);
-                dataAvailable[RadioIDEnum.VHF2] = new ImageDictionary(this, "vhf2", GlobalEntityEnum.VHF2_SYM_INTERROGATION_MODE, GlobalEntityEnum.VHF2_SYM_REPLY_LIGHT, parentVersion.currentId[RadioIDEnum.VHF2]);
-                dataAvailable[RadioIDEnum.VHF3] = new ImageDictionary(this, "vhf3", GlobalEntityEnum.VHF3_SYM_INTERROGATION_MODE, GlobalEntityEnum.VHF3_SYM_REPLY_LIGHT, parentVersion.currentId[RadioIDEnum.VHF3]);
+                dataAvailable[RadioIDEnum.COM1] = new ImageDictionary(this, "vhf1", GlobalEntityEnum.VHF1_SYM_INTERROGATION_MODE, GlobalEntityEnum.VHF1_SYM_REPLY_LIGHT, parentVersion.currentId[RadioIDEnum.COM1]);
+                dataAvailable[RadioIDEnum.COM2] = new ImageDictionary(this, "vhf2", GlobalEntityEnum.VHF2_SYM_INTERROGATION_MODE, GlobalEntityEnum.VHF2_SYM_REPLY_LIGHT, parentVersion.currentId[RadioIDEnum.COM2]);
+                dataAvailable[RadioIDEnum.COM3] = new ImageDictionary(this, "vhf3", GlobalEntityEnum.VHF3_SYM_INTERROGATION_MODE, GlobalEntityEnum.VHF3_SYM_REPLY_LIGHT, parentVersion.currentId[RadioIDEnum.COM3]);
                 dataAvailable[RadioIDEnum.CVR] = new ImageDictionary(this, "cvr", GlobalEntityEnum.SELCAL_CVR, GlobalEntityEnum.SELCAL_CVR_REPLY, parentVersion.currentId[RadioIDEnum.CVR]);
                 dataAvailable[RadioIDEnum.SATCOM] = new ImageDictionary(this, "satcom", GlobalEntityEnum.SELCAL_SATCOM, GlobalEntityEnum.SELCAL_SATCOM_REPLY, parentVersion.currentId[RadioIDEnum.SATCOM]);
                 // One shared chime serves every radio, and each call plays it once.

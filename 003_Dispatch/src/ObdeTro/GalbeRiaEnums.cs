@@ -1,4 +1,4 @@
-namespace ObdeTro
+﻿namespace ObdeTro
 {
 	/// <summary>
 	/// Members are numbered implicitly from 0. Inserting or reordering members changes the integer
@@ -45,7 +45,16 @@ namespace BeldaLor
 		ILS1,
 		ILS2,
 		COM3,
-		XPDR2
+		XPDR2,
+		GLA,
+		GLB,
+		FMA,
+		FMB,
+		GPS1,
+		GPS2,
+		GPS3,
+		VOR1,
+		VOR2
 	}
 	internal enum AlttypeEnum
 	{
