@@ -3,5 +3,5 @@
 /// </summary>
 public interface IEntityNameProvider
 {
-    string GetEntityName(BeldaLor.GlobalEntityId entityId);
+    string getName(BeldaLor.GlobalEntityId entityId);
 }

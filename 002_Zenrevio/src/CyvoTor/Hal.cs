@@ -25,13 +25,4 @@ namespace CyvoTor
                 : GateSelectorEnum.NONE;
         }
     }
-
-    /// <summary>Base of the configurators, one for each hardware family.</summary>
-    public abstract class BasicConfigurator
-    {
-        public virtual GateSelectorEnum needGateSelector(HardwareEntry entry)
-        {
-            return GateSelectorEnum.NONE;
-        }
-    }
 }

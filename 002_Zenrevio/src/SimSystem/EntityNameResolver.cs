@@ -9,7 +9,7 @@ namespace SimSystem
     /// </summary>
     internal class EntityNameResolver : IEntityNameProvider
     {
-        public string GetEntityName(BeldaLor.GlobalEntityId entityId)
+        public string getName(BeldaLor.GlobalEntityId entityId)
         {
             try
             {

@@ -678,7 +678,7 @@ aircraft.pneumatic.airTempIndicator };
                 i => (i.pathDisposed)).Select(i => new IndicatorDescriptor()
                 {
                     name = i.getName(),
-                    id = (GlobalEntityEnum)i.globalEntity.getId(),
+                    id = (GlobalEntityEnum)i.globalEntity.GetId(),
                     color = i.color,
                     domain = i.domain.name,
                     label = i.labelText

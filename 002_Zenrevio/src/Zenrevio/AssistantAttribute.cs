@@ -443,7 +443,7 @@ namespace ZenreVio
         #region IGlobalInput Members
 
         public int? getGlobalInput(GlobalEntityId globalEntity) {
-            GlobalEntityEnum name = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum name = (GlobalEntityEnum)globalEntity.GetId();
             // Values stored from switch events take precedence over the knob and axis fields
             // below.
             if (reasonCache.ContainsKey(name)) return reasonCache[name];
@@ -470,7 +470,7 @@ namespace ZenreVio
         #region IGlobalOutput Members
 
         public void setGlobalOutput(GlobalEntityId globalEntity, IndicatorState state) {
-            GlobalEntityEnum name = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum name = (GlobalEntityEnum)globalEntity.GetId();
             if (previousCancel.ContainsKey(name)) {
                 uint var = previousCancel[name];
                 DisposeDialog(var, (state == IndicatorState.OFF ? 0x000 : 0x0FF));
@@ -482,7 +482,7 @@ namespace ZenreVio
         }
 
         public void setGlobalGate(GlobalEntityId globalEntity, bool value) {
-            GlobalEntityEnum name = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum name = (GlobalEntityEnum)globalEntity.GetId();
             if (categoryInstance.ContainsKey(name)) {
                 DisposeDialog(categoryInstance[name], (value ? 1 : 0));
             }

@@ -383,7 +383,7 @@ namespace ZenreVio
 
         public int? getGlobalInput(BeldaLor.GlobalEntityId globalEntity)
         {
-            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.GetId();
             lock (this.encoders)
             {
                 if (this.encoders.ContainsKey(entity))
@@ -416,7 +416,7 @@ namespace ZenreVio
         {
             // This gate turns all radio displays on or off. The stored frequencies are re-sent
             // without being stored again, so turning displays back on restores their last values.
-            if (globalEntity.getId() == 636)
+            if (globalEntity.GetId() == 636)
             {
                 this.displaysEnabled = value;
                 lock (this.frequencies)
@@ -482,7 +482,7 @@ namespace ZenreVio
 
         public void setGlobalOutput(BeldaLor.GlobalEntityId globalEntity, double value)
         {
-            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.GetId();
             this.UpdateRadioDisplay(entity, value, true);
         }
 

@@ -683,12 +683,12 @@ namespace ZenreVio
 
         public int? getGlobalInput(BeldaLor.GlobalEntityId globalEntity)
         {
-            return AssistantSettings.UpdateEmulator((ObdeTro.GlobalEntityEnum)globalEntity.getId());
+            return AssistantSettings.UpdateEmulator((ObdeTro.GlobalEntityEnum)globalEntity.GetId());
         }
 
         public void setGlobalOutput(BeldaLor.GlobalEntityId globalEntity, IndicatorState state)
         {
-            AssistantSettings.ChangeLine((ObdeTro.GlobalEntityEnum)globalEntity.getId(), state);
+            AssistantSettings.ChangeLine((ObdeTro.GlobalEntityEnum)globalEntity.GetId(), state);
         }
 
         public void setGlobalGate(GlobalEntityId entity, bool value)

@@ -78,7 +78,7 @@ namespace ZenreVio
 
         public void setGlobalGate(GlobalEntityId entity, bool value)
         {
-            GlobalEntityEnum address = (GlobalEntityEnum)entity.getId();
+            GlobalEntityEnum address = (GlobalEntityEnum)entity.GetId();
             // BMC2 auto flight drives the left channel and BMC1 the right; other gate entities
             // send nothing.
             if (address == GlobalEntityEnum.ELEC_BMC2_AUTO_FLT_R)

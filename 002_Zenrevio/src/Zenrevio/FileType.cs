@@ -166,7 +166,7 @@ namespace ZenreVio
         /// </summary>
         public int? getGlobalInput(GlobalEntityId globalEntity)
         {
-            ObdeTro.GlobalEntityEnum id = (ObdeTro.GlobalEntityEnum)globalEntity.getId();
+            ObdeTro.GlobalEntityEnum id = (ObdeTro.GlobalEntityEnum)globalEntity.GetId();
             if (id == ObdeTro.GlobalEntityEnum.MORE_MORE_CPT_NORMAL_BRAKE)
             {
                 if (fontMap.ContainsKey(id))
@@ -254,7 +254,7 @@ namespace ZenreVio
 
         public void setGlobalOutput(GlobalEntityId globalEntity, IndicatorState state)
         {
-            ObdeTro.GlobalEntityEnum id = (ObdeTro.GlobalEntityEnum)globalEntity.getId();
+            ObdeTro.GlobalEntityEnum id = (ObdeTro.GlobalEntityEnum)globalEntity.GetId();
             // When the reported version is at least 400, bit-mapped lamps are used instead of
             // per-channel commands. An entity in either bit map skips the per-channel path
             // completely.
@@ -388,7 +388,7 @@ namespace ZenreVio
 
         public void setGlobalGate(GlobalEntityId globalEntity, bool value)
         {
-            ObdeTro.GlobalEntityEnum id = (ObdeTro.GlobalEntityEnum)globalEntity.getId();
+            ObdeTro.GlobalEntityEnum id = (ObdeTro.GlobalEntityEnum)globalEntity.GetId();
             if (id != ObdeTro.GlobalEntityEnum.INTERNET_GRAPHICS_LEVEL_TURN_COMPLETE)
             {
                 if (id != ObdeTro.GlobalEntityEnum.FORM_BASIC_HIDE)
@@ -413,7 +413,7 @@ namespace ZenreVio
 
         public void setGlobalGauge(GlobalEntityId globalEntity, double value)
         {
-            ObdeTro.GlobalEntityEnum id = (ObdeTro.GlobalEntityEnum)globalEntity.getId();
+            ObdeTro.GlobalEntityEnum id = (ObdeTro.GlobalEntityEnum)globalEntity.GetId();
             if (!addressLength.ContainsKey(id))
                 return;
             Calibrator direct = (Calibrator)addressLength[id][1];

@@ -101,7 +101,7 @@ namespace ZenreVio
 
         public int? getGlobalInput(GlobalEntityId globalEntity)
         {
-            GlobalEntityEnum key = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum key = (GlobalEntityEnum)globalEntity.GetId();
             // When SelectionConverter.idHeader is set, the rudder and aileron trim inputs are read
             // from each other's mappings.
             if ((key == GlobalEntityEnum.IsisRudderTrim || key == GlobalEntityEnum.IsisAileronTrim) && SelectionConverter.idHeader)
@@ -150,7 +150,7 @@ namespace ZenreVio
 
         public void setGlobalOutput(GlobalEntityId globalEntity, IndicatorState state)
         {
-            GlobalEntityEnum key = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum key = (GlobalEntityEnum)globalEntity.GetId();
             if (!this.previousCancel.ContainsKey(key))
                 return;
             FormSerializer.PartitionInvoker partitionInvoker = this.previousCancel[key];
@@ -176,7 +176,7 @@ namespace ZenreVio
 
         public void setGlobalGate(GlobalEntityId globalEntity, bool value)
         {
-            GlobalEntityEnum key = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum key = (GlobalEntityEnum)globalEntity.GetId();
             switch (key)
             {
                 case GlobalEntityEnum.DisplayToModelScale:

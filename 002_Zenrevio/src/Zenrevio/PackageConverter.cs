@@ -119,14 +119,14 @@ namespace ZenreVio {
 
                 public int? getGlobalInput(BeldaLor.GlobalEntityId globalEntity) {
 			// Returns null until an entity has been reported by the hardware at least once.
-			GlobalEntityEnum entity = (GlobalEntityEnum) globalEntity.getId();
+			GlobalEntityEnum entity = (GlobalEntityEnum) globalEntity.GetId();
 			return lockPosition.ContainsKey(entity)? (int?) lockPosition[entity]: null;
 		}
 
                 /******  sending  ******/
 
                 public void setGlobalOutput(BeldaLor.GlobalEntityId globalEntity, IndicatorState state) {
-			GlobalEntityEnum entity = (GlobalEntityEnum) globalEntity.getId();
+			GlobalEntityEnum entity = (GlobalEntityEnum) globalEntity.GetId();
 			// Only entities that have an indicator number in parentCancel are sent, as "ind;" +
 			// number + "1"/"0". Any state other than OFF counts as on.
 			if(parentCancel.ContainsKey(entity)) {
@@ -140,7 +140,7 @@ namespace ZenreVio {
 		/******  sending  ******/
 
 		public void setGlobalGauge(BeldaLor.GlobalEntityId globalEntity, double value) {
-			GlobalEntityEnum entity = (GlobalEntityEnum) globalEntity.getId();
+			GlobalEntityEnum entity = (GlobalEntityEnum) globalEntity.GetId();
 			switch (entity) {
 				case GlobalEntityEnum.OVERWRITE_SCREENS_SWITCH:
 					// The value is sent only when the rounded value changes, so repeated calls

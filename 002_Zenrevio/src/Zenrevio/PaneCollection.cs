@@ -207,7 +207,7 @@ namespace ZenreVio
         }
         public int? getGlobalInput(GlobalEntityId globalEntity)
         {
-            switch((GlobalEntityEnum)globalEntity.getId())
+            switch((GlobalEntityEnum)globalEntity.GetId())
             {
                 case GlobalEntityEnum.Pynx_ExtractionSwitch:
                     return extractionSwitch;
@@ -224,7 +224,7 @@ namespace ZenreVio
         }
         public void setGlobalGauge(GlobalEntityId globalEntity, double value)
         {
-            switch (globalEntity.getId())
+            switch (globalEntity.GetId())
             {
                 case 395:
                     if (HasModule(ModuleEnum.OutflowValve))

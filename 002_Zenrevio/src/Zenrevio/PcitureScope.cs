@@ -830,7 +830,7 @@ namespace ZenreVio
         /// </summary>
         public int? getGlobalInput(BeldaLor.GlobalEntityId globalEntity)
         {
-            GlobalEntityEnum globalEntityEnum = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum globalEntityEnum = (GlobalEntityEnum)globalEntity.GetId();
             if (globalEntityEnum == GlobalEntityEnum.emergencyElectricalConfiguration)
             {
                 return logHandle;
@@ -919,7 +919,7 @@ namespace ZenreVio
         /// </summary>
         public void setGlobalOutput(GlobalEntityId globalEntity, IndicatorState state)
         {
-            var globalEntityEnum = (GlobalEntityEnum)globalEntity.getId();
+            var globalEntityEnum = (GlobalEntityEnum)globalEntity.GetId();
             if (!previousCancel.ContainsKey(globalEntityEnum))
             {
                 return;
@@ -939,7 +939,7 @@ namespace ZenreVio
         /// </summary>
         public void setGlobalGate(GlobalEntityId globalEntity, bool value)
         {
-            var globalEnt = globalEntity.getId();
+            var globalEnt = globalEntity.GetId();
             switch (globalEnt)
             {
                 case 658:
@@ -962,7 +962,7 @@ namespace ZenreVio
         /// </summary>
         public void setGlobalOutput(GlobalEntityId globalEntity, double value)
         {
-            var keyword = (GlobalEntityEnum)globalEntity.getId();
+            var keyword = (GlobalEntityEnum)globalEntity.GetId();
             if (keyword == GlobalEntityEnum.displayPfdAirspeedMach ||keyword == GlobalEntityEnum.displayNdTrueAirspeedGroundspeed)
             {
                 var sValue = PathTree.EditClient.pneumatic.pressurization.displayDashed? "-----" : ((int)value).ToString().PadLeft(5);

@@ -649,7 +649,7 @@ namespace ZenreVio
 
         public void setGlobalGate(GlobalEntityId entity, bool value)
         {
-            GlobalEntityEnum enum1 = (GlobalEntityEnum)entity.getId();
+            GlobalEntityEnum enum1 = (GlobalEntityEnum)entity.GetId();
             switch (enum1)
             {
                 case GlobalEntityEnum.VspeedMode:
@@ -663,7 +663,7 @@ namespace ZenreVio
 
         public void setGlobalGauge(GlobalEntityId globalEntity, double value)
         {
-            GlobalEntityEnum enum1 = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum enum1 = (GlobalEntityEnum)globalEntity.GetId();
             switch (enum1)
             {
                 case GlobalEntityEnum.Vspeed:
@@ -682,7 +682,7 @@ namespace ZenreVio
 
         public void setGlobalGaugePower(GlobalEntityId globalEntity, bool hasPower, bool backLight)
         {
-            GlobalEntityEnum enum1 = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum enum1 = (GlobalEntityEnum)globalEntity.GetId();
 
             if (addressLength.ContainsKey(enum1))
             {

@@ -83,7 +83,7 @@ namespace ZenreVio
         /// </summary>
         public int? getGlobalInput(GlobalEntityId globalEntity)
         {
-            GlobalEntityEnum propStoreLength = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum propStoreLength = (GlobalEntityEnum)globalEntity.GetId();
             int? result = null;
 
             // The lock stops a board being added or removed while it is being asked.
@@ -278,7 +278,7 @@ namespace ZenreVio
         {
             DomainHelper dataAvailable = new DomainHelper();
             dataAvailable.propStoreLength = state;
-            dataAvailable.parentVersion = (GlobalEntityEnum)globalEntity.getId();
+            dataAvailable.parentVersion = (GlobalEntityEnum)globalEntity.GetId();
             if (this.previousCancel.ContainsKey(dataAvailable.parentVersion))
             {
                 _main.SearchEditor(this.previousCancel[dataAvailable.parentVersion], (uint)dataAvailable.propStoreLength != 0);
@@ -314,7 +314,7 @@ namespace ZenreVio
         {
             FunctionTable parentVersion = new FunctionTable();
             parentVersion.propStoreLength = value;
-            parentVersion.parentVersion = (GlobalEntityEnum)globalEntity.getId();
+            parentVersion.parentVersion = (GlobalEntityEnum)globalEntity.GetId();
             this.RebuildTextFile(parentVersion.FormatContext);
         }
 
@@ -322,7 +322,7 @@ namespace ZenreVio
         {
             FunctionFactory parentVersion = new FunctionFactory();
             parentVersion.propStoreLength = value;
-            parentVersion.parentVersion = (GlobalEntityEnum)globalEntity.getId();
+            parentVersion.parentVersion = (GlobalEntityEnum)globalEntity.GetId();
             RebuildTextFile(parentVersion.FormatContext);
         }
 
@@ -712,7 +712,7 @@ namespace ZenreVio
         {
             LineCollection utilInstance = new LineCollection();
             utilInstance.propStoreLength = value;
-            utilInstance.parentVersion = (GlobalEntityEnum)globalEntity.getId();
+            utilInstance.parentVersion = (GlobalEntityEnum)globalEntity.GetId();
             this.RebuildTextFile(utilInstance.FormatContext);
             switch (utilInstance.parentVersion)
             {
@@ -2007,7 +2007,7 @@ namespace ZenreVio
             }
             public void ChangePage(GlobalEntityId parentVersion, bool propStoreLength, bool keywordsMap)
             {
-                GlobalEntityEnum globalEntityEnum = (GlobalEntityEnum)parentVersion.getId();
+                GlobalEntityEnum globalEntityEnum = (GlobalEntityEnum)parentVersion.GetId();
                 if (globalEntityEnum == GlobalEntityEnum.GAUGE_DISPLAY_BRIGHTNESS)
                 {
                     if (this.childCancel != propStoreLength)

@@ -185,7 +185,7 @@ namespace ZenreVio
 
         private void SetState(GlobalEntityId entity, int value, bool notify)
         {
-            GlobalEntityEnum entityType = (GlobalEntityEnum)entity.getId();
+            GlobalEntityEnum entityType = (GlobalEntityEnum)entity.GetId();
             lock (states)
             {
                 // Both pressurization altitudes are forced to -1 while the active controller has
@@ -682,20 +682,20 @@ namespace ZenreVio
             {
                 double step = 1.0;
                 double scale = 1.0;
-                if (this.element.globalEntity.getId() == (int)GlobalEntityEnum.gsFacType)
+                if (this.element.globalEntity.GetId() == (int)GlobalEntityEnum.gsFacType)
                 {
                     step = 10.0;
                 }
-                else if (this.element.globalEntity.getId() == (int)GlobalEntityEnum.gsOption)
+                else if (this.element.globalEntity.GetId() == (int)GlobalEntityEnum.gsOption)
                 {
                     step = 0.1;
                     scale = 10.0;
                 }
-                else if (this.element.globalEntity.getId() == (int)GlobalEntityEnum.gsMinimums)
+                else if (this.element.globalEntity.GetId() == (int)GlobalEntityEnum.gsMinimums)
                 {
                     step = 10.0;
                 }
-                else if (this.element.globalEntity.getId() == (int)GlobalEntityEnum.gsMode)
+                else if (this.element.globalEntity.GetId() == (int)GlobalEntityEnum.gsMode)
                 {
                     step = 0.1;
                     scale = 10.0;

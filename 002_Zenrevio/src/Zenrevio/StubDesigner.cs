@@ -14,7 +14,7 @@ namespace ZenreVio
       }
 
       public string getName(GlobalEntityId id) => 
-          ((GlobalEntityEnum) id.getId()).ToString();
+          ((GlobalEntityEnum) id.GetId()).ToString();
 
       /// <summary>
       /// Wraps the enum's integer value; getName reverses this by casting the id back.

@@ -762,7 +762,7 @@ namespace ZenreVio {
         /// <param name="globalEntity"></param>
         /// <returns></returns>
         public int? getGlobalInput(GlobalEntityId globalEntity) {
-            return ActionContext.CloseView((ObdeTro.GlobalEntityEnum)globalEntity.getId());
+            return ActionContext.CloseView((ObdeTro.GlobalEntityEnum)globalEntity.GetId());
         }
 
         /// <summary>
@@ -771,7 +771,7 @@ namespace ZenreVio {
         /// <param name="globalEntity"></param>
         /// <param name="state"></param>
         public void setGlobalOutput(GlobalEntityId globalEntity, IndicatorState state) {
-            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.GetId();
             foreach (ActionContext device in ActionContext.EditPane.Values) {
                 device.IncreaseQueue(entity, state);
             }
@@ -783,7 +783,7 @@ namespace ZenreVio {
         /// <param name="globalEntity"></param>
         /// <param name="value"></param>
         public void setGlobalOutput(GlobalEntityId globalEntity, double value) {
-            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.GetId();
             foreach (ActionContext device in ActionContext.EditPane.Values) {
                 device.IncreaseQueue(entity, value);
             }
@@ -795,7 +795,7 @@ namespace ZenreVio {
         /// <param name="globalEntity"></param>
         /// <param name="value"></param>
         public void setGlobalGate(GlobalEntityId globalEntity, bool value) {
-            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum entity = (GlobalEntityEnum)globalEntity.GetId();
             foreach (ActionContext device in ActionContext.EditPane.Values) {
                 device.ProcessDirectory(entity, value);
             }

@@ -1120,7 +1120,7 @@ namespace ZenreVio
                         outputEntities = outputs.Values.SelectMany(c => c).Where(c => c.HasValue).Select(c => c.Value).ToArray();
                     }
                 }
-                ObdeTro.GlobalEntityEnum a = (ObdeTro.GlobalEntityEnum)entity.getId();
+                ObdeTro.GlobalEntityEnum a = (ObdeTro.GlobalEntityEnum)entity.GetId();
 
                 if (outputEntities != null && outputEntities.Contains(a))  // if this is a key that we're actually responsible for
                 {
@@ -1167,7 +1167,7 @@ namespace ZenreVio
                     inputEntities = inputs == null ? new ObdeTro.GlobalEntityEnum[0] : inputs.Values.SelectMany(c => c).Where(c => c.HasValue).Select(c => c.Value).ToArray();
                 }
 
-                ObdeTro.GlobalEntityEnum c = (ObdeTro.GlobalEntityEnum)entity.getId();
+                ObdeTro.GlobalEntityEnum c = (ObdeTro.GlobalEntityEnum)entity.GetId();
 
                 lock (inputEvents)
                 {
@@ -1587,7 +1587,7 @@ namespace ZenreVio
             public override void setOutput(BeldaLor.GlobalEntityId entity, double value)
             {
                 base.setOutput(entity, value);
-                if (entity.getId() == 1230)
+                if (entity.GetId() == 1230)
                 {
                     // Maps 0–10 onto a duty cycle of 512–1024. For example, 10 gives 1024, sent as
                     // low byte 0 to Register1 and high byte 4 to Register2.
@@ -1666,7 +1666,7 @@ namespace ZenreVio
 
             public override void setOutput(BeldaLor.GlobalEntityId entity, double value)
             {
-                ObdeTro.GlobalEntityEnum var = (ObdeTro.GlobalEntityEnum)entity.getId();
+                ObdeTro.GlobalEntityEnum var = (ObdeTro.GlobalEntityEnum)entity.GetId();
                 if (var == top)
                 {
                     updateLine(true, (int)value);
@@ -1746,7 +1746,7 @@ namespace ZenreVio
 
             public override void setOutput(BeldaLor.GlobalEntityId entity, double value)
             {
-                ObdeTro.GlobalEntityEnum var = (ObdeTro.GlobalEntityEnum)entity.getId();
+                ObdeTro.GlobalEntityEnum var = (ObdeTro.GlobalEntityEnum)entity.GetId();
                 if (var == top)
                 {
                     updateLine(true, (int)value);
@@ -1884,7 +1884,7 @@ namespace ZenreVio
 
             public override void setOutput(BeldaLor.GlobalEntityId entity, double on)
             {
-                ObdeTro.GlobalEntityEnum hwId = (ObdeTro.GlobalEntityEnum)entity.getId();
+                ObdeTro.GlobalEntityEnum hwId = (ObdeTro.GlobalEntityEnum)entity.GetId();
                 // Entity 643 replaces both lines with fixed text until it returns to zero.
                 if (hwId == (ObdeTro.GlobalEntityEnum)643)
                 {
@@ -2074,7 +2074,7 @@ namespace ZenreVio
             public override void setOutput(BeldaLor.GlobalEntityId entity, double value)
             {
                 base.setOutput(entity, value);
-                ObdeTro.GlobalEntityEnum var = (ObdeTro.GlobalEntityEnum)entity.getId();
+                ObdeTro.GlobalEntityEnum var = (ObdeTro.GlobalEntityEnum)entity.GetId();
                 if (var == (ObdeTro.GlobalEntityEnum)628)
                 {
                     selection = (int)value;

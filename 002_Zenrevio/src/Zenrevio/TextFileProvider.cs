@@ -65,7 +65,7 @@ namespace ZenreVio
 
         public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry)
         {
-            return CyvoTor.GateSelectorEnum.GSE_NONE;
+            return CyvoTor.GateSelectorEnum.NONE;
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace ZenreVio
         // Token: 0x060011CB RID: 4555 RVA: 0x000C514A File Offset: 0x000C334A
         public override GateSelectorEnum needGateSelector(HardwareEntry entry)
         {
-            return GateSelectorEnum.None;
+            return GateSelectorEnum.NONE;
         }
         
         // Token: 0x1700060E RID: 1550

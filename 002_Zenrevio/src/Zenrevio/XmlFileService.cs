@@ -229,7 +229,7 @@ namespace ZenreVio {
             }
         }
         public int? getGlobalInput(BeldaLor.GlobalEntityId globalEntity) {
-            GlobalEntityEnum key = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum key = (GlobalEntityEnum)globalEntity.GetId();
             int? num = default(int?);
             if (this.fontMap.ContainsKey(key)) {
                 if (this.logID) {
@@ -637,7 +637,7 @@ namespace ZenreVio {
         public void setLightTest(bool test) {
         }
         public void setGlobalGate(BeldaLor.GlobalEntityId globalEntity, bool value) {
-            GlobalEntityEnum id = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum id = (GlobalEntityEnum)globalEntity.GetId();
             if (id == GlobalEntityEnum.GEE_MCP_ATC_BRIGHTNESS || id == GlobalEntityEnum.GEE_MCP_A_BRIGHTNESS || id == GlobalEntityEnum.GEE_MCP_B_BRIGHTNESS) {
                 this.DetachConnection((value) ? "2:NG3*:EVENT:MCP_annunBRIGHT(64):Mouse(1, 0/0/191, b1, * click)" : "2:NG3*:EVENT:MCP_annunBRIGHT(64):Mouse(1, 0/0/191, b1, release)");
                 return;

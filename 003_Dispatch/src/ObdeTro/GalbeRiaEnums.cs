@@ -90,7 +90,7 @@ namespace BeldaLor
 	/// <summary>
 	/// Passed to IUpdater.register. Its numeric order must match what the update service expects.
 	/// </summary>
-	internal enum PackageEnum
+	public enum PackageEnum
 	{
 		Zenrevio,
 		EldaVo,
