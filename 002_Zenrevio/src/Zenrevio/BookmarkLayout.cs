@@ -6,6 +6,7 @@ using CyvoTor;
 using BeldaLor;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
+using Switch = CyvoTor.Switch;
 using ObdeTro;
 using System.Xml.Linq;
 
