@@ -648,7 +648,7 @@ namespace ZenreVio
 
         public void setGlobalGate(GlobalEntityId entity, bool value)
         {
-            GlobalEntityEnum enum1 = (GlobalEntityEnum)entity.getId();
+            GlobalEntityEnum enum1 = (GlobalEntityEnum)entity.GetId();
             switch (enum1)
             {
                 case GlobalEntityEnum.VspeedMode:
@@ -662,7 +662,7 @@ namespace ZenreVio
 
         public void setGlobalGauge(GlobalEntityId globalEntity, double value)
         {
-            GlobalEntityEnum enum1 = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum enum1 = (GlobalEntityEnum)globalEntity.GetId();
             switch (enum1)
             {
                 case GlobalEntityEnum.Vspeed:
@@ -681,7 +681,7 @@ namespace ZenreVio
 
         public void setGlobalGaugePower(GlobalEntityId globalEntity, bool hasPower, bool backLight)
         {
-            GlobalEntityEnum enum1 = (GlobalEntityEnum)globalEntity.getId();
+            GlobalEntityEnum enum1 = (GlobalEntityEnum)globalEntity.GetId();
 
             if (addressLength.ContainsKey(enum1))
             {

@@ -1,4 +1,4 @@
-namespace ObdeTro
+﻿namespace ObdeTro
 {
 	/// <summary>
 	/// Members are numbered implicitly from 0. Inserting or reordering members changes the integer
@@ -131,6 +131,9 @@ namespace BeldaLor
 		GPS1,
 		GPS2,
 		GPS3
+		GPS3,
+		VOR1,
+		VOR2
 	}
 	public enum AlttypeEnum
 	{
