@@ -106,7 +106,10 @@ namespace Suite.Tests
             host.Open();
             try
             {
+                // The window's constructor stops at the hidden settings load, so the link runs on
+                // a form whose constructor did not run; it must never be finalized.
                 var form = (CduForm)FormatterServices.GetUninitializedObject(typeof(CduForm));
+                GC.SuppressFinalize(form);
                 SetField(form, "settings", new ConnectionSettings { HostAddress = "127.0.0.1", PortNumber = port, Sequence = 1 });
                 SetField(form, "callbackClient", new CduCallbackClient(new System.Collections.Generic.List<MenuPanel>()));
                 form.isRunning = true;

@@ -15,14 +15,9 @@ namespace Dispatch
 		internal static string[] GetDeviceList()
 		{
 			int size = 1024;
-			try
-			{
-				if (interfaceIT_OpenControllers() != 0 || interfaceIT_GetDeviceList(null, ref size, null) != 0)
-				{
-					return null;
-				}
-			}
-			catch (DllNotFoundException)
+			// As in 005's FDS driver: -19 means no controller could be opened; the first list call
+			// asks only for the size the list needs.
+			if (interfaceIT_OpenControllers() == -19 || interfaceIT_GetDeviceList(null, ref size, null) != 0)
 			{
 				return null;
 			}
