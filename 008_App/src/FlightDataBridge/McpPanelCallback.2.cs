@@ -1,7 +1,6 @@
 using System;
 using ObdeTro;
-using ObdeTro.b737;
-using RemoteControlEnum = ObdeTro.b737.RemoteControlEnum;
+using RemoteControlEnum = ObdeTro.RemoteControlEnum;
 
 namespace FlightDataBridge
 {
