@@ -153,17 +153,18 @@ namespace Suite.Tests
         public void Job2_ConfigXml_IsReadIntoTheDialogAndWrittenBack_KeepingTheOldFile()
         {
             InScratch();
-            File.WriteAllText("config.xml", "<config><server name=\"192.0.2.7\"/><startMinimized value=\"false\"/>"
-                + "<audio name=\"Wind\" enabled=\"false\" volume=\"40\"/><intercomPlayback source=\"Cabin\" type=\"Speaker\"/></config>");
-            var settings = Settings.Load();
-            Assert.Equal("192.0.2.7", settings.ServerAddress);
-            Assert.Equal(40, settings.GetVolume("Wind"));
-            Assert.False(settings.IsEnabled("Wind"));
-            Assert.Equal(100, settings.GetVolume("unknown"));
-
+            // The window (whose rows Save writes) starts before the file names another server, so it links to loopback only.
             var form = new AudioMainForm();
             try
             {
+                File.WriteAllText("config.xml", "<config><server name=\"192.0.2.7\"/><startMinimized value=\"false\"/>"
+                    + "<audio name=\"Wind\" enabled=\"false\" volume=\"40\"/><intercomPlayback source=\"Cabin\" type=\"Speaker\"/></config>");
+                var settings = Settings.Load();
+                Assert.Equal("192.0.2.7", settings.ServerAddress);
+                Assert.Equal(40, settings.GetVolume("Wind"));
+                Assert.False(settings.IsEnabled("Wind"));
+                Assert.Equal(100, settings.GetVolume("unknown"));
+
                 var dialog = new ConfigForm(settings);
                 Assert.Equal("192.0.2.7", dialog.hostnameTextBox.Text);
                 Assert.Same(settings.IntercomPlaybacks[0], dialog.PlaybackRows[0]);
