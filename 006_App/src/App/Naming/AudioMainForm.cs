@@ -17,7 +17,7 @@ using System.Windows.Forms;
 namespace App.Naming
 {
     [CallbackBehavior(ConcurrencyMode = ConcurrencyMode.Reentrant, UseSynchronizationContext = true)]
-    internal partial class AudioMainForm : System.Windows.Forms.Form, BeldaLor.IAudioReceiver, IIntercomClient
+    public partial class AudioMainForm : System.Windows.Forms.Form, BeldaLor.IAudioReceiver, IIntercomClient
     {
         public AudioMainForm()
         {

@@ -5,7 +5,7 @@ using OutputDevice = NAudio.CoreAudioApi.MMDevice;
 
 namespace App.Naming
 {
-    internal partial class ConfigForm
+    public partial class ConfigForm
     {
         /// <summary>
         /// Shows the settings: server, start minimized, shutdown, output (DirectSound or WASAPI) and sound card, and

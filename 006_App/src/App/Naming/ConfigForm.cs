@@ -2,7 +2,7 @@ using OutputDevice = NAudio.CoreAudioApi.MMDevice;
 
 namespace App.Naming
 {
-    internal partial class ConfigForm : System.Windows.Forms.Form
+    public partial class ConfigForm : System.Windows.Forms.Form
     {
         private readonly System.Collections.Generic.List<OutputDevice> captureDevices;
         private readonly System.Collections.Generic.List<OutputDevice> playbackDevices;

@@ -149,7 +149,7 @@ namespace App.Naming
     }
 
     /// <summary>A local microphone (config.xml intercomCapture): captured, Opus-encoded and sent to the server's relay.</summary>
-    internal class CaptureDeviceRow
+    public class CaptureDeviceRow
     {
         private AudioRecorder recorder;
 
@@ -215,7 +215,7 @@ namespace App.Naming
     }
 
     /// <summary>A local output the intercom is heard on: its device, whether it plays, and its volume.</summary>
-    internal class AudioSource
+    public class AudioSource
     {
         private int volume = 100;
 
@@ -237,7 +237,7 @@ namespace App.Naming
     }
 
     /// <summary>A local intercom output (config.xml intercomPlayback): headset, speaker or a radio's output.</summary>
-    internal class IntercomPlayback : AudioSource
+    public class IntercomPlayback : AudioSource
     {
         public IntercomPlayback()
         {
@@ -267,7 +267,7 @@ namespace App.Naming
 namespace Intercom.Core
 {
     /// <summary>What a local intercom output plays: the headset, the cabin speaker or a radio's output.</summary>
-    internal enum IntercomPlaybackType
+    public enum IntercomPlaybackType
     {
         None,
         Headset,

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace App.Naming
 {
-    internal class IntercomStreamHub
+    public class IntercomStreamHub
     {
         private readonly Func<IntercomDevice, int> _getServiceCode;
 

@@ -6,7 +6,7 @@ using Intercom.Core;
 
 namespace App.Naming
 {
-    internal class Settings
+    public class Settings
     {
         public string ServerAddress = "127.0.0.1";
         /// <summary>
