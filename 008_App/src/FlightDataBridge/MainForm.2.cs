@@ -55,7 +55,7 @@ namespace FlightDataBridge
 				new Control[] { mapView, instrumentPanels[1] },
 				new Control[] { instrumentPanels[0], mapView, instrumentPanels[1] },
 			};
-			Show(views[view]);
+			ShowControls(views[view]);
 			ToolStripMenuItem[] items = { menuItem1, menuItem2, menuItem3, menuItem4 };
 			for (int i = 0; i < items.Length; i++)
 				items[i].Checked = i == view;
@@ -64,12 +64,12 @@ namespace FlightDataBridge
 		/// <summary>Pages 0 and 1: the EFIS panel of one side alone.</summary>
 		private void SetPage(int page)
 		{
-			Show(new Control[] { instrumentPanels[page] });
+			ShowControls(new Control[] { instrumentPanels[page] });
 			menuItem5.Checked = page == 0;
 			menuItem6.Checked = page == 1;
 		}
 
-		private void Show(Control[] shown)
+		private void ShowControls(Control[] shown)
 		{
 			SuspendLayout();
 			Controls.Clear();
