@@ -1,11 +1,12 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 
 namespace BeldaLor
 {
 	[DataContract]
-	internal class GlobalEntityId
+	public class GlobalEntityId
 	{
 		[DataMember]
 		public int id;
@@ -38,6 +39,16 @@ namespace BeldaLor
 			return new GlobalEntityId((int)entity);
 		}
 
+		public static explicit operator GlobalEntityId(ObdeTro.GlobalEntityEnum entity)
+		{
+			return new GlobalEntityId((int)entity);
+		}
+
+		public static explicit operator GlobalEntityId(int id)
+		{
+			return new GlobalEntityId(id);
+		}
+
 		/// <summary>
 		/// The id alone is the hash, consistent with Equals comparing only ids.
 		/// </summary>
@@ -59,7 +70,7 @@ namespace BeldaLor
 namespace BeldaLor
 {
 	[DataContract]
-	internal class RemoteData
+	public class RemoteData
 	{
 		[DataMember]
 		public Dictionary<string, double[]> doubleData;
@@ -75,6 +86,31 @@ namespace BeldaLor
 
 		public RemoteData()
 		{
+		}
+
+		public double[] getDoubleArray(string name)
+		{
+			return doubleData != null && doubleData.ContainsKey(name) ? doubleData[name] : null;
+		}
+
+		public bool[] getBoolArray(string name)
+		{
+			return boolData != null && boolData.ContainsKey(name) ? boolData[name] : null;
+		}
+
+		public string[] getStringArray(string name)
+		{
+			return stringData != null && stringData.ContainsKey(name) ? stringData[name] : null;
+		}
+
+		/// <summary>The words of one label, converted by label and flag number; a label the frame lacks gives
+		/// eight NaN words flagged no computed data.</summary>
+		public ZENTENOR429[] getZENTENOR429Array(ZENTENOR429DataLabelsEnum label)
+		{
+			Zentenor429.DataStruct[] words;
+			if (zentenor429Data == null || !zentenor429Data.TryGetValue((Zentenor429.DataLabelsEnum)(int)label, out words))
+				return System.Linq.Enumerable.Repeat(new ZENTENOR429(double.NaN, ZENTENOR429flags.NCD), 8).ToArray();
+			return System.Array.ConvertAll(words, w => new ZENTENOR429(w.Value, (ZENTENOR429flags)(int)w.Flag));
 		}
 	}
 }
