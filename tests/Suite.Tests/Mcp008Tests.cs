@@ -58,5 +58,47 @@ namespace Suite.Tests
             client.RegisterTypedReceiver<Altitude>(ObjectKind.USER, UpdatePeriod.ONCE, a => feet = a.Feet);
             Assert.Equal(1200, feet);
         }
+
+        /// <summary>Job 4, X-Plane: datarefs are registered with the plugin on loopback and its values are read back.</summary>
+        [Fact]
+        public void XPlane_DataSourceReadsTheValueThePluginSendsForItsDataref()
+        {
+            // The connection thread walks the dataref list unlocked: let it fail its first try and sleep before the
+            // data source adds its datarefs, and only then open the plugin's port.
+            ObdeTro.XPlaneConnect.setHost("127.0.0.1");
+            new ObdeTro.XDataRef<float>("sim/time/total_running_time_sec");
+            Thread.Sleep(100);
+            var source = new XPlaneDataSource();
+            var listener = new TcpListener(IPAddress.Loopback, 32761);
+            listener.Start();
+            try
+            {
+                using (var plugin = listener.AcceptTcpClient())
+                {
+                    plugin.ReceiveTimeout = 10000;
+                    var reader = new BinaryReader(plugin.GetStream());
+                    var writer = new BinaryWriter(plugin.GetStream());
+                    while (true)
+                    {
+                        byte command = reader.ReadByte();
+                        byte[] data = reader.ReadBytes(reader.ReadUInt16());
+                        if (command != 2 || Encoding.ASCII.GetString(data, 6, data[5]) != "sim/flightmodel/position/magnetic_variation")
+                            continue;
+                        writer.Write((byte)1);
+                        writer.Write((ushort)8);
+                        writer.Write(BitConverter.ToUInt32(data, 0));
+                        writer.Write(-3.5f);
+                        break;
+                    }
+                    for (int i = 0; i < 100 && source.GetMagneticVariation() == 0; i++)
+                        Thread.Sleep(50);
+                    Assert.Equal(-3.5, source.GetMagneticVariation());
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 }
