@@ -645,34 +645,34 @@ namespace Annotations {
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct PlaneStateData {
-        [SimVar("Plane Latitude", "degrees")]
+        [SimVarInfo("Plane Latitude", "degrees")]
         public double Latitude;
 
-        [SimVar("Plane Longitude", "degrees")]
+        [SimVarInfo("Plane Longitude", "degrees")]
         public double Longitude;
 
-        [SimVar("Plane Altitude", "feet")]
+        [SimVarInfo("Plane Altitude", "feet")]
         public double Altitude;
 
-        [SimVar("Plane Pitch Degrees", "degrees")]
+        [SimVarInfo("Plane Pitch Degrees", "degrees")]
         public double PitchDegrees;
 
-        [SimVar("Plane Bank Degrees", "degrees")]
+        [SimVarInfo("Plane Bank Degrees", "degrees")]
         public double BankDegrees;
 
-        [SimVar("Plane heading Degrees magnetic", "degrees")]
+        [SimVarInfo("Plane heading Degrees magnetic", "degrees")]
         public double HeadingDegrees;
 
         /// <summary>
         /// A bool value is held in a 4-byte uint, and any nonzero value means true.
         /// </summary>
-        [SimVar("Sim on ground", "bool")]
+        [SimVarInfo("Sim on ground", "bool")]
         public uint OnGround;
 
         /// <summary>
         /// Stored as a uint, so knots are whole numbers and cannot be negative here.
         /// </summary>
-        [SimVar("Airspeed indicated", "knots")]
+        [SimVarInfo("Airspeed indicated", "knots")]
         public uint AirspeedIndicated;
     }
 

@@ -1,3 +1,5 @@
+using FlightDataBridge;
+
 namespace Annotations {
 	using System.Collections.Generic;
 	using System.Windows.Forms;
@@ -66,27 +68,27 @@ namespace Annotations {
 		public int UpdateInterval = 40;
 		public bool AutoConnect = true;
 
-		public ConnectionOptions TrimIndicator = new ConnectionOptions();
-		public ConnectionOptions Flaps = new ConnectionOptions();
-		public ConnectionOptions Throttle1 = new ConnectionOptions();
-		public ConnectionOptions Throttle2 = new ConnectionOptions();
-		public ConnectionOptions Spoiler = new ConnectionOptions();
-		public ConnectionOptions Reverser1 = new ConnectionOptions();
-		public ConnectionOptions Reverser2 = new ConnectionOptions();
+		public FlightInstrument TrimIndicator = new FlightInstrument();
+		public FlightInstrument Flaps = new FlightInstrument();
+		public FlightInstrument Throttle1 = new FlightInstrument();
+		public FlightInstrument Throttle2 = new FlightInstrument();
+		public FlightInstrument Spoiler = new FlightInstrument();
+		public FlightInstrument Reverser1 = new FlightInstrument();
+		public FlightInstrument Reverser2 = new FlightInstrument();
 		/// <summary>
 		/// Only the three control-loading axes pass explicit bounds, symmetric about zero. The
 		/// other axes use the parameterless constructor.
 		/// </summary>
-		public ConnectionOptions ControlLoadingPitch = new ConnectionOptions(-65535, 65535);
-		public ConnectionOptions ControlLoadingRoll = new ConnectionOptions(-65535, 65535);
-		public ConnectionOptions ControlLoadingRudder = new ConnectionOptions(-65535, 65535);
-		public ConnectionOptions ExtraAxis = new ConnectionOptions();
+		public FlightInstrument ControlLoadingPitch = new FlightInstrument(-65535, 65535);
+		public FlightInstrument ControlLoadingRoll = new FlightInstrument(-65535, 65535);
+		public FlightInstrument ControlLoadingRudder = new FlightInstrument(-65535, 65535);
+		public FlightInstrument ExtraAxis = new FlightInstrument();
 		/// <summary>
 		/// Matching uses the default string comparer, so keys are case-sensitive: "CLPitch" and
 		/// "clpitch" are different keys. The constructor registers every axis here except
 		/// ExtraAxis.
 		/// </summary>
-		private Dictionary<string, ConnectionOptions> axesByName = new Dictionary<string, ConnectionOptions>();
+		private Dictionary<string, FlightInstrument> axesByName = new Dictionary<string, FlightInstrument>();
 
 		public int[] Range1 = new int[] { 0, 1000 };
 		public int[] Range2 = new int[] { 0, 1000 };
@@ -128,7 +130,7 @@ namespace Annotations {
 		/// </summary>
 		private CockpitControls() {
 			// Flaps is the only axis marked as stepped.
-			Flaps.IsStepped = true;
+			Flaps.IsActive = true;
 			axesByName["flaps"] = Flaps;
 			axesByName["throttle1"] = Throttle1;
 			axesByName["throttle2"] = Throttle2;
@@ -140,9 +142,9 @@ namespace Annotations {
 			axesByName["CLRoll"] = ControlLoadingRoll;
 			axesByName["CLRudder"] = ControlLoadingRudder;
 
-			ControlLoadingPitch.AddPosition(new ConnectionOptions.AxisPosition(0, 0, "Center"));
+			ControlLoadingPitch.AddEntry(new FlightInstrument.PortLink(0, 0, "Center"));
 			// The roll center takes an extra true argument that the pitch center does not.
-			ControlLoadingRoll.AddPosition(new ConnectionOptions.AxisPosition(0, 0, "Center", true));
+			ControlLoadingRoll.AddEntry(new FlightInstrument.PortLink(0, 0, "Center", true));
 		}
 	}
 
@@ -150,13 +152,13 @@ namespace Annotations {
 	/// Draws a single lever axis. Each instance creates its own pens and font.
 	/// </summary>
 	internal class LeverGauge : UserControl {
-		private ConnectionOptions axis;
+		private FlightInstrument axis;
 		private Pen trackPen;
 		private Pen indicatorPen;
 		private Pen markPen;
 		private Font labelFont;
 
-		internal LeverGauge(ConnectionOptions axis) {
+		internal LeverGauge(FlightInstrument axis) {
 			this.axis = axis;
 			trackPen = new Pen(Color.Gray, 4f);
 			indicatorPen = new Pen(Color.Red, 4f);

@@ -289,35 +289,35 @@ namespace Annotations
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct PlanePositionData
     {
-        [SimVar("Plane Latitude", "degrees")]
+        [SimVarInfo("Plane Latitude", "degrees")]
         public double Latitude;
 
-        [SimVar("Plane Longitude", "degrees")]
+        [SimVarInfo("Plane Longitude", "degrees")]
         public double Longitude;
 
-        [SimVar("Plane Altitude", "feet")]
+        [SimVarInfo("Plane Altitude", "feet")]
         public double Altitude;
 
-        [SimVar("Plane Pitch Degrees", "degrees")]
+        [SimVarInfo("Plane Pitch Degrees", "degrees")]
         public double PitchDegrees;
 
-        [SimVar("Plane Bank Degrees", "degrees")]
+        [SimVarInfo("Plane Bank Degrees", "degrees")]
         public double BankDegrees;
 
-        [SimVar("Plane heading Degrees magnetic", "degrees")]
+        [SimVarInfo("Plane heading Degrees magnetic", "degrees")]
         public double MagneticHeadingDegrees;
 
         /// <summary>
         /// The simulator reports this bool as a number, so it is stored as a uint. Zero means
         /// airborne.
         /// </summary>
-        [SimVar("Sim on ground", "bool")]
+        [SimVarInfo("Sim on ground", "bool")]
         public uint OnGround;
 
         /// <summary>
         /// Indicated airspeed is held as a whole-number uint, so any fraction of a knot is dropped.
         /// </summary>
-        [SimVar("Airspeed indicated", "knots")]
+        [SimVarInfo("Airspeed indicated", "knots")]
         public uint AirspeedIndicated;
     }
 

@@ -9,34 +9,34 @@ namespace App.Sequences
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct PlaneStateRecord
     {
-        [SimVar("Plane Latitude", "degrees")]
+        [SimVarInfo("Plane Latitude", "degrees")]
         public double Latitude;
 
-        [SimVar("Plane Longitude", "degrees")]
+        [SimVarInfo("Plane Longitude", "degrees")]
         public double Longitude;
 
-        [SimVar("Plane Altitude", "feet")]
+        [SimVarInfo("Plane Altitude", "feet")]
         public double Altitude;
 
-        [SimVar("Plane Pitch Degrees", "degrees")]
+        [SimVarInfo("Plane Pitch Degrees", "degrees")]
         public double PitchDegrees;
 
-        [SimVar("Plane Bank Degrees", "degrees")]
+        [SimVarInfo("Plane Bank Degrees", "degrees")]
         public double BankDegrees;
 
-        [SimVar("Plane heading Degrees magnetic", "degrees")]
+        [SimVarInfo("Plane heading Degrees magnetic", "degrees")]
         public double HeadingMagnetic;
 
         /// <summary>
         /// Requested as bool but stored in four bytes, so nonzero means on the ground.
         /// </summary>
-        [SimVar("Sim on ground", "bool")]
+        [SimVarInfo("Sim on ground", "bool")]
         public uint SimOnGround;
 
         /// <summary>
         /// Read as an unsigned integer, so the knots value arrives without any fractional part.
         /// </summary>
-        [SimVar("Airspeed indicated", "knots")]
+        [SimVarInfo("Airspeed indicated", "knots")]
         public uint AirspeedIndicated;
     }
 }

@@ -6,34 +6,34 @@ namespace Aviation.Simulation {
   /// </summary>
   [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
   internal struct PlaneState {
-    [SimVar("Plane Latitude", "degrees")]
+    [SimVarInfo("Plane Latitude", "degrees")]
     public double Latitude;
 
-    [SimVar("Plane Longitude", "degrees")]
+    [SimVarInfo("Plane Longitude", "degrees")]
     public double Longitude;
 
-    [SimVar("Plane Altitude", "feet")]
+    [SimVarInfo("Plane Altitude", "feet")]
     public double Altitude;
 
-    [SimVar("Plane Pitch Degrees", "degrees")]
+    [SimVarInfo("Plane Pitch Degrees", "degrees")]
     public double PitchDegrees;
 
-    [SimVar("Plane Bank Degrees", "degrees")]
+    [SimVarInfo("Plane Bank Degrees", "degrees")]
     public double BankDegrees;
 
-    [SimVar("Plane heading Degrees magnetic", "degrees")]
+    [SimVarInfo("Plane heading Degrees magnetic", "degrees")]
     public double HeadingDegreesMagnetic;
 
     /// <summary>
     /// Ground state is held as a 4-byte unsigned value, not a managed bool.
     /// </summary>
-    [SimVar("Sim on ground", "bool")]
+    [SimVarInfo("Sim on ground", "bool")]
     public uint OnGround;
 
     /// <summary>
     /// Indicated airspeed is held as a whole number of knots, so fractions cannot be stored here.
     /// </summary>
-    [SimVar("Airspeed indicated", "knots")]
+    [SimVarInfo("Airspeed indicated", "knots")]
     public uint AirspeedIndicated;
   }
 }
