@@ -22,7 +22,7 @@ set +e
 xvfb-run -a mono "$runner" bin/Suite.Tests.dll -parallel none -noshadow -noappdomain | tee /tmp/suite-tests.log
 rc=${PIPESTATUS[0]}
 set -e
-summary=$(grep -E 'Total: [0-9]+' /tmp/suite-tests.log | tail -n 1)
+summary=$(grep -aE 'Total: [0-9]+' /tmp/suite-tests.log | tail -n 1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
 failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")

@@ -11,7 +11,7 @@ namespace BeldaLor
     {
         private readonly int[] points;
 
-        public SimpleCalibrator(int[] points)
+        public SimpleCalibrator(params int[] points)
         {
             this.points = points;
         }

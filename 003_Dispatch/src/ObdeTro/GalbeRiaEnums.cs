@@ -131,9 +131,6 @@ namespace BeldaLor
 		GPS1,
 		GPS2,
 		GPS3
-		GPS3,
-		VOR1,
-		VOR2
 	}
 	public enum AlttypeEnum
 	{

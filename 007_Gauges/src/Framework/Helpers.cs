@@ -103,24 +103,6 @@ namespace BeldaLor
         }
     }
 
-    /// <summary>Piecewise-linear scale from (input, output) pairs; without pairs it passes the input on.</summary>
-    internal sealed class SimpleCalibrator
-    {
-        private readonly int[] points;
-
-        public SimpleCalibrator(params int[] pairs) { points = pairs; }
-
-        public double convert(double v)
-        {
-            if (points.Length < 4)
-                return v;
-            int n = points.Length / 2;
-            int i = 1;
-            while (i < n - 1 && v > points[2 * i]) i++;
-            double x0 = points[2 * i - 2], y0 = points[2 * i - 1], x1 = points[2 * i], y1 = points[2 * i + 1];
-            return y0 + (v - x0) * (y1 - y0) / (x1 - x0);
-        }
-    }
 }
 
 namespace Gauges
