@@ -120,6 +120,7 @@ namespace Phidgets
         public double PositionMin { get; set; }
         public double PositionMax { get; set; } = 180;
         public double Velocity { get; set; }
+        public bool SpeedRamping { get; set; }
     }
 
     public class AdvancedServo : Phidget

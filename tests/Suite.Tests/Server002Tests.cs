@@ -48,5 +48,36 @@ namespace Suite.Tests
             Element.processAll(0.05);
             Assert.False(drive.commanded);
         }
+        /// <summary>
+        /// A failure armed on the standby hydraulics takes the alternate flaps drive down with it;
+        /// resetting the failure brings it back on the next cycle.
+        /// </summary>
+        [Fact]
+        public void Failures_FailedSourceStopsTheDriveUntilReset()
+        {
+            var pump = new Switch("stby pump 2", null, Domain.Hydraulic, "OFF", "ON");
+            var stbyHyd = new Element("stby hyd 2");
+            stbyHyd.connect(pump);
+            var failure = new Failure("fail.test.stbyhyd", null, new ATA(29), "Standby hydraulics", "Hydraulics", "STBY");
+            stbyHyd.addFailure(failure);
+            var arm = new Switch("alt flaps arm 2", null, Domain.Hydraulic, "OFF", "ARM");
+            var flaps = new Switch("alt flaps 2", null, Domain.Hydraulic, "OFF", "UP", "DOWN");
+            var drive = new ZenreVio.RegistryResolver();
+            Wire(drive, "stbyHyd", stbyHyd);
+            Wire(drive, "alterFlapsArm", arm);
+            Wire(drive, "alternateFlaps", flaps);
+            pump.setState(1, true, "test", false);
+            arm.setState(1, true, "test", false);
+            flaps.setState(1, true, "test", false);
+
+            failure.softwareTrigger();
+            Element.processAll(0.05);
+            Assert.True(stbyHyd.failed);
+            Assert.False(drive.commanded);
+
+            failure.reset();
+            Element.processAll(0.05);
+            Assert.True(drive.commanded);
+        }
     }
 }

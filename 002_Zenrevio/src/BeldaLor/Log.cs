@@ -34,6 +34,11 @@ namespace BeldaLor
             Trace.WriteLine(line);
         }
 
+        public static void log(string source, string message, Exception ex, bool error)
+        {
+            log(source, message + (ex == null ? "" : ": " + ex), error);
+        }
+
         public static void log(TreeNode node, string source, string message, bool error)
         {
             setInfoNode(node, message);

@@ -49,6 +49,8 @@ namespace CyvoTor
         /// <summary>Wait for an answer (data received) after each write before the next one.</summary>
         public bool haltAfterWrite;
 
+        /// <summary>The serial port's name (COM1...).</summary>
+        public string port;
         private SafeSerialPort serialPort;
         private string name;
         private string status = "not open";
@@ -74,6 +76,7 @@ namespace CyvoTor
         public void enable(string port, string name, int baudRate, int dataBits, Parity parity, StopBits stopBits)
         {
             this.name = name;
+            this.port = port;
             try
             {
                 serialPort = new SafeSerialPort(port, baudRate, parity, dataBits, stopBits);
@@ -100,6 +103,20 @@ namespace CyvoTor
         {
             lock (pending)
                 pending.Enqueue(message);
+        }
+
+        /// <summary>Writes raw bytes to the port at once.</summary>
+        public void write(byte[] data)
+        {
+            try
+            {
+                if (serialPort != null && serialPort.IsOpen)
+                    serialPort.Write(data, 0, data.Length);
+            }
+            catch (Exception ex)
+            {
+                BeldaLor.Log.log(name, ex);
+            }
         }
 
         public string ReadExisting()
