@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ServiceModel;
-using ObdeTro.b737;
 
 namespace ObdeTro
 {
@@ -9,7 +8,7 @@ namespace ObdeTro
     /// call for data and never receive pushes from it.
     /// </summary>
     [ServiceContract]
-    interface IAircraftDataSource
+    public interface IAircraftDataSource
     {
         [OperationContract]
         BeldaLor.MapItem[] getMapData(MapDataEnum type, int offset);

@@ -7,23 +7,23 @@ namespace ObdeTro
     /// belongs to one client session.
     /// </summary>
     [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IRemotecontrolCallback))]
-    interface IRemoteControl
+    public interface IRemoteControl
     {
         [OperationContract(IsOneWay = true)]
         void guard();
 
         [OperationContract(IsOneWay = true)]
-        void pushValue(ObdeTro.b737.RemoteControlEnum id, int value);
+        void pushValue(ObdeTro.RemoteControlEnum id, int value);
 
         [OperationContract]
         bool subscribe();
     }
 
-    interface IRemotecontrolCallback
+    public interface IRemotecontrolCallback
     {
 
         [OperationContract(IsOneWay = true)]
-        void pushValue(ObdeTro.b737.RemoteControlEnum id, int value);
+        void pushValue(ObdeTro.RemoteControlEnum id, int value);
 
     }
 }

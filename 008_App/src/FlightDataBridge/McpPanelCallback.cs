@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Numerics;
 using ObdeTro;
-using ObdeTro.b737;
 using System.Media;
 using System.ServiceModel;
+using CockpitSetupItemsEnum = ObdeTro.CockpitSetupItemsEnum;
+using RemoteControlEnum = ObdeTro.RemoteControlEnum;
 
 namespace FlightDataBridge
 {

@@ -11,7 +11,7 @@ namespace GalveVio.Weather
 	/// the optional &amp;B&amp;D suffix.
 	/// </summary>
 	[DataContract]
-	internal class Visibility : IComparable, IWeatherItem
+	public class Visibility : IComparable, IWeatherItem
 	{
 		private int _meters;
 		private int? _baseAlt;
@@ -221,6 +221,8 @@ namespace GalveVio.Weather
 
 			return true;
 		}
+
+		string IWeatherItem.Format(FormatMode mode) => FormatVisibility(mode);
 
 		public string FormatVisibility(FormatMode iformat)
 		{

@@ -5,7 +5,7 @@ using App.Naming;
 namespace GalveVio.Weather
 {
 	[DataContract]
-	internal abstract class Wind : IWeatherItem
+	public abstract class Wind : IWeatherItem
 	{
 		/// <summary>
 		/// Values are the ASCII letters of the text form, so a character cast to byte converts
@@ -252,6 +252,8 @@ namespace GalveVio.Weather
 
 			return (Direction.HasValue ? string.Format("{0:000}", Direction.Value) : "VRB") + gustingComponent + "KT";
 		}
+
+		string IWeatherItem.Format(FormatMode mode) => FormatWind(mode);
 
 		public string FormatWind(FormatMode iformat)
 		{
