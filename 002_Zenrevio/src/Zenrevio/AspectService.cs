@@ -143,7 +143,7 @@ namespace ZenreVio
             Dictionary<string, bool[]> boolData = new Dictionary<string, bool[]> { };
             Dictionary<string, double[]> doubleData = new Dictionary<string, double[]> { };
             Dictionary<string, string[]> stringData = new Dictionary<string, string[]> { };
-            Dictionary<ZENTENOR429DataLabelsEnum, ZENTENOR429[]> zentenor429Data = new Dictionary<ZENTENOR429DataLabelsEnum, ZENTENOR429[]>();
+            Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]> zentenor429Data = new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]>();
 
             RemoteData primaryVersion = new RemoteData(
                 aircraft.ReduceIcon(),
@@ -260,15 +260,15 @@ namespace ZenreVio
             // dictionaries, so the two entries do not overwrite each other.
             boolData[NetworkConverter.AttachTemplate(21818)] = aircraft.FreeIcon();
             doubleData[NetworkConverter.AttachTemplate(21827)] = new double[1] { aircraft.mip.standbyAttitudeMode.getState() };
-            zentenor429Data[ZENTENOR429DataLabelsEnum.IRS] = aircraft.navigation.adirs.ClearStore(ZENTENOR429DataLabelsEnum.IRS);
-            zentenor429Data[ZENTENOR429DataLabelsEnum.DADC] = aircraft.navigation.adirs.ClearStore(ZENTENOR429DataLabelsEnum.DADC);
-            zentenor429Data[ZENTENOR429DataLabelsEnum.DADC1] = aircraft.navigation.adirs.ClearStore(ZENTENOR429DataLabelsEnum.DADC1);
-            zentenor429Data[ZENTENOR429DataLabelsEnum.RA] = aircraft.navigation.radioAltimeter.SearchConnection();
-            zentenor429Data[ZENTENOR429DataLabelsEnum.IRS1] = aircraft.navigation.adirs.ClearStore(ZENTENOR429DataLabelsEnum.IRS1);
-            zentenor429Data[ZENTENOR429DataLabelsEnum.IRS2] = aircraft.navigation.adirs.ClearStore(ZENTENOR429DataLabelsEnum.IRS2);
-            zentenor429Data[ZENTENOR429DataLabelsEnum.EFIS] = DeviceOptions.ClearStore(ZENTENOR429DataLabelsEnum.EFIS);
-            zentenor429Data[ZENTENOR429DataLabelsEnum.FAC1] = aircraft.ResolveAction(0);
-            zentenor429Data[ZENTENOR429DataLabelsEnum.FAC2] = aircraft.ResolveAction(1);
+            zentenor429Data[Zentenor429.DataLabelsEnum.IRS] = aircraft.navigation.adirs.ClearStore(Zentenor429.DataLabelsEnum.IRS);
+            zentenor429Data[Zentenor429.DataLabelsEnum.DADC] = aircraft.navigation.adirs.ClearStore(Zentenor429.DataLabelsEnum.DADC);
+            zentenor429Data[Zentenor429.DataLabelsEnum.DADC1] = aircraft.navigation.adirs.ClearStore(Zentenor429.DataLabelsEnum.DADC1);
+            zentenor429Data[Zentenor429.DataLabelsEnum.RA] = aircraft.navigation.radioAltimeter.SearchConnection();
+            zentenor429Data[Zentenor429.DataLabelsEnum.IRS1] = aircraft.navigation.adirs.ClearStore(Zentenor429.DataLabelsEnum.IRS1);
+            zentenor429Data[Zentenor429.DataLabelsEnum.IRS2] = aircraft.navigation.adirs.ClearStore(Zentenor429.DataLabelsEnum.IRS2);
+            zentenor429Data[Zentenor429.DataLabelsEnum.EFIS] = DeviceOptions.ClearStore(Zentenor429.DataLabelsEnum.EFIS);
+            zentenor429Data[Zentenor429.DataLabelsEnum.FAC1] = aircraft.ResolveAction(0);
+            zentenor429Data[Zentenor429.DataLabelsEnum.FAC2] = aircraft.ResolveAction(1);
             doubleData[NetworkConverter.AttachTemplate(21858)] = aircraft.QuoteCommand();
             doubleData[NetworkConverter.AttachTemplate(21879)] = new double[2] { fms.fdPitch, fms.fdBank };
             doubleData[NetworkConverter.AttachTemplate(21884)] = DomainContext.tuning;
@@ -370,13 +370,13 @@ aircraft.pneumatic.airTempIndicator };
             // source the labels are left out entirely.
             if (DeviceOptions.isImplemented)
             {
-                zentenor429Data[ZENTENOR429DataLabelsEnum.DEVICE_L] = new ZENTENOR429[2] { 
-                    DeviceOptions.DisconnectAction(0).speedTape.UnregisterMenuItem(ZENTENOR429DataLabelsEnum.DEVICE_L), 
-                    DeviceOptions.DisconnectAction(1).speedTape.UnregisterMenuItem(ZENTENOR429DataLabelsEnum.DEVICE_L) };
+                zentenor429Data[Zentenor429.DataLabelsEnum.DEVICE_L] = new Zentenor429.DataStruct[2] { 
+                    DeviceOptions.DisconnectAction(0).speedTape.UnregisterMenuItem(Zentenor429.DataLabelsEnum.DEVICE_L), 
+                    DeviceOptions.DisconnectAction(1).speedTape.UnregisterMenuItem(Zentenor429.DataLabelsEnum.DEVICE_L) };
 
-                zentenor429Data[ZENTENOR429DataLabelsEnum.DEVICE_R] = new ZENTENOR429[2] { 
-                    DeviceOptions.DisconnectAction(0).speedTape.UnregisterMenuItem(ZENTENOR429DataLabelsEnum.DEVICE_R), 
-                    DeviceOptions.DisconnectAction(1).speedTape.UnregisterMenuItem(ZENTENOR429DataLabelsEnum.DEVICE_R) };
+                zentenor429Data[Zentenor429.DataLabelsEnum.DEVICE_R] = new Zentenor429.DataStruct[2] { 
+                    DeviceOptions.DisconnectAction(0).speedTape.UnregisterMenuItem(Zentenor429.DataLabelsEnum.DEVICE_R), 
+                    DeviceOptions.DisconnectAction(1).speedTape.UnregisterMenuItem(Zentenor429.DataLabelsEnum.DEVICE_R) };
             }
             else if (zfw.HasValue)
             {
@@ -390,10 +390,10 @@ aircraft.pneumatic.airTempIndicator };
                 double upperValue = altitudeOffset+PackageDictionary.DetachMethod(speedTable, zfw.Value.kg / 1000,1.3);
                 // This branch only runs when zfw has a value, so the flag depends only on whether
                 // the aircraft is on the ground.
-                ZENTENOR429flags flags = zfw.HasValue && !aircraft.onGround ? ZENTENOR429flags.NormalOperation:ZENTENOR429flags.NoComputedData ;
-                zentenor429Data[ZENTENOR429DataLabelsEnum.DEVICE_L] = new ZENTENOR429[2] {  new ZENTENOR429(lowerValue, flags), new ZENTENOR429(lowerValue, flags) };
+                Zentenor429.DataFlags flags = zfw.HasValue && !aircraft.onGround ? Zentenor429.DataFlags.NO:Zentenor429.DataFlags.NCD ;
+                zentenor429Data[Zentenor429.DataLabelsEnum.DEVICE_L] = new Zentenor429.DataStruct[2] {  new Zentenor429.DataStruct(lowerValue, flags), new Zentenor429.DataStruct(lowerValue, flags) };
 
-                zentenor429Data[ZENTENOR429DataLabelsEnum.DEVICE_R] = new ZENTENOR429[2] {  new ZENTENOR429(upperValue, flags), new ZENTENOR429(upperValue, flags) };
+                zentenor429Data[Zentenor429.DataLabelsEnum.DEVICE_R] = new Zentenor429.DataStruct[2] {  new Zentenor429.DataStruct(upperValue, flags), new Zentenor429.DataStruct(upperValue, flags) };
             }
             if (zfw.HasValue)
             {

@@ -19,13 +19,13 @@ namespace ZenreVio
         internal int[] testTimers;
         internal bool testRunning;
         internal bool ISDUTestMode;
-        internal ZENTENOR429flags? ADRTestMode;
-        internal ZENTENOR429flags? IRTestMode;
+        internal Zentenor429.DataFlags? ADRTestMode;
+        internal Zentenor429.DataFlags? IRTestMode;
         private DateTime testStart;
         public CommandHelper.ConfigFactory[] irs { get; private set; }
         public ActivatorContext airdata { get; private set; }
 
-        internal ZENTENOR429[] ClearStore(ZENTENOR429DataLabelsEnum label)
+        internal Zentenor429.DataStruct[] ClearStore(Zentenor429.DataLabelsEnum label)
         {
             // Index selection follows the transfer switch. State 1 routes both outputs to unit 0
             // and state 2 routes both to unit 1. State 0 keeps unit 0 on the left and unit 1 on
@@ -35,28 +35,28 @@ namespace ZenreVio
 
             switch (label)
             {
-                case ZENTENOR429DataLabelsEnum.IAS:
-                    return new ZENTENOR429[]
+                case Zentenor429.DataLabelsEnum.IAS:
+                    return new Zentenor429.DataStruct[]
                     {
                         this.airdata.pitot[0].ias_zentenor, this.airdata.pitot[1].ias_zentenor
                     };
-                case ZENTENOR429DataLabelsEnum.ALT:
-                    return new ZENTENOR429[]
+                case Zentenor429.DataLabelsEnum.ALT:
+                    return new Zentenor429.DataStruct[]
                     {
                         this.airdata.staticPort[0].alt_zentenor, this.airdata.staticPort[1].alt_zentenor
                     };
-                case ZENTENOR429DataLabelsEnum.BANK_ANGLE:
-                    return new ZENTENOR429[]
+                case Zentenor429.DataLabelsEnum.BANK_ANGLE:
+                    return new Zentenor429.DataStruct[]
                     {
                         this.irs[ADIRU_1].bank_zentenor, this.irs[ADIRU_2].bank_zentenor
                     };
-                case ZENTENOR429DataLabelsEnum.INERTIAL_PITCH:
-                    return new ZENTENOR429[]
+                case Zentenor429.DataLabelsEnum.INERTIAL_PITCH:
+                    return new Zentenor429.DataStruct[]
                     {
                         this.irs[ADIRU_1].QuoteProcess(), this.irs[ADIRU_2].QuoteProcess()
                     };
-                case ZENTENOR429DataLabelsEnum.VERTICAL_SPEED:
-                    return new ZENTENOR429[]
+                case Zentenor429.DataLabelsEnum.VERTICAL_SPEED:
+                    return new Zentenor429.DataStruct[]
                     {
                         this.RemoveTreeNode(ADIRU_1 != 1),
                         this.RemoveTreeNode(ADIRU_2 != 1)
@@ -64,12 +64,12 @@ namespace ZenreVio
             }
             // Labels not handled above return four failed words, which is more than the two
             // returned for any handled label.
-            return new ZENTENOR429[]
+            return new Zentenor429.DataStruct[]
             {
-                new ZENTENOR429(0.0, ZENTENOR429flags.FailureWarning, null, null),
-                new ZENTENOR429(0.0, ZENTENOR429flags.FailureWarning, null, null),
-                new ZENTENOR429(0.0, ZENTENOR429flags.FailureWarning, null, null),
-                new ZENTENOR429(0.0, ZENTENOR429flags.FailureWarning, null, null)
+                new Zentenor429.DataStruct(0.0, Zentenor429.DataFlags.FW, null, null),
+                new Zentenor429.DataStruct(0.0, Zentenor429.DataFlags.FW, null, null),
+                new Zentenor429.DataStruct(0.0, Zentenor429.DataFlags.FW, null, null),
+                new Zentenor429.DataStruct(0.0, Zentenor429.DataFlags.FW, null, null)
             };
 
         }
@@ -123,17 +123,17 @@ namespace ZenreVio
             }
         }
 
-        internal ZENTENOR429 RemoveTreeNode(bool firstUnit)
+        internal Zentenor429.DataStruct RemoveTreeNode(bool firstUnit)
         {
             ConfigFactory unit = this._airData.navigation.adirs.irs[firstUnit ? 0 : 1];
             /*  ISDU TEST */
             if (this._airData.navigation.adirs.IRTestMode.HasValue && !unit.failed)
-                return new ZENTENOR429(-500.0, this._airData.navigation.adirs.IRTestMode.Value, null, null);
+                return new Zentenor429.DataStruct(-500.0, this._airData.navigation.adirs.IRTestMode.Value, null, null);
             if (unit.failed || unit.mode == ConfigFactory.INSMode.OFF || unit.mode == ConfigFactory.INSMode.SHUTDOWN || unit.mode == ConfigFactory.INSMode.ALIGNFAIL)
-                return new ZENTENOR429(0.0, ZENTENOR429flags.FailureWarning, null, null);
+                return new Zentenor429.DataStruct(0.0, Zentenor429.DataFlags.FW, null, null);
             if (unit.mode == ConfigFactory.INSMode.QUICKALIGN || unit.mode == ConfigFactory.INSMode.NEEDPOS || unit.mode == ConfigFactory.INSMode.ALIGN)
-                return new ZENTENOR429(double.NaN, ZENTENOR429flags.NoComputed, null, null);
-            return new ZENTENOR429(this._airData.navigation.adirs.airdata.staticPort[firstUnit ? 0 : 1].vs, ZENTENOR429flags.Normal, null, null);
+                return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD, null, null);
+            return new Zentenor429.DataStruct(this._airData.navigation.adirs.airdata.staticPort[firstUnit ? 0 : 1].vs, Zentenor429.DataFlags.NO, null, null);
         }
 
         public void ClearContext(out int leftInformation, out int rightInformation, out bool transfer)
@@ -295,16 +295,16 @@ namespace ZenreVio
             // on the IR output only, then the test ends.
             if (now2.CompareTo(this.testStart.AddSeconds(this.testTimers[0])) < 0)
             {
-                this.ADRTestMode = ZENTENOR429flags.FunctionalTest;
-                this.IRTestMode = ZENTENOR429flags.FunctionalTest;
+                this.ADRTestMode = Zentenor429.DataFlags.FT;
+                this.IRTestMode = Zentenor429.DataFlags.FT;
             }
             else
             {
                 now2 = DateTime.Now;
                 if (now2.CompareTo(this.testStart.AddSeconds(this.testTimers[1])) < 0)
                 {
-                    this.ADRTestMode = ZENTENOR429flags.FailureWarning;
-                    this.IRTestMode = ZENTENOR429flags.FailureWarning;
+                    this.ADRTestMode = Zentenor429.DataFlags.FW;
+                    this.IRTestMode = Zentenor429.DataFlags.FW;
                 }
                 else
                 {
@@ -312,7 +312,7 @@ namespace ZenreVio
                     if (now2.CompareTo(this.testStart.AddSeconds(this.testTimers[2])) < 0)
                     {
                         this.ADRTestMode = null;
-                        this.IRTestMode = ZENTENOR429flags.FailureWarning;
+                        this.IRTestMode = Zentenor429.DataFlags.FW;
                     }
                     else
                     {
@@ -485,22 +485,22 @@ namespace ZenreVio
             {
                 get { return _airData.bank; }
             }
-            public ZENTENOR429 bank_zentenor
+            public Zentenor429.DataStruct bank_zentenor
             {
                 get
                 {
                     /* Handle ISDU TEST */
                     if (!failed)
                         if (_airData.navigation.adirs.IRTestMode.HasValue)
-                            return new ZENTENOR429(45, _airData.navigation.adirs.IRTestMode.Value, null, null);
+                            return new Zentenor429.DataStruct(45, _airData.navigation.adirs.IRTestMode.Value, null, null);
 
                     // When the unit is failed or unpowered, the bank value is random and only the
                     // FailureWarning flag carries meaning.
                     if (failed || mode == INSMode.ALIGNFAIL || mode == INSMode.OFF || mode == INSMode.SHUTDOWN)
-                        return new ZENTENOR429(PathTree.parentVersion.NextDouble() * 360, ZENTENOR429flags.FailureWarning, null, null);
+                        return new Zentenor429.DataStruct(PathTree.parentVersion.NextDouble() * 360, Zentenor429.DataFlags.FW, null, null);
                     if (mode == INSMode.ALIGN || mode == INSMode.NEEDPOS || mode == INSMode.QUICKALIGN)
-                        return new ZENTENOR429(double.NaN, ZENTENOR429flags.NoComputed, null, null);
-                    return new ZENTENOR429(_airData.bank, ZENTENOR429flags.Normal, null, null);
+                        return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD, null, null);
+                    return new Zentenor429.DataStruct(_airData.bank, Zentenor429.DataFlags.NO, null, null);
                 }
             }
             [SDKBinding("latitude", "Latitude output from IRS")]
@@ -1133,20 +1133,20 @@ namespace ZenreVio
                 // heading minus this value.
                 headingDrift = -headingDelta;
             }
-            internal ZENTENOR429 QuoteProcess()
+            internal Zentenor429.DataStruct QuoteProcess()
             {
                 if (!failed)
                 {
                     if (_airData.navigation.adirs.IRTestMode.HasValue)
-                        return new ZENTENOR429(15, _airData.navigation.adirs.IRTestMode.Value, null, null);
+                        return new Zentenor429.DataStruct(15, _airData.navigation.adirs.IRTestMode.Value, null, null);
                 }
 
 
                 if (failed || mode == INSMode.OFF || mode == INSMode.SHUTDOWN || mode == INSMode.ALIGNFAIL)
-                    return new ZENTENOR429(0, ZENTENOR429flags.FailureWarning, null, null);
+                    return new Zentenor429.DataStruct(0, Zentenor429.DataFlags.FW, null, null);
                 if (mode == INSMode.QUICKALIGN || mode == INSMode.NEEDPOS || mode == INSMode.ALIGN)
-                    return new ZENTENOR429(0, ZENTENOR429flags.NoComputed, null, null);
-                return new ZENTENOR429(EnableReference(), ZENTENOR429flags.Normal, null, null);
+                    return new Zentenor429.DataStruct(0, Zentenor429.DataFlags.NCD, null, null);
+                return new Zentenor429.DataStruct(EnableReference(), Zentenor429.DataFlags.NO, null, null);
             }
             internal double EnableReference()
             {

@@ -217,22 +217,22 @@ namespace ZenreVio
         /// index 1 from the second; until exactly two units exist, or for any label other than PLI,
         /// VMNVR or VSTALL, both words are NaN with no-computed-data status.
         /// </summary>
-        public static ZENTENOR429[] ClearStore(ZENTENOR429DataLabelsEnum label)
+        public static Zentenor429.DataStruct[] ClearStore(Zentenor429.DataLabelsEnum label)
                 => isImplemented
-                    ? (label == ZENTENOR429DataLabelsEnum.ADIRU_AIR_DATA_LABEL_PLI
-                        ? new ZENTENOR429[] { SMYDs[0].pli.UnregisterMenuItem(), SMYDs[1].pli.UnregisterMenuItem() }
-                        : (label == ZENTENOR429DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VMNVR
-                           || label == ZENTENOR429DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VSTALL
-                                ? new ZENTENOR429[] { SMYDs[0].speedTape.UnregisterMenuItem(label), SMYDs[1].speedTape.UnregisterMenuItem(label) }
-                                : new ZENTENOR429[]
+                    ? (label == Zentenor429.DataLabelsEnum.ADIRU_AIR_DATA_LABEL_PLI
+                        ? new Zentenor429.DataStruct[] { SMYDs[0].pli.UnregisterMenuItem(), SMYDs[1].pli.UnregisterMenuItem() }
+                        : (label == Zentenor429.DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VMNVR
+                           || label == Zentenor429.DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VSTALL
+                                ? new Zentenor429.DataStruct[] { SMYDs[0].speedTape.UnregisterMenuItem(label), SMYDs[1].speedTape.UnregisterMenuItem(label) }
+                                : new Zentenor429.DataStruct[]
                                   {
-                                      new ZENTENOR429(double.NaN, ZENTENOR429flags.SSM_NoComputedData),
-                                      new ZENTENOR429(double.NaN, ZENTENOR429flags.SSM_NoComputedData)
+                                      new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD),
+                                      new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD)
                                   }))
-                    : new ZENTENOR429[]
+                    : new Zentenor429.DataStruct[]
                       {
-                          new ZENTENOR429(double.NaN, ZENTENOR429flags.SSM_NoComputedData),
-                          new ZENTENOR429(double.NaN, ZENTENOR429flags.SSM_NoComputedData)
+                          new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD),
+                          new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD)
                       };
 
         public double ShowDomain(double n1)
@@ -334,8 +334,8 @@ namespace ZenreVio
             [DebugItem]
             public double _pli;
             [DebugItem]
-            public ZENTENOR429flags ssm => _ssm;
-                    private ZENTENOR429flags _ssm;
+            public Zentenor429.DataFlags ssm => _ssm;
+                    private Zentenor429.DataFlags _ssm;
             private RegistryLoader AoA;
             private double _AoA;
             private bool _pli_popup;
@@ -407,17 +407,17 @@ namespace ZenreVio
             [DebugItem]
             public bool PLI_POPUP => _pli_popup;
 
-            public ZENTENOR429 UnregisterMenuItem() => new ZENTENOR429(_pli, ssm);
+            public Zentenor429.DataStruct UnregisterMenuItem() => new Zentenor429.DataStruct(_pli, ssm);
 
             public override void processState()
             {
                 // The status word is normal only while the popup is active or the flaps are out;
                 // with flaps up and no popup the value is sent as a functional test.
                 _ssm = !smyd.hasPower || smyd.failed
-                    ? ZENTENOR429flags.SSM_NoComputedData
+                    ? Zentenor429.DataFlags.NCD
                     : (PLI_POPUP || !smyd.FLAPS_UP
-                        ? ZENTENOR429flags.SSM_NormalOperation
-                        : ZENTENOR429flags.SSM_FunctionalTest);
+                        ? Zentenor429.DataFlags.NO
+                        : Zentenor429.DataFlags.FT);
 
                 _pli = CALC_PLI_FINAL;
                 // The 5 knot gap between the hide and show thresholds adds hysteresis, so a CAS
@@ -467,17 +467,17 @@ namespace ZenreVio
             [DebugItem]
             public double V_MNVR => _v_mnvr;
 
-            private ZENTENOR429flags _vmnvr_ssm
+            private Zentenor429.DataFlags _vmnvr_ssm
             {
                 get
                 {
                     if (smyd.failed || !smyd.hasPower)
-                        return ZENTENOR429flags.SSM_NoComputedData;
+                        return Zentenor429.DataFlags.NCD;
                     // Above 22000 with flaps up, or before the speed tape enters air mode, the
                     // maneuver speed is sent as functional test.
                     if (!SPEED_TAPE_AIR_MODE || smyd.FLAPS_UP && smyd.aircraft.navigation.adirs.airdata.DetachPciture()[smyd.left ? 0 : 1] > 22000)
-                        return ZENTENOR429flags.SSM_FunctionalTest;
-                    return ZENTENOR429flags.SSM_NormalOperation;
+                        return Zentenor429.DataFlags.FT;
+                    return Zentenor429.DataFlags.NO;
                 }
             }
 
@@ -545,15 +545,15 @@ namespace ZenreVio
             [DebugItem]
             public double V_SS_CALC_2 => smyd.FLAPS_UP && !smyd.PLI_POPUP_DISABLE ? V_SSP : V_SS_CALC_1;
 
-            private ZENTENOR429flags _vss_ssm
+            private Zentenor429.DataFlags _vss_ssm
             {
                 get
                 {
                     if (smyd.failed || !smyd.hasPower)
-                        return ZENTENOR429flags.SSM_NoComputedData;
+                        return Zentenor429.DataFlags.NCD;
                     if (SPEED_TAPE_AIR_MODE)
-                        return ZENTENOR429flags.SSM_NormalOperation;
-                    return ZENTENOR429flags.SSM_FunctionalTest;
+                        return Zentenor429.DataFlags.NO;
+                    return Zentenor429.DataFlags.FT;
                 }
             }
 
@@ -598,25 +598,25 @@ namespace ZenreVio
                 _v_mnvr = V_MNVR_FINAL;
             }
 
-            public ZENTENOR429 UnregisterMenuItem(ZENTENOR429DataLabelsEnum label)
+            public Zentenor429.DataStruct UnregisterMenuItem(Zentenor429.DataLabelsEnum label)
             {
                 double valueBuffer = double.NaN;
-                var ssm = ZENTENOR429flags.SSM_NoComputedData;
+                var ssm = Zentenor429.DataFlags.NCD;
 
                 switch (label)
                 {
-                    case ZENTENOR429DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VMNVR:
+                    case Zentenor429.DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VMNVR:
                         valueBuffer = V_MNVR;
                         ssm = _vmnvr_ssm;
                         break;
-                    case ZENTENOR429DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VSTALL:
+                    case Zentenor429.DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VSTALL:
                         valueBuffer = V_SS;
                         ssm = _vss_ssm;
                         break;
                     default:
                         break;
                 }
-                return new ZENTENOR429(valueBuffer, ssm);
+                return new Zentenor429.DataStruct(valueBuffer, ssm);
             }
         }
     }

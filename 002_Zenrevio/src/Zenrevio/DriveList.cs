@@ -139,8 +139,8 @@ namespace ZenreVio
 				if (!base.failed && !wxrFail && ZENTENORLink)
 				{
 					return PathTree.EditClient.navigation.radioAltimeter.SearchConnection()
-						.Any((BeldaLor.ZENTENOR429 word) =>
-							word.flag == BeldaLor.ZENTENOR429flags.inverted);
+						.Any((BeldaLor.Zentenor429.DataStruct word) =>
+							word.flag == Zentenor429.DataFlags.inverted);
 				}
 
 				return true;

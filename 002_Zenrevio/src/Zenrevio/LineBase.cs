@@ -63,8 +63,8 @@ namespace ZenreVio
 			if (DetachWindow())
 			{
 				var iS = new double[2];
-				iS[0] = SavePackage(ZENTENOR429DataLabelsEnum.ILS_FREQ_228).doubleValue;
-				iS[1] = SavePackage(ZENTENOR429DataLabelsEnum.MLS_CHANNEL_229).doubleValue;
+				iS[0] = SavePackage(Zentenor429.DataLabelsEnum.ILS_FREQ_228).doubleValue;
+				iS[1] = SavePackage(Zentenor429.DataLabelsEnum.MLS_CHANNEL_229).doubleValue;
 				return iS;
 			}
 			else
@@ -78,7 +78,7 @@ namespace ZenreVio
 			}
 		}
 
-		internal ZENTENOR429 SavePackage(ZENTENOR429DataLabelsEnum label)
+		internal Zentenor429.DataStruct SavePackage(Zentenor429.DataLabelsEnum label)
 		{
 			var plane = PathTree.EditClient;
 
@@ -86,36 +86,36 @@ namespace ZenreVio
 			{
 				switch (label)
 				{
-					case ZENTENOR429DataLabelsEnum.ILS_FREQ_228:
+					case Zentenor429.DataLabelsEnum.ILS_FREQ_228:
 						if (testMode)
 						{
 							// Test sequence: failure warning with -1 for 3 s, then with 1 until 6
 							// s, then the test ends and normal data follows on the same call.
-							if (DateTime.Now < testStarted.AddSeconds(3)) return new ZENTENOR429(-1, ZENTENOR429flags.FAILURE_WARNING);
+							if (DateTime.Now < testStarted.AddSeconds(3)) return new Zentenor429.DataStruct(-1, Zentenor429.DataFlags.FW);
 							if (DateTime.Now >= testStarted.AddSeconds(3))
-								if (DateTime.Now < testStarted.AddSeconds(6)) return new ZENTENOR429(1, ZENTENOR429flags.FAILURE_WARNING);
+								if (DateTime.Now < testStarted.AddSeconds(6)) return new Zentenor429.DataStruct(1, Zentenor429.DataFlags.FW);
 							if (DateTime.Now >= testStarted.AddSeconds(6)) DetachMethod();
 						}
 						double freq = plane.AttachPlugin(radio.id == RadioIDEnum.RADIO_CAPTAIN ? 0 : 1);
 						// The word is flagged normal only when the frequency is a number and the
 						// tuned frequency is an ILS one.
-						return new ZENTENOR429(freq, double.IsNaN(freq) == false && radio.isILSfreq ? ZENTENOR429flags.NORMAL_OPERATION : ZENTENOR429flags.FUNCTIONAL_TEST);
-					case ZENTENOR429DataLabelsEnum.MLS_CHANNEL_229:
+						return new Zentenor429.DataStruct(freq, double.IsNaN(freq) == false && radio.isILSfreq ? Zentenor429.DataFlags.NO : Zentenor429.DataFlags.FT);
+					case Zentenor429.DataLabelsEnum.MLS_CHANNEL_229:
 						if (testMode)
 						{
-							if (DateTime.Now < testStarted.AddSeconds(3)) return new ZENTENOR429(-1, ZENTENOR429flags.FAILURE_WARNING);
+							if (DateTime.Now < testStarted.AddSeconds(3)) return new Zentenor429.DataStruct(-1, Zentenor429.DataFlags.FW);
 							if (DateTime.Now >= testStarted.AddSeconds(3))
-								if (DateTime.Now < testStarted.AddSeconds(6)) return new ZENTENOR429(1, ZENTENOR429flags.FAILURE_WARNING);
+								if (DateTime.Now < testStarted.AddSeconds(6)) return new Zentenor429.DataStruct(1, Zentenor429.DataFlags.FW);
 							if (DateTime.Now >= testStarted.AddSeconds(6)) DetachMethod();
 						}
 						double chan = plane.UpdateActivator(radio.id == RadioIDEnum.RADIO_CAPTAIN ? 0 : 1);
-						return new ZENTENOR429(chan, double.IsNaN(chan) == false && radio.isILSfreq ? ZENTENOR429flags.NORMAL_OPERATION : ZENTENOR429flags.FUNCTIONAL_TEST);
+						return new Zentenor429.DataStruct(chan, double.IsNaN(chan) == false && radio.isILSfreq ? Zentenor429.DataFlags.NO : Zentenor429.DataFlags.FT);
 					default:
-						return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_COMPUTED_DATA);
+						return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD);
 				}
 			}
 			DetachMethod();
-			return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_COMPUTED_DATA);
+			return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD);
 		}
 	}
 
@@ -131,61 +131,61 @@ namespace ZenreVio
 
 		internal string activeFreq => radio.activeString;
 
-		internal ZENTENOR429 SavePackage(ZENTENOR429DataLabelsEnum label)
+		internal Zentenor429.DataStruct SavePackage(Zentenor429.DataLabelsEnum label)
 		{
 			var plane = PathTree.EditClient;
 			if (DetachWindow())
 			{
 				switch (label)
 				{
-					case ZENTENOR429DataLabelsEnum.STATUS:
+					case Zentenor429.DataLabelsEnum.STATUS:
 						if (testMode)
 						{
 							// Status cycles 1, 2, 3 with a failure warning, 2 s each; after 6 s
 							// the test ends.
-							if (DateTime.Now < testStarted.AddSeconds(2)) return new ZENTENOR429(1, ZENTENOR429flags.FAILURE_WARNING);
+							if (DateTime.Now < testStarted.AddSeconds(2)) return new Zentenor429.DataStruct(1, Zentenor429.DataFlags.FW);
 							if (DateTime.Now >= testStarted.AddSeconds(2))
-								if (DateTime.Now < testStarted.AddSeconds(4)) return new ZENTENOR429(2, ZENTENOR429flags.FAILURE_WARNING);
+								if (DateTime.Now < testStarted.AddSeconds(4)) return new Zentenor429.DataStruct(2, Zentenor429.DataFlags.FW);
 							if (DateTime.Now >= testStarted.AddSeconds(4))
-								if (DateTime.Now < testStarted.AddSeconds(6)) return new ZENTENOR429(3, ZENTENOR429flags.FAILURE_WARNING);
+								if (DateTime.Now < testStarted.AddSeconds(6)) return new Zentenor429.DataStruct(3, Zentenor429.DataFlags.FW);
 							if (DateTime.Now >= testStarted.AddSeconds(6)) DetachMethod();
 						}
 						int dep = plane.UpdateDeployment();
 						// A status of zero is reported as a functional test instead of normal
 						// operation.
-						return new ZENTENOR429(dep, dep == 0 ? ZENTENOR429flags.FUNCTIONAL_TEST : ZENTENOR429flags.NORMAL_OPERATION);
-					case ZENTENOR429DataLabelsEnum.DMEATC_FREQ_214:
+						return new Zentenor429.DataStruct(dep, dep == 0 ? Zentenor429.DataFlags.FT : Zentenor429.DataFlags.NO);
+					case Zentenor429.DataLabelsEnum.DMEATC_FREQ_214:
 						if (testMode)
 						{
-							if (DateTime.Now < testStarted.AddSeconds(2)) return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_COMPUTED_DATA);
+							if (DateTime.Now < testStarted.AddSeconds(2)) return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD);
 							if (DateTime.Now >= testStarted.AddSeconds(2))
-								if (DateTime.Now < testStarted.AddSeconds(4)) return new ZENTENOR429(double.NaN, ZENTENOR429flags.FUNCTIONAL_TEST);
+								if (DateTime.Now < testStarted.AddSeconds(4)) return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.FT);
 							if (DateTime.Now >= testStarted.AddSeconds(4))
-								if (DateTime.Now < testStarted.AddSeconds(6)) return new ZENTENOR429(0, ZENTENOR429flags.FAILURE_WARNING);
+								if (DateTime.Now < testStarted.AddSeconds(6)) return new Zentenor429.DataStruct(0, Zentenor429.DataFlags.FW);
 							if (DateTime.Now >= testStarted.AddSeconds(6)) DetachMethod();
 						}
 						// DME frequency is withheld while an ILS frequency is tuned.
-						if (radio.isILSfreq) return new ZENTENOR429(double.NaN, ZENTENOR429flags.FUNCTIONAL_TEST);
+						if (radio.isILSfreq) return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.FT);
 						double freq = plane.AttachPlugin(radio.id == RadioIDEnum.RADIO_CAPTAIN ? 0 : 1);
-						return new ZENTENOR429(freq, double.IsNaN(freq) == false && radio.isILSfreq == false ? ZENTENOR429flags.NORMAL_OPERATION : ZENTENOR429flags.FUNCTIONAL_TEST);
-					case ZENTENOR429DataLabelsEnum.VOR_FREQ_216:
+						return new Zentenor429.DataStruct(freq, double.IsNaN(freq) == false && radio.isILSfreq == false ? Zentenor429.DataFlags.NO : Zentenor429.DataFlags.FT);
+					case Zentenor429.DataLabelsEnum.VOR_FREQ_216:
 						if (testMode)
 						{
-							if (DateTime.Now < testStarted.AddSeconds(2)) return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_COMPUTED_DATA);
+							if (DateTime.Now < testStarted.AddSeconds(2)) return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD);
 							if (DateTime.Now >= testStarted.AddSeconds(2))
-								if (DateTime.Now < testStarted.AddSeconds(4)) return new ZENTENOR429(double.NaN, ZENTENOR429flags.FUNCTIONAL_TEST);
+								if (DateTime.Now < testStarted.AddSeconds(4)) return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.FT);
 							if (DateTime.Now >= testStarted.AddSeconds(4))
-								if (DateTime.Now < testStarted.AddSeconds(6)) return new ZENTENOR429(135, ZENTENOR429flags.FAILURE_WARNING);
+								if (DateTime.Now < testStarted.AddSeconds(6)) return new Zentenor429.DataStruct(135, Zentenor429.DataFlags.FW);
 							if (DateTime.Now >= testStarted.AddSeconds(6)) DetachMethod();
 						}
 						double course = plane.NavigateContext(radio.id == RadioIDEnum.RADIO_CAPTAIN ? 0 : 1);
-						return new ZENTENOR429(course, double.IsNaN(course) ? ZENTENOR429flags.FUNCTIONAL_TEST : ZENTENOR429flags.NORMAL_OPERATION);
+						return new Zentenor429.DataStruct(course, double.IsNaN(course) ? Zentenor429.DataFlags.FT : Zentenor429.DataFlags.NO);
 					default:
-						return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_COMPUTED_DATA);
+						return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD);
 				}
 			}
 			DetachMethod();
-			return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_COMPUTED_DATA);
+			return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD);
 		}
 
 		internal int Print(bool readStatus = false)
@@ -194,7 +194,7 @@ namespace ZenreVio
 			{
 				// Without readStatus this only reports 4 while a test runs and 0 otherwise.
 				if (readStatus == false) return testMode ? 4 : 0;
-				return SavePackage(ZENTENOR429DataLabelsEnum.STATUS).intValue;
+				return SavePackage(Zentenor429.DataLabelsEnum.STATUS).intValue;
 			}
 			DetachMethod();
 			return 0;
@@ -208,30 +208,30 @@ namespace ZenreVio
 			addFailure(new Failure(DialogFactory.DisableDisk(NetworkConverter.AttachTemplate(50259), radioUnit.id == RadioIDEnum.RADIO_CAPTAIN ? 1 : 2), null, new ATA(new short[] { 34, 55 }), NetworkConverter.AttachTemplate(7751), NetworkConverter.AttachTemplate(50286), (radioUnit.id == RadioIDEnum.RADIO_CAPTAIN ? 1 : 2).ToString()));
 		}
 
-		internal ZENTENOR429 SavePackage(ZENTENOR429DataLabelsEnum label)
+		internal Zentenor429.DataStruct SavePackage(Zentenor429.DataLabelsEnum label)
 		{
 			var plane = PathTree.EditClient;
 
 			if (DetachWindow())
 			{
-				if (label == ZENTENOR429DataLabelsEnum.PASS_OXYGEN_EICAS_AVAIL_234)
+				if (label == Zentenor429.DataLabelsEnum.PASS_OXYGEN_EICAS_AVAIL_234)
 				{
 					if (testMode)
 					{
 						// Test shows 0 with no computed data for 2 s, then 1 as a functional test
 						// until 4 s, when it ends.
-						if (DateTime.Now < testStarted.AddSeconds(2)) return new ZENTENOR429(0, ZENTENOR429flags.NO_COMPUTED_DATA);
+						if (DateTime.Now < testStarted.AddSeconds(2)) return new Zentenor429.DataStruct(0, Zentenor429.DataFlags.NCD);
 						if (DateTime.Now >= testStarted.AddSeconds(2))
-							if (DateTime.Now < testStarted.AddSeconds(4)) return new ZENTENOR429(1, ZENTENOR429flags.FUNCTIONAL_TEST);
+							if (DateTime.Now < testStarted.AddSeconds(4)) return new Zentenor429.DataStruct(1, Zentenor429.DataFlags.FT);
 						if (DateTime.Now >= testStarted.AddSeconds(4)) DetachMethod();
 					}
 					double distance = plane.SearchView(radio.id == RadioIDEnum.RADIO_CAPTAIN ? 0 : 1);
-					return new ZENTENOR429(distance, double.IsNaN(distance) ? ZENTENOR429flags.FUNCTIONAL_TEST : ZENTENOR429flags.NORMAL_OPERATION);
+					return new Zentenor429.DataStruct(distance, double.IsNaN(distance) ? Zentenor429.DataFlags.FT : Zentenor429.DataFlags.NO);
 				}
-				return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_COMPUTED_DATA);
+				return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD);
 			}
 			DetachMethod();
-			return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_COMPUTED_DATA);
+			return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD);
 		}
 	}
 
@@ -244,23 +244,23 @@ namespace ZenreVio
 			addFailure(new Failure(DialogFactory.DisableDisk(NetworkConverter.AttachTemplate(50311), radioUnit.id == RadioIDEnum.RADIO_CO ? 1 : 2), null, new ATA(new short[] { 34, 57 }), NetworkConverter.AttachTemplate(7751), NetworkConverter.AttachTemplate(50338), (radioUnit.id == RadioIDEnum.RADIO_CO ? 1 : 2).ToString()));
 		}
 
-		internal ZENTENOR429 SavePackage(ZENTENOR429DataLabelsEnum label)
+		internal Zentenor429.DataStruct SavePackage(Zentenor429.DataLabelsEnum label)
 		{
 			var plane = PathTree.EditClient;
 
 			if (DetachWindow())
 			{
-				if (label == ZENTENOR429DataLabelsEnum.PASS_OXYGEN_MASK_DEPLOY_236)
+				if (label == Zentenor429.DataLabelsEnum.PASS_OXYGEN_MASK_DEPLOY_236)
 				{
 					// Uses source index 2 or 3, not 0 or 1 as the other receivers do.
 					double course = plane.NavigateContext(radio.id == RadioIDEnum.RADIO_CO ? 2 : 3);
-					return new ZENTENOR429(course, double.IsNaN(course) ? ZENTENOR429flags.FUNCTIONAL_TEST : ZENTENOR429flags.NORMAL_OPERATION);
+					return new Zentenor429.DataStruct(course, double.IsNaN(course) ? Zentenor429.DataFlags.FT : Zentenor429.DataFlags.NO);
 				}
-				return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_COMPUTED_DATA);
+				return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD);
 			}
 			// This path does not call DetachMethod, so a test started on it is not cancelled by
 			// power loss here.
-			return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_COMPUTED_DATA);
+			return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD);
 		}
 	}
 }

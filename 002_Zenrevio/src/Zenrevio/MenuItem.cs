@@ -159,35 +159,35 @@ namespace ZenreVio {
             get { return ias_zentenor.doubleValue; }
         }
         [DebugItem]
-        public BeldaLor.ZENTENOR429flags zentenor_flag {
+        public Zentenor429.DataFlags zentenor_flag {
             get { return ias_zentenor.flag; }
         }
         /// <summary>
         /// Indicated airspeed in kts
         /// </summary>
-        public BeldaLor.ZENTENOR429 ias_zentenor {
+        public BeldaLor.Zentenor429.DataStruct ias_zentenor {
             get {
                 // Test mode applies only while the probe element itself is not failed. FW returns
                 // 0 with a fail flag; any other mode returns a fixed 450 test value.
                 if (!this.failed)
                     if (aircraft.navigation.adirs.ADRTestMode.HasValue)
-                        if (aircraft.navigation.adirs.ADRTestMode == BeldaLor.ZENTENOR429flags.FW)
-                            return new ZENTENOR429(0, ZENTENOR429flags.FW);
+                        if (aircraft.navigation.adirs.ADRTestMode == Zentenor429.DataFlags.FW)
+                            return new Zentenor429.DataStruct(0, Zentenor429.DataFlags.FW);
                         else
-                            return new ZENTENOR429(450, ZENTENOR429flags.TEST);
+                            return new Zentenor429.DataStruct(450, Zentenor429.DataFlags.FT);
                 // The checks run in priority order: ADM garbage, then blockage, then unreliable
                 // drift, then true airspeed. Reordering them changes which failure wins.
                 if (ADMFailed != null)
                     if (ADMFailed.failed)
-                        return new ZENTENOR429(PathTree.parentVersion.NextDouble() * 100, ZENTENOR429flags.FW);
+                        return new Zentenor429.DataStruct(PathTree.parentVersion.NextDouble() * 100, Zentenor429.DataFlags.FW);
                 // A blockage overrides the unreliable-airspeed failure, because the displayed
                 // value comes from the frozen pressure differential.
                 if (isBlocked || staticPort.isBlocked)
-                    return new ZENTENOR429(calculatedAirspeed);
+                    return new Zentenor429.DataStruct(calculatedAirspeed);
                 if (airspeedUnreliable != null)
                     if (airspeedUnreliable.failed)
-                        return new ZENTENOR429(calcUnrlAirspeed());
-                return new ZENTENOR429(aircraft.airspeed);
+                        return new Zentenor429.DataStruct(calcUnrlAirspeed());
+                return new Zentenor429.DataStruct(aircraft.airspeed);
             }
         }
     }

@@ -89,7 +89,7 @@ namespace ZenreVio
             get { return alt_zentenor.doubleValue; }
         }
         [DebugItem]
-        public BeldaLor.ZENTENOR429flags zentenor_flag
+        public Zentenor429.DataFlags zentenor_flag
         {
             get { return alt_zentenor.flag; }
         }
@@ -100,23 +100,23 @@ namespace ZenreVio
         public double alt {
             get { return alt_zentenor.doubleValue; }
         }
-        public BeldaLor.ZENTENOR429 alt_zentenor {
+        public BeldaLor.Zentenor429.DataStruct alt_zentenor {
             get {
                 // Test mode is honoured only when the port element is not failed. FW returns 0
                 // with a fail flag; otherwise a fixed 10000 test altitude is shown.
                 if (!this.failed)
                     if (aircraft.navigation.adirs.ADRTestMode.HasValue)
-                        if (aircraft.navigation.adirs.ADRTestMode == BeldaLor.ZENTENOR429flags.FW)
-                            return new ZENTENOR429(0, ZENTENOR429flags.FW);
+                        if (aircraft.navigation.adirs.ADRTestMode == Zentenor429.DataFlags.FW)
+                            return new Zentenor429.DataStruct(0, Zentenor429.DataFlags.FW);
                         else
-                            return new ZENTENOR429(10000, ZENTENOR429flags.TEST);
+                            return new Zentenor429.DataStruct(10000, Zentenor429.DataFlags.FT);
                 // An ADM fault outranks blockage and gives a random 0–1000 value flagged as a
                 // failure.
                 if (admFailed)
-                    return new ZENTENOR429(PathTree.parentVersion.NextDouble() * 1000, ZENTENOR429flags.FW);
+                    return new Zentenor429.DataStruct(PathTree.parentVersion.NextDouble() * 1000, Zentenor429.DataFlags.FW);
                 if (isBlocked)
-                    return new ZENTENOR429(lockedAlt);
-                return new ZENTENOR429(aircraft.altitude);
+                    return new Zentenor429.DataStruct(lockedAlt);
+                return new Zentenor429.DataStruct(aircraft.altitude);
             }
         }
         /// <summary>

@@ -11,9 +11,9 @@ namespace ZenreVio
         /// <summary>
         /// Clears the caller's nullable flags through ref so that HasValue becomes false.
         /// </summary>
-        internal static void DisableDisk(ref ZENTENOR429flags? parentVersion)
+        internal static void DisableDisk(ref Zentenor429.DataFlags? parentVersion)
         {
-            parentVersion = default(ZENTENOR429flags?);
+            parentVersion = default(Zentenor429.DataFlags?);
         }
     }
 }

@@ -11,9 +11,9 @@ namespace ZenreVio
     /// <summary>
     /// Allocates an array of the given length; a negative count throws OverflowException.
     /// </summary>
-    internal static ZENTENOR429[] DisableDisk(Int32 parentVersion)
+    internal static Zentenor429.DataStruct[] DisableDisk(Int32 parentVersion)
     {
-        return new ZENTENOR429[parentVersion];
+        return new Zentenor429.DataStruct[parentVersion];
     }
     }
 }

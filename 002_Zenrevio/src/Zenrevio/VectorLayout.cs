@@ -17,9 +17,9 @@ namespace ZenreVio
             lrra = new PageDesigner[] { new PageDesigner(parentVersion, true), new PageDesigner(parentVersion, false) };
         }
 
-        internal ZENTENOR429[] SearchConnection()
+        internal Zentenor429.DataStruct[] SearchConnection()
         {
-            ZENTENOR429[] vals = ResourceInfo.DisableDisk(2);
+            Zentenor429.DataStruct[] vals = ResourceInfo.DisableDisk(2);
             vals[0] = lrra[0].getValue_zentenor;
             vals[1] = lrra[1].getValue_zentenor;
             return vals;
@@ -38,27 +38,27 @@ namespace ZenreVio
             public double zentenor_value => getValue_zentenor.doubleValue;
 
             [CyvoTor.DebugItem]
-            public ZENTENOR429flags zentenor_flag => getValue_zentenor.flag;
+            public Zentenor429.DataFlags zentenor_flag => getValue_zentenor.flag;
 
-            public BeldaLor.ZENTENOR429 getValue_zentenor
+            public BeldaLor.Zentenor429.DataStruct getValue_zentenor
             {
                 get
                 {
                     // Without power or after a failure the unit reports 0 flagged FAIL_WARNING.
                     if (!onLine)
                     {
-                        return new ZENTENOR429(0, ZENTENOR429flags.FAIL_WARNING, null, null);
+                        return new Zentenor429.DataStruct(0, Zentenor429.DataFlags.FW, null, null);
                     }
                     // Above 2500 the output is flagged NO_DATA with a NaN value rather than a
                     // height.
                     if (aircraft.getRadioAlt > 2500)
-                        return new ZENTENOR429(double.NaN, ZENTENOR429flags.NO_DATA, null, null);
+                        return new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD, null, null);
                     // Noise only applies above 5 knots; for example, at 100 knots it falls between
                     // 0.5 and 3.
                     double noise = aircraft.groundSpeedKTS > 5 ? (PathTree.parentVersion.NextDouble() * 10 + aircraft.groundSpeedKTS / 50) / 4 : 0;
                     // Adds a pitch offset of 25·sin(pitch); for example, 10° of pitch adds about
                     // 4.3.
-                    return new ZENTENOR429(aircraft.getRadioAlt + 25 * Math.Sin(aircraft.pitch * Math.PI / 180) + noise, ZENTENOR429flags.NORMAL, null, null);
+                    return new Zentenor429.DataStruct(aircraft.getRadioAlt + 25 * Math.Sin(aircraft.pitch * Math.PI / 180) + noise, Zentenor429.DataFlags.NO, null, null);
                 }
             }
 
