@@ -10,8 +10,24 @@ namespace CyvoTor
     /// create, passes the inputs the drivers report to the mapped elements and to whoever listens
     /// (the I/O mapping dialog), and answers for the drivers and configurators.
     /// </summary>
+    /// <summary>The drivers that need a licence of their own.</summary>
+    public enum LicensedDrivers
+    {
+        Ftd,
+        ProSimPM,
+        ProsimResources
+    }
+
     public class Hal : IHardwareReporter
     {
+        /// <summary>The drivers the licence grants; the licence code fills it (the licensing stand-in grants none).</summary>
+        public static readonly HashSet<LicensedDrivers> licensedDrivers = new HashSet<LicensedDrivers>();
+
+        public static bool isDriverLicensed(LicensedDrivers driver)
+        {
+            return licensedDrivers.Contains(driver);
+        }
+
         public static readonly Hal instance = new Hal();
 
         public delegate void inputDelegate(HardwareAddress address, int state);
