@@ -21,6 +21,25 @@ namespace BeldaLor
         public static readonly Log instance = new Log();
         public static readonly List<string> entries = new List<string>();
 
+        /// <summary>The file a named log writes: &lt;name&gt;.txt in the working folder (007's crash log).</summary>
+        private readonly string file;
+
+        public Log()
+        {
+        }
+
+        public Log(string name)
+        {
+            file = name + ".txt";
+        }
+
+        /// <summary>Appends a time-stamped line to the named log's file.</summary>
+        public void log(string message)
+        {
+            lock (this)
+                System.IO.File.AppendAllText(file, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + message + Environment.NewLine);
+        }
+
         public static void log(string source, Exception ex)
         {
             log(source, ex == null ? "" : ex.ToString(), true);

@@ -103,18 +103,6 @@ namespace BeldaLor
         }
     }
 
-    /// <summary>A fuel weight with its display in kilograms or pounds.</summary>
-    internal struct Weight
-    {
-        private const double PoundsPerKg = 2.20462;
-        public double kg;
-
-        public static Weight fromKg(double kg) { return new Weight { kg = kg }; }
-        public static Weight fromLbs(double lbs) { return new Weight { kg = lbs / PoundsPerKg }; }
-        public double lbs { get { return kg * PoundsPerKg; } }
-        public double get(bool inKg) { return inKg ? kg : lbs; }
-    }
-
     /// <summary>Piecewise-linear scale from (input, output) pairs; without pairs it passes the input on.</summary>
     internal sealed class SimpleCalibrator
     {

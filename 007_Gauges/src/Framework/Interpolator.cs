@@ -7,7 +7,7 @@ namespace BeldaLor
     /// Sign/status matrix of an ARINC-429 word. The values are those of Zentenor429.DataFlags, so a
     /// received word converts by number; the code names each state several ways.
     /// </summary>
-    internal enum ZENTENOR429flags
+    public enum ZENTENOR429flags
     {
         FW = 0, FailureWarning = FW, failureWarning = FW, Failed = FW, SSM2 = FW, InvalidData = FW, Inhibited = FW, off = FW,
         NO = 1, NormalOperation = NO, NORMAL_OPERATION = NO, OK = NO, normal = NO,
@@ -20,7 +20,7 @@ namespace BeldaLor
     /// Labels the displays read. Where Zentenor429.DataLabelsEnum has the same label, the number is
     /// the same, so the server's words are found by number.
     /// </summary>
-    internal enum ZENTENOR429DataLabelsEnum
+    public enum ZENTENOR429DataLabelsEnum
     {
         altimeter = 0,
         airspeed = 1,
@@ -39,7 +39,7 @@ namespace BeldaLor
     }
 
     /// <summary>One ARINC-429 word as the displays use it: a value and its status.</summary>
-    internal struct ZENTENOR429
+    public struct ZENTENOR429
     {
         public delegate bool ValidDelegate();
         public delegate bool AvailableDelegate();
@@ -85,7 +85,7 @@ namespace BeldaLor
         public bool isAvailable;
         public ZENTENOR429flags ARINCflag = ZENTENOR429flags.NCD;
 
-        private double start = double.NaN, target = double.NaN;
+        private double start, target;
         private DateTime fedAt = DateTime.MinValue;
         private double period = 0.1;
 

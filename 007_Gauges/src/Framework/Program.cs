@@ -9,34 +9,6 @@ using System.Windows.Forms;
 using BeldaLor;
 using ObdeTro;
 
-namespace BeldaLor
-{
-    /// <summary>A log file beside the program, &lt;name&gt;.txt, each entry stamped with the time.</summary>
-    internal sealed class Log
-    {
-        private readonly string path;
-
-        public Log(string name)
-        {
-            path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name + ".txt");
-        }
-
-        /// <summary>Client debug log (debuglog.txt): written when client logging is on or the caller insists.</summary>
-        public static void log(string source, string message, bool always)
-        {
-            if (always || ObdeTro.ProtocolData.clientLogging)
-                lock (typeof(Log))
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "debuglog.txt"), DateTime.Now.ToString("HH:mm:ss.fff") + " " + source + ": " + message + Environment.NewLine);
-        }
-
-        public void log(string message)
-        {
-            lock (this)
-                File.AppendAllText(path, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + message + Environment.NewLine);
-        }
-    }
-}
-
 namespace Gauges
 {
     /// <summary>

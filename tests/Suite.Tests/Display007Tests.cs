@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using BeldaLor;
+using Gauges;
+using ObdeTro;
+using Xunit;
+
+namespace Suite.Tests
+{
+    /// <summary>ZenreVio-Display (007): the display window, the displays, the server link, crash log and updater.</summary>
+    [Collection("DisplayForm")]
+    public class Display007Tests
+    {
+        /// <summary>
+        /// The display program as it starts: in a scratch folder holding its config.xml, with the
+        /// server's display services on 127.0.0.1:8082 (DisplaySettings' port). One for the class,
+        /// as the window's timers run for the life of the process.
+        /// </summary>
+        public sealed class Program : IDisposable
+        {
+            public readonly Server Server = new Server();
+            public readonly DisplayForm Form;
+            private readonly ServiceHost host;
+
+            public Program()
+            {
+                Environment.CurrentDirectory = Programs.Scratch();
+                File.WriteAllText("config.xml", "<config><server name='127.0.0.1'/><containers>" +
+                    "<container name='Brake pressure'><x>0</x><y>0</y><width>200</width><height>200</height><enabled>true</enabled></container>" +
+                    "<container name='Chrono 1'><x>10</x><y>220</y><width>200</width><height>200</height><enabled>true</enabled></container>" +
+                    "</containers></config>");
+                host = new ServiceHost(Server, new Uri("net.tcp://127.0.0.1:8082"));
+                var binding = new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = 512000 };
+                host.AddServiceEndpoint(typeof(IAircraftDataSource), binding, "getAircraftDataSource");
+                host.AddServiceEndpoint(typeof(IPanels), binding, "Panels");
+                host.AddServiceEndpoint(typeof(IUpdater), binding, "Updater");
+                host.Open();
+                DisplayContainer.Containers.Clear();
+                Form = new DisplayForm();
+                Form.Show();
+                Application.DoEvents();
+            }
+
+            public void Dispose()
+            {
+                Form.Hide();
+                host.Abort();
+            }
+        }
+
+        [CollectionDefinition("DisplayForm")]
+        public sealed class DisplayProgram : ICollectionFixture<Program> { }
+
+        private readonly DisplayForm form;
+        private readonly Server server;
+
+        public Display007Tests(Program program)
+        {
+            form = program.Form;
+            server = program.Server;
+        }
+
+        private static bool WaitFor(Func<bool> condition, int ms = 20000)
+        {
+            for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(50))
+            {
+                Application.DoEvents();
+                if (condition()) return true;
+            }
+            return false;
+        }
+
+        /// <summary>A data frame: every array the given keys name, of 40 elements, with the values given.</summary>
+        internal static ObdeTro.RemoteData Frame(Dictionary<string, double[]> doubles)
+        {
+            var d = doubles.ToDictionary(p => p.Key, p => { var a = new double[40]; p.Value.CopyTo(a, 0); return a; });
+            return new ObdeTro.RemoteData(new int[20], d, new Dictionary<string, bool[]>(), new Dictionary<string, string[]>(), new NavModeEnum[10], new[] { new EFIS(), new EFIS() }, new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]>());
+        }
+
+        [Fact]
+        public void DisplayWindow_AddsMovesAndRemovesDisplays_KeepsTheLayoutInConfigXml_AndGoesFullscreen()
+        {
+            var chrono = DisplayContainer.Containers.Single(c => c.Name == "Chrono 1");
+            var pfd = DisplayContainer.Containers.Single(c => c.Name == "Captain PFD");
+            Assert.Equal(new Rectangle(10, 220, 200, 200), chrono.Panel.Bounds);
+            Assert.Null(pfd.Panel);
+
+            pfd.OnMenuItemClick(pfd.MenuItem, EventArgs.Empty);
+            Assert.True(pfd.MenuItem.Checked);
+            Assert.True(DisplayForm.EditMode);
+            pfd.Panel.Bounds = new Rectangle(300, 40, 250, 260);
+            chrono.OnMenuItemClick(chrono.MenuItem, EventArgs.Empty);
+            Assert.Null(chrono.Panel);
+            form.SetEditMode(false);
+
+            var saved = XDocument.Load("config.xml").Descendants("container").ToDictionary(e => (string)e.Attribute("name"));
+            Assert.Equal(new[] { "300", "40", "250", "260", "true" }, new[] { "x", "y", "width", "height", "enabled" }.Select(n => saved["Captain PFD"].Element(n).Value));
+            Assert.Equal("false", saved["Chrono 1"].Element("enabled").Value);
+            Assert.Equal("10", saved["Chrono 1"].Element("x").Value);
+            Assert.Equal("true", saved["Brake pressure"].Element("enabled").Value);
+
+            form.FullscreenOption.Checked = true;
+            Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+            Assert.True(form.TopMost);
+            form.FullscreenOption.Checked = false;
+            Assert.Equal(FormBorderStyle.Sizable, form.FormBorderStyle);
+            Assert.Equal("false", XDocument.Load("config.xml").Root.Element("fullscreen").Attribute("value").Value);
+        }
+
+        [Fact]
+        public void Displays_DrawFromTheDataTheyAreFed()
+        {
+            var panel = new CaptainSpeedPanel { Size = new Size(200, 200) };
+            form.Controls.Add(panel);
+            Func<double, Bitmap> draw = ias =>
+            {
+                panel.ApplyRemoteData(Frame(new Dictionary<string, double[]> { { "iasData", new[] { ias } }, { "mcp", new[] { 210.0 } }, { "speed", new double[4] }, { "maxSpeed", new[] { 340.0, 320 } } }), null, null, null);
+                panel.PullInterpolatedValues();
+                var bitmap = new Bitmap(200, 200);
+                panel.View.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 200));
+                return bitmap;
+            };
+            var slow = draw(120);
+            Assert.Equal(120, panel.View.CurrentValue);
+            var fast = draw(600);
+            Assert.Equal(500, panel.View.CurrentValue);
+            int differing = 0;
+            for (int x = 0; x < 200; x++)
+                for (int y = 0; y < 200; y++)
+                    if (slow.GetPixel(x, y) != fast.GetPixel(x, y)) differing++;
+            Assert.True(differing > 50, "the needle moved " + differing + " pixels");
+            form.Controls.Remove(panel);
+        }
+
+        [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+        public sealed class Server : IAircraftDataSource, IPanels, IUpdater
+        {
+            public readonly List<string> Calls = new List<string>();
+            public double Pressure = 1500;
+            public MapItem[] getMapData(MapDataEnum type, int offset) { return null; }
+            public RouteData getRouteData() { return null; }
+            public Dictionary<CockpitSetupItemsEnum, int> getConfig(out int hash) { hash = 1; return new Dictionary<CockpitSetupItemsEnum, int>(); }
+            public ObdeTro.RemoteData getPrimaryData(bool main, bool engine) { return Frame(new Dictionary<string, double[]> { { "brakePressure", new[] { Pressure } } }); }
+            public bool subscribe(int protocol) { return true; }
+            public DemData getDem(double lat, double lon, int nm, int factor) { return null; }
+            public BeldaLor.VerticalProfile getVerticalProfile(double lat, double lon, int nm) { return null; }
+            public CloudReport getWeather() { return null; }
+            public IndicatorDescriptor[] getIndicatorDescriptors() { return new IndicatorDescriptor[0]; }
+            public Dictionary<GlobalEntityId, int> getInitialState() { return new Dictionary<GlobalEntityId, int> { { GlobalEntityId.fromId(422), 5 } }; }
+            public Dictionary<GlobalEntityId, double> getInitialStateDouble() { return new Dictionary<GlobalEntityId, double>(); }
+            public void guard() { }
+            public void updateState(GlobalEntityId id, int value, string driver, bool overWrite) { lock (Calls) Calls.Add("update " + id.GetId() + "=" + value + " " + driver); }
+            public bool subscribe(bool isBrasaTor) { return true; }
+            public void subscribeForUpdates(GlobalEntityId id) { lock (Calls) Calls.Add("subscribe " + id.GetId()); }
+            public void setLightTest(GlobalEntityId id, bool on) { }
+            public bool IsEntityEnabled(GlobalEntityId id) { return true; }
+            public int? TryGetEntityState(GlobalEntityId id, out string state) { state = null; return null; }
+            public void ResetEntity(GlobalEntityId id) { }
+            public void register(PackageEnum package, string release) { lock (Calls) Calls.Add("register " + package + " " + release); }
+        }
+
+        [Fact]
+        public void ServerLink_FeedsTheDisplaysAndSendsCockpitInputs_AtTheSettingsAddress()
+        {
+            Assert.True(WaitFor(() => form.client.IsConnected), "connected to net.tcp://127.0.0.1:8082/getAircraftDataSource");
+            var brake = (BrakePressureGauge)DisplayContainer.Containers.Single(c => c.Name == "Brake pressure").Panel;
+            Assert.True(WaitFor(() => brake.BrakePressure == 1500), "primary data polled and fed");
+
+            var lever = GlobalEntityId.fromId(422);
+            Assert.True(WaitFor(() => form.client.GetPanelState(lever) == 5), "panel link gave the initial state");
+            form.client.UpdatePanelState(lever, 1);
+            Assert.True(WaitFor(() => { lock (server.Calls) return server.Calls.Contains("update 422=1 EldaVo"); }), string.Join(", ", server.Calls));
+        }
+
+        [Fact]
+        public void CrashLog_RecordsExceptionsWithTheirInnerOnes_AndTheDisplayRegistersForUpdates()
+        {
+            Assert.True(WaitFor(() => { lock (server.Calls) return server.Calls.Contains("register " + PackageEnum.EldaVo + " " + ProtocolData.version.Name); }), string.Join(", ", server.Calls));
+
+            Startup.LogException("getPrimaryData", new InvalidOperationException("outer", new TimeoutException("inner")));
+            var log = File.ReadAllText("crashlog.txt");
+            Assert.Contains("Source: getPrimaryData\nouter", log);
+            Assert.Contains("Source: inner getPrimaryData\ninner", log);
+        }
+    }
+}
