@@ -137,7 +137,24 @@ namespace ObdeTro
 		METRIC_UNITS,
 		ISIS_RA_DsipayType,
 		FLIGHT_CONTROLS_INDICATION,
-		DU_MINIMUM_RADIO_ALT
+		DU_MINIMUM_RADIO_ALT,
+		ASPIRATE_TAT,
+		Settings_USE_HPA,
+		EFB_AND_EICAS_UNITS,
+		ProSimHub,
+		RoutePlannerHighAirways,
+		ND_DUMMY_TEXT1,
+		ND_DUMMY_TEXT3,
+		MIN_07,
+		PLI_POPUP_DISABLE,
+		MCDU_CLB,
+		MouseWheelPage,
+		ENGINE_RATING,
+		TCASCommandDisplayWidth,
+		VerticalSpeedUnit,
+		UMR_T4_T6,
+		OCX_Color_Layout_1,
+		Weight = WeightUnit
 	}
 	/// <summary>
 	/// No explicit values, so numbering follows declaration order; inserting a member shifts every
