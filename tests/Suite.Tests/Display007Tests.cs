@@ -50,7 +50,12 @@ namespace Suite.Tests
 
             public void Dispose()
             {
+                // The window lives on with the test process: its link is pointed away before the
+                // server goes, so its data loop stops polling.
                 Form.Hide();
+                Form.settings.Port = 1;
+                Form.client.Configure(Form.settings);
+                Thread.Sleep(500);
                 host.Abort();
             }
         }
