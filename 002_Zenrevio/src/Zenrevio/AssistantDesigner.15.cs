@@ -265,7 +265,7 @@ namespace ZenreVio
 
             internal string DisconnectMenu()
             {
-                return PathTree.EditClient.currentId[RadioIDEnum.VHF1].standbyString;
+                return PathTree.EditClient.currentId[RadioIDEnum.COM1].standbyString;
             }
 
             internal string AllocateToolbar()
@@ -275,7 +275,7 @@ namespace ZenreVio
 
             internal string EditEmulator()
             {
-                return PathTree.EditClient.currentId[RadioIDEnum.VHF2].standbyString;
+                return PathTree.EditClient.currentId[RadioIDEnum.COM2].standbyString;
             }
 
             internal string ClearTemplate()
@@ -290,7 +290,7 @@ namespace ZenreVio
 
             internal string ToggleProcess()
             {
-                return PathTree.EditClient.currentId[RadioIDEnum.VHF3].activeString;
+                return PathTree.EditClient.currentId[RadioIDEnum.COM3].activeString;
             }
 
             internal string DeleteSelection(ReportItem parentVersion)
