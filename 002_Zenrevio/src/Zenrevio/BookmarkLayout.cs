@@ -6,6 +6,7 @@ using CyvoTor;
 using BeldaLor;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
+using Switch = CyvoTor.Switch;
 using ObdeTro;
 using System.Xml.Linq;
 
@@ -683,12 +684,12 @@ namespace ZenreVio
 
         public int? getGlobalInput(BeldaLor.GlobalEntityId globalEntity)
         {
-            return AssistantSettings.UpdateEmulator((ObdeTro.GlobalEntityEnum)globalEntity.getId());
+            return AssistantSettings.UpdateEmulator((ObdeTro.GlobalEntityEnum)globalEntity.GetId());
         }
 
         public void setGlobalOutput(BeldaLor.GlobalEntityId globalEntity, IndicatorState state)
         {
-            AssistantSettings.ChangeLine((ObdeTro.GlobalEntityEnum)globalEntity.getId(), state);
+            AssistantSettings.ChangeLine((ObdeTro.GlobalEntityEnum)globalEntity.GetId(), state);
         }
 
         public void setGlobalGate(GlobalEntityId entity, bool value)

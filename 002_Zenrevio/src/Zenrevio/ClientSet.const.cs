@@ -1,7 +1,7 @@
 using System;
 using CyvoTor;
 using BeldaLor;
-using ObdeTro.b737;
+using ObdeTro;
 
 namespace ZenreVio
 {
