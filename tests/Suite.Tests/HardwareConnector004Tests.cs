@@ -219,6 +219,22 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ServerConfigStartsTheFdsDriverWhichStopsAtTheAbsentBoardLibrary()
+        {
+            var driver = new TestDriver();
+            RemoteHardwareForm form = Behind(new SessionFactory(), driver);
+            form.enableDrivers(new Dictionary<string, XElement[]> { { ValvaFen.FDS.family, new[] { new XElement("fds") } } });
+            Call(form, "StartDrivers");
+
+            Assert.True(driver.Closed);
+            var drivers = (Dictionary<string, IHardwareImplementor>)typeof(RemoteHardwareForm)
+                .GetField("drivers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            var fds = Assert.IsType<ValvaFen.FDS>(drivers.Single().Value);
+            Assert.Contains("interfaceIT", fds.identification().Nodes[0].Text);
+            Call(form, "ProcessDrivers");
+        }
+
+        [Fact]
         public void ClosingTheWindowClosesTheDrivers()
         {
             var driver = new TestDriver();

@@ -116,8 +116,7 @@ namespace FlightSimInterop
                     if (!isConnected)
                         Connect();
                     StartDrivers();
-                    foreach (KeyValuePair<string, IHardwareImplementor> driver in DriverList())
-                        driver.Value.process();
+                    ProcessDrivers();
                     List<RemoteHardwareUpdate> updates = CollectGlobalInputs();
                     if (updates.Count > 0 && remoteHost != null)
                         remoteHost.updateGlobal(updates);
@@ -128,6 +127,22 @@ namespace FlightSimInterop
                     remoteHost = null;
                 }
                 Thread.Sleep(isConnected ? 50 : 2000);
+            }
+        }
+
+        /// <summary>A driver that fails is logged and left to the next turn; the link stays up.</summary>
+        private void ProcessDrivers()
+        {
+            foreach (KeyValuePair<string, IHardwareImplementor> driver in DriverList())
+            {
+                try
+                {
+                    driver.Value.process();
+                }
+                catch (Exception e)
+                {
+                    Log.log(driver.Key, e);
+                }
             }
         }
 
@@ -186,6 +201,8 @@ namespace FlightSimInterop
 
         internal IHardwareImplementor CreateDriver(string family, XElement config)
         {
+            if (family == ValvaFen.FDS.family)
+                return new ValvaFen.FDS(this, config, true);
             return null;
         }
 
