@@ -18,11 +18,12 @@ dotnet restore Suite.sln -v q
 dotnet build Suite.sln --no-restore -v q -clp:NoSummary -nologo
 
 runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+log=$(mktemp)
 set +e
-xvfb-run -a mono "$runner" bin/Suite.Tests.dll -parallel none -noshadow -noappdomain | tee /tmp/suite-tests.log
+xvfb-run -a mono "$runner" bin/Suite.Tests.dll -parallel none -noshadow -noappdomain | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
-summary=$(grep -aE 'Total: [0-9]+' /tmp/suite-tests.log | tail -n 1)
+summary=$(grep -aE 'Total: [0-9]+' "$log" | tail -n 1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
 failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
