@@ -143,6 +143,18 @@ namespace Suite.Tests
             Assert.Equal("Parse error", Assert.Throws<Exception>(() => new CduPage.PathNode("[l]x[/g]")).Message);
         }
 
+        // Job 3: the terminal server turns the page markup into its XML: size and colour tags
+        // become text elements, unknown tags leave their text at the parent's level.
+        [Fact]
+        public void TerminalServer_TurnsPageMarkupIntoTextElements()
+        {
+            var session = FormatterServices.GetUninitializedObject(typeof(TerminalSession));
+            var build = typeof(TerminalSession).GetMethod("BuildNodes", BindingFlags.Instance | BindingFlags.NonPublic);
+            var nodes = ((System.Collections.Generic.IEnumerable<System.Xml.Linq.XNode>)build.Invoke(session, new object[] { new CduPage.PathNode("[l]ab[cy]c[/cy][/l][x]d[/x]") })).ToList();
+            Assert.Equal("<text size=\"large\"><![CDATA[AB]]><text color=\"cyan\"><![CDATA[C]]></text></text>", nodes[0].ToString(System.Xml.Linq.SaveOptions.DisableFormatting));
+            Assert.Equal("<![CDATA[D]]>", nodes[1].ToString());
+        }
+
         // Job 4: the update registration the window makes with the server's address from the
         // settings (CduForm builds it with PackageEnum.ValraTro and the release).
         [Fact]
