@@ -6,7 +6,6 @@ using System.Runtime.Remoting;
 using BeldaLor;
 using CyvoTor;
 using System.Windows.Forms;
-using FSUIPCClient;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.Remoting.Channels.Tcp;
@@ -2562,9 +2561,9 @@ namespace ZenreVio
 					return local1;
 				}
 			}
-			else if (parentVersion == RadioIDEnum.XPD1 || parentVersion == RadioIDEnum.XPD2)
+			else if (parentVersion == RadioIDEnum.XPDR || parentVersion == RadioIDEnum.XPDR2)
 			{
-				var squawkPod = parentVersion == RadioIDEnum.XPD1 ? 0 : 1;
+				var squawkPod = parentVersion == RadioIDEnum.XPDR ? 0 : 1;
 				string local2 = outputMap.FormatActivity(squawkPod, propStoreLength);
 				if (local2 == "")
 				{
