@@ -38,7 +38,7 @@ namespace ZenreVio
         private DiskScope valuesHeader;
         private DiskScope parentContainer;
 
-        protected override void Enable(List<byte> parentVersion)
+        protected override void ingest(List<byte> parentVersion)
         {
             while (true)
             {

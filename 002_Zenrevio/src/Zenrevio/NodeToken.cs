@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel.Channels;
 using ObdeTro;
-using Logger = CyvoTor.Logger;
 
 namespace ZenreVio
 {

@@ -5,7 +5,6 @@ using FTD2XX_NET;
 using log4net;
 using ValvaFen;
 using ObdeTro;
-using Logger = CyvoTor.Logger;
 
 namespace ZenreVio
 {

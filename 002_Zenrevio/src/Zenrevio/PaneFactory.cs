@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using log4net.Appender;
 using CyvoTor;
 using ValvaFen;
-using Logger = CyvoTor.Logger;
 
 namespace ZenreVio
 {

@@ -13,7 +13,6 @@ using System.Net.Http;
 using log4net.Core;
 using CyvoTor;
 using log4net.Appender;
-using Logger = CyvoTor.Logger;
 
 namespace ZenreVio
 {

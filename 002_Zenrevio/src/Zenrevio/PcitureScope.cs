@@ -1178,7 +1178,7 @@ namespace ZenreVio
         /// the reader resyncs after noise. The loop needs at least two bytes left, so a trailing
         /// lone header stays in the buffer for the next call.
         /// </summary>
-        protected override void Enable(List<byte> parentVersion)
+        protected override void ingest(List<byte> parentVersion)
         {
             int readIndex = 0;
             while (parentVersion.Count > readIndex + 1)
