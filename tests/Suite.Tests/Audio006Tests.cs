@@ -60,9 +60,9 @@ namespace Suite.Tests
                 UpdateClient = OperationContext.Current.GetCallbackChannel<IUpdaterCallback>();
             }
 
-            public ServiceHost Host(string path, Type contract)
+            public ServiceHost Host(string path, Type contract, int port = 8082)
             {
-                var host = new ServiceHost(this, new Uri("net.tcp://127.0.0.1:8082/"));
+                var host = new ServiceHost(this, new Uri("net.tcp://127.0.0.1:" + port + "/"));
                 host.AddServiceEndpoint(contract, new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue }, path);
                 host.Open();
                 return host;
@@ -85,6 +85,14 @@ namespace Suite.Tests
                 Thread.Sleep(20);
             }
             Assert.True(done());
+        }
+
+        /// <summary>Closes the window and lets its guard thread (a foreground thread) finish its last call into it.</summary>
+        private static void Close(AudioMainForm form)
+        {
+            var guard = Field<Thread>(form, "guardThread");
+            form.Close();
+            Pump(() => !guard.IsAlive, 90000);
         }
 
         private static T Field<T>(object o, string name) =>
@@ -144,7 +152,7 @@ namespace Suite.Tests
                 }
                 finally
                 {
-                    form.Close();
+                    Close(form);
                 }
             }
         }
@@ -154,6 +162,8 @@ namespace Suite.Tests
         {
             InScratch();
             // The window (whose rows Save writes) starts before the file names another server, so it links to loopback only.
+            using (var host = new AudioServer().Host("Audio", typeof(IAudioProvider)))
+            {
             var form = new AudioMainForm();
             try
             {
@@ -175,7 +185,8 @@ namespace Suite.Tests
             }
             finally
             {
-                form.Close();
+                Close(form);
+            }
             }
 
             var reread = Settings.Load();
@@ -220,7 +231,7 @@ namespace Suite.Tests
                 }
                 finally
                 {
-                    form.Close();
+                    Close(form);
                 }
             }
         }
@@ -319,9 +330,13 @@ namespace Suite.Tests
             var updaterSource = Path.Combine(Programs.Scratch(), "updater.exe");
             Programs.Compile(updaterSource, "System.IO.File.WriteAllText(\"ran.txt\", args[0]);");
             var server = new AudioServer();
-            using (var host = server.Host("Updater", typeof(IUpdater)))
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var host = server.Host("Updater", typeof(IUpdater), port))
             {
-                new UpdateReceiver(PackageEnum.RalteTec, "127.0.0.1", 8082, ObdeTro.ProtocolData.version);
+                new UpdateReceiver(PackageEnum.RalteTec, "127.0.0.1", port, ObdeTro.ProtocolData.version);
                 Pump(() => server.UpdateClient != null);
                 Assert.Equal(PackageEnum.RalteTec, server.Registered);
                 // update is request-reply; mono's net.tcp loses the callback's reply, so the call is not waited on.
@@ -333,6 +348,20 @@ namespace Suite.Tests
             Assert.Equal(new byte[] { 80, 75, 5, 6 }, File.ReadAllBytes(Path.Combine(dir, "update.zip")));
             Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().Id.ToString(), File.ReadAllText(Path.Combine(dir, "ran.txt")));
             Assert.Contains("RalteTec", Field<Label>(new AboutForm(PackageEnum.RalteTec, ObdeTro.ProtocolData.version), "content").Text);
+        }
+
+        [Fact]
+        public void Job6_Watchdog_LogsWhenTheWindowThreadStalls()
+        {
+            InScratch();
+            using (var window = new Form())
+            {
+                window.Show();
+                var watchdog = new Watchdog(50, 50);
+                Thread.Sleep(600);
+                Pump(() => File.ReadAllText("watchdog.txt").Contains("Detected delay of 50ms"));
+                watchdog.Stop();
+            }
         }
     }
 }

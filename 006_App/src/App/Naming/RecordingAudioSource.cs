@@ -1,4 +1,7 @@
 using System;
+using IAudioSource = NAudio.Wave.IWaveProvider;
+using AudioFormat = NAudio.Wave.WaveFormat;
+using FileSink = NAudio.Wave.WaveFileWriter;
 
 namespace App.Naming
 {
@@ -19,7 +22,7 @@ namespace App.Naming
         {
             _audioPart = audioPart;
             // The file takes the wrapped part's format, matching what Info reports to readers.
-            _fileSink = new FileSink(path, audioPart.Info);
+            _fileSink = new FileSink(path, audioPart.WaveFormat);
         }
 
         public int Read(byte[] buffer, int offset, int count)
@@ -33,7 +36,7 @@ namespace App.Naming
             return bytesRead;
         }
 
-        AudioFormat IAudioSource.Info => _audioPart.Info;
+        AudioFormat IAudioSource.WaveFormat => _audioPart.WaveFormat;
 
         /// <summary>
         /// Dispose audio source.
