@@ -55,6 +55,11 @@ namespace CyvoTor
         /// Counts are stored as given, with no range checks, so zero or negative values pass
         /// through.
         /// </summary>
+        public HardwareEntry(string type, string family, string serialID, int inputs, int outputs, bool gauge, bool lcd, bool numerical)
+            : this(type, family, serialID, inputs, outputs, gauge, lcd, numerical, 0, 0)
+        {
+        }
+
         public HardwareEntry(string type, string family, string serialID, int inputs, int outputs, bool gauge, bool lcd, bool numerical, int analog, int encoders)
         {
             this.type = type;
@@ -74,8 +79,8 @@ namespace CyvoTor
         /// active at call time.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public GateInputType Lookup()
-        => HardwareManager.Current.GetEntryInfo(this);
+        public GateSelectorEnum Lookup()
+        => Hal.instance.needGateSelector(this);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IEnumerable<HardwareEntry> GetAll()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using ObdeTro;
-using ObdeTro.b737;
 using BeldaLor;
 using CyvoTor;
 
@@ -616,13 +615,13 @@ namespace ZenreVio
 				switch (value)
 				{
 				case 2:
-					state = IndicatorState.SMALL;
+					state = IndicatorState.BRIGHT;
 					break;
 				case 1:
-					state = IndicatorState.BIG;
+					state = IndicatorState.BRIGHT;
 					break;
 				default:
-					state = IndicatorState.DASH;
+					state = IndicatorState.BRIGHT;
 					break;
 				}
 				toolboxInfo.OrderAddin(state);

@@ -6,7 +6,7 @@ using ObdeTro;
 using CyvoTor;
 using BeldaLor;
 using RemoteData = ObdeTro.RemoteData;
-using CockpitSetupItemsEnum = ObdeTro.b737.CockpitSetupItemsEnum;
+using CockpitSetupItemsEnum = ObdeTro.CockpitSetupItemsEnum;
 
 namespace ZenreVio
 {
@@ -678,7 +678,7 @@ aircraft.pneumatic.airTempIndicator };
                 i => (i.pathDisposed)).Select(i => new IndicatorDescriptor()
                 {
                     name = i.getName(),
-                    id = (GlobalEntityEnum)i.globalEntity.getId(),
+                    id = (GlobalEntityEnum)i.globalEntity.GetId(),
                     color = i.color,
                     domain = i.domain.name,
                     label = i.labelText

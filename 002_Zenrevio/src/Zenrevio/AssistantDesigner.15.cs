@@ -8,7 +8,6 @@ using CyvoTor.RoutePlanner;
 using CyvoTor.Weather;
 using BeldaLor;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {
@@ -266,7 +265,7 @@ namespace ZenreVio
 
             internal string DisconnectMenu()
             {
-                return PathTree.EditClient.currentId[RadioIDEnum.VHF1].standbyString;
+                return PathTree.EditClient.currentId[RadioIDEnum.COM1].standbyString;
             }
 
             internal string AllocateToolbar()
@@ -276,7 +275,7 @@ namespace ZenreVio
 
             internal string EditEmulator()
             {
-                return PathTree.EditClient.currentId[RadioIDEnum.VHF2].standbyString;
+                return PathTree.EditClient.currentId[RadioIDEnum.COM2].standbyString;
             }
 
             internal string ClearTemplate()
@@ -291,7 +290,7 @@ namespace ZenreVio
 
             internal string ToggleProcess()
             {
-                return PathTree.EditClient.currentId[RadioIDEnum.VHF3].activeString;
+                return PathTree.EditClient.currentId[RadioIDEnum.COM3].activeString;
             }
 
             internal string DeleteSelection(ReportItem parentVersion)
@@ -491,7 +490,7 @@ namespace ZenreVio
 
             internal string[] IncreaseDirectory()
             {
-                return Queue.SearchConnection().ToArray();
+                return SetupProfile.SearchConnection().ToArray();
             }
 
             internal string[] BuildProcess()

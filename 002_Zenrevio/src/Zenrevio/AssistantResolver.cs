@@ -9,9 +9,9 @@ using BeldaLor;
 using System.Windows.Forms;
 using System.ComponentModel;
 using ObdeTro;
-using Zenrevio;
+using ZenreVio;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class AssistantResolver : CyvoTor.CheckBoxConfigurator 
     {
@@ -170,14 +170,14 @@ namespace Zenrevio
         {
             // Digital and focus elements are offered the entry's outputs, and analog elements are
             // offered its inputs, each labelled from 1. Any other type gets no options.
-            if (type == IOElementType.DigIO || type == IOElementType.Focus)
+            if (type == IOElementType.SWITCH || type == IOElementType.Focus)
             {
                 for (int i = 0; i < entry.outputs; i++)
                 {
                     yield return new PortOption(string.Format(NetworkConverter.AttachTemplate(221346), i + 1), i, i);
                 }
             }
-            else if (type == IOElementType.Analog)
+            else if (type == IOElementType.ANALOG)
             {
                 for (int i = 0; i < entry.inputs; i++)
                 {
@@ -324,12 +324,12 @@ namespace Zenrevio
 
             namesHandle = frm.mcpEnable.Checked;
 
-            assignRadio(RadioIDEnum.Radio_COM1, frm.com1, localRadios);
-            assignRadio(RadioIDEnum.Radio_COM2, frm.com2, localRadios);
-            assignRadio(RadioIDEnum.Radio_NAV1, frm.nav1, localRadios);
-            assignRadio(RadioIDEnum.Radio_NAV2, frm.nav2, localRadios);
-            assignRadio(RadioIDEnum.Radio_ADF1, frm.adf1, localRadios);
-            assignRadio(RadioIDEnum.Radio_ADF2, frm.adf2, localRadios);
+            assignRadio(RadioIDEnum.COM1, frm.com1, localRadios);
+            assignRadio(RadioIDEnum.COM2, frm.com2, localRadios);
+            assignRadio(RadioIDEnum.NAV1, frm.nav1, localRadios);
+            assignRadio(RadioIDEnum.NAV2, frm.nav2, localRadios);
+            assignRadio(RadioIDEnum.ADF1, frm.adf1, localRadios);
+            assignRadio(RadioIDEnum.ADF2, frm.adf2, localRadios);
             assignMcom(frm.mcom1, localRadios, true);    // update COM1 mcom
             assignMcom(frm.mcom2, localRadios, false);    // update COM2 mcom
             // Checkboxes 1 to 11 map in order onto the eleven option slots. These are written as

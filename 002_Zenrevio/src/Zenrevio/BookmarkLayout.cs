@@ -6,6 +6,7 @@ using CyvoTor;
 using BeldaLor;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
+using Switch = CyvoTor.Switch;
 using ObdeTro;
 using System.Xml.Linq;
 
@@ -283,7 +284,7 @@ namespace ZenreVio
                 switch (hardwareType)
                 {
                     case 19:
-                        sendingSettings = new ImageList(serial, deviceIndex);
+                        sendingSettings = new SwitchBankPanel(serial, deviceIndex);
                         break;
 
                     case 7:
@@ -562,7 +563,7 @@ namespace ZenreVio
             {
                 if (hw != null)
                 {
-                    hw.EditRegistry(address, state != IndicatorState.Off, color);
+                    hw.EditRegistry(address, state != IndicatorState.OFF, color);
                 }
             }
             catch
@@ -574,7 +575,7 @@ namespace ZenreVio
         public void setOutput(HardwareAddress address, bool value)
         {
             // A plain boolean output is always sent as a red indicator.
-            setOutput(address, value ? IndicatorState.On : IndicatorState.Off, IndicatorColor.Red);
+            setOutput(address, value ? IndicatorState.BRIGHT : IndicatorState.OFF, IndicatorColor.RED);
         }
 
         public void setOutput(HardwareAddress address, double value)
@@ -678,17 +679,17 @@ namespace ZenreVio
 
         public string driver
         {
-            get { return Stream.parentNames; }
+            get { return GoFlightConfigurator.parentNames; }
         }
 
         public int? getGlobalInput(BeldaLor.GlobalEntityId globalEntity)
         {
-            return AssistantSettings.UpdateEmulator((ObdeTro.GlobalEntityEnum)globalEntity.getId());
+            return AssistantSettings.UpdateEmulator((ObdeTro.GlobalEntityEnum)globalEntity.GetId());
         }
 
         public void setGlobalOutput(BeldaLor.GlobalEntityId globalEntity, IndicatorState state)
         {
-            AssistantSettings.ChangeLine((ObdeTro.GlobalEntityEnum)globalEntity.getId(), state);
+            AssistantSettings.ChangeLine((ObdeTro.GlobalEntityEnum)globalEntity.GetId(), state);
         }
 
         public void setGlobalGate(GlobalEntityId entity, bool value)

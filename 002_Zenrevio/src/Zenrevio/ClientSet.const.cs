@@ -1,8 +1,7 @@
 using System;
 using CyvoTor;
 using BeldaLor;
-using ObdeTro.b737;
-using Structura.Shared.Utilities;
+using ObdeTro;
 
 namespace ZenreVio
 {

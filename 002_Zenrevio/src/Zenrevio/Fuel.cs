@@ -2,7 +2,6 @@ using System;
 using CyvoTor;
 using ObdeTro;
 using BeldaLor;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {
@@ -49,8 +48,8 @@ namespace ZenreVio
     private IndicatorState GetWarningState()
     {
       if (!this.statusIndicator)
-        return IndicatorState.None;
-      return IndicatorState.Fault;
+        return IndicatorState.OFF;
+      return IndicatorState.BRIGHT;
     }
 
     private void OnSwitchChange(int previousState, int newState)
@@ -124,8 +123,8 @@ namespace ZenreVio
       // The indicator shows a fault whenever detection is inactive, including when the bus is
       // unpowered.
       if (!this.active)
-        return IndicatorState.Fault;
-      return IndicatorState.None;
+        return IndicatorState.BRIGHT;
+      return IndicatorState.OFF;
     }
   }
 
@@ -241,8 +240,8 @@ namespace ZenreVio
       // An open door and an active failure light the same fault state, so the indicator alone does
       // not show which caused it.
       if (!open && !failed)
-        return IndicatorState.None;
-      return IndicatorState.Fault;
+        return IndicatorState.OFF;
+      return IndicatorState.BRIGHT;
     }
   }
 

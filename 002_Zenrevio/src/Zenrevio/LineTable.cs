@@ -1,13 +1,12 @@
 using log4net;
 using CyvoTor;
-using ObdeTro.Communication;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed partial class LineTable : Form
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
-using ObdeTro.b737;
+using ObdeTro;
 using ZenreVio;
 
 namespace ZenreVio {
@@ -81,7 +81,7 @@ namespace ZenreVio {
 
 		/// <summary>
 		/// A missing element falls back to the default option; a present but non-numeric value
-		/// attribute throws, which aborts the whole file load in Queue.CloseDisk.
+		/// attribute throws, which aborts the whole file load in SetupProfile.CloseDisk.
 		/// </summary>
 		internal int LoadMethod(XElement element) {
 			XElement content = element.Descendants(xmlName).FirstOrDefault();

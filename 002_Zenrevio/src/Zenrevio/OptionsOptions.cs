@@ -1,7 +1,7 @@
 using LogicNP.CryptoLicensing;
 using CyvoTor;
 using BeldaLor;
-using ObdeTro.b737;
+using ObdeTro;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -9,7 +9,7 @@ using System.Text;
 ///
 /// Manager for Cockpit Set up
 ///
-namespace Zenrevio
+namespace ZenreVio
 {
     internal sealed class OptionsOptions
     {
@@ -19,7 +19,7 @@ namespace Zenrevio
 
         public OptionsOptions.ActionResolver propStoreLength;
 
-        private Queue settings;
+        private SetupProfile settings;
 
         private OptionsOptions()
         {
@@ -264,11 +264,11 @@ namespace Zenrevio
             // constructed objects are discarded right away, so creating them must be what makes
             // them visible to the enumerations used in CloseDisk and AddMenu. An option created
             // after this point would miss SDK registration.
-            Queue.CloseDisk();
+            SetupProfile.CloseDisk();
             this.CloseDisk();
             // The settings are built last, once every option exists, so that stored values can be
             // matched to the options.
-            this.settings = Queue.BatchBuildMethod();
+            this.settings = SetupProfile.BatchBuildMethod();
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace Zenrevio
 
         internal string SearchConnection()
         {
-            return Queue.LoadMethod();
+            return SetupProfile.LoadMethod();
         }
 
         /// <summary>
@@ -375,15 +375,15 @@ namespace Zenrevio
             if (text.Length <= 0)
                 return;
             this.settings.FindSelection(text);
-            // The settings object is replaced with a new Queue built from the old one after the
+            // The settings object is replaced with a new SetupProfile built from the old one after the
             // text is applied. Code holding the previous settings reference does not see the
             // change.
-            this.settings = new Queue(this.settings);
+            this.settings = new SetupProfile(this.settings);
         }
 
         internal void SortDeployment(string path)
         {
-            Queue.FormatXmlFile(path);
+            SetupProfile.FormatXmlFile(path);
         }
 
         /// <summary>
@@ -393,7 +393,7 @@ namespace Zenrevio
         /// </summary>
         internal void ToggleProject(string path)
         {
-            this.settings = Queue.BatchBuildStub(path);
+            this.settings = SetupProfile.BatchBuildStub(path);
             if (this.propStoreLength == null)
                 return;
             this.propStoreLength();

@@ -6,12 +6,10 @@ using System.Runtime.Remoting;
 using BeldaLor;
 using CyvoTor;
 using System.Windows.Forms;
-using FSUIPCClient;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.Remoting.Channels.Tcp;
 using ObdeTro;
-using ObdeTro.b737;
 
 namespace ZenreVio
 {
@@ -94,7 +92,7 @@ namespace ZenreVio
 		#endregion
 
 		public
-				Form landingGear
+				LandingGearSystem landingGear
 		{
 			get;
 			private set;
@@ -2563,9 +2561,9 @@ namespace ZenreVio
 					return local1;
 				}
 			}
-			else if (parentVersion == RadioIDEnum.XPD1 || parentVersion == RadioIDEnum.XPD2)
+			else if (parentVersion == RadioIDEnum.XPDR || parentVersion == RadioIDEnum.XPDR2)
 			{
-				var squawkPod = parentVersion == RadioIDEnum.XPD1 ? 0 : 1;
+				var squawkPod = parentVersion == RadioIDEnum.XPDR ? 0 : 1;
 				string local2 = outputMap.FormatActivity(squawkPod, propStoreLength);
 				if (local2 == "")
 				{

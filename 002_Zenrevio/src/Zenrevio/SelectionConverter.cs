@@ -3,13 +3,10 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using CyvoTor;
 using ValvaFen;
-using BeldaLor.Panels;
 using FTD2XX_NET;
 using System.Management;
 using System.Linq;
 using System;
-using ProSimConfig.Program;
-using BeldaLor.Sound;
 
 namespace ZenreVio
 {
@@ -59,7 +56,7 @@ namespace ZenreVio
 		{
 			
 			// Only digital outputs offer ports. The three fixed outputs are numbered 160–162.
-			if(type == IOElementType.DIGITAL_OUTPUT)
+			if(type == IOElementType.INDICATOR)
 			{
 				yield return new PortOption(NetworkConverter.AttachTemplate(150998), 160, 2);
 				yield return new PortOption(NetworkConverter.AttachTemplate(227939), 161, 1);

@@ -1,6 +1,6 @@
 using CyvoTor;
 using BeldaLor;
-using ObdeTro.b737;
+using ObdeTro;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -14,7 +14,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml.Linq;
 
-namespace Zenrevio {
+namespace ZenreVio {
 	internal sealed class SelectionStream {
         #region Variables
 		public static SelectionStream activePath;

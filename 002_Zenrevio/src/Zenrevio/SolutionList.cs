@@ -143,27 +143,27 @@ namespace ZenreVio
 
         private bool IsSwitch(IOElement element)
         {
-            return element.getType() == IOElementType.Switch;
+            return element.getType() == IOElementType.SWITCH;
         }
 
         private bool IsIndicator(IOElement element)
         {
-            return element.getType() == IOElementType.Indicator;
+            return element.getType() == IOElementType.INDICATOR;
         }
 
         private bool IsAnalog(IOElement element)
         {
-            return element.getType() == IOElementType.Analog;
+            return element.getType() == IOElementType.ANALOG;
         }
 
         private bool IsGate(IOElement element)
         {
-            return element.getType() == IOElementType.Gate;
+            return element.getType() == IOElementType.GATE;
         }
 
         private bool IsGauge(IOElement element)
         {
-            return element.getType() == IOElementType.Gauge;
+            return element.getType() == IOElementType.GAUGE;
         }
 
         private void EnqueueUpdate(panelUpdate update)
@@ -185,7 +185,7 @@ namespace ZenreVio
 
         private void SetState(GlobalEntityId entity, int value, bool notify)
         {
-            GlobalEntityEnum entityType = (GlobalEntityEnum)entity.getId();
+            GlobalEntityEnum entityType = (GlobalEntityEnum)entity.GetId();
             lock (states)
             {
                 // Both pressurization altitudes are forced to -1 while the active controller has
@@ -218,17 +218,17 @@ namespace ZenreVio
             // Off maps to 0, On to 1 and Flashing to 2. Any other state is sent as 0.
             switch (state)
             {
-                case IndicatorState.Off:
+                case IndicatorState.OFF:
                     {
                         value = 0;
                         break;
                     }
-                case IndicatorState.On:
+                case IndicatorState.BRIGHT:
                     {
                         value = 1;
                         break;
                     }
-                case IndicatorState.Flashing:
+                case IndicatorState.BLINKING:
                     {
                         value = 2;
                         break;
@@ -682,20 +682,20 @@ namespace ZenreVio
             {
                 double step = 1.0;
                 double scale = 1.0;
-                if (this.element.globalEntity.getId() == (int)GlobalEntityEnum.gsFacType)
+                if (this.element.globalEntity.GetId() == (int)GlobalEntityEnum.gsFacType)
                 {
                     step = 10.0;
                 }
-                else if (this.element.globalEntity.getId() == (int)GlobalEntityEnum.gsOption)
+                else if (this.element.globalEntity.GetId() == (int)GlobalEntityEnum.gsOption)
                 {
                     step = 0.1;
                     scale = 10.0;
                 }
-                else if (this.element.globalEntity.getId() == (int)GlobalEntityEnum.gsMinimums)
+                else if (this.element.globalEntity.GetId() == (int)GlobalEntityEnum.gsMinimums)
                 {
                     step = 10.0;
                 }
-                else if (this.element.globalEntity.getId() == (int)GlobalEntityEnum.gsMode)
+                else if (this.element.globalEntity.GetId() == (int)GlobalEntityEnum.gsMode)
                 {
                     step = 0.1;
                     scale = 10.0;
