@@ -286,12 +286,15 @@ internal abstract partial class BitmapPanel
     protected override void OnMouseDown(MouseEventArgs e)
     {
         base.OnMouseDown(e);
+        // Read from the cursor: a click over a (disabled) container may come with the
+        // container's own coordinates.
+        Point location = PointToClient(MousePosition);
         int area = -1;
-        activeElement = active ? HitTest(ToSurface(e.Location), out area) : null;
+        activeElement = active ? HitTest(ToSurface(location), out area) : null;
         if (activeElement == null)
         {
             isDragging = true;
-            dragStart = e.Location;
+            dragStart = location;
             return;
         }
         try
@@ -361,7 +364,8 @@ internal abstract partial class BitmapPanel
         Form form = FindForm();
         if (isDragging && form != null)
         {
-            form.Location = new Point(form.Location.X + e.X - dragStart.X, form.Location.Y + e.Y - dragStart.Y);
+            Point p = PointToClient(MousePosition);
+            form.Location = new Point(form.Location.X + p.X - dragStart.X, form.Location.Y + p.Y - dragStart.Y);
         }
     }
 }
