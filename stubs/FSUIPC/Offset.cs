@@ -23,9 +23,13 @@ namespace FSUIPC
         public Offset(int address) : this((string)null, address, 0, false) { }
 
         public Offset(int address, bool writeOnly) : this((string)null, address, 0, writeOnly) { }
+
         public Offset(string groupName, int address) : this(groupName, address, 0, false) { }
+
         public Offset(string groupName, int address, bool writeOnly) : this(groupName, address, 0, writeOnly) { }
+
         public Offset(string groupName, int address, int length) : this(groupName, address, length, false) { }
+
         public Offset(string groupName, int address, int length, bool writeOnly)
         {
             GroupName = groupName;
@@ -33,6 +37,7 @@ namespace FSUIPC
             Length = length;
             WriteOnly = writeOnly;
         }
+
         /// <summary>The named group that FSUIPCConnection.Process(name) handles; null for the default group.</summary>
         public string GroupName { get; }
         /// <summary>The byte count given for arrays and strings.</summary>
@@ -40,8 +45,10 @@ namespace FSUIPC
         /// <summary>True while the connection is open and the offset has not been disconnected.</summary>
         public bool IsConnected => FSUIPCConnection.IsOpen && !disconnected;
         private bool disconnected;
+
         /// <summary>Takes the offset out of its group.</summary>
         public void Disconnect() { disconnected = true; }
+
         public OffsetProxy Group { get; }
         public int Address { get; }
         public bool WriteOnly { get; }
