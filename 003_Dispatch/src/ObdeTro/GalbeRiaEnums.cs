@@ -1,4 +1,4 @@
-﻿namespace ObdeTro
+namespace ObdeTro
 {
 	/// <summary>
 	/// Members are numbered implicitly from 0. Inserting or reordering members changes the integer
