@@ -93,7 +93,7 @@ namespace ValvaFen{
 		}
 		void fillPortOptions(HardwareEntry entry, List<JoystickAxis> axes){
 			entry.portOptions = new Dictionary<IOElementType, PortOption[]> ();
-			entry.portOptions[IOElementType.Button] = Enumerable.Range(0, entry.inputs).Select(c => new PortOption("Button " + (c + 1), c, c)).ToArray();
+			entry.portOptions[IOElementType.SWITCH] = Enumerable.Range(0, entry.inputs).Select(c => new PortOption("Button " + (c + 1), c, c)).ToArray();
 
 			List<PortOption> analogOptions = new List<PortOption> ();
 			int idCounter = 0;
@@ -106,7 +106,7 @@ namespace ValvaFen{
 				analogOptions.Add (new PortOption(axis.name + " reverse", port | 256, idCounter++));
 				port++;
 			}
-			entry.portOptions [IOElementType.AnalogInput] = analogOptions.ToArray();
+			entry.portOptions [IOElementType.ANALOG] = analogOptions.ToArray();
 		}
 		public static DirectInputLayer create(IHardwareReporter reporter){
 			// After one failed initialisation, every later call returns null and does not try

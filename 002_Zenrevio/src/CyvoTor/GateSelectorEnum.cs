@@ -13,6 +13,7 @@ namespace CyvoTor
         DROPDOWN,
         SIOCVAR,
         ADDRESS,
-        NUMBER
+        NUMBER,
+        ENGINES
     }
 }

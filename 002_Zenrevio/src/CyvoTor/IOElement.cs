@@ -15,6 +15,9 @@ namespace CyvoTor
         /// <summary>True while the lights test is on.</summary>
         public static bool lightTest;
 
+        /// <summary>True while the hardware configuration is open; drivers then report every analog input.</summary>
+        public static bool inConfig;
+
         public readonly GlobalEntityId globalEntity;
         public readonly Domain domain;
 
