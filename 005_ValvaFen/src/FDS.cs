@@ -266,6 +266,13 @@ namespace ValvaFen
             }
             idNode = new TreeNode("FDS support");
 
+            // The Ethernet modules need no interfaceIT library: process() reads this listener either way.
+            if (supportEthernet)
+            {
+                networkListener = new UdpClient();
+                networkListener.EnableBroadcast = true;
+            }
+
             if (ret != 0)
             {
                 Log.log(idNode, "FDS driver", "Error initializing FDS driver", true);
@@ -281,12 +288,6 @@ namespace ValvaFen
             }
 
             idNode.Nodes.Add("InterfaceIT Library " + o.ToString());
-
-            if (supportEthernet)
-            {
-                networkListener = new UdpClient();
-                networkListener.EnableBroadcast = true;
-            }
 
         }
 
@@ -313,7 +314,7 @@ namespace ValvaFen
                 networkPing = DateTime.Now.AddSeconds(5);
                 try
                 {
-                    IPEndPoint remote = new IPEndPoint(IPAddress.Broadcast, 30303);
+                    IPEndPoint remote = new IPEndPoint(discoveryAddress, 30303);
                     byte[] send = Encoding.ASCII.GetBytes("Discovery");
                     networkListener.Send(send, send.Length, remote);
                 }
@@ -813,6 +814,8 @@ namespace ValvaFen
 
         private static bool[] rotaryReverse = new bool[11];
         private static XElement configElement;
+        /// <summary>Where the discovery request goes: the broadcast address, or the config's "discovery" attribute.</summary>
+        private static IPAddress discoveryAddress = IPAddress.Broadcast;
         internal static XElement getConfig(String id) {
             return configElement.Elements().Where(x => x.Attribute("id") != null && x.Attribute("id").Value == id).FirstOrDefault();
         }
@@ -820,6 +823,8 @@ namespace ValvaFen
         public void updateConfig(XElement element)
         {
             configElement = element;
+            var discoveryXml = element.Attribute("discovery");
+            discoveryAddress = discoveryXml != null ? IPAddress.Parse(discoveryXml.Value) : IPAddress.Broadcast;
             var mcpXml = element.Attribute("mcpSupport");
             mcpSupport = mcpXml != null && mcpXml.Value == "true";
             var encoderConfigXml = element.Element("encoders");

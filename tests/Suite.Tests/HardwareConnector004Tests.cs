@@ -223,7 +223,7 @@ namespace Suite.Tests
         {
             var driver = new TestDriver();
             RemoteHardwareForm form = Behind(new SessionFactory(), driver);
-            form.enableDrivers(new Dictionary<string, XElement[]> { { ValvaFen.FDS.family, new[] { new XElement("fds") } } });
+            form.enableDrivers(new Dictionary<string, XElement[]> { { ValvaFen.FDS.family, new[] { new XElement("fds", new XAttribute("discovery", "127.0.0.1")) } } });
             Call(form, "StartDrivers");
 
             Assert.True(driver.Closed);
