@@ -354,14 +354,14 @@ namespace ZenreVio
             foreach (FDS.IRadio r in localRadios)
             {
                 XElement mcom = null;
-                if (r.radioType == FDS.RadioTypeEnum.Type_Radio)
+                if (r.radioType == FDS.RadioTypeEnum.Generic)
                 {
                     if (r.radio.HasValue)
                     {
                         mcom = new XElement(NetworkConverter.AttachTemplate(47917), r.radio.Value);
                     }
                 }
-                else if (r.radioType == FDS.RadioTypeEnum.Type_MCOM)
+                else if (r.radioType == FDS.RadioTypeEnum.RMP)
                 {
                     if (r.mcomCaptain.HasValue)
                     {
