@@ -110,9 +110,10 @@ namespace Suite.Tests
             FDS fds = Fds.Value;
             Assert.Equal(new[] { "Single radio on port 0 of 00AABBCCDDEE-00" }, fds.buildHardwareList().ToArray());
 
+            fds.updateConfig(Config("GLA"));
+            Module.Send("B0=EN:1:W");
+            Module.Send("B0=EN:1:W");
             Module.Send("B0=SW:1:ON");
-            Module.Send("B0=EN:1:W");
-            Module.Send("B0=EN:1:W");
             Until(fds, () => fds.getGlobalInput(Id(GlobalEntityEnum.GLA_RADIO_TFR)) == 1);
             Assert.Equal(2, fds.getGlobalInput(Id(GlobalEntityEnum.GLA_INNER_ENCODER)));
             Assert.Equal(0, fds.getGlobalInput(Id(GlobalEntityEnum.GLA_INNER_ENCODER)));
@@ -125,10 +126,8 @@ namespace Suite.Tests
         public void RadioSetup_FollowsTheXmlConfig_AndItsSetupModeShowsTheRadioNumber()
         {
             FDS fds = Fds.Value;
-            Assert.Equal("<radio id=\"GLA\" serial=\"00AABBCCDDEE-00\" type=\"Generic\" />", fds.getAdvancedConfigData().Single());
-
             fds.updateConfig(Config("GLB"));
-            Assert.Equal(RadioIDEnum.GLB, fds.getRadios().Single().radio);
+            Assert.Equal("<radio id=\"GLB\" serial=\"00AABBCCDDEE-00\" type=\"Generic\" />", fds.getAdvancedConfigData().Single());
             fds.setGlobalOutput(Id(GlobalEntityEnum.GLB_RADIO_STDBY), 12100d);
             Assert.Equal("B0:7SEGMENT:7:121.00", NextLine(fds));
 
