@@ -70,30 +70,40 @@ namespace Suite.Tests
             Thread.Sleep(100);
             var source = new XPlaneDataSource();
             var listener = new TcpListener(IPAddress.Loopback, 32761);
-            listener.Start();
+            for (int i = 0; ; i++)
+            {
+                try { listener.Start(); break; }
+                catch (SocketException) when (i < 150) { Thread.Sleep(200); }
+            }
             try
             {
-                using (var plugin = listener.AcceptTcpClient())
+                // Another test run on this machine may hold the plugin's port or have a client on it: serve each client
+                // that comes until this one has the value.
+                double value = 0;
+                for (int attempt = 0; attempt < 10 && value == 0; attempt++)
                 {
-                    plugin.ReceiveTimeout = 10000;
-                    var reader = new BinaryReader(plugin.GetStream());
-                    var writer = new BinaryWriter(plugin.GetStream());
-                    while (true)
+                    using (var plugin = listener.AcceptTcpClient())
                     {
-                        byte command = reader.ReadByte();
-                        byte[] data = reader.ReadBytes(reader.ReadUInt16());
-                        if (command != 2 || Encoding.ASCII.GetString(data, 6, data[5]) != "sim/flightmodel/position/magnetic_variation")
-                            continue;
-                        writer.Write((byte)1);
-                        writer.Write((ushort)8);
-                        writer.Write(BitConverter.ToUInt32(data, 0));
-                        writer.Write(-3.5f);
-                        break;
+                        plugin.ReceiveTimeout = 10000;
+                        var reader = new BinaryReader(plugin.GetStream());
+                        var writer = new BinaryWriter(plugin.GetStream());
+                        while (true)
+                        {
+                            byte command = reader.ReadByte();
+                            byte[] data = reader.ReadBytes(reader.ReadUInt16());
+                            if (command != 2 || Encoding.ASCII.GetString(data, 6, data[5]) != "sim/flightmodel/position/magnetic_variation")
+                                continue;
+                            writer.Write((byte)1);
+                            writer.Write((ushort)8);
+                            writer.Write(BitConverter.ToUInt32(data, 0));
+                            writer.Write(-3.5f);
+                            break;
+                        }
+                        for (int i = 0; i < 20 && (value = source.GetMagneticVariation()) == 0; i++)
+                            Thread.Sleep(50);
                     }
-                    for (int i = 0; i < 100 && source.GetMagneticVariation() == 0; i++)
-                        Thread.Sleep(50);
-                    Assert.Equal(-3.5, source.GetMagneticVariation());
                 }
+                Assert.Equal(-3.5, value);
             }
             finally
             {
