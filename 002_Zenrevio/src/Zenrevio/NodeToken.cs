@@ -1,8 +1,6 @@
 using System;
 using System.ServiceModel.Channels;
-using ZenreVio.Properties;
 using ObdeTro;
-using Logger = CyvoTor.Logger;
 
 namespace ZenreVio
 {

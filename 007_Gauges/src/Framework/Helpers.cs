@@ -103,14 +103,14 @@ namespace BeldaLor
         }
     }
 
-    /// <summary>Piecewise-linear scale from (input, output) pairs; without pairs it passes the input on.</summary>
-    internal sealed class SimpleCalibrator
+    /// <summary>Piecewise-linear scale from (input, output) pairs; without pairs it passes the input on. Also 002's calibrator (CyvoTor.Calibrator).</summary>
+    public sealed class SimpleCalibrator : CyvoTor.Calibrator
     {
         private readonly int[] points;
 
         public SimpleCalibrator(params int[] pairs) { points = pairs; }
 
-        public double convert(double v)
+        public override double convert(double v)
         {
             if (points.Length < 4)
                 return v;
