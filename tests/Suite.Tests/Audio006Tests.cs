@@ -302,22 +302,28 @@ namespace Suite.Tests
             Assert.Equal(0, marker.GetCount("x"));
         }
 
+        private static byte[] Receive(UdpClient client)
+        {
+            var received = client.ReceiveAsync();
+            Assert.True(received.Wait(10000));
+            return received.Result.Buffer;
+        }
+
         [Fact]
         public void Job5_Intercom_AnnouncesItsPortThenSendsFramesWithThePortHeader()
         {
             using (var relay = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
-                relay.Client.ReceiveTimeout = 10000;
                 var hub = new IntercomStreamHub(device => 100, new List<AudioSource>());
-                hub.StartAsync("127.0.0.1", ((IPEndPoint)relay.Client.LocalEndPoint).Port, 7).Wait();
-                var from = new IPEndPoint(IPAddress.Any, 0);
-                Assert.Equal(BitConverter.GetBytes(7), relay.Receive(ref from));
+                // Started off the window thread, as the server's BeginHandshake callback does (ConfigureAwait(false)).
+                System.Threading.Tasks.Task.Run(() => hub.StartAsync("127.0.0.1", ((IPEndPoint)relay.Client.LocalEndPoint).Port, 7)).Wait();
+                Assert.Equal(BitConverter.GetBytes(7), Receive(relay));
 
                 var encoder = new OpusEncoder(48000, 1, OpusApplication.VoIP);
                 var packet = new byte[OpusEncoder.MaxPacketSize];
                 int length = encoder.Encode(new byte[1920], 1920, packet);
                 hub.EnqueueSend(7, packet, 0, length);
-                var frame = relay.Receive(ref from);
+                var frame = Receive(relay);
                 Assert.Equal(BitConverter.GetBytes(7).Concat(packet.Take(length)), frame);
                 hub.Close();
             }
