@@ -20,7 +20,7 @@ dotnet build Suite.sln --no-restore -v q -clp:NoSummary -nologo
 runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 log=$(mktemp)
 set +e
-xvfb-run -a mono "$runner" bin/Suite.Tests.dll -parallel none -noshadow -noappdomain | tee "$log"
+timeout 1500 xvfb-run -a mono "$runner" bin/Suite.Tests.dll -parallel none -noshadow -noappdomain | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
 summary=$(grep -aE 'Total: [0-9]+' "$log" | tail -n 1)
