@@ -167,16 +167,16 @@ namespace Suite.Tests
             var form = new AudioMainForm();
             try
             {
-                File.WriteAllText("config.xml", "<config><server name=\"192.0.2.7\"/><startMinimized value=\"false\"/>"
+                File.WriteAllText("config.xml", "<config><server name=\"127.0.0.2\"/><startMinimized value=\"false\"/>"
                     + "<audio name=\"Wind\" enabled=\"false\" volume=\"40\"/><intercomPlayback source=\"Cabin\" type=\"Speaker\"/></config>");
                 var settings = Settings.Load();
-                Assert.Equal("192.0.2.7", settings.ServerAddress);
+                Assert.Equal("127.0.0.2", settings.ServerAddress);
                 Assert.Equal(40, settings.GetVolume("Wind"));
                 Assert.False(settings.IsEnabled("Wind"));
                 Assert.Equal(100, settings.GetVolume("unknown"));
 
                 var dialog = new ConfigForm(settings);
-                Assert.Equal("192.0.2.7", dialog.hostnameTextBox.Text);
+                Assert.Equal("127.0.0.2", dialog.hostnameTextBox.Text);
                 Assert.Same(settings.IntercomPlaybacks[0], dialog.PlaybackRows[0]);
                 dialog.hostnameTextBox.Text = "127.0.0.1";
                 dialog.startMinimizedCheck.Checked = true;
@@ -194,7 +194,7 @@ namespace Suite.Tests
             Assert.True(reread.StartMinimized);
             Assert.Equal(IntercomPlaybackType.Speaker, reread.IntercomPlaybacks.Single().Type);
             Assert.Equal("Cabin", reread.IntercomPlaybacks.Single().Source);
-            Assert.Contains("192.0.2.7", File.ReadAllText("config-old.xml"));
+            Assert.Contains("127.0.0.2", File.ReadAllText("config-old.xml"));
         }
 
         [Fact]
