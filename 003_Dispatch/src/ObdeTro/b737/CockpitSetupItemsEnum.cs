@@ -5,7 +5,7 @@ namespace ObdeTro.b737
     /// sent through IMCPCallback.pushConfig. Every option's setting is a plain int, and each
     /// member's number follows declaration order.
     /// </summary>
-    public enum CockpitSetupItemsEnum
+    internal enum CockpitSetupItemsEnum
     {
         Weight,
         AOA,
@@ -98,21 +98,5 @@ namespace ObdeTro.b737
         DatalinkChime,
         rmiEfisLink,
         autoMute,
-        ASPIRATE_TAT,
-        Settings_USE_HPA,
-        EFB_AND_EICAS_UNITS,
-        ProSimHub,
-        RoutePlannerHighAirways,
-        ND_DUMMY_TEXT1,
-        ND_DUMMY_TEXT3,
-        MIN_07,
-        PLI_POPUP_DISABLE,
-        MCDU_CLB,
-        MouseWheelPage,
-        ENGINE_RATING,
-        TCASCommandDisplayWidth,
-        VerticalSpeedUnit,
-        UMR_T4_T6,
-        OCX_Color_Layout_1
     }
 }
