@@ -19,7 +19,11 @@ namespace AlteLin
 
         private static Dictionary<string, XElement[]> loadedFiles;
 
-        public static IHardwareBridge Bridge;
+        /// <summary>Where the inputs the remote connector reports go: the server's hardware layer.</summary>
+        public static IHardwareReporter Bridge;
+
+        /// <summary>Where the global-entity inputs the remote connector reports go.</summary>
+        public static IPanels Panels;
 
         /// <summary>
         /// Output reports are produced on one static thread shared by all sessions and woken
@@ -82,6 +86,67 @@ namespace AlteLin
         public static void SetProfile(string profileName, string[] values)
         {
             addHardwareForLoad(new ProfileArgs(profileName, values));
+        }
+
+        public void notifyHardwareChanged()
+        {
+            Bridge?.notifyHardwareChanged();
+        }
+
+        public void notifyInput(HardwareAddress address, int on)
+        {
+            Bridge?.notifyInput(address, on);
+        }
+
+        public void notifyInputAnalog(HardwareAddress address, HardwareAddress addressReverse, double value)
+        {
+            Bridge?.notifyInputAnalog(address, addressReverse, value);
+        }
+
+        /// <summary>One value for each address, in the same order.</summary>
+        public void updateAnalogAxes(HardwareAddress[] hardwareAddress, double[] values)
+        {
+            for (int i = 0; i < hardwareAddress.Length; i++)
+                notifyInputAnalog(hardwareAddress[i], null, values[i]);
+        }
+
+        /// <summary>An update with no value carries no state and is skipped.</summary>
+        public void updateGlobal(List<RemoteHardwareUpdate> updates)
+        {
+            foreach (RemoteHardwareUpdate update in updates)
+                if (update.newValue != null)
+                    Panels?.updateState(update.Id, update.newValue.Value, update.driver, false);
+        }
+
+        private void OnChannelClosing(object sender, EventArgs e)
+        {
+            lock (instances)
+            {
+                instances.Remove(this);
+            }
+        }
+
+        /// <summary>Queues the work; once the load is complete the queue goes to every subscribed session.</summary>
+        private static void addHardwareForLoad(ClosureBase work)
+        {
+            lock (loadCompleted)
+            {
+                loadCompleted.Enqueue(work);
+                if (!LoadCompleted)
+                    return;
+                List<HardwareHostService> sessions;
+                lock (instances)
+                {
+                    sessions = instances.FindAll(x => x.subscribed && x.client != null);
+                }
+                while (loadCompleted.Count > 0)
+                {
+                    ProfileArgs profile = loadCompleted.Dequeue() as ProfileArgs;
+                    if (profile != null)
+                        foreach (HardwareHostService session in sessions)
+                            session.client.setAdvancedConfig(profile.ProfileName, profile.Values);
+                }
+            }
         }
 
         static List<HardwareHostService> instances = new List<HardwareHostService>();
