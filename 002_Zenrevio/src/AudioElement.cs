@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Media;
 using System.Windows.Forms;
 using CyvoTor;
 using BeldaLor;
 
-public partial class AudioElement : DeviceElement
+public partial class AudioElement : IOElement
 {
     private Label label;
     private string filePath;
@@ -61,7 +63,7 @@ public partial class AudioElement : DeviceElement
     /// both paths and turns looping off.
     /// </summary>
     public AudioElement(string name, string filePath, string labelPath, string textPath, bool enabled, bool looping, ActivationTest activationTest, bool repeat = true, int volume = 1)
-        : base(name, ElementCategory.Audio)
+        : base(name, null, Domain.Audio)
     {
         SetFilePath(filePath);
         this.enabled = enabled;
@@ -103,17 +105,17 @@ public partial class AudioElement : DeviceElement
         volume = value;
     }
 
-    public override Control GetControl()
+    public Control GetControl()
     {
         return label;
     }
 
-    public override IOElementType GetElementType()
+    public override IOElementType getType()
     {
         return IOElementType.AUDIO;
     }
 
-    public override SnapshotKind CreateSnapshot() => SnapshotKind.Audio;
+    public SnapshotKind CreateSnapshot() => SnapshotKind.Audio;
 
     public void MarkLoaded()
     {
@@ -131,4 +133,54 @@ public partial class AudioElement : DeviceElement
 
     private static List<AudioElement> elements = new List<AudioElement>();
 
+    public void SetFilePath(string value)
+    {
+        filePath = value;
+    }
+
+    private void Initialize()
+    {
+        label.Text = Name;
+    }
+
+    /// <summary>What a client needs to know of the clip: it plays while held (repeat), fades (looping), starts enabled.</summary>
+    private AudioData ToData()
+    {
+        return new AudioData(Name, repeat, looping, enabled);
+    }
+
+    public static AudioData[] LoadAll()
+    {
+        return elements.Select(e => e.ToData()).ToArray();
+    }
+
+    /// <summary>Null for a name no element has.</summary>
+    public static AudioData LoadData(string name)
+    {
+        return elements.FirstOrDefault(e => e.Name == name)?.ToData();
+    }
+
+    /// <summary>
+    /// A byte range of one part of the clip: 0 its start, 1 the sound itself, 2 its stop. Null where
+    /// the element or the part's file is missing; past the end an empty range.
+    /// </summary>
+    public static byte[] GetAudioContent(string name, int index, int offset, int length)
+    {
+        AudioElement element = elements.FirstOrDefault(e => e.Name == name);
+        string path = element == null ? null : index == 0 ? element.labelPath : index == 1 ? element.filePath : element.textPath;
+        if (path == null || !File.Exists(path))
+            return null;
+        byte[] content = File.ReadAllBytes(path);
+        int count = Math.Max(0, Math.Min(length, content.Length - offset));
+        byte[] part = new byte[count];
+        Array.Copy(content, offset, part, 0, count);
+        return part;
+    }
+
+}
+
+/// <summary>The kind of snapshot an element gives; an audio element gives an audio one.</summary>
+public enum SnapshotKind
+{
+    Audio
 }

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Intercom.Core;
 using BeldaLor;
+using AlteLin;
 
 /// <summary>
 /// One service object serves every client, and messages are accepted whatever address they were
@@ -96,7 +97,7 @@ public class AudioService : BeldaLor.IBaseAudioProvider, BeldaLor.IAudioProvider
 
     public void SetFade(bool enabled, double value) {
         ForEachReceiver(delegate (BeldaLor.IAudioReceiver receiver) {
-            receiver.setCockpitVoltage(enabled, value);
+            receiver.setMasterVolume(enabled, value);
         });
     }
 
@@ -112,9 +113,11 @@ public class AudioService : BeldaLor.IBaseAudioProvider, BeldaLor.IAudioProvider
         });
     }
 
-    public void SetReceiverState(string receiverKey, bool enabled, bool visible) {
+    /// <summary>An element's clip starts or stops on every client (IAudioProvider.ApplyAudioState; the
+    /// other version's name SetAudioFlags, its descriptor of (key, on, kill) not in the contract).</summary>
+    public void ApplyAudioState(string receiverKey, bool enabled, bool visible) {
         ForEachReceiver(delegate (BeldaLor.IAudioReceiver receiver) {
-            receiver.setIntercom(new IntercomStateDescriptor(receiverKey, enabled, visible));
+            receiver.notifyAudio(receiverKey, enabled, visible);
         });
     }
 

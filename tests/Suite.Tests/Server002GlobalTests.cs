@@ -1,9 +1,13 @@
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Threading;
 using AlteLin;
+using App.Naming;
+using BeldaLor;
 using CyvoTor;
 using FlightSimInterop;
 using Xunit;
@@ -53,6 +57,40 @@ namespace Suite.Tests
                 Hal.instance.inputEventHandler -= onInput;
                 factory.Abort();
                 host.Abort();
+            }
+        }
+    
+        /// <summary>
+        /// The audio service at /Audio: the audio client reads the clips the server's audio elements
+        /// describe, and their sound in chunks; a part with no file comes back as null.
+        /// </summary>
+        [Fact]
+        public void AudioService_ServesTheAudioElementsToTheAudioClient()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllBytes(file, Enumerable.Range(0, 100).Select(i => (byte)i).ToArray());
+            new AudioElement("Test chime", file, true, null, true, 1);
+            string url = "net.tcp://127.0.0.1:" + FreePort() + "/Audio";
+            var host = new ServiceHost(AudioService.Instance);
+            host.AddServiceEndpoint(typeof(IAudioProvider), new NetTcpBinding(SecurityMode.None), url);
+            host.Open();
+            var client = (AudioMainForm)FormatterServices.GetUninitializedObject(typeof(AudioMainForm));
+            var factory = new DuplexChannelFactory<IAudioProvider>(client, new NetTcpBinding(SecurityMode.None), new EndpointAddress(url));
+            try
+            {
+                IAudioProvider link = factory.CreateChannel();
+                AudioData clip = link.getAudioDescription().Single(a => a.name == "Test chime");
+                Assert.True(clip.continuous);
+                Assert.True(clip.defaultOn);
+                Assert.Equal(new byte[] { 10, 11, 12 }, link.getAudioContent("Test chime", 1, 10, 3));
+                Assert.Equal(10, link.getAudioContent("Test chime", 1, 90, 64).Length);
+                Assert.Null(link.getAudioContent("Test chime", 0, 0, 64));
+            }
+            finally
+            {
+                factory.Abort();
+                host.Abort();
+                File.Delete(file);
             }
         }
     }

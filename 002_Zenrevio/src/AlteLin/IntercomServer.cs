@@ -31,6 +31,35 @@ namespace AlteLin
             Start();
         }
 
+        /// <summary>
+        /// Relays the intercom packets: each sender is a session from its first packet on (the
+        /// clients announce themselves with a header-only packet), and every packet goes on to the
+        /// other sessions as it came.
+        /// </summary>
+        private async void Start() {
+            while (true) {
+                UdpReceiveResult received;
+                try {
+                    received = await udpClient.ReceiveAsync().ConfigureAwait(false);
+                } catch (System.ObjectDisposedException) {
+                    return;
+                } catch (SocketException) {
+                    continue;
+                }
+                ClientSession sender = null;
+                foreach (ClientSession session in sessions.Values)
+                    if (session.EndPoint.Equals(received.RemoteEndPoint))
+                        sender = session;
+                if (sender == null) {
+                    sender = new ClientSession { Id = System.Threading.Interlocked.Increment(ref nextClientId), EndPoint = received.RemoteEndPoint };
+                    sessions[sender.Id] = sender;
+                }
+                foreach (ClientSession session in sessions.Values)
+                    if (session != sender)
+                        await udpClient.SendAsync(received.Buffer, received.Buffer.Length, session.EndPoint).ConfigureAwait(false);
+            }
+        }
+
         private class ClientSession {
             int id = 0;
 
