@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BeldaLor;
 
 namespace CyvoTor
@@ -99,6 +100,20 @@ namespace CyvoTor
     {
         public readonly Domain domain;
         public readonly AnalogElement input;
+
+        /// <summary>One detent of the lever: its name and the output it stands for.</summary>
+        public struct CalibrationPoint
+        {
+            public string name;
+            public double output;
+        }
+
+        public readonly List<CalibrationPoint> calibrationPoints = new List<CalibrationPoint>();
+
+        public void addCalibrationPoint(CalibrationPoint calibrationPoint)
+        {
+            calibrationPoints.Add(calibrationPoint);
+        }
 
         public Lever(string name, Domain domain, AnalogElement input) : base(name)
         {

@@ -80,10 +80,14 @@ namespace CyvoTor
             onFail?.Invoke();
         }
 
-        /// <summary>A failure set by the system logic itself, not by the instructor.</summary>
-        public void softwareTrigger()
+        /// <summary>A failure set by the system logic itself, not by the instructor: armed with no
+        /// condition, so removing the returned armed failure is how the logic lets go of it.</summary>
+        public ArmedFailure softwareTrigger()
         {
             set();
+            ArmedFailure armedFailure = new ArmedFailure { failures = new List<Failure> { this } };
+            armedFailure.register();
+            return armedFailure;
         }
 
         public void reset()

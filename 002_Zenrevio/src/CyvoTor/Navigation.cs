@@ -1,0 +1,298 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BeldaLor;
+
+namespace CyvoTor
+{
+    /// <summary>
+    /// A saved aircraft position (reposition bookmark), found again by its name.
+    /// </summary>
+    public class Position
+    {
+        public string name;
+        public double lat;
+        public double lon;
+        public double altitude;
+        public double heading;
+        public double pitch;
+        public double bank;
+        public double speed;
+        public bool onGround;
+        public bool persistant;
+        public bool valid;
+        public string[] splitName;
+
+        private static readonly List<Position> positions = new List<Position>();
+
+        public static Position byName(string name)
+        {
+            lock (positions)
+                return positions.FirstOrDefault(p => p.name == name);
+        }
+
+        public void register()
+        {
+            lock (positions)
+                if (!positions.Contains(this))
+                    positions.Add(this);
+        }
+
+        public void unregister()
+        {
+            lock (positions)
+                positions.Remove(this);
+        }
+    }
+
+    /// <summary>
+    /// An airport of the navigation database with its runways.
+    /// </summary>
+    public class Airport
+    {
+        public string icao;
+        public string name;
+        public double lat;
+        public double lon;
+        public int alt;
+        public List<Runway> runways = new List<Runway>();
+
+        public List<Runway> getRunways()
+        {
+            return runways;
+        }
+
+        public Runway getRunway(string id)
+        {
+            return runways.FirstOrDefault(r => r.id == id);
+        }
+
+        public class Runway
+        {
+            public string id;
+            public double lat;
+            public double lon;
+            public float course;
+            public float length;
+            public ILS ils;
+        }
+    }
+
+    public class Navaid
+    {
+        public string ident;
+        public string name;
+        public string freqString;
+        public string typeString;
+        public double lat;
+        public double lon;
+        public double elevation;
+        public float freq;
+        public int type;
+    }
+
+    /// <summary>The localizer of a runway's instrument landing system.</summary>
+    public class ILS : Navaid
+    {
+    }
+
+    public class Waypoint
+    {
+        public enum wpTypeEnum
+        {
+            wptGeneric,
+            vector
+        }
+
+        public string id;
+        public string name;
+        public double lat;
+        public double lon;
+        public int? navaidId;
+
+        public string getName()
+        {
+            return name;
+        }
+    }
+
+    /// <summary>
+    /// A waypoint whose position can change while it is in use (e.g. a pilot-defined one).
+    /// </summary>
+    public interface IVolatileWaypoint
+    {
+        double getLat();
+        double getLon();
+        string getName();
+        MapItem.MapItemType getItemType();
+    }
+
+    /// <summary>
+    /// A pilot-defined waypoint, given by a place/bearing/distance from a reference fix.
+    /// </summary>
+    public class PrivateWaypoint : Waypoint
+    {
+        public float? dist;
+        public float? rad;
+    }
+
+    public class Airway
+    {
+        public string name;
+    }
+
+    /// <summary>
+    /// A terminal procedure (SID, STAR, approach) of the navigation database.
+    /// </summary>
+    public class TermProc
+    {
+        public string name;
+        public string rwyID;
+        public string rwy;
+        public int elevation;
+        public bool isRunway;
+    }
+
+    /// <summary>
+    /// A wind: the direction it blows from (degrees) and its speed (knots).
+    /// </summary>
+    public class WindVector
+    {
+        public double heading;
+        public double speed;
+
+        /// <summary>Wind component along the given course, positive on the nose.</summary>
+        public double headWind(double course)
+        {
+            return speed * Math.Cos((heading - course) * Math.PI / 180.0);
+        }
+
+        /// <summary>Wind component across the given course, positive from the right.</summary>
+        public double crossWind(double course)
+        {
+            return speed * Math.Sin((heading - course) * Math.PI / 180.0);
+        }
+    }
+
+    /// <summary>
+    /// One leg of the flight plan: the fix it flies to, its constraints and the values computed for it.
+    /// </summary>
+    public class Leg
+    {
+        public string trackCode;
+        public string turnDirection;
+        public string displayString;
+        public string headingString;
+        public string altString;
+        public string specialLabel;
+        public string runway;
+        public string segmentKey;
+        public Airway airway;
+        public Waypoint waypoint;
+        public Navaid navaid;
+        public WindVector wind;
+        public double wptLat;
+        public double wptLon;
+        public double _calc_Lat;
+        public double _calc_Lon;
+        public double centerLat;
+        public double centerLon;
+        public double distance;
+        public double? pdbRadial;
+        public double? _actGroundSpeed;
+        public float? magneticCourse;
+        public float? fpa;
+        public float? _descendPathDegree;
+        public float navdist;
+        public float navbear;
+        public int? alt;
+        public int? _actAlt;
+        public int? speed;
+        public int? maxVnavSpeed;
+        public int? machOverride;
+        public int holdSpeed;
+        public AlttypeEnum altType;
+        public AlttypeEnum bearingBase;
+        public DateTime? ETA;
+        public Weight? _fuel;
+        public List<RouteItem> _history;
+        public bool? _vnavClimb;
+        public bool? _vnavDescend;
+        public bool _missedApproach;
+        public bool _isDirectTo;
+        public bool _isVirtual;
+        public bool _isRunwayExt;
+        public bool isDiscontinuity;
+        public bool isHolding;
+        public bool nextLegIsHolding;
+        public bool isLanding;
+        public bool isMAP;
+        public bool isOffset;
+        public bool isVector;
+        public bool isVectors;
+        public bool flyOver;
+        public bool dbIsFlyOver;
+        public bool fixedCourse;
+        public bool fixedDistance;
+        public bool fixedSpeed;
+        public bool hasFixedPosition;
+
+        public static Leg discontinuity()
+        {
+            return new Leg { isDiscontinuity = true };
+        }
+    }
+
+    /// <summary>
+    /// A failure armed to fire when its condition is met: a time, an airspeed above, or an altitude above or below.
+    /// </summary>
+    public class ArmedFailure
+    {
+        public delegate void ArmedFailureEvent(ArmedFailure armedFailure);
+
+        public static event ArmedFailureEvent onAdd;
+        public static event ArmedFailureEvent onChange;
+        public static event ArmedFailureEvent onRemove;
+
+        private static readonly List<ArmedFailure> armed = new List<ArmedFailure>();
+        private static int nextId;
+
+        public int id;
+        public List<Failure> failures;
+        public DateTime time = DateTime.MinValue;
+        public int? ias;
+        public int? alt;
+        public int? altb;
+
+        public static ArmedFailure[] allArmedFailures()
+        {
+            lock (armed)
+                return armed.ToArray();
+        }
+
+        public void register()
+        {
+            lock (armed)
+            {
+                id = ++nextId;
+                armed.Add(this);
+            }
+            onAdd?.Invoke(this);
+        }
+
+        public void remove()
+        {
+            bool removed;
+            lock (armed)
+                removed = armed.Remove(this);
+            if (removed)
+                onRemove?.Invoke(this);
+        }
+
+        public static void removeAll()
+        {
+            foreach (ArmedFailure armedFailure in allArmedFailures())
+                armedFailure.remove();
+        }
+    }
+}
