@@ -4,7 +4,7 @@ using ObdeTro;
 
 #pragma warning disable
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal partial class AdirsPanel : EntityBinding
 	{

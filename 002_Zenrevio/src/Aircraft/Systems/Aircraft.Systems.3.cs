@@ -5,7 +5,7 @@ using System.Net;
 using System.Runtime.InteropServices;
 using log4net.Core;
 
-namespace Aircraft.Systems {
+namespace Aircraft_Systems {
   /// <summary>
   /// Pack = 1 keeps the six doubles back to back, 6 x 8 = 48 bytes, with no padding. Their order is
   /// the order on the wire.

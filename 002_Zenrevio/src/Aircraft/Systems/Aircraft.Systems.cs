@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal class DictionaryKeyCollection<T0, T1> : DictionaryCollectionBase<T0, T1, T0>
     {

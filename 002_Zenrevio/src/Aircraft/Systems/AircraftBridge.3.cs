@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using BeldaLor;
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal partial class AircraftBridge : IAircraftDataRefs, IValueStore
 	{

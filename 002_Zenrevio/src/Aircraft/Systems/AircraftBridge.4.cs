@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
-using Aircraft.Systems;
+using Aircraft_Systems;
 using Simulator.Qtg;
 using Simulator.Runtime;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal partial class AircraftBridge : IAircraftDataRefs, IValueStore
 	{

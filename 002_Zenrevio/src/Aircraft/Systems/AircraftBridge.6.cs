@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal partial class AircraftBridge : IAircraftDataRefs, IValueStore
 	{

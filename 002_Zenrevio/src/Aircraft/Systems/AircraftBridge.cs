@@ -1,12 +1,12 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
-	internal partial class AircraftBridge : global::Aircraft.Systems.IAircraftDataRefs, global::Aircraft.Systems.IValueStore
+	internal partial class AircraftBridge : global::Aircraft_Systems.IAircraftDataRefs, global::Aircraft_Systems.IValueStore
 	{
 		/// <summary>
 		/// Backing fields for the properties below. Their setters are private, so only this class,
 		/// across its partial files, assigns them.
 		/// </summary>
-		private global::Aircraft.Systems.ElectricalContext context;
+		private global::Aircraft_Systems.ElectricalContext context;
 
 		private global::ChannelHandle channel;
 
@@ -18,13 +18,13 @@ namespace Aircraft.Systems
 
 		private global::ListenerHandle listener;
 
-		private global::Aircraft.Systems.WarningLookup scheduler;
+		private global::Aircraft_Systems.WarningLookup scheduler;
 
 		private global::RegistryEntry registry;
 
 		private global::MapperRule mapper;
 
-		private global::Aircraft.Systems.MiscSystemsPanel formatter;
+		private global::Aircraft_Systems.MiscSystemsPanel formatter;
 
 		private global::DecoderState decoder;
 
@@ -49,12 +49,12 @@ namespace Aircraft.Systems
 		/// <summary>
 		/// Backing field of the Router property.
 		/// </summary>
-		private global::Aircraft.Systems.SolriRiaPlugin router;
+		private global::Aircraft_Systems.SolriRiaPlugin router;
 
 		/// <summary>
 		/// Backing field of the AuralWarnings property.
 		/// </summary>
-		private global::Aircraft.Systems.AuralWarningSystem filter;
+		private global::Aircraft_Systems.AuralWarningSystem filter;
 
 		private string[] tags;
 
@@ -66,7 +66,7 @@ namespace Aircraft.Systems
 
 		public global::ConfigurationSource Options;
 
-		private global::Aircraft.Systems.IAircraftBackend Core;
+		private global::Aircraft_Systems.IAircraftBackend Core;
 
 		private bool isPaused;
 
@@ -118,13 +118,13 @@ namespace Aircraft.Systems
 
 		private bool isSuspended;
 
-		private global::Aircraft.Systems.AircraftBridge.FuelFreezeHandler fuelFreezeHandler;
+		private global::Aircraft_Systems.AircraftBridge.FuelFreezeHandler fuelFreezeHandler;
 
-		private global::Aircraft.Systems.AircraftBridge.DisplayListener panelListener;
+		private global::Aircraft_Systems.AircraftBridge.DisplayListener panelListener;
 
 		private bool isInitialized;
 
-		public new static global::Aircraft.Systems.AircraftBridge Instance
+		public new static global::Aircraft_Systems.AircraftBridge Instance
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -132,11 +132,11 @@ namespace Aircraft.Systems
 				// Hides the base Instance with a typed view of the same object. The cast throws
 				// InvalidCastException if the registered instance is some other IAircraftDataRefs,
 				// and yields null if none is registered.
-				return (global::Aircraft.Systems.AircraftBridge)global::Aircraft.Systems.IAircraftDataRefs.Instance;
+				return (global::Aircraft_Systems.AircraftBridge)global::Aircraft_Systems.IAircraftDataRefs.Instance;
 			}
 		}
 
-		public global::Aircraft.Systems.ElectricalContext Context
+		public global::Aircraft_Systems.ElectricalContext Context
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -220,7 +220,7 @@ namespace Aircraft.Systems
 			}
 		}
 
-		public global::Aircraft.Systems.WarningLookup Scheduler
+		public global::Aircraft_Systems.WarningLookup Scheduler
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -262,7 +262,7 @@ namespace Aircraft.Systems
 			}
 		}
 
-		public global::Aircraft.Systems.MiscSystemsPanel Formatter
+		public global::Aircraft_Systems.MiscSystemsPanel Formatter
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -416,7 +416,7 @@ namespace Aircraft.Systems
 			}
 		}
 
-		public global::Aircraft.Systems.SolriRiaPlugin Router
+		public global::Aircraft_Systems.SolriRiaPlugin Router
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -430,7 +430,7 @@ namespace Aircraft.Systems
 			}
 		}
 
-		public global::Aircraft.Systems.AuralWarningSystem AuralWarnings
+		public global::Aircraft_Systems.AuralWarningSystem AuralWarnings
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -460,7 +460,7 @@ namespace Aircraft.Systems
 			}
 		}
 
-		[global::Aircraft.Systems.DataRefAttribute("DEU.PFDWarning", "Shows custom message on PFD")]
+		[global::Aircraft_Systems.DataRefAttribute("DEU.PFDWarning", "Shows custom message on PFD")]
 		public string WarningMessage
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -481,7 +481,7 @@ namespace Aircraft.Systems
 		/// No backing field: every read and write goes straight to Core. Core must be assigned
 		/// before any panel touches this data ref, or the access throws NullReferenceException.
 		/// </summary>
-		[global::Aircraft.Systems.DataRefAttribute("simulator.fuelFreeze", "Control for enabling fuel freeze")]
+		[global::Aircraft_Systems.DataRefAttribute("simulator.fuelFreeze", "Control for enabling fuel freeze")]
 		public bool FuelFreeze
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -501,7 +501,7 @@ namespace Aircraft.Systems
 		/// cannot write them. Both come from ProtocolData on every read, and nothing is cached
 		/// here.
 		/// </summary>
-		[global::Aircraft.Systems.DataRefAttribute("system.version", "Full version string of the Zenrevio system instance")]
+		[global::Aircraft_Systems.DataRefAttribute("system.version", "Full version string of the Zenrevio system instance")]
 		public string SystemVersion
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -511,7 +511,7 @@ namespace Aircraft.Systems
 			}
 		}
 
-		[global::Aircraft.Systems.DataRefAttribute("system.productName", "Name of the running GalbeRia-AR product")]
+		[global::Aircraft_Systems.DataRefAttribute("system.productName", "Name of the running GalbeRia-AR product")]
 		public string ProductName
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -521,7 +521,7 @@ namespace Aircraft.Systems
 			}
 		}
 
-		[global::Aircraft.Systems.DataRefAttribute("system.productFolder", "GalbeRia system folder")]
+		[global::Aircraft_Systems.DataRefAttribute("system.productFolder", "GalbeRia system folder")]
 		public string ProductFolder
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

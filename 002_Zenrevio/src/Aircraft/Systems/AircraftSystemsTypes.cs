@@ -1,4 +1,4 @@
-namespace Aircraft.Systems {
+namespace Aircraft_Systems {
     /// <summary>
     /// It holds reference-type fields such as EndPoint, so it is an ordinary managed struct and has
     /// no fixed native layout to marshal.

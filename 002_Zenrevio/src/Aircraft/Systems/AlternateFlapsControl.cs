@@ -1,7 +1,7 @@
 using CyvoTor;
 using SharpDX.DirectInput;
 using ObdeTro;
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     class AlternateFlapsControl : EntityBinding
     {

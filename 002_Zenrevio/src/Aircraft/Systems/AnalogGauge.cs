@@ -1,7 +1,7 @@
 using ObdeTro;
 using BeldaLor;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	/// <summary>
 	/// Gauge entity with a value range and a target value; refresh, evaluate and reset are

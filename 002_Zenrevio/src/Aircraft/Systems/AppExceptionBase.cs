@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;   
-namespace Aircraft.Systems { internal class AppExceptionBase : System.ApplicationException
+namespace Aircraft_Systems { internal class AppExceptionBase : System.ApplicationException
 {
 /// <summary>
 /// Protected constructors: only subclasses instantiate it, so catching it covers all four kinds.

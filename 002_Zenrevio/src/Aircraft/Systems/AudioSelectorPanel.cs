@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using BeldaLor;
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     partial class AudioSelectorPanel : EntityBinding
     {

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Unlisted members continue from the previous value: axREADY is 1, and the homing and probe

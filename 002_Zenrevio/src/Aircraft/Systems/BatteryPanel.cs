@@ -3,7 +3,7 @@ using ObdeTro;
 using System.Runtime.CompilerServices;
 using GlobalEntityEnum = ObdeTro.GlobalEntityEnum;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     public class BatteryPanel:EntityBinding
 	{

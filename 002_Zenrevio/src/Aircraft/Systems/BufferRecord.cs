@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Layout of a record passed to native code; the three arrays must hold exactly 100, 10 and 4

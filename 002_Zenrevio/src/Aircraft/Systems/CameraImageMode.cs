@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Values are fixed numbers, so reordering or inserting members must keep each value unchanged.

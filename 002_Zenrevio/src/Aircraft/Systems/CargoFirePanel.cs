@@ -2,7 +2,7 @@ using CyvoTor;
 using ObdeTro;
 using System.Runtime.CompilerServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal partial class CargoFirePanel : EntityBinding
 	{

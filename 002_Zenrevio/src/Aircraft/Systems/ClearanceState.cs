@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Enum that defines the current clearance state - whether it is cleared for takeoff/landing, needs to holdshort,

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Linq;
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     partial class CockpitSetup
     {

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Xml.Linq;
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     partial class CockpitSetupItem : SetupItemBase
     {

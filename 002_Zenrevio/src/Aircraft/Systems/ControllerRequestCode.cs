@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// The codes are sent as request bytes; the gaps at 0x85 and 0x88 to 0x8F are simply not

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Pack = 1 gives 7 × 4 + 2 × 8 = 44 bytes with no padding, so the longs may be unaligned.

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Sized types use negative codes from -1 to -6, and zero marks an invalid type.

@@ -3,7 +3,7 @@ using CyvoTor;
 using System;
 using System.Collections.Generic;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal class DeferredAction : CallbackObject
     {

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Each area is a distinct power of two, so areas can be combined into one mask; the enum lacks

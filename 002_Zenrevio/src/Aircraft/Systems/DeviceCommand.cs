@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Members number from 0 in declared order, so reordering changes the int sent for each

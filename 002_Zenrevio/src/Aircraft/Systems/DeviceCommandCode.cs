@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Codes are single bits, listed out of numeric order; ReadLightSensor (256) sits below

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// No explicit layout is given, so default sequential packing inserts padding before each int;

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Sixteen header bytes followed by four 24-byte lines gives 16 + 96 = 112 bytes packed.

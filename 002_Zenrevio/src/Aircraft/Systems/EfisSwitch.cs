@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// SW values are single bits up to 0x8000; the two masks overlap them, 0x0F covering SW_1 to

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Each name is the hexadecimal form of its value as a signed 32-bit HRESULT; for example

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 #pragma warning disable 1591
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal class ExpiryInfo
 	{

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Pack = 1 removes padding, so every field sits directly after the previous one and the order

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Packed layout of 1032 bytes: two 4-byte dimensions and then a fixed 1024-byte Data block.

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using SharpDX.DirectInput;
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     partial class FlapController2 : EntityBinding
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Regular = 0 means no style bits; HasFlag(Regular) is always true.

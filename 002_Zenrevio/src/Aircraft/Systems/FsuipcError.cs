@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Codes 0 to 15 follow declaration order, so reordering or inserting members renumbers them.

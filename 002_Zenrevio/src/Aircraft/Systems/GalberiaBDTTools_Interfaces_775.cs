@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal interface IDeviceSession
     {

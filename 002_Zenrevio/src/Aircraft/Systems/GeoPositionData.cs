@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Pack = 1 fixes the size at 44 bytes: five doubles of 8 bytes plus a 4-byte Heading, with no

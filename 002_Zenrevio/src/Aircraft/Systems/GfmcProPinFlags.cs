@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Each SW and LED pair shares one bit, so a value reads as a switch mask or an LED mask

@@ -2,7 +2,7 @@ using System;
 using ObdeTro;
 using BeldaLor;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	/// <summary>
 	/// Ground power connection: the ground call switch, the "available" light and the exposed

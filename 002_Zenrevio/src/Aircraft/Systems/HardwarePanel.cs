@@ -10,7 +10,7 @@ using CyvoTor;
 using BeldaLor;
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal partial class HardwarePanel : IServiceTarget, IGlobalIndicatorTarget, IIndicatorSink, IHardwareSource
     {

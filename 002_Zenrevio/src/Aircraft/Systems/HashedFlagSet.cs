@@ -1,6 +1,6 @@
 using System;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// AllBits covers bits 0 to 6 and equals 0x7F.

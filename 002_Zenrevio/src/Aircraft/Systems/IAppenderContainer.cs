@@ -1,6 +1,6 @@
-using Aircraft.Systems;
+using Aircraft_Systems;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Contract for an object that holds a set of named log sinks and lets callers add, look up and

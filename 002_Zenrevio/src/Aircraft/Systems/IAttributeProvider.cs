@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// p0 and p1 stay as named; the Type overload takes a type to filter by.

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Handler that receives a value from a binder; T is contravariant, so it is used only as an

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Reset is declared with the same signature as IConfigurable.Reset, so one class implementing

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Returns a combined result without a stated effect on either operand.

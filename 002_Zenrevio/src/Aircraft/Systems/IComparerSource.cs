@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Contravariant in T0, so a source of comparers for a base type can serve where a derived type

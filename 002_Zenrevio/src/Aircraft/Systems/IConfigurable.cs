@@ -1,6 +1,6 @@
 using System.Xml.Linq;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// TryApply reports failure through its return value instead of an exception.

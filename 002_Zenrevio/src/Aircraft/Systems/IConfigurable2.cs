@@ -1,6 +1,6 @@
 using System.Xml.Linq;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Settings are read from and written into an XElement the caller supplies, so the caller owns

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Sequence that also exposes its element count, so callers do not need to enumerate it to

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     interface IFilterableQuery<T>
         : IQueryBinder<T>,

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     public interface IFilterable
     {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Windows.Forms;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {    
     /// <summary>
     /// Contract for a hardware board plugin; instance numbers select which board a call concerns.

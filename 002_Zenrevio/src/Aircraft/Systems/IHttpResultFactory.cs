@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Builds the result data for a request from a target result type and a set of filter rules.

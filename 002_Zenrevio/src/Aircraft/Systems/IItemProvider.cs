@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Returns a read-only collection that callers cannot modify.

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal interface IKeyedItem
     {

@@ -1,7 +1,7 @@
 using System;
 using log4net.Core;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Contract for sending log output either from a caller type and level or as a prebuilt log4net

@@ -1,6 +1,6 @@
 using log4net.Core;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Implementations are rendered through LogEventRenderer, as the RenderWith attribute names it.

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using log4net.Core;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Implementations write one log4net event to the given writer.

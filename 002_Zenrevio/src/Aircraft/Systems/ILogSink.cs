@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Minimal sink that receives log4net events; Flush pushes out anything still buffered.

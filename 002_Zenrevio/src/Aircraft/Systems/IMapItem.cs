@@ -1,6 +1,6 @@
-using Aircraft.Systems;
+using Aircraft_Systems;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal interface IMapItem
     {

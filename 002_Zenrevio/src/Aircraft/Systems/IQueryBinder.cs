@@ -1,6 +1,6 @@
 using System;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Query binder that hands out values of T to binding handlers; T is covariant, so it appears

@@ -1,6 +1,6 @@
 using System;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Acquire, Queue and Release all take the same short token, which matches calls made for one

@@ -1,6 +1,6 @@
 using System;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Contract for a log sink that writes timestamped messages and exposes its underlying

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// The caller supplies the writer, and the interface does not say whether it is flushed or

@@ -1,6 +1,6 @@
 using CyvoTor;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// The p0 and p1 names are kept as they stand.

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Packed layout of 26 bytes: four 4-byte fields, three 2-byte fields, then four one-byte

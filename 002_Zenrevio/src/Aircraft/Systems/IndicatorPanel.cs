@@ -1,10 +1,10 @@
-using Aircraft.Systems;
+using Aircraft_Systems;
 using CyvoTor;
 using ObdeTro;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     public class IndicatorPanel : DisarmSwitch
     {

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using System.Dynamic;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Public enum; None = 0 is the default.

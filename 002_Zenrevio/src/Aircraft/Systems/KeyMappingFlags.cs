@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Single-bit values, though no [Flags] attribute, so ToString will not list combined members.

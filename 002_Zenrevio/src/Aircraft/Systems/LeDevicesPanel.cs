@@ -1,6 +1,6 @@
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal class LeDevicesPanel
     {

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using CyvoTor.Lic.Core;
 #pragma warning disable 1591
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal class LicenseKind : ValueObject<LicenseKind>
 	{

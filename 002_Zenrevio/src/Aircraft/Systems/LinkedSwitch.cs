@@ -1,7 +1,7 @@
 using BeldaLor;
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	/// <summary>
 	/// Selector switch that sits between a previous and a next connection link and takes its source

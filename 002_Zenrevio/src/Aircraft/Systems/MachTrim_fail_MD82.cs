@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal partial class MachTrimFault : ControlGroup
     {

@@ -2,7 +2,7 @@ using System;
 using System.Management;
 using System.Runtime.CompilerServices;
 #pragma warning disable 1591
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	/// <summary>
 	/// Every member forwards through Module1.Invoke.Invoke with a numeric id and casts the result

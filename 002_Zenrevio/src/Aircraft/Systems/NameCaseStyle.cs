@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Option for the casing of property names. This option can only be used when serializing object to JSON.

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Starts at NONE = 0, so a default-initialised value means no guidance mode is set.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Ignore is 0, so it cannot be tested with HasFlag; any value reports it as set.

@@ -1,7 +1,7 @@
 using System.Security.Permissions;
 using System.Runtime.Serialization;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Matches the shape of serialization callbacks: the object being processed and its streaming

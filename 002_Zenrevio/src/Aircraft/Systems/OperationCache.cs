@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal class OperationCache : IItemSource
     {

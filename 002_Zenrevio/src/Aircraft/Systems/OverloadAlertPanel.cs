@@ -3,7 +3,7 @@ using BeldaLor;
 using ObdeTro;
 using System.Windows.Forms;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	/// <summary>
 	/// Power control unit entity ("BPCU") that tracks two overload alerts and offers three bus

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Packed layout of 8 bytes: two 1-byte version fields, a 2-byte Id, a 2-byte Length, then Kind

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Values are implicit and run from 0 to 12 in declared order, so inserting an entry renumbers

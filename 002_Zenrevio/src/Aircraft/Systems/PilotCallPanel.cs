@@ -1,6 +1,6 @@
 using System.Diagnostics;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     partial class PilotCallPanel
     {

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Values from 2 upward are single bits, so they can be combined; 0 and 1 are plain states, and

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// The codes are individual bits, except GetDeviceData = 1, with gaps between some values, so

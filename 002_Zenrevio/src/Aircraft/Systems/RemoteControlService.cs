@@ -1,11 +1,11 @@
-using Aircraft.Systems;
+using Aircraft_Systems;
 using ObdeTro;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	[ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, AddressFilterMode = AddressFilterMode.Any)]
 	internal partial class RemoteControlService : IRemoteControl

@@ -1,6 +1,6 @@
 using System;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     [Serializable]
     internal class ResolutionException : Exception

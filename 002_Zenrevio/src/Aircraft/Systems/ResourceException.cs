@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
   /// <summary>
   /// Catching AppExceptionBase or ApplicationException also catches this, since both are its

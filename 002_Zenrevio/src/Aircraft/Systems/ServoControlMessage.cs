@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Size = 22 is a 6-byte header followed by sixteen one-byte bools at offsets 6 to 21.

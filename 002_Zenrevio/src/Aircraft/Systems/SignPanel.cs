@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal partial class SignPanel
     {

@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Numbering runs from NONE = 0 in declared order, so the position of each member is its code;

@@ -1,5 +1,5 @@
 // ReSharper disable All
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// All ids carry the 0xF0000000 base, with an offset from 0 up to 0x44.

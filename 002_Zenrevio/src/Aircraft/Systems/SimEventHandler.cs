@@ -1,6 +1,6 @@
 using CyvoTor;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Follows the standard sender/args event signature.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using System.Runtime.CompilerServices;
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	/// <summary>
 	/// Lets instances be serialized, for example across AppDomain boundaries.

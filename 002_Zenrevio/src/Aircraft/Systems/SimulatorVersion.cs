@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// This enum defines the valid versions of Flight Simulator - FSX, Prepar3D v1, Prepar3D v2, etc.

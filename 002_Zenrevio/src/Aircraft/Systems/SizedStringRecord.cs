@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Pack = 1 removes padding, so the header is followed directly by the name bytes.

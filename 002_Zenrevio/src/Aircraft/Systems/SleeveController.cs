@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 // ReSharper disable once CheckNamespace
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     internal class SleeveController : EntityBinding
     {

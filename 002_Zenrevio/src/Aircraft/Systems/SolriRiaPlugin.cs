@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal partial class SolriRiaPlugin : EntityBinding
 	{

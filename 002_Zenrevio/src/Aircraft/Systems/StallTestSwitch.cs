@@ -1,7 +1,7 @@
 using System;
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal class StallTestSwitch : EntityBinding
 	{

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// ThreadStatic gives each thread its own dictionary, so no lock is needed; the field is null

@@ -1,7 +1,7 @@
 using CyvoTor;
 using System.Collections.Concurrent;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Unspecified is 0 and is the default.

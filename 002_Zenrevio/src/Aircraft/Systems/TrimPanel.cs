@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using ObdeTro;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal class TrimPanel
 	{

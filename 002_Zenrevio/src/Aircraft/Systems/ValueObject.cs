@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	/// <summary>
 	/// Subclasses define identity by overriding GetEqualityObject, and hashing and text both derive

@@ -4,7 +4,7 @@ using System.Dynamic;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Unknown is 0, so an unset type is Unknown.

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Pack = 1 gives a fixed 20-byte record, three floats then two 32-bit integers, with no

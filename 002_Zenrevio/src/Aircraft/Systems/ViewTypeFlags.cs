@@ -2,7 +2,7 @@ using System;
 using System.Reflection.Emit;
 using CyvoTor;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// The three bits combine with OR, and zero means none is set.

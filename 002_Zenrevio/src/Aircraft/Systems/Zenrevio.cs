@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
 	internal class RudderTrim : IndicatorBase
 	{

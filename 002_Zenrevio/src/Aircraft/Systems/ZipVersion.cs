@@ -1,4 +1,4 @@
-namespace Aircraft.Systems
+namespace Aircraft_Systems
 {
     /// <summary>
     /// Stored as ushort values; ExplicitDirectory and Deflate share 20, so they are
