@@ -93,5 +93,31 @@ namespace Suite.Tests
                 File.Delete(file);
             }
         }
+    
+        /// <summary>
+        /// The intercom relay: a seat's packet goes on to the seats that announced themselves, not
+        /// back to its sender.
+        /// </summary>
+        [Fact]
+        public void IntercomServer_RelaysASeatsPacketToTheOtherSeats()
+        {
+            int port;
+            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            new IntercomServer(port);
+            using (var first = new UdpClient("127.0.0.1", port))
+            using (var second = new UdpClient("127.0.0.1", port))
+            {
+                first.Client.ReceiveTimeout = second.Client.ReceiveTimeout = 5000;
+                second.Send(new byte[] { 7, 0, 0, 0 }, 4);
+                Thread.Sleep(200);
+                byte[] packet = { 7, 0, 0, 0, 1, 2, 3 };
+                first.Send(packet, packet.Length);
+                IPEndPoint from = null;
+                Assert.Equal(packet, second.Receive(ref from));
+                first.Client.ReceiveTimeout = 300;
+                Assert.Throws<SocketException>(() => first.Receive(ref from));
+            }
+        }
     }
 }
