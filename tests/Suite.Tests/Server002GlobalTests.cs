@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Threading;
+using System.Threading.Tasks;
 using AlteLin;
 using App.Naming;
 using BeldaLor;
@@ -73,7 +74,8 @@ namespace Suite.Tests
             string url = "net.tcp://127.0.0.1:" + FreePort() + "/Audio";
             var host = new ServiceHost(AudioService.Instance);
             host.AddServiceEndpoint(typeof(IAudioProvider), new NetTcpBinding(SecurityMode.None), url);
-            host.Open();
+            // Opened off this thread: the element's label gave it a WinForms context, which the service would wait on.
+            Task.Run(() => host.Open()).Wait();
             var client = (AudioMainForm)FormatterServices.GetUninitializedObject(typeof(AudioMainForm));
             var factory = new DuplexChannelFactory<IAudioProvider>(client, new NetTcpBinding(SecurityMode.None), new EndpointAddress(url));
             try
