@@ -22,7 +22,19 @@ namespace CyvoTor
         AUDIO,
         ANALOG,
         ENCODER,
-        LEVER
+        LEVER,
+        // Port kinds that the drivers offer besides the element kinds above.
+        CONSTANT,
+        APPEND,
+        ENUMERATOR,
+        EVENT,
+        MODULE,
+        SERIAL_READ,
+        GOODOKBAD,
+        GOODOKBADACT,
+        Bcd7Segment,
+        ADIP_Altitude,
+        ADIP_ArtificialHorizon
     }
     #endregion
 

@@ -73,6 +73,8 @@ namespace CyvoTor
 
         public readonly string[] states;
         private readonly onChange changed;
+        /// <summary>Raised, after the constructor's handler, when the position changes.</summary>
+        public event onChange callback;
         private int state;
         /// <summary>True once a hardware or panel input has set the state.</summary>
         public bool hasActiveInput { get; private set; }
@@ -112,8 +114,16 @@ namespace CyvoTor
             lastSource = source;
             if (fromInput)
                 hasActiveInput = true;
-            if ((old != newState || force) && changed != null)
-                changed(old, newState);
+            if (old != newState || force)
+            {
+                changed?.Invoke(old, newState);
+                callback?.Invoke(old, newState);
+            }
+        }
+
+        public string[] getStates()
+        {
+            return states;
         }
 
         public override bool isActive()

@@ -25,6 +25,10 @@ namespace CyvoTor
     public class Indicator : IOElement, ICondition
     {
         public delegate IndicatorState calculateState();
+        public delegate void onChange(IndicatorState state);
+
+        /// <summary>Raised when the shown state changes.</summary>
+        public event onChange callback;
 
         private static readonly List<Indicator> all = new List<Indicator>();
 
@@ -96,6 +100,7 @@ namespace CyvoTor
         {
             IndicatorState logic = calculate != null ? calculate() : IndicatorState.OFF;
             bool wasActive = state != IndicatorState.OFF;
+            IndicatorState previous = state;
             if (power != null && !power.isActive())
                 state = IndicatorState.OFF;
             else if (IOElement.lightTest && !lightTestInhibit)
@@ -104,6 +109,8 @@ namespace CyvoTor
                 state = IndicatorState.BRIGHT;
             else
                 state = logic;
+            if (state != previous)
+                callback?.Invoke(state);
             if (warningGroup != null && !wasActive && logic != IndicatorState.OFF)
                 warningGroup.processCondition(this);
         }

@@ -24,7 +24,7 @@ namespace ZenreVio
                     using (var stream = new CryptoStream(ms, aes.CreateEncryptor(), CryptoStreamMode.Write))
                     {
                         var buf = ToolbarToken.DisableDisk(a);
-                        stream.Write(buf, 0, ActivitySerializer.DisableDisk(buf));
+                        stream.Write(buf, 0, (int)ActivitySerializer.DisableDisk(buf));
                     }
 
                     result.AttachTemplate(ms.ToArray());
@@ -46,7 +46,7 @@ namespace ZenreVio
                     using (var stream = new CryptoStream(ms, aes.CreateDecryptor(), CryptoStreamMode.Write))
                     {
                         var encryptedData = a.FormatContext();
-                        stream.Write(encryptedData, 0, ActivitySerializer.DisableDisk(encryptedData));
+                        stream.Write(encryptedData, 0, (int)ActivitySerializer.DisableDisk(encryptedData));
                     }
 
                     return ToolbarToken.DetachPciture<parentVersion>(ms.ToArray());

@@ -242,7 +242,7 @@ namespace ZenreVio {
 			}
 			if (namesHandle != null) {
 				var namesInitialized = 0;
-				while (namesInitialized < SolutionStack.DisableDisk(namesHandle)) {
+				while (namesInitialized < (int)SolutionStack.DisableDisk(namesHandle)) {
 					// Slots 0 to 5 get a "^" prefix and later slots get a suffix, so position
 					// decides the marker.
 					var renameActiveDriveEvent = namesInitialized < 6;

@@ -8,7 +8,7 @@ namespace ZenreVio
 {
     sealed class PartitionHelper : Subsystem
     {
-        private Aircraft aircraft;
+        private PathTree aircraft;
         private Switch leftSwitch;
         private Switch rightSwitch;
         private CommandConverter pitotHeatL;
@@ -98,7 +98,7 @@ namespace ZenreVio
             Consumer consumer;
             [DebugItem]
             double temp;
-            Aircraft aircraft;
+            PathTree aircraft;
 
             bool powered;
             bool needPower;
@@ -109,7 +109,7 @@ namespace ZenreVio
             /// Probe heater with hysteresis, a short power hold-over, overheat latch and two
             /// lights; idx picks the master-dim sector for both.
             /// </summary>
-            public TreeNodeContext(string system, GlobalEntityEnum startingValue, GlobalEntityEnum lightid, GlobalEntityEnum switchid, Element bus, Aircraft acf, ISwitch test, int idx) : base(Constants.CONST_737_PITOTHEAT_PROCESSOR_SYSTEM_NAME + system)
+            public TreeNodeContext(string system, GlobalEntityEnum startingValue, GlobalEntityEnum lightid, GlobalEntityEnum switchid, Element bus, PathTree acf, ISwitch test, int idx) : base(Constants.CONST_737_PITOTHEAT_PROCESSOR_SYSTEM_NAME + system)
             {
                 var local_system = system;
  
@@ -203,13 +203,13 @@ namespace ZenreVio
 
         public sealed class ProcessOptions : Element
         {
-            Aircraft aircraft;
+            PathTree aircraft;
             ISwitch tatTest;
 
             double elementHeat = 0.0;
             Element powerSource;
 
-            public  ProcessOptions(Aircraft acf, Element input) : base(Constants.CONST_737_TAT_PROCESSOR_NAME)
+            public  ProcessOptions(PathTree acf, Element input) : base(Constants.CONST_737_TAT_PROCESSOR_NAME)
             {
                 this.aircraft = acf;
                 this.powerSource = input;
@@ -255,9 +255,9 @@ namespace ZenreVio
         /// </summary>
         public sealed class DialogToken : Element
         {
-            private Aircraft aircraft;
+            private PathTree aircraft;
             internal bool waiForcedOff;
-            public DialogToken(Aircraft acf) : base(Constants.CONST_737_WINGANTIICE_PROCESSOR_NAME)
+            public DialogToken(PathTree acf) : base(Constants.CONST_737_WINGANTIICE_PROCESSOR_NAME)
             {
                 aircraft = acf;
 

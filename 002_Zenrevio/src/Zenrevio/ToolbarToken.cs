@@ -32,9 +32,9 @@ namespace ZenreVio
         {
             var buf = Convert.FromBase64String(a);
 
-            using (var ms = new MemoryStream(buf, 0, ActivitySerializer.DisableDisk(buf)))
+            using (var ms = new MemoryStream(buf, 0, (int)ActivitySerializer.DisableDisk(buf)))
             {
-                ms.Write(buf, 0, ActivitySerializer.DisableDisk(buf));
+                ms.Write(buf, 0, (int)ActivitySerializer.DisableDisk(buf));
                 ms.Position = 0;
                 return (new BinaryFormatter()).Deserialize(ms) as parentVersion;
             }
@@ -46,7 +46,7 @@ namespace ZenreVio
             using (var ms = new MemoryStream())
             {
                 var bf = new BinaryFormatter();
-                ms.Write(a, 0, ActivitySerializer.DisableDisk(a)); ms.Seek(0, SeekOrigin.Begin);
+                ms.Write(a, 0, (int)ActivitySerializer.DisableDisk(a)); ms.Seek(0, SeekOrigin.Begin);
                 var result = bf.Deserialize(ms) as parentVersion;
                 if (null == result)
                     throw new InvalidOperationException(string.Format(NetworkConverter.AttachTemplate(12346), typeof(parentVersion).Name));
@@ -56,9 +56,9 @@ namespace ZenreVio
 
         public static byte[] CloseDisk(byte[] parentVersion, byte[] propStoreLength)
         {
-            var result = PluginOptions.DisableDisk(ActivitySerializer.DisableDisk(parentVersion) + ActivitySerializer.DisableDisk(propStoreLength));
+            var result = PluginOptions.DisableDisk((int)ActivitySerializer.DisableDisk(parentVersion) + (int)ActivitySerializer.DisableDisk(propStoreLength));
             parentVersion.CopyTo(result, 0);
-            propStoreLength.CopyTo(result, ActivitySerializer.DisableDisk(parentVersion));
+            propStoreLength.CopyTo(result, (int)ActivitySerializer.DisableDisk(parentVersion));
             return result;
         }
     }
