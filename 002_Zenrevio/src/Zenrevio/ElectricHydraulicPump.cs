@@ -63,7 +63,7 @@ namespace ZenreVio
             }
         }
 
-        public ElectricHydraulicPump(PathTree v, string w, int x,
+        public ElectricHydraulicPump(Aircraft v, string w, int x,
             Element y, Element z)
             : base(w, (ObdeTro.GlobalEntityEnum)(x == 0 ? 218 : 217),
             (ObdeTro.GlobalEntityEnum)(x == 0 ? 220 : 219), z,

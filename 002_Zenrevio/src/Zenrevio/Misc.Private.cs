@@ -10,7 +10,7 @@ namespace ZenreVio
             /// Set by the Misc constructor right after creation; every getter here dereferences it
             /// without a null check.
             /// </summary>
-            public PathTree Owner;
+            public Aircraft Owner;
 
             internal double GetWetCompassHeading()
             {

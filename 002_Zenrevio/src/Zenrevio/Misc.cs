@@ -21,7 +21,7 @@ namespace ZenreVio
         /// Builds every general cockpit element once; each element is created here and kept only if
         /// assigned to a field or to the shared state below.
         /// </summary>
-        public Misc(PathTree sim) : base("Misc")
+        public Misc(Aircraft sim) : base("Misc")
         {
             // The context and state objects carry the callbacks that the created elements query
             // later, so they must be filled before any element that refers to them.

@@ -16,7 +16,7 @@ namespace ZenreVio
       get => (AdfRadio.SwitchMode) this._modeSwitch.GetId();
     }
 
-    internal AdfRadio(PathTree aircraft, BeldaLor.RadioIDEnum radioid)
+    internal AdfRadio(Aircraft aircraft, BeldaLor.RadioIDEnum radioid)
       : base(aircraft, radioid)
     {
       // State names are listed in SwitchMode order: id 0 is Off, 1 Antenna, 2 ADF, and the 2
@@ -73,7 +73,7 @@ namespace ZenreVio
       set => this._isEnabled = value;
     }
 
-    internal TransponderRadio(PathTree aircraft, BeldaLor.RadioIDEnum radioidenum)
+    internal TransponderRadio(Aircraft aircraft, BeldaLor.RadioIDEnum radioidenum)
       : base(aircraft, radioidenum)
     {
       this._isPrimary = radioidenum == BeldaLor.RadioIDEnum.XPDR;
@@ -136,7 +136,7 @@ namespace ZenreVio
   {
     public bool IsModulated;
 
-    public AmRadio(PathTree aircraft, BeldaLor.RadioIDEnum radioid)
+    public AmRadio(Aircraft aircraft, BeldaLor.RadioIDEnum radioid)
       : base(aircraft, radioid)
     {
       new IndicatorLamp(radioid.ToString() + " AM modulation", EntityResolver.ToEntityId(radioid == BeldaLor.RadioIDEnum.HF1 ? GlobalEntityEnum.S_RADIO_HF1_AM : GlobalEntityEnum.S_RADIO_HF2_AM), ElementCategory.Other, new IndicatorLamp.IndicatorStateGetter(this.GetModulationState));

@@ -4,11 +4,11 @@ namespace ZenreVio
 {
     class HydraulicPumpFailure : _dR1rB2LxQcteVcEBzWzjFs1R4aF
     {
-        private PathTree aircraft;
+        private Aircraft aircraft;
 
         private int engineIndex;
 
-        public HydraulicPumpFailure(string v, Element w, PathTree x, int y)
+        public HydraulicPumpFailure(string v, Element w, Aircraft x, int y)
             : base(v, (ObdeTro.GlobalEntityEnum)(y == 0 ? 223 : 224),
             (ObdeTro.GlobalEntityEnum)(y == 0 ? 225 : 226), w,
             y, x.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[y == 0 ? 5 : 4])
@@ -52,7 +52,7 @@ namespace ZenreVio
     }
     class StandbyHydraulicPump : PressureSourceBase
     {
-        private PathTree aircraft;
+        private Aircraft aircraft;
 
         private Element linkedElementA;
 
@@ -68,7 +68,7 @@ namespace ZenreVio
 
         private bool isLatched;
 
-        public StandbyHydraulicPump(string v, Element w, PathTree x, Element y, Element z, Element aa, _lQftOXIhMbTkSIOLVmMLaCrFfag ab, _lQftOXIhMbTkSIOLVmMLaCrFfag ac, _lQftOXIhMbTkSIOLVmMLaCrFfag ad)
+        public StandbyHydraulicPump(string v, Element w, Aircraft x, Element y, Element z, Element aa, _lQftOXIhMbTkSIOLVmMLaCrFfag ab, _lQftOXIhMbTkSIOLVmMLaCrFfag ac, _lQftOXIhMbTkSIOLVmMLaCrFfag ad)
             : base(v, aa)
         {
             aircraft = x;

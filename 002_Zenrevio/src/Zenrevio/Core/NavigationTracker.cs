@@ -5,7 +5,7 @@ internal class NavigationTracker
   private const double DefaultRate = 1d;
   private const double DefaultScale = 1d;
   private bool _isFrozen;
-  private PathTree _aircraft;
+  private Aircraft _aircraft;
   private string _label;
   private double _headingValue;
   private double _distanceValue;

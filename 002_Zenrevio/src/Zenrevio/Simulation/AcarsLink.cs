@@ -8,7 +8,7 @@ namespace ZenreVio.Simulation
         /// Copies sign-in, server, key and retry settings from the client into the link state
         /// before any callback is wired, so handlers never see unset values.
         /// </summary>
-        internal AcarsLink(AcarsClient client, PathTree aircraft) : base(aircraft, InvokeBridge.Bridge)
+        internal AcarsLink(AcarsClient client, Aircraft aircraft) : base(aircraft, InvokeBridge.Bridge)
         {
             State.AuthToken = client.AuthToken;
             State.ServerHost = client.ServerHost;

@@ -10,7 +10,7 @@ namespace ZenreVio.Systems
 	/// </summary>
 	internal partial class EngineAntiIce : Element
 	{
-		PathTree aircraft;
+		Aircraft aircraft;
 
 		PowerComponent CowlVave1;
 
@@ -20,7 +20,7 @@ namespace ZenreVio.Systems
 		/// Builds the cowl anti-ice chain: two switches, two 2-amp breakers, two cowl valves, two
 		/// overpressure warnings, two lamps and the temperature advisory page.
 		/// </summary>
-		public EngineAntiIce(PathTree v): base() {
+		public EngineAntiIce(Aircraft v): base() {
 
             aircraft = v;
             ElectricalSystem2 electrical = v.ActiveMode;

@@ -10,7 +10,7 @@ namespace ZenreVio.Systems
 		public GearControl DoorStateInput;
 		public GearSubsystem GearSwitch;
 		public ParkingBrakeSystem ParkingBrake;
-		public LandingGearSystem(PathTree aircraft)
+		public LandingGearSystem(Aircraft aircraft)
 			: base("LandingGear" )
 		{
 			// The brake switch callback needs the aircraft, so the handler object holds the owner
@@ -31,7 +31,7 @@ namespace ZenreVio.Systems
 
 		private sealed class LandingGearHandlers
 		{
-			public PathTree Owner;
+			public Aircraft Owner;
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public LandingGearHandlers()
@@ -61,7 +61,7 @@ namespace ZenreVio.Systems
 		private bool stateLatched;
 		private HydraulicsSystem hydraulics;
 		private bool commandPending;
-		private PathTree aircraft;
+		private Aircraft aircraft;
 
 		public MultiStateSwitch NoseWheelSteering;
 		private MultiStateSwitch manualExtensionDoor;
@@ -69,7 +69,7 @@ namespace ZenreVio.Systems
 		private GearLeg[] gearLegs;
 		internal bool IsDown { get { try { return ((IsUpGetter)Module1.Invoke.Invoke(1732))(this); } catch { throw; } } }
 
-		public GearControl(PathTree owner)
+		public GearControl(Aircraft owner)
 			: base("Gear")
 		{
 			aircraft = owner;

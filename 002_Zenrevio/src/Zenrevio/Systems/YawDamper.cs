@@ -15,7 +15,7 @@ namespace ZenreVio.Systems
 		/// Wires the selector switch, warning lamp, off and hold actuators and the position gauge;
 		/// the lamp, actuators and gauge are held only by the objects they are passed to.
 		/// </summary>
-		public YawDamper(PathTree v) : base("Yaw Damper")
+		public YawDamper(Aircraft v) : base("Yaw Damper")
 		{
 			engaged = false;
 			lastEventCheck = DateTime.MinValue;
