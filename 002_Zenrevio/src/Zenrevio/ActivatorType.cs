@@ -452,7 +452,7 @@ namespace ZenreVio
                             // drops on the next load.
                             if (hardwareAddress.valid())
                             {
-                                xmlInputs.Add(hardwareAddress.toXml());
+                                xmlInputs.Add(hardwareAddress.ToXml());
                             }
                         }
                     }

@@ -364,8 +364,8 @@ namespace ZenreVio
 			{
 				PortOption option = portBox.Items[portBox.SelectedIndex] as PortOption;
 				current.port = option != null ? option.port : 0;
-				current.elementType = option.elementType;
-				modifierTextBox.Visible = Hal.instance.needModifier(current, current.elementType.Value);
+				current.ElementType = option.ElementType;
+				modifierTextBox.Visible = Hal.instance.needModifier(current, current.ElementType.Value);
 			};
 
 			modifierTextBox.Validating += (sender, e) =>

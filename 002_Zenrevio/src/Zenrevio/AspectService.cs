@@ -189,7 +189,7 @@ namespace ZenreVio
 
             var boolData = ((BeldaLor.RemoteData)parentVersion ).boolData;
             var doubleData = ((BeldaLor.RemoteData)parentVersion).doubleData;
-            var zentenor429Data = ((BeldaLor.RemoteData)parentVersion).ZENTENOR429Data;
+            var zentenor429Data = ((BeldaLor.RemoteData)parentVersion).zentenor429Data;
             var stringData = ((BeldaLor.RemoteData)parentVersion).stringData;
 
             // These values are read once and passed to several helpers below, so every entry

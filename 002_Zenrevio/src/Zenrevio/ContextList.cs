@@ -30,7 +30,7 @@ namespace ZenreVio
             Height = 360 + licenseText.Count(x => x == '\n') * 13;
             // Label has AutoSize on, so it grows with this text while the form height is set
             // above.
-            content.Text = $@"{ObdeTro.ProtocolData.fullProductName}
+            content.Text = $@"{ObdeTro.ProtocolData.FullProductName}
             © 2019 Example Software
             {Environment.NewLine}
             License agreement :

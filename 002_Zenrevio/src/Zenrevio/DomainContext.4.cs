@@ -818,7 +818,7 @@ namespace ZenreVio
             }
             List<BeldaLor.RouteItem> rtItems = new List<BeldaLor.RouteItem>();
 
-            rtItems.Add(new BeldaLor.RouteItem(BeldaLor.RouteItem.ItemTypeEnum.WAYPOINT, pLat, pLon));
+            rtItems.Add(new BeldaLor.RouteItem(BeldaLor.RouteItem.ItemTypeEnum.Waypoint, pLat, pLon));
 
             double intLat = 0, intLon = 0;
 

@@ -87,7 +87,7 @@ namespace ZenreVio
                     if (parentVersion.namesInitialized[1].trackCode != NetworkConverter.AttachTemplate(66457))
                     {
                         if (!parentVersion.namesInitialized[1].isDiscontinuity)
-                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.waypoint, latOut, lonOut, parentVersion.namesInitialized[1].displayString, parentVersion.namesInitialized[1].alt, parentVersion.namesInitialized[1].ETA, 0, false, true, false, MenuItemDesigner.parentVersion));
+                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.Waypoint, latOut, lonOut, parentVersion.namesInitialized[1].displayString, parentVersion.namesInitialized[1].alt, parentVersion.namesInitialized[1].ETA, 0, false, true, false, MenuItemDesigner.parentVersion));
                     }
                 }
 
@@ -97,7 +97,7 @@ namespace ZenreVio
                 if (parentVersion.namesInitialized.Count > 1)
                 {
                     if (parentVersion.namesInitialized[0].trackCode != NetworkConverter.AttachTemplate(66788))
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.waypoint, latOut, lonOut, parentVersion.namesInitialized[0].displayString, parentVersion.namesInitialized[0].alt, parentVersion.namesInitialized[0].ETA, 0, false, true, false, MenuItemDesigner.parentVersion));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.Waypoint, latOut, lonOut, parentVersion.namesInitialized[0].displayString, parentVersion.namesInitialized[0].alt, parentVersion.namesInitialized[0].ETA, 0, false, true, false, MenuItemDesigner.parentVersion));
                 }
             }
             else
@@ -747,7 +747,7 @@ namespace ZenreVio
                 if (leg.trackCode != NetworkConverter.AttachTemplate(66788) && hasTerminatedInleg == false)
                 {
                     var lastItem = _newRoute.LastOrDefault();
-                    var runway0 = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.waypoint, leg._calc_Lat, leg._calc_Lon, leg.displayString, leg._actAlt, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion);
+                    var runway0 = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.Waypoint, leg._calc_Lat, leg._calc_Lon, leg.displayString, leg._actAlt, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion);
                     if ((lastItem != null) && lastItem.isRunway)
                     {
                         runway0.isRunway = true;

@@ -140,7 +140,7 @@ namespace ZenreVio
 				{
 					return PathTree.EditClient.navigation.radioAltimeter.SearchConnection()
 						.Any((BeldaLor.Zentenor429.DataStruct word) =>
-							word.flag == Zentenor429.DataFlags.inverted);
+							word.Flag == Zentenor429.DataFlags.inverted);
 				}
 
 				return true;

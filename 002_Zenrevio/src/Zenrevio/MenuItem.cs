@@ -160,7 +160,7 @@ namespace ZenreVio {
         }
         [DebugItem]
         public Zentenor429.DataFlags zentenor_flag {
-            get { return ias_zentenor.flag; }
+            get { return ias_zentenor.Flag; }
         }
         /// <summary>
         /// Indicated airspeed in kts

@@ -91,7 +91,7 @@ namespace ZenreVio
         [DebugItem]
         public Zentenor429.DataFlags zentenor_flag
         {
-            get { return alt_zentenor.flag; }
+            get { return alt_zentenor.Flag; }
         }
         /// <summary>
         /// What this static port gives.

@@ -592,9 +592,9 @@ namespace ZenreVio
 
                             // A per-address maximum speed overrides the board settings and also
                             // skips the direction inversion.
-                            if (address.maxSpeed != null)
+                            if (address.MaxSpeed != null)
                             {
-                                speed = (int)address.maxSpeed;
+                                speed = (int)address.MaxSpeed;
                             }
                             else
                             {

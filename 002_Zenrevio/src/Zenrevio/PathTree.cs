@@ -272,7 +272,7 @@ namespace ZenreVio
 		[SDKBindingAttribute("system.productName", "Name of the running BrideLia product")]
 		public string CheckComponent
 		{
-			get { return ProtocolData.productName; }
+			get { return ProtocolData.ProductName; }
 		}
 
 		/// <summary>
@@ -2999,7 +2999,7 @@ namespace ZenreVio
 		{
 			// Time option 0 uses local wall-clock time, 1 uses UTC wall-clock time, and any other
 			// value uses the simulator clock.
-			var parentVersion = OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.time);
+			var parentVersion = OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.Time);
 			if (parentVersion != 0)
 			{
 				if (parentVersion != 1)

@@ -78,14 +78,14 @@ namespace ZenreVio {
         /// <summary>
         /// Status tree node
         /// </summary>
-        private TreeNode myYourTree = new TreeNode(Strings.Get(51638));
+        private TreeNode myYourTree = new TreeNode(NetworkConverter.AttachTemplate(51638));
 
         /// <summary>
         /// Stores light test value
         /// </summary>
         private bool lightTest = false;
 
-        public static string filterSet = Strings.Get(50363);
+        public static string filterSet = NetworkConverter.AttachTemplate(50363);
 
         /// <summary>
         /// Stub loader constructor
@@ -93,7 +93,7 @@ namespace ZenreVio {
         /// <param name="hostname">The remote IP address</param>
         /// <param name="port">The remote IP port</param>
         public StubLoader(string hostname, string port) {
-            BeldaLor.Log.log(driver, Strings.Get(51669) + driver, false);
+            BeldaLor.Log.log(driver, NetworkConverter.AttachTemplate(51669) + driver, false);
             hostname_ = hostname;
             port_ = port;
             try {
@@ -101,7 +101,7 @@ namespace ZenreVio {
                 // default address text.
                 IPAddress address = IPAddress.Parse(hostname_);// <--- if the string is invalid it throws a FormatException!
             } catch (FormatException) {
-                hostname_ = Strings.Get(51696);// <--- Default to something sensible.
+                hostname_ = NetworkConverter.AttachTemplate(51696);// <--- Default to something sensible.
             }
             try {
                 // If the socket cannot be created, eth stays null and process() only logs.
@@ -166,7 +166,7 @@ namespace ZenreVio {
 
                 if (value != active) {
                     if (ResourceSettings.variableCount) {
-                        toErrorListener(Strings.Get(50807));
+                        toErrorListener(NetworkConverter.AttachTemplate(50807));
                     }
                     // Any change of state blocks the calling thread for a second before the new
                     // state and status are published.
@@ -183,7 +183,7 @@ namespace ZenreVio {
         /// </summary>
         public string driver {
             get {
-                return Strings.Get(50386);
+                return NetworkConverter.AttachTemplate(50386);
             }
         }
 
@@ -207,7 +207,7 @@ namespace ZenreVio {
                     string response = System.Text.Encoding.ASCII.GetString(receivedBytes); // encode the received bytes to an ascii string
 
                     if (DiskSet.instance.configuration.namesAvailable == BeldaLor.Log.LogLevelEnum.Full) {
-                        BeldaLor.Log.log(driver, Strings.Get(50818) + response, false);
+                        BeldaLor.Log.log(driver, NetworkConverter.AttachTemplate(50818) + response, false);
                     }
 
                     // Any failure in parsing or handling is swallowed, so one bad packet only
@@ -227,7 +227,7 @@ namespace ZenreVio {
             isEnabled = true;
             lastConnectTimeFind = DateTime.Now;
 
-            if (message.StartsWith(Strings.Get(50823))) {
+            if (message.StartsWith(NetworkConverter.AttachTemplate(50823))) {
                 processHelo(message);
                 return;
             }
@@ -237,13 +237,13 @@ namespace ZenreVio {
             if (vals != null && vals.Length > 1) {
                 string act = vals[0];
 
-                if (act == Strings.Get(50832)) {
+                if (act == NetworkConverter.AttachTemplate(50832)) {
                     if (isEnabled == false) isEnabled = true;
-                } else if (act == Strings.Get(50841)) {
+                } else if (act == NetworkConverter.AttachTemplate(50841)) {
                     addCategory = vals[1];
-                } else if (act == Strings.Get(50858)) {
+                } else if (act == NetworkConverter.AttachTemplate(50858)) {
                     checkDevice(vals[1]);
-                } else if (act == Strings.Get(50873)) {
+                } else if (act == NetworkConverter.AttachTemplate(50873)) {
                     bool valid;
                     // A rejected announcement (wrong prefix or unknown type) changes nothing. A
                     // valid one registers itself from inside the constructor.
@@ -251,11 +251,11 @@ namespace ZenreVio {
                     if (valid) {
                         updateHardwareEntries();
                     }
-                } else if (act == Strings.Get(50896)) {
+                } else if (act == NetworkConverter.AttachTemplate(50896)) {
                     queryPower(message);
-                } else if (act == Strings.Get(50901)) {
+                } else if (act == NetworkConverter.AttachTemplate(50901)) {
                     requestConnection(message);
-                } else if (act == Strings.Get(50906)) {
+                } else if (act == NetworkConverter.AttachTemplate(50906)) {
                     postHardwareEntries(message);
                 }
             }
@@ -268,7 +268,7 @@ namespace ZenreVio {
         private void processHelo(string message) {
             int serial = ActionContext.DeployStub(message);
             if (serial != 0) {
-                toErrorListener(Strings.Get(50832) + serial + Strings.Get(12210));
+                toErrorListener(NetworkConverter.AttachTemplate(50832) + serial + NetworkConverter.AttachTemplate(12210));
             }
         }
 
@@ -278,7 +278,7 @@ namespace ZenreVio {
         /// <param name="message">The message content</param>
         internal void toErrorListener(string message) {
             if (DiskSet.instance.configuration.namesAvailable == BeldaLor.Log.LogLevelEnum.Full) {
-                BeldaLor.Log.log(driver, Strings.Get(50911) + message, false);
+                BeldaLor.Log.log(driver, NetworkConverter.AttachTemplate(50911) + message, false);
             }
             byte[] data = System.Text.Encoding.ASCII.GetBytes(message);
             var endp = new System.Net.IPEndPoint(System.Net.IPAddress.Parse(hostname), Int32.Parse(port));
@@ -292,7 +292,7 @@ namespace ZenreVio {
         /// </summary>
         /// <returns>The root node</returns>
         public TreeNode identification() {
-            TreeNode root = new TreeNode(Strings.Get(50916));
+            TreeNode root = new TreeNode(NetworkConverter.AttachTemplate(50916));
             myYourTree.Tag = root;
             root.Nodes.Add(myYourTree);
             return root;
@@ -308,7 +308,7 @@ namespace ZenreVio {
             // parses as 0.
             bool success = int.TryParse(ActionContext.QuoteImage(message)[2], out serial);
             if (!ActionContext.ViewResource(serial)) {
-                toErrorListener(Strings.Get(50939) + serial);
+                toErrorListener(NetworkConverter.AttachTemplate(50939) + serial);
             }
         }
 
@@ -352,7 +352,7 @@ namespace ZenreVio {
         /// </summary>
         public void process() {
             if (eth == null) {
-                BeldaLor.Log.log(myYourTree, driver, Strings.Get(50962), true);
+                BeldaLor.Log.log(myYourTree, driver, NetworkConverter.AttachTemplate(50962), true);
                 return;
             }
             
@@ -362,7 +362,7 @@ namespace ZenreVio {
             // on every pass until something answers.
             if (now.CompareTo(lastConnectTimeFind.AddSeconds(1)) > 0)
             {
-                toErrorListener(Strings.Get(50823));
+                toErrorListener(NetworkConverter.AttachTemplate(50823));
             }
 
             now = DateTime.Now;
@@ -391,7 +391,7 @@ namespace ZenreVio {
                     }
                 }
 
-                toErrorListener(Strings.Get(50989));
+                toErrorListener(NetworkConverter.AttachTemplate(50989));
                 emergencyTimer = DateTime.Now.AddSeconds(5);
             }
             // Only devices with integrated displays (the types in integratedTypes) get per-pass
@@ -447,10 +447,10 @@ namespace ZenreVio {
             if(active == true) {
                 // The enabled status shows the category and the device count, or a separate text
                 // when no device is registered.
-                displayMessage = Strings.Get(51012) + addCategory + Strings.Get(1482)
-               + (ActionContext.EditPane.Count() == 0 ? Strings.Get(51078) : String.Format(Strings.Get(51023), ActionContext.EditPane.Count()));
+                displayMessage = NetworkConverter.AttachTemplate(51012) + addCategory + NetworkConverter.AttachTemplate(1482)
+               + (ActionContext.EditPane.Count() == 0 ? NetworkConverter.AttachTemplate(51078) : String.Format(NetworkConverter.AttachTemplate(51023), ActionContext.EditPane.Count()));
             } else {
-                displayMessage = String.Format(Strings.Get(51113), hostname, port);
+                displayMessage = String.Format(NetworkConverter.AttachTemplate(51113), hostname, port);
             }
 
             BeldaLor.Log.log(displayNode, displayClass, displayMessage, !active);
@@ -513,7 +513,7 @@ namespace ZenreVio {
             foreach (string set in vals2) {
                 // Only pairs containing the marker text are processed. Each updates the stored
                 // switch state and the encoder tracker.
-                if (set.Contains(Strings.Get(24807))) {
+                if (set.Contains(NetworkConverter.AttachTemplate(24807))) {
                     bool success2 = int.TryParse(set.Split(',')[0], out int old);
                     bool success3 = int.TryParse(set.Split(',')[1], out int _old);
                     handleConnection(inputMain, old, _old, true);
@@ -548,7 +548,7 @@ namespace ZenreVio {
         private void handleConnection(int serial, int port, int value, bool digital) {
             // The key is serial, separator, port. getInput, getAnalogInput and CloseView must
             // build it the same way.
-            string key = serial + Strings.Get(12210) + port;
+            string key = serial + NetworkConverter.AttachTemplate(12210) + port;
 
             if (digital) {
                 // The core is notified only when the on/off state changes, or the first time an
@@ -588,18 +588,18 @@ namespace ZenreVio {
         /// </summary>
         /// <returns>The status text</returns>
         public string CopyActivator() {
-            string text = !isEnabled ? Strings.Get(51193) : Strings.Get(51164) + addCategory + Strings.Get(9487);
+            string text = !isEnabled ? NetworkConverter.AttachTemplate(51193) : NetworkConverter.AttachTemplate(51164) + addCategory + NetworkConverter.AttachTemplate(9487);
             if (ActionContext.EditPane.Count() == 0 && isEnabled) {
-                return text + Strings.Get(51228);
+                return text + NetworkConverter.AttachTemplate(51228);
             }
             foreach (ActionContext device in ActionContext.EditPane.Values) {
-                text += Strings.Get(51269);
-                text += string.Format(Strings.Get(51407), device.parentNames) + Strings.Get(9487);
+                text += NetworkConverter.AttachTemplate(51269);
+                text += string.Format(NetworkConverter.AttachTemplate(51407), device.parentNames) + NetworkConverter.AttachTemplate(9487);
                 ActionContext.DomainList domain = ActionContext.syncObject.Where(entry => entry.type == device.propStoreMap).FirstOrDefault();
-                text += string.Format(Strings.Get(51444), domain.name) + Strings.Get(9487);
-                text += Strings.Get(51477);
+                text += string.Format(NetworkConverter.AttachTemplate(51444), domain.name) + NetworkConverter.AttachTemplate(9487);
+                text += NetworkConverter.AttachTemplate(51477);
                 foreach (PropertyInfo property in device.namesHandle.GetType().GetProperties()) {
-                    text += string.Format(Strings.Get(51562), property.Name, property.GetValue(device.namesHandle, null)) + Strings.Get(9487);
+                    text += string.Format(NetworkConverter.AttachTemplate(51562), property.Name, property.GetValue(device.namesHandle, null)) + NetworkConverter.AttachTemplate(9487);
                 }
             }
             return text;
@@ -637,7 +637,7 @@ namespace ZenreVio {
         /// <param name="address"></param>
         /// <returns></returns>
         public bool? getInput(HardwareAddress address) {
-            string key = address.serial + Strings.Get(12210) + address.port;
+            string key = address.serial + NetworkConverter.AttachTemplate(12210) + address.port;
             if (!events.ContainsKey(key)) {
                 return null;
             }
@@ -667,7 +667,7 @@ namespace ZenreVio {
         /// <param name="address"></param>
         /// <returns></returns>
         public int? getAnalogInput(HardwareAddress address) {
-            string key = address.serial + Strings.Get(12210) + address.port;
+            string key = address.serial + NetworkConverter.AttachTemplate(12210) + address.port;
             if (!inputs.ContainsKey(key)) {
                 return null;
             }
@@ -702,8 +702,8 @@ namespace ZenreVio {
 
         public void setOutput(HardwareAddress address, double value) {
             // Outputs with no element type are treated as indicators.
-            if (!address.elementType.HasValue) {
-                address.elementType = IOElementType.INDICATOR;
+            if (!address.ElementType.HasValue) {
+                address.ElementType = IOElementType.INDICATOR;
             }
             writeOutput(address, value);
         }
@@ -721,23 +721,23 @@ namespace ZenreVio {
             string prefix = null;
             string text = ((int)value).ToString();
             ActionContext.deviceTypeEnum type = ActionContext.EditPane[int.Parse(address.serial)].propStoreMap;
-            if (address.elementType.HasValue) {
-                switch (address.elementType.Value) {
+            if (address.ElementType.HasValue) {
+                switch (address.ElementType.Value) {
                     case IOElementType.GAUGE:
                         // Gauges produce output only on servo or stepper cards. On any other type
                         // the prefix stays null and nothing is sent.
-                        prefix = type == ActionContext.deviceTypeEnum.USBServos ? Strings.Get(51586) : type == ActionContext.deviceTypeEnum.USBStepper ? Strings.Get(51579) : null;
+                        prefix = type == ActionContext.deviceTypeEnum.USBServos ? NetworkConverter.AttachTemplate(51586) : type == ActionContext.deviceTypeEnum.USBStepper ? NetworkConverter.AttachTemplate(51579) : null;
                         break;
                     case IOElementType.INDICATOR:
-                        prefix = Strings.Get(51593);
+                        prefix = NetworkConverter.AttachTemplate(51593);
                         break;
                     case IOElementType.NUMERICAL:
-                        prefix = Strings.Get(51598);
+                        prefix = NetworkConverter.AttachTemplate(51598);
                         break;
                 }
             }
             if (prefix != null) {
-                toErrorListener(string.Format(Strings.Get(51605), prefix, address.serial, address.port, text));
+                toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), prefix, address.serial, address.port, text));
             }
         }
 
@@ -826,7 +826,7 @@ namespace ZenreVio {
             private deviceTypeEnum[] integratedTypes = new deviceTypeEnum[] { deviceTypeEnum.MCPV1, deviceTypeEnum.MCPV2V3, deviceTypeEnum.EFIS737, deviceTypeEnum.USBKeys, deviceTypeEnum.FMC737, deviceTypeEnum.USBAudioPanel, deviceTypeEnum.ATC, deviceTypeEnum.COM, deviceTypeEnum.NAV, deviceTypeEnum.ADF, deviceTypeEnum.USBEngineFire, deviceTypeEnum.USBPedestal737 };
 
             public ActionContext(string message, out bool valid) {
-                if (!message.StartsWith(Strings.Get(222006))) {
+                if (!message.StartsWith(NetworkConverter.AttachTemplate(222006))) {
                     valid = false;
                     return;
                 }
@@ -841,7 +841,7 @@ namespace ZenreVio {
                 parentNames = int.Parse(parts[1]);
                 propStoreMap = syncObject.Where(entry => entry.typeId == typeId).FirstOrDefault().type;
                 generatorAvailable = syncObject.Where(entry => entry.typeId == typeId).FirstOrDefault().name;
-                namesAvailable = string.Format(Strings.Get(222031), generatorAvailable, parentNames);
+                namesAvailable = string.Format(NetworkConverter.AttachTemplate(222031), generatorAvailable, parentNames);
                 // SelectionSet reads colon fields 3 to 13. A shorter announcement throws here.
                 namesHandle = new SelectionSet(message);
                 keywordsCount = DateTime.Now;
@@ -851,7 +851,7 @@ namespace ZenreVio {
                 namesInitialized = integratedTypes.Contains(propStoreMap);
                 RemoveTreeNode();
                 FreeNode(this);
-                BeldaLor.Log.log(StubLoader.filterSet, Strings.Get(222058) + namesAvailable, false);
+                BeldaLor.Log.log(StubLoader.filterSet, NetworkConverter.AttachTemplate(222058) + namesAvailable, false);
             }
 
             private static Dictionary<GlobalEntityEnum, MethodConverter> inputMappings = new Dictionary<GlobalEntityEnum, MethodConverter>();
@@ -862,24 +862,24 @@ namespace ZenreVio {
             private static Dictionary<int, ActionContext> devices = new Dictionary<int, ActionContext>();
 
             public static List<DomainList> syncObject = new List<DomainList>() {
-                new DomainList(deviceTypeEnum.USBExpansion, Strings.Get(222095)),
-                new DomainList(deviceTypeEnum.USBOutputs, Strings.Get(222122)),
-                new DomainList(deviceTypeEnum.EFIS737, Strings.Get(30462)),
-                new DomainList(deviceTypeEnum.USBDCMotorplus, Strings.Get(222145)),
-                new DomainList(deviceTypeEnum.MCPV2V3, Strings.Get(222180)),
-                new DomainList(deviceTypeEnum.MCPV1, Strings.Get(222205)),
-                new DomainList(deviceTypeEnum.USBKeys, Strings.Get(222218)),
-                new DomainList(deviceTypeEnum.FMC737, Strings.Get(222235)),
-                new DomainList(deviceTypeEnum.USBServos, Strings.Get(222250)),
-                new DomainList(deviceTypeEnum.USBRelays, Strings.Get(222271)),
-                new DomainList(deviceTypeEnum.USBDCMotor, Strings.Get(222292)),
-                new DomainList(deviceTypeEnum.USBAudioPanel, Strings.Get(222317)),
-                new DomainList(deviceTypeEnum.ATC, Strings.Get(222348)),
-                new DomainList(deviceTypeEnum.COM, Strings.Get(222375)),
-                new DomainList(deviceTypeEnum.NAV, Strings.Get(222402)),
-                new DomainList(deviceTypeEnum.ADF, Strings.Get(222429)),
-                new DomainList(deviceTypeEnum.USBEngineFire, Strings.Get(222456)),
-                new DomainList(deviceTypeEnum.USBPedestal737, Strings.Get(222485))
+                new DomainList(deviceTypeEnum.USBExpansion, NetworkConverter.AttachTemplate(222095)),
+                new DomainList(deviceTypeEnum.USBOutputs, NetworkConverter.AttachTemplate(222122)),
+                new DomainList(deviceTypeEnum.EFIS737, NetworkConverter.AttachTemplate(30462)),
+                new DomainList(deviceTypeEnum.USBDCMotorplus, NetworkConverter.AttachTemplate(222145)),
+                new DomainList(deviceTypeEnum.MCPV2V3, NetworkConverter.AttachTemplate(222180)),
+                new DomainList(deviceTypeEnum.MCPV1, NetworkConverter.AttachTemplate(222205)),
+                new DomainList(deviceTypeEnum.USBKeys, NetworkConverter.AttachTemplate(222218)),
+                new DomainList(deviceTypeEnum.FMC737, NetworkConverter.AttachTemplate(222235)),
+                new DomainList(deviceTypeEnum.USBServos, NetworkConverter.AttachTemplate(222250)),
+                new DomainList(deviceTypeEnum.USBRelays, NetworkConverter.AttachTemplate(222271)),
+                new DomainList(deviceTypeEnum.USBDCMotor, NetworkConverter.AttachTemplate(222292)),
+                new DomainList(deviceTypeEnum.USBAudioPanel, NetworkConverter.AttachTemplate(222317)),
+                new DomainList(deviceTypeEnum.ATC, NetworkConverter.AttachTemplate(222348)),
+                new DomainList(deviceTypeEnum.COM, NetworkConverter.AttachTemplate(222375)),
+                new DomainList(deviceTypeEnum.NAV, NetworkConverter.AttachTemplate(222402)),
+                new DomainList(deviceTypeEnum.ADF, NetworkConverter.AttachTemplate(222429)),
+                new DomainList(deviceTypeEnum.USBEngineFire, NetworkConverter.AttachTemplate(222456)),
+                new DomainList(deviceTypeEnum.USBPedestal737, NetworkConverter.AttachTemplate(222485))
             };
 
             /// <summary>
@@ -937,7 +937,7 @@ namespace ZenreVio {
                     int?[] values = new int?[variable.dataAvailable.Length];
                     int index = 0;
                     foreach (MethodConverter part in variable.dataAvailable) {
-                        key = part.parentNames + Strings.Get(12210) + part.activeMessage;
+                        key = part.parentNames + NetworkConverter.AttachTemplate(12210) + part.activeMessage;
                         if (deviceDriver.events.ContainsKey(key)) {
                             // managerLength inverts the switch logic, so a closed contact reads 0
                             // and an open contact reads 1.
@@ -958,7 +958,7 @@ namespace ZenreVio {
                 }
 
                 if (variable.messageHandle.HasValue) {
-                    key = variable.parentNames + Strings.Get(12210) + variable.messageHandle;
+                    key = variable.parentNames + NetworkConverter.AttachTemplate(12210) + variable.messageHandle;
                     if (deviceDriver.inputs.ContainsKey(key)) {
                         return deviceDriver.inputs[key];
                     }
@@ -1012,7 +1012,7 @@ namespace ZenreVio {
                 }
 
                 if (variable.activeMessage.HasValue) {
-                    key = variable.parentNames + Strings.Get(12210) + variable.activeMessage;
+                    key = variable.parentNames + NetworkConverter.AttachTemplate(12210) + variable.activeMessage;
                     if (deviceDriver.events.ContainsKey(key)) {
                         return deviceDriver.events[key] ? variable.managerLength ? 0 : 1 : variable.managerLength ? 1 : 0;
                     }
@@ -1024,7 +1024,7 @@ namespace ZenreVio {
                         if (!inputMappings.ContainsKey(variable.nodeAvailable.Value) || !inputMappings.ContainsKey(variable.addressCollection.Value)) {
                             return null;
                         }
-                        key = variable.parentNames + Strings.Get(12210) + inputMappings[variable.addressCollection.Value].activeMessage;
+                        key = variable.parentNames + NetworkConverter.AttachTemplate(12210) + inputMappings[variable.addressCollection.Value].activeMessage;
                         if (!deviceDriver.events.ContainsKey(key)) {
                             return null;
                         }
@@ -1062,7 +1062,7 @@ namespace ZenreVio {
                 // marks the value to use when no contact is closed. With neither, the result is 0.
                 for (int i = 0; i < variable.parentVersion.Length; ++i) {
                     if (variable.parentVersion[i] == -1) continue;
-                    key = variable.parentNames + Strings.Get(12210) + variable.parentVersion[i];
+                    key = variable.parentNames + NetworkConverter.AttachTemplate(12210) + variable.parentVersion[i];
                     if (deviceDriver.events.ContainsKey(key)) {
                         if (deviceDriver.events[key]) {
                             setToOn = true;
@@ -1105,12 +1105,12 @@ namespace ZenreVio {
                         for (int i = 0; i < variable.namesInitialized; i++) {
                             // A value of -1 means no data, so every digit is sent blank instead of
                             // a digit.
-                            deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), variable.parentNames, displayMappings[entity].generatorAvailable + variable.namesInitialized - 1 - i, value == -1 ? Strings.Get(31215) : digits[i].ToString()));
+                            deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), variable.parentNames, displayMappings[entity].generatorAvailable + variable.namesInitialized - 1 - i, value == -1 ? NetworkConverter.AttachTemplate(31215) : digits[i].ToString()));
                         }
                         if (entity != GlobalEntityEnum.GAUGE_MCP_VS) return;
                         // Position 18 is the VS sign digit. It carries one character for negative
                         // values and is blank otherwise, including when the value is -1.
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), variable.parentNames, 18, value == -1 ? Strings.Get(31215) : value < 0 ? Strings.Get(221750) : Strings.Get(31215)));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), variable.parentNames, 18, value == -1 ? NetworkConverter.AttachTemplate(31215) : value < 0 ? NetworkConverter.AttachTemplate(221750) : NetworkConverter.AttachTemplate(31215)));
                         return;
                     case GlobalEntityEnum.GAUGE_MCP_IAS:
                         // Below 100 the IAS is shown on one digit fewer, with the last digit
@@ -1120,14 +1120,14 @@ namespace ZenreVio {
                             int count = variable.namesInitialized - 1;
                             digits = value.ToString().PadLeft(count, '0').ToCharArray();
                             for (int i = 0; i < count; i++) {
-                                deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), variable.parentNames, displayMappings[entity].generatorAvailable + count - 1 - i, value == -1 ? Strings.Get(31215) : digits[i].ToString()));
+                                deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), variable.parentNames, displayMappings[entity].generatorAvailable + count - 1 - i, value == -1 ? NetworkConverter.AttachTemplate(31215) : digits[i].ToString()));
                             }
-                            deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), variable.parentNames, displayMappings[entity].generatorAvailable + count, Strings.Get(31215)));
-                            deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51593), variable.parentNames, 20, value == -1 ? 0 : 1));
+                            deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), variable.parentNames, displayMappings[entity].generatorAvailable + count, NetworkConverter.AttachTemplate(31215)));
+                            deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(51593), variable.parentNames, 20, value == -1 ? 0 : 1));
                             return;
                         }
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51598), variable.parentNames, displayMappings[entity].generatorAvailable, value));
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51593), variable.parentNames, 20, 0));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(51598), variable.parentNames, displayMappings[entity].generatorAvailable, value));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(51593), variable.parentNames, 20, 0));
                         return;
                     case GlobalEntityEnum.GAUGE_HF1_ACTIVE:
                     case GlobalEntityEnum.GAUGE_HF1_STANDBY:
@@ -1175,31 +1175,31 @@ namespace ZenreVio {
                         val = value.ToString();
                         // Indicators 20 and 21 are lit whenever the radio has a value, and turned
                         // off for -1.
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(221755), Strings.Get(51593), variable.parentNames, 20, value == -1 ? 0 : 1, 21, value == -1 ? 0 : 1));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(221755), NetworkConverter.AttachTemplate(51593), variable.parentNames, 20, value == -1 ? 0 : 1, 21, value == -1 ? 0 : 1));
                         // HF values get one of two suffixes, depending on how their text ends, so
                         // the string fills the digit count.
-                        if (val.EndsWith(Strings.Get(20414)) || val.EndsWith(Strings.Get(52632))) {
-                            val = val + Strings.Get(31220);
+                        if (val.EndsWith(NetworkConverter.AttachTemplate(20414)) || val.EndsWith(NetworkConverter.AttachTemplate(52632))) {
+                            val = val + NetworkConverter.AttachTemplate(31220);
                             break;
                         }
-                        val = val + Strings.Get(38663);
+                        val = val + NetworkConverter.AttachTemplate(38663);
                         break;
                     case RadioIDEnum.COM1:
                     case RadioIDEnum.COM2:
                         val = value.ToString();
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(221755), Strings.Get(51593), variable.parentNames, 20, value == -1 ? 0 : 1, 21, value == -1 ? 0 : 1));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(221755), NetworkConverter.AttachTemplate(51593), variable.parentNames, 20, value == -1 ? 0 : 1, 21, value == -1 ? 0 : 1));
                         break;
                     case RadioIDEnum.NAV1:
                     case RadioIDEnum.NAV2:
                         // NAV values are zero-padded to 5 characters and ADF values to 4. ADF also
                         // blanks position generatorAvailable + 4.
                         val = value.ToString().PadLeft(5, '0');
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(221755), Strings.Get(51593), variable.parentNames, 20, value == -1 ? 0 : 1, 21, value == -1 ? 0 : 1));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(221755), NetworkConverter.AttachTemplate(51593), variable.parentNames, 20, value == -1 ? 0 : 1, 21, value == -1 ? 0 : 1));
                         break;
                     case RadioIDEnum.ADF1:
                         val = value.ToString().PadLeft(4, '0');
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51593), variable.parentNames, 20, value == -1 ? 0 : 1));
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), variable.parentNames, variable.generatorAvailable + 4, Strings.Get(31215)));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(51593), variable.parentNames, 20, value == -1 ? 0 : 1));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), variable.parentNames, variable.generatorAvailable + 4, NetworkConverter.AttachTemplate(31215)));
                         break;
                 }
 
@@ -1211,7 +1211,7 @@ namespace ZenreVio {
 
                 // Characters go from the highest position down, so val[0] is the leftmost digit.
                 for (int m = 0; m < variable.namesInitialized; ++m) {
-                    deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), variable.parentNames, variable.generatorAvailable + variable.namesInitialized - 1 - m, value == -1 ? Strings.Get(31215) : val[m].ToString()));
+                    deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), variable.parentNames, variable.generatorAvailable + variable.namesInitialized - 1 - m, value == -1 ? NetworkConverter.AttachTemplate(31215) : val[m].ToString()));
                 }
             }
 
@@ -1228,7 +1228,7 @@ namespace ZenreVio {
                 // card and output.
                 if (variable.keywordsMap != null) {
                     foreach (MethodConverter part in variable.keywordsMap) {
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51593), part.parentNames, part.pathDisposed, indicatorState == IndicatorState.OFF ? 0 : 1));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(51593), part.parentNames, part.pathDisposed, indicatorState == IndicatorState.OFF ? 0 : 1));
                     }
                     return;
                 }
@@ -1247,7 +1247,7 @@ namespace ZenreVio {
                             value = 2;
                             break;
                     }
-                    deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), variable.parentNames, variable.childSession, value));
+                    deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), variable.parentNames, variable.childSession, value));
                     return;
                 }
                 // For plain indicators only PowerAndLight gives 1. PowerOn and any other state
@@ -1259,7 +1259,7 @@ namespace ZenreVio {
                     data = 1;
                 }
 
-                deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51593), variable.parentNames, variable.pathDisposed, data));
+                deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(51593), variable.parentNames, variable.pathDisposed, data));
             }
 
             public HardwareEntry DisconnectTextFile() {
@@ -1289,7 +1289,7 @@ namespace ZenreVio {
             }
 
             public static string[] QuoteImage(string message) {
-                Match match = Regex.Match(message, Strings.Get(221804));
+                Match match = Regex.Match(message, NetworkConverter.AttachTemplate(221804));
                 string first = "";
                 string second = "";
                 string third = "";
@@ -1351,7 +1351,7 @@ namespace ZenreVio {
             /// returned even when no device has it, so process() still answers it.
             /// </summary>
             public static int DeployStub(string message) {
-                Match match = Regex.Match(message, Strings.Get(221938));
+                Match match = Regex.Match(message, NetworkConverter.AttachTemplate(221938));
                 if (match.Success) {
                     int serial = int.Parse(match.Groups[1].Value);
                     // A serial of 0 is treated as no answer, so it refreshes nothing and the
@@ -1382,7 +1382,7 @@ namespace ZenreVio {
                     for (int i = 0; i < digits; i += 6) {
                         // Each block is written through the display prefix at its starting digit
                         // index.
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51598), parentNames, i, new string('8', 6)));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(51598), parentNames, i, new string('8', 6)));
                     }
                 }
                 // At the end of the test the brightness is set back to the configured level. The
@@ -1401,17 +1401,17 @@ namespace ZenreVio {
                 // 13 are cleared.
                 if (namesHandle.digits > 0) {
                     for (int i = 0; i < namesHandle.digits; i++) {
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), parentNames, i, 10));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), parentNames, i, 10));
                     }
                 }
                 if (namesHandle.digitalOutputs > 0) {
                     for (int i = namesHandle.initialDigitalOutput; i < namesHandle.digitalOutputs + namesHandle.initialDigitalOutput; i++) {
-                        deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51593), parentNames, i, 0));
+                        deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(51593), parentNames, i, 0));
                     }
                 }
                 // The card-level message follows the blanking of digits and outputs, so it comes
                 // after all per-output writes.
-                deviceDriver.toErrorListener(Strings.Get(221971) + parentNames);
+                deviceDriver.toErrorListener(NetworkConverter.AttachTemplate(221971) + parentNames);
             }
 
             /// <summary>
@@ -1482,7 +1482,7 @@ namespace ZenreVio {
                 if (namesHandle.digits > 0) {
                     // Brightness goes to display channel 32, formatted with a fixed format string.
                     // Devices without digits are skipped.
-                    deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(51598), parentNames, 32, value.ToString(Strings.Get(221994))));
+                    deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(51598), parentNames, 32, value.ToString(NetworkConverter.AttachTemplate(221994))));
                 }
             }
 
@@ -1503,11 +1503,11 @@ namespace ZenreVio {
                             // Runs forever with a one second pause between passes, so whatever
                             // thread runs it never returns. While the light test is active it
                             // sends nothing, so the test pattern is left alone.
-                            deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), parentNames, 22, Strings.Get(222001)));
+                            deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), parentNames, 22, NetworkConverter.AttachTemplate(222001)));
                         } else if (secondaryFlash && BeldaLor.util.blink(2)) {
-                            deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), parentNames, 22, Strings.Get(52635)));
+                            deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), parentNames, 22, NetworkConverter.AttachTemplate(52635)));
                         } else {
-                            deviceDriver.toErrorListener(string.Format(Strings.Get(51605), Strings.Get(221743), parentNames, 22, Strings.Get(31215)));
+                            deviceDriver.toErrorListener(string.Format(NetworkConverter.AttachTemplate(51605), NetworkConverter.AttachTemplate(221743), parentNames, 22, NetworkConverter.AttachTemplate(31215)));
                         }
                     }
                     Thread.Sleep(1000);

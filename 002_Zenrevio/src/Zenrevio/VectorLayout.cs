@@ -38,7 +38,7 @@ namespace ZenreVio
             public double zentenor_value => getValue_zentenor.doubleValue;
 
             [CyvoTor.DebugItem]
-            public Zentenor429.DataFlags zentenor_flag => getValue_zentenor.flag;
+            public Zentenor429.DataFlags zentenor_flag => getValue_zentenor.Flag;
 
             public BeldaLor.Zentenor429.DataStruct getValue_zentenor
             {
