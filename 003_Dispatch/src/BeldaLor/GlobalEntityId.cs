@@ -39,7 +39,7 @@ namespace BeldaLor
 			return new GlobalEntityId((int)entity);
 		}
 
-		public static explicit operator GlobalEntityId(ObdeTro.GlobalEntityEnum entity)
+		public static implicit operator GlobalEntityId(ObdeTro.GlobalEntityEnum entity)
 		{
 			return new GlobalEntityId((int)entity);
 		}
