@@ -93,6 +93,19 @@ namespace CyvoTor
             this.states = states;
         }
 
+        /// <summary>A switch that starts in the given position.</summary>
+        public Switch(string name, GlobalEntityId globalEntity, Domain domain, int initialState, params string[] states)
+            : this(name, globalEntity, domain, null, states)
+        {
+            state = initialState;
+        }
+
+        /// <summary>A switch with no entity of its own (set by the code or a remote panel only).</summary>
+        public Switch(string name, Domain domain, onChange changed, params string[] states)
+            : this(name, null, domain, changed, states)
+        {
+        }
+
         public override IOElementType getType()
         {
             return IOElementType.SWITCH;

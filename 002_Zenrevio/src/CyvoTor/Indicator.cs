@@ -40,6 +40,8 @@ namespace CyvoTor
         private IndicatorState state;
         /// <summary>The light ignores the lights test.</summary>
         public bool lightTestInhibit;
+        /// <summary>The lamp's colour, by which the brightness settings go.</summary>
+        public readonly IndicatorColor color;
 
         protected Indicator() : base(null, null, null)
         {
@@ -63,6 +65,27 @@ namespace CyvoTor
         public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate)
             : this(name, label, globalEntity, domain, power, calculate, null)
         {
+        }
+
+        public Indicator(string name, GlobalEntityId globalEntity, Domain domain, calculateState calculate, IndicatorColor color)
+            : this(name, null, globalEntity, domain, null, calculate, color)
+        {
+        }
+
+        public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, calculateState calculate, IndicatorColor color)
+            : this(name, label, globalEntity, domain, null, calculate, color)
+        {
+        }
+
+        public Indicator(string name, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate, IndicatorColor color)
+            : this(name, null, globalEntity, domain, power, calculate, color)
+        {
+        }
+
+        public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate, IndicatorColor color)
+            : this(name, label, globalEntity, domain, power, calculate, (IndicatorWarningGroup)null)
+        {
+            this.color = color;
         }
 
         public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate, IndicatorWarningGroup warningGroup)
