@@ -263,7 +263,7 @@ namespace ZenreVio
             zentenor429Data[Zentenor429.DataLabelsEnum.IRS] = aircraft.navigation.adirs.ClearStore(Zentenor429.DataLabelsEnum.IRS);
             zentenor429Data[Zentenor429.DataLabelsEnum.DADC] = aircraft.navigation.adirs.ClearStore(Zentenor429.DataLabelsEnum.DADC);
             zentenor429Data[Zentenor429.DataLabelsEnum.DADC1] = aircraft.navigation.adirs.ClearStore(Zentenor429.DataLabelsEnum.DADC1);
-            zentenor429Data[Zentenor429.DataLabelsEnum.RA] = aircraft.navigation.radioAltimeter.SearchConnection();
+            zentenor429Data[Zentenor429.DataLabelsEnum.RadioAltitude] = aircraft.navigation.radioAltimeter.SearchConnection();
             zentenor429Data[Zentenor429.DataLabelsEnum.IRS1] = aircraft.navigation.adirs.ClearStore(Zentenor429.DataLabelsEnum.IRS1);
             zentenor429Data[Zentenor429.DataLabelsEnum.IRS2] = aircraft.navigation.adirs.ClearStore(Zentenor429.DataLabelsEnum.IRS2);
             zentenor429Data[Zentenor429.DataLabelsEnum.EFIS] = DeviceOptions.ClearStore(Zentenor429.DataLabelsEnum.EFIS);
@@ -550,23 +550,23 @@ aircraft.pneumatic.airTempIndicator };
                 case MapDataEnum.Airports:
                     items = from A in Airport.getAll()
                             where A.longestRunway == 0 || A.longestRunway > 1700
-                            select new MapItem(MapItem.MapItemType.MapItemAirport, A.icao, A.lat, A.lon);
+                            select new MapItem(MapItem.MapItemType.Airport, A.icao, A.lat, A.lon);
                     break;
                 case MapDataEnum.VOR:
                     items = from V in CyvoTor.DataBase.instance.getNavaids()
-                            where V.mapItemType != MapItem.MapItemType.MapItemNone
+                            where V.mapItemType != MapItem.MapItemType.None
                             select new MapItem(V.mapItemType, V.ident, V.lat, V.lon);
                     break;
                 case MapDataEnum.NDB:
                     // Only navaids with highOnly set are kept here, whereas the VOR case keeps
                     // every navaid that has a map type.
                     items = from n in CyvoTor.DataBase.instance.getNavaids()
-                            where n.highOnly && n.mapItemType != MapItem.MapItemType.MapItemNone
+                            where n.highOnly && n.mapItemType != MapItem.MapItemType.None
                             select new MapItem(n.mapItemType, n.ident, n.lat, n.lon);
                     break;
                 case MapDataEnum.Fixes:
                     items = from f in CyvoTor.DataBase.instance.getWaypoints()
-                            select new MapItem(MapItem.MapItemType.MapItemFix, f.name, f.lat, f.lon);
+                            select new MapItem(MapItem.MapItemType.FIX, f.name, f.lat, f.lon);
                     break;
                 default:
                     return null;

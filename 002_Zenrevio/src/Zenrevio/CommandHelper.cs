@@ -35,27 +35,27 @@ namespace ZenreVio
 
             switch (label)
             {
-                case Zentenor429.DataLabelsEnum.IAS:
+                case Zentenor429.DataLabelsEnum.ADR_IAS:
                     return new Zentenor429.DataStruct[]
                     {
                         this.airdata.pitot[0].ias_zentenor, this.airdata.pitot[1].ias_zentenor
                     };
-                case Zentenor429.DataLabelsEnum.ALT:
+                case Zentenor429.DataLabelsEnum.ADR_ALTITUDE:
                     return new Zentenor429.DataStruct[]
                     {
                         this.airdata.staticPort[0].alt_zentenor, this.airdata.staticPort[1].alt_zentenor
                     };
-                case Zentenor429.DataLabelsEnum.BANK_ANGLE:
+                case Zentenor429.DataLabelsEnum.IR_BANK:
                     return new Zentenor429.DataStruct[]
                     {
                         this.irs[ADIRU_1].bank_zentenor, this.irs[ADIRU_2].bank_zentenor
                     };
-                case Zentenor429.DataLabelsEnum.INERTIAL_PITCH:
+                case Zentenor429.DataLabelsEnum.IR_PITCH:
                     return new Zentenor429.DataStruct[]
                     {
                         this.irs[ADIRU_1].QuoteProcess(), this.irs[ADIRU_2].QuoteProcess()
                     };
-                case Zentenor429.DataLabelsEnum.VERTICAL_SPEED:
+                case Zentenor429.DataLabelsEnum.IR_VS:
                     return new Zentenor429.DataStruct[]
                     {
                         this.RemoveTreeNode(ADIRU_1 != 1),

@@ -219,10 +219,10 @@ namespace ZenreVio
         /// </summary>
         public static Zentenor429.DataStruct[] ClearStore(Zentenor429.DataLabelsEnum label)
                 => isImplemented
-                    ? (label == Zentenor429.DataLabelsEnum.ADIRU_AIR_DATA_LABEL_PLI
+                    ? (label == Zentenor429.DataLabelsEnum.SMYD_PLI
                         ? new Zentenor429.DataStruct[] { SMYDs[0].pli.UnregisterMenuItem(), SMYDs[1].pli.UnregisterMenuItem() }
-                        : (label == Zentenor429.DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VMNVR
-                           || label == Zentenor429.DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VSTALL
+                        : (label == Zentenor429.DataLabelsEnum.SMYD_SPEEDTAPE_VMNVR
+                           || label == Zentenor429.DataLabelsEnum.SMYD_SPEEDTAPE_VSS
                                 ? new Zentenor429.DataStruct[] { SMYDs[0].speedTape.UnregisterMenuItem(label), SMYDs[1].speedTape.UnregisterMenuItem(label) }
                                 : new Zentenor429.DataStruct[]
                                   {
@@ -605,11 +605,11 @@ namespace ZenreVio
 
                 switch (label)
                 {
-                    case Zentenor429.DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VMNVR:
+                    case Zentenor429.DataLabelsEnum.SMYD_SPEEDTAPE_VMNVR:
                         valueBuffer = V_MNVR;
                         ssm = _vmnvr_ssm;
                         break;
-                    case Zentenor429.DataLabelsEnum.ADIRU_AIR_DATA_LABEL_VSTALL:
+                    case Zentenor429.DataLabelsEnum.SMYD_SPEEDTAPE_VSS:
                         valueBuffer = V_SS;
                         ssm = _vss_ssm;
                         break;

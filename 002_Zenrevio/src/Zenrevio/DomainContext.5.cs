@@ -141,7 +141,7 @@ namespace ZenreVio
                 {
                     var legH = parentVersion.namesInitialized[0]._history[i];
                     if (i == 0)
-                        legH.itemType = RouteItem.ItemTypeEnum.aircraft;
+                        legH.itemType = RouteItem.ItemTypeEnum.InitialPoint;
                     // History items carry no speed index or VNAV miles, so they do not add to the
                     // distance used for the profile.
                     legH.speedIndex = 0;
@@ -149,13 +149,13 @@ namespace ZenreVio
                     legH.history = true;
                     latOut = legH.lat;
                     lonOut = legH.lon;
-                    if (legH.itemType == RouteItem.ItemTypeEnum.turn)
+                    if (legH.itemType == RouteItem.ItemTypeEnum.TurnTo)
                         headingOut = magDec.trueToMagnetic(legH.headingOut, latOut, lonOut);
                 }
                 _newRoute.AddRange(parentVersion.namesInitialized[0]._history);
             }
             else
-                _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.aircraft, latOut, lonOut, null, null, null, 0, false, true, false, MenuItemDesigner.parentVersion));
+                _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.InitialPoint, latOut, lonOut, null, null, null, 0, false, true, false, MenuItemDesigner.parentVersion));
 
             // Index 0 is the start point handled above; legs are processed from 1 onward. Each
             // leg's geometry depends on latOut/lonOut, headingOut, alt0 and airSpeed left by the
@@ -181,7 +181,7 @@ namespace ZenreVio
                 // none of its ETA, fuel or position is updated.
                 if (leg.isDiscontinuity)
                 {
-                    _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.discontinuity));
+                    _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.PathBreak));
                     continue;
                 }
 
@@ -196,7 +196,7 @@ namespace ZenreVio
 
                     //display route
                     if (leg.trackCode != NetworkConverter.AttachTemplate(66788))
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, leg.alt, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, leg.alt, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion));
                 }
                 else
                 {
@@ -218,7 +218,7 @@ namespace ZenreVio
                             climbDistance = 0;
                         var trueCourse = magDec.magneticToTrue(leg.magneticCourse, latOut, lonOut);
                         BeldaLor.util.translate(latOut, lonOut, (double)trueCourse, climbDistance, out leg._calc_Lat, out leg._calc_Lon);
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion));
                     }
                     else if (trackCode == NetworkConverter.AttachTemplate(66632))
                     {
@@ -226,7 +226,7 @@ namespace ZenreVio
                         // The leg is placed from its fix along its course. It uses the planned
                         // distance, or navdist when that is 0.
                         BeldaLor.util.translate(leg.wptLat, leg.wptLon, trueCourse, (double)(leg.distance == 0 ? leg.navdist : leg.distance), out leg._calc_Lat, out leg._calc_Lon);
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
                     }
                     else if (trackCode == NetworkConverter.AttachTemplate(66808) || trackCode == NetworkConverter.AttachTemplate(66642) || trackCode == NetworkConverter.AttachTemplate(66813))
                     {
@@ -267,13 +267,13 @@ namespace ZenreVio
                             leg._calc_Lat = latOut;
                             leg._calc_Lon = lonOut;
                         }
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
                     }
                     else if (trackCode == NetworkConverter.AttachTemplate(66783))
                     {
                         leg._calc_Lat = leg.wptLat;
                         leg._calc_Lon = leg.wptLon;
-                        var runwayWP = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion);
+                        var runwayWP = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion);
                         runwayWP.isRunway = true;
                         // 3 degrees is the default glide angle, replaced by the ILS glideslope
                         // angle of the arrival runway when one is found.
@@ -310,7 +310,7 @@ namespace ZenreVio
                             // correction is not drawn as a turn in the leg's set direction.
                             string turnDirection = Math.Abs(util.headingDelta(headingToETC, headingToNav)) > 10 ? leg.turnDirection : MenuItemDesigner.parentVersion;
                             util.afterTurn(latOut, lonOut, (double)headingToETC, (double)headingToNav, turnDirection, legTAS, 25, ref centerLat, ref centerLon, ref initialHeading, ref headingIn, ref turnRadius);
-                            BeldaLor.RouteItem item = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.turn, centerLat, centerLon, null, headingToETC, headingToNav, (float)turnRadius, turnDirection, leg.ETA, index, leg._missedApproach == true ? true : false);
+                            BeldaLor.RouteItem item = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.TurnTo, centerLat, centerLon, null, headingToETC, headingToNav, (float)turnRadius, turnDirection, leg.ETA, index, leg._missedApproach == true ? true : false);
                             // Arc length is radius times swept angle in radians. For example,
                             // radius 2 nm swept 90 degrees gives 2π·2·90/360 ≈ 3.14 nm.
                             leg.distance = (float)(2 * Math.PI * turnRadius * util.headingDelta(headingToETC, headingToNav, turnDirection) / 360);
@@ -352,7 +352,7 @@ namespace ZenreVio
                                 }
                             }
 
-                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
+                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
                             // Total leg length is the turn arc plus the straight run from the turn
                             // center to the computed end point.
                             leg.distance += (float)util.distance(centerLat, centerLon, leg._calc_Lat, leg._calc_Lon);
@@ -365,7 +365,7 @@ namespace ZenreVio
                         // The leg ends where its course meets the navaid radial. Both the navaid
                         // and navbear must be present.
                         util.intersect(latOut, lonOut, (double)trueCourse, leg.navaid.lat, leg.navaid.lon, (double)radialTrue, ref leg._calc_Lat, ref leg._calc_Lon);
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
                     }
                     else if (trackCode == NetworkConverter.AttachTemplate(66833))
                     {
@@ -375,12 +375,12 @@ namespace ZenreVio
                         // so there is no zero-length segment. It is followed by a 10 nm course
                         // stub and a break, since the route is open-ended after a vector.
                         if (latOut != leg._calc_Lat || lonOut != leg._calc_Lon)
-                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion));
+                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion));
                         var trueCourse = CyvoTor.MagDec.instance.magneticToTrue(leg.magneticCourse, leg._calc_Lat, leg._calc_Lon);
                         double vectorLat, vectorLon;
                         BeldaLor.util.translate(leg._calc_Lat, leg._calc_Lon, trueCourse, 10, out vectorLat, out vectorLon);
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, vectorLat, vectorLon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion));
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.discontinuity));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, vectorLat, vectorLon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.PathBreak));
                     }
                     else if (trackCode == NetworkConverter.AttachTemplate(66838))
                     {
@@ -391,8 +391,8 @@ namespace ZenreVio
                         var trueCourse = CyvoTor.MagDec.instance.magneticToTrue(leg.magneticCourse, leg._calc_Lat, leg._calc_Lon);
                         double vectorLat, vectorLon;
                         BeldaLor.util.translate(leg._calc_Lat, leg._calc_Lon, trueCourse, 10, out vectorLat, out vectorLon);
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, vectorLat, vectorLon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion));
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.discontinuity));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, vectorLat, vectorLon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, true, false, MenuItemDesigner.parentVersion));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.PathBreak));
                     }
                     else if (trackCode == NetworkConverter.AttachTemplate(66843))
                     {
@@ -416,7 +416,7 @@ namespace ZenreVio
                         // away, or when the intercept is behind within 0.5 nm.
                         if (diffAngle < 5 || (beforeTurn && distanceToIntercept < scFRNdist) || (distanceToIntercept > 40 || (bearingDelta > 90 && distanceToIntercept <= 0.5)))
                         {
-                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, NetworkConverter.AttachTemplate(66843)));
+                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, NetworkConverter.AttachTemplate(66843)));
                         }
                         else if (!beforeTurn && distanceToIntercept > 0.5)
                         {
@@ -425,7 +425,7 @@ namespace ZenreVio
                             // first turns to a joining course 90 degrees off the inbound course.
                             if (Math.Abs(diffAngle) < 90)
                             {
-                                _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
+                                _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
                             }
                             else
                             {
@@ -434,31 +434,31 @@ namespace ZenreVio
                                 var turnOffset = util.headingDelta(util.trueBearing(latOut, lonOut, leg.wptLat, leg.wptLon), (double)magHeading0) > 0 ? -90 : 90;
                                 double joinCourse = magHeading1 + turnOffset;
                                 util.afterTurn(latOut, lonOut, (double)magHeading0, joinCourse, leg.turnDirection, airSpeed, 25, ref joinLat, ref joinLon, ref joinHeadingIn, ref joinHeadingOut, ref joinRadius);
-                                var joinTurn = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.turn, joinLat, joinLon, null, magHeading0, (float)joinCourse, (float)joinRadius, leg.turnDirection, leg.ETA, index, leg._missedApproach == true ? true : false);
+                                var joinTurn = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.TurnTo, joinLat, joinLon, null, magHeading0, (float)joinCourse, (float)joinRadius, leg.turnDirection, leg.ETA, index, leg._missedApproach == true ? true : false);
                                 leg.distance = (float)(2 * Math.PI * joinRadius * util.headingDelta((double)magHeading0, joinCourse, leg.turnDirection) / 360);
                                 joinTurn.vnavMiles = routeMiles + leg.distance;
                                 _newRoute.Add(joinTurn);
                                 util.intersect(joinLat, joinLon, joinCourse, leg.wptLat, leg.wptLon, (double)magHeading1, ref interceptLat, ref interceptLon);
-                                var interceptItem = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, interceptLat, interceptLon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, true, MenuItemDesigner.parentVersion);
+                                var interceptItem = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, interceptLat, interceptLon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, true, MenuItemDesigner.parentVersion);
                                 _newRoute.Add(interceptItem);
                                 // This adds the distance from the previous end point to the
                                 // current position. It is zero here because both were set to the
                                 // same point at the end of the last leg.
                                 leg.distance += (float)(util.distance(joinLat, joinLon, interceptLat, interceptLon) + util.distance(earlyLat, earlyLon, latOut, lonOut));
                                 interceptItem.vnavMiles = routeMiles + leg.distance;
-                                _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
+                                _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, false, MenuItemDesigner.parentVersion));
                                 leg.distance += (float)util.distance(interceptLat, interceptLon, leg._calc_Lat, leg._calc_Lon);
                             }
                         }
                         else
                         {
                             //intersect, our turn from leg to leg
-                            var interceptItem = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, interceptLat, interceptLon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, true, MenuItemDesigner.parentVersion);
+                            var interceptItem = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, interceptLat, interceptLon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, false, true, MenuItemDesigner.parentVersion);
                             leg.distance = (float)(util.distance(latOut, lonOut, interceptLat, interceptLon) + util.distance(earlyLat, earlyLon, latOut, lonOut));
                             interceptItem.vnavMiles = routeMiles + leg.distance;
                             _newRoute.Add(interceptItem);
                             leg.distance += (float)util.distance(interceptLat, interceptLon, leg._calc_Lat, leg._calc_Lon);
-                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, leg.dbIsFlyOver, false, MenuItemDesigner.parentVersion));
+                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, leg.dbIsFlyOver, false, MenuItemDesigner.parentVersion));
                         }
                     }
                     else if (trackCode == NetworkConverter.AttachTemplate(66848))
@@ -475,7 +475,7 @@ namespace ZenreVio
                         {
                             if (util.calcTurn(latOut, lonOut, courseIn, legTAS, 25, leg.turnDirection, leg.wptLat, leg.wptLon, out turnEndLat, out turnEndLon, out turnSide, out courseAfterTurn, out arcRadius))
                             {
-                                var turnItem = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.turn, turnEndLat, turnEndLon, null, (float)courseIn, (float)courseAfterTurn, (float)arcRadius, leg.turnDirection, null, index, leg._missedApproach == true ? true : false);
+                                var turnItem = new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.TurnTo, turnEndLat, turnEndLon, null, (float)courseIn, (float)courseAfterTurn, (float)arcRadius, leg.turnDirection, null, index, leg._missedApproach == true ? true : false);
                                 leg.distance = (float)(2 * Math.PI * arcRadius * util.headingDelta(courseIn, courseAfterTurn, leg.turnDirection) / 360);
                                 // The leg's course becomes the heading at the end of the turn, so
                                 // the next leg starts from it.
@@ -487,13 +487,13 @@ namespace ZenreVio
                         }
                         leg._calc_Lat = leg.wptLat;
                         leg._calc_Lon = leg.wptLon;
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, leg.dbIsFlyOver, false, MenuItemDesigner.parentVersion));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, leg.dbIsFlyOver, false, MenuItemDesigner.parentVersion));
                     }
                     else if (trackCode == NetworkConverter.AttachTemplate(66588))
                     {
                         leg._calc_Lat = leg.wptLat;
                         leg._calc_Lon = leg.wptLon;
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, leg.dbIsFlyOver, false, MenuItemDesigner.parentVersion));
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, leg.dbIsFlyOver, false, MenuItemDesigner.parentVersion));
                     }
                     else if (trackCode == NetworkConverter.AttachTemplate(66853))
                     {
@@ -511,7 +511,7 @@ namespace ZenreVio
                         // degrees gives about 7.85 nm.
                         leg.distance = (float)(2 * Math.PI * leg.navdist * util.headingDelta((double)navIntercept0, (double)navIntercept1, leg.turnDirection) / 360);
 
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.turn, leg.wptLat, leg.wptLon, null,
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.TurnTo, leg.wptLat, leg.wptLon, null,
                                navIntercept0, navIntercept1, (float)leg.navdist, leg.turnDirection, leg.ETA,
                                index, leg._missedApproach == true ? true : false));
                     }
@@ -525,7 +525,7 @@ namespace ZenreVio
                         float bearingToCenter = (float)util.trueBearing(latOut, lonOut, leg.centerLat, leg.centerLon) + turnDir;
                         float headingAfterTurn = (float)util.trueBearing(leg.wptLat, leg.wptLon, leg.centerLat, leg.centerLon) + turnDir;
                         leg.magneticCourse = CyvoTor.MagDec.instance.trueToMagnetic((double)headingAfterTurn, leg.wptLat, leg.wptLon);
-                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.turn, leg.wptLat, leg.wptLon, null,
+                        _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.TurnTo, leg.wptLat, leg.wptLon, null,
                                bearingToCenter, headingAfterTurn, (float)distance0, leg.turnDirection, leg.ETA,
                                index, leg._missedApproach == true ? true : false));
                         leg.distance = (float)(2 * Math.PI * distance0 * util.headingDelta((double)bearingToCenter, (double)headingAfterTurn, leg.turnDirection) / 360);
@@ -565,7 +565,7 @@ namespace ZenreVio
                         }
 
                         if (leg.trackCode != NetworkConverter.AttachTemplate(66788))
-                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.leg, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, leg.dbIsFlyOver, false, MenuItemDesigner.parentVersion));
+                            _newRoute.Add(new BeldaLor.RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, leg._calc_Lat, leg._calc_Lon, null, null, leg.ETA, index, leg._missedApproach == true ? true : false, leg.dbIsFlyOver, false, MenuItemDesigner.parentVersion));
                     }
                 }
 
@@ -971,9 +971,9 @@ namespace ZenreVio
             parentVersion.activeMessage = totalTime == null ? (int?)null : (int)Math.Round(totalTime.Value);
             if (propStoreLength)
             {
-                LNAVDistanceSolver = new ConditionService(_newRoute.Where(z => z.itemType == RouteItem.ItemTypeEnum.leg));
+                LNAVDistanceSolver = new ConditionService(_newRoute.Where(z => z.itemType == RouteItem.ItemTypeEnum.StraightPathTo));
                 var _lnavConstraints = new List<IconAttribute.ProcessInfo>(Vnav.CopyImage());
-                var parameters = _newRoute.Where(z => z.itemType != RouteItem.ItemTypeEnum.discontinuity).ToArray();
+                var parameters = _newRoute.Where(z => z.itemType != RouteItem.ItemTypeEnum.PathBreak).ToArray();
 
                 // Each drawn item gets labels for every constraint at or before its distance. Each
                 // constraint is used only once, then dropped.

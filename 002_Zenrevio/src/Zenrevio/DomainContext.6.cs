@@ -192,7 +192,7 @@ namespace ZenreVio
 
                 // Turns are only built between connected points, so a point that follows a
                 // discontinuity does not count.
-                bool isVirtual = list[j].itemType == RouteItem.ItemTypeEnum.Virtual && list[j - 1].itemType != RouteItem.ItemTypeEnum.Discontinuity;
+                bool isVirtual = list[j].itemType == RouteItem.ItemTypeEnum.Virtual && list[j - 1].itemType != RouteItem.ItemTypeEnum.PathBreak;
 
                 bool flyOver = list[j - 1].flyOver;
 
@@ -386,7 +386,7 @@ namespace ZenreVio
 
                 // A discontinuity does not move the reference point, so the next leg is measured
                 // from the last real point.
-                if (list[j].itemType != RouteItem.ItemTypeEnum.Discontinuity)
+                if (list[j].itemType != RouteItem.ItemTypeEnum.PathBreak)
                 {
                     prevCourse = course;
 
@@ -398,7 +398,7 @@ namespace ZenreVio
                 }
                 else if (j > 0)
                 {
-                    if (list[j - 1].itemType == RouteItem.ItemTypeEnum.Discontinuity)
+                    if (list[j - 1].itemType == RouteItem.ItemTypeEnum.PathBreak)
                     {
                         // Of two back-to-back discontinuities, the second is dropped; j is stepped
                         // back so the following j++ lands on the next item.

@@ -250,7 +250,7 @@ namespace ZenreVio {
 		/// <summary>
 		/// False if the array status is not OK. An index past the array length throws.
 		/// </summary>
-		public bool BuildBuilder(int parentVersion) => nodeCache.status == XDataRef.DataRefStatusEnum.valueOK && nodeCache.Value[parentVersion] != 0;
+		public bool BuildBuilder(int parentVersion) => nodeCache.status == XDataRef.DataRefStatusEnum.Ready && nodeCache.Value[parentVersion] != 0;
 
 		/// <summary>
 		/// Takes the kg value away from one element of the array and writes the whole array back.
@@ -265,7 +265,7 @@ namespace ZenreVio {
 		/// <summary>
 		/// Returns 0 when the array is not available.
 		/// </summary>
-		public double ClearForm(int parentVersion) => previousManager.status == XDataRef.DataRefStatusEnum.valueOK ? previousManager.Value[parentVersion] : 0;
+		public double ClearForm(int parentVersion) => previousManager.status == XDataRef.DataRefStatusEnum.Ready ? previousManager.Value[parentVersion] : 0;
 
 		/// <summary>
 		/// Linear map from the raw value. 0 gives 5 and 1 gives 15.
@@ -282,13 +282,13 @@ namespace ZenreVio {
 		/// </summary>
 		public bool OrderAddin() => parentUserData[0].Value > 0.45f;
 
-		public double FreeDevice(int parentVersion) => rootQuery.status == XDataRef.DataRefStatusEnum.valueOK ? rootQuery.Value[parentVersion] : 0;
+		public double FreeDevice(int parentVersion) => rootQuery.status == XDataRef.DataRefStatusEnum.Ready ? rootQuery.Value[parentVersion] : 0;
 
 		/// <summary>
 		/// Multiplies by 3.6, the m/s to km/h factor. Returns 0 when the status is not OK.
 		/// ViewToolbox compares the result against 0.1.
 		/// </summary>
-		public double RegisterDeployment(int parentVersion) => fontLength.status != XDataRef.DataRefStatusEnum.valueOK ? 0 : fontLength.Value[parentVersion] * 3.6;
+		public double RegisterDeployment(int parentVersion) => fontLength.status != XDataRef.DataRefStatusEnum.Ready ? 0 : fontLength.Value[parentVersion] * 3.6;
 
 		/// <summary>
 		/// True only when the status is OK and the first three elements are all exactly 1. A
@@ -296,7 +296,7 @@ namespace ZenreVio {
 		/// </summary>
 		public bool DisconnectBitmap() {
 			try {
-				return handlerHeader.status == XDataRef.DataRefStatusEnum.valueOK &&
+				return handlerHeader.status == XDataRef.DataRefStatusEnum.Ready &&
 						(handlerHeader.Value[0] == 1 && handlerHeader.Value[1] == 1 && handlerHeader.Value[2] == 1);
 			}
 			catch (Exception) {}
@@ -309,7 +309,7 @@ namespace ZenreVio {
 		/// </summary>
 		public bool DisconnectBitmap(int parentVersion) {
 			try {
-				return handlerHeader.status == XDataRef.DataRefStatusEnum.valueOK && handlerHeader.Value[parentVersion] == 1;
+				return handlerHeader.status == XDataRef.DataRefStatusEnum.Ready && handlerHeader.Value[parentVersion] == 1;
 			}
 			catch (Exception) {}
 
@@ -322,7 +322,7 @@ namespace ZenreVio {
 		/// </summary>
 		public bool RegisterDirectory(int parentVersion) {
 			try {
-				return handlerHeader.status == XDataRef.DataRefStatusEnum.valueOK && (handlerHeader.Value[parentVersion] > 0 && handlerHeader.Value[parentVersion] < 1);
+				return handlerHeader.status == XDataRef.DataRefStatusEnum.Ready && (handlerHeader.Value[parentVersion] > 0 && handlerHeader.Value[parentVersion] < 1);
 			}
 			catch (Exception) {}
 
@@ -454,19 +454,19 @@ namespace ZenreVio {
 
 		public bool ViewMethod => currentManager.Value;
 
-		public double ChangeBitmap(int parentVersion) => sessionDisposed.status != XDataRef.DataRefStatusEnum.valueOK ? 0 : sessionDisposed.Value[parentVersion];
+		public double ChangeBitmap(int parentVersion) => sessionDisposed.status != XDataRef.DataRefStatusEnum.Ready ? 0 : sessionDisposed.Value[parentVersion];
 
-		public double DisconnectStub(int parentVersion) => filter.status != XDataRef.DataRefStatusEnum.valueOK ? 0 : filter.Value[parentVersion];
+		public double DisconnectStub(int parentVersion) => filter.status != XDataRef.DataRefStatusEnum.Ready ? 0 : filter.Value[parentVersion];
 
 		public double CloseWindow() => reasonSet.Value;
 
-		public double BuildMemory(int parentVersion) => logLength.status != XDataRef.DataRefStatusEnum.valueOK ? 0 : logLength.Value[parentVersion];
+		public double BuildMemory(int parentVersion) => logLength.status != XDataRef.DataRefStatusEnum.Ready ? 0 : logLength.Value[parentVersion];
 
-		public double HideSolution(int parentVersion) => optionsInstance.status != XDataRef.DataRefStatusEnum.valueOK ? 0 : optionsInstance.Value[parentVersion];
+		public double HideSolution(int parentVersion) => optionsInstance.status != XDataRef.DataRefStatusEnum.Ready ? 0 : optionsInstance.Value[parentVersion];
 
-		public double ConnectMenu(int parentVersion) => nameToken.status != XDataRef.DataRefStatusEnum.valueOK ? 0 : nameToken.Value[parentVersion];
+		public double ConnectMenu(int parentVersion) => nameToken.status != XDataRef.DataRefStatusEnum.Ready ? 0 : nameToken.Value[parentVersion];
 
-		public bool RegisterSelection() => wrapperLength.status != XDataRef.DataRefStatusEnum.valueOK || wrapperLength.Value[0] != 0;
+		public bool RegisterSelection() => wrapperLength.status != XDataRef.DataRefStatusEnum.Ready || wrapperLength.Value[0] != 0;
 
 		public bool ExtractTemplate() => nameInitialized.Value > 0;
 
@@ -740,7 +740,7 @@ namespace ZenreVio {
 		/// <summary>
 		/// Fraction to percent. For example, 0.5 gives 50. Returns 0 when the status is not OK.
 		/// </summary>
-		public double EnableResource(int parentVersion) => rootFont.status != XDataRef.DataRefStatusEnum.valueOK ? 0 : rootFont.Value[parentVersion] * 100;
+		public double EnableResource(int parentVersion) => rootFont.status != XDataRef.DataRefStatusEnum.Ready ? 0 : rootFont.Value[parentVersion] * 100;
 
 		public double InsertReference(int parentVersion) => EnableResource(parentVersion);
 
@@ -749,7 +749,7 @@ namespace ZenreVio {
 		/// is not available.
 		/// </summary>
 		public void UnregisterEditor(int parentVersion, double propStoreLength) {
-			if (rootFont.status != XDataRef.DataRefStatusEnum.valueOK) return;
+			if (rootFont.status != XDataRef.DataRefStatusEnum.Ready) return;
 			var k = rootFont.Value;
 			k[parentVersion] =  (float) (propStoreLength / 100);
 			rootFont.Value = k;
@@ -853,7 +853,7 @@ namespace ZenreVio {
 			/// <summary>
 			/// A slot counts as present only when its first value reads OK and is non-zero.
 			/// </summary>
-			internal bool AddMenu => this.parentVersion.status==XDataRef.DataRefStatusEnum.valueOK && this.parentVersion.Value != 0;
+			internal bool AddMenu => this.parentVersion.status==XDataRef.DataRefStatusEnum.Ready && this.parentVersion.Value != 0;
 
 			/// <summary>
 			/// The arguments are own position, used only for the distance. Height and the rate
@@ -914,7 +914,7 @@ namespace ZenreVio {
 			propStoreLength = previousAddress.Value;
 		}
 
-		public bool DisconnectComponent(int parentVersion) => addressInstance.status == XDataRef.DataRefStatusEnum.valueOK && addressInstance.Value[parentVersion] == 1;
+		public bool DisconnectComponent(int parentVersion) => addressInstance.status == XDataRef.DataRefStatusEnum.Ready && addressInstance.Value[parentVersion] == 1;
 
 		public double ReduceForm() => firstLog.Value;
 
