@@ -8,7 +8,7 @@ using System.Xml.Linq;
 namespace BeldaLor
 {
     /// <summary>Navigation and display arithmetic shared by the displays.</summary>
-    internal static class util
+    internal static partial class util
     {
         private const double EarthRadiusNm = 3440.065;
 
