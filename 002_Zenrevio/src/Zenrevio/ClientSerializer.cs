@@ -5,6 +5,6 @@ namespace ZenreVio
 {
     sealed class ClientSerializer
     {
-        internal static Navaid parentVersion;
+        internal static CyvoTor.Navaid parentVersion;
     }
 }

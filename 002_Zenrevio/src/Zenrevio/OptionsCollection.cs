@@ -2421,7 +2421,7 @@ namespace ZenreVio
 				string content2;
 				if (item.navaidId.HasValue)
 				{
-					Navaid navaid = DataBase.instance.getNavaid(item.navaidId.Value);
+					CyvoTor.Navaid navaid = DataBase.instance.getNavaid(item.navaidId.Value);
 					content = string.Concat(" ", navaid.typeString.PadRight(7), isFirst ? navaid.name : "");
 					if (content.Length > 24)
 					{

@@ -14,7 +14,7 @@ namespace ZenreVio
 
                 private PathTree aircraft;
 
-                internal Navaid _databaseCache;
+                internal CyvoTor.Navaid _databaseCache;
                 private DateTime databaseCheck;
 
                 public delegate void ContextConverter();
@@ -808,7 +808,7 @@ namespace ZenreVio
 
                 bool hasHunderds;
 
-                private bool UpdateMethod(Navaid navaid)
+                private bool UpdateMethod(CyvoTor.Navaid navaid)
                 {
                         return ((navaid.type == 1 || navaid.type == 2 || navaid.type== 4 ) && (int)(navaid.freq * 100) == (activeInt));
                 }

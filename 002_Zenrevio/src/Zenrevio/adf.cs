@@ -103,7 +103,7 @@ namespace ZenreVio
             return (int)mode;
         }
 
-        private bool IsTunedNavaid(Navaid navaid)
+        private bool IsTunedNavaid(CyvoTor.Navaid navaid)
         {
             // Only navaid types 5 and 6 are candidates. The match uses exact float equality of
             // freq*100 against activeInt.
