@@ -56,6 +56,12 @@ namespace CyvoTor
             callback?.Invoke(value);
         }
 
+        /// <summary>Puts the value at its maximum.</summary>
+        public void setMax()
+        {
+            setValue(max, false);
+        }
+
         /// <summary>An encoder step: handled by the encoder delegate, else added to the value.</summary>
         public void step(int delta)
         {

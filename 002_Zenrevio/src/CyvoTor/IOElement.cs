@@ -32,6 +32,11 @@ namespace CyvoTor
 
         public abstract IOElementType getType();
 
+        public bool isIndicator()
+        {
+            return getType() == IOElementType.INDICATOR;
+        }
+
         public string getName()
         {
             return Name;

@@ -678,7 +678,7 @@ namespace ZenreVio
 			editorInvoker.parentVersion.callback += new Switch.onChange(editorInvoker.DetachPciture);
 			if (keywordsMap)
 			{
-				new IOEncoder(ComponentInfo.DisableDisk(editorInvoker.parentVersion.name, NetworkConverter.AttachTemplate(115387)), editorInvoker.parentVersion.domain, new IOEncoder.onChangeDelegate(editorInvoker.CloseDisk));
+				new IOEncoder(ComponentInfo.DisableDisk(editorInvoker.parentVersion.Name, NetworkConverter.AttachTemplate(115387)), editorInvoker.parentVersion.domain, new IOEncoder.onChangeDelegate(editorInvoker.CloseDisk));
 			}
 		}
 

@@ -448,7 +448,7 @@ namespace ZenreVio
 		/// </summary>
 		HardwareAddress retrieveAddress(Gauge current)
 		{
-			string name = current.name;
+			string name = current.Name;
 			HardwareAddress curr;
 			if (!configuration.keywordsMap.ContainsKey(name))
 			{

@@ -109,7 +109,7 @@ namespace ZenreVio {
             List<HardwareAddress> encoderAddresses = new List<HardwareAddress>();
             if (mapping != null) {
                 // calculate all used addresses
-                foreach (IOElement element in mapping.Keys.Where((e) => e.getType() == IOElementType.INDICATOR && e.name.StartsWith(PanelElement.OUTPUT_INTERNAL_PREFIX))) {
+                foreach (IOElement element in mapping.Keys.Where((e) => e.getType() == IOElementType.INDICATOR && e.Name.StartsWith(PanelElement.OUTPUT_INTERNAL_PREFIX))) {
                     internalOutputs.AddRange(mapping[element]);
                 }
                 foreach (IOElement element in mapping.Keys.Where((e) => e.getType() == IOElementType.GAUGE)) {

@@ -3950,7 +3950,7 @@ namespace ZenreVio
 
 			AnalogElement throttle = misc.throttles[parentVersion].input;
 			double linthrottle;
-			if (throttle.activeInput)
+			if (throttle.hasActiveInput)
 			{
 				// Hardware throttle values from 0 to 255 are scaled to 0 to 100. For example, 255
 				// / 2.55 gives 100, which is then divided to 1.0.

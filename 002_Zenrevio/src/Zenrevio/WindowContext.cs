@@ -80,7 +80,7 @@ namespace ZenreVio
             if (!PathTree.EditClient.onGround)
                 landArm = true;
 
-            if (input.activeInput)
+            if (input.hasActiveInput)
             {
                 int inputV = input.getValue();
                 // Maps the raw 0..255 reading onto 0..100, so 255 gives 100 and 128 gives about
@@ -116,7 +116,7 @@ namespace ZenreVio
 
         public int BuildMemory()
         {
-            if (input.activeInput)
+            if (input.hasActiveInput)
                 return input.getValue();
             else
                 return (int)(aircraft.TestServer() * 2.55);
@@ -173,7 +173,7 @@ namespace ZenreVio
 
         private double? ReadThrottleInput()
         {
-            if (input.activeInput)
+            if (input.hasActiveInput)
             {
                 int inputV = input.getValue();
                 // A raw value of 0 is not used as a throttle position; the method then falls
@@ -236,7 +236,7 @@ namespace ZenreVio
             }
             // end analog input
             else
-            if (reverseInput.activeInput || reverserSwitch.getState() == 1)
+            if (reverseInput.hasActiveInput || reverserSwitch.getState() == 1)
             {
                 int reverseV;
                 if (reverserSwitch.getState() == 1) reverseV = 255;
@@ -257,7 +257,7 @@ namespace ZenreVio
             }
 
             // reset to idle if no inputs are present
-            if (input.activeInput)
+            if (input.hasActiveInput)
             {
                 writtenThrottle = 0;
                 PathTree.EditClient.ShowTreeNode(index, 0);
