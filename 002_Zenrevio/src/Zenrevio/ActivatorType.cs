@@ -450,7 +450,7 @@ namespace ZenreVio
                             // Addresses that are not valid are left out. A class with none left is
                             // still written as an empty Simulator element, which AttachRegistry
                             // drops on the next load.
-                            if (hardwareAddress.valid())
+                            if (hardwareAddress.IsValid())
                             {
                                 xmlInputs.Add(hardwareAddress.ToXml());
                             }

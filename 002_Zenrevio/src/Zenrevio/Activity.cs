@@ -212,7 +212,7 @@ namespace ZenreVio
 			if (IOElement.inConfig)
 				lock (trackbarInputList)
 					foreach ( KeyValuePair<HardwareAddress, IConfigInputControl[]> x in trackbarInputList)
-						if (x.Key.valid())
+						if (x.Key.IsValid())
 						{
 							int? value = Hal.instance.getAnalogInput(x.Key, 0, 100);
 							if ( value != null )
