@@ -81,11 +81,11 @@ namespace CyvoTor
         }
 
         /// <summary>A failure set by the system logic itself, not by the instructor: armed with no
-        /// condition, so removing the returned armed failure is how the logic lets go of it.</summary>
+        /// condition, so removing the returned armed failure is how the logic clears it again.</summary>
         public ArmedFailure softwareTrigger()
         {
             set();
-            ArmedFailure armedFailure = new ArmedFailure { failures = new List<Failure> { this } };
+            ArmedFailure armedFailure = new ArmedFailure { failures = new List<Failure> { this }, fired = true };
             armedFailure.register();
             return armedFailure;
         }

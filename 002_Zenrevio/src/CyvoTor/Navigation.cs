@@ -280,11 +280,18 @@ namespace CyvoTor
             onAdd?.Invoke(this);
         }
 
+        /// <summary>Set once its failures have been set (a software trigger sets them at once).</summary>
+        public bool fired;
+
+        /// <summary>Takes it off the list; the failures it set are reset with it.</summary>
         public void remove()
         {
             bool removed;
             lock (armed)
                 removed = armed.Remove(this);
+            if (fired && failures != null)
+                foreach (Failure failure in failures)
+                    failure.reset();
             if (removed)
                 onRemove?.Invoke(this);
         }
