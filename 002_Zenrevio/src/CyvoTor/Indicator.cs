@@ -37,7 +37,7 @@ namespace CyvoTor
         private readonly calculateState calculate;
         private readonly IndicatorWarningGroup warningGroup;
         private readonly List<GlobalEntityId> pressToTest = new List<GlobalEntityId>();
-        private IndicatorState state;
+        public IndicatorState state { get; private set; }
         /// <summary>The light ignores the lights test.</summary>
         public bool lightTestInhibit;
         /// <summary>The lamp's colour, by which the brightness settings go.</summary>

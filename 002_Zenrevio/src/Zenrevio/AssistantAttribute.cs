@@ -197,7 +197,7 @@ namespace ZenreVio
             AddVirtualObject = 0x0403
         };
 
-        enum EHIDIDEnum
+        internal enum EHIDIDEnum
         {
             Overhead = 0x10000000, // Overhead Panel
             AftOverhead = 0x20000000, // Aft Overhead Panel

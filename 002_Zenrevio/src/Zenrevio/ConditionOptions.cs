@@ -216,7 +216,7 @@ namespace ZenreVio {
     /// <summary>
     /// Manage the failures display on the MAINT DU
     /// </summary>
-    private sealed class MemoryDictionary {
+    internal sealed class MemoryDictionary {
       /// <summary>True if fail, false otherwise</summary>
       public bool failure;
       /// <summary>The failure which is memorized once active</summary>

@@ -831,7 +831,7 @@ namespace ZenreVio {
 		/// One traffic slot. Every name is built from the same format plus the slot label and a
 		/// fixed suffix.
 		/// </summary>
-		class BitmapSerializer {
+		internal class BitmapSerializer {
 			private XDataRef<Double> parentVersion;
 			private XDataRef<Double> propStoreLength;
 			private XDataRef<Single> keywordsMap;

@@ -11,7 +11,7 @@ namespace ZenreVio
 {
     internal sealed class FormSerializer : ProcessTable, IGlobalHardwareImplementor, IHardwareImplementor, INormalHardwareImplementor
     {
-        private struct PartitionInvoker
+        internal struct PartitionInvoker
         {
             public byte parentVersion;
             public byte propStoreLength;

@@ -101,7 +101,7 @@ namespace ZenreVio
         /// 3 doubles, 24 bytes.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        private struct ConditionSite
+        internal struct ConditionSite
         {
             public double parentVersion;
             public double propStoreLength;

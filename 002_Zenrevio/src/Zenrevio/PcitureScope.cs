@@ -1462,7 +1462,7 @@ namespace ZenreVio
             return new CyvoTor.HardwareAddress(PcitureInfo.parentNames, firstLock, parentVersion, null, null, PackageAttribute.parentVersion);
         }
 
-        private sealed class ActivatorCollection
+        internal sealed class ActivatorCollection
         {
             public byte parentVersion;
             public byte propStoreLength;

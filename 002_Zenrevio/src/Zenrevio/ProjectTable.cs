@@ -477,7 +477,7 @@ namespace ZenreVio
             }
         }
 
-        private struct MenuLoader
+        internal struct MenuLoader
         {
             public byte parentVersion;
             public byte propStoreLength;

@@ -1079,7 +1079,7 @@ namespace ZenreVio
         /// received frames and maps simulation entities to bits and digits on those nodes. The
         /// mapping tables are static and shared by every instance.
         /// </summary>
-        private sealed class OptionsInvoker : QueueType.ControlEventArgs
+        internal sealed class OptionsInvoker : QueueType.ControlEventArgs
         {
             /// <summary>
             /// Describes where one entity sits on the bus: board (parentVersion), node

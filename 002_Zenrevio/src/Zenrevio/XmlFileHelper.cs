@@ -7,7 +7,7 @@ namespace ZenreVio
 {
 	sealed class XmlFileHelper : Element
 	{
-		enum GPSModeEnum { aquisition, navigation, altitude, aided };
+		internal enum GPSModeEnum { aquisition, navigation, altitude, aided };
 
 		[DebugItem]
 		public double? latitude { get; private set; }
