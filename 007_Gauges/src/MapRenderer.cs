@@ -408,7 +408,7 @@ namespace Gauges {
                                 foreach (RouteItemLabel label in item.labels) {
                                     // A line label sits label.miles from the leg end, measured
                                     // back toward the previous item.
-                                    util.translate(item.lat, item.lon, util.trueBearing(item.lat, item.lon, prevLat, prevLon), label.miles, ref labelLat, ref labelLon);
+                                    util.translate(item.lat, item.lon, util.trueBearing(item.lat, item.lon, prevLat, prevLon), label.miles, out labelLat, out labelLon);
                                     LabelPoint point = new LabelPoint();
                                     ToScreen(labelLat, labelLon, out point.X, out point.Y);
                                     point.Text = label.text;
@@ -431,8 +431,8 @@ namespace Gauges {
                                     // backward along the arc from the item's position.
                                     double bearing = item.headingOut + (90 + sweep) * (direction == "R" ? -1 : 1);
                                     LabelPoint point = new LabelPoint() { Text = label.text };
-                                    util.translate(item.lat, item.lon, item.headingOut + (direction == "R" ? 90 : -90), item.radius, ref turnCenterLat, ref turnCenterLon);
-                                    util.translate(turnCenterLat, turnCenterLon, bearing, item.radius, ref arcLat, ref arcLon);
+                                    util.translate(item.lat, item.lon, item.headingOut + (direction == "R" ? 90 : -90), item.radius, out turnCenterLat, out turnCenterLon);
+                                    util.translate(turnCenterLat, turnCenterLon, bearing, item.radius, out arcLat, out arcLon);
                                     ToScreen(arcLat, arcLon, out point.X, out point.Y);
                                     labels.Add(point);
                                 }
@@ -1135,11 +1135,11 @@ namespace Gauges {
 
                                 // [0] is a bearing and [1], [2] the lat/lon. The line runs 200
                                 // each way from that point.
-                                util.translate(display.Route.modInterceptCourse[1], display.Route.modInterceptCourse[2], display.Route.modInterceptCourse[0], 200, ref lat2, ref lon2);
+                                util.translate(display.Route.modInterceptCourse[1], display.Route.modInterceptCourse[2], display.Route.modInterceptCourse[0], 200, out lat2, out lon2);
                                 ToScreen(lat2, lon2, out x2, out y2);
                                 g.DrawLine(runwayProjection, x, y, x2, y2);
 
-                                util.translate(display.Route.modInterceptCourse[1], display.Route.modInterceptCourse[2], display.Route.modInterceptCourse[0], -200, ref lat2, ref lon2);
+                                util.translate(display.Route.modInterceptCourse[1], display.Route.modInterceptCourse[2], display.Route.modInterceptCourse[0], -200, out lat2, out lon2);
                                 ToScreen(lat2, lon2, out x2, out y2);
                                 g.DrawLine(runwayProjection, x, y, x2, y2);
                             }

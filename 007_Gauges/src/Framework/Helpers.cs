@@ -39,7 +39,7 @@ namespace BeldaLor
         }
 
         /// <summary>Moves a point the given nautical miles along a true bearing.</summary>
-        public static void translate(double lat, double lon, double bearing, double miles, ref double lat2, ref double lon2)
+        public static void translate(double lat, double lon, double bearing, double miles, out double lat2, out double lon2)
         {
             double d = miles / EarthRadiusNm, b = Rad(bearing), p1 = Rad(lat);
             double p2 = Math.Asin(Math.Sin(p1) * Math.Cos(d) + Math.Cos(p1) * Math.Sin(d) * Math.Cos(b));
