@@ -53,6 +53,20 @@ namespace CyvoTor
             configurators[family] = configurator;
         }
 
+        /// <summary>
+        /// Gives each configurator its element of the cockpit setup (the counterpart of getConfig:
+        /// the element named as its xmlName); a configurator with no element keeps its defaults.
+        /// </summary>
+        public void loadConfig(XElement hardware)
+        {
+            foreach (BasicConfigurator c in configurators.Values)
+            {
+                XElement element = hardware?.Element(c.xmlName);
+                if (element != null)
+                    c.loadConfig(element);
+            }
+        }
+
         /// <summary>Creates the driver of every enabled configurator (instance 0).</summary>
         public void loadDrivers()
         {

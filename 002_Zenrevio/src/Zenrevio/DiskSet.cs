@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
+using System.ServiceModel;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using BeldaLor;
 using CyvoTor;
 
@@ -38,6 +41,8 @@ namespace ZenreVio
         private readonly ListBox logBox = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
         private readonly Timer minuteTimer = new Timer { Interval = 60000 };
         private readonly Timer logTimer = new Timer { Interval = 500 };
+        /// <summary>The services the client programs call, one host a contract.</summary>
+        internal readonly List<ServiceHost> services = new List<ServiceHost>();
 
         public DiskSet()
         {
@@ -52,6 +57,58 @@ namespace ZenreVio
             // The licence stands before everything the server runs; no key is held here, so the
             // check refuses and the start ends.
             new LicenseCheck(PackageEnum.Zenrevio, null, null, ObdeTro.ProtocolData.version);
+            XDocument settings = XDocument.Load("ZenreVio.xml");
+            loadHardware(settings.Root.Element("hardware"));
+            // The services listen on the first network interface the settings list (InterfaceList).
+            openServices(settings.Root.Elements("InterfaceList").Elements("string").Select(e => e.Value).DefaultIfEmpty("127.0.0.1").First(), 8082);
+        }
+
+        /// <summary>
+        /// The hardware modules: every configurator the program holds, given its element of the
+        /// cockpit setup, then the drivers of the enabled ones.
+        /// </summary>
+        internal static void loadHardware(XElement hardware)
+        {
+            foreach (Type type in typeof(DiskSet).Assembly.GetTypes().Where(t => typeof(BasicConfigurator).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null))
+            {
+                BasicConfigurator configurator = (BasicConfigurator)Activator.CreateInstance(type);
+                try
+                {
+                    Hal.instance.addConfigurator(configurator.Family, configurator);
+                }
+                catch (Exception e)
+                {
+                    Log.log(type.Name, e);
+                }
+            }
+            Hal.instance.loadConfig(hardware);
+            Hal.instance.loadDrivers();
+        }
+
+        /// <summary>
+        /// Opens a host for each service the client programs call, at the path they name, on
+        /// net.tcp at the given address and port.
+        /// </summary>
+        internal void openServices(string address, int port)
+        {
+            Uri baseAddress = new Uri("net.tcp://" + address + ":" + port + "/");
+            // The hardware connector (004): its inputs go to the hardware layer; a session each.
+            AlteLin.HardwareHostService.Bridge = Hal.instance;
+            host(typeof(AlteLin.HardwareHostService), typeof(IRemoteHardwareHost), baseAddress, "RemoteHardware");
+        }
+
+        /// <summary>Hosts one service at its path; a service object is the one instance of its host.</summary>
+        private void host(object service, Type contract, Uri baseAddress, string path)
+        {
+            NetTcpBinding binding = new NetTcpBinding(SecurityMode.None)
+            {
+                MaxReceivedMessageSize = int.MaxValue,
+                ReaderQuotas = { MaxArrayLength = int.MaxValue, MaxBytesPerRead = int.MaxValue, MaxStringContentLength = int.MaxValue }
+            };
+            ServiceHost serviceHost = service as Type != null ? new ServiceHost((Type)service) : new ServiceHost(service);
+            serviceHost.AddServiceEndpoint(contract, binding, new Uri(baseAddress, path));
+            serviceHost.Open();
+            services.Add(serviceHost);
         }
 
         /// <summary>Reports a driver's connection state on its node of the hardware tree.</summary>
@@ -71,6 +128,8 @@ namespace ZenreVio
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             closing = true;
+            foreach (ServiceHost serviceHost in services)
+                serviceHost.Close();
             base.OnFormClosing(e);
         }
     }
