@@ -48,7 +48,7 @@ namespace Suite.Tests
             public void process() { }
             public IEnumerable<HardwareEntry> getHardwareEntries() { return new[] { new HardwareEntry("Test board", "TEST", "S1", 8, 8, false, false, false, 0, 0) }; }
             public void setMapping(Dictionary<IOElement, HardwareAddress[]> mapping) { }
-            public bool? getInput(HardwareAddress address) { return address == Switch ? SwitchOn : (bool?)null; }
+            public bool? getInput(HardwareAddress address) { return address.serial == Switch.serial && address.port == Switch.port ? SwitchOn : (bool?)null; }
             public int? getAnalogInput(HardwareAddress address, int min, int max) { return null; }
             public int? getAnalogInput(HardwareAddress address) { return null; }
             public int? getEncoder(HardwareAddress address) { return null; }
@@ -76,6 +76,8 @@ namespace Suite.Tests
             public IRemoteHardwareClient Client;
             public Dictionary<string, XElement[]> Configs;
             public HardwareEntry[] Entries;
+            public HardwareAddress[] Ask = new HardwareAddress[0];
+            public bool?[] State;
             public readonly List<string> Calls = new List<string>();
             public readonly ManualResetEvent Got = new ManualResetEvent(false);
 
@@ -84,13 +86,14 @@ namespace Suite.Tests
                 Client = OperationContext.Current.GetCallbackChannel<IRemoteHardwareClient>();
                 Client.enableDrivers(Configs);
                 Entries = Client.getHardwareEntries().ToArray();
+                State = Client.requestState(Ask);
                 return true;
             }
             public void notifyHardwareChanged() { }
             public void notifyInput(HardwareAddress address, int on) { lock (Calls) Calls.Add("input " + address.serial + ":" + address.port + "=" + on); Got.Set(); }
             public void notifyInputAnalog(HardwareAddress address, HardwareAddress addressReverse, double value) { }
             public void updateAnalogAxes(HardwareAddress[] hardwareAddress, double[] values) { }
-            public void updateGlobal(List<RemoteHardwareUpdate> updates) { }
+            public void updateGlobal(List<RemoteHardwareUpdate> updates) { lock (Calls) Calls.AddRange(updates.Select(u => "update " + u.driver + " " + u.Id.GetId() + "=" + u.newValue)); Got.Set(); }
             public bool isAllowed() { return true; }
         }
 
@@ -185,35 +188,40 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void ServerLinkSubscribesTakesTheDriverConfigAndForwardsInputs()
+        public void PollingLoopLinksToTheServerTakesItsCallbacksAndReportsInputs()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             var session = new SessionFactory { ServerAddress = "127.0.0.1", Port = port };
-            var host = new TestHost { Configs = new Dictionary<string, XElement[]> { { "TEST", new[] { new XElement("test") } } } };
+            var driver = new TestDriver { SwitchOn = true };
+            var host = new TestHost { Configs = new Dictionary<string, XElement[]> { { "TEST", new[] { new XElement("test") } } }, Ask = new[] { driver.Switch } };
             var service = new ServiceHost(host);
             service.AddServiceEndpoint(typeof(IRemoteHardwareHost), new NetTcpBinding(SecurityMode.None), session.HostUrl);
             service.Open();
+            driver.GlobalInputs[GlobalEntityEnum.S_OH_YAW_DAMPER] = 1;
+            RemoteHardwareForm form = Behind(session, driver);
+            var polling = new Thread(() => Call(form, "PollingLoop"));
             try
             {
-                var driver = new TestDriver();
-                RemoteHardwareForm form = Behind(session, driver);
-                var link = new Thread(() => Call(form, "Connect"));
-                link.Start();
-                link.Join();
-                Assert.True((bool)typeof(RemoteHardwareForm).GetField("isConnected", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
-                Assert.Equal("TEST", ((Dictionary<string, XElement[]>)typeof(RemoteHardwareForm)
-                    .GetField("driverConfigs", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Keys.Single());
+                polling.Start();
+                Assert.True(host.Got.WaitOne(10000));
                 Assert.Equal("S1", host.Entries.Single().serialID);
+                Assert.Equal(new bool?[] { true }, host.State);
+                Assert.Equal("update TEST " + (int)GlobalEntityEnum.S_OH_YAW_DAMPER + "=1", host.Calls.Single());
+                Assert.Same(driver, ((Dictionary<string, IHardwareImplementor>)typeof(RemoteHardwareForm)
+                    .GetField("drivers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form))["TEST"]);
 
+                host.Got.Reset();
                 form.notifyInput(driver.Switch, 1);
                 Assert.True(host.Got.WaitOne(5000));
-                Assert.Equal("input S1:3=1", host.Calls.Single());
+                Assert.Equal("input S1:3=1", host.Calls.Last());
             }
             finally
             {
+                Call(form, "OnWindowClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                polling.Join(10000);
                 service.Abort();
             }
         }

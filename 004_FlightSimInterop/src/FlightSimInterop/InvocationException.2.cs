@@ -1,4 +1,5 @@
 using System;
+using App.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Security.Permissions;

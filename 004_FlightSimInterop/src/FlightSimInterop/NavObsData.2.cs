@@ -8,9 +8,9 @@ namespace FlightSimInterop
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct NavObsData
     {
-        [UnitAttribute("NAV OBS:1", "Degrees")]
+        [SimVar("NAV OBS:1", "Degrees")]
         public int Obs1;
-        [UnitAttribute("NAV OBS:2", "Degrees")]
+        [SimVar("NAV OBS:2", "Degrees")]
         public int Obs2;
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using CyvoTor.Lic;
+using ExportField = System.Reflection.ObfuscationAttribute;
 
 namespace FlightSimInterop
 {

@@ -2,6 +2,8 @@ using System;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using CyvoTor.Lic.VersionManagement;
+using ExportField = System.Reflection.ObfuscationAttribute;
+using ReleaseFilter = AlteLin.ActionItem;
 
 namespace FlightSimInterop
 {

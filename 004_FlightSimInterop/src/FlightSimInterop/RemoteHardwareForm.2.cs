@@ -77,6 +77,8 @@ namespace FlightSimInterop
         private void OnWindowClosing(object sender, FormClosingEventArgs e)
         {
             isClosing = true;
+            // The link goes down with the window; the polling loop sees isClosing and does not make it again.
+            (remoteHost as ICommunicationObject)?.Abort();
             lock (drivers)
             {
                 foreach (IHardwareImplementor driver in drivers.Values)

@@ -9,6 +9,6 @@ namespace FlightSimInterop;
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 internal struct SimVarHolder
 {
-	[Measure("IS LATITUDE LONGITUDE FREEZE ON", "Bool")]
+	[SimVar("IS LATITUDE LONGITUDE FREEZE ON", "Bool")]
 	public int Enabled;
 }

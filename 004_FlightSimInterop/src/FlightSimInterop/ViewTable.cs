@@ -1,3 +1,4 @@
+using App.Diagnostics;
 using System.Runtime.InteropServices;
 namespace FlightSimInterop
 {

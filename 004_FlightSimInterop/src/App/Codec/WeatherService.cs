@@ -150,14 +150,14 @@ namespace App.Codec
 
 		/// <summary>
 		/// In spite of its name, this returns the METAR for the given ICAO code, which is how the
-		/// IStringTransformer member is satisfied here.
+		/// IStringTransformer member is satisfied here; DecodeName gives the TAF the same way.
 		/// </summary>
 		public string EncodeName(string icao)
 		{
 			return GetReport(icao, ReportType.Metar);
 		}
 
-		public string GetTaf(string icao)
+		public string DecodeName(string icao)
 		{
 			return GetReport(icao, ReportType.Taf);
 		}

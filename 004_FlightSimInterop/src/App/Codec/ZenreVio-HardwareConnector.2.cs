@@ -265,13 +265,6 @@ namespace App.Codec
         Dynamic
     }
 
-    internal interface IStringTransformer
-    {
-        string EncodeName(string name);
-
-        string DecodeName(string name);
-    }
-
     public enum SelectionMode
     {
         RANDOM

@@ -1,0 +1,9 @@
+namespace App.Codec
+{
+    internal interface IStringTransformer
+    {
+        string EncodeName(string name);
+
+        string DecodeName(string name);
+    }
+}
