@@ -8,11 +8,11 @@ namespace FlightSimInterop
         /// <summary>
         /// Percent Over 100 gives fractions, so a full tank reads 1.0, not 100.
         /// </summary>
-        [SimVar("Fuel Tank Left Main Level", "Percent Over 100")]
+        [SimVarInfo("Fuel Tank Left Main Level", "Percent Over 100")]
         public double FuelLeftMain;
-        [SimVar("Fuel Tank Center Level", "Percent Over 100")]
+        [SimVarInfo("Fuel Tank Center Level", "Percent Over 100")]
         public double FuelCenter;
-        [SimVar("Fuel Tank Right Main Level", "Percent Over 100")]
+        [SimVarInfo("Fuel Tank Right Main Level", "Percent Over 100")]
         public double FuelRightMain;
     }
 }

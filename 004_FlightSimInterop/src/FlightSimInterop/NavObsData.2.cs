@@ -8,9 +8,9 @@ namespace FlightSimInterop
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct NavObsData
     {
-        [SimVar("NAV OBS:1", "Degrees")]
+        [SimVarInfo("NAV OBS:1", "Degrees")]
         public int Obs1;
-        [SimVar("NAV OBS:2", "Degrees")]
+        [SimVarInfo("NAV OBS:2", "Degrees")]
         public int Obs2;
     }
 }

@@ -9,6 +9,6 @@ namespace FlightSimInterop;
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 internal struct SimVarHolder
 {
-	[SimVar("IS LATITUDE LONGITUDE FREEZE ON", "Bool")]
+	[SimVarInfo("IS LATITUDE LONGITUDE FREEZE ON", "Bool")]
 	public int Enabled;
 }

@@ -9,9 +9,9 @@ namespace FlightSimInterop
 		/// The attribute strings name the simulator variable for each engine's tank selector and
 		/// its unit.
 		/// </summary>
-		[SimVar("Turb eng tank selector:1", "Enum")]
+		[SimVarInfo("Turb eng tank selector:1", "Enum")]
 		public int TankSelectorOne;
-		[SimVar("Turb eng tank selector:2", "Enum")]
+		[SimVarInfo("Turb eng tank selector:2", "Enum")]
 		public int TankSelectorTwo;
 	}
 }
