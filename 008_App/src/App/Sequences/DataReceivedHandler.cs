@@ -1,3 +1,4 @@
+using Microsoft.FlightSimulator.SimConnect;
 namespace App.Sequences;
 /// <summary>
 /// cbData gives the size of the received data in bytes.

@@ -4,7 +4,7 @@ namespace App.Sequences
     /// Drive axis access: reads of actual, target and limit values, status bits and samples, plus
     /// setters for targets, modes and control words.
     /// </summary>
-    public interface IDriveAxis : IIndexedFloatStore
+    public interface IDriveAxis : FlightDataBridge.IFloatRegister
     {
         double GetVoltageActual();
         double GetCurrentActual();
