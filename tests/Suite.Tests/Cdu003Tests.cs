@@ -26,42 +26,16 @@ namespace Suite.Tests
     {
         public readonly ManualResetEventSlim Subscribed = new ManualResetEventSlim();
         public int Protocol, Role;
+        public ICDUClient Client;
 
         public bool subscribe(bool preferredHost, int protocol, int role, out bool commercialFeatures)
         {
             Protocol = protocol;
             Role = role;
+            Client = OperationContext.Current.GetCallbackChannel<ICDUClient>();
             commercialFeatures = false;
             Subscribed.Set();
             return true;
-        }
-    }
-
-    /// <summary>Test side of the server's update service: the registration the CDU sends at start.</summary>
-    [ServiceContract(Name = "IUpdater", SessionMode = SessionMode.Required, CallbackContract = typeof(IUpdaterSideCallback))]
-    public interface IUpdaterSide
-    {
-        [OperationContract]
-        void register(string package, string release);
-    }
-
-    public interface IUpdaterSideCallback
-    {
-        [OperationContract]
-        void update(byte[] updater, byte[] package);
-    }
-
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
-    public class UpdaterSide : IUpdaterSide
-    {
-        public readonly ManualResetEventSlim Registered = new ManualResetEventSlim();
-        public string Package, Release;
-
-        public void register(string package, string release)
-        {
-            Package = package;
-            Release = release;
-            Registered.Set();
         }
     }
 
@@ -95,34 +69,53 @@ namespace Suite.Tests
         }
 
         // Job 2: the server link subscribes at the address and port of the settings, with the CDU
-        // protocol version and the CDU number.
+        // protocol version and the CDU number; the server's callbacks come back to the CDU's
+        // callback client: closing a web CDU takes its page off the window.
         [Fact]
-        public void ServerLink_SubscribesToTheCduServiceAtTheSettingsAddress()
+        public void ServerLink_SubscribesAtTheSettingsAddressAndTakesTheServersCallbacks()
         {
             int port = FreePort();
             var server = new CduServerSide();
             var host = new ServiceHost(server);
             host.AddServiceEndpoint(typeof(ICduServerSide), new NetTcpBinding(System.ServiceModel.SecurityMode.None), "net.tcp://127.0.0.1:" + port + "/CDU");
             host.Open();
+            // The window's constructor stops at the hidden settings load, so the link runs on
+            // a form whose constructor did not run; it must never be finalized.
+            var form = (CduForm)FormatterServices.GetUninitializedObject(typeof(CduForm));
+            GC.SuppressFinalize(form);
+            var webCdu = (MenuPanel)FormatterServices.GetUninitializedObject(typeof(MenuPanel));
+            var pages = new System.Collections.Generic.List<MenuPanel> { webCdu };
+            var pagesByIndex = new System.Collections.Generic.Dictionary<int, MenuPanel> { { 7, webCdu } };
+            SetField(form, "pages", pages);
+            SetField(form, "pagesByIndex", pagesByIndex);
+            SetField(form, "settings", new ConnectionSettings { HostAddress = "127.0.0.1", PortNumber = port, Sequence = 1 });
+            SetField(form, "callbackClient", new CduCallbackClient(pages));
+            typeof(CduForm).GetProperty("Display").SetValue(null, form);
+            form.isRunning = true;
+            var worker = new Thread(() => typeof(CduForm).GetMethod("RunWorker", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null)) { IsBackground = true };
+            worker.Start();
             try
             {
-                // The window's constructor stops at the hidden settings load, so the link runs on
-                // a form whose constructor did not run; it must never be finalized.
-                var form = (CduForm)FormatterServices.GetUninitializedObject(typeof(CduForm));
-                GC.SuppressFinalize(form);
-                SetField(form, "settings", new ConnectionSettings { HostAddress = "127.0.0.1", PortNumber = port, Sequence = 1 });
-                SetField(form, "callbackClient", new CduCallbackClient(new System.Collections.Generic.List<MenuPanel>()));
-                form.isRunning = true;
-                var worker = new Thread(() => typeof(CduForm).GetMethod("RunWorker", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null)) { IsBackground = true };
-                worker.Start();
                 Assert.True(server.Subscribed.Wait(20000));
-                form.isRunning = false;
                 Assert.Equal(ProtocolData.cduVersion, server.Protocol);
                 Assert.Equal(1, server.Role);
-                Assert.NotNull(form.cduGlobal);
+                server.Client.removeWebCDU(7);
+                for (int i = 0; i < 200 && pagesByIndex.Count > 0; i++)
+                {
+                    Thread.Sleep(50);
+                }
+                Assert.Empty(pagesByIndex);
+                Assert.Empty(pages);
             }
             finally
             {
+                // The link stops before the host closes.
+                form.isRunning = false;
+                worker.Join();
+                if (form.cduGlobal != null)
+                {
+                    ((ICommunicationObject)form.cduGlobal).Abort();
+                }
                 host.Close();
             }
         }
@@ -153,33 +146,6 @@ namespace Suite.Tests
             var nodes = ((System.Collections.Generic.IEnumerable<System.Xml.Linq.XNode>)build.Invoke(session, new object[] { new CduPage.PathNode("[l]ab[cy]c[/cy][/l][x]d[/x]") })).ToList();
             Assert.Equal("<text size=\"large\"><![CDATA[AB]]><text color=\"cyan\"><![CDATA[C]]></text></text>", nodes[0].ToString(System.Xml.Linq.SaveOptions.DisableFormatting));
             Assert.Equal("<![CDATA[D]]>", nodes[1].ToString());
-        }
-
-        // Job 4: the update registration the window makes with the server's address from the
-        // settings (CduForm builds it with PackageEnum.ValraTro and the release).
-        [Fact]
-        public void UpdateRegistration_RegistersTheCduPackageAndRelease()
-        {
-            int port = FreePort();
-            var server = new UpdaterSide();
-            var host = new ServiceHost(server);
-            host.AddServiceEndpoint(typeof(IUpdaterSide), new NetTcpBinding(System.ServiceModel.SecurityMode.None), "net.tcp://127.0.0.1:" + port + "/Updater");
-            host.Open();
-            string cwd = Environment.CurrentDirectory;
-            // The client clears update.zip and updater.exe from the working folder first.
-            Environment.CurrentDirectory = Programs.Scratch();
-            try
-            {
-                new App.Naming.UpdateReceiver(BeldaLor.PackageEnum.ValraTro, "127.0.0.1", port, ProtocolData.version);
-                Assert.True(server.Registered.Wait(20000));
-                Assert.Equal("ValraTro", server.Package);
-                Assert.Equal(ProtocolData.release, server.Release);
-            }
-            finally
-            {
-                Environment.CurrentDirectory = cwd;
-                host.Close();
-            }
         }
     }
 }

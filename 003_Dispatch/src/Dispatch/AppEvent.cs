@@ -3,8 +3,8 @@ namespace Dispatch
     internal interface AppEvent
     {
         /// <summary>
-        /// The only member is a read-only Label, so implementers supply just a getter.
+        /// The only member is a read-only EventName, so implementers supply just a getter.
         /// </summary>
-        string Label { get; }
+        string EventName { get; }
     }
 }

@@ -167,5 +167,11 @@ namespace Dispatch
         {
             return ((System.Collections.IEnumerable)this._members).GetEnumerator();
         }
+
+        /// <summary>The value of the index-th member, in the order the members are enumerated.</summary>
+        internal static object GetValueByIndex(System.Collections.Generic.IDictionary<string, object> members, int index)
+        {
+            return System.Linq.Enumerable.ElementAt(members, index).Value;
+        }
 	}
 }
