@@ -32,6 +32,11 @@ namespace CyvoTor
 
         public abstract IOElementType getType();
 
+        public bool isIndicator()
+        {
+            return getType() == IOElementType.INDICATOR;
+        }
+
         public string getName()
         {
             return Name;
@@ -73,6 +78,8 @@ namespace CyvoTor
 
         public readonly string[] states;
         private readonly onChange changed;
+        /// <summary>Raised, after the constructor's handler, when the position changes.</summary>
+        public event onChange callback;
         private int state;
         /// <summary>True once a hardware or panel input has set the state.</summary>
         public bool hasActiveInput { get; private set; }
@@ -89,6 +96,19 @@ namespace CyvoTor
         {
             this.changed = changed;
             this.states = states;
+        }
+
+        /// <summary>A switch that starts in the given position.</summary>
+        public Switch(string name, GlobalEntityId globalEntity, Domain domain, int initialState, params string[] states)
+            : this(name, globalEntity, domain, null, states)
+        {
+            state = initialState;
+        }
+
+        /// <summary>A switch with no entity of its own (set by the code or a remote panel only).</summary>
+        public Switch(string name, Domain domain, onChange changed, params string[] states)
+            : this(name, null, domain, changed, states)
+        {
         }
 
         public override IOElementType getType()
@@ -112,8 +132,16 @@ namespace CyvoTor
             lastSource = source;
             if (fromInput)
                 hasActiveInput = true;
-            if ((old != newState || force) && changed != null)
-                changed(old, newState);
+            if (old != newState || force)
+            {
+                changed?.Invoke(old, newState);
+                callback?.Invoke(old, newState);
+            }
+        }
+
+        public string[] getStates()
+        {
+            return states;
         }
 
         public override bool isActive()

@@ -25,6 +25,10 @@ namespace CyvoTor
     public class Indicator : IOElement, ICondition
     {
         public delegate IndicatorState calculateState();
+        public delegate void onChange(IndicatorState state);
+
+        /// <summary>Raised when the shown state changes.</summary>
+        public event onChange callback;
 
         private static readonly List<Indicator> all = new List<Indicator>();
 
@@ -33,9 +37,11 @@ namespace CyvoTor
         private readonly calculateState calculate;
         private readonly IndicatorWarningGroup warningGroup;
         private readonly List<GlobalEntityId> pressToTest = new List<GlobalEntityId>();
-        private IndicatorState state;
+        public IndicatorState state { get; private set; }
         /// <summary>The light ignores the lights test.</summary>
         public bool lightTestInhibit;
+        /// <summary>The lamp's colour, by which the brightness settings go.</summary>
+        public readonly IndicatorColor color;
 
         protected Indicator() : base(null, null, null)
         {
@@ -59,6 +65,27 @@ namespace CyvoTor
         public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate)
             : this(name, label, globalEntity, domain, power, calculate, null)
         {
+        }
+
+        public Indicator(string name, GlobalEntityId globalEntity, Domain domain, calculateState calculate, IndicatorColor color)
+            : this(name, null, globalEntity, domain, null, calculate, color)
+        {
+        }
+
+        public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, calculateState calculate, IndicatorColor color)
+            : this(name, label, globalEntity, domain, null, calculate, color)
+        {
+        }
+
+        public Indicator(string name, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate, IndicatorColor color)
+            : this(name, null, globalEntity, domain, power, calculate, color)
+        {
+        }
+
+        public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate, IndicatorColor color)
+            : this(name, label, globalEntity, domain, power, calculate, (IndicatorWarningGroup)null)
+        {
+            this.color = color;
         }
 
         public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate, IndicatorWarningGroup warningGroup)
@@ -96,6 +123,7 @@ namespace CyvoTor
         {
             IndicatorState logic = calculate != null ? calculate() : IndicatorState.OFF;
             bool wasActive = state != IndicatorState.OFF;
+            IndicatorState previous = state;
             if (power != null && !power.isActive())
                 state = IndicatorState.OFF;
             else if (IOElement.lightTest && !lightTestInhibit)
@@ -104,6 +132,8 @@ namespace CyvoTor
                 state = IndicatorState.BRIGHT;
             else
                 state = logic;
+            if (state != previous)
+                callback?.Invoke(state);
             if (warningGroup != null && !wasActive && logic != IndicatorState.OFF)
                 warningGroup.processCondition(this);
         }

@@ -212,7 +212,7 @@ namespace ZenreVio
 			if (IOElement.inConfig)
 				lock (trackbarInputList)
 					foreach ( KeyValuePair<HardwareAddress, IConfigInputControl[]> x in trackbarInputList)
-						if (x.Key.valid())
+						if (x.Key.IsValid())
 						{
 							int? value = Hal.instance.getAnalogInput(x.Key, 0, 100);
 							if ( value != null )
@@ -364,8 +364,8 @@ namespace ZenreVio
 			{
 				PortOption option = portBox.Items[portBox.SelectedIndex] as PortOption;
 				current.port = option != null ? option.port : 0;
-				current.elementType = option.elementType;
-				modifierTextBox.Visible = Hal.instance.needModifier(current, current.elementType.Value);
+				current.ElementType = option.ElementType;
+				modifierTextBox.Visible = Hal.instance.needModifier(current, current.ElementType.Value);
 			};
 
 			modifierTextBox.Validating += (sender, e) =>
@@ -448,7 +448,7 @@ namespace ZenreVio
 		/// </summary>
 		HardwareAddress retrieveAddress(Gauge current)
 		{
-			string name = current.name;
+			string name = current.Name;
 			HardwareAddress curr;
 			if (!configuration.keywordsMap.ContainsKey(name))
 			{
