@@ -272,7 +272,7 @@ namespace ZenreVio
 		[SDKBindingAttribute("system.productName", "Name of the running BrideLia product")]
 		public string CheckComponent
 		{
-			get { return ProtocolData.productName; }
+			get { return ProtocolData.ProductName; }
 		}
 
 		/// <summary>
@@ -2999,7 +2999,7 @@ namespace ZenreVio
 		{
 			// Time option 0 uses local wall-clock time, 1 uses UTC wall-clock time, and any other
 			// value uses the simulator clock.
-			var parentVersion = OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.time);
+			var parentVersion = OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.Time);
 			if (parentVersion != 0)
 			{
 				if (parentVersion != 1)
@@ -3950,7 +3950,7 @@ namespace ZenreVio
 
 			AnalogElement throttle = misc.throttles[parentVersion].input;
 			double linthrottle;
-			if (throttle.activeInput)
+			if (throttle.hasActiveInput)
 			{
 				// Hardware throttle values from 0 to 255 are scaled to 0 to 100. For example, 255
 				// / 2.55 gives 100, which is then divided to 1.0.
