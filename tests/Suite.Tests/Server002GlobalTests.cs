@@ -106,19 +106,19 @@ namespace Suite.Tests
             int port;
             using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
-            new IntercomServer(port);
+            // Off the test thread: xunit waits for every async void started on it, and the relay loop never ends.
+            System.Threading.Tasks.Task.Run(() => new IntercomServer(port)).Wait();
             using (var first = new UdpClient("127.0.0.1", port))
             using (var second = new UdpClient("127.0.0.1", port))
             {
-                first.Client.ReceiveTimeout = second.Client.ReceiveTimeout = 5000;
                 second.Send(new byte[] { 7, 0, 0, 0 }, 4);
                 Thread.Sleep(200);
                 byte[] packet = { 7, 0, 0, 0, 1, 2, 3 };
                 first.Send(packet, packet.Length);
                 IPEndPoint from = null;
+                Assert.True(second.Client.Poll(5000000, SelectMode.SelectRead));
                 Assert.Equal(packet, second.Receive(ref from));
-                first.Client.ReceiveTimeout = 300;
-                Assert.Throws<SocketException>(() => first.Receive(ref from));
+                Assert.False(first.Client.Poll(300000, SelectMode.SelectRead));
             }
         }
     }
