@@ -87,12 +87,22 @@ namespace Suite.Tests
             Assert.True(done());
         }
 
-        /// <summary>Closes the window and lets its guard thread (a foreground thread) finish its last call into it.</summary>
+        /// <summary>
+        /// Closes the window and lets its guard thread (a foreground thread) finish its last call into it; its update
+        /// link is pointed away first, so no client reconnects while the test's server closes.
+        /// </summary>
         private static void Close(AudioMainForm form)
         {
+            Unlink(Field<UpdateReceiver>(form, "updateReceiver"));
             var guard = Field<Thread>(form, "guardThread");
             form.Close();
             Pump(() => !guard.IsAlive, 90000);
+        }
+
+        private static void Unlink(UpdateReceiver receiver)
+        {
+            receiver.GetType().GetField("_port", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(receiver, 1);
+            Thread.Sleep(500);
         }
 
         private static T Field<T>(object o, string name) =>
@@ -236,6 +246,53 @@ namespace Suite.Tests
             }
         }
 
+        [Fact]
+        public void Job3_ServerLink_RadioCallsStartTheSeatsIdentsAndIntercomClientsJoinAndLeave()
+        {
+            InScratch();
+            var server = new AudioServer();
+            using (var host = server.Host("Audio", typeof(IAudioProvider)))
+            {
+                var form = new AudioMainForm();
+                form.Show();
+                try
+                {
+                    Pump(() => form.ServerConnected && server.Client != null);
+                    // The F/O seat plays into an output the test reads: this machine has no DirectSound device.
+                    form.captainRows[1] = new CaptainIntercomRow(1, "F/O NAV", new Settings(), new ReadingOutput());
+                    server.Client.setRadio(new BeaconDescriptor { channel = 1, radio = RadioIDEnum.Marker, ident = "M", enabled = true, volume = 80 },
+                        new BeaconDescriptor { channel = 1, radio = RadioIDEnum.NAV1, ident = "ED", enabled = true },
+                        new BeaconDescriptor { channel = 3, radio = RadioIDEnum.NAV2, ident = "XX", enabled = true });
+                    var players = Field<Dictionary<RadioIDEnum, DataChannelBase>>(form.captainRows[1], "players");
+                    Pump(() => players.Count == 2);
+                    Assert.IsType<MarkerBeaconPatternProvider>(players[RadioIDEnum.Marker]);
+                    Assert.IsType<MorsePatternProvider>(players[RadioIDEnum.NAV1]);
+                    Assert.Equal("ed", players[RadioIDEnum.NAV1].SourceName);
+                    Assert.Equal(80, players[RadioIDEnum.Marker].Volume);
+                    Assert.True(players[RadioIDEnum.Marker].IsActive);
+                    Assert.Empty(Field<Dictionary<RadioIDEnum, DataChannelBase>>(form.captainRows[0], "players"));
+
+                    var devices = Field<System.Collections.Concurrent.ConcurrentDictionary<int, AudioPlayer>>(Field<IntercomStreamHub>(form, "intercomHub"), "_intercomToUdpTransceivers");
+                    // Joins and leaves are called on the window as its callback dispatcher does: under mono the
+                    // server's callback proxy throws on these operations, inherited from IIntercomClient.
+                    form.NotifyNewClients(new List<IntercomDescription>
+                    {
+                        new IntercomDescription(41, 1, 48000, new IntercomDevice(IntercomPosition.FO, IntercomCaptureType.Boom)),
+                        new IntercomDescription(42, 1, 16000, new IntercomDevice(IntercomPosition.Observer, IntercomCaptureType.Mask)),
+                    });
+                    Pump(() => devices.Count == 2);
+                    Assert.Equal(IntercomPosition.Observer, devices[42].Device.Position);
+                    form.NotifyRemoveClients(new List<int> { 41 });
+                    Pump(() => devices.Count == 1);
+                    Assert.Equal(16000, devices[42].SampleRate);
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
         /// <summary>An output for the chain that plays nothing: the test reads what the chain gives it.</summary>
         private class ReadingOutput : ChannelConfig, IWavePlayer
         {
@@ -342,13 +399,14 @@ namespace Suite.Tests
             probe.Stop();
             using (var host = server.Host("Updater", typeof(IUpdater), port))
             {
-                new UpdateReceiver(PackageEnum.RalteTec, "127.0.0.1", port, ObdeTro.ProtocolData.version);
+                var receiver = new UpdateReceiver(PackageEnum.RalteTec, "127.0.0.1", port, ObdeTro.ProtocolData.version);
                 Pump(() => server.UpdateClient != null);
                 Assert.Equal(PackageEnum.RalteTec, server.Registered);
                 // update is request-reply; mono's net.tcp loses the callback's reply, so the call is not waited on.
                 var updater = File.ReadAllBytes(updaterSource);
                 System.Threading.Tasks.Task.Run(() => server.UpdateClient.update(updater, new byte[] { 80, 75, 5, 6 }));
                 Pump(() => File.Exists(Path.Combine(dir, "ran.txt")));
+                Unlink(receiver);
             }
 
             Assert.Equal(new byte[] { 80, 75, 5, 6 }, File.ReadAllBytes(Path.Combine(dir, "update.zip")));

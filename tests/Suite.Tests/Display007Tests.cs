@@ -83,10 +83,11 @@ namespace Suite.Tests
         }
 
         /// <summary>A data frame: every array the given keys name, of 40 elements, with the values given.</summary>
-        internal static ObdeTro.RemoteData Frame(Dictionary<string, double[]> doubles)
+        internal static ObdeTro.RemoteData Frame(Dictionary<string, double[]> doubles, Dictionary<string, bool[]> bools = null)
         {
             var d = doubles.ToDictionary(p => p.Key, p => { var a = new double[40]; p.Value.CopyTo(a, 0); return a; });
-            return new ObdeTro.RemoteData(new int[20], d, new Dictionary<string, bool[]>(), new Dictionary<string, string[]>(), new NavModeEnum[10], new[] { new EFIS(), new EFIS() }, new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]>());
+            var b = (bools ?? new Dictionary<string, bool[]>()).ToDictionary(p => p.Key, p => { var a = new bool[40]; p.Value.CopyTo(a, 0); return a; });
+            return new ObdeTro.RemoteData(new int[20], d, b, new Dictionary<string, string[]>(), new NavModeEnum[10], new[] { new EFIS(), new EFIS() }, new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]>());
         }
 
         [Fact]
@@ -142,6 +143,30 @@ namespace Suite.Tests
                     if (slow.GetPixel(x, y) != fast.GetPixel(x, y)) differing++;
             Assert.True(differing > 50, "the needle moved " + differing + " pixels");
             form.Controls.Remove(panel);
+        }
+
+        [Fact]
+        public void Rmi_RaisesItsFlagsFromTheNavAndIrsStatus()
+        {
+            var rmi = new RadioMagneticIndicator { Size = new Size(200, 200) };
+            form.Controls.Add(rmi);
+            Func<bool, Bitmap> draw = aligned =>
+            {
+                rmi.ApplyRemoteData(Frame(new Dictionary<string, double[]> { { "heading", new[] { 30.0 } }, { "irsState", new[] { aligned ? 4.0 : 0 } }, { "nav1data", new[] { 0, 0, 270.0 } }, { "nav2data", new double[4] } },
+                    new Dictionary<string, bool[]> { { "rmiSwitches", new[] { true, true } }, { "nav1status", new[] { true } }, { "nav2status", new bool[3] } }), null, null, null);
+                rmi.PullInterpolatedValues();
+                var bitmap = new Bitmap(200, 200);
+                rmi.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 200));
+                return bitmap;
+            };
+            draw(true);
+            Assert.False(rmi.HeadingFlagShown);
+            Assert.False(rmi.Nav1FlagShown);
+            Assert.True(rmi.Nav2FlagShown);
+            // With the IRS not aligned the heading flag shows (its art is a blank placeholder, so it is not looked for in the picture).
+            draw(false);
+            Assert.True(rmi.HeadingFlagShown);
+            form.Controls.Remove(rmi);
         }
 
         [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]

@@ -71,6 +71,19 @@ namespace Suite.Tests
             return form;
         }
 
+        /// <summary>Points the window's panel and update links away, so neither reconnects while a test's server closes.</summary>
+        private static void Unlink(PanelForm form)
+        {
+            form.settings.ServerPort = 1;
+            Unlink((PackageUpdater)typeof(PanelForm).GetField("updater", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
+        }
+
+        private static void Unlink(PackageUpdater updater)
+        {
+            typeof(PackageUpdater).GetField("port", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(updater, 1);
+            Thread.Sleep(500);
+        }
+
         private static void Pump(Func<bool> done)
         {
             for (int i = 0; i < 200 && !done(); i++)
@@ -101,6 +114,7 @@ namespace Suite.Tests
             form.ContextMenuStrip.Items[1].PerformClick();
             Assert.True(form.TopMost);
             form.Location = new System.Drawing.Point(40, 30);
+            Unlink(form);
             form.Close();
 
             var settings = PanelSettings.Load();
@@ -128,6 +142,7 @@ namespace Suite.Tests
             var test = Find<StatusIndicator>(page, s => s.entities[0] == GlobalEntityEnum.S_OH_TAT_TEST);
             page.ClickElement(test, 0);
             Assert.Equal(new[] { new KeyValuePair<int, int>((int)GlobalEntityEnum.S_OH_WIPER_L, 1), new KeyValuePair<int, int>((int)GlobalEntityEnum.S_OH_TAT_TEST, 1) }, server.Updates);
+            Unlink(form);
             form.Close();
         }
 
@@ -147,6 +162,7 @@ namespace Suite.Tests
             page.ClickElement(guard, 0);
             Assert.False(guard.IsOpen);
             Assert.Equal(1, guard.hitAreas.Count);
+            Unlink(form);
             form.Close();
         }
 
@@ -159,9 +175,10 @@ namespace Suite.Tests
             var host = new ServiceHost(server, new Uri("net.tcp://127.0.0.1:" + port + "/"));
             host.AddServiceEndpoint(typeof(IPanels), new NetTcpBinding(SecurityMode.None), "Panels");
             host.Open();
+            PanelForm form = null;
             try
             {
-                var form = NewForm(port);
+                form = NewForm(port);
                 form.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().First().DropDownItems[0].PerformClick();
                 var wiper = Find<RotaryKnob>(form.View, k => k.entities[0] == GlobalEntityEnum.S_OH_WIPER_L);
                 Pump(() => server.Client != null && wiper.Level == 2);
@@ -188,6 +205,7 @@ namespace Suite.Tests
             }
             finally
             {
+                if (form != null) Unlink(form);
                 host.Abort();
             }
         }
@@ -217,9 +235,10 @@ namespace Suite.Tests
             string dir = Programs.Scratch(), before = Environment.CurrentDirectory;
             Programs.Compile(Path.Combine(dir, "fake.exe"), "System.IO.File.WriteAllText(\"started.txt\", args[0]);");
             Environment.CurrentDirectory = dir;
+            PackageUpdater updater = null;
             try
             {
-                new PackageUpdater(PackageEnum.BrasaTor, "127.0.0.1", port, ProtocolData.version);
+                updater = new PackageUpdater(PackageEnum.BrasaTor, "127.0.0.1", port, ProtocolData.version);
                 Pump(() => server.Client != null);
                 Assert.Equal(PackageEnum.BrasaTor, server.Package);
                 Assert.Equal(ProtocolData.version.Name, server.Release);
@@ -234,6 +253,7 @@ namespace Suite.Tests
             finally
             {
                 Environment.CurrentDirectory = before;
+                if (updater != null) Unlink(updater);
                 host.Abort();
             }
         }
