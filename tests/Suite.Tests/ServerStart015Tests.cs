@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -7,7 +9,9 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Linq;
+using App.Naming;
 using BeldaLor;
 using CyvoTor;
 using FlightSimInterop;
@@ -59,6 +63,7 @@ namespace Suite.Tests
             int port = FreePort();
             DiskSet window = Behind();
             window.openServices("127.0.0.1", port);
+            Assert.Equal("net.tcp://127.0.0.1:" + port + "/RemoteHardware", window.services[0].Description.Endpoints.Single().Address.Uri.ToString());
             var got = new AutoResetEvent(false);
             string seen = null;
             Hal.inputDelegate onInput = (address, on) => { seen = address.serial + ":" + address.port + "=" + on; got.Set(); };
@@ -79,6 +84,51 @@ namespace Suite.Tests
             {
                 Hal.instance.inputEventHandler -= onInput;
                 ((ICommunicationObject)typeof(RemoteHardwareForm).GetField("remoteHost", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(connector))?.Abort();
+                foreach (ServiceHost host in window.services)
+                    host.Abort();
+            }
+        }
+
+        /// <summary>
+        /// The audio program (006) links to the audio service the window opens on its fixed port
+        /// 8082, and its list shows the sound the server's audio element describes.
+        /// </summary>
+        [Fact]
+        public void Services_AudioProgramListsTheServersSounds()
+        {
+            Environment.CurrentDirectory = Programs.Scratch();
+            File.WriteAllBytes("chime.wav", new byte[100]);
+            new AudioElement("Server chime", Path.GetFullPath("chime.wav"), true, null, true, 1);
+            DiskSet window = Behind();
+            // Under mono a port takes one host only, so the audio service is opened as openServices
+            // opens each of them.
+            typeof(DiskSet).GetMethod("host", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window, new object[] { AudioService.Instance, typeof(IAudioProvider), new Uri("net.tcp://127.0.0.1:8082/"), "Audio" });
+            Assert.Single(window.services);
+            var form = new AudioMainForm();
+            form.Show();
+            try
+            {
+                var grid = (DataGridView)typeof(AudioMainForm).GetField("dataGridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                var end = DateTime.Now.AddSeconds(30);
+                while (!grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["NameColumn"].Value == "Server chime") && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.True(form.ServerConnected);
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["NameColumn"].Value == "Server chime");
+            }
+            finally
+            {
+                var guard = (Thread)typeof(AudioMainForm).GetField("guardThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                form.Close();
+                var stop = DateTime.Now.AddSeconds(90);
+                while (guard.IsAlive && DateTime.Now < stop)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
                 foreach (ServiceHost host in window.services)
                     host.Abort();
             }

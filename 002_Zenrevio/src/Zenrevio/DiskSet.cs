@@ -95,6 +95,8 @@ namespace ZenreVio
             // The hardware connector (004): its inputs go to the hardware layer; a session each.
             AlteLin.HardwareHostService.Bridge = Hal.instance;
             host(typeof(AlteLin.HardwareHostService), typeof(IRemoteHardwareHost), baseAddress, "RemoteHardware");
+            // The sounds and the intercom of the audio program (006).
+            host(AudioService.Instance, typeof(IAudioProvider), baseAddress, "Audio");
         }
 
         /// <summary>Hosts one service at its path; a service object is the one instance of its host.</summary>
@@ -107,8 +109,18 @@ namespace ZenreVio
             };
             ServiceHost serviceHost = service as Type != null ? new ServiceHost((Type)service) : new ServiceHost(service);
             serviceHost.AddServiceEndpoint(contract, binding, new Uri(baseAddress, path));
-            serviceHost.Open();
-            services.Add(serviceHost);
+            // A service that cannot open (mono's net.tcp gives a port to one host only) is logged,
+            // and the others still open.
+            try
+            {
+                serviceHost.Open();
+                services.Add(serviceHost);
+            }
+            catch (Exception e)
+            {
+                serviceHost.Abort();
+                Log.log(path, e);
+            }
         }
 
         /// <summary>Reports a driver's connection state on its node of the hardware tree.</summary>
