@@ -39,6 +39,8 @@ namespace Suite.Tests
 
         private static DiskSet Behind()
         {
+            // The service starts its intercom relay, an endless async loop: made off the test thread, which xunit would wait on.
+            System.Threading.Tasks.Task.Run(() => AudioService.Instance).Wait();
             var window = (DiskSet)FormatterServices.GetUninitializedObject(typeof(DiskSet));
             typeof(DiskSet).GetField("services", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, new List<ServiceHost>());
             return window;
@@ -100,12 +102,18 @@ namespace Suite.Tests
             File.WriteAllBytes("chime.wav", new byte[100]);
             new AudioElement("Server chime", Path.GetFullPath("chime.wav"), true, null, true, 1);
             DiskSet window = Behind();
+            int port = FreePort();
             // Under mono a port takes one host only, so the audio service is opened as openServices
             // opens each of them.
             typeof(DiskSet).GetMethod("host", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(window, new object[] { AudioService.Instance, typeof(IAudioProvider), new Uri("net.tcp://127.0.0.1:8082/"), "Audio" });
+                .Invoke(window, new object[] { AudioService.Instance, typeof(IAudioProvider), new Uri("net.tcp://127.0.0.1:" + port + "/"), "Audio" });
             Assert.Single(window.services);
+            // The players other classes' audio windows left behind would be fetched from this server too.
+            lock (ManagedAudioPlayer.ActiveChannels)
+                ManagedAudioPlayer.ActiveChannels.Clear();
             var form = new AudioMainForm();
+            // Other classes' servers stood on the fixed port 8082 before: the window is pointed at this one's port.
+            ((App.Naming.Settings)typeof(AudioMainForm).GetField("settings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Port = port;
             form.Show();
             try
             {
