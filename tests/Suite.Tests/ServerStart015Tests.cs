@@ -108,9 +108,6 @@ namespace Suite.Tests
             typeof(DiskSet).GetMethod("host", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(window, new object[] { AudioService.Instance, typeof(IAudioProvider), new Uri("net.tcp://127.0.0.1:" + port + "/"), "Audio" });
             Assert.Single(window.services);
-            // The players other classes' audio windows left behind would be fetched from this server too.
-            lock (ManagedAudioPlayer.ActiveChannels)
-                ManagedAudioPlayer.ActiveChannels.Clear();
             var form = new AudioMainForm();
             // Other classes' servers stood on the fixed port 8082 before: the window is pointed at this one's port.
             ((App.Naming.Settings)typeof(AudioMainForm).GetField("settings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Port = port;
@@ -119,7 +116,7 @@ namespace Suite.Tests
             {
                 var grid = (DataGridView)typeof(AudioMainForm).GetField("dataGridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 var end = DateTime.Now.AddSeconds(30);
-                while (!grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["NameColumn"].Value == "Server chime") && DateTime.Now < end)
+                while (!(form.ServerConnected && grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["NameColumn"].Value == "Server chime")) && DateTime.Now < end)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
