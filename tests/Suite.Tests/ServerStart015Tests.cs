@@ -28,13 +28,32 @@ namespace Suite.Tests
     {
         /// <summary>
         /// ZenreVio-System's start (its main window, DiskSet) goes no further than the licence
-        /// check: with no key it refuses, so no simulator link or service is opened.
+        /// check: with no key it refuses, so no simulator link or service is opened, and the splash
+        /// it showed closes. The window as it stands there shows the program's log.
         /// </summary>
         [Fact]
-        public void Start_StopsAtTheLicenceCheck()
+        public void Start_StopsAtTheLicenceCheck_AndTheWindowShowsTheLog()
         {
+            Environment.CurrentDirectory = Programs.Bin;
             Assert.Throws<LicenseException>(() => new DiskSet());
-            DiskSet.instance.Dispose();
+            DiskSet window = DiskSet.instance;
+            try
+            {
+                Assert.Empty(Application.OpenForms.OfType<ProjectHelper>());
+                window.Show();
+                DiskSet.loadHardware(new XElement("hardware"));
+                var end = DateTime.Now.AddSeconds(10);
+                while (!window.logBox.Items.Cast<string>().Any(line => line.Contains("ERROR ConfigList")) && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.Contains(window.logBox.Items.Cast<string>(), line => line.Contains("ERROR ConfigList"));
+            }
+            finally
+            {
+                window.Dispose();
+            }
         }
 
         private static DiskSet Behind()

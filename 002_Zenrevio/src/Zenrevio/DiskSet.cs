@@ -38,7 +38,7 @@ namespace ZenreVio
         public PerformanceCounter pc;
         public PerformanceCounter pc2;
 
-        private readonly ListBox logBox = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        internal readonly ListBox logBox = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
         private readonly Timer minuteTimer = new Timer { Interval = 60000 };
         private readonly Timer logTimer = new Timer { Interval = 500 };
         /// <summary>The services the client programs call, one host a contract.</summary>
@@ -54,13 +54,23 @@ namespace ZenreVio
             logTimer.Tick += (s, e) => ShowLog();
             minuteTimer.Start();
             logTimer.Start();
-            // The licence stands before everything the server runs; no key is held here, so the
-            // check refuses and the start ends.
-            new LicenseCheck(PackageEnum.Zenrevio, null, null, ObdeTro.ProtocolData.version);
-            XDocument settings = XDocument.Load("ZenreVio.xml");
-            loadHardware(settings.Root.Element("hardware"));
-            // The services listen on the first network interface the settings list (InterfaceList).
-            openServices(settings.Root.Elements("InterfaceList").Elements("string").Select(e => e.Value).DefaultIfEmpty("127.0.0.1").First(), 8082);
+            // The splash stands while the server starts.
+            ProjectHelper splash = new ProjectHelper();
+            splash.Show();
+            try
+            {
+                // The licence stands before everything the server runs; no key is held here, so the
+                // check refuses and the start ends.
+                new LicenseCheck(PackageEnum.Zenrevio, null, null, ObdeTro.ProtocolData.version);
+                XDocument settings = XDocument.Load("ZenreVio.xml");
+                loadHardware(settings.Root.Element("hardware"));
+                // The services listen on the first network interface the settings list (InterfaceList).
+                openServices(settings.Root.Elements("InterfaceList").Elements("string").Select(e => e.Value).DefaultIfEmpty("127.0.0.1").First(), 8082);
+            }
+            finally
+            {
+                splash.Close();
+            }
         }
 
         /// <summary>

@@ -14,9 +14,9 @@ namespace ZenreVio
         public ProjectHelper()
         {
             FormBorderStyle = FormBorderStyle.None;
-            // The path is relative, so it resolves against the process working directory. A
-            // missing file makes the constructor throw.
-            BackgroundImage = Image.FromFile(@"BuildingBlocks\Photos\splash-screen.png");
+            // The path is relative ("/" serves Windows and mono alike), so it resolves against the
+            // process working directory. A missing file makes the constructor throw.
+            BackgroundImage = Image.FromFile("BuildingBlocks/Photos/splash-screen.png");
             Width = BackgroundImage.Width;
             Height = BackgroundImage.Height;
             StartPosition = FormStartPosition.CenterScreen;
@@ -31,7 +31,7 @@ namespace ZenreVio
 
             Font font = new Font(FontFamily.GenericSansSerif, 12.0F);
             // The text is placed at a fixed offset (x 20, y 393) from the top-left of the image.
-            e.Graphics.DrawString("version " + ObdeTro.ProtocolData.version.release, font, Brushes.White,
+            e.Graphics.DrawString("version " + ObdeTro.ProtocolData.release, font, Brushes.White,
                 20,
                 394 - 1);
 
