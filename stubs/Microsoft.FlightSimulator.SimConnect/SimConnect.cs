@@ -1,4 +1,5 @@
-// Stand-in for the managed SimConnect API of Microsoft Flight Simulator X (Microsoft.FlightSimulator.SimConnect.dll), under the API's own names as the server (002)
+// Stand-in for the managed SimConnect API of Microsoft Flight Simulator X (Microsoft.FlightSimulator.SimConnect.dll),
+// and, compiled with P3D defined, of Prepar3D (LockheedMartin.Prepar3D.SimConnect.dll), under the API's own names as the server (002)
 // calls it: called members only. A plain stand-in of the simulator: no simulator is behind it. Opening answers with
 // an open message; data set on an object is kept and sent back when it is requested; a transmitted event that is in
 // a notification group comes back as an event. Replies are handed out by ReceiveMessage, as the simulator does.
@@ -6,7 +7,11 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
+#if P3D
+namespace LockheedMartin.Prepar3D.SimConnect
+#else
 namespace Microsoft.FlightSimulator.SimConnect
+#endif
 {
     public enum SIMCONNECT_DATATYPE { INT32 = 1, FLOAT64 = 4, STRING8 = 5, STRING64 = 7, LATLONALT = 15 }
     public enum SIMCONNECT_PERIOD { SIM_FRAME = 3, SECOND = 4 }
