@@ -25,7 +25,7 @@ namespace Suite.Tests
         private class AudioServer : IAudioProvider, IUpdater
         {
             public readonly List<List<IntercomDescription>> Subscriptions = new List<List<IntercomDescription>>();
-            public readonly Dictionary<string, byte[]> Loops = new Dictionary<string, byte[]>();
+            public readonly Dictionary<string, byte[]> Starts = new Dictionary<string, byte[]>(), Loops = new Dictionary<string, byte[]>(), Stops = new Dictionary<string, byte[]>();
             public int LoopCalls;
             public IAudioReceiver Client;
             public IUpdaterCallback UpdateClient;
@@ -48,9 +48,8 @@ namespace Suite.Tests
 
             public byte[] getAudioContent(string name, int type, int offset, int count)
             {
-                if (type != 1) return null;
-                Interlocked.Increment(ref LoopCalls);
-                var data = Loops[name];
+                if (!(type == 0 ? Starts : type == 1 ? Loops : Stops).TryGetValue(name, out var data)) return null;
+                if (type == 1) Interlocked.Increment(ref LoopCalls);
                 return data.Skip(offset).Take(count).ToArray();
             }
 
@@ -71,6 +70,9 @@ namespace Suite.Tests
 
         private static string InScratch()
         {
+            // The program has one window a process: the clip players of windows that earlier tests closed are dropped
+            // (their grid rows are gone, and the new window's guard loop would update them).
+            lock (ManagedAudioPlayer.ActiveChannels) ManagedAudioPlayer.ActiveChannels.Clear();
             var dir = Programs.Scratch();
             Environment.CurrentDirectory = dir;
             return dir;
@@ -136,7 +138,7 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void Job1_Grid_ListsSeatsIntercomDevicesAndServerClips_AndSavesTheEnabledChoice()
+        public void Job1_Grid_ListsSeatsIntercomDevicesAndServerClips_AndSavesTheEnabledChoiceAndVolume()
         {
             InScratch();
             var server = new AudioServer();
@@ -157,8 +159,13 @@ namespace Suite.Tests
                     Assert.Equal(true, grid.Rows[15].Cells["Enabled"].Value);
                     Handler(form, "dataGridView_CellClick", grid, new DataGridViewCellEventArgs(0, 14));
                     Assert.Equal(true, grid.Rows[14].Cells["Enabled"].Value);
+                    // Its volume is typed into the grid.
+                    grid.Rows[14].Cells[3].Value = "40";
+                    Handler(form, "dataGridView_CellEndEdit", grid, new DataGridViewCellEventArgs(3, 14));
+                    Assert.Equal(40, ManagedAudioPlayer.FindByName("Chime Grid").Volume);
                     var saved = XDocument.Load("config.xml").Descendants("audio").Single(a => (string)a.Attribute("name") == "Chime Grid");
                     Assert.Equal("true", (string)saved.Attribute("enabled"));
+                    Assert.Equal("40", (string)saved.Attribute("volume"));
                 }
                 finally
                 {
@@ -211,6 +218,10 @@ namespace Suite.Tests
         public void Job3_ServerLink_SubscribesFetchesClipsInChunksAndObeysTheCallbacks()
         {
             InScratch();
+            // The shutdown command the window starts is found first in its working folder: a script there notes its arguments.
+            File.WriteAllText("config.xml", "<config><allowShutdown value=\"true\"/></config>");
+            File.WriteAllText("shutdown", "#!/bin/sh\necho \"$@\" > shutdown.txt\n");
+            System.Diagnostics.Process.Start("chmod", "+x shutdown").WaitForExit();
             var server = new AudioServer();
             var clip = Wave(70000);
             server.Loops["Engine Link"] = clip;
@@ -235,9 +246,7 @@ namespace Suite.Tests
                     Pump(() => player.Volume == 100);
                     server.Client.setRadio(new BeaconDescriptor { channel = 7, radio = RadioIDEnum.NAV1 });
                     server.Client.shutdown();
-                    Thread.Sleep(200);
-                    Application.DoEvents();
-                    Assert.True(form.ServerConnected);
+                    Pump(() => File.Exists("shutdown.txt") && File.ReadAllText("shutdown.txt").Trim() == "/s /t 0");
                 }
                 finally
                 {
@@ -260,8 +269,8 @@ namespace Suite.Tests
                     Pump(() => form.ServerConnected && server.Client != null);
                     // The F/O seat plays into an output the test reads: this machine has no DirectSound device.
                     form.captainRows[1] = new CaptainIntercomRow(1, "F/O NAV", new Settings(), new ReadingOutput());
-                    server.Client.setRadio(new BeaconDescriptor { channel = 1, radio = RadioIDEnum.Marker, ident = "M", enabled = true, volume = 80 },
-                        new BeaconDescriptor { channel = 1, radio = RadioIDEnum.NAV1, ident = "ED", enabled = true },
+                    server.Client.setRadio(new BeaconDescriptor { channel = 1, radio = RadioIDEnum.Marker, ident = "M", enabled = true, volume = 80, filterType = FilterTypeEnum.Data },
+                        new BeaconDescriptor { channel = 1, radio = RadioIDEnum.NAV1, ident = "ED", enabled = true, volume = 50, reception = 60, filterType = FilterTypeEnum.Allcall },
                         new BeaconDescriptor { channel = 3, radio = RadioIDEnum.NAV2, ident = "XX", enabled = true });
                     var players = Field<Dictionary<RadioIDEnum, DataChannelBase>>(form.captainRows[1], "players");
                     Pump(() => players.Count == 2);
@@ -271,6 +280,12 @@ namespace Suite.Tests
                     Assert.Equal(80, players[RadioIDEnum.Marker].Volume);
                     Assert.True(players[RadioIDEnum.Marker].IsActive);
                     Assert.Empty(Field<Dictionary<RadioIDEnum, DataChannelBase>>(form.captainRows[0], "players"));
+                    // Static and ident gains: the reception (priority) lowers the static and raises the ident; the Data
+                    // filter quiets the static to a fifth, Allcall the ident.
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    (double, double) Gains(DataChannelBase p) => (Math.Round(((BufferedAudioChannel)typeof(AudioPlayerBase).GetField("DisplayChannel", flags).GetValue(p)).Volume, 3),
+                        Math.Round(((DataStreamPlayer)typeof(DataChannelBase).GetField("writer", flags).GetValue(p)).Volume, 3));
+                    Pump(() => Gains(players[RadioIDEnum.Marker]) == (0.16, 0.0) && Gains(players[RadioIDEnum.NAV1]) == (0.325, 0.06));
 
                     var devices = Field<System.Collections.Concurrent.ConcurrentDictionary<int, AudioPlayer>>(Field<IntercomStreamHub>(form, "intercomHub"), "_intercomToUdpTransceivers");
                     // Joins and leaves are called on the window as its callback dispatcher does: under mono the
@@ -327,20 +342,39 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void Job4_Playback_PlaysStartThenLoopsTheMiddleUntilStoppedThenTheStopPart()
+        public void Job4_Playback_ServerStartsTheClip_ItPlaysStartThenLoopsUntilReleasedThenTheStopPart()
         {
-            var output = new ReadingOutput();
-            var channel = new AudioChannel(output, Tone(2000, 100), Tone(1000, 50), Tone(3000, 30), true);
-            channel.SeekTo(0, true);
-            Assert.Equal(PlaybackState.Playing, output.PlaybackState);
+            InScratch();
+            var server = new AudioServer();
+            server.Starts["Engine Play"] = Tone(1000, 50);
+            server.Loops["Engine Play"] = Tone(2000, 100);
+            server.Stops["Engine Play"] = Tone(3000, 30);
+            using (var host = server.Host("Audio", typeof(IAudioProvider)))
+            {
+                var form = new AudioMainForm();
+                // The clips play into an output the test reads (set before the grid is made): this machine has no DirectSound device.
+                var output = new ReadingOutput();
+                typeof(AudioMainForm).GetField("audioOutput", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, output);
+                form.Show();
+                try
+                {
+                    Pump(() => form.ServerConnected && server.Client != null && ManagedAudioPlayer.FindByName("Engine Play")?.Source?.StopData != null);
+                    var status = Field<DataGridView>(form, "dataGridView").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["NameColumn"].Value == "Engine Play").Cells["Status"];
+                    server.Client.notifyAudio("Engine Play", true, false);
+                    Pump(() => output.PlaybackState == PlaybackState.Playing);
+                    Assert.Equal(Enumerable.Repeat(1, 50).Concat(Enumerable.Repeat(2, 250)), Levels(output.Source, 300));
+                    Pump(() => (string)status.Value == "Enabled, Loaded, Playing");
 
-            var levels = Levels(output.Source, 300);
-            Assert.Equal(Enumerable.Repeat(1, 50).Concat(Enumerable.Repeat(2, 250)), levels);
-            Assert.True(channel.IsSplicePending == false);
-
-            channel.Complete(false);
-            levels = Levels(output.Source, 100);
-            Assert.Equal(Enumerable.Repeat(3, 30), levels);
+                    // Released: the loop ends where it is and the stop part plays (the status shows the fade).
+                    server.Client.notifyAudio("Engine Play", false, false);
+                    Pump(() => (string)status.Value == "Enabled, Loaded, Playing, Fade");
+                    Assert.Equal(Enumerable.Repeat(3, 30), Levels(output.Source, 100));
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
         }
 
         [Fact]
@@ -366,23 +400,60 @@ namespace Suite.Tests
             return received.Result.Buffer;
         }
 
+        private static void Set(object o, string name, object value) =>
+            o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(o, value);
+
         [Fact]
-        public void Job5_Intercom_AnnouncesItsPortThenSendsFramesWithThePortHeader()
+        public void Job5_Intercom_CapturedSoundGoesResampledAndEncodedToTheRelayAndTheOtherSeatIsHeardAtThePanelVolume()
         {
+            InScratch();
+            // The captain's seat is this client's; the F/O boom is heard at 80 % of the captain's interphone volume.
+            File.WriteAllText("config.xml", "<config><audio name=\"Captain NAV\" enabled=\"true\"/><audio name=\"F/O Boom\" enabled=\"true\" volume=\"80\"/></config>");
+            var server = new AudioServer();
+            using (var host = server.Host("Audio", typeof(IAudioProvider)))
             using (var relay = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
-                var hub = new IntercomStreamHub(device => 100, new List<AudioSource>());
-                // Started off the window thread, as the server's BeginHandshake callback does (ConfigureAwait(false)).
-                System.Threading.Tasks.Task.Run(() => hub.StartAsync("127.0.0.1", ((IPEndPoint)relay.Client.LocalEndPoint).Port, 7)).Wait();
-                Assert.Equal(BitConverter.GetBytes(7), Receive(relay));
+                var form = new AudioMainForm();
+                form.Show();
+                try
+                {
+                    Pump(() => form.ServerConnected && server.Client != null);
+                    server.Client.setIntercom(new IntercomStateDescriptor { channel = 0, intEnabled = true, intVol = 50 });
+                    server.Client.setIntercom(new IntercomStateDescriptor { channel = 1, IntercomOn = true });
+                    // The window's intercom callbacks are called as its dispatcher does (mono's callback proxy throws on
+                    // the operations inherited from IIntercomClient), the handshake off the window thread.
+                    form.NotifyNewClients(new List<IntercomDescription> { new IntercomDescription(42, 1, 48000, new IntercomDevice(IntercomPosition.FO, IntercomCaptureType.Boom)) });
+                    System.Threading.Tasks.Task.Run(() => form.BeginHandshake(7, ((IPEndPoint)relay.Client.LocalEndPoint).Port)).Wait();
+                    Assert.Equal(BitConverter.GetBytes(7), Receive(relay));
 
-                var encoder = new OpusEncoder(48000, 1, OpusApplication.VoIP);
-                var packet = new byte[OpusEncoder.MaxPacketSize];
-                int length = encoder.Encode(new byte[1920], 1920, packet);
-                hub.EnqueueSend(7, packet, 0, length);
-                var frame = Receive(relay);
-                Assert.Equal(BitConverter.GetBytes(7).Concat(packet.Take(length)), frame);
-                hub.Close();
+                    // A 44.1 kHz microphone (the capture device itself is a device: the recorder gets the state its
+                    // Initialize gives it from the device's format) hands over 60 ms of sound.
+                    var recorder = (AudioRecorder)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(AudioRecorder));
+                    Set(recorder, "needsConversion", true);
+                    Set(recorder, "resampler", new Resampler(1, 44100, 48000, 10));
+                    Set(recorder, "encoder", new OpusEncoder(48000, 1, OpusApplication.VoIP) { Bitrate = 32000 });
+                    Set(recorder, "frameSize", 1920);
+                    Set(recorder, "frameBuffer", new byte[1920]);
+                    Set(recorder, "encodedBuffer", new byte[OpusEncoder.MaxPacketSize]);
+                    recorder.Sink = Field<IntercomStreamHub>(form, "intercomHub");
+                    recorder.SinkIndex = 7;
+                    var tone = Enumerable.Range(0, 2646).SelectMany(i => BitConverter.GetBytes((short)(Math.Sin(i * 2 * Math.PI * 440 / 44100) * 10000))).ToArray();
+                    Handler(recorder, "OnDataAvailable", null, new WaveInEventArgs(tone, tone.Length));
+                    var frame = relay.ReceiveAsync();
+                    Assert.True(frame.Wait(10000));
+                    Assert.Equal(BitConverter.GetBytes(7), frame.Result.Buffer.Take(4));
+                    Assert.True(frame.Result.Buffer.Length > 5);
+
+                    // The relay hands the packet on as the F/O boom's: it is decoded and played at 80 % of 50.
+                    var back = BitConverter.GetBytes(42).Concat(frame.Result.Buffer.Skip(4)).ToArray();
+                    relay.Send(back, back.Length, frame.Result.RemoteEndPoint);
+                    var player = Field<System.Collections.Concurrent.ConcurrentDictionary<int, AudioPlayer>>(Field<IntercomStreamHub>(form, "intercomHub"), "_intercomToUdpTransceivers")[42];
+                    Pump(() => player.Volume == 40 && Field<byte[]>(player, "buffer").Any(b => b != 0));
+                }
+                finally
+                {
+                    Close(form);
+                }
             }
         }
 
