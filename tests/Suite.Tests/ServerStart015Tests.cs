@@ -141,8 +141,8 @@ namespace Suite.Tests
 
         /// <summary>
         /// The hardware modules: each configurator the program holds is taken from the cockpit setup
-        /// by its name, and the names of those built so far (the joystick one among them) are hidden
-        /// strings, so they are logged and no driver starts.
+        /// by its name, and the names of those built so far (the joystick and FDS ones among them) are
+        /// hidden strings, so they are logged and no driver starts.
         /// </summary>
         [Fact]
         public void Hardware_ConfiguratorsWithHiddenNamesAreLoggedAndStartNoDriver()
@@ -151,6 +151,7 @@ namespace Suite.Tests
             DiskSet.loadHardware(new XElement("hardware"));
             Assert.Empty(Hal.instance.getActiveDrivers());
             Assert.Contains(Log.entries.Skip(logged), line => line.Contains("ConfigList"));
+            Assert.Contains(Log.entries.Skip(logged), line => line.Contains("AssistantResolver"));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Xml.Linq;
 using CyvoTor;
@@ -88,6 +89,23 @@ namespace AlteLin
             addHardwareForLoad(new ProfileArgs(profileName, values));
         }
 
+        /// <summary>A driver family's new config, queued for the connectors like a profile.</summary>
+        public static void updateConfig(string family, XElement config)
+        {
+            addHardwareForLoad(new XmlEntryState(family, config));
+        }
+
+        /// <summary>The advanced config data of a driver family, from every subscribed connector.</summary>
+        public static IEnumerable<string> getAdvancedConfigData(string family)
+        {
+            List<HardwareHostService> sessions;
+            lock (instances)
+            {
+                sessions = instances.FindAll(x => x.subscribed && x.client != null);
+            }
+            return sessions.SelectMany(x => x.client.getAdvancedConfigData(family) ?? new string[0]).ToList();
+        }
+
         public void notifyHardwareChanged()
         {
             Bridge?.notifyHardwareChanged();
@@ -141,10 +159,14 @@ namespace AlteLin
                 }
                 while (loadCompleted.Count > 0)
                 {
-                    ProfileArgs profile = loadCompleted.Dequeue() as ProfileArgs;
-                    if (profile != null)
-                        foreach (HardwareHostService session in sessions)
+                    ClosureBase next = loadCompleted.Dequeue();
+                    ProfileArgs profile = next as ProfileArgs;
+                    XmlEntryState config = next as XmlEntryState;
+                    foreach (HardwareHostService session in sessions)
+                        if (profile != null)
                             session.client.setAdvancedConfig(profile.ProfileName, profile.Values);
+                        else if (config != null)
+                            session.client.updateConfig(config.Key, config.Xml);
                 }
             }
         }

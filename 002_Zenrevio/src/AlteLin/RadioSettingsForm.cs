@@ -6,7 +6,7 @@ namespace AlteLin
 {
     internal partial class RadioSettingsForm : Form
     {
-        private List<CockpitBridge.DeviceNode> devices;
+        private List<ValvaFen.FDS.IRadio> devices;
 
         private System.ComponentModel.IContainer components;
         private Button okButton;
@@ -47,7 +47,7 @@ namespace AlteLin
         /// The array of option flags must hold at least eleven entries, read in order into option1
         /// to option11; a shorter array throws IndexOutOfRangeException.
         /// </summary>
-        public RadioSettingsForm(List<CockpitBridge.DeviceNode> e, bool f, bool[] g)
+        public RadioSettingsForm(List<ValvaFen.FDS.IRadio> e, bool f, bool[] g)
         {
             InitializeComponent();
             autoStartCheck.Checked = f;
@@ -77,6 +77,39 @@ namespace AlteLin
             option9CheckBox.Checked = g[8];
             option10CheckBox.Checked = g[9];
             option11CheckBox.Checked = g[10];
+        }
+
+        /// <summary>
+        /// Lists "None" and then each generic radio by its number in the device list (counted from 1,
+        /// the number its display shows in setup mode), and selects the one assigned to the radio.
+        /// </summary>
+        private void SetRadioId(ComboBox combo, BeldaLor.RadioIDEnum radio)
+        {
+            combo.Items.Add("None");
+            combo.SelectedIndex = 0;
+            for (int i = 0; i < devices.Count; i++)
+            {
+                if (devices[i].radioType != ValvaFen.FDS.RadioTypeEnum.Generic)
+                    continue;
+                combo.Items.Add("Radio " + (i + 1) + " (" + devices[i].serial + ")");
+                if (devices[i].radio == radio)
+                    combo.SelectedIndex = combo.Items.Count - 1;
+            }
+        }
+
+        /// <summary>The same for the MCOM panels: the one on the captain's side (true) or the first officer's.</summary>
+        private void SetComboEnabled(ComboBox combo, bool captain)
+        {
+            combo.Items.Add("None");
+            combo.SelectedIndex = 0;
+            for (int i = 0; i < devices.Count; i++)
+            {
+                if (devices[i].radioType != ValvaFen.FDS.RadioTypeEnum.RMP)
+                    continue;
+                combo.Items.Add("MCOM " + (i + 1) + " (" + devices[i].serial + ")");
+                if (devices[i].mcomCaptain == captain)
+                    combo.SelectedIndex = combo.Items.Count - 1;
+            }
         }
     }
 }

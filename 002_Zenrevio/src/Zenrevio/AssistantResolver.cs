@@ -156,7 +156,7 @@ namespace ZenreVio
 
         public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry)
         {
-            return CyvoTor.GateSelectorEnum.Mode4;
+            return CyvoTor.GateSelectorEnum.DROPDOWN;
         }
 
 
@@ -170,7 +170,7 @@ namespace ZenreVio
         {
             // Digital and focus elements are offered the entry's outputs, and analog elements are
             // offered its inputs, each labelled from 1. Any other type gets no options.
-            if (type == IOElementType.SWITCH || type == IOElementType.Focus)
+            if (type == IOElementType.SWITCH || type == IOElementType.INDICATOR)
             {
                 for (int i = 0; i < entry.outputs; i++)
                 {
@@ -201,7 +201,7 @@ namespace ZenreVio
         /// </summary>
         private IEnumerable<FDS.IRadio> loadConfigRadios()
         {
-            IEnumerable<string> configData = CyvoTor.RemoteHardwareHost.getAdvancedConfigData(parentNames);
+            IEnumerable<string> configData = AlteLin.HardwareHostService.getAdvancedConfigData(parentNames);
             // The Select is deferred, so the parsing runs only when the caller enumerates the
             // result.
             return configData.Select<string, FDS.IRadio>(data =>
@@ -286,7 +286,7 @@ namespace ZenreVio
                 args[1] = new XAttribute(NetworkConverter.AttachTemplate(83911), this.serial);
                 args[2] = new XAttribute(NetworkConverter.AttachTemplate(221331), id);
                 arrayOfString[i] = new XElement(first, args).ToString();
-                CyvoTor.RemoteHardwareHost.setAdvancedConfigData(serial, appData);
+                AlteLin.HardwareHostService.SetProfile(serial, appData);
             }
         }
 
@@ -311,7 +311,7 @@ namespace ZenreVio
             // have to stay aligned until the assignments below are done.
             localRadios.ForEach(r => r.setupMode(true, ++location));
 
-            Function frm = new Function(localRadios, namesHandle, propStoreMap);
+            AlteLin.RadioSettingsForm frm = new AlteLin.RadioSettingsForm(localRadios, namesHandle, propStoreMap);
             System.Windows.Forms.DialogResult result = frm.ShowDialog();
 
             // Setup mode is switched off on every radio before the result is checked, so a
@@ -322,29 +322,29 @@ namespace ZenreVio
             if (result != System.Windows.Forms.DialogResult.OK)
                 return;
 
-            namesHandle = frm.mcpEnable.Checked;
+            namesHandle = frm.autoStartCheck.Checked;
 
-            assignRadio(RadioIDEnum.COM1, frm.com1, localRadios);
-            assignRadio(RadioIDEnum.COM2, frm.com2, localRadios);
-            assignRadio(RadioIDEnum.NAV1, frm.nav1, localRadios);
-            assignRadio(RadioIDEnum.NAV2, frm.nav2, localRadios);
-            assignRadio(RadioIDEnum.ADF1, frm.adf1, localRadios);
-            assignRadio(RadioIDEnum.ADF2, frm.adf2, localRadios);
-            assignMcom(frm.mcom1, localRadios, true);    // update COM1 mcom
-            assignMcom(frm.mcom2, localRadios, false);    // update COM2 mcom
+            assignRadio(RadioIDEnum.COM1, frm.com1Combo, localRadios);
+            assignRadio(RadioIDEnum.COM2, frm.com2Combo, localRadios);
+            assignRadio(RadioIDEnum.NAV1, frm.nav1Combo, localRadios);
+            assignRadio(RadioIDEnum.NAV2, frm.nav2Combo, localRadios);
+            assignRadio(RadioIDEnum.ADF1, frm.adf1Combo, localRadios);
+            assignRadio(RadioIDEnum.ADF2, frm.adf2Combo, localRadios);
+            assignMcom(frm.firstSwapCombo, localRadios, true);    // update COM1 mcom
+            assignMcom(frm.secondSwapCombo, localRadios, false);    // update COM2 mcom
             // Checkboxes 1 to 11 map in order onto the eleven option slots. These are written as
             // the one-based attributes in createConfig.
-            AssistantResolver.propStoreMap[0] = frm.checkBox1.Checked;
-            AssistantResolver.propStoreMap[1] = frm.checkBox2.Checked;
-            AssistantResolver.propStoreMap[2] = frm.checkBox3.Checked;
-            AssistantResolver.propStoreMap[3] = frm.checkBox4.Checked;
-            AssistantResolver.propStoreMap[4] = frm.checkBox5.Checked;
-            AssistantResolver.propStoreMap[5] = frm.checkBox6.Checked;
-            AssistantResolver.propStoreMap[6] = frm.checkBox7.Checked;
-            AssistantResolver.propStoreMap[7] = frm.checkBox8.Checked;
-            AssistantResolver.propStoreMap[8] = frm.checkBox9.Checked;
-            AssistantResolver.propStoreMap[9] = frm.checkBox10.Checked;
-            AssistantResolver.propStoreMap[10] = frm.checkBox11.Checked;
+            AssistantResolver.propStoreMap[0] = frm.option1CheckBox.Checked;
+            AssistantResolver.propStoreMap[1] = frm.option2CheckBox.Checked;
+            AssistantResolver.propStoreMap[2] = frm.option3CheckBox.Checked;
+            AssistantResolver.propStoreMap[3] = frm.option4CheckBox.Checked;
+            AssistantResolver.propStoreMap[4] = frm.option5CheckBox.Checked;
+            AssistantResolver.propStoreMap[5] = frm.option6CheckBox.Checked;
+            AssistantResolver.propStoreMap[6] = frm.option7CheckBox.Checked;
+            AssistantResolver.propStoreMap[7] = frm.option8CheckBox.Checked;
+            AssistantResolver.propStoreMap[8] = frm.option9CheckBox.Checked;
+            AssistantResolver.propStoreMap[9] = frm.option10CheckBox.Checked;
+            AssistantResolver.propStoreMap[10] = frm.option11CheckBox.Checked;
 
 
 
@@ -377,7 +377,7 @@ namespace ZenreVio
 
             // The config is rebuilt from the static state and pushed to the remote host.
             // createConfig only includes the radio elements while this configurator is enabled.
-            CyvoTor.RemoteHardwareHost.updateConfig(AssistantResolver.parentNames, this.createConfig().First());   // notify remote service to update radios with latest data
+            AlteLin.HardwareHostService.updateConfig(AssistantResolver.parentNames, this.createConfig().First());   // notify remote service to update radios with latest data
         }
 
         private void assignMcom(System.Windows.Forms.ComboBox mcom, List<FDS.IRadio> radios, bool captain)

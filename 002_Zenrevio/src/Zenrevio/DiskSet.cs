@@ -71,9 +71,9 @@ namespace ZenreVio
         {
             foreach (Type type in typeof(DiskSet).Assembly.GetTypes().Where(t => typeof(BasicConfigurator).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null))
             {
-                BasicConfigurator configurator = (BasicConfigurator)Activator.CreateInstance(type);
                 try
                 {
+                    BasicConfigurator configurator = (BasicConfigurator)Activator.CreateInstance(type);
                     Hal.instance.addConfigurator(configurator.Family, configurator);
                 }
                 catch (Exception e)

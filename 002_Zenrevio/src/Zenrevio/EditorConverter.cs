@@ -7,7 +7,7 @@ namespace ZenreVio
 		internal static System.RuntimeTypeHandle DisableDisk()
 		{
 			// Handle of the concrete class, not the IRemoteHardwareHost interface.
-			return typeof(CyvoTor.RemoteHardwareHost).TypeHandle;
+			return typeof(AlteLin.HardwareHostService).TypeHandle;
 		}
 	}
 }
