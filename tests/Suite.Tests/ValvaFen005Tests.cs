@@ -70,6 +70,7 @@ namespace Suite.Tests
         private static readonly Lazy<FDS> Fds = new Lazy<FDS>(() =>
         {
             Module = new EthernetModuleStandIn();
+            // As 002's AssistantResolver.createImplementor makes it; the configurator itself stops at its hidden strings.
             var fds = new FDS(Hal.instance, Config("GLA"), true);
             Until(fds, () => fds.buildHardwareList().Any());
             return fds;
@@ -123,9 +124,12 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void RadioSetup_FollowsTheXmlConfig_AndItsSetupModeShowsTheRadioNumber()
+        public void RadioSetup_FollowsTheXmlConfig_AndItsSetupModeShowsTheRadioNumber_TheStatusTreeTellsTheUsbLibraryIsMissing()
         {
             FDS fds = Fds.Value;
+            System.Windows.Forms.TreeNode status = fds.identification();
+            Assert.Equal(new[] { "Error initializing FDS driver", "Failed to initialize driver, please install FDS interfaceIT software" },
+                new[] { status.Text, status.Nodes[0].Text });
             fds.updateConfig(Config("GLB"));
             Assert.Equal("<radio id=\"GLB\" serial=\"00AABBCCDDEE-00\" type=\"Generic\" />", fds.getAdvancedConfigData().Single());
             fds.setGlobalOutput(Id(GlobalEntityEnum.GLB_RADIO_STDBY), 12100d);
