@@ -426,8 +426,8 @@ namespace Suite.Tests
                     System.Threading.Tasks.Task.Run(() => form.BeginHandshake(7, ((IPEndPoint)relay.Client.LocalEndPoint).Port)).Wait();
                     Assert.Equal(BitConverter.GetBytes(7), Receive(relay));
 
-                    // A 44.1 kHz microphone (the capture device itself is a device: the recorder gets the state its
-                    // Initialize gives it from the device's format) hands over 60 ms of sound.
+                    // A 44.1 kHz microphone hands over 60 ms of sound (capturing is a device: the recorder is given the
+                    // state its Initialize derives from the device's format).
                     var recorder = (AudioRecorder)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(AudioRecorder));
                     Set(recorder, "needsConversion", true);
                     Set(recorder, "resampler", new Resampler(1, 44100, 48000, 10));
