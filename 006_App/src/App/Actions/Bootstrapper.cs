@@ -76,7 +76,10 @@ namespace App.Actions
             App.Naming.Diagnostics.Logger.Write("Startup",
                                                                                  "Launching: " + _title,
                                                                                  false);
-            Application.Run(formFactory.Invoke());
+            var form = formFactory.Invoke();
+            // Made once the window exists, so it watches the window's thread through its context.
+            new App.Naming.Watchdog();
+            Application.Run(form);
         }
 
         private void Initialize(string launchArgument)
