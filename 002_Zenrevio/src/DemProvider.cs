@@ -19,7 +19,7 @@ public partial class DemProvider
 
 	private static string demFolder = "DEM";
 
-	private static string terrainFolder = DataPaths.GetFolder(DataPaths.FolderType.Terrain);
+	private static string terrainFolder = DataPaths.GetFolder(DataPaths.Folder.Terrain);
 
 	private List<DemProvider.DemTile> tiles = new List<DemProvider.DemTile>();
 

@@ -20,7 +20,7 @@ public class MagneticDeclination
             // A missing folder or unreadable file leaves _data null rather than throwing, so
             // callers must check IsLoaded before querying.
             _data =
-                System.IO.File.ReadAllBytes(DataPaths.GetPath(DataPaths.Folder.Database) +
+                System.IO.File.ReadAllBytes(DataPaths.GetFolder(DataPaths.Folder.Database) +
                                             "/magdec.bgl");
         }
         catch

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Serialization;
@@ -119,6 +120,51 @@ namespace Suite.Tests
                 Assert.True(second.Client.Poll(5000000, SelectMode.SelectRead));
                 Assert.Equal(packet, second.Receive(ref from));
                 Assert.False(first.Client.Poll(300000, SelectMode.SelectRead));
+            }
+        }
+
+        /// <summary>
+        /// The METAR downloader: a tick fetches the cycle files of the last hour and this one (a
+        /// loopback server stands in for the weather service) and keeps each station's report.
+        /// </summary>
+        [Fact]
+        public void MetarDownloader_KeepsTheReportsOfTheCycleFiles()
+        {
+            var server = new HttpListener();
+            string prefix = "http://127.0.0.1:" + FreePort() + "/";
+            server.Prefixes.Add(prefix);
+            server.Start();
+            var asked = new System.Collections.Concurrent.ConcurrentBag<string>();
+            Task.Run(() =>
+            {
+                while (server.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = server.GetContext(); } catch (HttpListenerException) { return; }
+                    asked.Add(context.Request.Url.AbsolutePath);
+                    byte[] body = System.Text.Encoding.ASCII.GetBytes("2026/12/14 05:20\nEDDF 140520Z 24008KT 9999 FEW030 04/01 Q1012\n\n");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            });
+            try
+            {
+                var metar = new MetarDownloader();
+                typeof(MetarDownloader).GetField("_metarUrl", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(metar, prefix + "{ZZ}Z.TXT");
+                System.DateTime now = System.DateTime.UtcNow;
+                metar.Tick();
+                for (int i = 0; i < 100 && !metar.IsDownloaded; i++)
+                    Thread.Sleep(100);
+                Assert.True(metar.IsDownloaded);
+                var reports = (System.Collections.Generic.Dictionary<string, string>)typeof(MetarDownloader).GetField("_metars", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(metar);
+                Assert.Equal("EDDF 140520Z 24008KT 9999 FEW030 04/01 Q1012", reports["EDDF"]);
+                Assert.Single(reports);
+                Assert.Contains("/" + now.Hour.ToString("00") + "Z.TXT", asked);
+                Assert.Contains("/" + now.AddHours(-1).Hour.ToString("00") + "Z.TXT", asked);
+            }
+            finally
+            {
+                server.Stop();
             }
         }
     }
