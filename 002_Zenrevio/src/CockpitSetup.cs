@@ -1,115 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 using ObdeTro;
-
-/// <summary>
-/// This class encapsulates the possibility to store multiple cockpit setups in one
-/// project.
-/// </summary>
-internal partial class CockpitConfig
-{
-    //=== Most external code should use this. See
-    //=== http://en.wikipedia.org/wiki/Singleton_pattern if you are not familiar with that pattern.
-
-    private static CockpitConfig instance;
-
-    /// <summary>
-    /// Public field rather than an event, so any caller can replace or invoke the whole handler
-    /// list.
-    /// </summary>
-    public SetupChangedHandler Changed;
-
-    /// <summary>
-    /// The instance of the cockpit setup that is currently selected.
-    /// </summary>
-    private CockpitProfile currentProfile;
-
-    /// <summary>Returns the one and only instance of this class. If necessary, it is created
-    /// when this method is first called.
-    /// </summary>
-    internal static CockpitConfig Shared { get { return instance ?? (instance = new CockpitConfig()); } }
-
-    //Prevent instantiation by external code.
-    private CockpitConfig()
-    {
-        // Runs before the default profile is built, since CreateDefault reads the item catalogue
-        // and the defaults it fills in.
-        CockpitProfile.ResetDefaults();
-        Initialize();
-        // Replaces whatever Initialize may have selected, so a new instance always starts on a
-        // profile named "Default".
-        currentProfile = CockpitProfile.CreateDefault(); //The default setup is always available.
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    internal int GetCount()
-    {
-        // Counts the entries of the selected profile only, not the number of stored profiles.
-        return currentProfile.GetCount();
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    internal string[] GetItemNames()
-    {
-        return SetupItem2.EnumerateItemNames().ToArray();
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    internal string GetDefaultName()
-    {
-        return CockpitProfile.GetDefaultName();
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    internal void Export(string name)
-    {
-        CockpitProfile.Export(name);
-    }
-
-    internal Quantity ConvertQuantity(double value)
-    {
-        return (Quantity)value;
-    }
-
-    internal double ConvertQuantity(Quantity value)
-    {
-        return (double)value;
-    }
-
-    internal string FormatValue(Quantity value)
-    {
-        return value.ToString();
-    }
-
-    /// <summary>
-    /// The dictionary of numbers used to access cockpit setup data.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    internal Dictionary<CockpitSetupItemsEnum, int> GetItemValues()
-    {
-        // Hands out the live dictionary of the selected profile, so changes made by the caller go
-        // straight into it.
-        return currentProfile.GetItemValues();
-    }
-
-    /// <summary>
-    /// Gets the value of a given item in the cockpit setup.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    internal int GetItemValue(CockpitSetupItemsEnum key)
-    {
-        // Throws KeyNotFoundException when the key is not in the selected profile's values.
-        return currentProfile.GetItemValue(key);
-    }
-
-    /// <summary>
-    /// Describes an event handler that takes no parameter and does not return any value.
-    /// </summary>
-    public delegate void SetupChangedHandler();
-}
 
 internal partial class CockpitProfile
 {
@@ -148,7 +43,7 @@ internal partial class CockpitProfile
     {
         // Written relative to the current working directory and overwrites any existing file
         // there.
-        BuildDocument().Save("cockpitsetup.xml");
+        GetSetupDocument().Save("cockpitsetup.xml");
     }
 
     internal static IEnumerable<string> EnumerateNames()
@@ -214,9 +109,59 @@ internal partial class CockpitProfile
     /// </summary>
     internal static CockpitProfile CreateDefault()
     {
-        // The parameterless constructor imports from an empty element, so every item takes
-        // whatever ImportEntry yields without stored data.
-        return new CockpitProfile() { name = "Default" };
+        var configname = GetActiveSetup();
+        if (configname == null)
+        {
+            // The parameterless constructor imports from an empty element, so every item takes
+            // whatever ImportEntry yields without stored data.
+            return new CockpitProfile() { name = "Default" };
+        }
+        else
+        {
+            // Takes the first element whose name matches; a stale active name with no match
+            // falls back to defaults.
+            var q = GetSetupDocument().Element("cockpitsetups").Elements().FirstOrDefault(o =>
+            {
+                var xa = o.Attribute("name");
+                if (xa == null)
+                    return false;
+                return xa.Value == configname;
+            });
+            if (q == null)
+            {
+                return new CockpitProfile() { name = "Default" };
+            }
+            else
+            {
+                return new CockpitProfile(q);
+            }
+        }
+    }
+
+    /// <summary>
+    /// returns the active setup
+    /// </summary>
+    internal static string GetActiveSetup()
+    {
+        // Returns null when the attribute is absent, and CreateDefault then builds a setup
+        // from defaults only.
+        var x = GetSetupDocument().Element("cockpitsetups").Attribute("activesetup");
+        if (x == null)
+            return null;
+        return x.Value;
+    }
+
+    private static XDocument setupDocument;
+
+    /// <summary>
+    /// The stored setups: cockpitsetup.xml in the working directory (where SaveToFile writes it),
+    /// read once; with no file there are none.
+    /// </summary>
+    private static XDocument GetSetupDocument()
+    {
+        if (setupDocument == null)
+            setupDocument = File.Exists("cockpitsetup.xml") ? XDocument.Load("cockpitsetup.xml") : new XDocument(new XElement("cockpitsetups"));
+        return setupDocument;
     }
 
     /// <summary>

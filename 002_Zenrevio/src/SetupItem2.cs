@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using ObdeTro;
 
 internal class SetupItem2 : DeviceDescriptor2
@@ -59,5 +60,32 @@ internal class SetupItem2 : DeviceDescriptor2
     {
         // Throws if Variants is null or the index is outside the variant list.
         return Variants[index];
+    }
+
+    /// <summary>
+    /// Get Value of Cockpitsetup item in xml element
+    /// <para>returns default value if not found by Name</para>
+    /// </summary>
+    /// <param name="xel">xml to find value (setups)</param>
+    /// <returns></returns>
+    internal int ImportEntry(XElement xel)
+    {
+        // Looks up only a direct child named by the key; when it is absent the registered
+        // default (Code) is returned.
+        XElement element = xel.Element(Key);
+        if (element != null)
+        {
+            return StringToValue(element.Value);
+        }
+        return Code;
+    }
+
+    /// <summary>
+    /// The stored text of a value: one of the variants (GetLabel's inverse, -1 when it is none of
+    /// them), or the number itself for an item without variants.
+    /// </summary>
+    private int StringToValue(string text)
+    {
+        return Variants != null ? System.Array.IndexOf(Variants, text) : int.Parse(text);
     }
 }

@@ -167,5 +167,35 @@ namespace Suite.Tests
                 server.Stop();
             }
         }
+
+        /// <summary>
+        /// The cockpit setup: the active setup named in cockpitsetup.xml gives its stored values (a
+        /// variant item by its label); an item the setup does not store takes its default.
+        /// </summary>
+        [Fact]
+        public void CockpitProfile_ReadsTheActiveSetupOfCockpitsetupXml()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "cockpitsetup" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "cockpitsetup.xml"),
+                "<cockpitsetups activesetup='Sim 2'><cockpitsetup name='Sim 1'><Orientation>Track up</Orientation></cockpitsetup>" +
+                "<cockpitsetup name='Sim 2'><Orientation>Heading up</Orientation><AOA>1</AOA></cockpitsetup></cockpitsetups>");
+            new SetupItem2("Orientation:Map", "orientation", "Display", ObdeTro.CockpitSetupItemsEnum.Orientation, 0, "Track up", "Heading up");
+            new SetupItem2("AOA Indicator", "aoa", "Display", ObdeTro.CockpitSetupItemsEnum.AOA, 0);
+            new SetupItem2("Course lines", "courselines", "Display", ObdeTro.CockpitSetupItemsEnum.CourseLines, 1);
+            string before = System.Environment.CurrentDirectory;
+            System.Environment.CurrentDirectory = folder;
+            try
+            {
+                CockpitProfile profile = CockpitProfile.CreateDefault();
+                Assert.Equal(1, profile.GetItemValue(ObdeTro.CockpitSetupItemsEnum.Orientation));
+                Assert.Equal(1, profile.GetItemValue(ObdeTro.CockpitSetupItemsEnum.AOA));
+                Assert.Equal(1, profile.GetItemValue(ObdeTro.CockpitSetupItemsEnum.CourseLines));
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = before;
+            }
+        }
     }
 }
