@@ -39,8 +39,8 @@ internal partial class CockpitConfig
         // and the defaults it fills in.
         CockpitProfile.ResetDefaults();
         Initialize();
-        // Replaces whatever Initialize may have selected, so a new instance always starts on a
-        // profile named "Default".
+        // Replaces whatever Initialize may have selected, so a new instance always starts on the
+        // active setup of cockpitsetup.xml, or on a profile named "Default".
         currentProfile = CockpitProfile.CreateDefault(); //The default setup is always available.
     }
 

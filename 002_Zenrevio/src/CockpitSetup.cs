@@ -105,7 +105,7 @@ internal partial class CockpitProfile
     }
 
     /// <summary>
-    /// Generates a new profile with all default values.
+    /// Generates the profile of the setup cockpitsetup.xml names active, or a new profile with all default values.
     /// </summary>
     internal static CockpitProfile CreateDefault()
     {

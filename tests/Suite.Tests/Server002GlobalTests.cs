@@ -197,5 +197,24 @@ namespace Suite.Tests
                 System.Environment.CurrentDirectory = before;
             }
         }
+
+        /// <summary>
+        /// The web server's socket frames (RFC 6455): a browser's masked text frame is unmasked; a
+        /// server frame of 200 bytes carries its length in the two extra bytes and reads back whole.
+        /// </summary>
+        [Fact]
+        public void WebSocketFrame_ReadsMaskedFramesAndWritesExtendedLengths()
+        {
+            byte[] hello = { 0x81, 0x85, 0x37, 0xfa, 0x21, 0x3d, 0x7f, 0x9f, 0x4d, 0x51, 0x58 };
+            var frame = new WebSocketFrame(new BinaryReader(new MemoryStream(hello)));
+            Assert.True(frame.IsText);
+            Assert.Equal("Hello", frame.GetPayloadText());
+
+            var stream = new MemoryStream();
+            new WebSocketFrame(new string('x', 200)).Write(new BinaryWriter(stream));
+            byte[] written = stream.ToArray();
+            Assert.Equal(new byte[] { 0x81, 126, 0, 200 }, written.Take(4).ToArray());
+            Assert.Equal(new string('x', 200), new WebSocketFrame(new BinaryReader(new MemoryStream(written))).GetPayloadText());
+        }
     }
 }
