@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Serialization;
@@ -120,6 +121,100 @@ namespace Suite.Tests
                 Assert.Equal(packet, second.Receive(ref from));
                 Assert.False(first.Client.Poll(300000, SelectMode.SelectRead));
             }
+        }
+
+        /// <summary>
+        /// The METAR downloader: a tick fetches the cycle files of the last hour and this one (a
+        /// loopback server stands in for the weather service) and keeps each station's report.
+        /// </summary>
+        [Fact]
+        public void MetarDownloader_KeepsTheReportsOfTheCycleFiles()
+        {
+            var server = new HttpListener();
+            string prefix = "http://127.0.0.1:" + FreePort() + "/";
+            server.Prefixes.Add(prefix);
+            server.Start();
+            var asked = new System.Collections.Concurrent.ConcurrentBag<string>();
+            Task.Run(() =>
+            {
+                while (server.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = server.GetContext(); } catch (HttpListenerException) { return; }
+                    asked.Add(context.Request.Url.AbsolutePath);
+                    byte[] body = System.Text.Encoding.ASCII.GetBytes("2026/12/14 05:20\nEDDF 140520Z 24008KT 9999 FEW030 04/01 Q1012\n\n");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            });
+            try
+            {
+                var metar = new MetarDownloader();
+                typeof(MetarDownloader).GetField("_metarUrl", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(metar, prefix + "{ZZ}Z.TXT");
+                System.DateTime now = System.DateTime.UtcNow;
+                metar.Tick();
+                for (int i = 0; i < 100 && !metar.IsDownloaded; i++)
+                    Thread.Sleep(100);
+                Assert.True(metar.IsDownloaded);
+                var reports = (System.Collections.Generic.Dictionary<string, string>)typeof(MetarDownloader).GetField("_metars", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(metar);
+                Assert.Equal("EDDF 140520Z 24008KT 9999 FEW030 04/01 Q1012", reports["EDDF"]);
+                Assert.Single(reports);
+                Assert.Contains("/" + now.Hour.ToString("00") + "Z.TXT", asked);
+                Assert.Contains("/" + now.AddHours(-1).Hour.ToString("00") + "Z.TXT", asked);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        /// <summary>
+        /// The cockpit setup: the active setup named in cockpitsetup.xml gives its stored values (a
+        /// variant item by its label); an item the setup does not store takes its default.
+        /// </summary>
+        [Fact]
+        public void CockpitProfile_ReadsTheActiveSetupOfCockpitsetupXml()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "cockpitsetup" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "cockpitsetup.xml"),
+                "<cockpitsetups activesetup='Sim 2'><cockpitsetup name='Sim 1'><Orientation>Track up</Orientation></cockpitsetup>" +
+                "<cockpitsetup name='Sim 2'><Orientation>Heading up</Orientation><AOA>1</AOA></cockpitsetup></cockpitsetups>");
+            new SetupItem2("Orientation:Map", "orientation", "Display", ObdeTro.CockpitSetupItemsEnum.Orientation, 0, "Track up", "Heading up");
+            new SetupItem2("AOA Indicator", "aoa", "Display", ObdeTro.CockpitSetupItemsEnum.AOA, 0);
+            new SetupItem2("Course lines", "courselines", "Display", ObdeTro.CockpitSetupItemsEnum.CourseLines, 1);
+            string before = System.Environment.CurrentDirectory;
+            System.Environment.CurrentDirectory = folder;
+            try
+            {
+                CockpitProfile profile = CockpitProfile.CreateDefault();
+                Assert.Equal(1, profile.GetItemValue(ObdeTro.CockpitSetupItemsEnum.Orientation));
+                Assert.Equal(1, profile.GetItemValue(ObdeTro.CockpitSetupItemsEnum.AOA));
+                Assert.Equal(1, profile.GetItemValue(ObdeTro.CockpitSetupItemsEnum.CourseLines));
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = before;
+            }
+        }
+
+        /// <summary>
+        /// The web server's socket frames (RFC 6455): a browser's masked text frame is unmasked; a
+        /// server frame of 200 bytes carries its length in the two extra bytes and reads back whole.
+        /// </summary>
+        [Fact]
+        public void WebSocketFrame_ReadsMaskedFramesAndWritesExtendedLengths()
+        {
+            byte[] hello = { 0x81, 0x85, 0x37, 0xfa, 0x21, 0x3d, 0x7f, 0x9f, 0x4d, 0x51, 0x58 };
+            var frame = new WebSocketFrame(new BinaryReader(new MemoryStream(hello)));
+            Assert.True(frame.IsText);
+            Assert.Equal("Hello", frame.GetPayloadText());
+
+            var stream = new MemoryStream();
+            new WebSocketFrame(new string('x', 200)).Write(new BinaryWriter(stream));
+            byte[] written = stream.ToArray();
+            Assert.Equal(new byte[] { 0x81, 126, 0, 200 }, written.Take(4).ToArray());
+            Assert.Equal(new string('x', 200), new WebSocketFrame(new BinaryReader(new MemoryStream(written))).GetPayloadText());
         }
     }
 }
