@@ -31,7 +31,7 @@ internal partial class Battery : Element, IGeoCoordinates
     {
         standby = isStandby;
         // The depletion message names this battery, so each instance carries its own warning text.
-        NotifyAnnotation(new NetworkElement(name, null, new ActivityScope(new short[] { 24 }), name + " has been depleted and cannot provide any power.", "Battery", name, Array.Empty<ElementCondition>()));
+        NotifyAnnotation(new NetworkElement(name, null, new CyvoTor.ATA(new short[] { 24 }), name + " has been depleted and cannot provide any power.", "Battery", name, Array.Empty<ElementCondition>()));
     }
 
     public double GetLatitude()

@@ -46,12 +46,12 @@ internal class BpcuSystem : Element
 
         // Triggered sets the flag and Updated clears it, so an Updated event after the alert is
         // raised always reports the overload as gone.
-        NetworkElement minor = new NetworkElement("Overload 1", EntityResolver.ToEntityId(GlobalEntityEnum.F_BPCU_MINOR), new ActivityScope(new short[] { 24 }), "Overload condition exists.", "Overload", "Minor");
+        NetworkElement minor = new NetworkElement("Overload 1", EntityResolver.ToEntityId(GlobalEntityEnum.F_BPCU_MINOR), new CyvoTor.ATA(new short[] { 24 }), "Overload condition exists.", "Overload", "Minor");
         minor.Triggered += OnMinorOverloadRaised;
         minor.Updated += OnMinorOverloadCleared;
         // Uses the same activity scope 24 and message as the minor alert; only the name, entity
         // and last label differ.
-        NetworkElement major = new NetworkElement("Overload 2", EntityResolver.ToEntityId(GlobalEntityEnum.F_BPCU_MAJOR), new ActivityScope(new short[] { 24 }), "Overload condition exists.", "Overload", "Major");
+        NetworkElement major = new NetworkElement("Overload 2", EntityResolver.ToEntityId(GlobalEntityEnum.F_BPCU_MAJOR), new CyvoTor.ATA(new short[] { 24 }), "Overload condition exists.", "Overload", "Major");
         major.Triggered += OnMajorOverloadRaised;
         major.Updated += OnMajorOverloadCleared;
     }

@@ -49,12 +49,12 @@ internal partial class BrakeAccumulator : Element {
                 / 50)};
 		// The BRAKE TEMP lamp is yellow and gets its state from GetBrakeTempState. It is not
 		// stored, so it stays reachable only through whatever it registers with.
-		new IndicatorLamp("Brake Temp", "BRAKE TEMP", EntityResolver.ToEntityId(GlobalEntityEnum.I_MIP_BRAKE_TEMP), SystemGroup.Brakes, new IndicatorLamp.IndicatorStateGetter(new IndicatorLamp.IndicatorStateGetter(this.GetBrakeTempState)), BeldaLor.IndicatorColor.YELLOW);
+		new IndicatorLamp("Brake Temp", "BRAKE TEMP", EntityResolver.ToEntityId(GlobalEntityEnum.I_MIP_BRAKE_TEMP), ElementCategory.Brakes, new IndicatorLamp.IndicatorStateGetter(new IndicatorLamp.IndicatorStateGetter(this.GetBrakeTempState)), BeldaLor.IndicatorColor.YELLOW);
 		// Failures are ordered left then right, matching the order of the temperature arrays.
 		this.failures = new NetworkElement[] {
-                new NetworkElement("Left Gear brake temp increase.", ((BeldaLor.GlobalEntityId)(null)), new ActivityScope(new short[] {
-                                ((short)(32))}), "Left Gear temperature will increase abnormally", "Brake Temp", "LEFT", new FailureTrigger[1]), new NetworkElement("Right Gear brake temp increase.", ((BeldaLor.GlobalEntityId)(null)), new ActivityScope(new short[] {
-                                ((short)(32))}), "Right Gear temperature will increase abnormally", "Brake Temp", "RIGHT", new FailureTrigger[1])};
+                new NetworkElement("Left Gear brake temp increase.", ((BeldaLor.GlobalEntityId)(null)), new CyvoTor.ATA(new short[] {
+                                ((short)(32))}), "Left Gear temperature will increase abnormally", "Brake Temp", "LEFT", new ElementProperty[1]), new NetworkElement("Right Gear brake temp increase.", ((BeldaLor.GlobalEntityId)(null)), new CyvoTor.ATA(new short[] {
+                                ((short)(32))}), "Right Gear temperature will increase abnormally", "Brake Temp", "RIGHT", new ElementProperty[1])};
 	}
 	
 	public double GetCapacity() {

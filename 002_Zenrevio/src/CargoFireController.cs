@@ -78,7 +78,7 @@ internal partial class CargoFireController
         // exist before the loops are built.
         _cargoFireFailure =
             new NetworkElement($"Cargo fire {activeProsimphraseToLower}", EntityResolver.ToEntityId(GlobalEntityEnum.F_CARGO_FIRE),
-                new ActivityScope(new short[] {26}),
+                new CyvoTor.ATA(new short[] {26}),
                 $"A fire in the {activeProsimphraseToLower} cargo compartement has been detected", "Cargo fire",
                 activeProsimphraseToLower, Array.Empty<FaultEffect>());
 

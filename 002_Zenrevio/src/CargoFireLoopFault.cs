@@ -25,7 +25,7 @@ internal class CargoFireLoopFault
         var detailsProsimphrase = "Cargo fire " + activeProsimphraseToLower + " detection loop " + af;
         // Has no entity id, unlike the parent fire fault, and its scope covers 16 as well as 26.
         _loopFault = new NetworkElement(detailsProsimphrase, null,
-            new ActivityScope(new short[] {26, 16}),
+            new CyvoTor.ATA(new short[] {26, 16}),
             detailsProsimphrase + " has failed. Crew should switch fire detection to the working loop.",
             "Cargo fire loop", activeProsimphraseToLower + " " + af, new FaultEffect[1]);
     }

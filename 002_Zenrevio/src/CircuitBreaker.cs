@@ -17,7 +17,7 @@ public class CircuitBreaker : MultiStateSwitch {
     public bool IsPulled => GetId() == 0;
 
     public CircuitBreaker(string name, BeldaLor.GlobalEntityId id, double capacity, string label, bool tripped, BeldaLor.GlobalEntityId popupId, BeldaLor.GlobalEntityId networkId, bool hasPopup = true)
-    : base(name, id, ElementKind.CircuitBreaker, 1, new string[] { "Pulled", "Normal" }) {
+    : base(name, id, ElementCategory.CircuitBreaker, 1, new string[] { "Pulled", "Normal" }) {
         Tripped = tripped;
         Capacity = capacity;
         Label = label;
@@ -33,8 +33,8 @@ public class CircuitBreaker : MultiStateSwitch {
             string s3 = s2.Length == 1 ? "CB" : s2[0];
             string s4 = s2.Length == 1 ? label : s2[1];
             if (hasPopup) {
-                PoppedElement = new NetworkElement("CB " + name, networkId, new ActivityScope(new short[] { 31, 10 }), "CB " + name + " popped", s3, s4, Array.Empty<Dependency>()) { Section = s3, Notes = s4 };
-                Popup = new GateElement(name + " cb popup", ElementKind.CircuitBreaker, popupId, new GateElement.GateStateQuery(ShouldPopup));
+                PoppedElement = new NetworkElement("CB " + name, networkId, new CyvoTor.ATA(new short[] { 31, 10 }), "CB " + name + " popped", s3, s4, Array.Empty<Dependency>()) { Section = s3, Notes = s4 };
+                Popup = new GateElement(name + " cb popup", ElementCategory.CircuitBreaker, popupId, new GateElement.GateStateQuery(ShouldPopup));
                 PoppedElement.Updated += new NetworkElement.ElementChangedHandler(OnPopupUpdated);
             }
         }
@@ -44,7 +44,7 @@ public class CircuitBreaker : MultiStateSwitch {
     /// <summary>
     /// The Created list is made on first use.
     /// </summary>
-    public static Element Create(string name, BeldaLor.GlobalEntityId id, double capacity, string label, Element parent, bool tripped = true, BeldaLor.GlobalEntityId popupId = null, BeldaLor.GlobalEntityId networkId = null, bool hasPopup = true) => MultiStateSwitch.Register(Switches, name, id, ElementKind.CircuitBreaker, new short[] { 31, 10 }, label, 1, new string[] { "Pulled", "Normal" }, Array.Empty<Dependency>(), parent, ControlMode.Default, DefaultPriority, false, (new Func<CircuitBreaker>(() => {
+    public static Element Create(string name, BeldaLor.GlobalEntityId id, double capacity, string label, Element parent, bool tripped = true, BeldaLor.GlobalEntityId popupId = null, BeldaLor.GlobalEntityId networkId = null, bool hasPopup = true) => MultiStateSwitch.Register(Switches, name, id, ElementCategory.CircuitBreaker, new short[] { 31, 10 }, label, 1, new string[] { "Pulled", "Normal" }, Array.Empty<Dependency>(), parent, ControlMode.Default, DefaultPriority, false, (new Func<CircuitBreaker>(() => {
             var breaker = new CircuitBreaker(name, id, capacity, label, tripped, popupId, networkId, hasPopup);
             (MultiStateSwitch.Created ?? (MultiStateSwitch.Created = new List<SwitchBase>())).Add(breaker);
             return breaker;
@@ -70,12 +70,12 @@ public class CircuitBreaker : MultiStateSwitch {
         }
     }
 
-    public override SnapshotCategory CreateSnapshot() => SnapshotCategory.CircuitBreakers;
+    public override ElementCategory CreateSnapshot() => ElementCategory.CircuitBreakers;
 
     private bool ShouldPopup() {
         // A faulted breaker always pops. Otherwise the configuration decides.
         if (GetFaultLevel() == 0) {
-            return GetConfiguration().PopupEnabled[ElementKind.CircuitBreaker];
+            return GetConfiguration().PopupEnabled[ElementCategory.CircuitBreaker];
         }
         return true;
     }

@@ -171,68 +171,68 @@ class ClockPanel : Element {
 		this.isCaptain = isCaptain;
 		// The six numerical fields take only a name, a group and a getter, with no entity id;
 		// their values come from the readers each time the field asks for them.
-		new NumericalField(name + " 7seg upper left", PanelGroup.Clock, new NumericalField.BaseFactorGetter(ReadUpperLeft));
-		new NumericalField(name + " 7seg upper right", PanelGroup.Clock, new NumericalField.BaseFactorGetter(ReadUpperRight));
-		new NumericalField(name + " 7seg lower left", PanelGroup.Clock, new NumericalField.BaseFactorGetter(ReadLowerLeft));
-		new NumericalField(name + " 7seg lower right", PanelGroup.Clock, new NumericalField.BaseFactorGetter(ReadLowerRight));
-		new NumericalField(name + " upper display mode", PanelGroup.Clock, new NumericalField.BaseFactorGetter(ReadUpperMode));
-		new NumericalField(name + " lower display mode", PanelGroup.Clock, new NumericalField.BaseFactorGetter(ReadLowerMode));
+		new NumericalField(name + " 7seg upper left", ElementCategory.Clock, new NumericalField.BaseFactorGetter(ReadUpperLeft));
+		new NumericalField(name + " 7seg upper right", ElementCategory.Clock, new NumericalField.BaseFactorGetter(ReadUpperRight));
+		new NumericalField(name + " 7seg lower left", ElementCategory.Clock, new NumericalField.BaseFactorGetter(ReadLowerLeft));
+		new NumericalField(name + " 7seg lower right", ElementCategory.Clock, new NumericalField.BaseFactorGetter(ReadLowerRight));
+		new NumericalField(name + " upper display mode", ElementCategory.Clock, new NumericalField.BaseFactorGetter(ReadUpperMode));
+		new NumericalField(name + " lower display mode", ElementCategory.Clock, new NumericalField.BaseFactorGetter(ReadLowerMode));
 		// Each switch's state array sets its positions; the handlers get the new and previous
 		// state as integer indexes into that array, so reordering the strings changes what the
 		// handlers see.
-		new MultiStateSwitch(name + " CHR", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_CHRONO: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_CHRONO), PanelGroup.Clock, new MultiStateSwitch.StateChangedHandler(OnChronoButton), new string[] {
+		new MultiStateSwitch(name + " CHR", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_CHRONO: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_CHRONO), ElementCategory.Clock, new MultiStateSwitch.StateChangedHandler(OnChronoButton), new string[] {
 			"Normal",
 			"Pushed"
 		});
 		// Unlike the other elements this name does not use the name argument; it is fixed to
 		// "Clock Captain" or "Clock F/O", so it is the same for any two panels on the same seat.
-		new MultiStateSwitch("Clock " + (isCaptain? "Captain" : "F/O"), EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_CLOCK: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_CLOCK), PanelGroup.Clock, new MultiStateSwitch.StateChangedHandler(OnClockButton), new string[] {
+		new MultiStateSwitch("Clock " + (isCaptain? "Captain" : "F/O"), EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_CLOCK: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_CLOCK), ElementCategory.Clock, new MultiStateSwitch.StateChangedHandler(OnClockButton), new string[] {
 			"Normal",
 			"Pushed"
 		});
 		// This is the only three-position switch: Run, Hold and Reset map to indexes 0, 1 and 2.
-		new MultiStateSwitch(name + " alternate control", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_ALTERNATE_CONTROL: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_ALTERNATE_CONTROL), PanelGroup.Clock, new MultiStateSwitch.StateChangedHandler(OnAlternateControl), new string[] {
+		new MultiStateSwitch(name + " alternate control", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_ALTERNATE_CONTROL: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_ALTERNATE_CONTROL), ElementCategory.Clock, new MultiStateSwitch.StateChangedHandler(OnAlternateControl), new string[] {
 			"Run",
 			"Hold",
 			"Reset"
 		});
-		new MultiStateSwitch(name + " ET", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_ET: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_ET), PanelGroup.Clock, new MultiStateSwitch.StateChangedHandler(OnElapsedButton), new string[] {
+		new MultiStateSwitch(name + " ET", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_ET: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_ET), ElementCategory.Clock, new MultiStateSwitch.StateChangedHandler(OnElapsedButton), new string[] {
 			"Normal",
 			"Pushed"
 		});
-		new MultiStateSwitch(name + " RESET", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_RESET: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_RESET), PanelGroup.Clock, new MultiStateSwitch.StateChangedHandler(OnResetButton), new string[] {
+		new MultiStateSwitch(name + " RESET", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_RESET: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_RESET), ElementCategory.Clock, new MultiStateSwitch.StateChangedHandler(OnResetButton), new string[] {
 			"Normal",
 			"Pushed"
 		});
-		new MultiStateSwitch(name + " Date/Time", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_DATETIME: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_DATETIME), PanelGroup.Clock, new MultiStateSwitch.StateChangedHandler(OnDateTimeButton), new string[] {
+		new MultiStateSwitch(name + " Date/Time", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_DATETIME: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_DATETIME), ElementCategory.Clock, new MultiStateSwitch.StateChangedHandler(OnDateTimeButton), new string[] {
 			"Normal",
 			"Pushed"
 		});
-		new MultiStateSwitch(name + " +", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_PLUS: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_PLUS), PanelGroup.Clock, new MultiStateSwitch.StateChangedHandler(OnPlusButton), new string[] {
+		new MultiStateSwitch(name + " +", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_PLUS: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_PLUS), ElementCategory.Clock, new MultiStateSwitch.StateChangedHandler(OnPlusButton), new string[] {
 			"Normal",
 			"Pushed"
 		});
-		new MultiStateSwitch(name + " -", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_MINUS: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_MINUS), PanelGroup.Clock, new MultiStateSwitch.StateChangedHandler(OnMinusButton), new string[] {
+		new MultiStateSwitch(name + " -", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_MINUS: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_MINUS), ElementCategory.Clock, new MultiStateSwitch.StateChangedHandler(OnMinusButton), new string[] {
 			"Normal",
 			"Pushed"
 		});
 		// The encoder reports signed deltas instead of states; OnEncoder passes each delta
 		// straight to ApplyDisplayMode.
-		new EncoderElement(name + " encoder", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_ENCODER: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_ENCODER), PanelGroup.Clock, new EncoderElement.DeltaHandler(OnEncoder));
-		new MultiStateSwitch(name + " SET", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_SET: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_SET), PanelGroup.Clock, new MultiStateSwitch.StateChangedHandler(OnSetButton), new string[] {
+		new EncoderElement(name + " encoder", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_ENCODER: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_ENCODER), ElementCategory.Clock, new EncoderElement.DeltaHandler(OnEncoder));
+		new MultiStateSwitch(name + " SET", EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_SET: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_SET), ElementCategory.Clock, new MultiStateSwitch.StateChangedHandler(OnSetButton), new string[] {
 			"Normal",
 			"Pushed"
 		});
 		// The label names carry two spaces after the prefix; anything that looks these elements up
 		// by name must match that spacing exactly.
-		new GateElement(name + "  label ET", PanelGroup.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_ET: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_ET), new GateElement.GateStateQuery(IsEtLabelLit));
-		new GateElement(name + "  label CHR", PanelGroup.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_CHR: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_CHR), new GateElement.GateStateQuery(IsChrLabelLit));
-		new GateElement(name + "  label HLD", PanelGroup.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_HLD: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_HLD), new GateElement.GateStateQuery(IsHldLabelLit));
-		new GateElement(name + "  label RUN", PanelGroup.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_RUN: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_RUN), new GateElement.GateStateQuery(IsRunLabelLit));
-		new GateElement(name + "  label TIME", PanelGroup.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_TIME: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_TIME), new GateElement.GateStateQuery(IsTimeLabelLit));
-		new GateElement(name + "  label UTC", PanelGroup.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_UTC: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_UTC), new GateElement.GateStateQuery(IsUtcLabelLit));
-		new GateElement(name + "  label YEAR", PanelGroup.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_YEAR: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_YEAR), new GateElement.GateStateQuery(IsYearLabelLit));
-		new GateElement(name + "  label DAY MONTH", PanelGroup.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_DAY_MONTH: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_DAY_MONTH), new GateElement.GateStateQuery(IsDayMonthLabelLit));
+		new GateElement(name + "  label ET", ElementCategory.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_ET: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_ET), new GateElement.GateStateQuery(IsEtLabelLit));
+		new GateElement(name + "  label CHR", ElementCategory.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_CHR: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_CHR), new GateElement.GateStateQuery(IsChrLabelLit));
+		new GateElement(name + "  label HLD", ElementCategory.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_HLD: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_HLD), new GateElement.GateStateQuery(IsHldLabelLit));
+		new GateElement(name + "  label RUN", ElementCategory.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_RUN: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_RUN), new GateElement.GateStateQuery(IsRunLabelLit));
+		new GateElement(name + "  label TIME", ElementCategory.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_TIME: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_TIME), new GateElement.GateStateQuery(IsTimeLabelLit));
+		new GateElement(name + "  label UTC", ElementCategory.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_UTC: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_UTC), new GateElement.GateStateQuery(IsUtcLabelLit));
+		new GateElement(name + "  label YEAR", ElementCategory.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_YEAR: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_YEAR), new GateElement.GateStateQuery(IsYearLabelLit));
+		new GateElement(name + "  label DAY MONTH", ElementCategory.Clock, EntityResolver.ToEntityId(isCaptain? ObdeTro.GlobalEntityEnum.FCUCAP_7SEG_LABEL_DAY_MONTH: ObdeTro.GlobalEntityEnum.FCUFO_7SEG_LABEL_DAY_MONTH), new GateElement.GateStateQuery(IsDayMonthLabelLit));
 		// Started last so the stopwatch does not run while the elements are still being created.
 		panelStopwatch.Start();
 	}

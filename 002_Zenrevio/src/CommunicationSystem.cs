@@ -53,37 +53,37 @@ internal partial class CommunicationSystem : LabeledItem
 		this.PrimaryRadio = new RadioUnit(d.ActiveMode.Buses[0], selcalEntries, d.WarningState.SoundsByChime[AuralWarningManager.ChimeType.HILO]);
 		this.PttSwitches = new SwitchElement[]
 		{
-			new MultiStateSwitch("Yoke PTT RT captain", EntityResolver.ToEntityId(GlobalEntityEnum.S_YOKE_PTT_RT_CAPT), ElementGroup.Communication, new string[]
+			new MultiStateSwitch("Yoke PTT RT captain", EntityResolver.ToEntityId(GlobalEntityEnum.S_YOKE_PTT_RT_CAPT), ElementCategory.Communication, new string[]
 			{
 				"Normal",
 				"Pushed"
 			}),
-			new MultiStateSwitch("Yoke PTT RT F/O", EntityResolver.ToEntityId(GlobalEntityEnum.S_YOKE_PTT_RT_FO), ElementGroup.Communication, new string[]
+			new MultiStateSwitch("Yoke PTT RT F/O", EntityResolver.ToEntityId(GlobalEntityEnum.S_YOKE_PTT_RT_FO), ElementCategory.Communication, new string[]
 			{
 				"Normal",
 				"Pushed"
 			}),
-			new MultiStateSwitch("Yoke PTT IC captain", EntityResolver.ToEntityId(GlobalEntityEnum.S_YOKE_PTT_IC_CAPT), ElementGroup.Communication, new string[]
+			new MultiStateSwitch("Yoke PTT IC captain", EntityResolver.ToEntityId(GlobalEntityEnum.S_YOKE_PTT_IC_CAPT), ElementCategory.Communication, new string[]
 			{
 				"Normal",
 				"Pushed"
 			}),
-			new MultiStateSwitch("Yoke PTT IC F/O", EntityResolver.ToEntityId(GlobalEntityEnum.S_YOKE_PTT_IC_FO), ElementGroup.Communication, new string[]
+			new MultiStateSwitch("Yoke PTT IC F/O", EntityResolver.ToEntityId(GlobalEntityEnum.S_YOKE_PTT_IC_FO), ElementCategory.Communication, new string[]
 			{
 				"Normal",
 				"Pushed"
 			}),
-			new MultiStateSwitch("Hand Mic PTT captain", EntityResolver.ToEntityId(GlobalEntityEnum.S_HAND_MIC_PTT_CAPT), ElementGroup.Communication, new string[]
+			new MultiStateSwitch("Hand Mic PTT captain", EntityResolver.ToEntityId(GlobalEntityEnum.S_HAND_MIC_PTT_CAPT), ElementCategory.Communication, new string[]
 			{
 				"Normal",
 				"Pushed"
 			}),
-			new MultiStateSwitch("Hand Mic PTT F/O", EntityResolver.ToEntityId(GlobalEntityEnum.S_HAND_MIC_PTT_FO), ElementGroup.Communication, new string[]
+			new MultiStateSwitch("Hand Mic PTT F/O", EntityResolver.ToEntityId(GlobalEntityEnum.S_HAND_MIC_PTT_FO), ElementCategory.Communication, new string[]
 			{
 				"Normal",
 				"Pushed"
 			}),
-			new MultiStateSwitch("Hand Mic PTT observer", EntityResolver.ToEntityId(GlobalEntityEnum.S_HAND_MIC_PTT_OBS), ElementGroup.Communication, new string[]
+			new MultiStateSwitch("Hand Mic PTT observer", EntityResolver.ToEntityId(GlobalEntityEnum.S_HAND_MIC_PTT_OBS), ElementCategory.Communication, new string[]
 			{
 				"Normal",
 				"Pushed"
@@ -135,7 +135,7 @@ internal partial class CommunicationSystem : LabeledItem
 		slotList.AddRange(slots);
 		// One gate instance is shared by all three cards, so every seat reads the same cross-mute
 		// state.
-		this.crossMuteGate = new GateElement("Cross Mute", ElementGroup.Communication, EntityResolver.ToEntityId(GlobalEntityEnum.B_CROSS_MUTE), new GateElement.GateStateQuery(this.IsCrossMuteEnabled));
+		this.crossMuteGate = new GateElement("Cross Mute", ElementCategory.Communication, EntityResolver.ToEntityId(GlobalEntityEnum.B_CROSS_MUTE), new GateElement.GateStateQuery(this.IsCrossMuteEnabled));
 		this.ReuCardSlots[0].MuteGate = this.crossMuteGate;
 		this.ReuCardSlots[1].MuteGate = this.crossMuteGate;
 		this.ReuCardSlots[2].MuteGate = this.crossMuteGate;

@@ -31,6 +31,6 @@ internal partial class DoorFault : Element {
 
             // The fault notice wording and group depend on the side; a left door files under
             // "Doors left", anything else under "Doors right".
-            NotifyAnnotation(new NetworkElement($"{name} door", null, new ActivityScope(52), "The door may not have been properly locked. Crew should check door status.", $"Doors {(leftSide ? "left" : "right")}", faultName));
+            NotifyAnnotation(new NetworkElement($"{name} door", null, new CyvoTor.ATA(52), "The door may not have been properly locked. Crew should check door status.", $"Doors {(leftSide ? "left" : "right")}", faultName));
         }
 }

@@ -8,7 +8,7 @@ internal partial class DoorLockPanel {
             var panel = aircraft.ActiveMode.Panels[2];
             // Door status comes from bus index 1 of the active mode.
             state.DoorStatus = aircraft.ActiveMode.Buses[1];
-			state.LockFailureMessage = new NetworkElement("Cabin door lock failed", null, new ActivityScope(52), "Door lock failed and does not not lock", "Door Lock", "Fail", (FaultCondition)null);
+			state.LockFailureMessage = new NetworkElement("Cabin door lock failed", null, new CyvoTor.ATA(52), "Door lock failed and does not not lock", "Door Lock", "Fail", (FaultCondition)null);
 
 			// Door lock fail
 			new IndicatorLamp("Door lock fail", "LOCK FAIL", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_DOOR_LOCK_FAIL), ElementCategory.Doors, panel,

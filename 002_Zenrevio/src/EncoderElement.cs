@@ -37,15 +37,15 @@ public class EncoderElement : DeviceElement
 		}
 	}
 
-    public EncoderElement(string funcName, DeviceConfiguration config, EncoderElement.DeltaHandler changedFunc) : this(funcName, null, config, null, changedFunc, false) { }
+    public EncoderElement(string funcName, ElementCategory config, EncoderElement.DeltaHandler changedFunc) : this(funcName, null, config, null, changedFunc, false) { }
     
-    public EncoderElement(string funcName, GlobalEntityId monitoredEntityId, DeviceConfiguration config, EncoderElement.DeltaHandler changedFunc) : this(funcName, monitoredEntityId, config, null, changedFunc, false) { }
+    public EncoderElement(string funcName, GlobalEntityId monitoredEntityId, ElementCategory config, EncoderElement.DeltaHandler changedFunc) : this(funcName, monitoredEntityId, config, null, changedFunc, false) { }
     
-	public EncoderElement(string funcName, DeviceConfiguration config, GlobalEntityId momentaryEntityId, EncoderElement.DeltaHandler changedFunc) : this(funcName, null, config, momentaryEntityId, changedFunc, false) { }
+	public EncoderElement(string funcName, ElementCategory config, GlobalEntityId momentaryEntityId, EncoderElement.DeltaHandler changedFunc) : this(funcName, null, config, momentaryEntityId, changedFunc, false) { }
     
     private DateTime lastChangeTime = DateTime.MinValue;
 	
-    public EncoderElement(string funcName, GlobalEntityId monitoredEntityId, DeviceConfiguration config, GlobalEntityId momentaryEntityId, EncoderElement.DeltaHandler changedFunc, bool isManualOnly = false) : base(funcName, config, monitoredEntityId) 
+    public EncoderElement(string funcName, GlobalEntityId monitoredEntityId, ElementCategory config, GlobalEntityId momentaryEntityId, EncoderElement.DeltaHandler changedFunc, bool isManualOnly = false) : base(funcName, config, monitoredEntityId) 
 	{
 		this.numericUpDown = new NumericUpDown();
 		this.numericUpDown.Minimum = -1;

@@ -6,6 +6,19 @@ public class FailureInvoker
 {
     private static FailureModel.FailureList userFailures;
 
+    /// <summary>The user's entry for this failure id, or null (no user failure list, or no entry).</summary>
+    public static FailureModel.Failure2 GetFailure(BeldaLor.GlobalEntityId entityId)
+    {
+        return entityId == null || userFailures == null ? null : userFailures.Failures.Find(f => f.Id == entityId.GetId());
+    }
+
+    /// <summary>True when the user's list excludes this failure, which is then not created.</summary>
+    public static bool HasFailures(BeldaLor.GlobalEntityId entityId)
+    {
+        FailureModel.Failure2 failure = GetFailure(entityId);
+        return failure != null && failure.Exclude;
+    }
+
     public class FailureModel
     {
         [Serializable]

@@ -14,8 +14,8 @@ internal partial class AutolandConfiguration : AutolandBase
         // call Freeze on them.
         if (AircraftOptions.FeatureFlags.AutolandAnnunciations)
         {
-            land2Annunciation = new NetworkElement("LAND2", null, new ActivityScope(new short[] { 22 }), "LAND2 Annunciation", "AUTOLAND", "LAND2");
-            land3Annunciation = new NetworkElement("LAND3", null, new ActivityScope(new short[] { 22 }), "LAND3 Annunciation", "AUTOLAND", "LAND3");
+            land2Annunciation = new NetworkElement("LAND2", null, new CyvoTor.ATA(new short[] { 22 }), "LAND2 Annunciation", "AUTOLAND", "LAND2");
+            land3Annunciation = new NetworkElement("LAND3", null, new CyvoTor.ATA(new short[] { 22 }), "LAND3 Annunciation", "AUTOLAND", "LAND3");
 
             // A LAND2 change freezes LAND3, so only one annunciation is shown.
             land2Annunciation.Changed += () => land3Annunciation.Freeze();
@@ -112,7 +112,7 @@ internal class FlightControlComputer : ScheduledActivity
         // Without the failure flag no failure annotation is registered.
         if (!AircraftOptions.FeatureFlags.FccFailures)
             return;
-        NotifyAnnotation(new NetworkElement($"{name} failure", EntityResolver.ToEntityId(fccA ? ObdeTro.GlobalEntityEnum.aircraft_fcc_1 : ObdeTro.GlobalEntityEnum.aircraft_fcc_2), new ActivityScope(new short[] {22, 11}),
+        NotifyAnnotation(new NetworkElement($"{name} failure", EntityResolver.ToEntityId(fccA ? ObdeTro.GlobalEntityEnum.aircraft_fcc_1 : ObdeTro.GlobalEntityEnum.aircraft_fcc_2), new CyvoTor.ATA(new short[] {22, 11}),
             $"{name} failed and is unavailable", "FCC", fccA ? "A" : "B"));
     }
 

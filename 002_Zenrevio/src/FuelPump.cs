@@ -41,18 +41,18 @@ internal partial class FuelPump : Element {
 		else {
 			this.pumpCode = 4;
 		}
-		this.pumpSwitch = new MultiStateSwitch(name, EntityResolver.ToEntityId(switchEntity), SystemGroup.Fuel, new string[] {
+		this.pumpSwitch = new MultiStateSwitch(name, EntityResolver.ToEntityId(switchEntity), ElementCategory.Fuel, new string[] {
                     "Off",
                     "On"});
 		// The switch starts at index 0 ("Off") in cold-and-dark and at index 1 ("On") in the ready
 		// phase.
 		IndicatorBus.RegisterDefault(AircraftPhase.ColdAndDark, this.pumpSwitch, 0);
 		IndicatorBus.RegisterDefault(AircraftPhase.Ready, this.pumpSwitch, 1);
-		this.NotifyAnnotation(new NetworkElement((name + " pump"), ((BeldaLor.GlobalEntityId)(null)), new ActivityScope(new short[] {
-                        ((short)(28))}), "The fuel pump has failed.", category, name, new FailureTrigger[1]));
+		this.NotifyAnnotation(new NetworkElement((name + " pump"), ((BeldaLor.GlobalEntityId)(null)), new CyvoTor.ATA(new short[] {
+                        ((short)(28))}), "The fuel pump has failed.", category, name, new ElementProperty[1]));
 		// Auxiliary pumps take their lamp power from light source 5 and the others from light
 		// source 0, so the two kinds can lose their lamps separately.
-		this.lowPressureLight = new IndicatorLamp((name + " LP"), "LOW PRESSURE", EntityResolver.ToEntityId(lightEntity), SystemGroup.Fuel, aircraft.ActiveMode.LightSources[( isAuxiliary ? 5 : 0)], new IndicatorLamp.IndicatorStateGetter(new IndicatorLamp.IndicatorStateGetter(this.GetLowPressureState)), ((ElementLinkBase)(WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FUEL))));
+		this.lowPressureLight = new IndicatorLamp((name + " LP"), "LOW PRESSURE", EntityResolver.ToEntityId(lightEntity), ElementCategory.Fuel, aircraft.ActiveMode.LightSources[( isAuxiliary ? 5 : 0)], new IndicatorLamp.IndicatorStateGetter(new IndicatorLamp.IndicatorStateGetter(this.GetLowPressureState)), ((ElementLinkBase)(WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FUEL))));
 		// This unlinks the source from the pump, not the pump from the source.
 		this.RemoveChild(source);
 		target.RemoveChild(this);

@@ -19,7 +19,7 @@ internal partial class FuelTemperatureGauge : Element {
 	public FuelTemperatureGauge(Aircraft aircraft) {
 		// The gauge is not stored here and reads its value through GetTemperature. It shows whole
 		// degrees Celsius with marks from -56 to 56, symmetric about 0.
-		new GroupGauge("Fuel Temperature", SystemGroup.Fuel, EntityResolver.ToEntityId(GlobalEntityEnum.G_OH_FUEL_TEMP), "{0:0} C", new Element[] {
+		new GroupGauge("Fuel Temperature", ElementCategory.Fuel, EntityResolver.ToEntityId(GlobalEntityEnum.G_OH_FUEL_TEMP), "{0:0} C", new Element[] {
                     aircraft.ActiveMode.GaugeSources[1]}, new GaugeElement.ValueGetter(new GaugeElement.ValueGetter(this.GetTemperature)), new int[] {
                     -56,
                     -40,

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using CyvoTor;
-using static BeldaLor;
+using BeldaLor;
+using IOHardware;
+using AlteLin;
 
 public class GateElement : DeviceElement
 {
@@ -27,7 +29,11 @@ public class GateElement : DeviceElement
 
 	private Label stateLabel;
 
-	public GateElement(string funcName, DeviceConfiguration config, GlobalEntityId monitoredEntityId, GateElement.GateStateQuery controlFunc) : base(funcName, config, monitoredEntityId)
+	/// <summary>The Galberia IO core the state goes to, and the command it goes under; nothing sets them here.</summary>
+	private IGalberiaCore _core;
+	public string CommandName;
+
+	public GateElement(string funcName, ElementCategory config, GlobalEntityId monitoredEntityId, GateElement.GateStateQuery controlFunc) : base(funcName, config, monitoredEntityId)
 	{
 		this.stateQuery = controlFunc;
 	}

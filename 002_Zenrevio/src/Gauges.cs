@@ -34,25 +34,25 @@ public class GaugeElement : DeviceElement {
         }
     }
 
-    public GaugeElement(String name, GalbeRiaConnect connect, String format, ValueGetter callback, params int[] ids) :
+    public GaugeElement(String name, ElementCategory connect, String format, ValueGetter callback, params int[] ids) :
         this(name, connect, null, format, callback, ids)
     {
     }
-    public GaugeElement(String name, GalbeRiaConnect connect, BeldaLor.GlobalEntityId globalOnly, String format, ValueGetter callback, params int[] ids) :
+    public GaugeElement(String name, ElementCategory connect, BeldaLor.GlobalEntityId globalOnly, String format, ValueGetter callback, params int[] ids) :
         this(name, connect, globalOnly, null, 1, format, callback, ids)
     {
     }
-    public GaugeElement(String name, GalbeRiaConnect connect, BeldaLor.GlobalEntityId globalOnly, BeldaLor.GlobalEntityId localOnly, String format, ValueGetter callback, params int[] ids) :
+    public GaugeElement(String name, ElementCategory connect, BeldaLor.GlobalEntityId globalOnly, BeldaLor.GlobalEntityId localOnly, String format, ValueGetter callback, params int[] ids) :
         this(name, connect, globalOnly, localOnly, 1, format, callback, ids)
     {
     }
 
-    public GaugeElement(String name, GalbeRiaConnect connect, BeldaLor.GlobalEntityId globalOnly, int simFrameTicks, String format, ValueGetter callback, params int[] ids) :
+    public GaugeElement(String name, ElementCategory connect, BeldaLor.GlobalEntityId globalOnly, int simFrameTicks, String format, ValueGetter callback, params int[] ids) :
         this(name, connect, globalOnly, null, simFrameTicks, format, callback, ids)
     {
     }
 
-    public GaugeElement(String name, GalbeRiaConnect connect, BeldaLor.GlobalEntityId globalOnly, BeldaLor.GlobalEntityId localOnly, int simFrameTicks, String format, ValueGetter callback, params int[] ids)
+    public GaugeElement(String name, ElementCategory connect, BeldaLor.GlobalEntityId globalOnly, BeldaLor.GlobalEntityId localOnly, int simFrameTicks, String format, ValueGetter callback, params int[] ids)
         : base(name, connect, globalOnly)
     {
         // The delegate below runs later, when the numeric field asks for a value, so it reads
@@ -217,7 +217,7 @@ public abstract class ComputedGauge : GaugeElement
 {
     private PendingUpdate pendingUpdate;
 
-    public ComputedGauge(String name, GalbeRiaConnect connect, BeldaLor.GlobalEntityId globalOnly, string format, ValueGetter callback, params int[] ids) :
+    public ComputedGauge(String name, ElementCategory connect, BeldaLor.GlobalEntityId globalOnly, string format, ValueGetter callback, params int[] ids) :
         base(name, connect, globalOnly, format, callback, ids)
     { }
 

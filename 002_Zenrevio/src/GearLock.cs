@@ -30,12 +30,12 @@ internal partial class GearLock
 		string category = "Gear: " + NativeStringExtensions.ToNativeFormat(side) + (f ? " Uplock" : " Downlock");
 		// Both failures share one category per lock, so each lock offers a fails-to-lock and a
 		// fails-to-unlock choice together.
-		this.lockFailure = new NetworkElement(lockName + " fails to lock", null, new ActivityScope(new short[]
+		this.lockFailure = new NetworkElement(lockName + " fails to lock", null, new CyvoTor.ATA(new short[]
 		{
 			32,
 			30
 		}), lockName + " does not lock", category, "Fails to lock", new _Mkk7qW1C9pAqec5fG52v2G6ituc[1]);
-		this.unlockFailure = new NetworkElement(lockName + " fails to unlock", null, new ActivityScope(new short[]
+		this.unlockFailure = new NetworkElement(lockName + " fails to unlock", null, new CyvoTor.ATA(new short[]
 		{
 			32,
 			30

@@ -21,14 +21,14 @@ internal partial class HeatingElementMonitor : Element
     heatSwitch = y;
     name = v;
     // The last constructor flag picks the report group: true gives Captain, false gives F/O.
-    var ad = new NetworkElement(v, null, new ActivityScope(new short[] { 30 }), "The heating element has failed and is unable to provide heating.", "Heating " + (ab ? "Captain" : "F/O"), v, new AircraftModel[1]);
+    var ad = new NetworkElement(v, null, new CyvoTor.ATA(new short[] { 30 }), "The heating element has failed and is unable to provide heating.", "Heating " + (ab ? "Captain" : "F/O"), v, new AircraftModel[1]);
     NotifyAnnotation(ad);
     breaker = new Breaker(v, 0.5);
     // The power source is moved under a 0.5 breaker, so power passes through the breaker.
     breaker.AddChild(z);
     RemoveChild(z);
     // The lamp reads its state through the context object, which holds the entity and this owner.
-    lamp = new IndicatorLamp(v, w, EntityResolver.ToEntityId(ac.Entity), ElementKind.Standard, aa, new IndicatorLamp.IndicatorStateGetter(ac.GetIndicatorState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.ANTI_ICE));
+    lamp = new IndicatorLamp(v, w, EntityResolver.ToEntityId(ac.Entity), ElementCategory.Standard, aa, new IndicatorLamp.IndicatorStateGetter(ac.GetIndicatorState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.ANTI_ICE));
   }
 
   private sealed partial class HeatingContext

@@ -22,7 +22,7 @@ internal abstract partial class HydraulicPump : PressureSourceBase {
 	public HydraulicPump(string name, GlobalEntityEnum switchEntity, GlobalEntityEnum lightEntity, Element parent, int pumpType, Element powerSource) : 
 			base(name, parent) {
 		this.pumpType = pumpType;
-		this.pumpSwitch = new MultiStateSwitch(name, EntityResolver.ToEntityId(switchEntity), SystemGroup.Hydraulics, new string[] {
+		this.pumpSwitch = new MultiStateSwitch(name, EntityResolver.ToEntityId(switchEntity), ElementCategory.Hydraulics, new string[] {
                     "Off",
                     "On"});
 		// The switch defaults to Off in cold-and-dark and On in ready, the same as the fuel pumps.
@@ -30,6 +30,6 @@ internal abstract partial class HydraulicPump : PressureSourceBase {
 		IndicatorBus.RegisterDefault(AircraftPhase.Ready, this.pumpSwitch, 1);
 		// The lamp links into the HYD warning group, so low pressure also raises the hydraulic
 		// master warning.
-		this.lowPressureLight = new IndicatorLamp((name + " LP"), "LOW PRESSURE", EntityResolver.ToEntityId(lightEntity), SystemGroup.Hydraulics, powerSource, new IndicatorLamp.IndicatorStateGetter(new IndicatorLamp.IndicatorStateGetter(this.GetLowPressureState)), ((ElementLinkBase)(WarningIndicators.GetItem(ZenreVio.warningGroupEnum.HYD))));
+		this.lowPressureLight = new IndicatorLamp((name + " LP"), "LOW PRESSURE", EntityResolver.ToEntityId(lightEntity), ElementCategory.Hydraulics, powerSource, new IndicatorLamp.IndicatorStateGetter(new IndicatorLamp.IndicatorStateGetter(this.GetLowPressureState)), ((ElementLinkBase)(WarningIndicators.GetItem(ZenreVio.warningGroupEnum.HYD))));
 	}
 }

@@ -4,6 +4,6 @@
 public interface INamedEntity
 {
     int GetId();
-    EntityKind GetKind();
+    ElementCategory GetKind();
     string GetName();
 }

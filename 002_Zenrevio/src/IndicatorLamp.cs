@@ -4,6 +4,8 @@ using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using AlteLin;
+using Element = AlteLin.Element;
 
 public partial class IndicatorLamp : DeviceElement, ElementLink
 {
@@ -30,7 +32,7 @@ public partial class IndicatorLamp : DeviceElement, ElementLink
     public Element owner;
 
     private bool mouseInIndicator;
-    private EntityReference boundEntity;
+    private GlobalEntityId boundEntity;
 
     protected IndicatorStateGetter stateGetter;
 
@@ -104,7 +106,7 @@ public partial class IndicatorLamp : DeviceElement, ElementLink
     /// defaults to YELLOW, owner, displayName and colorSource default to null, and the bright-gate
     /// choice is left to the colour rule.
     /// </summary>
-    public IndicatorLamp(String name, CommunicationServer server, GlobalEntityId entityId)
+    public IndicatorLamp(String name, ElementCategory server, GlobalEntityId entityId)
         : this(name, entityId, server, null, null, IndicatorColor.YELLOW, null, null)
     {
     }
@@ -112,94 +114,94 @@ public partial class IndicatorLamp : DeviceElement, ElementLink
     /// <summary>
     /// Builds a lamp with no entity id, so its state comes only from the given getter.
     /// </summary>
-    public IndicatorLamp(String name, CommunicationServer server, IndicatorStateGetter stateGetter)
+    public IndicatorLamp(String name, ElementCategory server, IndicatorStateGetter stateGetter)
         :
         this(name, (GlobalEntityId)null, server, null, stateGetter, IndicatorColor.YELLOW, null, null)
     {
     }
 
-    public IndicatorLamp(String name, GlobalEntityId entityId, CommunicationServer server, IndicatorStateGetter stateGetter, IndicatorColor color)
+    public IndicatorLamp(String name, GlobalEntityId entityId, ElementCategory server, IndicatorStateGetter stateGetter, IndicatorColor color)
         :
         this(name, entityId, server, null, stateGetter, color, null, null)
     {
     }
 
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, IndicatorStateGetter stateGetter, IndicatorColor color)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, IndicatorStateGetter stateGetter, IndicatorColor color)
         : this(name, displayName, entityId, server, null, stateGetter, color, null, null)
     {
     }
 
-    public IndicatorLamp(String name, GlobalEntityId entityId, CommunicationServer server, IndicatorStateGetter stateGetter, ElementLinkBase colorSource)
+    public IndicatorLamp(String name, GlobalEntityId entityId, ElementCategory server, IndicatorStateGetter stateGetter, ElementLinkBase colorSource)
         : this(name, entityId, server, null, stateGetter, IndicatorColor.YELLOW, colorSource, null)
     {
     }
 
-    public IndicatorLamp(String name, GlobalEntityId entityId, CommunicationServer server, IndicatorStateGetter stateGetter, ElementLinkBase colorSource, IndicatorColor color)
+    public IndicatorLamp(String name, GlobalEntityId entityId, ElementCategory server, IndicatorStateGetter stateGetter, ElementLinkBase colorSource, IndicatorColor color)
         : this(name, entityId, server, null, stateGetter, color, colorSource, null)
     {
     }
 
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, IndicatorStateGetter stateGetter, ElementLinkBase colorSource)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, IndicatorStateGetter stateGetter, ElementLinkBase colorSource)
         : this(name, displayName, entityId, server, null, stateGetter, IndicatorColor.YELLOW, colorSource, null)
     {
     }
 
-    public IndicatorLamp(String name, GlobalEntityId entityId, CommunicationServer server, Element owner, IndicatorStateGetter stateGetter, ElementLinkBase colorSource)
+    public IndicatorLamp(String name, GlobalEntityId entityId, ElementCategory server, Element owner, IndicatorStateGetter stateGetter, ElementLinkBase colorSource)
         : this(name, entityId, server, owner, stateGetter, IndicatorColor.YELLOW, colorSource, null)
     {
     }
 
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, Element owner, IndicatorStateGetter stateGetter, ElementLinkBase colorSource)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, Element owner, IndicatorStateGetter stateGetter, ElementLinkBase colorSource)
         : this(name, displayName, entityId, server, owner, stateGetter, IndicatorColor.YELLOW, colorSource, null)
     {
     }
 
-    public IndicatorLamp(String name, GlobalEntityId entityId, CommunicationServer server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color)
+    public IndicatorLamp(String name, GlobalEntityId entityId, ElementCategory server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color)
         : this(name, entityId, server, owner, stateGetter, color, null, null)
     {
     }
 
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color)
         : this(name, displayName, entityId, server, owner, stateGetter, color, null, null)
     {
     }
 
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, IndicatorStateGetter stateGetter, IndicatorColor color, bool createBrightGate)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, IndicatorStateGetter stateGetter, IndicatorColor color, bool createBrightGate)
         : this(name, displayName, entityId, server, null, stateGetter, color, null, createBrightGate)
     {
     }
 
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, IndicatorStateGetter stateGetter, IndicatorColor color, ElementLinkBase colorSource)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, IndicatorStateGetter stateGetter, IndicatorColor color, ElementLinkBase colorSource)
         : this(name, displayName, entityId, server, null, stateGetter, color, colorSource, null)
     {
     }
 
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color, bool createBrightGate)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color, bool createBrightGate)
         : this(name, displayName, entityId, server, owner, stateGetter, color, null, createBrightGate)
     {
     }
 
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color, ElementLinkBase colorSource)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color, ElementLinkBase colorSource)
         : this(name, displayName, entityId, server, owner, stateGetter, color, colorSource, null)
     {
     }
 
-    public IndicatorLamp(String name, GlobalEntityId entityId, CommunicationServer server, IndicatorStateGetter stateGetter)
+    public IndicatorLamp(String name, GlobalEntityId entityId, ElementCategory server, IndicatorStateGetter stateGetter)
         : this(name, entityId, server, null, stateGetter, IndicatorColor.YELLOW, null, null)
     {
     }
 
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, IndicatorStateGetter stateGetter)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, IndicatorStateGetter stateGetter)
         : this(name, displayName, entityId, server, null, stateGetter, IndicatorColor.YELLOW, null, null)
     {
     }
 
-    public IndicatorLamp(String name, GlobalEntityId entityId, CommunicationServer server, Element owner, IndicatorStateGetter stateGetter)
+    public IndicatorLamp(String name, GlobalEntityId entityId, ElementCategory server, Element owner, IndicatorStateGetter stateGetter)
         : this(name, entityId, server, owner, stateGetter, IndicatorColor.YELLOW, null, null)
     {
     }
 
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, Element owner, IndicatorStateGetter stateGetter)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, Element owner, IndicatorStateGetter stateGetter)
         : this(name, displayName, entityId, server, owner, stateGetter, IndicatorColor.YELLOW, null, null)
     {
     }
@@ -207,7 +209,7 @@ public partial class IndicatorLamp : DeviceElement, ElementLink
     /// <summary>
     /// This overload passes a null displayName and otherwise forwards every argument unchanged.
     /// </summary>
-    public IndicatorLamp(String name, GlobalEntityId entityId, CommunicationServer server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color, ElementLinkBase colorSource, bool? createBrightGate)
+    public IndicatorLamp(String name, GlobalEntityId entityId, ElementCategory server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color, ElementLinkBase colorSource, bool? createBrightGate)
         : this(name, null, entityId, server, owner, stateGetter, color, colorSource, createBrightGate)
     {
     }
@@ -217,7 +219,7 @@ public partial class IndicatorLamp : DeviceElement, ElementLink
     /// pick the colours, create the gate, then build the label. The gate is created before the
     /// label exists.
     /// </summary>
-    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, CommunicationServer server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color, ElementLinkBase colorSource, bool? createBrightGate)
+    public IndicatorLamp(String name, String displayName, GlobalEntityId entityId, ElementCategory server, Element owner, IndicatorStateGetter stateGetter, IndicatorColor color, ElementLinkBase colorSource, bool? createBrightGate)
         : base(name, server, entityId)
     {
         IsFlashing = false;
@@ -321,6 +323,27 @@ public partial class IndicatorLamp : DeviceElement, ElementLink
     public ElementLinkBase GetColorSource()
     {
         return this.ColorSource;
+    }
+
+    public override ElementCategory CreateSnapshot()
+    {
+        return ElementCategory.Indicators;
+    }
+
+    /// <summary>Unlit shows the label's own colour; lit the darker shade, bright the lighter one.</summary>
+    private void SetBackgroundImage()
+    {
+        label.BackColor = IsLit() && colors != null ? colors[State == IndicatorState.BRIGHT ? 1 : 0] : originalColor;
+    }
+
+    bool ElementLink.IsEnabled()
+    {
+        return IsLit();
+    }
+
+    ElementLinkBase ElementLink.GetState()
+    {
+        return GetColorSource();
     }
 
     /// <summary>

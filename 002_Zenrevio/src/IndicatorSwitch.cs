@@ -5,7 +5,7 @@ public class IndicatorSwitch : MultiStateSwitch
     /// <summary>
     /// Index 1 is "Active", and Category is fixed to Audio.
     /// </summary>
-    public IndicatorSwitch(string name) : base(name, SimVarName.Indicator, new string[] { "Off", "Active" })
+    public IndicatorSwitch(string name) : base(name, ElementCategory.Indicator, new string[] { "Off", "Active" })
     {
         Category = ElementCategory.Audio;
     }

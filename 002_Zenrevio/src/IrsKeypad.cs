@@ -17,70 +17,70 @@ internal partial class IrsKeypad : Element {
         "IRS Keypad 0", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_0),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('0'),
         new[]{"Off", "Pushed"});
     new MultiStateSwitch(
         "IRS Keypad 1", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_1),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('1'),
         new[]{"Off", "Pushed"});
     new MultiStateSwitch(
         "IRS Keypad 2", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_2),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('2'),
         new[]{"Off", "Pushed"});
     new MultiStateSwitch(
         "IRS Keypad 3", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_3),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('3'),
         new[]{"Off", "Pushed"});
     new MultiStateSwitch(
         "IRS Keypad 4", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_4),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('4'),
         new[]{"Off", "Pushed"});
     new MultiStateSwitch(
         "IRS Keypad 5", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_5),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('5'),
         new[]{"Off", "Pushed"});
     new MultiStateSwitch(
         "IRS Keypad 6", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_6),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('6'),
         new[]{"Off", "Pushed"});
     new MultiStateSwitch(
         "IRS Keypad 7", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_7),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('7'),
         new[]{"Off", "Pushed"});
     new MultiStateSwitch(
         "IRS Keypad 8", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_8),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('8'),
         new[]{"Off", "Pushed"});
     new MultiStateSwitch(
         "IRS Keypad 9", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_9),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('9'),
         new[]{"Off", "Pushed"});
     // ENT and CLR share the digit handler, told apart by the letters 'E' and 'C', so those letters
@@ -89,14 +89,14 @@ internal partial class IrsKeypad : Element {
         "IRS Keypad ENT", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_ENT),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('E'),
         new[]{"Off", "Pushed"});
     new MultiStateSwitch(
         "IRS Keypad CLR", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.S_OH_IRS_KEY_CLR),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         this.CreateKeyHandler('C'),
         new[]{"Off", "Pushed"});
     // The cue lamps read entCue and clrCue through GetEntCue and GetClrCue, so changing those
@@ -105,7 +105,7 @@ internal partial class IrsKeypad : Element {
         "IRS Keypad ENT cue", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.I_OH_IRS_ENT_KEY),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         GetEntCue, 
         BeldaLor.IndicatorColor
             .GREEN);
@@ -113,7 +113,7 @@ internal partial class IrsKeypad : Element {
         "IRS Keypad CLR cue", 
         EntityResolver.ToEntityId(
             GlobalEntityEnum.I_OH_IRS_CLR_KEY),
-        ElementGroup.Empty2,
+        ElementCategory.Empty2,
         GetClrCue, 
         BeldaLor.IndicatorColor
             .GREEN);

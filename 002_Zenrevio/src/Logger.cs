@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 
+namespace AlteLin {
 #region Classes
 /// <summary>
 /// Application logger; instances carry a name and file limits, while level and message subscribers
@@ -109,3 +110,9 @@ public class Logger {
     private delegate void AddNodeHandler(TreeNode p0, string p1, bool p2);
 }
 #endregion
+
+/// <summary>The outcome of a log upload, which the hidden HandleUploadResult takes.</summary>
+public class UploadResult
+{
+}
+}

@@ -42,10 +42,10 @@ internal class MachTrimIndicator : Element
     /// <summary>
     /// A field initializer, so it runs before the constructor body and before aircraft is set.
     /// </summary>
-    private NetworkElement machTrimFailure = new NetworkElement("Mach trim fail", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_MACH_TRIM), new ActivityScope(new short[]
+    private NetworkElement machTrimFailure = new NetworkElement("Mach trim fail", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_MACH_TRIM), new CyvoTor.ATA(new short[]
     {
         27
-    }), "Mach trim system failure.", "Trim", "Mach trim", new FailureCondition[0]);
+    }), "Mach trim system failure.", "Trim", "Mach trim", new ElementProperty[0]);
     public MachTrimIndicator(Aircraft aircraft, Element powerSource) : base("Machtrim")
     {
         this.aircraft = aircraft;

@@ -443,10 +443,10 @@ internal partial class SmydIndicator : Element
         // Registers a per-side failure, named "SMYD Left Fault" or "SMYD Right Fault", with the
         // description "SMYD left has failed" or "SMYD right has failed". It has no failure
         // conditions attached.
-        base.NotifyAnnotation(new NetworkElement("SMYD " + (isLeft ? "Left" : "Right") + " Fault", null, new ActivityScope(new short[]
+        base.NotifyAnnotation(new NetworkElement("SMYD " + (isLeft ? "Left" : "Right") + " Fault", null, new CyvoTor.ATA(new short[]
         {
             34
-        }), "SMYD " + (isLeft ? "left" : "right") + " has failed", "SMYD", isLeft ? "Left" : "Right", Array.Empty<FailureCondition>()));
+        }), "SMYD " + (isLeft ? "left" : "right") + " has failed", "SMYD", isLeft ? "Left" : "Right", Array.Empty<ElementProperty>()));
         // Every constructed unit is added to the static list, and nothing in this class removes
         // entries. Constructing a third unit therefore makes AreBothSidesActive false.
         SmydIndicator.instances.Add(this);

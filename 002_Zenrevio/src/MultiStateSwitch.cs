@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using AlteLin;
 
 
 public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IIndexSelectable
@@ -38,26 +39,30 @@ public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IInde
 
     private StateChangedHandler stateCallback;
 
+    /// <summary>Per-state latch flags that SetHardwareAddresses hands to the first hardware address.</summary>
+    protected Dictionary<int, bool> techData1 = new Dictionary<int, bool>(), techData2 = new Dictionary<int, bool>(),
+        techData3 = new Dictionary<int, bool>(), techData4 = new Dictionary<int, bool>(), techData5 = new Dictionary<int, bool>();
+
     public event StateChangedHandler StateChanged;
 
-    public MultiStateSwitch(string name, SimVarName ciduChannel, params string[] stringOptions) :
+    public MultiStateSwitch(string name, ElementCategory ciduChannel, params string[] stringOptions) :
         this(name, null, ciduChannel, null, stringOptions)
     { }
 
-    public MultiStateSwitch(string name, BeldaLor.GlobalEntityId kmaApi, SimVarName ciduChannel, params string[] stringOptions) :
+    public MultiStateSwitch(string name, BeldaLor.GlobalEntityId kmaApi, ElementCategory ciduChannel, params string[] stringOptions) :
       this(name, kmaApi, ciduChannel, null, stringOptions)
     { }
 
-    public MultiStateSwitch(string name, BeldaLor.GlobalEntityId kmaApi, SimVarName ciduChannel, int defaultValue, params string[] stringOptions) :
+    public MultiStateSwitch(string name, BeldaLor.GlobalEntityId kmaApi, ElementCategory ciduChannel, int defaultValue, params string[] stringOptions) :
       this(name, kmaApi, ciduChannel, null, defaultValue, stringOptions)
     { }
 
 
-    public MultiStateSwitch(string name, SimVarName ciduChannel, StateChangedHandler stateCallback, params string[] stringOptions) :
+    public MultiStateSwitch(string name, ElementCategory ciduChannel, StateChangedHandler stateCallback, params string[] stringOptions) :
         this(name, null, ciduChannel, stateCallback, stringOptions)
     { }
 
-    public MultiStateSwitch(string name, BeldaLor.GlobalEntityId kmaApi, SimVarName ciduChannel, StateChangedHandler stateCallback, params string[] stringOptions) :
+    public MultiStateSwitch(string name, BeldaLor.GlobalEntityId kmaApi, ElementCategory ciduChannel, StateChangedHandler stateCallback, params string[] stringOptions) :
         this(name, kmaApi, ciduChannel, stateCallback, 0, stringOptions)
     { }
 
@@ -67,7 +72,7 @@ public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IInde
     /// because it is assigned to the combo box's SelectedIndex, which throws when the value is out
     /// of range.
     /// </summary>
-    public MultiStateSwitch(string name, BeldaLor.GlobalEntityId kmaApi, SimVarName ciduChannel, StateChangedHandler stateCallback, int defaultValue, params string[] stringOptions) :
+    public MultiStateSwitch(string name, BeldaLor.GlobalEntityId kmaApi, ElementCategory ciduChannel, StateChangedHandler stateCallback, int defaultValue, params string[] stringOptions) :
         base(name, ciduChannel, kmaApi, false)
     {
         this.StateNames = stringOptions;
@@ -93,7 +98,7 @@ public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IInde
 
     public virtual int GetId() { return SelectedIndex; }
 
-    public SimVarName GetKind()
+    public ElementCategory GetKind()
     {
         return this.Parent;
     }
@@ -226,6 +231,11 @@ public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IInde
         if (this.techData5.Count > 0) hardwareAddresses[0].techData5 = this.techData5;
     }
 
+    public override ElementCategory CreateSnapshot()
+    {
+        return ElementCategory.Switches;
+    }
+
     public override CyvoTor.IOElementType GetElementType()
     {
         return CyvoTor.IOElementType.SWITCH;
@@ -245,7 +255,7 @@ public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IInde
     /// </summary>
     public int GetUserChecksum(out string eipString)
     {
-        eipString = name + ":\n";
+        eipString = Name + ":\n";
         var checksum = 0;
         var chk = 0;
         if (this.techData1.Count > 0)
@@ -253,7 +263,7 @@ public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IInde
             foreach (var item in this.techData1)
             {
                 checksum += item.Key;
-                eipString += "\t" + name + ": techData1[" + item.Key + "] = " + item.Value + "\n";
+                eipString += "\t" + Name + ": techData1[" + item.Key + "] = " + item.Value + "\n";
             }
             chk = this.techData1.First().Key;
         }
@@ -262,7 +272,7 @@ public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IInde
             foreach (var item in this.techData2)
             {
                 checksum += item.Key;
-                eipString += "\t" + name + ": techData2[" + item.Key + "] = " + item.Value + "\n";
+                eipString += "\t" + Name + ": techData2[" + item.Key + "] = " + item.Value + "\n";
             }
             chk = this.techData2.First().Key;
         }
@@ -271,7 +281,7 @@ public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IInde
             foreach (var item in this.techData3)
             {
                 checksum += item.Key;
-                eipString += "\t" + name + ": techData3[" + item.Key + "] = " + item.Value + "\n";
+                eipString += "\t" + Name + ": techData3[" + item.Key + "] = " + item.Value + "\n";
             }
             chk = this.techData3.First().Key;
 
@@ -281,7 +291,7 @@ public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IInde
             foreach (var item in this.techData4)
             {
                 checksum += item.Key;
-                eipString += "\t" + name + ": techData4[" + item.Key + "] = " + item.Value + "\n";
+                eipString += "\t" + Name + ": techData4[" + item.Key + "] = " + item.Value + "\n";
 
             }
             chk = this.techData4.First().Key;
@@ -292,7 +302,7 @@ public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IInde
             foreach (var item in this.techData5)
             {
                 checksum += item.Key;
-                eipString += "\t" + name + ": techData5[" + item.Key + "] = " + item.Value + "\n";
+                eipString += "\t" + Name + ": techData5[" + item.Key + "] = " + item.Value + "\n";
 
             }
             chk = this.techData5.First().Key;

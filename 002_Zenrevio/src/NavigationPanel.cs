@@ -179,21 +179,21 @@ internal partial class NavigationPanel : LabeledItem {
       new NetworkElement(
         "Localiser",
         null,
-        new ActivityScope(new short[] { 34, 31 }),
+        new CyvoTor.ATA(new short[] { 34, 31 }),
         "Localiser data is unavailable",
         "Radio receivers",
         "Localiser",
-        new FailureEffect[1]
+        new ElementProperty[1]
       );
     this.glideslopeFailure =
       new NetworkElement(
         "Glideslope",
         null,
-        new ActivityScope(new short[] { 34, 31 }),
+        new CyvoTor.ATA(new short[] { 34, 31 }),
         "Glideslope data is unavailable",
         "Radio receivers",
         "Glideslope",
-        new FailureEffect[1]
+        new ElementProperty[1]
       );
     // Both autoland lamps show the same autoland element in red; each one is also bound to its own
     // press-to-test switch.
@@ -224,41 +224,41 @@ internal partial class NavigationPanel : LabeledItem {
         new NetworkElement(
           "CMD A failure",
           null,
-          new ActivityScope(new short[] { 22, 11 }),
+          new CyvoTor.ATA(new short[] { 22, 11 }),
           "CMD A failed and is unavailable",
           "Autopilot failure",
           "CMD A",
-          Array.Empty<FailureEffect>()
+          Array.Empty<ElementProperty>()
         );
       this.CMDBfailureStyles =
         new NetworkElement(
           "CMD B failure",
           null,
-          new ActivityScope(new short[] { 22, 11 }),
+          new CyvoTor.ATA(new short[] { 22, 11 }),
           "CMD B failed and is unavailable",
           "Autopilot failure",
           "CMD B",
-          Array.Empty<FailureEffect>()
+          Array.Empty<ElementProperty>()
         );
       this.FDLfailure =
         new NetworkElement(
           "F/D left failure",
           null,
-          new ActivityScope(new short[] { 22, 11 }),
+          new CyvoTor.ATA(new short[] { 22, 11 }),
           "Left F/D failed and is unavailable",
           "F/D failure",
           "Left",
-          Array.Empty<FailureEffect>()
+          Array.Empty<ElementProperty>()
         );
       this.FDRfailure =
         new NetworkElement(
           "F/D right failure",
           null,
-          new ActivityScope(new short[] { 22, 11 }),
+          new CyvoTor.ATA(new short[] { 22, 11 }),
           "Right F/D failed and is unavailable",
           "F/D failure",
           "Right",
-          Array.Empty<FailureEffect>()
+          Array.Empty<ElementProperty>()
         );
       // The A/T failure uses a different scope pair from the other autopilot failures, with 31 in
       // place of 11.
@@ -266,11 +266,11 @@ internal partial class NavigationPanel : LabeledItem {
         new NetworkElement(
           "A/T failure",
           null,
-          new ActivityScope(new short[] { 22, 31 }),
+          new CyvoTor.ATA(new short[] { 22, 31 }),
           "A/T failed and is unavailable",
           "A/T failure",
           "A/T",
-          Array.Empty<FailureEffect>()
+          Array.Empty<ElementProperty>()
         );
       // The left and right F/D failures notify the same handler on both Changed and Updated, so
       // one change can run it more than once.

@@ -9,7 +9,7 @@ public class NumberedGauge : GaugeElement
     private Element element;
     private string labelFormat;
 
-    public NumberedGauge(String name, GalbeRiaConnect connect, Element plane, String format, bool zeroPad, params int[] ids) :
+    public NumberedGauge(String name, ElementCategory connect, Element plane, String format, bool zeroPad, params int[] ids) :
         base(name, connect, "{0:00} " + format, null, ids)
     {
         padWithZero = zeroPad;

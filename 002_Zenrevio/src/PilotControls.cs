@@ -53,22 +53,22 @@ internal class PilotControls
 		this.hasCenterPosition = withCenterPosition;
 		// Input range 0 to 1024 matches maxPosition, so the high position registered below sits
 		// exactly at the top of the analog range.
-		this.captainInput = new AnalogValueElement(name + " captain input", Axis.None, EntityResolver.ToEntityId(captainEntity), 0.0, 1024.0, true, true, null, null);
-		this.firstOfficerInput = new AnalogValueElement(name + " F/O input", Axis.None, EntityResolver.ToEntityId(firstOfficerEntity), 0.0, 1024.0, true, true, null, null);
+		this.captainInput = new AnalogValueElement(name + " captain input", ElementCategory.None, EntityResolver.ToEntityId(captainEntity), 0.0, 1024.0, true, true, null, null);
+		this.firstOfficerInput = new AnalogValueElement(name + " F/O input", ElementCategory.None, EntityResolver.ToEntityId(firstOfficerEntity), 0.0, 1024.0, true, true, null, null);
 		// The switch exists only when an entity is supplied; with none, null is passed to the
 		// lever and that side has no on/off input.
-		this.captainSwitch = ((captainSwitchEntity != null) ? new MultiStateSwitch(name + " captain switch input", EntityResolver.ToEntityId(captainSwitchEntity.GetValueOrDefault()), Axis.None, new string[]
+		this.captainSwitch = ((captainSwitchEntity != null) ? new MultiStateSwitch(name + " captain switch input", EntityResolver.ToEntityId(captainSwitchEntity.GetValueOrDefault()), ElementCategory.None, new string[]
 		{
 			"Off",
 			"On"
 		}) : null);
-		this.firstOfficerSwitch = ((firstOfficerSwitchEntity != null) ? new MultiStateSwitch(name + " F/O switch input", EntityResolver.ToEntityId(firstOfficerSwitchEntity.GetValueOrDefault()), Axis.None, new string[]
+		this.firstOfficerSwitch = ((firstOfficerSwitchEntity != null) ? new MultiStateSwitch(name + " F/O switch input", EntityResolver.ToEntityId(firstOfficerSwitchEntity.GetValueOrDefault()), ElementCategory.None, new string[]
 		{
 			"Off",
 			"On"
 		}) : null);
-		this.captainLever = new LeverControl(name + " captain", Axis.None, this.captainInput, null, this.captainSwitch);
-		this.firstOfficerLever = new LeverControl(name + " F/O", Axis.None, this.firstOfficerInput, null, this.firstOfficerSwitch);
+		this.captainLever = new LeverControl(name + " captain", ElementCategory.None, this.captainInput, null, this.captainSwitch);
+		this.firstOfficerLever = new LeverControl(name + " F/O", ElementCategory.None, this.firstOfficerInput, null, this.firstOfficerSwitch);
 		// Positions are registered low, then centre, then high, so they stay in ascending order:
 		// 0, 512, 1024.
 		this.captainLever.RegisterUpdate(new LeverControl.LeverUpdate

@@ -150,7 +150,7 @@ class PitotProbe : Element
             this.airspeedUnreliableFailure = new NetworkElement(
        "Airspeed unreliable " + name,
        null,
-       new ActivityScope(
+       new CyvoTor.ATA(
            new short[] { (short)34 }),
        "Airspeed unreliable " + name,
        "Airspeed unreliable",
@@ -166,7 +166,7 @@ class PitotProbe : Element
             this.portBlockedFailure = new NetworkElement(
                 "Pitot port blocked " + name,
                 null,
-                new ActivityScope(
+                new CyvoTor.ATA(
                     new short[] { (short)34 }),
                 "Pitot port blocked " + name,
                 "AD Pitot port blocked",
@@ -180,7 +180,7 @@ class PitotProbe : Element
                 this.admFailure = new NetworkElement(
                 "Pitot ADM failed " + name,
                 null,
-                new ActivityScope(
+                new CyvoTor.ATA(
                     new short[] { (short)34 }),
                 "Pitot ADM failed " + name,
                 "AD Pitot ADM failed",

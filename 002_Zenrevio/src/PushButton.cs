@@ -18,7 +18,7 @@ public class PushButton : MultiStateSwitch
         action(value);
     }
 
-    public PushButton(string name, BeldaLor.GlobalEntityId ciduChannel, BeldaLor.GlobalEntityId aural, SimVarName simVarName, Action<bool> action) :
+    public PushButton(string name, BeldaLor.GlobalEntityId ciduChannel, BeldaLor.GlobalEntityId aural, ElementCategory simVarName, Action<bool> action) :
         base(name, ciduChannel, simVarName, new string[] { "Off", "Pushed" })
     {
         this.action = action;

@@ -30,7 +30,7 @@ public partial class RadioAltimeterWord : Element
         global::BeldaLor.Zentenor429.RegisterLabel(equipment, 1, global::BeldaLor.Zentenor429.DataLabelsEnum.RadioAltitude, DataSupplier);
         // The failure annotation uses the unit number in both its name and its message, so "RA 1
         // fail" pairs with "RA 1 has failed."
-        NotifyAnnotation(new NetworkElement("RA " + (isFirst ? "1" : "2") + " fail", null, new ActivityScope(new short[] { 34, 33 }), "RA " + (isFirst ? "1" : "2") + " has failed.", "Radio Altimeter", (isFirst ? "1" : "2"), new FailureMode[1]));
+        NotifyAnnotation(new NetworkElement("RA " + (isFirst ? "1" : "2") + " fail", null, new CyvoTor.ATA(new short[] { 34, 33 }), "RA " + (isFirst ? "1" : "2") + " has failed.", "Radio Altimeter", (isFirst ? "1" : "2"), new FailureMode[1]));
     }
 
     [DisplayText]

@@ -32,20 +32,20 @@ internal partial class RudderTrim : ControlBase
 		// ActuatorFault and transducerFault can be null.
 		if (AircraftOptions.FeatureFlags.FailuresEnabled)
 		{
-			ActuatorFault = new NetworkElement("Rudder Trim Actuator fail", EntityResolver.ToEntityId(GlobalEntityEnum.F_RUDDER_TRIM_ACTUATOR), new ActivityScope(27), "Rudder Trim Actuator failure.", "Rudder Trim", "Actuator");
-            transducerFault = new NetworkElement("Rudder Trim Transducer fail", EntityResolver.ToEntityId(GlobalEntityEnum.F_RUDDER_TRIM_TRANSDUCER), new ActivityScope(27), "Rudder Trim Transducer failure.", "Rudder Trim", "Transducer", new FailureOption[1]);
-            new NumericalField("Rudder trim value (degrees)", EntityResolver.ToEntityId(GlobalEntityEnum.N_RUDDER_TRIM_DEGREES), ElementGroup.FlightControls, ReadTrimDegrees, 0.0);
+			ActuatorFault = new NetworkElement("Rudder Trim Actuator fail", EntityResolver.ToEntityId(GlobalEntityEnum.F_RUDDER_TRIM_ACTUATOR), new CyvoTor.ATA(27), "Rudder Trim Actuator failure.", "Rudder Trim", "Actuator");
+            transducerFault = new NetworkElement("Rudder Trim Transducer fail", EntityResolver.ToEntityId(GlobalEntityEnum.F_RUDDER_TRIM_TRANSDUCER), new CyvoTor.ATA(27), "Rudder Trim Transducer failure.", "Rudder Trim", "Transducer", new FailureOption[1]);
+            new NumericalField("Rudder trim value (degrees)", EntityResolver.ToEntityId(GlobalEntityEnum.N_RUDDER_TRIM_DEGREES), ElementCategory.FlightControls, ReadTrimDegrees, 0.0);
 		}
 
 		// Center is listed first among the three switch positions, before Left and Right.
-		TrimPosition = new MultiStateSwitch("Rudder trim", EntityResolver.ToEntityId(GlobalEntityEnum.S_RUDDER_TRIM), ElementGroup.FlightControls, "Center", "Left", "Right");
+		TrimPosition = new MultiStateSwitch("Rudder trim", EntityResolver.ToEntityId(GlobalEntityEnum.S_RUDDER_TRIM), ElementCategory.FlightControls, "Center", "Left", "Right");
 
-        new EncoderElement("Rudder trim encoder", EntityResolver.ToEntityId(GlobalEntityEnum.E_RUDDER_TRIM), ElementGroup.FlightControls, WriteEncoder);
+        new EncoderElement("Rudder trim encoder", EntityResolver.ToEntityId(GlobalEntityEnum.E_RUDDER_TRIM), ElementCategory.FlightControls, WriteEncoder);
 
         new RudderTrimGauge(x, ComputeGaugeValue);
 
         // The OFF flag gate follows TrimEnabled.
-        new GateElement("Rudder trim indicator OFF Flag", ElementGroup.FlightControls, EntityResolver.ToEntityId(GlobalEntityEnum.B_PED_RUDDER_TRIM_IND_OFF), GetTrimEnabled);
+        new GateElement("Rudder trim indicator OFF Flag", ElementCategory.FlightControls, EntityResolver.ToEntityId(GlobalEntityEnum.B_PED_RUDDER_TRIM_IND_OFF), GetTrimEnabled);
     }
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -79,7 +79,7 @@ internal partial class RudderTrim : ControlBase
 		}
 		
 		public RudderTrimGauge(Element v, GaugeElement.ValueGetter w)
-			: base("Rudder trim gauge", ElementGroup.FlightControls, EntityResolver.ToEntityId(GlobalEntityEnum.G_PED_RUDDER_TRIM), "{0:0.0} degrees", w, -15, 0, 15, 17)
+			: base("Rudder trim gauge", ElementCategory.FlightControls, EntityResolver.ToEntityId(GlobalEntityEnum.G_PED_RUDDER_TRIM), "{0:0.0} degrees", w, -15, 0, 15, 17)
 		{
 			owner = v;
 		}

@@ -19,7 +19,7 @@ internal partial class SelcalUnit
             Switches[item.Radio] = (IControl)new PushSwitch("SELCAL " + item.Name, item.PrimaryEntityId, item.SecondaryEntityId, parent, audio);
         }
         // The failure element is created after the switches, and the parent is stored last.
-        failureElement = new NetworkElement("SELCAL Failure", null, new ActivityScope(new short[] { 23 }), "SELCAL failed", "SELCAL", "FAIL", new FailureMode[1]);
+        failureElement = new NetworkElement("SELCAL Failure", null, new CyvoTor.ATA(new short[] { 23 }), "SELCAL failed", "SELCAL", "FAIL", new FailureMode[1]);
         this.parent = parent;
     }
 

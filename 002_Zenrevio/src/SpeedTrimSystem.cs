@@ -111,7 +111,7 @@ internal partial class SpeedTrimSystem : Element
     speedTrimFailure = new NetworkElement(
       "Speed trim fail",
       EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_SPEED_TRIM),
-      new ActivityScope(new short[] {27}),
+      new CyvoTor.ATA(new short[] {27}),
       "Speed trim system failure.", "Trim", "Speed trim");
     aircraft = owner;
     // The lamp registers itself with the parent and the FLT_CONT warning group, so no reference to

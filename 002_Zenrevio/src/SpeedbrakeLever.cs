@@ -24,13 +24,13 @@ internal partial class SpeedbrakeLever : Element
 		controller.onRestow += (callbacks.OnRestow);
 		controller.onDeployFromArm += (callbacks.OnDeployFromArm);
 		controller.onDeployFromDown += (callbacks.OnDeployFromDown);
-		GateElement autoDeployGate = new GateElement("Speedbrake autodeploy", ElementGroup.Input, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_SPEED_BRAKE_DEPLOY), new GateElement.GateStateQuery(callbacks.CanAutoDeploy));
-		GateElement autoRestowGate = new GateElement("Speedbrake autorestow", ElementGroup.Input, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_SPEED_BRAKE_RESTOW), new GateElement.GateStateQuery(callbacks.CanAutoRestow));
-		input = new AnalogValueElement("Speedbrake input", ElementGroup.Input, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.A_SPEEDBRAKE));
+		GateElement autoDeployGate = new GateElement("Speedbrake autodeploy", ElementCategory.Input, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_SPEED_BRAKE_DEPLOY), new GateElement.GateStateQuery(callbacks.CanAutoDeploy));
+		GateElement autoRestowGate = new GateElement("Speedbrake autorestow", ElementCategory.Input, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_SPEED_BRAKE_RESTOW), new GateElement.GateStateQuery(callbacks.CanAutoRestow));
+		input = new AnalogValueElement("Speedbrake input", ElementCategory.Input, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.A_SPEEDBRAKE));
 		// The deployment gauge combines both gates with the analog input, so all three must exist
 		// before it is built.
 		Deployment = new ScaledIndicator2(autoDeployGate, autoRestowGate, input);
-		LeverControl leverControl = new LeverControl("Speedbrake", ElementGroup.Input, input, Deployment);
+		LeverControl leverControl = new LeverControl("Speedbrake", ElementCategory.Input, input, Deployment);
 		// Stop positions span the lever's byte range: Down at 0, Armed just above at 1, Up at
 		// byte.MaxValue (255).
 		leverControl.RegisterUpdate(new LeverControl.LeverUpdate
@@ -59,12 +59,12 @@ internal partial class SpeedbrakeLever : Element
 		servoOption.ServoCheckBox.AutoSize = true;
 		servoOption.ServoCheckBox.CheckStateChanged += (servoOption.OnCheckStateChanged);
 		leverControl.AddOptionControl(servoOption.ServoCheckBox);
-		new IndicatorLamp("Spoiler Armed", "SPEEDBRAKE ARMED", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_SPOILER_ARMED), ElementGroup.FlightControls, callbacks.Panel.ActiveMode.PowerBuses[1], new IndicatorLamp.IndicatorStateGetter(callbacks.GetDeployIndicatorState), IndicatorColor.GREEN).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_SPOILER_ARMED_PTT), false);
+		new IndicatorLamp("Spoiler Armed", "SPEEDBRAKE ARMED", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_SPOILER_ARMED), ElementCategory.FlightControls, callbacks.Panel.ActiveMode.PowerBuses[1], new IndicatorLamp.IndicatorStateGetter(callbacks.GetDeployIndicatorState), IndicatorColor.GREEN).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_SPOILER_ARMED_PTT), false);
 		// The shared lamp delegate is created once and cached in a static field; later instances
 		// reuse it instead of allocating a new one.
-		new IndicatorLamp("Spoiler Extend", "SPEEDBRAKE EXTENDED", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_SPOILER_EXTEND), ElementGroup.FlightControls, callbacks.Panel.ActiveMode.PowerOutputs[5], IndicatorPredicates.ConditionalState ?? (IndicatorPredicates.ConditionalState = (IndicatorPredicates.Instance.GetIndicatorState)), IndicatorColor.YELLOW).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_SPOILER_EXTEND_PTT), false);
-		new IndicatorLamp("Speed brake do not arm", "SPEEDBRAKE DO NOT ARM", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_SPEEDBRAKE_DO_NOT_ARM), ElementGroup.FlightControls, callbacks.Panel.ActiveMode.PowerBuses[1], new IndicatorLamp.IndicatorStateGetter(callbacks.GetRestowIndicatorState)).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_SPEEDBRAKE_DO_NOT_ARM_PTT), false);
-		DoNotArmLight = new NetworkElement("Speedbrake do not arm", null, new ActivityScope(new short[]
+		new IndicatorLamp("Spoiler Extend", "SPEEDBRAKE EXTENDED", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_SPOILER_EXTEND), ElementCategory.FlightControls, callbacks.Panel.ActiveMode.PowerOutputs[5], IndicatorPredicates.ConditionalState ?? (IndicatorPredicates.ConditionalState = (IndicatorPredicates.Instance.GetIndicatorState)), IndicatorColor.YELLOW).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_SPOILER_EXTEND_PTT), false);
+		new IndicatorLamp("Speed brake do not arm", "SPEEDBRAKE DO NOT ARM", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_SPEEDBRAKE_DO_NOT_ARM), ElementCategory.FlightControls, callbacks.Panel.ActiveMode.PowerBuses[1], new IndicatorLamp.IndicatorStateGetter(callbacks.GetRestowIndicatorState)).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_SPEEDBRAKE_DO_NOT_ARM_PTT), false);
+		DoNotArmLight = new NetworkElement("Speedbrake do not arm", null, new CyvoTor.ATA(new short[]
 		{
 			27
 		}), "Speedbrake do not arm light", "Speedbrake", "Do not arm", Array.Empty<FaultAction>());

@@ -78,7 +78,7 @@ class StaticPort : Element
             this.portBlockedFailure = new NetworkElement(
                 "Static port blocked " + name,
                 null,
-                new ActivityScope(
+                new CyvoTor.ATA(
                     new short[] { (short)34 }),
                 "Static port blocked " + name,
                 "AD Static port blocked",
@@ -92,7 +92,7 @@ class StaticPort : Element
                 this.admFailure = new NetworkElement(
                 "Static ADM failed " + name,
                 null,
-                new ActivityScope(
+                new CyvoTor.ATA(
                     new short[] { (short)34 }),
                 "Static ADM failed " + name,
                 "AD Static ADM failed",

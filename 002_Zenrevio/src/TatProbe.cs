@@ -25,7 +25,7 @@ class TatProbe : Element
         this.probeFailure = new NetworkElement(
                 "TAT probe failed",
                 null,
-                new ActivityScope(
+                new CyvoTor.ATA(
                     new short[] { (short)34 }),
                 "TAT probe failed",
                 "TAT probe failed",

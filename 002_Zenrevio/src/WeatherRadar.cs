@@ -52,11 +52,11 @@ internal partial class WeatherRadar : Element
 			this.faults = new Dictionary<WeatherRadar.FaultKind, NetworkElement>();
 			// All five faults share the same activity scope values and a default entity id; only
 			// their names and labels differ.
-			this.faults[WeatherRadar.FaultKind.ReceiverTransmitter] = new NetworkElement("Weather Radar receiver/transmitter fault", default(BeldaLor.GlobalEntityId), new ActivityScope(new short[] { 34, 43 }), "Weather Radar Receiver/Transmitter fault", "Weather Radar", "R/T", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]);
-			this.faults[WeatherRadar.FaultKind.Antenna] = new NetworkElement("Weather Radar antenna fault", default(BeldaLor.GlobalEntityId), new ActivityScope(new short[] { 34, 43 }), "Weather Radar antenna fault", "Weather Radar", "Antenna", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]);
-			this.faults[WeatherRadar.FaultKind.CONT] = new NetworkElement("Weather Radar control panel fault", default(BeldaLor.GlobalEntityId), new ActivityScope(new short[] { 34, 43 }), "Weather Radar control panel fault", "Weather Radar", "Control Panel", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]);
-			this.faults[WeatherRadar.FaultKind.Attitude] = new NetworkElement("Weather Radar attitude fault", default(BeldaLor.GlobalEntityId), new ActivityScope(new short[] { 34, 43 }), "Weather Radar attitude fault", "Weather Radar", "Attitude", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]);
-			this.faults[WeatherRadar.FaultKind.WEAK] = new NetworkElement("Weather Radar calibration fault", default(BeldaLor.GlobalEntityId), new ActivityScope(new short[] { 34, 43 }), "Weather Radar calibration fault", "Weather Radar", "Calibration", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]);
+			this.faults[WeatherRadar.FaultKind.ReceiverTransmitter] = new NetworkElement("Weather Radar receiver/transmitter fault", default(BeldaLor.GlobalEntityId), new CyvoTor.ATA(new short[] { 34, 43 }), "Weather Radar Receiver/Transmitter fault", "Weather Radar", "R/T", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]);
+			this.faults[WeatherRadar.FaultKind.Antenna] = new NetworkElement("Weather Radar antenna fault", default(BeldaLor.GlobalEntityId), new CyvoTor.ATA(new short[] { 34, 43 }), "Weather Radar antenna fault", "Weather Radar", "Antenna", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]);
+			this.faults[WeatherRadar.FaultKind.CONT] = new NetworkElement("Weather Radar control panel fault", default(BeldaLor.GlobalEntityId), new CyvoTor.ATA(new short[] { 34, 43 }), "Weather Radar control panel fault", "Weather Radar", "Control Panel", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]);
+			this.faults[WeatherRadar.FaultKind.Attitude] = new NetworkElement("Weather Radar attitude fault", default(BeldaLor.GlobalEntityId), new CyvoTor.ATA(new short[] { 34, 43 }), "Weather Radar attitude fault", "Weather Radar", "Attitude", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]);
+			this.faults[WeatherRadar.FaultKind.WEAK] = new NetworkElement("Weather Radar calibration fault", default(BeldaLor.GlobalEntityId), new CyvoTor.ATA(new short[] { 34, 43 }), "Weather Radar calibration fault", "Weather Radar", "Calibration", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]);
 		}
 	}
 

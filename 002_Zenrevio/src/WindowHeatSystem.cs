@@ -10,7 +10,7 @@ internal partial class WindowHeatSystem : Element
     v = ($"Window heat {ae}");
     powerSource = aa;
     // The index of each position matches the phase-state values below: 0 is Off, 1 is On.
-    heatSwitch = new MultiStateSwitch(v, EntityResolver.ToEntityId(w), ElementKind.Standard, new string[]
+    heatSwitch = new MultiStateSwitch(v, EntityResolver.ToEntityId(w), ElementCategory.Standard, new string[]
     {
       "Off",
       "On"
@@ -27,11 +27,11 @@ internal partial class WindowHeatSystem : Element
     RemoveChild(aa);
     // Failure reports use the short label ae as their location, unlike the element names, which
     // carry the full prefix.
-    NotifyAnnotation(new NetworkElement(v + " element", null, new ActivityScope(new short[] { 30 }), "The window heating element will not provide heating.", "Window heat", ae, new AircraftModel[1]));
+    NotifyAnnotation(new NetworkElement(v + " element", null, new CyvoTor.ATA(new short[] { 30 }), "The window heating element will not provide heating.", "Window heat", ae, new AircraftModel[1]));
     // All three lamps take their lamp source from slot ad of the active mode.
-    new IndicatorLamp(v + " on", "ON", EntityResolver.ToEntityId(x), ElementKind.Standard, ab.ActiveMode.LampSources[ad], new IndicatorLamp.IndicatorStateGetter(GetOnState), BeldaLor.IndicatorColor.GREEN);
-    new IndicatorLamp(v + " off", "OFF", EntityResolver.ToEntityId(y), ElementKind.Standard, ab.ActiveMode.LampSources[ad], new IndicatorLamp.IndicatorStateGetter(GetOffState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.ANTI_ICE));
-    new IndicatorLamp(v + " overheat", "OVERHEAT", EntityResolver.ToEntityId(z), ElementKind.Standard, ab.ActiveMode.LampSources[ad], new IndicatorLamp.IndicatorStateGetter(GetOverheatState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.ANTI_ICE));
+    new IndicatorLamp(v + " on", "ON", EntityResolver.ToEntityId(x), ElementCategory.Standard, ab.ActiveMode.LampSources[ad], new IndicatorLamp.IndicatorStateGetter(GetOnState), BeldaLor.IndicatorColor.GREEN);
+    new IndicatorLamp(v + " off", "OFF", EntityResolver.ToEntityId(y), ElementCategory.Standard, ab.ActiveMode.LampSources[ad], new IndicatorLamp.IndicatorStateGetter(GetOffState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.ANTI_ICE));
+    new IndicatorLamp(v + " overheat", "OVERHEAT", EntityResolver.ToEntityId(z), ElementCategory.Standard, ab.ActiveMode.LampSources[ad], new IndicatorLamp.IndicatorStateGetter(GetOverheatState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.ANTI_ICE));
   }
 
   private MultiStateSwitch heatSwitch;

@@ -14,7 +14,7 @@ internal partial class WingAntiIceSystem : Element
       owner = w;
     }
 
-    public ElementKind GetKind()
+    public ElementCategory GetKind()
     {
       return source.GetKind();
     }
@@ -42,7 +42,7 @@ internal partial class WingAntiIceSystem : Element
   public WingAntiIceSystem(Aircraft v) : base("Wing anti ice")
   {
     aircraft = v;
-    waiSwitch = new MultiStateSwitch("Wing Anti-Ice", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_WAI), ElementKind.Standard, new[]
+    waiSwitch = new MultiStateSwitch("Wing Anti-Ice", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_WAI), ElementCategory.Standard, new[]
     {
       "Off",
       "On"
@@ -55,7 +55,7 @@ internal partial class WingAntiIceSystem : Element
     var y = new ValveIndicator(waiSwitch, this);
     // The left valve draws from the left pneumatic source and the left breaker. The nested arrays
     // group its sources, pneumatic first and breaker second.
-    leftValve = new PowerComponent("WAI valve L", y, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_WAI_VALVE_L), new ActivityScope(new short[] { 30 }), v.Pneumatics.LeftSource, "WAI L Valve Open", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_WAI_VALVE_L), v.ActiveMode.PowerSources[1], true, 50, "WAI Valve", "Left", new Element[][]
+    leftValve = new PowerComponent("WAI valve L", y, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_WAI_VALVE_L), new CyvoTor.ATA(new short[] { 30 }), v.Pneumatics.LeftSource, "WAI L Valve Open", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_WAI_VALVE_L), v.ActiveMode.PowerSources[1], true, 50, "WAI Valve", "Left", new Element[][]
     {
       new Element[]
       {
@@ -67,7 +67,7 @@ internal partial class WingAntiIceSystem : Element
       }
     });
     // Mirrors the left valve, using the right pneumatic source and the right breaker.
-    rightValve = new PowerComponent("WAI valve R", y, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_WAI_VALVE_R), new ActivityScope(new short[] { 30 }), v.Pneumatics.RightSource, "WAI R Valve Open", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_WAI_VALVE_R), v.ActiveMode.PowerSources[1], true, 50, "WAI Valve", "Right", new Element[][]
+    rightValve = new PowerComponent("WAI valve R", y, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_WAI_VALVE_R), new CyvoTor.ATA(new short[] { 30 }), v.Pneumatics.RightSource, "WAI R Valve Open", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_WAI_VALVE_R), v.ActiveMode.PowerSources[1], true, 50, "WAI Valve", "Right", new Element[][]
     {
       new Element[]
       {
@@ -80,8 +80,8 @@ internal partial class WingAntiIceSystem : Element
     });
     // The off and hold actuators always read as opposites, so exactly one of them is on at any
     // time.
-    new GateElement("Wing Anti-Ice off actuator", ElementKind.Standard, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_WING_ANTI_ICE_OFF_ACTUATOR), new GateElement.GateStateQuery(this.IsOffActuatorOn));
-    new GateElement("Wing Anti-Ice hold actuator", ElementKind.Standard, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_WING_ANTI_ICE_HOLD_ACTUATOR), new GateElement.GateStateQuery(this.IsHoldActuatorOn));
+    new GateElement("Wing Anti-Ice off actuator", ElementCategory.Standard, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_WING_ANTI_ICE_OFF_ACTUATOR), new GateElement.GateStateQuery(this.IsOffActuatorOn));
+    new GateElement("Wing Anti-Ice hold actuator", ElementCategory.Standard, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_WING_ANTI_ICE_HOLD_ACTUATOR), new GateElement.GateStateQuery(this.IsHoldActuatorOn));
   }
 
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

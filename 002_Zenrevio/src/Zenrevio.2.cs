@@ -28,11 +28,6 @@ internal struct IdentifierPair
     public uint SecondId;
 }
 
-public interface ElementLink
-{
-    bool IsEnabled();
-    ElementLinkBase GetState();
-}
 
 public enum AircraftSource
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using AlteLin;
 
 public partial class AxisDriver : SimulatorModule
 {
@@ -138,16 +139,6 @@ public partial class AxisDriver : SimulatorModule
     }
 }
 
-public partial class EntityResolver : IEntityNameProvider
-{
-    public static BeldaLor.GlobalEntityId ToEntityId(ObdeTro.GlobalEntityEnum entity)
-    {
-        // The id is the enum's underlying integer, so reordering or renumbering the enum changes
-        // every id it maps to.
-        return new BeldaLor.GlobalEntityId((int)entity);
-    }
-}
-
 public class RemoteControl : GateElement
 {
     /// <summary>
@@ -164,7 +155,7 @@ public class RemoteControl : GateElement
     private ObdeTro.RemoteControlEnum controlId;
 
     public RemoteControl(string name
-        , ElementGroup group
+        , ElementCategory group
         , ObdeTro.GlobalEntityEnum entity
         , ObdeTro.RemoteControlEnum control
     ) : base(name, group

@@ -43,7 +43,7 @@ namespace AlteLin
         public BatteryUnit(string name, BeldaLor.GlobalEntityId entityId, bool configFlag = false) : base(name)
         {
             _configFlag = configFlag;
-            NotifyAnnotation(new NetworkElement(name, entityId, new ActivityScope(24), name+" has been depleted and cannot provide any power.", "Battery", name));
+            NotifyAnnotation(new NetworkElement(name, entityId, new CyvoTor.ATA(24), name+" has been depleted and cannot provide any power.", "Battery", name));
         }
 
         public override void OnClose()

@@ -10,7 +10,7 @@ namespace AlteLin
 
         public ApuBleedValve(string name, Aircraft aircraft, _lQftOXIhMbTkSIOLVmMLaCrFfag valveSwitch, Element parent, int order, string title, string side, params Element[][] connections)
             :
-        base(name, valveSwitch, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_APU_BLEED_VALVE), new ActivityScope(new short[] { 36 }), parent, order, title, side, connections)
+        base(name, valveSwitch, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_APU_BLEED_VALVE), new CyvoTor.ATA(new short[] { 36 }), parent, order, title, side, connections)
         {
             this.valveSwitch = valveSwitch;
             this.aircraft = aircraft;

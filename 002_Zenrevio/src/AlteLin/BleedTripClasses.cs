@@ -13,7 +13,7 @@ namespace AlteLin
         /// </summary>
         public BleedTripWarning(string name, string side)
            :
-           base(name, null, new ActivityScope(new short[] { 36 }),
+           base(name, null, new CyvoTor.ATA(new short[] { 36 }),
            "Overheat or overpressure has been detected in a bleed air duct. The associated bleed air valve has been shutdown and the duct will no longer provide bleedair pressure. Crew can reset the situation with the trip reset button and should monitor duct pressure.", "Bleed trip", side, new _Mkk7qW1C9pAqec5fG52v2G6ituc[1])
         { }
 
@@ -56,13 +56,13 @@ namespace AlteLin
             // This failure is the only one built with an empty array instead of a one-element
             // array.
             highStageLockedClose = new NetworkElement(sidename + " High stage locked close", null,
-                        new ActivityScope(new short[] { 36 }),
+                        new CyvoTor.ATA(new short[] { 36 }),
                         "High pressure stage of the bleedair system will not open. Only low pressure bleedair will be available. Crew should keep the pneumatic isolation valve open.",
                         "High stage locked close", sidename,
                         new _Mkk7qW1C9pAqec5fG52v2G6ituc[] { });
 
             stageShift = new NetworkElement(sidename + " Bleed Stage shift", null,
-                                    new ActivityScope(new short[] { 36 }),
+                                    new CyvoTor.ATA(new short[] { 36 }),
                                     "The bleedair system will not properly close the high stage bleedair valve at high power engine settings. The bleedair duct will be overpressured, causing a bleed trip. Crew should keep the bleedair valve closed.",
                                     "Bleed stage shift", sidename, new _Mkk7qW1C9pAqec5fG52v2G6ituc[1]);
 

@@ -64,9 +64,9 @@ namespace AlteLin
 			{
 				// The scope holds 24 and then 50 for essential buses or 60 for the rest.
 				short[] array = new short[2] { 24, (short)(isEssential ? 50 : 60) };
-				FailureCondition[] array2 = new FailureCondition[0];
+				ElementProperty[] array2 = new ElementProperty[0];
 				// The failure message uses the bus name, and a null label falls back to the name.
-				failureElement = new NetworkElement(name, entityId, new ActivityScope(array), "The " + name + " bus has failed", title, label ?? name, array2);
+				failureElement = new NetworkElement(name, entityId, new CyvoTor.ATA(array), "The " + name + " bus has failed", title, label ?? name, array2);
 				NotifyAnnotation(failureElement);
 			}
 			// The readouts are created as "Ampere <name>" and "Volt <name>" and are not stored on

@@ -9,7 +9,7 @@ namespace AlteLin
 
         static readonly System.Collections.Generic.List<CachedPage2> _instances = new System.Collections.Generic.List<CachedPage2>();
 
-        public CachedPage2(string t, BeldaLor.GlobalEntityId u, ActivityScope v, ReadyCheck w, Action x)
+        public CachedPage2(string t, BeldaLor.GlobalEntityId u, CyvoTor.ATA v, ReadyCheck w, Action x)
             : base(t, u, v, null, null, null, new ElementBinding[0])
         {
             // Every update of this page runs the action passed in.

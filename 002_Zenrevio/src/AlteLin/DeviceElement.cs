@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Interop;
 
 namespace AlteLin
 {
@@ -13,7 +14,7 @@ namespace AlteLin
     {
         protected HardwareAddress[] HardwareAddresses;
 
-        public HardwareUse Parent;
+        public ElementCategory Parent;
 
         public string Name;
 
@@ -45,7 +46,7 @@ namespace AlteLin
             return Name;
         }
 
-        public abstract UserControlExt CreateSnapshot();
+        public abstract ElementCategory CreateSnapshot();
 
         public abstract Control GetControl();
 
@@ -101,11 +102,11 @@ namespace AlteLin
         
         public static bool IsSetup { [MethodImpl(MethodImplOptions.NoInlining)] get { return mode == StartupMode.SETUP; } }
         
-        public DeviceElement(string name, HardwareUse hardwareUse, GlobalEntityId entityId) : this(name, hardwareUse, entityId, true)
+        public DeviceElement(string name, ElementCategory hardwareUse, GlobalEntityId entityId) : this(name, hardwareUse, entityId, true)
         {
         }
 
-        public DeviceElement(string name, HardwareUse hardwareUse, GlobalEntityId entityId, bool checkDuplicates)
+        public DeviceElement(string name, ElementCategory hardwareUse, GlobalEntityId entityId, bool checkDuplicates)
         {
             try
             {
@@ -266,6 +267,11 @@ namespace AlteLin
         public bool HasChildren { [MethodImpl(MethodImplOptions.NoInlining)] get { return pollingSummary != null; } }
 
         public virtual void Refresh()
+        {
+        }
+
+        /// <summary>Sends the state that Refresh set.</summary>
+        public virtual void Apply()
         {
         }
 

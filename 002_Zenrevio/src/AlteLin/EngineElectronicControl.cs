@@ -35,13 +35,13 @@ namespace AlteLin {
 			owner = v ? w.ActiveMode.LeftEngine[0] : w.ActiveMode.RightEngine[0];
 			RemoveChild(owner);
 
-			new PushButton("EEC " + y, EntityResolver.ToEntityId(v ? GlobalEntityEnum.Si_EE_EEC_LEFT : GlobalEntityEnum.Si_EE_EEC_RIGHT), EntityResolver.ToEntityId(v ? GlobalEntityEnum.Sl_INDICATOR_EEC_11 : GlobalEntityEnum.Sl_INDICATOR_EEC_12), SystemCategory.Engine, context.SetWarning);
+			new PushButton("EEC " + y, EntityResolver.ToEntityId(v ? GlobalEntityEnum.Si_EE_EEC_LEFT : GlobalEntityEnum.Si_EE_EEC_RIGHT), EntityResolver.ToEntityId(v ? GlobalEntityEnum.Sl_INDICATOR_EEC_11 : GlobalEntityEnum.Sl_INDICATOR_EEC_12), ElementCategory.Engine, context.SetWarning);
 
 			// Panel slot 6 belongs to the left side and slot 7 to the right.
 			var z1 = w.ActiveMode.PanelElements[v ? 6 : 7];
-			new IndicatorLamp("EEC Altn " + y, EntityResolver.ToEntityId(v ? GlobalEntityEnum.CB_EEC_ALTN_1 : GlobalEntityEnum.CB_EEC_ALTN_2), SystemCategory.Engine, z1, context.GetFirstIndicatorState, (ElementLinkBase)WarningIndicators.GetItem(warningGroupEnum.ENG));
-			new IndicatorLamp("EEC On " + y, EntityResolver.ToEntityId(v ? GlobalEntityEnum.CB_EEC_ON_1 : GlobalEntityEnum.CB_EEC_ON_2), SystemCategory.Engine, w.ActiveMode.LeftEngine[1], context.GetSecondIndicatorState);
-			new IndicatorLamp("Engine control " + y, "ENGINE CONTROL", EntityResolver.ToEntityId(v ? GlobalEntityEnum.CB_ENGINE_CONTROL_1 : GlobalEntityEnum.CB_ENGINE_CONTROL_2), SystemCategory.Engine, context.GetThirdIndicatorState, (ElementLinkBase)WarningIndicators.GetItem(warningGroupEnum.ENG));
+			new IndicatorLamp("EEC Altn " + y, EntityResolver.ToEntityId(v ? GlobalEntityEnum.CB_EEC_ALTN_1 : GlobalEntityEnum.CB_EEC_ALTN_2), ElementCategory.Engine, z1, context.GetFirstIndicatorState, (ElementLinkBase)WarningIndicators.GetItem(warningGroupEnum.ENG));
+			new IndicatorLamp("EEC On " + y, EntityResolver.ToEntityId(v ? GlobalEntityEnum.CB_EEC_ON_1 : GlobalEntityEnum.CB_EEC_ON_2), ElementCategory.Engine, w.ActiveMode.LeftEngine[1], context.GetSecondIndicatorState);
+			new IndicatorLamp("Engine control " + y, "ENGINE CONTROL", EntityResolver.ToEntityId(v ? GlobalEntityEnum.CB_ENGINE_CONTROL_1 : GlobalEntityEnum.CB_ENGINE_CONTROL_2), ElementCategory.Engine, context.GetThirdIndicatorState, (ElementLinkBase)WarningIndicators.GetItem(warningGroupEnum.ENG));
 
 			InitializeIndicators();
 		}

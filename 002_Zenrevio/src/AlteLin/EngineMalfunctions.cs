@@ -43,7 +43,7 @@ namespace AlteLin
 			// uses them must check for that.
 			if (NameHook.Instance.AdvancedFailures)
 			{
-				NetworkElement hotStart = new NetworkElement(text + " hot start", null, new ActivityScope(new short[]
+				NetworkElement hotStart = new NetworkElement(text + " hot start", null, new CyvoTor.ATA(new short[]
 				{
 					80
 				}), "Engine hot start", "Hot start", text, new ElementOption[0]);
@@ -51,35 +51,35 @@ namespace AlteLin
 				// activated last replaces any earlier choice.
 				hotStart.Activated += this.SetHotStart;
 				hotStart.Updated += this.StartHotStart;
-				NetworkElement hotStartHighFF = new NetworkElement(text + " hot start high FF", null, new ActivityScope(new short[]
+				NetworkElement hotStartHighFF = new NetworkElement(text + " hot start high FF", null, new CyvoTor.ATA(new short[]
 				{
 					80
 				}), "Engine hot start high FF", "Hot start high FF", text, new ElementOption[0]);
 				hotStartHighFF.Activated += this.SetHotStartHighFF;
 				hotStartHighFF.Updated += this.StartHotStartHighFF;
-				NetworkElement hungStart = new NetworkElement(text + " hung start", null, new ActivityScope(new short[]
+				NetworkElement hungStart = new NetworkElement(text + " hung start", null, new CyvoTor.ATA(new short[]
 				{
 					80
 				}), "Engine hung start", "Hung start", text, new ElementOption[0]);
 				hungStart.Activated += this.SetHungStart;
 				hungStart.Updated += this.StartHungStart;
-				NetworkElement noN1 = new NetworkElement(text + " no N1", null, new ActivityScope(new short[]
+				NetworkElement noN1 = new NetworkElement(text + " no N1", null, new CyvoTor.ATA(new short[]
 				{
 					80
 				}), "No N1 rotation", "No N1 rotation", text, new ElementOption[0]);
 				noN1.Activated += this.SetNoN1;
 				noN1.Updated += this.StartNoN1;
-				NetworkElement noIgnition = new NetworkElement(text + " no ignition", null, new ActivityScope(new short[]
+				NetworkElement noIgnition = new NetworkElement(text + " no ignition", null, new CyvoTor.ATA(new short[]
 				{
 					80
 				}), "No ignition", "No ignition", text, new ElementOption[0]);
 				noIgnition.Activated += this.SetNoIgnition;
 				noIgnition.Updated += this.StartNoIgnition;
-				this.BirdStrikeVibration = new NetworkElement("Bird Strike with Vibration on " + text, null, new ActivityScope(new short[]
+				this.BirdStrikeVibration = new NetworkElement("Bird Strike with Vibration on " + text, null, new CyvoTor.ATA(new short[]
 				{
 					70
 				}), "A bird strike occured and caused excessive vibration on " + text, "Bird Strike with vibration", text, new ElementOption[0]);
-				this.BirdStrikeFail = new NetworkElement("Bird Strike with " + text + " Fail", null, new ActivityScope(new short[]
+				this.BirdStrikeFail = new NetworkElement("Bird Strike with " + text + " Fail", null, new CyvoTor.ATA(new short[]
 				{
 					70
 				}), "A bird strike occured and caused a fail on " + text, "Bird Strike with engine fail", text, new ElementOption[0]);
@@ -91,11 +91,11 @@ namespace AlteLin
 				this.BirdStrikeVibration.Activated += this.StartVibrationAlert;
 				this.BirdStrikeVibration.Updated += this.InvalidateVibrations;
 			}
-			this.Vibrations = new NetworkElement(text + " vibrations", null, new ActivityScope(new short[]
+			this.Vibrations = new NetworkElement(text + " vibrations", null, new CyvoTor.ATA(new short[]
 			{
 				70
 			}), text + " has excessive vibrations.", "Engine vibration", text, new ElementOption[0]);
-			this.Failure = new NetworkElement(text + " failure", null, new ActivityScope(new short[]
+			this.Failure = new NetworkElement(text + " failure", null, new CyvoTor.ATA(new short[]
 			{
 				70
 			}), text + " has failed.", "Engine failure", text, new ElementOption[0]);
@@ -104,11 +104,11 @@ namespace AlteLin
 			this.Failure.Activated += this.OnFailure;
 			this.Failure.Updated += this.OnFailure;
 			this.Failure.Activated += () => Aircraft.Instance.HandleEngineFailure();
-			this.OilFilterClogged = new NetworkElement(text + " oil filter", null, new ActivityScope(new short[]
+			this.OilFilterClogged = new NetworkElement(text + " oil filter", null, new CyvoTor.ATA(new short[]
 			{
 				70
 			}), text + " scavenge oil filter is clogged.", "Scanvenge oil filter clogged", text, new ElementOption[0]);
-			this.BirdStrike = new NetworkElement("Bird Strike", null, new ActivityScope(new short[]
+			this.BirdStrike = new NetworkElement("Bird Strike", null, new CyvoTor.ATA(new short[]
 			{
 				70
 			}), "A bird strike is set to occur", "Bird Strike", text, new ElementOption[0]);

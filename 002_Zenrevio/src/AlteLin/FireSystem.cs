@@ -49,16 +49,16 @@ namespace AlteLin
             aircraft = f;
 
             Engine1FireAlert = new NetworkElement("Fire engine 1", EntityResolver.ToEntityId(GlobalEntityEnum.F_FIRE_1),
-                new ActivityScope(new short[] { 26, 11 }), "Fire in the left engine has been detected.", "Fire", "Engine 1");
+                new CyvoTor.ATA(new short[] { 26, 11 }), "Fire in the left engine has been detected.", "Fire", "Engine 1");
             Engine2FireAlert = new NetworkElement("Fire engine 2", EntityResolver.ToEntityId(GlobalEntityEnum.F_FIRE_2),
-                new ActivityScope(new short [] { 26, 11 }), "Fire in the right engine has been detected.", "Fire", "Engine 2");
+                new CyvoTor.ATA(new short [] { 26, 11 }), "Fire in the right engine has been detected.", "Fire", "Engine 2");
             ApuFireAlert = new NetworkElement("Fire APU", EntityResolver.ToEntityId(GlobalEntityEnum.F_FIRE_APU),
-                new ActivityScope(new short[] { 26, 15 }), "Fire in the APU has been detected.", "Fire", "APU");
+                new CyvoTor.ATA(new short[] { 26, 15 }), "Fire in the APU has been detected.", "Fire", "APU");
 
             Engine1OverheatAlert = new NetworkElement("Overheat engine 1", EntityResolver.ToEntityId(GlobalEntityEnum.F_OVERHEAT_1),
-                new ActivityScope(new short[] { 26, 11 }), "An overheat in the left engine has been detected.", "Overheat", "Engine 1");
+                new CyvoTor.ATA(new short[] { 26, 11 }), "An overheat in the left engine has been detected.", "Overheat", "Engine 1");
             Engine2OverheatAlert = new NetworkElement("Overheat engine 2", EntityResolver.ToEntityId(GlobalEntityEnum.F_OVERHEAT_2),
-                new ActivityScope(new short [] { 26, 11 }), "An overheat in the right engine has been detected.", "Overheat", "Engine 2");
+                new CyvoTor.ATA(new short [] { 26, 11 }), "An overheat in the right engine has been detected.", "Overheat", "Engine 2");
 
             // The order of this array must match the handle index used below: 0 is engine 1, 1 is
             // engine 2, 2 is the APU.
@@ -137,7 +137,7 @@ namespace AlteLin
             // The smoke alert is given a null entity id, unlike the other alerts, which are
             // resolved from GlobalEntityEnum.
             smoke.SmokeAlert = new NetworkElement("Lavatory smoke", (GlobalEntityId)null,
-                new ActivityScope(new short[] { 26, 14 }), "Smoke has been detected in a lavatory.", "Smoke", "Lavatory");
+                new CyvoTor.ATA(new short[] { 26, 14 }), "Smoke has been detected in a lavatory.", "Smoke", "Lavatory");
 
             new IndicatorLamp("Lavatory smoke", "LAVATORY SMOKE", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_LAV_SMOKE),
                 ItemGroup.Secondary, new IndicatorLamp.IndicatorStateGetter(smoke.GetSmokeIndicator),

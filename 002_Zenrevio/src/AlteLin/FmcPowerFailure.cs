@@ -24,7 +24,7 @@ namespace AlteLin {
             // attached.
             if (!AircraftOptions.FeatureFlags.InternalPowerFailure)
                 return;
-            NetworkElement failure = new NetworkElement(title, null, new ActivityScope(34), description, "FMC", isLeft ? "L" : "R");
+            NetworkElement failure = new NetworkElement(title, null, new CyvoTor.ATA(34), description, "FMC", isLeft ? "L" : "R");
             // Triggering the registered failure runs OnFailureTriggered; updates to it run
             // OnRecordCompleted.
             failure.Triggered += new NetworkElement.ElementChangedHandler(OnFailureTriggered);

@@ -10,7 +10,7 @@ namespace AlteLin
         {
             // Every source owns its own failure element, created once here and scoped to the
             // single activity value listed.
-            _failure = new NetworkElement("FQIS failed", null, new ActivityScope(new short[] { 28 }), "FQIS failed and cannot provide fuel quantity to systems", "FQIS", "FQIS", new PageReference[1]);
+            _failure = new NetworkElement("FQIS failed", null, new CyvoTor.ATA(new short[] { 28 }), "FQIS failed and cannot provide fuel quantity to systems", "FQIS", "FQIS", new PageReference[1]);
         }
 
         /// <summary>

@@ -111,22 +111,22 @@ namespace AlteLin
                     GroundProximityComputer.AircraftVariant.B737
                 });
             }
-            terrainInhibitSwitch = new MultiStateSwitch("Terrain inhibit", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_GPWS_TERRAIN_INHIBIT), ElementGroup.Default, new string[]
+            terrainInhibitSwitch = new MultiStateSwitch("Terrain inhibit", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_GPWS_TERRAIN_INHIBIT), ElementCategory.Default, new string[]
             {
                 "Norm",
                 "Inhibit"
             });
-            flapInhibitSwitch = new MultiStateSwitch("Flap inhibit", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_GPWS_FLAP_INHIBIT), ElementGroup.Default, new string[]
+            flapInhibitSwitch = new MultiStateSwitch("Flap inhibit", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_GPWS_FLAP_INHIBIT), ElementCategory.Default, new string[]
             {
                 "Norm",
                 "Inhibit"
             });
-            gearInhibitSwitch = new MultiStateSwitch("Gear inhibit", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_GPWS_GEAR_INHIBIT), ElementGroup.Default, new string[]
+            gearInhibitSwitch = new MultiStateSwitch("Gear inhibit", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_GPWS_GEAR_INHIBIT), ElementCategory.Default, new string[]
             {
                 "Norm",
                 "Inhibit"
             });
-            sysTestSwitch = new MultiStateSwitch("GPWS Sys test", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_GPWS_SYS_TEST), ElementGroup.Default, new MultiStateSwitch.StateChangedHandler(context.SetRange), new string[]
+            sysTestSwitch = new MultiStateSwitch("GPWS Sys test", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_GPWS_SYS_TEST), ElementCategory.Default, new MultiStateSwitch.StateChangedHandler(context.SetRange), new string[]
             {
                 "Off",
                 "Pushed"
@@ -222,11 +222,11 @@ namespace AlteLin
             alerts.Add(airspeedLowAlert);
             // The INOP lamp takes power from indicator power source index 5 and reads its state
             // through the context. Its push-to-test entity is bound so the lamp can be tested.
-            new IndicatorLamp("GPWS Inop", "INOP", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_GPWS_INOP), ElementGroup.Default, aircraft.ActiveMode.IndicatorPowerSources[5], new IndicatorLamp.IndicatorStateGetter(context.GetIndicatorState), BeldaLor.IndicatorColor.YELLOW).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_GPWS_INOP_PTT), false);
+            new IndicatorLamp("GPWS Inop", "INOP", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_GPWS_INOP), ElementCategory.Default, aircraft.ActiveMode.IndicatorPowerSources[5], new IndicatorLamp.IndicatorStateGetter(context.GetIndicatorState), BeldaLor.IndicatorColor.YELLOW).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_GPWS_INOP_PTT), false);
             // The runway INOP lamp always reads OFF. Its state getter is created once, cached in a
             // static field and reused on later constructions.
-            new IndicatorLamp("Runway Inop", "Runway Inop", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_RUNWAY_INOP), ElementGroup.Default, CueCallbacks.defaultStateProvider ?? (CueCallbacks.defaultStateProvider = new IndicatorLamp.IndicatorStateGetter(CueCallbacks.Instance.GetOffState))).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_RUNWAY_INOP_PTT), false);
-            new MultiStateSwitch("Runway inhibit", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_GPWS_RUNWAY_INHIBIT), ElementGroup.Default, new string[]
+            new IndicatorLamp("Runway Inop", "Runway Inop", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_RUNWAY_INOP), ElementCategory.Default, CueCallbacks.defaultStateProvider ?? (CueCallbacks.defaultStateProvider = new IndicatorLamp.IndicatorStateGetter(CueCallbacks.Instance.GetOffState))).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_RUNWAY_INOP_PTT), false);
+            new MultiStateSwitch("Runway inhibit", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_GPWS_RUNWAY_INHIBIT), ElementCategory.Default, new string[]
             {
                 "Norm",
                 "Inhibit"

@@ -87,9 +87,9 @@ namespace AlteLin
         /// <summary>
         /// Every lever reports the same snapshot value, whatever its state.
         /// </summary>
-        public override _vlEetuTeVf8xhlTRzal7jHbq5DfA CreateSnapshot()
+        public override ElementCategory CreateSnapshot()
         {
-            return _vlEetuTeVf8xhlTRzal7jHbq5DfA.Levers;
+            return ElementCategory.Levers;
         }
 
         public override Control GetControl()

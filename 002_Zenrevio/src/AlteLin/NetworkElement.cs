@@ -48,7 +48,7 @@ namespace AlteLin
         public string Label;
         public string Category;
         public GlobalEntityId EntityId;
-        public ActivityScope PhaseCodes;
+        public CyvoTor.ATA PhaseCodes;
         public double Scale = 1;
         List<NetworkElement> children = new List<NetworkElement>();
         public string Code;
@@ -102,7 +102,7 @@ namespace AlteLin
         }
 
         public NetworkElement(string name, GlobalEntityId entityId,
-            ActivityScope phaseCodes, string label,
+            CyvoTor.ATA phaseCodes, string label,
             string category, string comment,
             params ElementProperty[] properties) {
             // On this early return the element is not registered, gets no key and keeps default
@@ -113,11 +113,11 @@ namespace AlteLin
             // Values from the failure returned for this entity id take precedence; each
             // constructor argument is used only when that failure or the matching member is null.
             ScriptName = FailureInvoker.GetFailure(
-                entityId)?.Name ?? name;
+                entityId)?.Description ?? name;
             // When the failure carries Data, its single value replaces the supplied phase codes.
             PhaseCodes = FailureInvoker.GetFailure(
                entityId)?.Data == null ?
-               phaseCodes : new ActivityScope(new short[] {
+               phaseCodes : new CyvoTor.ATA(new short[] {
                    FailureInvoker.GetFailure(entityId)
                    .Data.Value });
             Label = FailureInvoker.GetFailure(entityId)?.Help

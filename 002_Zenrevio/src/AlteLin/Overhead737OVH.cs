@@ -25,7 +25,7 @@ namespace AlteLin
 		/// </summary>
 		internal DeuFault(Bus mainBus, Bus standby, SelectorSwitch source, int index) : base("DEU " + (index == 0 ? "1" : "2"))
 		{
-			NotifyAnnotation(new NetworkElement($"{Name} failure", (GlobalEntityId)null, new ActivityScope(new short[] { 31, 62 }), $"{Name} has failed on cannot drive the associated instruments", "DEU", index == 0 ? "1" : "2", new SystemFailureElement[0]));
+			NotifyAnnotation(new NetworkElement($"{Name} failure", (GlobalEntityId)null, new CyvoTor.ATA(new short[] { 31, 62 }), $"{Name} has failed on cannot drive the associated instruments", "DEU", index == 0 ? "1" : "2", new SystemFailureElement[0]));
 			// The description tells the user that removing this element makes the unit active at
 			// once. The update handler below is what acts on that removal.
 			bootElement = new NetworkElement($"{Name} is booting. Remove to instantly activate the DEU.", FailDomainEnum.Misc)

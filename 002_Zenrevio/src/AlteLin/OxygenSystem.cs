@@ -15,7 +15,7 @@ namespace AlteLin {
 			pressurization = w;
 			Initialize();
 
-			new GroupGauge("Oxygen pressure", SystemCategory.Oxygen, EntityResolver.ToEntityId(GlobalEntityEnum.G_OH_CREW_OXYGEN), "{0:0.0} PSI",
+			new GroupGauge("Oxygen pressure", ElementCategory.Oxygen, EntityResolver.ToEntityId(GlobalEntityEnum.G_OH_CREW_OXYGEN), "{0:0.0} PSI",
 				new Element[] { v.ActiveMode.OxygenPanel },
 				() => PressureThreshold,
 				new[] { 0, 5, 10, 15, 20 });
@@ -30,7 +30,7 @@ namespace AlteLin {
 
 				// The page condition holds only while the threshold is below 10, so it is false at
 				// the default of 15.
-				new CachedPage2("Crew Oxygen", EntityResolver.ToEntityId(GlobalEntityEnum.F_CREW_OXYGEN), new ActivityScope(new short[] { 35 }), () => PressureThreshold < 10,
+				new CachedPage2("Crew Oxygen", EntityResolver.ToEntityId(GlobalEntityEnum.F_CREW_OXYGEN), new CyvoTor.ATA(new short[] { 35 }), () => PressureThreshold < 10,
 					Initialize
 				);
 			}
@@ -42,9 +42,9 @@ namespace AlteLin {
 
 			public CrewOxygenMask(string v, GlobalEntityEnum w, GlobalEntityEnum x) {
 				// State index follows array order: 0 is Closed, 1 is Open.
-				maskValve = new MultiStateSwitch("Oxygen Mask Shutoff Valve " + v, EntityResolver.ToEntityId(w), SystemCategory.Oxygen, new[] { "Closed", "Open" });
+				maskValve = new MultiStateSwitch("Oxygen Mask Shutoff Valve " + v, EntityResolver.ToEntityId(w), ElementCategory.Oxygen, new[] { "Closed", "Open" });
 
-				flowIndicator = new GateElement("Oxygen flow " + v, SystemCategory.Oxygen, EntityResolver.ToEntityId(x), HasFlow);
+				flowIndicator = new GateElement("Oxygen flow " + v, ElementCategory.Oxygen, EntityResolver.ToEntityId(x), HasFlow);
 			}
 		}
 	}

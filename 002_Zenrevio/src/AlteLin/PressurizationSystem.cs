@@ -163,13 +163,13 @@ namespace AlteLin
 			RemoveChild(packs[0]);
 			RemoveChild(packs[1]);
             cabinAltitudeHorn = new AudioElement("Cabin alt audio", "altitude.wav", true, new AudioElement.ActivationTest(bindings.ShouldSoundCabinAltitudeHorn), true, 1);
-			pressureLossHighFailure = new NetworkElement("Pressure loss high", null, new FaultCodes(36), "A hull leak causes a major pressure loss. Emergency descend should be performed.", "Depressurization", "Major");
-			pressureLossLowFailure = new NetworkElement("Pressure loss low", null, new FaultCodes(36), "A hull leak causes a minor pressure loss. Pressurization cannot be maintained at higher altitudes.", "Depressurization", "Minor");
-            new GateElement("Pressure loss high", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PRESSURE_LOSS_HIGH), new GateElement.GateStateQuery(bindings.IsPressureLossHigh));
-			new GateElement("Pressure loss low", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PRESSURE_LOSS_LOW), new GateElement.GateStateQuery(bindings.IsPressureLossLow));
+			pressureLossHighFailure = new NetworkElement("Pressure loss high", null, new CyvoTor.ATA(36), "A hull leak causes a major pressure loss. Emergency descend should be performed.", "Depressurization", "Major");
+			pressureLossLowFailure = new NetworkElement("Pressure loss low", null, new CyvoTor.ATA(36), "A hull leak causes a minor pressure loss. Pressurization cannot be maintained at higher altitudes.", "Depressurization", "Minor");
+            new GateElement("Pressure loss high", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PRESSURE_LOSS_HIGH), new GateElement.GateStateQuery(bindings.IsPressureLossHigh));
+			new GateElement("Pressure loss low", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PRESSURE_LOSS_LOW), new GateElement.GateStateQuery(bindings.IsPressureLossLow));
             // The 1000 argument scales the gauge, and its tick marks are given in thousands of
             // feet (0 to 50000 ft).
-            new GaugeElement("Cabin altitude", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_OH_CABIN_ALT), 1000, "{0:0} Feet", new GaugeElement.ValueGetter(bindings.GetCabinAltitude), new int[]
+            new GaugeElement("Cabin altitude", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_OH_CABIN_ALT), 1000, "{0:0} Feet", new GaugeElement.ValueGetter(bindings.GetCabinAltitude), new int[]
 			{
 				0,
 				10,
@@ -179,7 +179,7 @@ namespace AlteLin
 				50
 			});
             // The cabin rate gauge is symmetric from -4000 to +4000 ft/min.
-            new GaugeElement("Cabin VSI", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_OH_CABIN_VSI), "{0:0} Feet/Min", new GaugeElement.ValueGetter(bindings.GetCabinVerticalSpeed), new int[]
+            new GaugeElement("Cabin VSI", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_OH_CABIN_VSI), "{0:0} Feet/Min", new GaugeElement.ValueGetter(bindings.GetCabinVerticalSpeed), new int[]
 			{
 				-4000,
 				-3000,
@@ -193,7 +193,7 @@ namespace AlteLin
 				3000,
 				4000
 			});
-            new GaugeElement("Outflow valve position", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_OH_OUTFLOW_VALVE), "{0:0} %", new GaugeElement.ValueGetter(bindings.GetOutflowValvePosition), new int[]
+            new GaugeElement("Outflow valve position", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_OH_OUTFLOW_VALVE), "{0:0} %", new GaugeElement.ValueGetter(bindings.GetOutflowValvePosition), new int[]
 			{
 				0,
 				50,
@@ -201,7 +201,7 @@ namespace AlteLin
 			});
             // The 100 argument scales the differential-pressure gauge, which is shown to two
             // decimals in psi.
-            new GaugeElement("Pressure differential", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_OH_PRESS_DIFF), 100, "{0:0.00} PSI", new GaugeElement.ValueGetter(bindings.GetDifferentialPressure), new int[]
+            new GaugeElement("Pressure differential", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_OH_PRESS_DIFF), 100, "{0:0.00} PSI", new GaugeElement.ValueGetter(bindings.GetDifferentialPressure), new int[]
 			{
 				0,
 				1,
@@ -210,46 +210,46 @@ namespace AlteLin
 				8,
 				10
 			});
-			masterControllerFailure = new NetworkElement("Pressuration master controller", null, new FaultCodes(36), "Master pressurization controller has failed. The system will utilize the alternate pressurization system.", "Pressurization controller", "Master");
-			alternateControllerFailure = new NetworkElement("Pressuration alternate controller", null, new FaultCodes(36), "Alternate pressurization controller has failed. The system will utilize the alternate pressurization system.", "Pressurization controller", "Alternate");
+			masterControllerFailure = new NetworkElement("Pressuration master controller", null, new CyvoTor.ATA(36), "Master pressurization controller has failed. The system will utilize the alternate pressurization system.", "Pressurization controller", "Master");
+			alternateControllerFailure = new NetworkElement("Pressuration alternate controller", null, new CyvoTor.ATA(36), "Alternate pressurization controller has failed. The system will utilize the alternate pressurization system.", "Pressurization controller", "Alternate");
             // The mode switch states are indexed in this order: Auto, Altn, Man. Handlers receive
             // that index.
-            pressurizationModeSwitch = new MultiStateSwitch("Pressurization", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_PRESS_MODE), PanelSection.Overhead, new MultiStateSwitch.StateChangedHandler(bindings.OnPressurizationModeChanged), "Auto", "Altn", "Man");
+            pressurizationModeSwitch = new MultiStateSwitch("Pressurization", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_PRESS_MODE), ElementCategory.Overhead, new MultiStateSwitch.StateChangedHandler(bindings.OnPressurizationModeChanged), "Auto", "Altn", "Man");
 			// These lamps take power from electrical node 0, but the pass-oxy lamp uses node 3 and
 			// the cabin altitude lamps use node 1.
-			new IndicatorLamp("Pressurization manual", "MANUAL", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_PRES_MANUAL), PanelSection.Overhead, electrical.Nodes[0], new IndicatorLamp.IndicatorStateGetter(bindings.GetManualState), BeldaLor.IndicatorColor.GREEN);
-			new IndicatorLamp("Pressurization auto fail", "AUTO FAIL", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_PRES_AUTO_FAIL), PanelSection.Overhead, electrical.Nodes[0], new IndicatorLamp.IndicatorStateGetter(bindings.GetAutoFailState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND));
-			new IndicatorLamp("Pressurization altn", "ALTN", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_PRES_ALTN), PanelSection.Overhead, electrical.Nodes[0], new IndicatorLamp.IndicatorStateGetter(bindings.GetAltnState), BeldaLor.IndicatorColor.GREEN);
-			new IndicatorLamp("Off sched descent", "OFF SCHED DESCENT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_PRES_OFFSCHED), PanelSection.Overhead, electrical.Nodes[0], new IndicatorLamp.IndicatorStateGetter(bindings.GetOffScheduleDescentState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND));
-			new GateElement("Pressurisation display dashed out", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PRESSURISATION_DASHED), new GateElement.GateStateQuery(bindings.IsDisplayDashed));
-			new GateElement("Pressurisation display power", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PRESSURISATION_DISPLAY_POWER), new GateElement.GateStateQuery(bindings.IsDisplayPowered));
+			new IndicatorLamp("Pressurization manual", "MANUAL", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_PRES_MANUAL), ElementCategory.Overhead, electrical.Nodes[0], new IndicatorLamp.IndicatorStateGetter(bindings.GetManualState), BeldaLor.IndicatorColor.GREEN);
+			new IndicatorLamp("Pressurization auto fail", "AUTO FAIL", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_PRES_AUTO_FAIL), ElementCategory.Overhead, electrical.Nodes[0], new IndicatorLamp.IndicatorStateGetter(bindings.GetAutoFailState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND));
+			new IndicatorLamp("Pressurization altn", "ALTN", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_PRES_ALTN), ElementCategory.Overhead, electrical.Nodes[0], new IndicatorLamp.IndicatorStateGetter(bindings.GetAltnState), BeldaLor.IndicatorColor.GREEN);
+			new IndicatorLamp("Off sched descent", "OFF SCHED DESCENT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_PRES_OFFSCHED), ElementCategory.Overhead, electrical.Nodes[0], new IndicatorLamp.IndicatorStateGetter(bindings.GetOffScheduleDescentState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND));
+			new GateElement("Pressurisation display dashed out", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PRESSURISATION_DASHED), new GateElement.GateStateQuery(bindings.IsDisplayDashed));
+			new GateElement("Pressurisation display power", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PRESSURISATION_DISPLAY_POWER), new GateElement.GateStateQuery(bindings.IsDisplayPowered));
 			// The outflow valve switch has no change handler, so its position must be polled.
-			outflowValveSwitch = new MultiStateSwitch("Outflow valve", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_OUTFLOW_VALVE), PanelSection.Overhead, "Off", "Open", "Close");
-			altHornCutoutSwitch = new MultiStateSwitch("Alt horn cutout", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_ALT_HORN_CUTOUT), PanelSection.Overhead, new MultiStateSwitch.StateChangedHandler(bindings.OnAltHornCutoutChanged), "Off", "Pushed");
-			passengerOxygenFailure = new NetworkElement("Passenger oxygen", null, new FaultCodes(36), "Passenger oxygen masks have been deployed.", "Passenger oxygen", "Masks deployed");
-			new IndicatorLamp("Pass oxy on", "PASS OXY ON", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_PASS_OXY_ON), PanelSection.Overhead, electrical.Nodes[3], new IndicatorLamp.IndicatorStateGetter(bindings.GetPassOxyOnState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVERHEAD));
-			new GateElement("Pass oxy deployed", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_OH_PASS_OXY_DEPLOYED), new GateElement.GateStateQuery(bindings.IsPassOxyDeployed));
-			new MultiStateSwitch("Pass oxygen", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_PASS_OXY), PanelSection.Overhead, new MultiStateSwitch.StateChangedHandler(bindings.OnPassOxygenChanged), "Normal", "On");
+			outflowValveSwitch = new MultiStateSwitch("Outflow valve", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_OUTFLOW_VALVE), ElementCategory.Overhead, "Off", "Open", "Close");
+			altHornCutoutSwitch = new MultiStateSwitch("Alt horn cutout", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_ALT_HORN_CUTOUT), ElementCategory.Overhead, new MultiStateSwitch.StateChangedHandler(bindings.OnAltHornCutoutChanged), "Off", "Pushed");
+			passengerOxygenFailure = new NetworkElement("Passenger oxygen", null, new CyvoTor.ATA(36), "Passenger oxygen masks have been deployed.", "Passenger oxygen", "Masks deployed");
+			new IndicatorLamp("Pass oxy on", "PASS OXY ON", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_PASS_OXY_ON), ElementCategory.Overhead, electrical.Nodes[3], new IndicatorLamp.IndicatorStateGetter(bindings.GetPassOxyOnState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVERHEAD));
+			new GateElement("Pass oxy deployed", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_OH_PASS_OXY_DEPLOYED), new GateElement.GateStateQuery(bindings.IsPassOxyDeployed));
+			new MultiStateSwitch("Pass oxygen", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_PASS_OXY), ElementCategory.Overhead, new MultiStateSwitch.StateChangedHandler(bindings.OnPassOxygenChanged), "Normal", "On");
 			highAltLandingLogic = new HighAltLandingLogic(aircraft);
             airCondWarningTrigger = new ConditionalTrigger(WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND), new ConditionalTrigger.TriggerCondition(bindings.IsAirCondWarningActive));
 			// Each cabin altitude lamp is also bound to its press-to-test entity, one for the
 			// captain and one for the first officer.
-			new IndicatorLamp("Cabin altitude indicator", "CABIN ALTITUDE", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_CABIN_ALTITUDE), PanelSection.MainInstrumentPanel, aircraft.ActiveMode.Nodes[1], new IndicatorLamp.IndicatorStateGetter(bindings.GetCabinAltitudeWarningState), BeldaLor.IndicatorColor.RED).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_CABIN_ALTITUDE_PTT), false);
-			new IndicatorLamp("Cabin altitude indicator FO", "CABIN ALTITUDE", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_CABIN_ALTITUDE_FO), PanelSection.MainInstrumentPanel, aircraft.ActiveMode.Nodes[1], new IndicatorLamp.IndicatorStateGetter(bindings.GetCabinAltitudeWarningStateFo), BeldaLor.IndicatorColor.RED).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_CABIN_ALTITUDE_FO_PTT), false);
+			new IndicatorLamp("Cabin altitude indicator", "CABIN ALTITUDE", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_CABIN_ALTITUDE), ElementCategory.MainInstrumentPanel, aircraft.ActiveMode.Nodes[1], new IndicatorLamp.IndicatorStateGetter(bindings.GetCabinAltitudeWarningState), BeldaLor.IndicatorColor.RED).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_CABIN_ALTITUDE_PTT), false);
+			new IndicatorLamp("Cabin altitude indicator FO", "CABIN ALTITUDE", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_CABIN_ALTITUDE_FO), ElementCategory.MainInstrumentPanel, aircraft.ActiveMode.Nodes[1], new IndicatorLamp.IndicatorStateGetter(bindings.GetCabinAltitudeWarningStateFo), BeldaLor.IndicatorColor.RED).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_CABIN_ALTITUDE_FO_PTT), false);
             // The air-conditioning trigger is built and then detached from the warning indicators
             // straight away, so it does not drive that warning group through the shared indicator
             // list.
             WarningIndicators.Instance.Detach(airCondWarningTrigger);
-            new NumericalField("Land alt", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.N_OH_LAND_ALT), PanelSection.Overhead, new NumericalField.BaseFactorGetter(bindings.GetLandAltitude), 0d);
-			new NumericalField("Cruise alt", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.N_OH_FLIGHT_ALT), PanelSection.Overhead, new NumericalField.BaseFactorGetter(bindings.GetCruiseAltitude), 0d);
+            new NumericalField("Land alt", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.N_OH_LAND_ALT), ElementCategory.Overhead, new NumericalField.BaseFactorGetter(bindings.GetLandAltitude), 0d);
+			new NumericalField("Cruise alt", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.N_OH_FLIGHT_ALT), ElementCategory.Overhead, new NumericalField.BaseFactorGetter(bindings.GetCruiseAltitude), 0d);
             // The flight-altitude selector accepts -1000 to 42000 ft. It is then set to 10000
             // without notifying, which differs from the 25000 controller default above.
-            flightAltitudeIndicator = new AnalogValueElement("Flight alt in", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.V_OH_FLTALT), -1000, 42000, false, new AnalogValueElement.ValueAdjuster(AdjustFlightAltitude), EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.E_FLIGHTALT));
+            flightAltitudeIndicator = new AnalogValueElement("Flight alt in", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.V_OH_FLTALT), -1000, 42000, false, new AnalogValueElement.ValueAdjuster(AdjustFlightAltitude), EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.E_FLIGHTALT));
             flightAltitudeIndicator.SetValue(10000, false);
             // The landing-altitude selector accepts -1000 to 14000 ft and starts at 100 to match
             // controllerLandAltitude. The false argument suppresses change notification during
             // setup.
-            landAltitudeIndicator = new AnalogValueElement("Land alt in", PanelSection.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.V_OH_LANDALT), -1000, 14000, false, new AnalogValueElement.ValueAdjuster(AdjustLandAltitude), EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.E_LANDALT));
+            landAltitudeIndicator = new AnalogValueElement("Land alt in", ElementCategory.Overhead, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.V_OH_LANDALT), -1000, 14000, false, new AnalogValueElement.ValueAdjuster(AdjustLandAltitude), EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.E_LANDALT));
             landAltitudeIndicator.SetValue(100, false);
 		}
 
@@ -295,10 +295,10 @@ namespace AlteLin
 			{
 				aircraft = owner;
 				batteryBus = owner.ActiveMode.BatteryBus;
-                inopFailure = new NetworkElement("High Altitude Landing INOP", null, new FaultCodes(36), "High Altitude Landing not available", "High Altitude Landing", "INOP");
-				highAltLandingButton = new PushButton("HIGH ALT LDG", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_HIGH_ALT_LDG), EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_HIGH_ALT_LDG_LATCH), PanelSection.Overhead, OnHighAltLandingPressed);
-				new IndicatorLamp("HIGH ALT LDG ON", "ON", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_HIGH_ALT_LDG_ON), PanelSection.Overhead, owner.ActiveMode.Nodes[0], new IndicatorLamp.IndicatorStateGetter(GetOnState), BeldaLor.IndicatorColor.WHITE);
-				new IndicatorLamp("HIGH ALT LDG INOP", "INOP", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_HIGH_ALT_LDG_INOP), PanelSection.Overhead, owner.ActiveMode.Nodes[0], new IndicatorLamp.IndicatorStateGetter(GetInopState), BeldaLor.IndicatorColor.YELLOW);
+                inopFailure = new NetworkElement("High Altitude Landing INOP", null, new CyvoTor.ATA(36), "High Altitude Landing not available", "High Altitude Landing", "INOP");
+				highAltLandingButton = new PushButton("HIGH ALT LDG", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_HIGH_ALT_LDG), EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_HIGH_ALT_LDG_LATCH), ElementCategory.Overhead, OnHighAltLandingPressed);
+				new IndicatorLamp("HIGH ALT LDG ON", "ON", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_HIGH_ALT_LDG_ON), ElementCategory.Overhead, owner.ActiveMode.Nodes[0], new IndicatorLamp.IndicatorStateGetter(GetOnState), BeldaLor.IndicatorColor.WHITE);
+				new IndicatorLamp("HIGH ALT LDG INOP", "INOP", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_HIGH_ALT_LDG_INOP), ElementCategory.Overhead, owner.ActiveMode.Nodes[0], new IndicatorLamp.IndicatorStateGetter(GetInopState), BeldaLor.IndicatorColor.YELLOW);
 			}
 		}
 

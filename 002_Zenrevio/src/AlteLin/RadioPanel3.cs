@@ -214,9 +214,9 @@ namespace AlteLin
             // "RMP F/O".
             string text = "RMP " + seatNames[seat];
             AddChild((seat == 0) ? aircraftModel.ActiveMode.CaptainRadioPanel : aircraftModel.ActiveMode.RadioPanels[1]);
-            new EncoderElement(text + " inner encoder", EntityResolver.ToEntityId(encoderEntities[seat][0]), ElementGroup.Radio,
+            new EncoderElement(text + " inner encoder", EntityResolver.ToEntityId(encoderEntities[seat][0]), ElementCategory.Radio,
                 new EncoderElement.DeltaHandler(HandleEncoderInner));
-            new EncoderElement(text + " outer encoder", EntityResolver.ToEntityId(encoderEntities[seat][1]), ElementGroup.Radio,
+            new EncoderElement(text + " outer encoder", EntityResolver.ToEntityId(encoderEntities[seat][1]), ElementCategory.Radio,
                 new EncoderElement.DeltaHandler(HandleEncoderOuter));
             // Column 5 (AM) is not a radio channel. It gets its own switch and lamp further down,
             // so the index jumps from 4 to 6.
@@ -228,38 +228,38 @@ namespace AlteLin
             AddRadioChannel(text + " ADF", switchEntities[seat][6], indicatorEntities[seat][6], RadioIDEnum.ADF1);
             AddRadioChannel(text + " NAV1", switchEntities[seat][7], indicatorEntities[seat][7], RadioIDEnum.NAV1);
             AddRadioChannel(text + " NAV2", switchEntities[seat][8], indicatorEntities[seat][8], RadioIDEnum.NAV2);
-            new MultiStateSwitch(text + " panel off", EntityResolver.ToEntityId(switchEntities[seat][9]), ElementGroup.Radio, new MultiStateSwitch.StateChangedHandler(bindings.SetPanelOffPosition), new string[]
+            new MultiStateSwitch(text + " panel off", EntityResolver.ToEntityId(switchEntities[seat][9]), ElementCategory.Radio, new MultiStateSwitch.StateChangedHandler(bindings.SetPanelOffPosition), new string[]
             {
         "Normal",
         "Pushed"
             });
-            new MultiStateSwitch(text + " VHF test", EntityResolver.ToEntityId(switchEntities[seat][10]), ElementGroup.Radio, new MultiStateSwitch.StateChangedHandler(bindings.SetVhfTestPosition), new string[]
+            new MultiStateSwitch(text + " VHF test", EntityResolver.ToEntityId(switchEntities[seat][10]), ElementCategory.Radio, new MultiStateSwitch.StateChangedHandler(bindings.SetVhfTestPosition), new string[]
             {
         "Normal",
         "Pushed"
             });
-            new MultiStateSwitch(text + " transfer", EntityResolver.ToEntityId(switchEntities[seat][11]), ElementGroup.Radio, new MultiStateSwitch.StateChangedHandler(bindings.SetTransferPosition), new string[]
+            new MultiStateSwitch(text + " transfer", EntityResolver.ToEntityId(switchEntities[seat][11]), ElementCategory.Radio, new MultiStateSwitch.StateChangedHandler(bindings.SetTransferPosition), new string[]
             {
         "Normal",
         "Pushed"
             });
-            new IndicatorLamp(text + " AM", EntityResolver.ToEntityId(indicatorEntities[seat][5]), ElementGroup.Radio, new IndicatorLamp.IndicatorStateGetter(bindings.GetAmIndicatorState));
-            new MultiStateSwitch(text + " AM", EntityResolver.ToEntityId(switchEntities[seat][5]), ElementGroup.Radio, new MultiStateSwitch.StateChangedHandler(bindings.SetAmPosition), new string[]
+            new IndicatorLamp(text + " AM", EntityResolver.ToEntityId(indicatorEntities[seat][5]), ElementCategory.Radio, new IndicatorLamp.IndicatorStateGetter(bindings.GetAmIndicatorState));
+            new MultiStateSwitch(text + " AM", EntityResolver.ToEntityId(switchEntities[seat][5]), ElementCategory.Radio, new MultiStateSwitch.StateChangedHandler(bindings.SetAmPosition), new string[]
             {
         "Normal",
         "Pushed"
             });
-            new IndicatorLamp(text + " offside tuning", EntityResolver.ToEntityId(indicatorEntities[seat][9]), ElementGroup.Radio, new IndicatorLamp.IndicatorStateGetter(bindings.GetOffsideTuningState));
+            new IndicatorLamp(text + " offside tuning", EntityResolver.ToEntityId(indicatorEntities[seat][9]), ElementCategory.Radio, new IndicatorLamp.IndicatorStateGetter(bindings.GetOffsideTuningState));
             // The selection starts on the seat's default radio: COM1 for seat 0, COM2 for seat 1,
             // COM3 for seat 2. CurrentRadio and selectedRadio hold the same value at this point.
             CurrentRadio = ((selectedRadio = defaultRadios[seat]));
-            new NumericalField(text + " active mode", EntityResolver.ToEntityId(displayEntities[seat][0]), ElementGroup.Radio, new NumericalField.BaseFactorGetter(ReadActiveMode), 0d);
-            new NumericalField(text + " active value", EntityResolver.ToEntityId(displayEntities[seat][2]), ElementGroup.Radio, new NumericalField.BaseFactorGetter(ReadActiveValue), 0d);
-            new NumericalField(text + " standby mode", EntityResolver.ToEntityId(displayEntities[seat][1]), ElementGroup.Radio, new NumericalField.BaseFactorGetter(ReadStandbyMode), 0d);
-            new NumericalField(text + " standby value", EntityResolver.ToEntityId(displayEntities[seat][3]), ElementGroup.Radio, new NumericalField.BaseFactorGetter(ReadStandbyValue), 0d);
+            new NumericalField(text + " active mode", EntityResolver.ToEntityId(displayEntities[seat][0]), ElementCategory.Radio, new NumericalField.BaseFactorGetter(ReadActiveMode), 0d);
+            new NumericalField(text + " active value", EntityResolver.ToEntityId(displayEntities[seat][2]), ElementCategory.Radio, new NumericalField.BaseFactorGetter(ReadActiveValue), 0d);
+            new NumericalField(text + " standby mode", EntityResolver.ToEntityId(displayEntities[seat][1]), ElementCategory.Radio, new NumericalField.BaseFactorGetter(ReadStandbyMode), 0d);
+            new NumericalField(text + " standby value", EntityResolver.ToEntityId(displayEntities[seat][3]), ElementCategory.Radio, new NumericalField.BaseFactorGetter(ReadStandbyValue), 0d);
             // The sense value is bounded to 0-255. The encoder row's third entity is passed as the
             // element's second id, tying the sense input to this seat's encoders.
-            senseElement = new AnalogValueElement(text + " sense", ElementGroup.Radio, EntityResolver.ToEntityId(senseEntities[seat]), 0, 255, true, new AnalogValueElement.ValueAdjuster(ResolveRange), EntityResolver.ToEntityId(encoderEntities[seat][2]));
+            senseElement = new AnalogValueElement(text + " sense", ElementCategory.Radio, EntityResolver.ToEntityId(senseEntities[seat]), 0, 255, true, new AnalogValueElement.ValueAdjuster(ResolveRange), EntityResolver.ToEntityId(encoderEntities[seat][2]));
         }
 
         private sealed partial class ControlBindings

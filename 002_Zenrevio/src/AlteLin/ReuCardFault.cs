@@ -25,7 +25,7 @@ namespace AlteLin
             // negative index would throw.
             if (index <= 2)
             {
-                NotifyAnnotation(new NetworkElement(string.Concat("REU card ", positions[index]), entityId, new ActivityScope(23), string.Concat("REU card ", positions[index], " failed. ASP is now on degraded mode."), "REU Cards", positions[index]));
+                NotifyAnnotation(new NetworkElement(string.Concat("REU card ", positions[index]), entityId, new CyvoTor.ATA(23), string.Concat("REU card ", positions[index], " failed. ASP is now on degraded mode."), "REU Cards", positions[index]));
             }
         }
     }

@@ -56,7 +56,7 @@ namespace AlteLin
             }
         }
 
-        public ScheduledActivity(Element[] children, string name, GlobalEntityId entityId, ActivityScope scope, int baseDuration, string shortName = null, float scale = 1.3f) : base(name)
+        public ScheduledActivity(Element[] children, string name, GlobalEntityId entityId, CyvoTor.ATA scope, int baseDuration, string shortName = null, float scale = 1.3f) : base(name)
         {
             Children2 = children;
 

@@ -28,7 +28,7 @@ namespace AlteLin
             }
         }
 
-        public TargetedActivity(Element[] children, Element targetElement, string name, GlobalEntityId entityId, ActivityScope scope, int baseDuration, string shortName = null, float scale = 1.3f) : base(children, name, entityId, scope, baseDuration, shortName, scale)
+        public TargetedActivity(Element[] children, Element targetElement, string name, GlobalEntityId entityId, CyvoTor.ATA scope, int baseDuration, string shortName = null, float scale = 1.3f) : base(children, name, entityId, scope, baseDuration, shortName, scale)
         {
             target = targetElement;
         }

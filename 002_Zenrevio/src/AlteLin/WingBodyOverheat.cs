@@ -31,7 +31,7 @@ namespace AlteLin
             // Side 1 maps to Left; any other value, including 0, maps to Right.
             var sidename = side == 1 ? "Left" : "Right";
 
-            NotifyAnnotation(new NetworkElement("Duct leak " + sidename, null, new ActivityScope(new short[] { 36 }), "The bleedair duct is leaking, causing hot air to enter the wing area. This will cause a wing body overheat situation. Crew should isolate the problem and close the bleedair and pneumatic isolation valves.", "Duct leak", sidename, new _Mkk7qW1C9pAqec5fG52v2G6ituc[1]));
+            NotifyAnnotation(new NetworkElement("Duct leak " + sidename, null, new CyvoTor.ATA(new short[] { 36 }), "The bleedair duct is leaking, causing hot air to enter the wing area. This will cause a wing body overheat situation. Crew should isolate the problem and close the bleedair and pneumatic isolation valves.", "Duct leak", sidename, new _Mkk7qW1C9pAqec5fG52v2G6ituc[1]));
 
             // The breaker no longer needs this element as a child once the failure is registered.
             RemoveChild(parent);

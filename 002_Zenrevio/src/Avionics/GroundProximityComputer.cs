@@ -228,7 +228,7 @@ namespace Avionics
         /// The base call fixes the activity name "GPWC", a scope holding the single value 34, and
         /// the numbers 2 and 1.3f.
         /// </summary>
-        public GroundProximityComputer(Element[] elements, GlobalEntityId entityId, params AircraftVariant[] variants) : base(elements, "GPWC", entityId, new ActivityScope(new short[] { 34 }), 2, null, 1.3f)
+        public GroundProximityComputer(Element[] elements, GlobalEntityId entityId, params AircraftVariant[] variants) : base(elements, "GPWC", entityId, new CyvoTor.ATA(new short[] { 34 }), 2, null, 1.3f)
         {
             _variants = variants;
 

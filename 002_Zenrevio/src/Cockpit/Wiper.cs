@@ -17,7 +17,7 @@ namespace Cockpit
             this.aircraft = aircraft;
             this.isLeft = isLeft;
             modeElement = aircraft.ActiveMode.Elements[0];
-            wiperSwitch = new MultiStateSwitch("Wiper " + (isLeft ? "left" : "right"), EntityResolver.ToEntityId(isLeft ? ObdeTro.GlobalEntityEnum.WiperLeft : ObdeTro.GlobalEntityEnum.WiperRight), ElementGroup.Overhead, new MultiStateSwitch.StateChangedHandler(OnStateChanged), "Park", "Int", "Low", "High");
+            wiperSwitch = new MultiStateSwitch("Wiper " + (isLeft ? "left" : "right"), EntityResolver.ToEntityId(isLeft ? ObdeTro.GlobalEntityEnum.WiperLeft : ObdeTro.GlobalEntityEnum.WiperRight), ElementCategory.Overhead, new MultiStateSwitch.StateChangedHandler(OnStateChanged), "Park", "Int", "Low", "High");
 
             // Position 0 ("Park") gets no gate; only the Int, Low and High positions get one, at
             // indices 1 to 3 of the state names.
@@ -48,7 +48,7 @@ namespace Cockpit
                 }
                 // The new GateElement is not stored here; the state name is joined straight to
                 // "gate", giving for example "Wiper left Intgate".
-                new GateElement("Wiper " + (isLeft ? "left " : "right ") + wiperSwitch.GetStateNames()[index] + "gate", ElementGroup.Overhead, EntityResolver.ToEntityId(entityId), gateQuery);
+                new GateElement("Wiper " + (isLeft ? "left " : "right ") + wiperSwitch.GetStateNames()[index] + "gate", ElementCategory.Overhead, EntityResolver.ToEntityId(entityId), gateQuery);
             }
         }
 

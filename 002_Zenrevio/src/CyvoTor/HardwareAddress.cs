@@ -38,6 +38,9 @@ namespace CyvoTor
 
         public IOElementType? ElementType;
 
+        /// <summary>A switch's per-state latch flags (MultiStateSwitch.SetHardwareAddresses).</summary>
+        public System.Collections.Generic.Dictionary<int, bool> techData1, techData2, techData3, techData4, techData5;
+
         public string niceName
         {
             get

@@ -70,8 +70,8 @@ namespace CyvoTorInterface
 			return CyvoTor.IOElementType.LCD;
 		}
 
-		public override DataSourceType CreateSnapshot() {
-			return DataSourceType.Displays;
+		public override ElementCategory CreateSnapshot() {
+			return ElementCategory.Displays;
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace Electrical
         private bool _active;
         public bool Active{[MethodImpl(MethodImplOptions.NoInlining)]get{return _active;}[MethodImpl(MethodImplOptions.NoInlining)]private set{_active=value;}}
         public PowerComponent(string v, IndicatorKey w, Element x, int y, params Element[][] z) : this(v, w, null, null, x, null, null, null, false, y, null, null, z) { }
-        public PowerComponent(string v, IndicatorKey w, BeldaLor.GlobalEntityId x, ActivityScope y, Element z, int aa, string ab, string ac, params Element[][] ad) : this(v, w, x, y, z, null, null, null, false, aa, ab, ac, ad) { }
+        public PowerComponent(string v, IndicatorKey w, BeldaLor.GlobalEntityId x, CyvoTor.ATA y, Element z, int aa, string ab, string ac, params Element[][] ad) : this(v, w, x, y, z, null, null, null, false, aa, ab, ac, ad) { }
 
         public override void OnRender()
         {

@@ -84,7 +84,7 @@ namespace PrivoLia
       // Passes a one-element, unfilled message array; the annotation text is shown when both pack
       // controls fail.
       this.NotifyAnnotation(new NetworkElement("Pack " + side, EntityResolver.ToEntityId(packIdx == 1 ? ObdeTro.GlobalEntityEnum.EICAS_L_AIR_COND_PACK : ObdeTro.GlobalEntityEnum.EICAS_R_AIR_COND_PACK)
-        , new ActivityScope(new short[] { 36 })
+        , new CyvoTor.ATA(new short[] { 36 })
         , "Both primary and stanby pack controls have failed and the pack will not provide any air. Pressurisation cannot be maintained when both packs have failed. Crew should monitor pressurisation and turn off the pack.", "Pack", packIdx == 1 ? "Left" : "Right", new ISystemMessage[1]));
 
       new IndicatorLamp("Pack " + side, "PACK", EntityResolver.ToEntityId(packIdx == 1 ? ObdeTro.GlobalEntityEnum.PNEUMATIC_PACK_1 : ObdeTro.GlobalEntityEnum.PNEUMATIC_PACK_2)

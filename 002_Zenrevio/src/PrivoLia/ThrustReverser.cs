@@ -132,8 +132,8 @@ namespace PrivoLia
       {
         // Both monitor entries share fault code 73 and the same fourth-to-last identifier, built
         // as the one-based index followed by the sleeve name.
-        lockFaultOnUnlock = new NetworkElement($"{SleeveName} T/R sleeve lock does not unlock", null, new FaultCodes(new short[] { 73 }), $"{SleeveName+"T/R sleeve lock does not unlock"}", "T/R sleeve locked", $"{v + 1}-{SleeveName}", Array.Empty<_Mkk7qW1C9pAqec5fG52v2G6ituc>());
-        lockFaultOnLock = new NetworkElement($"{SleeveName} T/R sleeve lock does not lock", null, new FaultCodes(new short[] { 73 }), $"{SleeveName} T/R sleeve lock does not lock", "T/R sleeve unlocked", $"{v + 1}-{SleeveName}", Array.Empty<_Mkk7qW1C9pAqec5fG52v2G6ituc>());
+        lockFaultOnUnlock = new NetworkElement($"{SleeveName} T/R sleeve lock does not unlock", null, new CyvoTor.ATA(new short[] { 73 }), $"{SleeveName+"T/R sleeve lock does not unlock"}", "T/R sleeve locked", $"{v + 1}-{SleeveName}", Array.Empty<_Mkk7qW1C9pAqec5fG52v2G6ituc>());
+        lockFaultOnLock = new NetworkElement($"{SleeveName} T/R sleeve lock does not lock", null, new CyvoTor.ATA(new short[] { 73 }), $"{SleeveName} T/R sleeve lock does not lock", "T/R sleeve unlocked", $"{v + 1}-{SleeveName}", Array.Empty<_Mkk7qW1C9pAqec5fG52v2G6ituc>());
       }
 
       public bool IsLockSensorFaulted()

@@ -1,0 +1,5 @@
+public interface ElementLink
+{
+    bool IsEnabled();
+    ElementLinkBase GetState();
+}
