@@ -1,5 +1,6 @@
 using ObdeTro;
 using System.Runtime;
+using AlteLin;
 
 internal partial class AileronTrim : ControlBase
 {

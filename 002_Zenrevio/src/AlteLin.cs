@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 using System;
+using AlteLin;
 
 internal partial class StallTest : Element
 {

@@ -1,3 +1,4 @@
+using AlteLin;
 internal class AltitudeAlert : Element
 {
     private int alertState;

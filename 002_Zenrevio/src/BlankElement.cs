@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 /// <summary>
 /// An element with no name and no behaviour, useful as a placeholder in element lists.

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ObdeTro;
+using AlteLin;
 
 /// <summary>
 /// Tracks the two bus power control unit overload alerts and holds the Left, Right and IFE switch

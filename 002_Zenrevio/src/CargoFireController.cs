@@ -1,6 +1,7 @@
 using System;
 using ObdeTro;
 using BeldaLor;
+using AlteLin;
 
 internal partial class CargoFireController
 {

@@ -1,3 +1,4 @@
+using AlteLin;
 /** Failure of one cargo fire detection loop. */
 internal class CargoFireLoopFault
 {

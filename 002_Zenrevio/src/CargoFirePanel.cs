@@ -1,3 +1,4 @@
+using AlteLin;
 partial class CargoFirePanel : Element
 {
     private readonly CargoFireController forwardController;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using AlteLin;
 
 public class CircuitBreaker : MultiStateSwitch {
     public bool Tripped;

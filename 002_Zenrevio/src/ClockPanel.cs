@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using AlteLin;
 
 /// <summary>
 /// ClockPanel is built once per seat; isCaptain picks which entity ids the switches, encoder and

@@ -51,7 +51,7 @@ internal partial class CommunicationSystem : LabeledItem
 		// The radio unit is powered from bus 0 and chimes with the HILO sound when a SELCAL call
 		// arrives.
 		this.PrimaryRadio = new RadioUnit(d.ActiveMode.Buses[0], selcalEntries, d.WarningState.SoundsByChime[AuralWarningManager.ChimeType.HILO]);
-		this.PttSwitches = new SwitchElement[]
+		this.PttSwitches = new MultiStateSwitch[]
 		{
 			new MultiStateSwitch("Yoke PTT RT captain", EntityResolver.ToEntityId(GlobalEntityEnum.S_YOKE_PTT_RT_CAPT), ElementCategory.Communication, new string[]
 			{
@@ -167,7 +167,7 @@ internal partial class CommunicationSystem : LabeledItem
 	public List<RadioPanel3> PanelSlots;
 	public RadioUnit PrimaryRadio;
 	public List<ReuCardSlot> ReuCardSlots;
-	public SwitchElement[] PttSwitches;
+	public MultiStateSwitch[] PttSwitches;
 	private GateElement crossMuteGate;
 	public PilotCallPanel Controller;
 }

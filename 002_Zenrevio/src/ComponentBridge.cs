@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using ObdeTro;
+using AlteLin;
 
 internal class ComponentBridge : Element
 {

@@ -1,3 +1,4 @@
+using AlteLin;
 internal class ControlSurfaceIndicator : Element
 {
 

@@ -27,6 +27,6 @@ internal partial class DoorLockPanel {
         private sealed partial class DoorLockState {
             public NetworkElement LockFailureMessage;
             public Bus DoorStatus;
-            public SwitchElement FlightDeckDoor;
+            public MultiStateSwitch FlightDeckDoor;
         }
 }

@@ -4,6 +4,8 @@ using ObdeTro;
 using ZenreVio;
 using System;
 using System.Linq;
+using AlteLin;
+using Element = AlteLin.Element;
 
 partial class ElectricPanelSystem : Element
 {

@@ -1,3 +1,4 @@
+using AlteLin;
 public partial class ElectricalPanel : Element
 {
     /// <summary>

@@ -2,7 +2,7 @@
 /// The panel area or kind an element is listed under: the elements' constructors take it, and
 /// each element kind returns its own from CreateSnapshot. The code names it ElementCategory,
 /// ElementGroup, SystemGroup, PanelGroup, ElementKind, SystemCategory, EntityKind, SimVarName,
-/// Axis, SnapshotCategory, DataSourceType and UserControlExt.
+/// Axis, DeviceGroup, SnapshotCategory, DataSourceType, UserControlExt and (as a type) BeldaLor.
 /// </summary>
 public enum ElementCategory
 {
@@ -11,7 +11,9 @@ public enum ElementCategory
     Empty2,
     None,
     Standard,
+    ThrustLevers,
     Switches,
+    Yoke,
     Analog,
     Audio,
     Brakes,
@@ -33,6 +35,7 @@ public enum ElementCategory
     Input,
     Instruments,
     LandingGear,
+    MainPanel,
     Levers,
     Lights,
     MainInstrumentPanel,

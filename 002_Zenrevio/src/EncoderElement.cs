@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CyvoTor;
-using static BeldaLor;
+using BeldaLor;
+using AlteLin;
 
 public class EncoderElement : DeviceElement
 {
@@ -13,9 +14,9 @@ public class EncoderElement : DeviceElement
 
     private MultiStateSwitch momentarySwitch;
 
-    private SwitchElement pulseUpSwitch;
+    private MultiStateSwitch pulseUpSwitch;
 
-    private SwitchElement pulseDownSwitch;
+    private MultiStateSwitch pulseDownSwitch;
 
     private int lastValue;
 

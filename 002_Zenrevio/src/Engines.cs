@@ -1,4 +1,5 @@
 using System.Linq;
+using AlteLin;
 
 internal class Engines : Element
 {

@@ -50,7 +50,7 @@ public partial class FailureSet
                     // keys that resolve; duplicates are added again.
                     foreach (string failureKey in value.Split(','))
                     {
-                        NetworkElement failure = NetworkElement.GetByKey(failureKey.Trim());
+                        NetworkElement failure = NetworkElement.FindByKey(failureKey.Trim());
                         if (failure != null) { Failures.Add(failure); }
                     }
                 }

@@ -1,4 +1,5 @@
 using System;
+using AlteLin;
 
 internal partial class FireBottle : Element
 {

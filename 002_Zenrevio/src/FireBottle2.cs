@@ -1,4 +1,5 @@
 using CyvoTor;
+using AlteLin;
 
 internal class FireDetectionLoop
 {

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using ObdeTro;
 using System.Security.Policy;
 using System.Numerics;
+using AlteLin;
 
 internal partial class FlapController : Element
 {
@@ -34,7 +35,7 @@ internal partial class FlapController : Element
         this.hydraulics = hydraulics;
         // The state order must match the lever detents and gauge labels, so index 3 is flaps 5 and
         // index 8 is flaps 40.
-        this.flapSwitch = new MultiStateSwitch("Flap", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_THROTTLE_FLAP), BeldaLor.Pedestal, new MultiStateSwitch.StateChangedHandler(this.OnFlapSwitchChanged), new string[]
+        this.flapSwitch = new MultiStateSwitch("Flap", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_THROTTLE_FLAP), ElementCategory.Pedestal, new MultiStateSwitch.StateChangedHandler(this.OnFlapSwitchChanged), new string[]
         {
             "Up",
             "1",
@@ -46,11 +47,11 @@ internal partial class FlapController : Element
             "30",
             "40"
         });
-        new IndicatorLamp("Flap load relief", "FLAP LOAD RELIEF", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_FLAP_LOAD_RELIEF), BeldaLor.MainPanel, new IndicatorLamp.IndicatorStateGetter(this.GetReliefState)).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_FLAP_LOAD_RELIEF_PTT), false);
+        new IndicatorLamp("Flap load relief", "FLAP LOAD RELIEF", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_FLAP_LOAD_RELIEF), ElementCategory.MainPanel, new IndicatorLamp.IndicatorStateGetter(this.GetReliefState)).BindEntity(EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_FLAP_LOAD_RELIEF_PTT), false);
         // The analog flap input has a range of 0 to 8, one step per detent.
-        AnalogValueElement flapInput = new AnalogValueElement("Flap input", BeldaLor.Pedestal, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.A_FLAP), 0, 8, false, (AnalogValueElement.ValueAdjuster)null);
+        AnalogValueElement flapInput = new AnalogValueElement("Flap input", ElementCategory.Pedestal, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.A_FLAP), 0, 8, false, (AnalogValueElement.ValueAdjuster)null);
         flapInput.ValueChanged += new AnalogValueElement.ValueChangedHandler(this.OnFlapInputChanged);
-        LeverControl flapLever = new LeverControl("Flap lever", BeldaLor.Pedestal, flapInput);
+        LeverControl flapLever = new LeverControl("Flap lever", ElementCategory.Pedestal, flapInput);
         // Each lever value is the detent index, not degrees: flaps 25 is registered as 6.
         flapLever.RegisterUpdate(new LeverControl.LeverUpdate { driverName = "Up", Value = 0 });
         flapLever.RegisterUpdate(new LeverControl.LeverUpdate { driverName = "1", Value = 1 });
@@ -75,8 +76,8 @@ internal partial class FlapController : Element
         };
         // Both gauges read element 0 of the same controller array, so the left and right needles
         // always show the same value.
-        GaugeElement leftGauge = new GaugeElement("Flap", BeldaLor.MainPanel, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_MIP_FLAP), EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.N_MIP_FLAP_GAUGE_LEFT), "{0}", () => Aircraft.Instance.controller()[0], new int[]{0, 1, 2, 3, 4, 5, 6, 7, 8});
-        GaugeElement rightGauge = new GaugeElement("Flap right", BeldaLor.MainPanel, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_MIP_FLAP_RIGHT), EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.N_MIP_FLAP_GAUGE_RIGHT), "{0}", () => Aircraft.Instance.controller()[0], new int[]{0, 1, 2, 3, 4, 5, 6, 7, 8});
+        GaugeElement leftGauge = new GaugeElement("Flap", ElementCategory.MainPanel, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_MIP_FLAP), EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.N_MIP_FLAP_GAUGE_LEFT), "{0}", () => Aircraft.Instance.controller()[0], new int[]{0, 1, 2, 3, 4, 5, 6, 7, 8});
+        GaugeElement rightGauge = new GaugeElement("Flap right", ElementCategory.MainPanel, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.G_MIP_FLAP_RIGHT), EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.N_MIP_FLAP_GAUGE_RIGHT), "{0}", () => Aircraft.Instance.controller()[0], new int[]{0, 1, 2, 3, 4, 5, 6, 7, 8});
         // Both gauges share one label array, so a change to it affects both.
         leftGauge.Labels = rightGauge.Labels = gaugeLabels;
     }
@@ -96,7 +97,7 @@ internal partial class FlapController : Element
 /// </summary>
 internal class AlternateFlapsControl : Element
 {
-    public AlternateFlapsControl(SwitchElement sourceSwitch, Element flapElement) : base("Alternate Flaps Control")
+    public AlternateFlapsControl(MultiStateSwitch sourceSwitch, Element flapElement) : base("Alternate Flaps Control")
     {
         this.flapElement = flapElement;
         this.sourceSwitch = sourceSwitch;
@@ -105,7 +106,7 @@ internal class AlternateFlapsControl : Element
 
     private readonly Element flapElement;
 
-    private readonly SwitchElement sourceSwitch;
+    private readonly MultiStateSwitch sourceSwitch;
 
     internal bool AltEnabled;
 
@@ -114,7 +115,7 @@ internal class AlternateFlapsControl : Element
     /// <summary>
     /// The states Off, Up and Down are indices 0, 1 and 2.
     /// </summary>
-    private SwitchElement altFlapSwitch = new MultiStateSwitch("Alternate flaps ctrl", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_ALT_FLAP_CTRL), BeldaLor.Overhead, new string[]
+    private MultiStateSwitch altFlapSwitch = new MultiStateSwitch("Alternate flaps ctrl", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_ALT_FLAP_CTRL), ElementCategory.Overhead, new string[]
     {
         "Off",
         "Up",

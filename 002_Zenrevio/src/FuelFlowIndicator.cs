@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ObdeTro;
+using AlteLin;
 
 internal partial class FuelFlowIndicator : Element
 {
@@ -38,7 +39,7 @@ internal partial class FuelFlowIndicator : Element
 		this.aircraft = aircraft;
 		// Switch positions map to Rate, Used and Reset in that order; changes arrive through
 		// OnSwitchStateChanged.
-		_ = new MultiStateSwitch("Fuel flow", EntityResolver.ToEntityId(GlobalEntityEnum.S_MIP_FUELFLOW), BeldaLor.Mip, new MultiStateSwitch.StateChangedHandler(OnSwitchStateChanged), new[]
+		_ = new MultiStateSwitch("Fuel flow", EntityResolver.ToEntityId(GlobalEntityEnum.S_MIP_FUELFLOW), ElementCategory.Mip, new MultiStateSwitch.StateChangedHandler(OnSwitchStateChanged), new[]
 		{
 			"Rate",
 			"Used",

@@ -7,6 +7,7 @@ using System.Media;
 using System.Runtime;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 
 internal partial class FuelTemperatureGauge : Element {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using CyvoTor;
+using AlteLin;
+using Element = AlteLin.Element;
 
 public class GaugeElement : DeviceElement {
     public static int DefaultLimit = 50;

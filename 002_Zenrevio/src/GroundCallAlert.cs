@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ObdeTro;
+using AlteLin;
 
 internal partial class GroundCallAlert : Element
 {

@@ -1,6 +1,8 @@
 using CyvoTor;
 using System;
 using ObdeTro;
+using AlteLin;
+using Element = AlteLin.Element;
 
 internal partial class GroundPowerSystem : Element, IGeoCoordinates
 {

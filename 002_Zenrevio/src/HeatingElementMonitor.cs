@@ -1,3 +1,4 @@
+using AlteLin;
 internal partial class HeatingElementMonitor : Element
 {
   private IndicatorLamp lamp;

@@ -1,3 +1,4 @@
+using AlteLin;
 /// <summary>
 /// Entity that exposes a numeric id, a kind and a name.
 /// </summary>

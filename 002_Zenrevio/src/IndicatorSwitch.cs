@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using AlteLin;
 
 public class IndicatorSwitch : MultiStateSwitch
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using ObdeTro;
+using AlteLin;
 
 internal partial class IsfdPanel : Element
 {

@@ -1,4 +1,5 @@
 using System.Linq;
+using AlteLin;
 
 /// <summary>
 /// One row of leading-edge device lights: a transit lamp, an extended lamp and, for slats only, a
@@ -16,7 +17,7 @@ internal class LedDeviceIndicator : Element
     /// side is 0 for the left wing group and 1 for the right; the panel works it out from the
     /// index, so the constructor trusts whatever it is given.
     /// </summary>
-    internal LedDeviceIndicator(int index, int side, SwitchElementBase testSwitch, bool isSlat, bool hasFullExtended, ObdeTro.GlobalEntityEnum transitEntity, ObdeTro.GlobalEntityEnum extendedEntity, ObdeTro.GlobalEntityEnum fullExtendedEntity, Element powerSource)
+    internal LedDeviceIndicator(int index, int side, MultiStateSwitch testSwitch, bool isSlat, bool hasFullExtended, ObdeTro.GlobalEntityEnum transitEntity, ObdeTro.GlobalEntityEnum extendedEntity, ObdeTro.GlobalEntityEnum fullExtendedEntity, Element powerSource)
     {
         // The lamps read their state through this context rather than through fields of this
         // object, so each getter carries the entities and the test switch it needs.
@@ -45,13 +46,13 @@ internal class LedDeviceIndicator : Element
             deviceType,
             " transit ",
             index
-        }), EntityResolver.ToEntityId(context.transitEntity), BeldaLor.Overhead, powerSource, new IndicatorLamp.IndicatorStateGetter(context.GetTransitState), BeldaLor.IndicatorColor.RED);
+        }), EntityResolver.ToEntityId(context.transitEntity), ElementCategory.Overhead, powerSource, new IndicatorLamp.IndicatorStateGetter(context.GetTransitState), BeldaLor.IndicatorColor.RED);
         new IndicatorLamp(string.Concat(new object[]
         {
             deviceType,
             " extended ",
             index
-        }), EntityResolver.ToEntityId(context.extendedEntity), BeldaLor.Overhead, powerSource, new IndicatorLamp.IndicatorStateGetter(context.GetExtendedState), BeldaLor.IndicatorColor.GREEN);
+        }), EntityResolver.ToEntityId(context.extendedEntity), ElementCategory.Overhead, powerSource, new IndicatorLamp.IndicatorStateGetter(context.GetExtendedState), BeldaLor.IndicatorColor.GREEN);
         // Flaps pass false with I_NONE, so a full-extended lamp is never made for them and
         // fullExtendedEntity is never resolved.
         if (context.hasFullExtended)
@@ -61,7 +62,7 @@ internal class LedDeviceIndicator : Element
                 deviceType,
                 " fullExtended ",
                 index
-            }), EntityResolver.ToEntityId(context.fullExtendedEntity), BeldaLor.Overhead, powerSource, new IndicatorLamp.IndicatorStateGetter(context.GetFullExtendedState), BeldaLor.IndicatorColor.GREEN);
+            }), EntityResolver.ToEntityId(context.fullExtendedEntity), ElementCategory.Overhead, powerSource, new IndicatorLamp.IndicatorStateGetter(context.GetFullExtendedState), BeldaLor.IndicatorColor.GREEN);
         }
     }
 
@@ -94,7 +95,7 @@ internal class LedDeviceIndicator : Element
 
         public ObdeTro.GlobalEntityEnum transitEntity;
 
-        public SwitchElementBase control;
+        public MultiStateSwitch control;
 
         public LedDeviceIndicator owner;
 

@@ -80,7 +80,7 @@ internal class LedDevicePanel
         };
         // A single test switch is handed to every row, so one push tests all the lamps at the same
         // time.
-        SwitchElementBase testSwitch = new MultiStateSwitch("LE Devices test", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_LEDEVICES_TEST), BeldaLor.Overhead, new string[]
+        MultiStateSwitch testSwitch = new MultiStateSwitch("LE Devices test", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_LEDEVICES_TEST), ElementCategory.Overhead, new string[]
         {
             "Off",
             "Pushed"

@@ -50,7 +50,7 @@ internal class MachTrimIndicator : Element
     {
         this.aircraft = aircraft;
         // The lamp is tied to the FLT_CONT warning group as well as its own power source.
-        new IndicatorLamp("Mach Trim Fail", "MACH TRIM", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_MACH_TRIM), BeldaLor.Overhead, powerSource, new IndicatorLamp.IndicatorStateGetter(GetFailureState), (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
+        new IndicatorLamp("Mach Trim Fail", "MACH TRIM", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_MACH_TRIM), ElementCategory.Overhead, powerSource, new IndicatorLamp.IndicatorStateGetter(GetFailureState), (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
     }
 
     private CyvoTor.IndicatorState GetFailureState()

@@ -32,12 +32,12 @@ internal class MfdPanel
     {
         // Two states: 0 is "Normal" and 1 is "Pushed". The handlers get the old and new state
         // index.
-        new MultiStateSwitch("MFD SYS", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MFD_SYS), BeldaLor.Mip, new MultiStateSwitch.StateChangedHandler(OnSysChanged), new string[]
+        new MultiStateSwitch("MFD SYS", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MFD_SYS), ElementCategory.Mip, new MultiStateSwitch.StateChangedHandler(OnSysChanged), new string[]
         {
             "Normal",
             "Pushed"
         });
-        new MultiStateSwitch("MFD ENG", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MFD_ENG), BeldaLor.Mip, new MultiStateSwitch.StateChangedHandler(OnEngChanged), new string[]
+        new MultiStateSwitch("MFD ENG", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MFD_ENG), ElementCategory.Mip, new MultiStateSwitch.StateChangedHandler(OnEngChanged), new string[]
         {
             "Normal",
             "Pushed"

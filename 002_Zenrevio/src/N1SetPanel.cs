@@ -6,7 +6,7 @@ using ObdeTro;
 /// </summary>
 internal class N1SetPanel
 {
-    private SwitchElementBase n1SetSwitch;
+    private MultiStateSwitch n1SetSwitch;
 
     /// <summary>
     /// Null until something fills it; HasRotaryValues tests for exactly that, so check it before
@@ -36,7 +36,7 @@ internal class N1SetPanel
     public N1SetPanel()
     {
         // The state indexes map in order: 0 AUTO, 1 engine 1, 2 engine 2, 3 Both.
-        this.n1SetSwitch = new MultiStateSwitch("N1 SET", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_N1_SET), BeldaLor.Mip, new MultiStateSwitch.StateChangedHandler(OnN1SetChanged), new string[]
+        this.n1SetSwitch = new MultiStateSwitch("N1 SET", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_N1_SET), ElementCategory.Mip, new MultiStateSwitch.StateChangedHandler(OnN1SetChanged), new string[]
         {
             "AUTO",
             "1",
@@ -45,7 +45,7 @@ internal class N1SetPanel
         });
         // The encoder reports signed step counts to OnRotaryDelta; its value goes out on
         // S_MIP_N1_SET_VALUE.
-        new EncoderElement("N1 SET Rotary", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.E_MIP_N1_SET), BeldaLor.Mip, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_N1_SET_VALUE), new EncoderElement.DeltaHandler(OnRotaryDelta), false);
+        new EncoderElement("N1 SET Rotary", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.E_MIP_N1_SET), ElementCategory.Mip, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_N1_SET_VALUE), new EncoderElement.DeltaHandler(OnRotaryDelta), false);
     }
 
     private void OnN1SetChanged(int oldValue, int newValue)

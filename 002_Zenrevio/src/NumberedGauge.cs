@@ -1,6 +1,8 @@
 using CyvoTor;
 using System;
 using System.Windows.Forms;
+using AlteLin;
+using Element = AlteLin.Element;
 
 public class NumberedGauge : GaugeElement
 {

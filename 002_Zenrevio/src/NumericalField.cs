@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using _9BAyBSC9SV8zYcnmkUnlt647RHJT;
 using _tVI5fbxGbw6Vh09YPvbuTbwZOU_T;
 using _F8Ol5f7PaqpLr9SPsdflpmGjJKoJ;
+using AlteLin;
 
 /// <summary>
 /// Numeric input element whose value moves by encoder steps, shown on screen through a fixed-width

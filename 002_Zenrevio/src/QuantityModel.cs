@@ -1,3 +1,4 @@
+using AlteLin;
 internal class QuantityModel : Element, IGeoCoordinates
 {
     private int level;

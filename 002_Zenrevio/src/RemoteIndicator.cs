@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using System.Windows.Forms;
 using CyvoTor;
+using AlteLin;
 
 public class RemoteIndicator : IndicatorLamp
 {public static Dictionary<ObdeTro.RemoteControlEnum, RemoteIndicator> instances = new Dictionary<ObdeTro.RemoteControlEnum, RemoteIndicator>();

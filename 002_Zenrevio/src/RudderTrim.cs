@@ -1,5 +1,6 @@
 using ObdeTro;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 internal partial class RudderTrim : ControlBase
 {

@@ -1,6 +1,7 @@
 using BeldaLor;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 internal partial class SelcalUnit
 {

@@ -4,6 +4,8 @@ using System.Runtime.Serialization.Json;
 using System.ServiceModel;
 using BeldaLor;
 using CyvoTor;
+using AlteLin;
+using Element = AlteLin.Element;
 
 public class SimComponent : Element, IControl
 {

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 internal partial class SpeedTrimSystem : Element
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using BeldaLor;
+using AlteLin;
 
 internal partial class SpeedbrakeLever : Element
 {

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using ObdeTro;
+using AlteLin;
 
 internal partial class TimedIndicator : Element
 {
@@ -35,14 +36,14 @@ internal partial class TimedIndicator : Element
 	{
 		primaryElement = primary;
 		alternateElement = alternate;
-		modeSwitch = new MultiStateSwitch(name, EntityResolver.ToEntityId(switchEntity), BeldaLor.Overhead, new[]
+		modeSwitch = new MultiStateSwitch(name, EntityResolver.ToEntityId(switchEntity), ElementCategory.Overhead, new[]
 		{
 			"Normal",
 			"Alternate"
 		});
 		// The OFF lamp is fed from bus 2 and reports through GetOffState, grouped with the
 		// overhead warning indicators.
-		_ = new IndicatorLamp(name + " Off", "OFF", EntityResolver.ToEntityId(indicatorEntity), BeldaLor.Overhead, aircraft.ActiveMode.Buses[2], new IndicatorLamp.IndicatorStateGetter(GetOffState), (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVERHEAD));
+		_ = new IndicatorLamp(name + " Off", "OFF", EntityResolver.ToEntityId(indicatorEntity), ElementCategory.Overhead, aircraft.ActiveMode.Buses[2], new IndicatorLamp.IndicatorStateGetter(GetOffState), (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVERHEAD));
 		// Shifts the base 15000 ms by a value in -1000..999, so each instance waits between 14000
 		// and 14999 ms; 15000 + 1999 - 1000 gives 15999 at most.
 		delayMs += AircraftController.RandomGenerator.Next(2000) - 1000;

@@ -3,6 +3,7 @@ using System.Linq;
 using ObdeTro;
 using CyvoTor;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 class WarningGroup : ElementLinkBase
 {

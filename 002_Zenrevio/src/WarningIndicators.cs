@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ObdeTro;
+using AlteLin;
 
 partial class WarningIndicators : LabeledItem
 {

@@ -9,6 +9,7 @@ using System.ServiceModel;
 using System.Net.Http;
 using System.IO.Ports;
 using System.Management;
+using AlteLin;
 
 internal partial class WeatherRadar : Element
 {

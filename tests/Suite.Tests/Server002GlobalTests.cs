@@ -216,5 +216,72 @@ namespace Suite.Tests
             Assert.Equal(new byte[] { 0x81, 126, 0, 200 }, written.Take(4).ToArray());
             Assert.Equal(new string('x', 200), new WebSocketFrame(new BinaryReader(new MemoryStream(written))).GetPayloadText());
         }
+
+        /// <summary>
+        /// The element framework: a change the instructor makes on a switch or an encoder reaches the
+        /// system that owns it (the switch reports old and new position; a detented encoder reports
+        /// each click, and its return to the centre is no step).
+        /// </summary>
+        [Fact]
+        public void Elements_PassTheirChangesToTheirSystems()
+        {
+            var changes = new System.Collections.Generic.List<int[]>();
+            var wiper = new MultiStateSwitch("Test wiper", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.WiperLeft), ElementCategory.Overhead, "Park", "Int", "Low", "High");
+            wiper.StateChanged += (oldState, newState) => changes.Add(new[] { oldState, newState });
+            ((System.Windows.Forms.ComboBox)wiper.GetControl()).SelectedIndex = 2;
+            Assert.Equal(new[] { 0, 2 }, changes.Single());
+            Assert.Equal(2, wiper.GetId());
+
+            var steps = new System.Collections.Generic.List<int>();
+            var heading = new EncoderElement("Test heading encoder", ElementCategory.Mcp, delta => steps.Add(delta)) { Detented = true };
+            var knob = (System.Windows.Forms.NumericUpDown)heading.GetControl();
+            knob.Value = 1;
+            knob.Value = 0;
+            knob.Value = -1;
+            Assert.Equal(new[] { 1, -1 }, steps);
+        }
+
+        /// <summary>
+        /// An encoder that is not detented reports its travel in thousandths since the last reading.
+        /// </summary>
+        [Fact]
+        public void Encoder_ReportsContinuousTravelInThousandths()
+        {
+            var steps = new System.Collections.Generic.List<int>();
+            var knob = (System.Windows.Forms.NumericUpDown)new EncoderElement("Test altitude encoder", ElementCategory.Mcp, delta => steps.Add(delta)).GetControl();
+            knob.DecimalPlaces = 2;
+            knob.Value = 0.25m;
+            knob.Value = 0.5m;
+            Assert.Equal(new[] { 250, 250 }, steps);
+        }
+
+        /// <summary>
+        /// The instructor's failure options (the web page's arming form): the listed failure keys are
+        /// trimmed and looked up, keys that name no failure are dropped, the limits are read, and the
+        /// set is announced; a set that names no failure is not announced.
+        /// </summary>
+        [Fact]
+        public void FailureSet_ArmsTheListedFailures()
+        {
+            NetworkElement.ResetRegistry();
+            var pump = new NetworkElement("Test pump failure", FailDomainEnum.Fuel);
+            var bus = new NetworkElement("Test bus failure", FailDomainEnum.Electric);
+            var announced = new System.Collections.Generic.List<FailureSet>();
+            FailureSet.FailureHandler handler = set => announced.Add(set);
+            FailureSet.FailureAdded += handler;
+            try
+            {
+                var armed = new FailureSet(new System.Collections.Generic.Dictionary<string, string> { { "failures", bus.Key + ", " + pump.Key + ",,f99" }, { "ias", "250" }, { "alt", "" } });
+                Assert.Equal(new[] { bus, pump }, armed.Failures);
+                Assert.Equal(250, armed.IasLimit);
+                Assert.Null(armed.AltLimit);
+                new FailureSet(new System.Collections.Generic.Dictionary<string, string> { { "failures", "f99" }, { "alt", "10000" } });
+                Assert.Equal(new[] { armed }, announced);
+            }
+            finally
+            {
+                FailureSet.FailureAdded -= handler;
+            }
+        }
     }
 }

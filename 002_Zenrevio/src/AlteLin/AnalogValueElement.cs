@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CyvoTor;
-using ProxyLibrary;
 
 namespace AlteLin
 {
@@ -111,19 +110,19 @@ namespace AlteLin
         /// Defaults to a range of 0..255 shown on a slider, with no adjuster, so no encoder is
         /// created.
         /// </summary>
-        public AnalogValueElement(string name, DeviceGroup group) : this(name, group, null, 0, 255, true, null)
+        public AnalogValueElement(string name, ElementCategory group) : this(name, group, null, 0, 255, true, null)
         {
         }
 
-        public AnalogValueElement(string name, DeviceGroup group, BeldaLor.GlobalEntityId entityId) : this(name, group, entityId, 0, 255, true, null)
+        public AnalogValueElement(string name, ElementCategory group, BeldaLor.GlobalEntityId entityId) : this(name, group, entityId, 0, 255, true, null)
         {
         }
 
-        public AnalogValueElement(string name, DeviceGroup group, BeldaLor.GlobalEntityId entityId, int minimum, int maximum, bool showSlider, ValueAdjuster valueAdjuster) : this(name, group, entityId, minimum, maximum, showSlider, valueAdjuster, null)
+        public AnalogValueElement(string name, ElementCategory group, BeldaLor.GlobalEntityId entityId, int minimum, int maximum, bool showSlider, ValueAdjuster valueAdjuster) : this(name, group, entityId, minimum, maximum, showSlider, valueAdjuster, null)
         {
         }
 
-        public AnalogValueElement(string name, DeviceGroup group, BeldaLor.GlobalEntityId entityId, int minimum, int maximum, bool showSlider, ValueAdjuster valueAdjuster, BeldaLor.GlobalEntityId encoderEntityId) : this(name, group, entityId, minimum, maximum, showSlider, false, valueAdjuster, encoderEntityId)
+        public AnalogValueElement(string name, ElementCategory group, BeldaLor.GlobalEntityId entityId, int minimum, int maximum, bool showSlider, ValueAdjuster valueAdjuster, BeldaLor.GlobalEntityId encoderEntityId) : this(name, group, entityId, minimum, maximum, showSlider, false, valueAdjuster, encoderEntityId)
         {
         }
 
@@ -131,7 +130,7 @@ namespace AlteLin
         /// Every other constructor ends up here. showTextEntry is only stored; which control gets
         /// built depends on showSlider alone.
         /// </summary>
-        public AnalogValueElement(string name, DeviceGroup group, BeldaLor.GlobalEntityId entityId, int minimum, int maximum, bool showSlider, bool showTextEntry, ValueAdjuster valueAdjuster, BeldaLor.GlobalEntityId encoderEntityId) : base(name, group, entityId)
+        public AnalogValueElement(string name, ElementCategory group, BeldaLor.GlobalEntityId entityId, int minimum, int maximum, bool showSlider, bool showTextEntry, ValueAdjuster valueAdjuster, BeldaLor.GlobalEntityId encoderEntityId) : base(name, group, entityId)
         {
             // The encoder callback needs both the adjuster and this element, so both are kept in a
             // context object that outlives the constructor.

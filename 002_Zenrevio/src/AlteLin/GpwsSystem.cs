@@ -49,13 +49,13 @@ namespace AlteLin
 
         private AlertBase airspeedLowAlert;
 
-        private SwitchElement terrainInhibitSwitch;
+        private MultiStateSwitch terrainInhibitSwitch;
 
-        private SwitchElement flapInhibitSwitch;
+        private MultiStateSwitch flapInhibitSwitch;
 
-        private SwitchElement gearInhibitSwitch;
+        private MultiStateSwitch gearInhibitSwitch;
 
-        private SwitchElement sysTestSwitch;
+        private MultiStateSwitch sysTestSwitch;
 
         private VoiceMode mode;
 

@@ -37,15 +37,15 @@ internal partial class HydraulicPressureCheck : Element
 
 	private Element hydraulicStandby;
 
-	private SwitchElement flightControlA;
+	private MultiStateSwitch flightControlA;
 
-	private SwitchElement flightControlB;
+	private MultiStateSwitch flightControlB;
 
 	/// <summary>
 	/// Keeps the hydraulic sources and the Flt Ctrl switches so the lamp callbacks can read them;
 	/// the three lamps below are built on light bus 3 and grouped under the FLT_CONT warning.
 	/// </summary>
-	public HydraulicPressureCheck(Aircraft plane, Element hydA, Element hydB, Element hydStandby, SwitchElement fltCtrlA, SwitchElement fltCtrlB) : base("Hydcheck")
+	public HydraulicPressureCheck(Aircraft plane, Element hydA, Element hydB, Element hydStandby, MultiStateSwitch fltCtrlA, MultiStateSwitch fltCtrlB) : base("Hydcheck")
 	{
 		aircraft = plane;
 		hydraulicA = hydA;
@@ -75,7 +75,7 @@ internal partial class HydraulicsSystem : LabeledItem
 
 	private MultiStateSwitch spoilerB;
 
-	private SwitchElement alternateFlaps;
+	private MultiStateSwitch alternateFlaps;
 
 	internal AlternateFlapsControl pumpPowerSupply;
 

@@ -7,7 +7,7 @@ namespace AlteLin
 {
     internal partial class PressurizationSystem : Element
     {
-        private SwitchElement pressurizationModeSwitch;
+        private MultiStateSwitch pressurizationModeSwitch;
 
         private AirPack[] airPacks;
 
@@ -114,9 +114,9 @@ namespace AlteLin
 
         private NetworkElement alternateControllerFailure;
 
-        private SwitchElement outflowValveSwitch;
+        private MultiStateSwitch outflowValveSwitch;
 
-        private SwitchElement altHornCutoutSwitch;
+        private MultiStateSwitch altHornCutoutSwitch;
 
         internal AnalogValueElement flightAltitudeIndicator;
 

@@ -1,3 +1,4 @@
+using AlteLin;
 namespace Cockpit
 {
     public partial class Wiper : Element

@@ -2,6 +2,7 @@ using BeldaLor;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 namespace Core
 {

@@ -1,5 +1,6 @@
 using BeldaLor;
 using System.Windows.Forms;
+using AlteLin;
 
 namespace CyvoTorInterface
 {

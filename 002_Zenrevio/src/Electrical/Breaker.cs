@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 namespace Electrical
 {
@@ -46,7 +47,7 @@ namespace Electrical
         public override void OnRender()
         {
             // Called on every frame while the breaker is closed, not just when it closes.
-            if(_closed==true) BeldaLor.ThrustLevers.ManualLeverLockState(Name);
+            if(_closed==true) ElementCategory.ThrustLevers.ManualLeverLockState(Name);
             Energized=_closed;
             SetOutput(Energized);
         }

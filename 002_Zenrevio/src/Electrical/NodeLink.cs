@@ -1,3 +1,4 @@
+using AlteLin;
 namespace Electrical
 {
     public class NodeLink : Element

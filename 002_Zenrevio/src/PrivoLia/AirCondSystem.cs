@@ -1,3 +1,4 @@
+using AlteLin;
 namespace PrivoLia
 {
   public class PrintPageLayout

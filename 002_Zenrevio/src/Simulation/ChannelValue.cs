@@ -1,3 +1,4 @@
+using AlteLin;
 namespace Simulation
 {
 	public partial class ChannelValue
