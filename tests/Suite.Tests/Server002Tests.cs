@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using BeldaLor;
 using CyvoTor;
@@ -78,6 +79,56 @@ namespace Suite.Tests
             failure.reset();
             Element.processAll(0.05);
             Assert.True(drive.commanded);
+        }
+
+        /// <summary>
+        /// Performance maths: the altitude factor for indicated/true airspeed (1.4 at 20000 ft)
+        /// and its inverse, Mach to true airspeed, and the standard-atmosphere temperature.
+        /// </summary>
+        [Fact]
+        public void Performance_SpeedAndTemperatureFormulas()
+        {
+            Assert.Equal(350.0, ZenreVio.PackageDictionary.InsertEditor(250.0, 20000.0), 6);
+            Assert.Equal(250.0, ZenreVio.PackageDictionary.GenerateFile(350.0, 20000.0), 6);
+            Assert.Equal(661.8, ZenreVio.PackageDictionary.UpdateSymbol(0.0, 1.0), 1);
+            Assert.Equal(-54.3, ZenreVio.PackageDictionary.ConnectCommand(35000), 1);
+            Assert.Equal(0.0, ZenreVio.PackageDictionary.EnableBuilder(0));
+        }
+
+        /// <summary>
+        /// Cockpit setup: a new profile takes each option's default; the posted setup form sets
+        /// them, an option left out (an unchecked box) or posted unreadable stores 0, and the page
+        /// marks the chosen entry of a list option.
+        /// </summary>
+        [Fact]
+        public void CockpitSetup_PostedFormSetsTheProfile()
+        {
+            var unit = new ZenreVio.MenuItemOptions("Weight unit", "", "General", (ObdeTro.CockpitSetupItemsEnum)0, 0, "KGS", "LBS");
+            var align = new ZenreVio.MenuItemOptions("Fast alignment", "", "IRS", (ObdeTro.CockpitSetupItemsEnum)14, 1);
+            var clb = new ZenreVio.MenuItemOptions("Climb delta", "", "FMC", (ObdeTro.CockpitSetupItemsEnum)15, 1);
+            var profile = ZenreVio.SetupProfile.BatchBuildStub("no such profile");
+            Assert.Equal(0, profile.InsertNode((ObdeTro.CockpitSetupItemsEnum)0));
+            Assert.Equal(1, profile.InsertNode((ObdeTro.CockpitSetupItemsEnum)14));
+
+            profile.NavigateConnection(new System.Collections.Generic.Dictionary<string, string> { { unit.FindSelection, "1" }, { clb.FindSelection, "x" } });
+            Assert.Equal(1, profile.InsertNode((ObdeTro.CockpitSetupItemsEnum)0));
+            Assert.Equal(0, profile.InsertNode((ObdeTro.CockpitSetupItemsEnum)14));
+            Assert.Equal(0, profile.InsertNode((ObdeTro.CockpitSetupItemsEnum)15));
+            Assert.Contains("<option value=\"1\" selected >LBS</option>", unit.AddMenu(1));
+            Assert.Contains("checked", align.AddMenu(1));
+        }
+
+        /// <summary>The about dialog opens with the licence text, one line higher per line of it.</summary>
+        [Fact]
+        public void Dialogs_AboutShowsTheLicence()
+        {
+            using (var about = new ZenreVio.ContextList("line one\nline two\n"))
+            {
+                about.Show();
+                Assert.Equal(360 + 2 * 13, about.Height);
+                Assert.Contains(about.Controls.Cast<System.Windows.Forms.Control>(), c => c.Text.Contains("line two"));
+                about.Close();
+            }
         }
     }
 }

@@ -54,5 +54,60 @@ namespace BeldaLor
             }
             yield return rest;
         }
+
+        /// <summary>
+        /// The value at x of a table of (x, value) rows in rising x, straight between rows and
+        /// held at the first or last value outside them.
+        /// </summary>
+        public static float linearInterpolate(float x, float[][] table)
+        {
+            if (x <= table[0][0])
+                return table[0][1];
+            for (int i = 1; i < table.Length; i++)
+            {
+                if (x <= table[i][0])
+                {
+                    float f = (x - table[i - 1][0]) / (table[i][0] - table[i - 1][0]);
+                    return table[i - 1][1] + f * (table[i][1] - table[i - 1][1]);
+                }
+            }
+            return table[table.Length - 1][1];
+        }
+
+        /// <summary>
+        /// The value at (x, y) of a grid: row 0 holds the y values from column 1 on, column 0 of
+        /// the other rows the x values, in rising order; held at the edges outside them.
+        /// </summary>
+        public static float bilinearInterpolate(float x, float y, float[][] table)
+        {
+            int row = 1;
+            while (row < table.Length - 2 && x > table[row + 1][0])
+                row++;
+            int col = 1;
+            while (col < table[0].Length - 2 && y > table[0][col + 1])
+                col++;
+            float fx = table.Length > 2 ? Math.Max(0f, Math.Min(1f, (x - table[row][0]) / (table[row + 1][0] - table[row][0]))) : 0f;
+            float fy = table[0].Length > 2 ? Math.Max(0f, Math.Min(1f, (y - table[0][col]) / (table[0][col + 1] - table[0][col]))) : 0f;
+            int row2 = table.Length > 2 ? row + 1 : row;
+            int col2 = table[0].Length > 2 ? col + 1 : col;
+            float low = table[row][col] + fy * (table[row][col2] - table[row][col]);
+            float high = table[row2][col] + fy * (table[row2][col2] - table[row2][col]);
+            return low + fx * (high - low);
+        }
+
+        /// <summary>
+        /// The point abeam (lat, lon) on the great circle leaving (fromLat, fromLon) on the true
+        /// bearing: the foot of the perpendicular from the point onto that course.
+        /// </summary>
+        public static void calcAbeam(double fromLat, double fromLon, double bearing, double lat, double lon, out double abeamLat, out double abeamLon)
+        {
+            double d13 = distance(fromLat, fromLon, lat, lon) / EarthRadiusNm;
+            double angle = (trueBearing(fromLat, fromLon, lat, lon) - bearing) * Math.PI / 180.0;
+            double crossTrack = Math.Asin(Math.Sin(d13) * Math.Sin(angle));
+            double alongTrack = Math.Acos(Math.Max(-1.0, Math.Min(1.0, Math.Cos(d13) / Math.Cos(crossTrack))));
+            if (Math.Cos(angle) < 0.0)
+                alongTrack = -alongTrack;
+            translate(fromLat, fromLon, bearing, alongTrack * EarthRadiusNm, out abeamLat, out abeamLon);
+        }
     }
 }

@@ -57,6 +57,24 @@ namespace CyvoTor
         public int alt;
         public List<Runway> runways = new List<Runway>();
 
+        private static readonly Dictionary<string, Airport> airports = new Dictionary<string, Airport>();
+
+        /// <summary>Makes the airport known under its ICAO code (the navigation database adds each it reads).</summary>
+        public void register()
+        {
+            lock (airports)
+                airports[icao] = this;
+        }
+
+        /// <summary>The airport of the ICAO code, or null.</summary>
+        public static Airport getByIcao(string icao)
+        {
+            Airport airport;
+            lock (airports)
+                airports.TryGetValue(icao ?? "", out airport);
+            return airport;
+        }
+
         public List<Runway> getRunways()
         {
             return runways;

@@ -66,23 +66,37 @@ namespace CyvoTor
             dataType = field != null ? field.FieldType : property.PropertyType;
         }
 
+        /// <summary>A binding whose value a subclass reads and writes itself.</summary>
+        protected SDKBinding(string name, string description, Type dataType)
+        {
+            this.name = name;
+            this.description = description;
+            this.dataType = dataType;
+        }
+
+        /// <summary>Publishes a cockpit setup option (its value is read and written through the setup manager).</summary>
+        public static void addConfigElement(ConfigSDKBinding binding)
+        {
+            register(binding);
+        }
+
         internal static void register(SDKBinding binding)
         {
             lock (all)
                 all[binding.name] = binding;
         }
 
-        public bool canRead
+        public virtual bool canRead
         {
             get { return field != null || property.GetGetMethod(true) != null; }
         }
 
-        public bool canWrite
+        public virtual bool canWrite
         {
             get { return !readOnly && (field != null ? !field.IsInitOnly : property.GetSetMethod(true) != null && property.GetSetMethod(true).IsPublic); }
         }
 
-        public object value
+        public virtual object value
         {
             get { return field != null ? field.GetValue(host) : property.GetValue(host, null); }
             set

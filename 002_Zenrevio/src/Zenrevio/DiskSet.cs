@@ -28,6 +28,13 @@ namespace ZenreVio
         public bool academic;
         public bool professional;
         public bool shutdownActive;
+        /// <summary>The features the licence grants (none while the licence check refuses).</summary>
+        public LogicNP.CryptoLicensing.LicenseFeatures features;
+
+        public bool hasFeature(LogicNP.CryptoLicensing.LicenseFeatures feature)
+        {
+            return (features & feature) != 0;
+        }
 
         public readonly ProcessTimer totalTimer = new ProcessTimer();
         public readonly ProcessTimer fastTimer = new ProcessTimer();

@@ -336,7 +336,7 @@ namespace ZenreVio
 		{
 			// Cockpit setup item 37 picks the table family. Row 0 is the base grid, row 1 is used
 			// when activePath is set, and row 2 is added below 10000 ft.
-			float[][][] tables = (!OptionsOptions.DetachPciture.OrderMenuItem((ObdeTro.CockpitSetupItemsEnum)37)) ? PackageDictionary.namesHandle : PackageDictionary.propStoreMap;
+			float[][][] tables = (OptionsOptions.DetachPciture.OrderMenuItem((ObdeTro.CockpitSetupItemsEnum)37) == 0) ? PackageDictionary.namesHandle : PackageDictionary.propStoreMap;
 			float correctedAltitude = (float)propStoreLength - (keywordsMap - 1013.25f) * 27f;
 			float[][] table = tables[0];
 			// The override applies only when activePath is false. Values other than 22, 24 and 26
