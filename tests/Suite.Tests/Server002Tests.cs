@@ -130,5 +130,21 @@ namespace Suite.Tests
                 about.Close();
             }
         }
+
+        /// <summary>
+        /// Updates: a stable release counts as newer than its own betas, and betas order by build;
+        /// equal text is the same version whatever its case.
+        /// </summary>
+        [Fact]
+        public void Updates_ReleaseVersionsCompare()
+        {
+            var stable = new ZenreVio.EmulatorSite("1.05");
+            var beta12 = new ZenreVio.EmulatorSite("1.05b12");
+            var beta3 = new ZenreVio.EmulatorSite("1.05b3");
+            Assert.True(stable > beta12);
+            Assert.True(beta3 < beta12);
+            Assert.False(beta12 < beta3);
+            Assert.True(new ZenreVio.EmulatorSite("1.05B3") == beta3);
+        }
     }
 }
