@@ -83,7 +83,7 @@ namespace ZenreVio
 
         public override GateSelectorEnum needGateSelector(HardwareEntry entry)
         {
-            return entry.inputs > 0 || entry.outputs > 0 ? GateSelectorEnum.input : GateSelectorEnum.NONE;
+            return entry.inputs > 0 || entry.outputs > 0 ? GateSelectorEnum.DROPDOWN : GateSelectorEnum.NONE;
         }
 
         public override bool needModifier(HardwareAddress address, IOElementType elementType)

@@ -32,7 +32,7 @@ namespace ZenreVio
 
         public override GateSelectorEnum needGateSelector(HardwareEntry entry)
         {
-            return GateSelectorEnum.INPUT;
+            return GateSelectorEnum.DROPDOWN;
         }
 
         public override IEnumerable<PortOption> getPortOptions(HardwareEntry entry, bool isInput, IOElementType type)

@@ -84,7 +84,7 @@ namespace ZenreVio
 		public override GateSelectorEnum needGateSelector(HardwareEntry entry)
 		{
 			// Bypass is used for every hardware entry.
-			return GateSelectorEnum.Bypass;
+			return GateSelectorEnum.DROPDOWN;
 		}
 
 		public override void doAdvanced()

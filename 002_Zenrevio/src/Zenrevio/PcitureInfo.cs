@@ -65,7 +65,7 @@ namespace ZenreVio
         public override string configDescription => "PictureCount_Setter";
         public override GateSelectorEnum needGateSelector(HardwareEntry entry)
         {
-            return GateSelectorEnum.FTDIDevicePort;
+            return GateSelectorEnum.DROPDOWN;
         }
         public override IEnumerable<PortOption> getPortOptions(HardwareEntry entry, bool isInput, IOElementType type)
         {

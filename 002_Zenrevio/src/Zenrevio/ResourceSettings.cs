@@ -532,7 +532,7 @@ namespace ZenreVio
         /// </summary>
         public override GateSelectorEnum needGateSelector(HardwareEntry entry)
         {
-            return GateSelectorEnum.ResourcesInputSelector;
+            return GateSelectorEnum.DROPDOWN;
         }
 
         /// <summary>

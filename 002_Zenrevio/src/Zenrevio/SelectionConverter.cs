@@ -48,7 +48,7 @@ namespace ZenreVio
 
         public override GateSelectorEnum needGateSelector(HardwareEntry entry)
         {
-            return GateSelectorEnum.FTDI;
+            return GateSelectorEnum.DROPDOWN;
         }
 
 

@@ -81,7 +81,7 @@ namespace ZenreVio
 
         public override GateSelectorEnum needGateSelector(HardwareEntry entry)
 		{
-           return GateSelectorEnum.Both;
+           return GateSelectorEnum.DROPDOWN;
         }
 
 		public override void loadConfig(System.Xml.Linq.XElement element)

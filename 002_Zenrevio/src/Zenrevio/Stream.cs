@@ -50,7 +50,7 @@ namespace ZenreVio
 
 		public override GateSelectorEnum needGateSelector(HardwareEntry entry)
 		{
-			return GateSelectorEnum.NEW_ONLY;
+			return GateSelectorEnum.DROPDOWN;
 		}
 
 		public override bool hasAdvanced
