@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 
 namespace ZenreVio
 {
@@ -23,7 +23,7 @@ namespace ZenreVio
 			/// </summary>
 			internal double FormatContext(Observation parentVersion)
 			{
-				CyvoTor.Airport byIcao = CyvoTor.Airport.getByIcao(parentVersion.station.station);
+				CyvoTor.Airport byIcao = CyvoTor.Airport.getByIcao(parentVersion.Station.Icao);
 				if (byIcao == null)
 				{
 					return 1000.0;
@@ -74,7 +74,7 @@ namespace ZenreVio
 			fileHelper.parentVersion = PathTree.EditClient.latitude;
 			fileHelper.propStoreLength = PathTree.EditClient.longitude;
 			// OrderBy is stable, so stations at equal distance keep their incoming order.
-			keywordsMap = System.Linq.Enumerable.ToList<CyvoTor.Weather.Observation>(System.Linq.Enumerable.OrderBy<CyvoTor.Weather.Observation, double>(keywordsMap, new Func<CyvoTor.Weather.Observation, double>(fileHelper.FormatContext)));
+			keywordsMap = System.Linq.Enumerable.ToList<GalveVio.Weather.Observation>(System.Linq.Enumerable.OrderBy<GalveVio.Weather.Observation, double>(keywordsMap, new Func<GalveVio.Weather.Observation, double>(fileHelper.FormatContext)));
 		}
 
 		internal static AspectInvoker BatchBuildStub(int parentVersion)

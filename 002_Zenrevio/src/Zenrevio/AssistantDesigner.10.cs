@@ -39,8 +39,8 @@ namespace ZenreVio
 						EnableStream(GeneratePartition(15, "Wind Effectiveness", true, false), "Directivity set (North-West->!, South East->~h) *pos directivity = BLOWN FROM.")
 					),
 					new XElement("Table", new XAttribute("class", "gridgroup"),
-						EnableStream(SplitPage(typeof(CyvoTor.Weather.Wind.WindSeverityEnum), "Wind severity"), "Turbulent sameness degree. Hi = gusty changes"),
-						EnableStream(SplitPage(typeof(CyvoTor.Weather.Wind.ShearSeverityEnum), "Wind shear severity"), "20% of set turbulence will be applied to runway level in/high arrow out/+")
+						EnableStream(SplitPage(typeof(GalveVio.Weather.Wind.WindSeverityEnum), "Wind severity"), "Turbulent sameness degree. Hi = gusty changes"),
+						EnableStream(SplitPage(typeof(GalveVio.Weather.Wind.ShearSeverityEnum), "Wind shear severity"), "20% of set turbulence will be applied to runway level in/high arrow out/+")
 					)
 				)})));
 			// This box follows the same layout: five rows from parentVersion.CloseSelection with
@@ -52,17 +52,17 @@ namespace ZenreVio
 				new IS2Component(
 					new XElement("Table", new XAttribute("class", "gridgroup"),
 						EnableStream(GeneratePartition(100, "Sky Saturation", false, false), "Cloud turbulence intensity or particulate amount"),
-						EnableStream(SplitPage(typeof(CyvoTor.Weather.SkyCondition.CoverageEnum), "Cumula-visibility"), "Clouds Might or Might not be visible at start"),
-						EnableStream(SplitPage(typeof(CyvoTor.Weather.SkyCondition.SkyConditionEnum), "Weather type"), "Cloudy or Clear, spawn type")
+						EnableStream(SplitPage(typeof(GalveVio.Weather.SkyCondition.CoverageEnum), "Cumula-visibility"), "Clouds Might or Might not be visible at start"),
+						EnableStream(SplitPage(typeof(GalveVio.Weather.SkyCondition.SkyConditionEnum), "Weather type"), "Cloudy or Clear, spawn type")
 					),
 					new XElement("Table", new XAttribute("class", "gridgroup"),
-						EnableStream(SplitPage(typeof(CyvoTor.Weather.SkyCondition.PrecipitationTypeEnum), "Precip type"), "CoPrecipitation elements that generate if wetness is structural."),
-						EnableStream(SplitPage(typeof(CyvoTor.Weather.SkyCondition.PrecipitationEnum), "Wetness type"), "Clouds hallmarked with Rain or Snow, Liquid and Crystal"),
-						EnableStream(SplitPage(typeof(CyvoTor.Weather.SkyCondition.IcingEnum), "Ice severity"), "If Icy, Water droplets freeze upon contact, increases aerodynamic drag.")
+						EnableStream(SplitPage(typeof(GalveVio.Weather.SkyCondition.PrecipitationTypeEnum), "Precip type"), "CoPrecipitation elements that generate if wetness is structural."),
+						EnableStream(SplitPage(typeof(GalveVio.Weather.SkyCondition.PrecipitationEnum), "Wetness type"), "Clouds hallmarked with Rain or Snow, Liquid and Crystal"),
+						EnableStream(SplitPage(typeof(GalveVio.Weather.SkyCondition.IcingEnum), "Ice severity"), "If Icy, Water droplets freeze upon contact, increases aerodynamic drag.")
 					),
 					new XElement("Table", new XAttribute("class", "gridgroup"),
-						EnableStream(SplitPage(typeof(CyvoTor.Weather.SkyCondition.TurbulenceEnum), "Turbulence type"), "None turns off all cloud turbulence, else chip percentage.<br/>Saves doing it manually."),
-						EnableStream(SplitPage(typeof(CyvoTor.Weather.SkyCondition.CloudTopEnum), "Cloud top"), "Sets the ceiling of clouds, default to svg tall, short, skyless.")
+						EnableStream(SplitPage(typeof(GalveVio.Weather.SkyCondition.TurbulenceEnum), "Turbulence type"), "None turns off all cloud turbulence, else chip percentage.<br/>Saves doing it manually."),
+						EnableStream(SplitPage(typeof(GalveVio.Weather.SkyCondition.CloudTopEnum), "Cloud top"), "Sets the ceiling of clouds, default to svg tall, short, skyless.")
 					)
 				)})));
 			// Both fog fields pass true as the last GeneratePartition flag, and no other field in

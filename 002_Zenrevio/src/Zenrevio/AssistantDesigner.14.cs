@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 using CyvoTor;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 
 namespace ZenreVio
 {
@@ -363,7 +363,7 @@ namespace ZenreVio
             /// </summary>
             internal string InsertFile(Observation parentVersion)
             {
-                return parentVersion.station.station;
+                return parentVersion.Station.Icao;
             }
 
             /// <summary>

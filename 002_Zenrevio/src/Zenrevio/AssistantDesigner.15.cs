@@ -5,7 +5,7 @@ using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 using CyvoTor;
 using CyvoTor.RoutePlanner;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 using BeldaLor;
 using ObdeTro;
 
@@ -698,7 +698,7 @@ namespace ZenreVio
 
             internal string NavigateContext(Observation parentVersion)
             {
-                return parentVersion.station.station;
+                return parentVersion.Station.Icao;
             }
 
             internal JObject AddResource(Observation parentVersion)

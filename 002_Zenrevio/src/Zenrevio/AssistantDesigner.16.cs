@@ -8,7 +8,7 @@ using log4net;
 using Newtonsoft.Json.Linq;
 using BeldaLor;
 using CyvoTor;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 using System.ServiceModel;
 using System.Xml.Linq;
 using System.Xml.XPath;

@@ -2,7 +2,7 @@ using log4net;
 using Newtonsoft.Json.Linq;
 using BeldaLor;
 using CyvoTor;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 using CyvoTor.Webserver;
 using ObdeTro;
 using System;
@@ -180,7 +180,7 @@ namespace ZenreVio
 
                     // Keyed by station, so a later report for the same station replaces an earlier
                     // one and the preset holds one observation per station.
-                    dict[metar.station.station] = metar;
+                    dict[metar.Station.Icao] = metar;
                     metar = new Observation();
                 }
             }

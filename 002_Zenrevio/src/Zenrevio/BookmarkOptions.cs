@@ -6,7 +6,7 @@ using System.Net.Sockets;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using CyvoTor;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 using FSUIPC;
 using System.IO;
 

@@ -1,5 +1,5 @@
 using CyvoTor;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 using System.Runtime.CompilerServices;
 
 namespace ZenreVio

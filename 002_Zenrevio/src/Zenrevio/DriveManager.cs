@@ -2530,7 +2530,7 @@ namespace ZenreVio
                 return NetworkConverter.AttachTemplate(49772);
             }
         }
-        public void BuildDockingPane(CyvoTor.Weather.Observation parentVersion)
+        public void BuildDockingPane(GalveVio.Weather.Observation parentVersion)
         {
             if (this.nextValues != null)
             {
@@ -2538,7 +2538,7 @@ namespace ZenreVio
             }
             this.categoryCollection.CleanProcess();
         }
-        public CyvoTor.Weather.Observation PrintAction(string parentVersion)
+        public GalveVio.Weather.Observation PrintAction(string parentVersion)
         {
             return this.nextValues != null ? this.nextValues.ViewResource(parentVersion) : null;
         }

@@ -954,9 +954,9 @@ namespace ZenreVio {
 
 		public double FreePackage() => 0;
 
-		public CyvoTor.Weather.Observation PrintAction(string parentVersion) => null;
+		public GalveVio.Weather.Observation PrintAction(string parentVersion) => null;
 
-		public void BuildDockingPane(CyvoTor.Weather.Observation parentVersion) {}
+		public void BuildDockingPane(GalveVio.Weather.Observation parentVersion) {}
 
 		public void ClonePane(LineTree parentVersion) {}
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using BeldaLor;
 using ZenreVio;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 using ObdeTro;
 
 namespace ZenreVio
@@ -35,7 +35,7 @@ namespace ZenreVio
         {
             lock (currentObservations)
             {
-                currentObservations[parentVersion.station.ToString(MetarFormat.raw)] = parentVersion;
+                currentObservations[parentVersion.Station.Icao] = parentVersion;
             }
         }
 
@@ -54,7 +54,7 @@ namespace ZenreVio
             byte precip = 0;
 
             SkyCondition representative = ClientLoader.parentVersion;
-            foreach (var x in parentVersion.skyConditions)
+            foreach (var x in parentVersion.SkyConditions)
             {
                 byte thispriority;
                 switch (x.precepitation)
@@ -77,7 +77,7 @@ namespace ZenreVio
             if (representative == null) return null;
 
             byte preciptype = 0;
-            switch (representative.precepitationType)
+            switch (representative.PrecipitationType)
             {
                 case SkyCondition.PrecipitationTypeEnum.Rain:
                 case SkyCondition.PrecipitationTypeEnum.Drizzle: preciptype = 1; break;
@@ -91,7 +91,7 @@ namespace ZenreVio
             // Coverage values are not ordered by sky cover: Scattered 8, Overcast 6, Few 4, Broken
             // 2, and any other coverage stays 0.
             byte coverage = 0;
-            switch (representative.coverage)
+            switch (representative.Coverage)
             {
                 case SkyCondition.CoverageEnum.Overcast: coverage = 6; break;
                 case SkyCondition.CoverageEnum.Broken: coverage = 2; break;
@@ -103,8 +103,8 @@ namespace ZenreVio
             {
                 lat = propStoreLength,
                 lon = keywordsMap,
-                LowerAlt = representative.altitude,
-                UpperAlt = representative.altitude + 3000,
+                LowerAlt = representative.Altitude,
+                UpperAlt = representative.Altitude + 3000,
                 PrecipRate = precip,
                 PrecipType = preciptype,
                 Coverage = coverage
@@ -127,7 +127,7 @@ namespace ZenreVio
             // background load writes to it.
             foreach (var x in currentObservations)
             {
-                CyvoTor.Airport apt = CyvoTor.Airport.getByIcao(x.Value.station.station);
+                CyvoTor.Airport apt = CyvoTor.Airport.getByIcao(x.Value.Station.Icao);
                 if (apt == null) continue;
                 if (BeldaLor.util.distance(apt.lat, apt.lon, parentVersion, propStoreLength) < 100)
                 {
@@ -181,7 +181,7 @@ namespace ZenreVio
         {
             public Dictionary<string, double[]> parentVersion { get; set; }
             public GroupStack propStoreLength { get; set; }
-            public ObdeTro.Cloud FormatContext (CyvoTor.Weather.Observation parentVersion) { return propStoreLength.DetachPciture(parentVersion, this.parentVersion[parentVersion.station.station][0], this.parentVersion[parentVersion.station.station][1]); }
+            public ObdeTro.Cloud FormatContext (GalveVio.Weather.Observation parentVersion) { return propStoreLength.DetachPciture(parentVersion, this.parentVersion[parentVersion.Station.Icao][0], this.parentVersion[parentVersion.Station.Icao][1]); }
 
         }
 

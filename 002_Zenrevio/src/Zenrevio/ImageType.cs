@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CyvoTor;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 using ObdeTro;
 using BeldaLor;
 

@@ -1,4 +1,4 @@
-using CyvoTor.Weather;
+using GalveVio.Weather;
 using System.Runtime.CompilerServices;
 
 namespace ZenreVio

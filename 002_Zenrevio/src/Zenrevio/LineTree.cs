@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 
 namespace ZenreVio
 {
@@ -65,7 +65,7 @@ namespace ZenreVio
             if (activePath == null) return null;
             // Several observations always make a local preset. A single one is global unless the
             // station check passes; activePath[0] assumes the list is not empty.
-            if (activePath.Count > 1 || ResourceSet.DisableDisk(activePath[0].station.station, NetworkConverter.AttachTemplate(65681))) return new AspectInvoker(activePath, AspectInvoker.WeatherPresetTypeEnum.Local);
+            if (activePath.Count > 1 || ResourceSet.DisableDisk(activePath[0].Station.Icao, NetworkConverter.AttachTemplate(65681))) return new AspectInvoker(activePath, AspectInvoker.WeatherPresetTypeEnum.Local);
             return new AspectInvoker(activePath, AspectInvoker.WeatherPresetTypeEnum.Global);
         }
 

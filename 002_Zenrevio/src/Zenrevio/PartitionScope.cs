@@ -343,9 +343,9 @@ namespace ZenreVio
       }
     }
 
-    public void HideNetwork(CyvoTor.Weather.Observation parentVersion)
+    public void HideNetwork(GalveVio.Weather.Observation parentVersion)
     {
-      HideNetwork(parentVersion.ToString(CyvoTor.Weather.MetarFormat.NORMAL), ActionConverter.DisableDisk(parentVersion.station.station, NetworkConverter.AttachTemplate(65681)));
+      HideNetwork(parentVersion.ToString(GalveVio.Weather.MetarFormat.NORMAL), ActionConverter.DisableDisk(parentVersion.Station.Icao, NetworkConverter.AttachTemplate(65681)));
     }
 
     internal void FreeNode(LineTree parentVersion)
@@ -382,11 +382,11 @@ namespace ZenreVio
           SIMCONNECT_RECV_WEATHER_OBSERVATION observationData = AddinSet.DisableDisk(data);
           try
           {
-            CyvoTor.Weather.Observation observation = new CyvoTor.Weather.Observation(observationData.szMetar, true);
+            GalveVio.Weather.Observation observation = new GalveVio.Weather.Observation(observationData.szMetar, true);
             // The requested visibility replaces the one in the reported METAR before it is
             // applied.
             observation.setVisibility(keywordsMap);
-            observation.station.station = NetworkConverter.AttachTemplate(65681);
+            observation.Station.Icao = NetworkConverter.AttachTemplate(65681);
             BeldaLor.Log.log(NetworkConverter.AttachTemplate(225054), ComponentInfo.DisableDisk(NetworkConverter.AttachTemplate(225083), observation.ToString()), false);
             HideNetwork(observation);
           }
@@ -401,7 +401,7 @@ namespace ZenreVio
       }
     }
 
-    public CyvoTor.Weather.Observation ViewResource(string parentVersion)
+    public GalveVio.Weather.Observation ViewResource(string parentVersion)
     {
       if (messageHandle == null)
       {
@@ -410,7 +410,7 @@ namespace ZenreVio
       try
       {
         AutoResetEvent autoResetEvent = new AutoResetEvent(false);
-        CyvoTor.Weather.Observation currentObservation = LineOptions.parentVersion;
+        GalveVio.Weather.Observation currentObservation = LineOptions.parentVersion;
         messageHandle.WeatherRequestObservationAtStation(DisconnectTextFile(delegate (object data)
         {
           if (data != null)
@@ -418,7 +418,7 @@ namespace ZenreVio
             SIMCONNECT_RECV_WEATHER_OBSERVATION observationData = AddinSet.DisableDisk(data);
             try
             {
-              currentObservation = new CyvoTor.Weather.Observation(observationData.szMetar, true);
+              currentObservation = new GalveVio.Weather.Observation(observationData.szMetar, true);
             }
             catch
             {

@@ -15,14 +15,14 @@ namespace ZenreVio
         /// signals or 4 seconds pass. Returns null when there is no simulator connection or the
         /// request setup throws.
         /// </summary>
-        public CyvoTor.Weather.Observation PrintAction(string parentVersion)
+        public GalveVio.Weather.Observation PrintAction(string parentVersion)
         {
             if (nextValues == null)
             {
                 return null;
             }
             PcitureLayout.PaneList request;
-            CyvoTor.Weather.Observation result;
+            GalveVio.Weather.Observation result;
             try
             {
                 request = new PcitureLayout.PaneList();

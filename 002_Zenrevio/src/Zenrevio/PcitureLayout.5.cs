@@ -400,7 +400,7 @@ namespace ZenreVio
 			fontMap = true;
 		}
 
-		public void BuildDockingPane(CyvoTor.Weather.Observation newMetarDef)
+		public void BuildDockingPane(GalveVio.Weather.Observation newMetarDef)
 		{
 			if (nextValues == null)
 			{
@@ -408,11 +408,11 @@ namespace ZenreVio
 			}
 			try
 			{
-				string value = newMetarDef.ToString(CyvoTor.Weather.MetarFormat.Idle);
+				string value = newMetarDef.ToString(GalveVio.Weather.MetarFormat.Idle);
 				nextValues.WeatherSetObservation(5u, value);
 				// When the station matches the stored text, the whole simulator weather follows
 				// the observation; otherwise only the custom weather mode is set.
-				if (ActionConverter.DisableDisk(newMetarDef.station.station, NetworkConverter.AttachTemplate(65681)))
+				if (ActionConverter.DisableDisk(newMetarDef.Station.Icao, NetworkConverter.AttachTemplate(65681)))
 				{
 					BeldaLor.Log.log(NetworkConverter.AttachTemplate(64918), ComponentInfo.DisableDisk(NetworkConverter.AttachTemplate(65690), value), false);
 					nextValues.WeatherSetModeGlobal();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
 using LockheedMartin.Prepar3D.SimConnect;
-using CyvoTor.Weather;
+using GalveVio.Weather;
 
 namespace ZenreVio
 {

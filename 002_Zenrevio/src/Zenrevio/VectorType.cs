@@ -879,12 +879,12 @@ namespace ZenreVio
         {
         }
 
-        public CyvoTor.Weather.Observation PrintAction(string station)
+        public GalveVio.Weather.Observation PrintAction(string station)
         {
             return null;
         }
 
-        public void BuildDockingPane(CyvoTor.Weather.Observation observation)
+        public void BuildDockingPane(GalveVio.Weather.Observation observation)
         {
         }
 
