@@ -1,4 +1,5 @@
 using BeldaLor;
+using CyvoTor;
 
 namespace ZenreVio
 {
