@@ -1,12 +1,10 @@
-using System;
-
 namespace CyvoTor
 {
     /// <summary>
     /// The magnetic variation (east positive) at a place, for turning true courses into magnetic
-    /// ones and back. The variation itself comes from the declination grid (magdec.bgl) that the
-    /// program's declination model reads; that model's bodies are hidden (the global
-    /// MagneticDeclination, Module1 12634-12637), so magVar stops there.
+    /// ones and back. The variation comes from the program's declination model (the global
+    /// MagneticDeclination, which reads magdec.bgl); its instance and queries are hidden bodies
+    /// (Module1 12634-12637), so magVar stops there.
     /// </summary>
     public class MagDec
     {
@@ -14,7 +12,7 @@ namespace CyvoTor
 
         public float magVar(double lat, double lon)
         {
-            throw new NotSupportedException("magnetic variation: the declination model is hidden (MagneticDeclination, Module1 12635)");
+            return MagneticDeclination.Instance.GetDeclination(lat, lon);
         }
 
         public double magneticToTrue(double magnetic, double lat, double lon)
