@@ -146,5 +146,26 @@ namespace Suite.Tests
             Assert.False(beta12 < beta3);
             Assert.True(new ZenreVio.EmulatorSite("1.05B3") == beta3);
         }
+
+        /// <summary>
+        /// Updates: releases fetched from the update server merge into the known list; one with
+        /// the same id and name replaces the entry, any other is added.
+        /// </summary>
+        [Fact]
+        public void Updates_FetchedReleasesMergeIntoTheList()
+        {
+            var known = new System.Collections.Generic.List<ReleasesData>
+            {
+                new ReleasesData { Id = "1", Name = "Server", Version = "1.05b3" },
+                new ReleasesData { Id = "2", Name = "Displays", Version = "1.04" }
+            };
+            ZenreVio.ConfigLayout.DisableDisk(known, new[]
+            {
+                new ReleasesData { Id = "1", Name = "Server", Version = "1.05" },
+                new ReleasesData { Id = "2", Name = "Audio", Version = "1.05" }
+            });
+            Assert.Equal(new[] { "1.05", "1.04", "1.05" }, known.Select(r => r.Version).ToArray());
+            Assert.Equal("Audio", known[2].Name);
+        }
     }
 }
