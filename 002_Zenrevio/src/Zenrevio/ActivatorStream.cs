@@ -90,7 +90,7 @@ namespace ZenreVio
         List<CommandType> keywordsMap = new List<CommandType>();
 
         ActivatorStream(ActivatorType parentVersion)
-            : base(parentVersion.parentVersion, ProtocolData.version.release)
+            : base(parentVersion.parentVersion, ProtocolData.release)
         {
             CyvoTor.ArmedFailure.webCallback = this;
             this.activePath = parentVersion;
@@ -789,7 +789,7 @@ namespace ZenreVio
 
         static string DeployStub(Dictionary<string, string> parentVersion, Dictionary<string, string> propStoreLength, Session keywordsMap)
         {
-            return "<br />" + ProtocolData.version.release + "\r\n" + CyvoTor.Element.debugOutput + "\r\n" + CyvoTor.SimElement.debugAll() + "<br /> <a href=\"/\">Back to Main Page</a> </body></html>";
+            return "<br />" + ProtocolData.release + "\r\n" + CyvoTor.Element.debugOutput + "\r\n" + CyvoTor.SimElement.debugAll() + "<br /> <a href=\"/\">Back to Main Page</a> </body></html>";
         }
 
         static string CloseSymbol(Dictionary<string, string> parentVersion, Dictionary<string, string> propStoreLength, Session keywordsMap)

@@ -1426,7 +1426,7 @@ namespace ZenreVio
 			{
 				// The answer combines the release version with a text that depends on
 				// PathTree.firstLine.
-				return WindowFactory.DisableDisk(NetworkConverter.AttachTemplate(78027), ProtocolData.version.release, PathTree.firstLine ? NetworkConverter.AttachTemplate(78059) : NetworkConverter.AttachTemplate(78040));
+				return WindowFactory.DisableDisk(NetworkConverter.AttachTemplate(78027), ProtocolData.release, PathTree.firstLine ? NetworkConverter.AttachTemplate(78059) : NetworkConverter.AttachTemplate(78040));
 			}
 			if (ActionConverter.DisableDisk(key, NetworkConverter.AttachTemplate(77643)))
 			{

@@ -363,11 +363,11 @@ namespace ZenreVio
                         bool? retVal = DisconnectTextFile(major, minor, beta, 0);
                         if (retVal != true)
                         {
-                            EditStream = "Newest available release: " + ObdeTro.ProtocolData.version.release + ".";
+                            EditStream = "Newest available release: " + ObdeTro.ProtocolData.release + ".";
                             return false;
                         }
 
-                        EditStream = "Newest available release: " + ObdeTro.ProtocolData.version.release + "\\" + major + "\\" + minor + ".\n";                        
+                        EditStream = "Newest available release: " + ObdeTro.ProtocolData.release + "\\" + major + "\\" + minor + ".\n";                        
                     }
                 }
                 return true;

@@ -263,7 +263,7 @@ namespace ZenreVio
 		[SDKBindingAttribute("system.version", "Full version string of the ZenreVio system instance")]
 		public string CloneDeployment
 		{
-			get { return ProtocolData.version.release; }
+			get { return ProtocolData.release; }
 		}
 
 		/// <summary>
