@@ -8,6 +8,8 @@ namespace ZenreVio
 
 		private string name;
 
+		private Domain propStoreLength;
+
 		private CommandSettings stateProvider;
 		
 		public EditorStack(string name, BeldaLor.Domain domain, CommandSettings stateProvider)
