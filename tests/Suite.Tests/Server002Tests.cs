@@ -167,5 +167,22 @@ namespace Suite.Tests
             Assert.Equal(new[] { "1.05", "1.04", "1.05" }, known.Select(r => r.Version).ToArray());
             Assert.Equal("Audio", known[2].Name);
         }
+
+        /// <summary>
+        /// The LCD settings dialog opens with the frame-log rate and log option it is given; a
+        /// rate past its 600 Hz limit is refused.
+        /// </summary>
+        [Fact]
+        public void Dialogs_LcdSettingsShowTheGivenRate()
+        {
+            using (var settings = new ZenreVio.MatrixOrbitalSettingsForm(50, true))
+            {
+                settings.Show();
+                Assert.Equal(50m, settings.numericValue.Value);
+                Assert.True(settings.logCheckBox.Checked);
+                settings.Close();
+            }
+            Assert.Throws<System.ArgumentOutOfRangeException>(() => new ZenreVio.MatrixOrbitalSettingsForm(601, false));
+        }
     }
 }
