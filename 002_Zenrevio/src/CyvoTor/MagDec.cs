@@ -1,0 +1,28 @@
+namespace CyvoTor
+{
+    /// <summary>
+    /// The magnetic variation (east positive) at a place, for turning true courses into magnetic
+    /// ones and back. The variation comes from the program's declination model (the global
+    /// MagneticDeclination, which reads magdec.bgl); its instance and queries are hidden bodies
+    /// (Module1 12634-12637), so magVar stops there.
+    /// </summary>
+    public class MagDec
+    {
+        public static readonly MagDec instance = new MagDec();
+
+        public float magVar(double lat, double lon)
+        {
+            return MagneticDeclination.Instance.GetDeclination(lat, lon);
+        }
+
+        public double magneticToTrue(double magnetic, double lat, double lon)
+        {
+            return (magnetic + magVar(lat, lon) + 360.0) % 360.0;
+        }
+
+        public double trueToMagnetic(double trueCourse, double lat, double lon)
+        {
+            return (trueCourse - magVar(lat, lon) + 360.0) % 360.0;
+        }
+    }
+}
