@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 
-namespace AlteLin
-{
 	internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, IQtgDataSource
 	{
 		private static object SyncLock = new object();
@@ -296,4 +294,3 @@ namespace AlteLin
 			Altitude = 2
 		}
 	}
-}
