@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using AlteLin;
 
 
-public partial class MultiStateSwitch : DeviceElement, IIdentifiedElement, IIndexSelectable
+public partial class MultiStateSwitch : DeviceElement, INamedEntity, IIndexSelectable
 {
     /// <summary>
     /// The array is stored by reference, so GetStateNames and GetLabels return the same array the

@@ -55,7 +55,7 @@ public class ElectricalDevice : Element
     public ElectricalDevice(string name, ClosedTest closedCheck) : this(name, null, closedCheck) { } protected string DisplayName = "";
     public ElectricalDevice(string name, Element node, ClosedTest closedCheck) : base(name) { ClosedCheck = closedCheck; Node = node; }
 }
-public class CircuitSwitch : ElectricalDevice, IIdentifiedElement
+public class CircuitSwitch : ElectricalDevice, INamedEntity
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int GetId() { return _switch.GetId(); }
