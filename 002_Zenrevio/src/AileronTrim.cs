@@ -23,7 +23,7 @@ internal partial class AileronTrim : ControlBase
         // so ActuatorFault stays unset otherwise.
         if (AircraftOptions.FeatureFlags.FailuresEnabled)
         {
-            this.ActuatorFault = new NetworkElement("Aileron Trim Actuator fail", EntityResolver.ToEntityId(GlobalEntityEnum.F_AILERON_TRIM_ACTUATOR), new CyvoTor.ATA(new short[] { 27 }), "Aileron Trim Actuator failure.", "Aileron Trim", "Actuator", new ElementProperty[0]);
+            this.ActuatorFault = new NetworkElement("Aileron Trim Actuator fail", EntityResolver.ToEntityId(GlobalEntityEnum.F_AILERON_TRIM_ACTUATOR), new CyvoTor.ATA(new short[] { 27 }), "Aileron Trim Actuator failure.", "Aileron Trim", "Actuator", new Interop.GenerationMode[0]);
             new NumericalField("Aileron trim value (degrees)", EntityResolver.ToEntityId(GlobalEntityEnum.N_AILERON_TRIM_DEGREES), PanelCategory.FlightControls, new NumericalField.BaseFactorGetter(this.ReadTrimDegrees), 0d);
         }
         // The gauge shows the trim with its sign flipped relative to the value returned by

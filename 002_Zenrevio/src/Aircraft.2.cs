@@ -56,15 +56,15 @@ internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, I
 			// Icing overwrites the earlier one, so after setup it holds the Quick value.
 			IcingHandlers handlers = new IcingHandlers();
 			handlers.Icing = WeatherProvider.GetIcing().Moderate;
-			moderateIcingWarning = new NetworkElement("Moderate icing buildup in 5 minutes", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_ICE_MODERATE), new CyvoTor.ATA(new short[] { 30 }), "", "Icing", "Moderate in 5 minutes", Array.Empty<ElementProperty>());
+			moderateIcingWarning = new NetworkElement("Moderate icing buildup in 5 minutes", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_ICE_MODERATE), new CyvoTor.ATA(new short[] { 30 }), "", "Icing", "Moderate in 5 minutes", Array.Empty<Interop.GenerationMode>());
 			moderateIcingWarning.Changed += new NetworkElement.ElementChangedHandler(handlers.ApplyState);
 			moderateIcingWarning.Updated += new NetworkElement.ElementChangedHandler(IcingEvents.Instance.ClearFlag);
 			handlers.Icing = WeatherProvider.GetIcing().Severe;
-			severeIcingWarning = new NetworkElement("Severe icing buildup in 5 minutes", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_ICE_SEVERE), new CyvoTor.ATA(new short[] { 30 }), "", "Icing", "Severe in 5 minutes", Array.Empty<ElementProperty>());
+			severeIcingWarning = new NetworkElement("Severe icing buildup in 5 minutes", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_ICE_SEVERE), new CyvoTor.ATA(new short[] { 30 }), "", "Icing", "Severe in 5 minutes", Array.Empty<Interop.GenerationMode>());
 			severeIcingWarning.Changed += new NetworkElement.ElementChangedHandler(handlers.ApplyStateAgain);
 			severeIcingWarning.Updated += new NetworkElement.ElementChangedHandler(IcingEvents.Instance.ResetFlagFalseOnce);
 			handlers.Icing = WeatherProvider.GetIcing().Quick;
-			quickIcingWarning = new NetworkElement("Quick icing", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_ICE_QUICK), new CyvoTor.ATA(new short[] { 30 }), "", "Icing", "Quick", Array.Empty<ElementProperty>());
+			quickIcingWarning = new NetworkElement("Quick icing", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_ICE_QUICK), new CyvoTor.ATA(new short[] { 30 }), "", "Icing", "Quick", Array.Empty<Interop.GenerationMode>());
 			quickIcingWarning.Changed += new NetworkElement.ElementChangedHandler(handlers.RunDeferred);
 			quickIcingWarning.Updated += new NetworkElement.ElementChangedHandler(IcingEvents.Instance.SetFlagTrue);
 			// Each warning is attached to the other two, so all three icing warnings are linked

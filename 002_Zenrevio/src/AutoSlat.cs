@@ -25,7 +25,7 @@ internal partial class AutoSlat : Element
     /// The failure is created as a field initializer, so it exists before the constructor body
     /// runs.
     /// </summary>
-    private NetworkElement autoSlatFailure = new NetworkElement("Auto slat fail", EntityResolver.ToEntityId(GlobalEntityEnum.F_AUTO_SLAT), new CyvoTor.ATA(new short[] { 27 }), "Auto slat system failure.", "Auto slat", "Auto slat", new ElementProperty[0]);
+    private NetworkElement autoSlatFailure = new NetworkElement("Auto slat fail", EntityResolver.ToEntityId(GlobalEntityEnum.F_AUTO_SLAT), new CyvoTor.ATA(new short[] { 27 }), "Auto slat system failure.", "Auto slat", "Auto slat", new Interop.GenerationMode[0]);
 
     public AutoSlat(Aircraft aircraft, Element power) : base("Autoslat")
     {

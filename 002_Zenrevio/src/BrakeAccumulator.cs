@@ -54,8 +54,8 @@ internal partial class BrakeAccumulator : Element {
 		// Failures are ordered left then right, matching the order of the temperature arrays.
 		this.failures = new NetworkElement[] {
                 new NetworkElement("Left Gear brake temp increase.", ((BeldaLor.GlobalEntityId)(null)), new CyvoTor.ATA(new short[] {
-                                ((short)(32))}), "Left Gear temperature will increase abnormally", "Brake Temp", "LEFT", new ElementProperty[1]), new NetworkElement("Right Gear brake temp increase.", ((BeldaLor.GlobalEntityId)(null)), new CyvoTor.ATA(new short[] {
-                                ((short)(32))}), "Right Gear temperature will increase abnormally", "Brake Temp", "RIGHT", new ElementProperty[1])};
+                                ((short)(32))}), "Left Gear temperature will increase abnormally", "Brake Temp", "LEFT", new Interop.GenerationMode[1]), new NetworkElement("Right Gear brake temp increase.", ((BeldaLor.GlobalEntityId)(null)), new CyvoTor.ATA(new short[] {
+                                ((short)(32))}), "Right Gear temperature will increase abnormally", "Brake Temp", "RIGHT", new Interop.GenerationMode[1])};
 	}
 	
 	public double GetCapacity() {

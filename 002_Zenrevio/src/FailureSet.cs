@@ -32,7 +32,7 @@ public partial class FailureSet
         // With "random" present, registered failure keys given as option names are not added, but
         // the "failures" list is still read.
         RandomEnabled = options.ContainsKey("random");
-        if (RandomEnabled) { Failures.Add(NetworkElement.FromProperty(ElementProperty.RANDOM)); }
+        if (RandomEnabled) { Failures.Add(NetworkElement.FromProperty(Interop.GenerationMode.RANDOM)); }
         foreach (string key in options.Keys)
         {
             string value = options[key];

@@ -38,7 +38,7 @@ internal partial class FireBottle : Element
         // Index 0 is the left bottle, 1 the right, and any other value is the APU bottle, so the
         // same index must be passed consistently through every mapping below.
         string bottleName = ((index == 1) ? "R" : ((index != 0) ? "APU" : "L")) + " bottle";
-        dischargedFailure = new NetworkElement(bottleName + " discharged", null, new CyvoTor.ATA(new short[] { 26 }), "The " + bottleName + " has discharged.", "Fire bottle discharged", bottleName, new ElementProperty[0]);
+        dischargedFailure = new NetworkElement(bottleName + " discharged", null, new CyvoTor.ATA(new short[] { 26 }), "The " + bottleName + " has discharged.", "Fire bottle discharged", bottleName, new Interop.GenerationMode[0]);
         // The discharged lamp follows power bus 0 for the left bottle and bus 4 for the right and
         // APU bottles.
         Element daCheck = aircraft.ActiveMode.PowerBuses[(index == 0) ? 0 : 4];

@@ -50,7 +50,7 @@ internal partial class FuelPump : Element {
 		IndicatorBus.RegisterDefault(AircraftPhase.ColdAndDark, this.pumpSwitch, 0);
 		IndicatorBus.RegisterDefault(AircraftPhase.Ready, this.pumpSwitch, 1);
 		this.NotifyAnnotation(new NetworkElement((name + " pump"), ((BeldaLor.GlobalEntityId)(null)), new CyvoTor.ATA(new short[] {
-                        ((short)(28))}), "The fuel pump has failed.", category, name, new ElementProperty[1]));
+                        ((short)(28))}), "The fuel pump has failed.", category, name, new Interop.GenerationMode[1]));
 		// Auxiliary pumps take their lamp power from light source 5 and the others from light
 		// source 0, so the two kinds can lose their lamps separately.
 		this.lowPressureLight = new IndicatorLamp((name + " LP"), "LOW PRESSURE", EntityResolver.ToEntityId(lightEntity), ElementCategory.Fuel, aircraft.ActiveMode.LightSources[( isAuxiliary ? 5 : 0)], new IndicatorLamp.IndicatorStateGetter(new IndicatorLamp.IndicatorStateGetter(this.GetLowPressureState)), ((ElementLinkBase)(WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FUEL))));

@@ -87,9 +87,9 @@ internal class GpsReceiver : Element {
 		var side = isLeft ? "Left" : "Right";
 		// The update failure is created only when its feature flag is set, so _updateFailure can
 		// stay null and every use must check it.
-		_totalFailure = new NetworkElement(side + " GPS total failure", (GlobalEntityId)null, new CyvoTor.ATA(new short[] { 34, 58 }), string.Format("GPS {0} has failed.", side), "GPS total failure", side, new ElementProperty[1]);
+		_totalFailure = new NetworkElement(side + " GPS total failure", (GlobalEntityId)null, new CyvoTor.ATA(new short[] { 34, 58 }), string.Format("GPS {0} has failed.", side), "GPS total failure", side, new Interop.GenerationMode[1]);
 		if (AircraftOptions.FeatureFlags.GpsUpdateFailure) {
-			_updateFailure = new NetworkElement(side + " GPS failed to update", (GlobalEntityId)null, new CyvoTor.ATA(new short[] { 34, 58 }), string.Format("GPS {0} does not update position and may trigger UNABLE RNP message", side), "GPS update failure", side, new ElementProperty[1]);
+			_updateFailure = new NetworkElement(side + " GPS failed to update", (GlobalEntityId)null, new CyvoTor.ATA(new short[] { 34, 58 }), string.Format("GPS {0} does not update position and may trigger UNABLE RNP message", side), "GPS update failure", side, new Interop.GenerationMode[1]);
 		}
 		NotifyAnnotation(_totalFailure);
 		// The INVALID message shows while IsFailed returns true, and it follows the public Failed

@@ -45,7 +45,7 @@ internal class MachTrimIndicator : Element
     private NetworkElement machTrimFailure = new NetworkElement("Mach trim fail", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_MACH_TRIM), new CyvoTor.ATA(new short[]
     {
         27
-    }), "Mach trim system failure.", "Trim", "Mach trim", new ElementProperty[0]);
+    }), "Mach trim system failure.", "Trim", "Mach trim", new Interop.GenerationMode[0]);
     public MachTrimIndicator(Aircraft aircraft, Element powerSource) : base("Machtrim")
     {
         this.aircraft = aircraft;

@@ -446,7 +446,7 @@ internal partial class SmydIndicator : Element
         base.NotifyAnnotation(new NetworkElement("SMYD " + (isLeft ? "Left" : "Right") + " Fault", null, new CyvoTor.ATA(new short[]
         {
             34
-        }), "SMYD " + (isLeft ? "left" : "right") + " has failed", "SMYD", isLeft ? "Left" : "Right", Array.Empty<ElementProperty>()));
+        }), "SMYD " + (isLeft ? "left" : "right") + " has failed", "SMYD", isLeft ? "Left" : "Right", Array.Empty<Interop.GenerationMode>()));
         // Every constructed unit is added to the static list, and nothing in this class removes
         // entries. Constructing a third unit therefore makes AreBothSidesActive false.
         SmydIndicator.instances.Add(this);

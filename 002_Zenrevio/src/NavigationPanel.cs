@@ -183,7 +183,7 @@ internal partial class NavigationPanel : LabeledItem {
         "Localiser data is unavailable",
         "Radio receivers",
         "Localiser",
-        new ElementProperty[1]
+        new Interop.GenerationMode[1]
       );
     this.glideslopeFailure =
       new NetworkElement(
@@ -193,7 +193,7 @@ internal partial class NavigationPanel : LabeledItem {
         "Glideslope data is unavailable",
         "Radio receivers",
         "Glideslope",
-        new ElementProperty[1]
+        new Interop.GenerationMode[1]
       );
     // Both autoland lamps show the same autoland element in red; each one is also bound to its own
     // press-to-test switch.
@@ -228,7 +228,7 @@ internal partial class NavigationPanel : LabeledItem {
           "CMD A failed and is unavailable",
           "Autopilot failure",
           "CMD A",
-          Array.Empty<ElementProperty>()
+          Array.Empty<Interop.GenerationMode>()
         );
       this.CMDBfailureStyles =
         new NetworkElement(
@@ -238,7 +238,7 @@ internal partial class NavigationPanel : LabeledItem {
           "CMD B failed and is unavailable",
           "Autopilot failure",
           "CMD B",
-          Array.Empty<ElementProperty>()
+          Array.Empty<Interop.GenerationMode>()
         );
       this.FDLfailure =
         new NetworkElement(
@@ -248,7 +248,7 @@ internal partial class NavigationPanel : LabeledItem {
           "Left F/D failed and is unavailable",
           "F/D failure",
           "Left",
-          Array.Empty<ElementProperty>()
+          Array.Empty<Interop.GenerationMode>()
         );
       this.FDRfailure =
         new NetworkElement(
@@ -258,7 +258,7 @@ internal partial class NavigationPanel : LabeledItem {
           "Right F/D failed and is unavailable",
           "F/D failure",
           "Right",
-          Array.Empty<ElementProperty>()
+          Array.Empty<Interop.GenerationMode>()
         );
       // The A/T failure uses a different scope pair from the other autopilot failures, with 31 in
       // place of 11.
@@ -270,7 +270,7 @@ internal partial class NavigationPanel : LabeledItem {
           "A/T failed and is unavailable",
           "A/T failure",
           "A/T",
-          Array.Empty<ElementProperty>()
+          Array.Empty<Interop.GenerationMode>()
         );
       // The left and right F/D failures notify the same handler on both Changed and Updated, so
       // one change can run it more than once.

@@ -64,7 +64,7 @@ namespace AlteLin
 			{
 				// The scope holds 24 and then 50 for essential buses or 60 for the rest.
 				short[] array = new short[2] { 24, (short)(isEssential ? 50 : 60) };
-				ElementProperty[] array2 = new ElementProperty[0];
+				Interop.GenerationMode[] array2 = new Interop.GenerationMode[0];
 				// The failure message uses the bus name, and a null label falls back to the name.
 				failureElement = new NetworkElement(name, entityId, new CyvoTor.ATA(array), "The " + name + " bus has failed", title, label ?? name, array2);
 				NotifyAnnotation(failureElement);

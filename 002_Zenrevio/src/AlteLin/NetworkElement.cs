@@ -43,7 +43,7 @@ namespace AlteLin
         // A unique index used to access a particular instance.
         public string Key;
         public string Comment;
-        public ElementProperty[] Properties;
+        public Interop.GenerationMode[] Properties;
         public bool LabelIsNull;
         public string Label;
         public string Category;
@@ -74,7 +74,7 @@ namespace AlteLin
 
         public NetworkElement(string name, FailDomainEnum failDomain,
             string label, string category,
-            string comment, params ElementProperty[] properties)
+            string comment, params Interop.GenerationMode[] properties)
             : this(name, null, failDomain,
                   label, category,
                   comment, properties) {
@@ -83,7 +83,7 @@ namespace AlteLin
         public NetworkElement(string name, GlobalEntityId entityId,
             FailDomainEnum failDomain, string label,
             string category, string comment,
-            params ElementProperty[] properties) {
+            params Interop.GenerationMode[] properties) {
             ScriptName = name;
             FailDomain = failDomain;
             Comment = comment;
@@ -104,7 +104,7 @@ namespace AlteLin
         public NetworkElement(string name, GlobalEntityId entityId,
             CyvoTor.ATA phaseCodes, string label,
             string category, string comment,
-            params ElementProperty[] properties) {
+            params Interop.GenerationMode[] properties) {
             // On this early return the element is not registered, gets no key and keeps default
             // field values.
             if (FailureInvoker.HasFailures(entityId)) {
@@ -147,7 +147,7 @@ namespace AlteLin
         /// Scans every registered element in turn and compares with ==, so the first owner found
         /// wins when several elements share a property.
         /// </summary>
-        public static NetworkElement FromProperty(ElementProperty
+        public static NetworkElement FromProperty(Interop.GenerationMode
             property) {
             foreach (var element
                 in elementsByKey.Values) {

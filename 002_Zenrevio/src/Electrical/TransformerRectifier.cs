@@ -27,7 +27,7 @@ namespace Electrical
             _output = w;
             _unit = z;
             // Registers a failure entry named after the unit, with no failure effects.
-            NotifyAnnotation(new NetworkElement(x + " failure", y, new CyvoTor.ATA(new short[] { 24 ,30}), "Transformer/Rectifier unit has failed and will not provide DC power.", "TR Failure", x, Array.Empty<ElementProperty>()));
+            NotifyAnnotation(new NetworkElement(x + " failure", y, new CyvoTor.ATA(new short[] { 24 ,30}), "Transformer/Rectifier unit has failed and will not provide DC power.", "TR Failure", x, Array.Empty<Interop.GenerationMode>()));
             new NumericalField("Ampere " + x, FieldUnit.Default2, new NumericalField.BaseFactorGetter(ReadVoltage));
         }
 
