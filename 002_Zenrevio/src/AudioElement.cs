@@ -7,8 +7,9 @@ using System.Media;
 using System.Windows.Forms;
 using CyvoTor;
 using BeldaLor;
+using AlteLin;
 
-public partial class AudioElement : IOElement
+public partial class AudioElement : DeviceElement
 {
     private Label label;
     private string filePath;
@@ -63,7 +64,7 @@ public partial class AudioElement : IOElement
     /// both paths and turns looping off.
     /// </summary>
     public AudioElement(string name, string filePath, string labelPath, string textPath, bool enabled, bool looping, ActivationTest activationTest, bool repeat = true, int volume = 1)
-        : base(name, null, Domain.Audio)
+        : base(name, ElementCategory.Audio)
     {
         SetFilePath(filePath);
         this.enabled = enabled;
@@ -105,17 +106,17 @@ public partial class AudioElement : IOElement
         volume = value;
     }
 
-    public Control GetControl()
+    public override Control GetControl()
     {
         return label;
     }
 
-    public override IOElementType getType()
+    public override IOElementType GetElementType()
     {
         return IOElementType.AUDIO;
     }
 
-    public SnapshotKind CreateSnapshot() => SnapshotKind.Audio;
+    public override OutputCategory CreateSnapshot() => OutputCategory.Audio;
 
     public void MarkLoaded()
     {
@@ -177,10 +178,4 @@ public partial class AudioElement : IOElement
         return part;
     }
 
-}
-
-/// <summary>The kind of snapshot an element gives; an audio element gives an audio one.</summary>
-public enum SnapshotKind
-{
-    Audio
 }

@@ -71,7 +71,7 @@ public class CircuitBreaker : MultiStateSwitch {
         }
     }
 
-    public override ElementCategory CreateSnapshot() => ElementCategory.CircuitBreakers;
+    public override OutputCategory CreateSnapshot() => OutputCategory.CircuitBreakers;
 
     private bool ShouldPopup() {
         // A faulted breaker always pops. Otherwise the configuration decides.

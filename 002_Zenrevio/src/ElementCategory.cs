@@ -1,8 +1,7 @@
 /// <summary>
-/// The panel area or kind an element is listed under: the elements' constructors take it, and
-/// each element kind returns its own from CreateSnapshot. The code names it ElementCategory,
-/// ElementGroup, SystemGroup, PanelGroup, ElementKind, SystemCategory, EntityKind, SimVarName,
-/// Axis, DeviceGroup, SnapshotCategory, DataSourceType, UserControlExt and (as a type) BeldaLor.
+/// The panel area or kind an element is listed under (the elements' constructors take it). The
+/// code names it ElementCategory, ElementGroup, SystemGroup, PanelGroup, ElementKind, SystemCategory,
+/// EntityKind, SimVarName, Axis, DeviceGroup and (as a type) BeldaLor.
 /// </summary>
 public enum ElementCategory
 {
@@ -12,37 +11,27 @@ public enum ElementCategory
     None,
     Standard,
     ThrustLevers,
-    Switches,
     Yoke,
-    Analog,
     Audio,
     Brakes,
     CircuitBreaker,
-    CircuitBreakers,
     Clock,
     Communication,
-    Displays,
     Doors,
-    Encoders,
     Engine,
     FlightControls,
     Fuel,
-    Gates,
-    Gauges,
     Hydraulics,
     Indicator,
-    Indicators,
     Input,
     Instruments,
     LandingGear,
     MainPanel,
-    Levers,
     Lights,
     MainInstrumentPanel,
     Mcp,
     Mip,
     Modifier,
-    Numerical,
     Output,
     Overhead,
     Oxygen,

@@ -66,7 +66,7 @@ public class EncoderElement : DeviceElement
 				"Up fast",
 				"Down fast"
 			});
-			momentary.Category = new ElementCategory?(ElementCategory.Encoders);
+			momentary.Category = new OutputCategory?(OutputCategory.Encoders);
 			this.momentarySwitch = momentary;
 		}
 		MultiStateSwitch pulseUp;
@@ -81,7 +81,7 @@ public class EncoderElement : DeviceElement
 			"Off",
 			"On"
 		});
-		pulseUp.Category = (pulseDown.Category = new ElementCategory?(ElementCategory.Encoders));
+		pulseUp.Category = (pulseDown.Category = new OutputCategory?(OutputCategory.Encoders));
 		this.pulseUpSwitch = pulseUp;
 		this.pulseDownSwitch = pulseDown;
 	}
@@ -149,9 +149,9 @@ public class EncoderElement : DeviceElement
 		this.StepHandler(encoderDelta);
 	}
 
-    public override ElementCategory CreateSnapshot()
+    public override OutputCategory CreateSnapshot()
 	{
-		return ElementCategory.Encoders;
+		return OutputCategory.Encoders;
 	}
 
     public override Control GetControl()

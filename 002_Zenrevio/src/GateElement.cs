@@ -115,9 +115,9 @@ public class GateElement : DeviceElement
 		return this.isOn;
 	}
 
-	public override ElementCategory CreateSnapshot()
+	public override OutputCategory CreateSnapshot()
 	{
-		return ElementCategory.Gates;
+		return OutputCategory.Gates;
 	}
 
 	/// <summary>

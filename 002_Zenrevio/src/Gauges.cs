@@ -138,9 +138,9 @@ public class GaugeElement : DeviceElement {
         changed = true;
     }
 
-    public override ElementCategory CreateSnapshot()
+    public override OutputCategory CreateSnapshot()
     {
-        return ElementCategory.Gauges;
+        return OutputCategory.Gauges;
     }
 
     public override void Update()

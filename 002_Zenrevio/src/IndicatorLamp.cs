@@ -325,9 +325,9 @@ public partial class IndicatorLamp : DeviceElement, ElementLink
         return this.ColorSource;
     }
 
-    public override ElementCategory CreateSnapshot()
+    public override OutputCategory CreateSnapshot()
     {
-        return ElementCategory.Indicators;
+        return OutputCategory.Indicators;
     }
 
     /// <summary>Unlit shows the label's own colour; lit the darker shade, bright the lighter one.</summary>

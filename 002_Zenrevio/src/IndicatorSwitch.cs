@@ -8,6 +8,6 @@ public class IndicatorSwitch : MultiStateSwitch
     /// </summary>
     public IndicatorSwitch(string name) : base(name, ElementCategory.Indicator, new string[] { "Off", "Active" })
     {
-        Category = ElementCategory.Audio;
+        Category = OutputCategory.Audio;
     }
 }

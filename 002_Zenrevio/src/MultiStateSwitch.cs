@@ -21,7 +21,7 @@ public partial class MultiStateSwitch : DeviceElement, INamedEntity, IIndexSelec
 
     public bool IsPushed { get; private set; }
 
-    public ElementCategory? Category;
+    public OutputCategory? Category;
 
     public enum LatchMode2
     {
@@ -231,9 +231,9 @@ public partial class MultiStateSwitch : DeviceElement, INamedEntity, IIndexSelec
         if (this.techData5.Count > 0) hardwareAddresses[0].techData5 = this.techData5;
     }
 
-    public override ElementCategory CreateSnapshot()
+    public override OutputCategory CreateSnapshot()
     {
-        return ElementCategory.Switches;
+        return Category ?? OutputCategory.Switches;
     }
 
     public override CyvoTor.IOElementType GetElementType()

@@ -53,8 +53,8 @@ public class NumericalField : DeviceElement {
         // Null entries are dropped, so callers never see null labels.
         return _z9Rf9ODaHxlgfdxQG75x7yRREzaJ(null).Where(l => l != null);
     }
-    public override ElementCategory CreateSnapshot() {
-        return ElementCategory.Numerical;
+    public override OutputCategory CreateSnapshot() {
+        return OutputCategory.Numerical;
     }
     public override void Refresh() {
         // The handler is checked first because an event with no subscribers is null and invoking

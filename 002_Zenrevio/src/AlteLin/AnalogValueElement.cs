@@ -173,9 +173,9 @@ namespace AlteLin
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override ElementCategory CreateSnapshot()
+        public override OutputCategory CreateSnapshot()
         {
-            return ElementCategory.Analog;
+            return OutputCategory.Analog;
         }
 
         public void SetLevel(int level)

@@ -46,7 +46,7 @@ namespace AlteLin
             return Name;
         }
 
-        public abstract ElementCategory CreateSnapshot();
+        public abstract OutputCategory CreateSnapshot();
 
         public abstract Control GetControl();
 
@@ -102,6 +102,10 @@ namespace AlteLin
         
         public static bool IsSetup { [MethodImpl(MethodImplOptions.NoInlining)] get { return mode == StartupMode.SETUP; } }
         
+        public DeviceElement(string name, ElementCategory hardwareUse) : this(name, hardwareUse, null)
+        {
+        }
+
         public DeviceElement(string name, ElementCategory hardwareUse, GlobalEntityId entityId) : this(name, hardwareUse, entityId, true)
         {
         }

@@ -87,9 +87,9 @@ namespace AlteLin
         /// <summary>
         /// Every lever reports the same snapshot value, whatever its state.
         /// </summary>
-        public override ElementCategory CreateSnapshot()
+        public override OutputCategory CreateSnapshot()
         {
-            return ElementCategory.Levers;
+            return OutputCategory.Levers;
         }
 
         public override Control GetControl()

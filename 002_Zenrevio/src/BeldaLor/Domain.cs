@@ -18,7 +18,6 @@ namespace BeldaLor
         public static readonly Domain MIP = new Domain("MIP");
         public static readonly Domain Throttle_MCP = new Domain("Throttle_MCP");
         public static readonly Domain Misc = new Domain("Misc");
-        public static readonly Domain Audio = new Domain("Audio");
 
         private readonly string name;
 

@@ -71,8 +71,8 @@ namespace CyvoTorInterface
 			return CyvoTor.IOElementType.LCD;
 		}
 
-		public override ElementCategory CreateSnapshot() {
-			return ElementCategory.Displays;
+		public override OutputCategory CreateSnapshot() {
+			return OutputCategory.Displays;
 		}
 	}
 }
