@@ -283,5 +283,28 @@ namespace Suite.Tests
                 FailureSet.FailureAdded -= handler;
             }
         }
+
+        /// <summary>
+        /// A blue lamp gets a gate "... bright" that opens only while the lamp is bright (other colours
+        /// get none unless asked); the gate's control shows the query's answer and the gate's state.
+        /// </summary>
+        [Fact]
+        public void IndicatorLamp_BlueLampGetsABrightGate()
+        {
+            new IndicatorLamp("Test blue lamp", (BeldaLor.GlobalEntityId)null, ElementCategory.Overhead, () => CyvoTor.IndicatorState.OFF, BeldaLor.IndicatorColor.BLUE);
+            new IndicatorLamp("Test yellow lamp", (BeldaLor.GlobalEntityId)null, ElementCategory.Overhead, () => CyvoTor.IndicatorState.OFF, BeldaLor.IndicatorColor.YELLOW);
+            var gates = DeviceElement.GetAll().OfType<GateElement>().Select(g => g.Name).ToList();
+            Assert.Contains("Test blue lamp bright", gates);
+            Assert.DoesNotContain("Test yellow lamp bright", gates);
+
+            var gate = DeviceElement.GetAll().OfType<GateElement>().Single(g => g.Name == "Test blue lamp bright");
+            var box = ((System.Windows.Forms.Control)gate.GetControl()).Controls.OfType<System.Windows.Forms.CheckBox>().Single();
+            Assert.False(box.Enabled);
+            Assert.Equal("CLOSED", box.Text);
+            gate.Refresh();
+            gate.Apply();
+            Assert.True(gate.IsOn());
+            Assert.Equal("OPEN", box.Text);
+        }
     }
 }
