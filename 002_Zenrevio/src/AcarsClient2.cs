@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Xml.Linq;
+using AlteLin;
 
 #pragma warning disable IDE0037 // Use inferred member name
 

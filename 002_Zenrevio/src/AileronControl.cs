@@ -1,4 +1,5 @@
 using ObdeTro;
+using AlteLin;
 
 internal partial class AileronControl : ControlBase2
 {

@@ -1,3 +1,4 @@
+using AlteLin;
 class AirDataUnit : LabeledItem
 {
     private Aircraft aircraft;

@@ -1,5 +1,7 @@
 using System;
 using BeldaLor;
+using AlteLin;
+using Core;
 
 internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, IQtgDataSource
 {

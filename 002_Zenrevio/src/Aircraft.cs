@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, IQtgDataSource
 {
@@ -119,17 +120,17 @@ internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, I
     /// AssignZone and UpdateZone both take a zone index and a quantity but go through different
     /// handlers.
     /// </summary>
-    public void AssignZone(int zone, Quantity quantity)
+    public void AssignZone(int zone, BeldaLor.Weight quantity)
     {
         ((AssignZoneHandler)Module1.Invoke(446))(this, zone, quantity);
     }
 
-    public Quantity GetZone(int zone)
+    public BeldaLor.Weight GetZone(int zone)
     {
         return ((GetReference)Module1.Invoke(447))(this, zone);
     }
 
-    public void UpdateZone(int zone, Quantity quantity)
+    public void UpdateZone(int zone, BeldaLor.Weight quantity)
     {
         ((SetReferenceAt)Module1.Invoke(448))(this, zone, quantity);
     }
@@ -554,9 +555,9 @@ internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, I
     }
 
     /// <summary>
-    /// Overrides the base controller member and returns a Quantity.
+    /// Overrides the base controller member and returns a BeldaLor.Weight.
     /// </summary>
-    public override Quantity Mode()
+    public override BeldaLor.Weight Mode()
     {
         return ((CreateSnapshotHandler)Module1.Invoke(469))(this);
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using GalveVio;
+using AlteLin;
 
 public abstract class AircraftController<T0> : AircraftController where T0 : IAircraftState
 {
@@ -377,7 +378,7 @@ public abstract class AircraftController
     [PropertyMeta("aircraft.time", "Aircraft time (considering option if actual or simulator time should be used)")]
     public abstract DateTime Stamp { get; }
     public abstract double Ratio { get; }
-    public abstract Quantity Mode();
+    public abstract BeldaLor.Weight Mode();
     public abstract List<Point2D> GetPoints();
     public abstract double Radius { get; }
     public abstract bool IsClosed2();

@@ -5,6 +5,7 @@ using global::System.Threading;
 using global::System.Threading.Tasks;
 using global::System.Xml;
 using global::System.Xml.Linq;
+using AlteLin;
 
 internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, IQtgDataSource
 {
@@ -27,7 +28,7 @@ internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, I
     private delegate bool IsActive(Aircraft aircraft);
     private delegate bool IsReady2(Aircraft aircraft);
     private delegate void SetCode(Aircraft aircraft, int arg1, ushort arg2);
-    private delegate Quantity CreateSnapshotHandler(Aircraft aircraft);
+    private delegate BeldaLor.Weight CreateSnapshotHandler(Aircraft aircraft);
     /// <summary>
     /// This is the only signature here that does not take an Aircraft. It builds an Aircraft from
     /// an AcarsClient instead of acting on an existing one.
@@ -194,14 +195,14 @@ internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, I
     private delegate double[] GetRecorded(Aircraft aircraft);
     private delegate double[] GetBuffer(Aircraft aircraft);
     private delegate bool[] GetInputs(Aircraft aircraft);
-    private delegate Quantity CreateSignal(Aircraft aircraft);
-    private delegate Quantity FetchSignal(Aircraft aircraft);
+    private delegate BeldaLor.Weight CreateSignal(Aircraft aircraft);
+    private delegate BeldaLor.Weight FetchSignal(Aircraft aircraft);
     /// <summary>
     /// A null arg1 is a distinct case from any index, so the bound member must accept null as well
     /// as integer values.
     /// </summary>
-    private delegate Quantity ResolveSignal(Aircraft aircraft, int? arg1);
-    private delegate void SetSignalAt(Aircraft aircraft, int arg1, Quantity arg2);
+    private delegate BeldaLor.Weight ResolveSignal(Aircraft aircraft, int? arg1);
+    private delegate void SetSignalAt(Aircraft aircraft, int arg1, BeldaLor.Weight arg2);
     private delegate bool IsBusy(Aircraft aircraft);
     private delegate void SetBusy(Aircraft aircraft, bool arg1);
     private delegate int[] GetCounts(Aircraft aircraft);
@@ -269,9 +270,9 @@ internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, I
     /// AssignZoneHandler and SetReferenceAt share the same signature but remain separate delegate
     /// types, so they are not interchangeable.
     /// </summary>
-    private delegate void AssignZoneHandler(Aircraft aircraft, int arg1, Quantity arg2);
-    private delegate Quantity GetReference(Aircraft aircraft, int arg1);
-    private delegate void SetReferenceAt(Aircraft aircraft, int arg1, Quantity arg2);
+    private delegate void AssignZoneHandler(Aircraft aircraft, int arg1, BeldaLor.Weight arg2);
+    private delegate BeldaLor.Weight GetReference(Aircraft aircraft, int arg1);
+    private delegate void SetReferenceAt(Aircraft aircraft, int arg1, BeldaLor.Weight arg2);
     /// <summary>
     /// Each tank has a getter and setter pair, all in kilograms. The total and capacity appear only
     /// as getters, so they can be read but not set through these signatures.

@@ -1,4 +1,5 @@
 using BeldaLor.Zentenor429;
+using AlteLin;
 
 /// <summary>
 /// An airspeed source has no constructor here, so its fields keep their defaults unless set

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using ObdeTro;
+using AlteLin;
 
 /// <summary>
 /// Altitude acquire phase. It reports ALTACQ and decides when the climb or descent has captured the

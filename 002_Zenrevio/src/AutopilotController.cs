@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using ObdeTro;
+using AlteLin;
 
 /// <summary>
 /// Runs a background worker loop that drives the active flight mode and forwards commands to the

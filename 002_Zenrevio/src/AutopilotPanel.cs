@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using ObdeTro;
+using AlteLin;
 
 internal partial class AutopilotPanel : IMCPCallback, IRemotecontrolCallback {
     public delegate void ModeChangedHandler();

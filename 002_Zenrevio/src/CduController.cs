@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using AlteLin;
 
 internal partial class CduController
 {

@@ -1,9 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 class AirspeedLowAlert : AlertBase
 {
-    private Quantity? lastQuantity;
+    private BeldaLor.Weight? lastQuantity;
     private bool isTriggered;
     private double speedLimit;
     private double lastSpeed;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using CyvoTor;
 using BeldaLor;
+using AlteLin;
 
 internal partial class CockpitBridge : IPanelView, IDeviceNotifier, IHardwareProvider, IXmlConfigurable2, IAddressProvider
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Limits = PrivoLia.Limits;
+using AlteLin;
 
 /// <summary>
 /// Drives the elevator from pitch orders and writes the deflection for the side reported by

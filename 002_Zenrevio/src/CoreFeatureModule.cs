@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using System.Net.Sockets;
+using AlteLin;
 
 /// <summary>
 /// Base for optional modules: starts disabled, and the shared Instance stays null until something

@@ -1,3 +1,4 @@
+using AlteLin;
 internal partial class SerialDevice
 {
     private sealed partial class DeviceContext

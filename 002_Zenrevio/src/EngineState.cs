@@ -10,7 +10,7 @@ internal struct EngineState
 
     public int Stage;
 
-    public Quantity? Demand;
+    public BeldaLor.Weight? Demand;
 
     public EngineState.FuelTank Tank;
 
@@ -35,11 +35,11 @@ internal struct EngineState
             Reserves
         }
 
-        private Quantity? planned;
+        private BeldaLor.Weight? planned;
 
-        public Quantity? Remaining;
+        public BeldaLor.Weight? Remaining;
 
-        public Quantity? Uplift;
+        public BeldaLor.Weight? Uplift;
 
         private FuelQuantitySource Source => null;
 

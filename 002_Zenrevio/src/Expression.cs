@@ -1,4 +1,5 @@
 using System;
+using AlteLin;
 
 /// <summary>
 /// Each operation wraps this node in a new node and leaves the receiver unchanged, so calls chain

@@ -8,6 +8,7 @@ using ObdeTro;
 using PMDG_NG3_SDK;
 using SimConnectLib.SimVars;
 using System.Threading;
+using AlteLin;
 
 class FlightControls : Element {
 	/// <summary>

@@ -1,5 +1,6 @@
 using BeldaLor.Zentenor429;
 using System;
+using AlteLin;
 
 internal partial class AutolandConfiguration : AutolandBase
 {

@@ -6,6 +6,7 @@ using BeldaLor;
 using SimConnectLib.SimVars;
 using ObdeTro;
 using Sim = SimConnectLib.SimVars.Sim;
+using AlteLin;
 
 internal class GpsReceiver : Element {
 	private ChannelBase _channel;

@@ -1,6 +1,7 @@
 using ObdeTro;
 using PSXComponents;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 class HeatingSystem : LabeledItem
 {

@@ -1,4 +1,5 @@
 using System;
+using AlteLin;
 
 /// <summary>
 /// Read and write access to the simulated aircraft, its weather and its traffic; implementers also
@@ -98,9 +99,9 @@ public interface IAircraftState : IDisposable
 
     double GetTrimPosition(int axis);
 
-    Quantity GetPayloadValue(int? index);
+    BeldaLor.Weight GetPayloadValue(int? index);
 
-    void SetRecordValue(int index, Quantity value);
+    void SetRecordValue(int index, BeldaLor.Weight value);
 
     void ReloadWeather(string source);
 

@@ -1,3 +1,4 @@
+using AlteLin;
 /// <summary>
 /// Reports whether a given feature flag is available.
 /// </summary>

@@ -1,3 +1,4 @@
+using AlteLin;
 /// <summary>
 /// Module initialized with a feature checker and then started.
 /// </summary>

@@ -1,4 +1,5 @@
 using System;
+using AlteLin;
 
 /// <summary>
 /// Looks up a feature module by its type.

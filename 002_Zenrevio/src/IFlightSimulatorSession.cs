@@ -1,3 +1,4 @@
+using AlteLin;
 /// <summary>
 /// Joins disposal, the QTG data source and aircraft state into one session, so one object serves
 /// the whole test run.
@@ -15,7 +16,7 @@ internal interface IFlightSimulatorSession :
 
     void ApplyQuantity(
         int index,
-        Quantity value
+        BeldaLor.Weight value
     );
 
     double GetReadingD();

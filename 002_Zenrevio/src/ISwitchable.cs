@@ -1,3 +1,4 @@
+using AlteLin;
 /// <summary>
 /// Feature that can be connected to a panel and client and switched on or off.
 /// </summary>

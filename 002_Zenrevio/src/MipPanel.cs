@@ -1,5 +1,6 @@
 using System;
 using ObdeTro;
+using AlteLin;
 
 internal partial class MipPanel : LabeledItem
 {

@@ -1,4 +1,5 @@
 using System;
+using AlteLin;
 
 /// <summary>
 /// Base for legs that report a navigation mode and advance with elapsed time.

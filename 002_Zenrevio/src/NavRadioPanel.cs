@@ -1,3 +1,4 @@
+using AlteLin;
 internal class NavRadioPanel {
 		private Aircraft aircraft;
 		private Element navRadio;

@@ -1,4 +1,5 @@
 using System;
+using AlteLin;
 
 /// <summary>
 /// Represents the navigation system, localiser and glideslope.

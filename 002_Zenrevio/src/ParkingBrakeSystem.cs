@@ -6,6 +6,7 @@ using PrivoLia.DataInterface;
 using PrivoLia.Events;
 using BeldaLor;
 using ObdeTro;
+using AlteLin;
 
 internal class ParkingBrakeSystem : Element
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
+using AlteLin;
 
 /// <summary>
 /// One lever pair per control: captain and first-officer sides are built identically and never

@@ -1,6 +1,7 @@
 using BeldaLor.Zentenor429;
 using System;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 /// <summary>
 /// A pitot probe reads against the static port it was given, and can carry unreliable airspeed,

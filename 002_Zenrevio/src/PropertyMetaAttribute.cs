@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using AlteLin;
 
 /// <summary>
 /// AllowMultiple lets one property carry several tags. Each tag becomes its own PropertyMember, and

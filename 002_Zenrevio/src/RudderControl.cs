@@ -1,3 +1,4 @@
+using AlteLin;
 internal partial class RudderControl : ControlBase2
 {
     private const double TrimTravel = 29.0;

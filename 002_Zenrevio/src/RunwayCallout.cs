@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 internal partial class RunwayCallout : IDisposable
 {

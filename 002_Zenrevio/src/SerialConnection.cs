@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.IO.Ports;
 using System.Windows.Forms;
+using AlteLin;
 
 public class SerialConnection : IDisposable
 {

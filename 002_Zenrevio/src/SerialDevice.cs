@@ -5,6 +5,7 @@ using System.IO.Ports;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
+using AlteLin;
 
 internal partial class SerialDevice : ISwitchable
 {

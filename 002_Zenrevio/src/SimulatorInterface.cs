@@ -97,14 +97,14 @@ public abstract partial class SimulatorInterface<TAircraft, TConfig>
         return Aircraft.Scale;
     }
 
-    public Quantity GetLeftTankQuantity()
+    public BeldaLor.Weight GetLeftTankQuantity()
     {
-        return Quantity.FromValue(Aircraft.LeftTankQuantity);
+        return BeldaLor.Weight.fromKg(Aircraft.LeftTankQuantity);
     }
 
-    public Quantity GetRightTankQuantity()
+    public BeldaLor.Weight GetRightTankQuantity()
     {
-        return Quantity.FromValue(Aircraft.RightTankQuantity);
+        return BeldaLor.Weight.fromKg(Aircraft.RightTankQuantity);
     }
 
     public double GetAltitude()
@@ -403,7 +403,7 @@ public abstract partial class SimulatorInterface<TAircraft, TConfig>
         return Config.State != 0;
     }
 
-    public Quantity GetTotalFuel()
+    public BeldaLor.Weight GetTotalFuel()
     {
         double total = 0d;
         // Tanks that the filter marks as baggage are left out, and an empty tank list gives zero.
@@ -411,7 +411,7 @@ public abstract partial class SimulatorInterface<TAircraft, TConfig>
         {
             total += tank.Item2;
         }
-        return Quantity.FromValue(total);
+        return BeldaLor.Weight.fromKg(total);
     }
 
     public double GetPitch()

@@ -1,4 +1,5 @@
 using BeldaLor.Zentenor429;
+using AlteLin;
 
 /// <summary>
 /// A static port supplies static pressure, altitude, pressure rate and its data word. It can carry

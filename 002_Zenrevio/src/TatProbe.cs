@@ -1,4 +1,5 @@
 using BeldaLor.Zentenor429;
+using AlteLin;
 
 /// <summary>
 /// Unlike the port and probe failures, the TAT probe failure is always created, whatever the

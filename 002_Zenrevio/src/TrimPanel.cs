@@ -6,6 +6,8 @@ using SharpDX;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Numerics;
+using AlteLin;
+using Element = AlteLin.Element;
 
 /// <summary>
 /// Wires the four yoke trim switches, both pedestal trim gauges and the stab out of trim lamp to

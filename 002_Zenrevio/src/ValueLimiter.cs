@@ -1,3 +1,4 @@
+using AlteLin;
 internal class ValueLimiter
 {
 	internal ValueLimiter(ValueLimiter.ValueSource valueSource)

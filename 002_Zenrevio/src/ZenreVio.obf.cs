@@ -1,3 +1,4 @@
+using AlteLin;
 public partial class PropertyMember : BindableMember
 {
     private readonly System.Reflection.PropertyInfo _property;

@@ -1,3 +1,4 @@
+using AlteLin;
 public partial class ControlLever {
 
     internal bool isEngaged;

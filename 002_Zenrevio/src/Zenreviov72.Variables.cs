@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using ObdeTro;
 using BeldaLor;
+using AlteLin;
+using Core;
 
 internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, IQtgDataSource
 {
@@ -51,7 +53,7 @@ internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, I
 	private NetworkElement severeIcingWarning;
 	private NetworkElement quickIcingWarning;
 	public bool Flagged;
-	public Quantity?[] Quantities;
+	public BeldaLor.Weight?[] Quantities;
 	public bool[] EnabledFlags;
 	public const int PrimaryCode = 79015;
 	public const int SecondaryCode = 62731;
@@ -106,7 +108,7 @@ internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, I
 		private set { modeSelector = value; }
 	}
 
-	public EngineSystem PanelLights
+	public EngineSystem Engines
 	{
 		get { return panelLights; }
 		private set { panelLights = value; }
@@ -124,7 +126,7 @@ internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, I
 		private set { throttleState = value; }
 	}
 
-	public OverheadLightsPanel FlapLever
+	public OverheadLightsPanel OverheadLights
 	{
 		get { return flapLever; }
 		private set { flapLever = value; }
@@ -226,7 +228,7 @@ internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, I
 		private set { apuState = value; }
 	}
 
-	public AutolandConfiguration FailureFlags
+	public AutolandConfiguration Autoland
 	{
 		get { return failureFlags; }
 		private set { failureFlags = value; }

@@ -1,5 +1,6 @@
 using System;
 using BeldaLor.Zentenor429;
+using AlteLin;
 
 #region Classes
 /// <summary>

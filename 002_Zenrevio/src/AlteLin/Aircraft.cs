@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 	internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, IQtgDataSource
 	{

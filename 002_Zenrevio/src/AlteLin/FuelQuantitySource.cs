@@ -17,7 +17,7 @@ namespace AlteLin
         /// Null means no quantity is available, which callers should treat separately from a zero
         /// quantity.
         /// </summary>
-        public abstract Quantity? Status
+        public abstract BeldaLor.Weight? Status
         {
             get;
         }

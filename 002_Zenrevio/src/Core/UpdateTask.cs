@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO.Compression;
 using System.ComponentModel;
+using AlteLin;
 namespace Core
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 namespace Electrical
 {

@@ -129,7 +129,7 @@ namespace SimCore
             };
         }
 
-        public Quantity GetPayloadValue(int? index)
+        public BeldaLor.Weight GetPayloadValue(int? index)
         {
             var providerArray = PayloadStations;
             double val = 0.0;
@@ -147,7 +147,7 @@ namespace SimCore
             {
                 val = providerArray[index.Value].Item2;
             }
-            return Quantity.FromValue(val);
+            return BeldaLor.Weight.fromKg(val);
         }
 
         public bool IsEngineRunning(int engine)

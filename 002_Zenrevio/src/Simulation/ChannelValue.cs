@@ -64,6 +64,6 @@ namespace Simulation
 
 		private double? maximum;
 
-		public delegate Quantity ValueProvider();
+		public delegate BeldaLor.Weight ValueProvider();
 	}
 }
