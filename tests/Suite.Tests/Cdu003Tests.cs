@@ -41,14 +41,6 @@ namespace Suite.Tests
 
     public class Cdu003Tests
     {
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
@@ -74,7 +66,7 @@ namespace Suite.Tests
         [Fact]
         public void ServerLink_SubscribesAtTheSettingsAddressAndTakesTheServersCallbacks()
         {
-            int port = FreePort();
+            int port = Programs.FreePort();
             var server = new CduServerSide();
             var host = new ServiceHost(server);
             host.AddServiceEndpoint(typeof(ICduServerSide), new NetTcpBinding(System.ServiceModel.SecurityMode.None), "net.tcp://127.0.0.1:" + port + "/CDU");

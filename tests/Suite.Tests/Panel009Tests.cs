@@ -42,14 +42,6 @@ namespace Suite.Tests
             public void ResetEntity(GlobalEntityId id) { }
         }
 
-        private static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
 
         private static PanelForm NewForm(int port)
         {
@@ -101,7 +93,7 @@ namespace Suite.Tests
         [Fact]
         public void Window_ShowsItsSixLayouts_StaysOnTop_AndKeepsItsPlace()
         {
-            var form = NewForm(FreePort());
+            var form = NewForm(Programs.FreePort());
             var layouts = (ToolStripMenuItem)form.ContextMenuStrip.Items[0];
             var types = new[] { typeof(OverheadPage), typeof(OverheadPanelView), typeof(CockpitPanelForm), typeof(MipStatusPanel), typeof(RadioPedestalPanel), typeof(MipBrightnessPanel) };
             // Layout 3, the upper MIP, stops at a hidden body while it is built (StationLabel.CreateAt).
@@ -126,7 +118,7 @@ namespace Suite.Tests
         [Fact]
         public void OverheadPage_ShowsPushedValues_AndSendsClicksBack()
         {
-            var form = NewForm(FreePort());
+            var form = NewForm(Programs.FreePort());
             var server = new PanelServer();
             form.Panels = server;
             form.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().First().DropDownItems[0].PerformClick();
@@ -149,7 +141,7 @@ namespace Suite.Tests
         [Fact]
         public void GuardedSwitch_TakesClicksOnlyWhileOpen()
         {
-            var form = NewForm(FreePort());
+            var form = NewForm(Programs.FreePort());
             form.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().First().DropDownItems[0].PerformClick();
             var guard = Find<GuardedSwitchCover>(form.View, g => g.entities[0] == GlobalEntityEnum.S_OH_SPOILER_A);
             var page = (BitmapPanel)form.View;
@@ -169,7 +161,7 @@ namespace Suite.Tests
         [Fact]
         public void ServerLink_SubscribesAtTheSettingsAddress_AndFollowsTheServer()
         {
-            int port = FreePort();
+            int port = Programs.FreePort();
             var server = new PanelServer();
             server.State[new GlobalEntityId((int)GlobalEntityEnum.S_OH_WIPER_L)] = 2;
             var host = new ServiceHost(server, new Uri("net.tcp://127.0.0.1:" + port + "/"));
@@ -227,7 +219,7 @@ namespace Suite.Tests
         [Fact]
         public void Updater_RegistersThePanel_AndStartsTheUpdateItIsSent()
         {
-            int port = FreePort();
+            int port = Programs.FreePort();
             var server = new UpdateServer();
             var host = new ServiceHost(server, new Uri("net.tcp://127.0.0.1:" + port + "/"));
             host.AddServiceEndpoint(typeof(IUpdater), new NetTcpBinding(SecurityMode.None), "Updater");

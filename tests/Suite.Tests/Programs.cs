@@ -19,6 +19,16 @@ namespace Suite.Tests
             return dir;
         }
 
+        /// <summary>A loopback port nothing listens on now.</summary>
+        public static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
         /// <summary>Runs an .exe under mono with the given working folder; kills it after the timeout.</summary>
         public static bool Run(string exe, string args, string workDir, int timeoutMs)
         {

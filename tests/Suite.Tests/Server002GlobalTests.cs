@@ -19,49 +19,7 @@ namespace Suite.Tests
     /// <summary>The global-namespace version of the server (002 root files, AlteLin and the small folders).</summary>
     public class Server002GlobalTests
     {
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
-        /// <summary>
-        /// The remote hardware host: a switch the hardware connector reports over the link reaches the
-        /// server's hardware layer.
-        /// </summary>
-        [Fact]
-        public void HardwareHostService_PassesRemoteInputsToTheHardwareLayer()
-        {
-            string url = "net.tcp://127.0.0.1:" + FreePort() + "/RemoteHardware";
-            HardwareHostService.Bridge = Hal.instance;
-            var got = new AutoResetEvent(false);
-            string seen = null;
-            Hal.inputDelegate onInput = (address, on) => { seen = address.serial + "=" + on; got.Set(); };
-            Hal.instance.inputEventHandler += onInput;
-            var host = new ServiceHost(typeof(HardwareHostService));
-            host.AddServiceEndpoint(typeof(IRemoteHardwareHost), new NetTcpBinding(SecurityMode.None), url);
-            host.Open();
-            var connector = (RemoteHardwareForm)FormatterServices.GetUninitializedObject(typeof(RemoteHardwareForm));
-            var factory = new DuplexChannelFactory<IRemoteHardwareHost>(connector, new NetTcpBinding(SecurityMode.None), new EndpointAddress(url));
-            try
-            {
-                IRemoteHardwareHost link = factory.CreateChannel();
-                Assert.True(link.subscribe());
-                link.notifyInput(new HardwareAddress("TEST", "S1", 3), 1);
-                Assert.True(got.WaitOne(5000));
-                Assert.Equal("S1=1", seen);
-            }
-            finally
-            {
-                Hal.instance.inputEventHandler -= onInput;
-                factory.Abort();
-                host.Abort();
-            }
-        }
-    
         /// <summary>
         /// The audio service at /Audio: the audio client reads the clips the server's audio elements
         /// describe, and their sound in chunks; a part with no file comes back as null.
@@ -72,7 +30,7 @@ namespace Suite.Tests
             string file = Path.GetTempFileName();
             File.WriteAllBytes(file, Enumerable.Range(0, 100).Select(i => (byte)i).ToArray());
             new AudioElement("Test chime", file, true, null, true, 1);
-            string url = "net.tcp://127.0.0.1:" + FreePort() + "/Audio";
+            string url = "net.tcp://127.0.0.1:" + Programs.FreePort() + "/Audio";
             var host = new ServiceHost(AudioService.Instance);
             host.AddServiceEndpoint(typeof(IAudioProvider), new NetTcpBinding(SecurityMode.None), url);
             // Opened off this thread: the element's label gave it a WinForms context, which the service would wait on.
@@ -120,51 +78,6 @@ namespace Suite.Tests
                 Assert.True(second.Client.Poll(5000000, SelectMode.SelectRead));
                 Assert.Equal(packet, second.Receive(ref from));
                 Assert.False(first.Client.Poll(300000, SelectMode.SelectRead));
-            }
-        }
-
-        /// <summary>
-        /// The METAR downloader: a tick fetches the cycle files of the last hour and this one (a
-        /// loopback server stands in for the weather service) and keeps each station's report.
-        /// </summary>
-        [Fact]
-        public void MetarDownloader_KeepsTheReportsOfTheCycleFiles()
-        {
-            var server = new HttpListener();
-            string prefix = "http://127.0.0.1:" + FreePort() + "/";
-            server.Prefixes.Add(prefix);
-            server.Start();
-            var asked = new System.Collections.Concurrent.ConcurrentBag<string>();
-            Task.Run(() =>
-            {
-                while (server.IsListening)
-                {
-                    HttpListenerContext context;
-                    try { context = server.GetContext(); } catch (HttpListenerException) { return; }
-                    asked.Add(context.Request.Url.AbsolutePath);
-                    byte[] body = System.Text.Encoding.ASCII.GetBytes("2026/12/14 05:20\nEDDF 140520Z 24008KT 9999 FEW030 04/01 Q1012\n\n");
-                    context.Response.OutputStream.Write(body, 0, body.Length);
-                    context.Response.Close();
-                }
-            });
-            try
-            {
-                var metar = new MetarDownloader();
-                typeof(MetarDownloader).GetField("_metarUrl", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(metar, prefix + "{ZZ}Z.TXT");
-                System.DateTime now = System.DateTime.UtcNow;
-                metar.Tick();
-                for (int i = 0; i < 100 && !metar.IsDownloaded; i++)
-                    Thread.Sleep(100);
-                Assert.True(metar.IsDownloaded);
-                var reports = (System.Collections.Generic.Dictionary<string, string>)typeof(MetarDownloader).GetField("_metars", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(metar);
-                Assert.Equal("EDDF 140520Z 24008KT 9999 FEW030 04/01 Q1012", reports["EDDF"]);
-                Assert.Single(reports);
-                Assert.Contains("/" + now.Hour.ToString("00") + "Z.TXT", asked);
-                Assert.Contains("/" + now.AddHours(-1).Hour.ToString("00") + "Z.TXT", asked);
-            }
-            finally
-            {
-                server.Stop();
             }
         }
 

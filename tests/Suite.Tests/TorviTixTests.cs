@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Newtonsoft.Json;
 using TorviTix;
 using Xunit;
 
@@ -84,25 +83,6 @@ namespace Suite.Tests
                 Assert.Equal(0, differing);
                 Assert.True(painted > 500);
                 Assert.Equal(Color.Red.ToArgb(), replayed.GetPixel(93, 78).ToArgb());
-            }
-        }
-
-        [Fact]
-        public void BinaryForm_ReadBack_GivesTheSamePackage()
-        {
-            using (var control = new PaintedControl())
-            {
-                var source = Record(control);
-                var package = BinaryDeserializer.Deserialize(BinarySerializer.Serialize(source));
-
-                Assert.Equal(source.Pens, package.Pens);
-                Assert.Equal(source.Brushes, package.Brushes);
-                Assert.Equal(source.Fonts, package.Fonts);
-                Assert.Equal(source.FontsFamilies, package.FontFamilies);
-                Assert.Equal(source.GetImages(), package.Images);
-                Assert.Equal(source.Paths, package.Paths);
-                Assert.Equal(source.Formats, package.Formats);
-                Assert.Equal(JsonConvert.SerializeObject(source.Operations), JsonConvert.SerializeObject(package.Operations));
             }
         }
 

@@ -5,11 +5,6 @@ using System.Xml.Linq;
 
 namespace CyvoTor
 {
-    /// <summary>
-    /// The hardware layer: holds the configurator of each hardware family and the drivers they
-    /// create, passes the inputs the drivers report to the mapped elements and to whoever listens
-    /// (the I/O mapping dialog), and answers for the drivers and configurators.
-    /// </summary>
     /// <summary>The drivers that need a licence of their own.</summary>
     public enum LicensedDrivers
     {
@@ -18,9 +13,14 @@ namespace CyvoTor
         ProsimResources
     }
 
+    /// <summary>
+    /// The hardware layer: holds the configurator of each hardware family and the drivers they
+    /// create, passes the inputs the drivers report to the mapped elements and to whoever listens
+    /// (the I/O mapping dialog), and answers for the drivers and configurators.
+    /// </summary>
     public class Hal : IHardwareReporter
     {
-        /// <summary>The drivers the licence grants; the licence code fills it (the licensing stand-in grants none).</summary>
+        /// <summary>The drivers the licence grants: no plain code fills it, so none is granted.</summary>
         public static readonly HashSet<LicensedDrivers> licensedDrivers = new HashSet<LicensedDrivers>();
 
         public static bool isDriverLicensed(LicensedDrivers driver)

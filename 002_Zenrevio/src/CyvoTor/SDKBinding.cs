@@ -111,9 +111,10 @@ namespace CyvoTor
 
         private bool available(IFeatureHost featureHost)
         {
-            if (feature == null || featureHost == null)
+            if (feature == null)
                 return true;
-            IFeature f = featureHost.getFeature(feature);
+            // With no feature host nothing vouches for the feature, so a binding that needs one is withheld.
+            IFeature f = featureHost?.getFeature(feature);
             return f != null && f.isEnabled;
         }
 
