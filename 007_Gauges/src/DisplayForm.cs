@@ -70,7 +70,7 @@ namespace Gauges
         private System.Windows.Forms.Timer runReceiveMessageTimer;
 
         // misc
-        private Updater updater;
+        private PackageUpdater updater;
 
         // fonts
         public static FontFamily DisplayFont;
@@ -302,7 +302,7 @@ namespace Gauges
             // fraction, so 30 gives 16 ms.
             tick_timer.Interval = 1000/(2*settings.FrameRate);
             tick_timer.Start();
-            updater = new Updater(PackageEnum.EldaVo, settings.Server, settings.Port, ProtocolData.version);
+            updater = new PackageUpdater(PackageEnum.EldaVo, settings.Server, settings.Port, ProtocolData.version);
         }
 
         private void CreateDynamicMenuContent(IndicatorDescriptor[] descriptors)

@@ -11,57 +11,6 @@ using ObdeTro;
 
 namespace Gauges
 {
-    /// <summary>
-    /// Registers the program with the server's updater service (net.tcp://server:port/Updater) and
-    /// starts updater.exe when the server pushes an update, as the other clients do.
-    /// </summary>
-    internal sealed class Updater : IUpdaterCallback
-    {
-        private readonly PackageEnum package;
-        private readonly App.Naming.NameHolder version;
-        private readonly string host;
-        private readonly int port;
-        private IUpdater updater;
-        internal bool Registered;
-
-        public Updater(PackageEnum package, string host, int port, App.Naming.NameHolder version)
-        {
-            this.package = package;
-            this.host = host;
-            this.port = port;
-            this.version = version;
-            new Thread(Loop) { IsBackground = true }.Start();
-        }
-
-        private void Loop()
-        {
-            while (!Registered)
-            {
-                try
-                {
-                    var binding = new NetTcpBinding(SecurityMode.None) { ReceiveTimeout = TimeSpan.MaxValue, MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = { MaxArrayLength = int.MaxValue } };
-                    var factory = new DuplexChannelFactory<IUpdater>(this, binding, new EndpointAddress("net.tcp://" + host + ":" + port + "/Updater"));
-                    updater = factory.CreateChannel();
-                    updater.register(package, version.Name);
-                    ((ICommunicationObject)updater).Faulted += (s, e) => Registered = false;
-                    Registered = true;
-                    return;
-                }
-                catch
-                {
-                    Thread.Sleep(2000);
-                }
-            }
-        }
-
-        public void update(byte[] updaterBytes, byte[] packageBytes)
-        {
-            File.WriteAllBytes("updater.exe", updaterBytes);
-            File.WriteAllBytes("update.zip", packageBytes);
-            Process.Start(new ProcessStartInfo("updater.exe", Process.GetCurrentProcess().Id.ToString()) { WorkingDirectory = Environment.CurrentDirectory, UseShellExecute = true });
-        }
-    }
-
     /// <summary>The Configuration dialog: server, rates and drawing options.</summary>
     public sealed class ConfigForm : Form
     {
