@@ -470,9 +470,9 @@ namespace Suite.Tests
             probe.Stop();
             using (var host = server.Host("Updater", typeof(IUpdater), port))
             {
-                var receiver = new UpdateReceiver(PackageEnum.RalteTec, "127.0.0.1", port, ObdeTro.ProtocolData.version);
+                var receiver = new UpdateReceiver(PackageEnum.GalbeRiaAudio, "127.0.0.1", port, ObdeTro.ProtocolData.version);
                 Pump(() => server.UpdateClient != null);
-                Assert.Equal(PackageEnum.RalteTec, server.Registered);
+                Assert.Equal(PackageEnum.GalbeRiaAudio, server.Registered);
                 // update is request-reply; mono's net.tcp loses the callback's reply, so the call is not waited on.
                 var updater = File.ReadAllBytes(updaterSource);
                 System.Threading.Tasks.Task.Run(() => server.UpdateClient.update(updater, new byte[] { 80, 75, 5, 6 }));
@@ -482,7 +482,7 @@ namespace Suite.Tests
 
             Assert.Equal(new byte[] { 80, 75, 5, 6 }, File.ReadAllBytes(Path.Combine(dir, "update.zip")));
             Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().Id.ToString(), File.ReadAllText(Path.Combine(dir, "ran.txt")));
-            Assert.Contains("RalteTec", Field<Label>(new AboutForm(PackageEnum.RalteTec, ObdeTro.ProtocolData.version), "content").Text);
+            Assert.Contains("RalteTec", Field<Label>(new AboutForm(PackageEnum.GalbeRiaAudio, ObdeTro.ProtocolData.version), "content").Text);
         }
 
         [Fact]

@@ -428,7 +428,7 @@ namespace ZenreVio {
         /// Gives one entry per connected client, carrying that client's remote address.
         /// </summary>
         public IEnumerable<ConfigCollection> ViewResource() {
-            return allClients.Cast<Client>().Select((c) => { return new ConfigCollection(BeldaLor.PackageEnum.ZenreVio, c.address); });
+            return allClients.Cast<Client>().Select((c) => { return new ConfigCollection(BeldaLor.PackageEnum.Zenrevio, c.address); });
         }
 
         /// <summary>

@@ -550,7 +550,7 @@ namespace ZenreVio
 
         public IEnumerable<ConfigCollection> ViewResource()
         {
-            return clients.Cast<GroupSerializer>().Select(client => new ConfigCollection(PackageEnum.panels, client.propStoreLength));
+            return clients.Cast<GroupSerializer>().Select(client => new ConfigCollection(PackageEnum.BrasaTor, client.propStoreLength));
         }
 
         /// <summary>

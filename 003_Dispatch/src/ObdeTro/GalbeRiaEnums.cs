@@ -208,7 +208,6 @@ namespace BeldaLor
 		GalbeRia320CDU,
 		GalbeRiaHardwareConnector,
 		GalbeRia320HardwareConnector,
-		ZenreVio = Zenrevio,
 		A320,
 		E737_400CFMi,
 		A321,
@@ -220,10 +219,6 @@ namespace BeldaLor
 		R767_320HGW_ADV,
 		R777_200LR_ADV,
 		ARP,
-		panels = BrasaTor,
-		ProSimHardwareConnector = GalbeRiaHardwareConnector,
-		RalteTec = GalbeRiaAudio,
-		Display = EldaVo
 	}
 	public enum IndicatorColor
 	{

@@ -66,7 +66,7 @@ namespace FlightSimInterop
             session = SessionFactory.Load();
             // The check object is created and not kept, so any effect it has must happen inside
             // its constructor.
-            new LicenseCheck(PackageEnum.ProSimHardwareConnector,
+            new LicenseCheck(PackageEnum.GalbeRiaHardwareConnector,
                 session.LicenseSource,
                 session.LicenseData,
                 ProtocolData.version);

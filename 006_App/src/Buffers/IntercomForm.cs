@@ -130,7 +130,7 @@ namespace Buffers
 			guardThread.Start();
 			// Started after the guard thread is running.
 			StartAudio();
-			PackageEnum packageEnum = PackageEnum.RalteTec;
+			PackageEnum packageEnum = PackageEnum.GalbeRiaAudio;
 			remoteClient = new RemoteClient(packageEnum, session.Host, session.Port, ProtocolData.version);
 			new StartupTask().Run();
 		}

@@ -108,7 +108,7 @@ namespace App.Naming
             guardThread.Start();
 
             UpdateConnectionStatus();
-            var package = PackageEnum.RalteTec;
+            var package = PackageEnum.GalbeRiaAudio;
             updateReceiver = new UpdateReceiver(package, settings.ServerAddress,
                 settings.Port, ProtocolData.version);
             new ConfigReporter().Run();
@@ -909,7 +909,7 @@ namespace App.Naming
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var aboutForm = new AboutForm(PackageEnum.RalteTec, ObdeTro.ProtocolData.version);
+            var aboutForm = new AboutForm(PackageEnum.GalbeRiaAudio, ObdeTro.ProtocolData.version);
             aboutForm.ShowDialog();
         }
 

@@ -16,7 +16,7 @@ namespace App.Naming
         {
             switch (package)
             {
-                case PackageEnum.RalteTec:
+                case PackageEnum.GalbeRiaAudio:
                     return "RalteTec";
                 case PackageEnum.ValraTro:
                     return "ZenreVio CDU";
@@ -26,7 +26,7 @@ namespace App.Naming
                     return "ZenreVio MCP";
                 case PackageEnum.BrasaTor:
                     return "ZenreVio Panel";
-                case PackageEnum.ZenreVio:
+                case PackageEnum.Zenrevio:
                     return "ZenreVio System";
                 case PackageEnum.GalbeRiaHardwareConnector:
                     return "ZenreVio Hardware Connector";
