@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CyvoTor;
-using static BeldaLor;
+using BeldaLor;
+using AlteLin;
 
 public class EncoderElement : DeviceElement
 {
@@ -13,9 +14,9 @@ public class EncoderElement : DeviceElement
 
     private MultiStateSwitch momentarySwitch;
 
-    private SwitchElement pulseUpSwitch;
+    private MultiStateSwitch pulseUpSwitch;
 
-    private SwitchElement pulseDownSwitch;
+    private MultiStateSwitch pulseDownSwitch;
 
     private int lastValue;
 
@@ -37,15 +38,15 @@ public class EncoderElement : DeviceElement
 		}
 	}
 
-    public EncoderElement(string funcName, DeviceConfiguration config, EncoderElement.DeltaHandler changedFunc) : this(funcName, null, config, null, changedFunc, false) { }
+    public EncoderElement(string funcName, ElementCategory config, EncoderElement.DeltaHandler changedFunc) : this(funcName, null, config, null, changedFunc, false) { }
     
-    public EncoderElement(string funcName, GlobalEntityId monitoredEntityId, DeviceConfiguration config, EncoderElement.DeltaHandler changedFunc) : this(funcName, monitoredEntityId, config, null, changedFunc, false) { }
+    public EncoderElement(string funcName, GlobalEntityId monitoredEntityId, ElementCategory config, EncoderElement.DeltaHandler changedFunc) : this(funcName, monitoredEntityId, config, null, changedFunc, false) { }
     
-	public EncoderElement(string funcName, DeviceConfiguration config, GlobalEntityId momentaryEntityId, EncoderElement.DeltaHandler changedFunc) : this(funcName, null, config, momentaryEntityId, changedFunc, false) { }
+	public EncoderElement(string funcName, ElementCategory config, GlobalEntityId momentaryEntityId, EncoderElement.DeltaHandler changedFunc) : this(funcName, null, config, momentaryEntityId, changedFunc, false) { }
     
     private DateTime lastChangeTime = DateTime.MinValue;
 	
-    public EncoderElement(string funcName, GlobalEntityId monitoredEntityId, DeviceConfiguration config, GlobalEntityId momentaryEntityId, EncoderElement.DeltaHandler changedFunc, bool isManualOnly = false) : base(funcName, config, monitoredEntityId) 
+    public EncoderElement(string funcName, GlobalEntityId monitoredEntityId, ElementCategory config, GlobalEntityId momentaryEntityId, EncoderElement.DeltaHandler changedFunc, bool isManualOnly = false) : base(funcName, config, monitoredEntityId) 
 	{
 		this.numericUpDown = new NumericUpDown();
 		this.numericUpDown.Minimum = -1;
@@ -65,7 +66,7 @@ public class EncoderElement : DeviceElement
 				"Up fast",
 				"Down fast"
 			});
-			momentary.Category = new ElementCategory?(ElementCategory.Encoders);
+			momentary.Category = new OutputCategory?(OutputCategory.Encoders);
 			this.momentarySwitch = momentary;
 		}
 		MultiStateSwitch pulseUp;
@@ -80,7 +81,7 @@ public class EncoderElement : DeviceElement
 			"Off",
 			"On"
 		});
-		pulseUp.Category = (pulseDown.Category = new ElementCategory?(ElementCategory.Encoders));
+		pulseUp.Category = (pulseDown.Category = new OutputCategory?(OutputCategory.Encoders));
 		this.pulseUpSwitch = pulseUp;
 		this.pulseDownSwitch = pulseDown;
 	}
@@ -148,9 +149,9 @@ public class EncoderElement : DeviceElement
 		this.StepHandler(encoderDelta);
 	}
 
-    public override ElementCategory CreateSnapshot()
+    public override OutputCategory CreateSnapshot()
 	{
-		return ElementCategory.Encoders;
+		return OutputCategory.Encoders;
 	}
 
     public override Control GetControl()

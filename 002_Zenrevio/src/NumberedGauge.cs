@@ -1,6 +1,8 @@
 using CyvoTor;
 using System;
 using System.Windows.Forms;
+using AlteLin;
+using Element = AlteLin.Element;
 
 public class NumberedGauge : GaugeElement
 {
@@ -9,7 +11,7 @@ public class NumberedGauge : GaugeElement
     private Element element;
     private string labelFormat;
 
-    public NumberedGauge(String name, GalbeRiaConnect connect, Element plane, String format, bool zeroPad, params int[] ids) :
+    public NumberedGauge(String name, ElementCategory connect, Element plane, String format, bool zeroPad, params int[] ids) :
         base(name, connect, "{0:00} " + format, null, ids)
     {
         padWithZero = zeroPad;

@@ -1,4 +1,5 @@
 using BeldaLor.Zentenor429;
+using AlteLin;
 
 /// <summary>
 /// A static port supplies static pressure, altitude, pressure rate and its data word. It can carry
@@ -78,7 +79,7 @@ class StaticPort : Element
             this.portBlockedFailure = new NetworkElement(
                 "Static port blocked " + name,
                 null,
-                new ActivityScope(
+                new CyvoTor.ATA(
                     new short[] { (short)34 }),
                 "Static port blocked " + name,
                 "AD Static port blocked",
@@ -92,7 +93,7 @@ class StaticPort : Element
                 this.admFailure = new NetworkElement(
                 "Static ADM failed " + name,
                 null,
-                new ActivityScope(
+                new CyvoTor.ATA(
                     new short[] { (short)34 }),
                 "Static ADM failed " + name,
                 "AD Static ADM failed",

@@ -1,4 +1,5 @@
 using BeldaLor.Zentenor429;
+using AlteLin;
 
 /// <summary>
 /// Unlike the port and probe failures, the TAT probe failure is always created, whatever the
@@ -25,7 +26,7 @@ class TatProbe : Element
         this.probeFailure = new NetworkElement(
                 "TAT probe failed",
                 null,
-                new ActivityScope(
+                new CyvoTor.ATA(
                     new short[] { (short)34 }),
                 "TAT probe failed",
                 "TAT probe failed",

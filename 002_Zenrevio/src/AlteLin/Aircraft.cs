@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
+using AlteLin;
 
-namespace AlteLin
-{
 	internal partial class Aircraft : AircraftController<IFlightSimulatorSession>, IQtgDataSource
 	{
 		private static object SyncLock = new object();
@@ -296,4 +295,3 @@ namespace AlteLin
 			Altitude = 2
 		}
 	}
-}

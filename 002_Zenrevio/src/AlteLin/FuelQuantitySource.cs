@@ -10,14 +10,14 @@ namespace AlteLin
         {
             // Every source owns its own failure element, created once here and scoped to the
             // single activity value listed.
-            _failure = new NetworkElement("FQIS failed", null, new ActivityScope(new short[] { 28 }), "FQIS failed and cannot provide fuel quantity to systems", "FQIS", "FQIS", new PageReference[1]);
+            _failure = new NetworkElement("FQIS failed", null, new CyvoTor.ATA(new short[] { 28 }), "FQIS failed and cannot provide fuel quantity to systems", "FQIS", "FQIS", new PageReference[1]);
         }
 
         /// <summary>
         /// Null means no quantity is available, which callers should treat separately from a zero
         /// quantity.
         /// </summary>
-        public abstract Quantity? Status
+        public abstract BeldaLor.Weight? Status
         {
             get;
         }

@@ -43,12 +43,12 @@ namespace AlteLin
         // A unique index used to access a particular instance.
         public string Key;
         public string Comment;
-        public ElementProperty[] Properties;
+        public Interop.GenerationMode[] Properties;
         public bool LabelIsNull;
         public string Label;
         public string Category;
         public GlobalEntityId EntityId;
-        public ActivityScope PhaseCodes;
+        public CyvoTor.ATA PhaseCodes;
         public double Scale = 1;
         List<NetworkElement> children = new List<NetworkElement>();
         public string Code;
@@ -74,7 +74,7 @@ namespace AlteLin
 
         public NetworkElement(string name, FailDomainEnum failDomain,
             string label, string category,
-            string comment, params ElementProperty[] properties)
+            string comment, params Interop.GenerationMode[] properties)
             : this(name, null, failDomain,
                   label, category,
                   comment, properties) {
@@ -83,7 +83,7 @@ namespace AlteLin
         public NetworkElement(string name, GlobalEntityId entityId,
             FailDomainEnum failDomain, string label,
             string category, string comment,
-            params ElementProperty[] properties) {
+            params Interop.GenerationMode[] properties) {
             ScriptName = name;
             FailDomain = failDomain;
             Comment = comment;
@@ -102,9 +102,9 @@ namespace AlteLin
         }
 
         public NetworkElement(string name, GlobalEntityId entityId,
-            ActivityScope phaseCodes, string label,
+            CyvoTor.ATA phaseCodes, string label,
             string category, string comment,
-            params ElementProperty[] properties) {
+            params Interop.GenerationMode[] properties) {
             // On this early return the element is not registered, gets no key and keeps default
             // field values.
             if (FailureInvoker.HasFailures(entityId)) {
@@ -113,11 +113,11 @@ namespace AlteLin
             // Values from the failure returned for this entity id take precedence; each
             // constructor argument is used only when that failure or the matching member is null.
             ScriptName = FailureInvoker.GetFailure(
-                entityId)?.Name ?? name;
+                entityId)?.Description ?? name;
             // When the failure carries Data, its single value replaces the supplied phase codes.
             PhaseCodes = FailureInvoker.GetFailure(
                entityId)?.Data == null ?
-               phaseCodes : new ActivityScope(new short[] {
+               phaseCodes : new CyvoTor.ATA(new short[] {
                    FailureInvoker.GetFailure(entityId)
                    .Data.Value });
             Label = FailureInvoker.GetFailure(entityId)?.Help
@@ -147,7 +147,7 @@ namespace AlteLin
         /// Scans every registered element in turn and compares with ==, so the first owner found
         /// wins when several elements share a property.
         /// </summary>
-        public static NetworkElement FromProperty(ElementProperty
+        public static NetworkElement FromProperty(Interop.GenerationMode
             property) {
             foreach (var element
                 in elementsByKey.Values) {

@@ -1,3 +1,4 @@
+using AlteLin;
 namespace Simulation
 {
 	public partial class ChannelValue
@@ -63,6 +64,6 @@ namespace Simulation
 
 		private double? maximum;
 
-		public delegate Quantity ValueProvider();
+		public delegate BeldaLor.Weight ValueProvider();
 	}
 }
