@@ -88,7 +88,7 @@ namespace Gauges
             // NavDisplay must exist before LayoutPanel runs below. Until it is assigned,
             // LayoutPanel returns without doing anything.
             NavDisplay = new NavigationDisplay(this, isSecondary, isCaptain, isStandbyMode);
-            headingLabelInterpolator = new Interpolator(ZENTENOR429DataLabelsEnum.MagneticHeading, isCaptain ? 0 : 1, 90.0, true);
+            headingLabelInterpolator = new Interpolator(ZENTENOR429DataLabelsEnum.heading, isCaptain ? 0 : 1, 90.0, true);
             this.Controls.Add(NavDisplay);
             // Only interpolators in this list are fed remote data in Update. The minimums pair is
             // left out on purpose because it is fed from EFIS values instead.
@@ -245,7 +245,7 @@ namespace Gauges
                     ZentenorByLabel[label] = remoteData.getZENTENOR429Array(label);
                 }
 
-                NavDisplay.HeadingStatus = ZentenorByLabel[ZENTENOR429DataLabelsEnum.MagneticHeading][IsCaptain ? 0 : 1].flag;
+                NavDisplay.HeadingStatus = ZentenorByLabel[ZENTENOR429DataLabelsEnum.heading][IsCaptain ? 0 : 1].flag;
                 NavDisplay.BarometerHpa = headingLabelInterpolator.value;
                 navSources = remoteData.getDoubleArray("navSources");
                 nav1Status = remoteData.getBoolArray("nav1status");

@@ -34,7 +34,6 @@ namespace BeldaLor
         Nav2 = 177,
         VerticalSpeed = 178,
         maximumSpeed = 1001,
-        MagneticHeading = 1002,
         PRIM1_664_Label = 1003,
     }
 
