@@ -88,7 +88,7 @@ namespace Gauges
         public static int CloudCoverage = 0;
         public static int DisplayMode = 0;
         public static int[] RenderVersions = new int[2];
-        public static bool[] LayerEnabled = new bool[11];
+        public static bool[] LayerEnabled = new bool[13];
 
         private Dictionary<int, GraphicsPath[]> pathCache = new Dictionary<int, GraphicsPath[]>();
 

@@ -673,13 +673,14 @@ namespace Gauges
             }
         }
 
-        /// <summary>Pixel of this picture where a position lies.</summary>
-        internal void ProjectToPixel(double longitude, double latitude, out float x, out float y)
+        /// <summary>Pixel of the radar image (RangeNm pixels a mile, this picture's centre in its middle) where a
+        /// position lies; the ND hands latitude first.</summary>
+        internal void ProjectToPixel(double latitude, double longitude, out float x, out float y)
         {
             double bearing = util.trueBearing(lat, lon, latitude, longitude) * Math.PI / 180;
             double miles = util.distance(lat, lon, latitude, longitude);
-            x = image.Width / 2f + (float)(Math.Sin(bearing) * miles * pixelsPerMile);
-            y = image.Height / 2f - (float)(Math.Cos(bearing) * miles * pixelsPerMile);
+            x = ImageSize / 2f + (float)(Math.Sin(bearing) * miles * RangeNm);
+            y = ImageSize / 2f - (float)(Math.Cos(bearing) * miles * RangeNm);
         }
 
         /// <summary>Replaces the target picture with this one.</summary>
@@ -688,14 +689,15 @@ namespace Gauges
             using (Graphics g = Graphics.FromImage(target))
             {
                 g.Clear(Color.Transparent);
-                g.DrawImage(image, new Rectangle(0, 0, target.Width, target.Height));
+                DrawRadar(g, lat, lon, TrueHeading, RangeNm);
             }
         }
 
-        /// <summary>Draws this picture into the radar image for the aircraft's position.</summary>
+        /// <summary>Draws this picture into the radar image at RangeNm pixels a mile.</summary>
         internal void DrawRadar(Graphics g, double latitude, double longitude, double heading, double range)
         {
-            g.DrawImage(image, new Rectangle(0, 0, ImageSize, ImageSize));
+            float w = image.Width * RangeNm / pixelsPerMile, h = image.Height * RangeNm / pixelsPerMile;
+            g.DrawImage(image, new RectangleF((ImageSize - w) / 2, (ImageSize - h) / 2, w, h));
         }
     }
 
