@@ -82,12 +82,13 @@ namespace Suite.Tests
             return false;
         }
 
-        /// <summary>A data frame: every array the given keys name, of 40 elements, with the values given.</summary>
-        internal static ObdeTro.RemoteData Frame(Dictionary<string, double[]> doubles, Dictionary<string, bool[]> bools = null)
+        /// <summary>A data frame: every array the given keys name, of 40 elements, with the values given (strings empty).</summary>
+        internal static ObdeTro.RemoteData Frame(Dictionary<string, double[]> doubles, Dictionary<string, bool[]> bools = null, string[] strings = null, Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]> words = null)
         {
             var d = doubles.ToDictionary(p => p.Key, p => { var a = new double[40]; p.Value.CopyTo(a, 0); return a; });
             var b = (bools ?? new Dictionary<string, bool[]>()).ToDictionary(p => p.Key, p => { var a = new bool[40]; p.Value.CopyTo(a, 0); return a; });
-            return new ObdeTro.RemoteData(new int[20], d, b, new Dictionary<string, string[]>(), new NavModeEnum[10], new[] { new EFIS(), new EFIS() }, new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]>());
+            var t = (strings ?? new string[0]).ToDictionary(k => k, k => Enumerable.Repeat("", 40).ToArray());
+            return new ObdeTro.RemoteData(new int[20], d, b, t, new NavModeEnum[10], new[] { new EFIS(), new EFIS() }, words ?? new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]>());
         }
 
         [Fact]
@@ -169,15 +170,68 @@ namespace Suite.Tests
             form.Controls.Remove(rmi);
         }
 
+        [Fact]
+        public void NavigationDisplay_DrawsTheRouteAndTrafficTheServerLinkHandsIt()
+        {
+            var leg = RouteItem.ItemTypeEnum.StraightPathTo;
+            server.Map = new[] { new MapItem(MapItem.MapItemType.VORDME, "SEA", 47.43, -122.31) };
+            server.Route = new RouteData { runways = new MapRunway[0], actRoute = new[] { new RouteItem(leg, 47.45, -122.3), new RouteItem(leg, 47.6, -122.0), new RouteItem(leg, 47.3, -121.8) } };
+            server.Traffic = new TCASData(TCASRAEnum.None, new TCASAircraft[0], new TCASAircraft[0], new[] { new TCASAircraft(47.48f, -122.24f, 5200, 500, 270, 250, 3) }, new TCASAircraft[0], false, false, false, false);
+            var container = DisplayContainer.Containers.Single(c => c.Name == "Captain ND");
+            container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
+            form.SetEditMode(false);
+            var nd = ((EfisPanel)container.Panel).NavDisplay;
+            container.Panel.Bounds = new Rectangle(0, 0, 300, 300);
+            Func<Bitmap> draw = () =>
+            {
+                WaitFor(() => false, 2500); // the smoothed position and heading settle
+                var bitmap = new Bitmap(300, 300);
+                nd.DrawToBitmap(bitmap, new Rectangle(0, 0, 300, 300));
+                return bitmap;
+            };
+            Assert.True(WaitFor(() => nd.Route != null && form.client.GetMapData(47.45, -122.3) != null), "route and map data came over the link");
+            var fed = draw();
+            server.Route = new RouteData { runways = new MapRunway[0], actRoute = new RouteItem[0] };
+            server.Traffic = null;
+            Assert.True(WaitFor(() => nd.Route.actRoute.Length == 0));
+            var bare = draw();
+            container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
+            Func<Bitmap, Func<Color, bool>, int> count = (bitmap, colour) =>
+            {
+                int n = 0;
+                for (int x = 0; x < 300; x++)
+                    for (int y = 0; y < 300; y++)
+                        if (colour(bitmap.GetPixel(x, y))) n++;
+                return n;
+            };
+            Func<Color, bool> amber = c => c.ToArgb() == Palette.orange.ToArgb(), magenta = c => c.R > 120 && c.B > 120 && c.G < 80;
+            Assert.True(count(fed, amber) > count(bare, amber) + 10, "the amber traffic target");
+            Assert.True(count(fed, magenta) > count(bare, magenta) + 10, "the active route");
+        }
+
         [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
         public sealed class Server : IAircraftDataSource, IPanels, IUpdater
         {
             public readonly List<string> Calls = new List<string>();
             public double Pressure = 1500;
-            public MapItem[] getMapData(MapDataEnum type, int offset) { return null; }
-            public RouteData getRouteData() { return null; }
+            public MapItem[] Map;
+            public RouteData Route;
+            public TCASData Traffic;
+            public MapItem[] getMapData(MapDataEnum type, int offset) { return offset == 0 ? Map : new MapItem[0]; }
+            public RouteData getRouteData() { return Route; }
             public Dictionary<CockpitSetupItemsEnum, int> getConfig(out int hash) { hash = 1; return new Dictionary<CockpitSetupItemsEnum, int>(); }
-            public ObdeTro.RemoteData getPrimaryData(bool main, bool engine) { return Frame(new Dictionary<string, double[]> { { "brakePressure", new[] { Pressure } } }); }
+            public ObdeTro.RemoteData getPrimaryData(bool main, bool engine)
+            {
+                // Besides the brake pressure, what the captain's ND reads: position, an aligned IRS and its heading word, the traffic.
+                var nan = new[] { double.NaN, double.NaN, double.NaN, double.NaN };
+                var frame = Frame(new Dictionary<string, double[]> { { "brakePressure", new[] { Pressure } }, { "pos", new[] { 47.45, -122.3 } }, { "true pos", new[] { 47.45, -122.3 } },
+                    { "heading", new[] { 120.0, 120 } }, { "heading1", new[] { 120.0 } }, { "irsState", new[] { 7.0, 7 } }, { "navSources", new double[0] }, { "mcp", new double[0] }, { "app1data", new double[0] },
+                    { "speed", new[] { 250.0, 260, 250 } }, { "gps", nan }, { "irs", nan } },
+                    new Dictionary<string, bool[]> { { "nav1status", new bool[0] }, { "nav2status", new bool[0] } }, new[] { "navid", "appSourceTypes", "approachStrings" },
+                    new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]> { { Zentenor429.DataLabelsEnum.IR_HEADING, new[] { new Zentenor429.DataStruct(120, Zentenor429.DataFlags.NO), new Zentenor429.DataStruct(120, Zentenor429.DataFlags.NO) } } });
+                frame.tcasData = Traffic;
+                return frame;
+            }
             public bool subscribe(int protocol) { return true; }
             public DemData getDem(double lat, double lon, int nm, int factor) { return null; }
             public BeldaLor.VerticalProfile getVerticalProfile(double lat, double lon, int nm) { return null; }
