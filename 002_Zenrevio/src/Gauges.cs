@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using CyvoTor;
+using AlteLin;
+using Element = AlteLin.Element;
 
 public class GaugeElement : DeviceElement {
     public static int DefaultLimit = 50;
@@ -34,25 +36,25 @@ public class GaugeElement : DeviceElement {
         }
     }
 
-    public GaugeElement(String name, GalbeRiaConnect connect, String format, ValueGetter callback, params int[] ids) :
+    public GaugeElement(String name, ElementCategory connect, String format, ValueGetter callback, params int[] ids) :
         this(name, connect, null, format, callback, ids)
     {
     }
-    public GaugeElement(String name, GalbeRiaConnect connect, BeldaLor.GlobalEntityId globalOnly, String format, ValueGetter callback, params int[] ids) :
+    public GaugeElement(String name, ElementCategory connect, BeldaLor.GlobalEntityId globalOnly, String format, ValueGetter callback, params int[] ids) :
         this(name, connect, globalOnly, null, 1, format, callback, ids)
     {
     }
-    public GaugeElement(String name, GalbeRiaConnect connect, BeldaLor.GlobalEntityId globalOnly, BeldaLor.GlobalEntityId localOnly, String format, ValueGetter callback, params int[] ids) :
+    public GaugeElement(String name, ElementCategory connect, BeldaLor.GlobalEntityId globalOnly, BeldaLor.GlobalEntityId localOnly, String format, ValueGetter callback, params int[] ids) :
         this(name, connect, globalOnly, localOnly, 1, format, callback, ids)
     {
     }
 
-    public GaugeElement(String name, GalbeRiaConnect connect, BeldaLor.GlobalEntityId globalOnly, int simFrameTicks, String format, ValueGetter callback, params int[] ids) :
+    public GaugeElement(String name, ElementCategory connect, BeldaLor.GlobalEntityId globalOnly, int simFrameTicks, String format, ValueGetter callback, params int[] ids) :
         this(name, connect, globalOnly, null, simFrameTicks, format, callback, ids)
     {
     }
 
-    public GaugeElement(String name, GalbeRiaConnect connect, BeldaLor.GlobalEntityId globalOnly, BeldaLor.GlobalEntityId localOnly, int simFrameTicks, String format, ValueGetter callback, params int[] ids)
+    public GaugeElement(String name, ElementCategory connect, BeldaLor.GlobalEntityId globalOnly, BeldaLor.GlobalEntityId localOnly, int simFrameTicks, String format, ValueGetter callback, params int[] ids)
         : base(name, connect, globalOnly)
     {
         // The delegate below runs later, when the numeric field asks for a value, so it reads
@@ -136,9 +138,9 @@ public class GaugeElement : DeviceElement {
         changed = true;
     }
 
-    public override ElementCategory CreateSnapshot()
+    public override OutputCategory CreateSnapshot()
     {
-        return ElementCategory.Gauges;
+        return OutputCategory.Gauges;
     }
 
     public override void Update()
@@ -217,7 +219,7 @@ public abstract class ComputedGauge : GaugeElement
 {
     private PendingUpdate pendingUpdate;
 
-    public ComputedGauge(String name, GalbeRiaConnect connect, BeldaLor.GlobalEntityId globalOnly, string format, ValueGetter callback, params int[] ids) :
+    public ComputedGauge(String name, ElementCategory connect, BeldaLor.GlobalEntityId globalOnly, string format, ValueGetter callback, params int[] ids) :
         base(name, connect, globalOnly, format, callback, ids)
     { }
 

@@ -1,9 +1,10 @@
 /// <summary>
-/// Entity that exposes a numeric id, a kind and a name.
+/// Entity that exposes a numeric id, a kind and a name (MultiStateSwitch: its position; CircuitSwitch
+/// forwards these to its switch).
 /// </summary>
 public interface INamedEntity
 {
     int GetId();
-    EntityKind GetKind();
+    ElementCategory GetKind();
     string GetName();
 }

@@ -42,15 +42,15 @@ internal class MachTrimIndicator : Element
     /// <summary>
     /// A field initializer, so it runs before the constructor body and before aircraft is set.
     /// </summary>
-    private NetworkElement machTrimFailure = new NetworkElement("Mach trim fail", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_MACH_TRIM), new ActivityScope(new short[]
+    private NetworkElement machTrimFailure = new NetworkElement("Mach trim fail", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_MACH_TRIM), new CyvoTor.ATA(new short[]
     {
         27
-    }), "Mach trim system failure.", "Trim", "Mach trim", new FailureCondition[0]);
+    }), "Mach trim system failure.", "Trim", "Mach trim", new Interop.GenerationMode[0]);
     public MachTrimIndicator(Aircraft aircraft, Element powerSource) : base("Machtrim")
     {
         this.aircraft = aircraft;
         // The lamp is tied to the FLT_CONT warning group as well as its own power source.
-        new IndicatorLamp("Mach Trim Fail", "MACH TRIM", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_MACH_TRIM), BeldaLor.Overhead, powerSource, new IndicatorLamp.IndicatorStateGetter(GetFailureState), (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
+        new IndicatorLamp("Mach Trim Fail", "MACH TRIM", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_MACH_TRIM), ElementCategory.Overhead, powerSource, new IndicatorLamp.IndicatorStateGetter(GetFailureState), (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
     }
 
     private CyvoTor.IndicatorState GetFailureState()

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using _9BAyBSC9SV8zYcnmkUnlt647RHJT;
 using _tVI5fbxGbw6Vh09YPvbuTbwZOU_T;
 using _F8Ol5f7PaqpLr9SPsdflpmGjJKoJ;
+using AlteLin;
 
 /// <summary>
 /// Numeric input element whose value moves by encoder steps, shown on screen through a fixed-width
@@ -52,8 +53,8 @@ public class NumericalField : DeviceElement {
         // Null entries are dropped, so callers never see null labels.
         return _z9Rf9ODaHxlgfdxQG75x7yRREzaJ(null).Where(l => l != null);
     }
-    public override _vlEetuTeVf8xhlTRzal7jHbq5DfA CreateSnapshot() {
-        return _vlEetuTeVf8xhlTRzal7jHbq5DfA.Numerical;
+    public override OutputCategory CreateSnapshot() {
+        return OutputCategory.Numerical;
     }
     public override void Refresh() {
         // The handler is checked first because an event with no subscribers is null and invoking

@@ -1,6 +1,7 @@
 using BeldaLor;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using AlteLin;
 
 internal partial class SelcalUnit
 {
@@ -19,7 +20,7 @@ internal partial class SelcalUnit
             Switches[item.Radio] = (IControl)new PushSwitch("SELCAL " + item.Name, item.PrimaryEntityId, item.SecondaryEntityId, parent, audio);
         }
         // The failure element is created after the switches, and the parent is stored last.
-        failureElement = new NetworkElement("SELCAL Failure", null, new ActivityScope(new short[] { 23 }), "SELCAL failed", "SELCAL", "FAIL", new FailureMode[1]);
+        failureElement = new NetworkElement("SELCAL Failure", null, new CyvoTor.ATA(new short[] { 23 }), "SELCAL failed", "SELCAL", "FAIL", new FailureMode[1]);
         this.parent = parent;
     }
 

@@ -1,5 +1,6 @@
 using BeldaLor;
 using System.Windows.Forms;
+using AlteLin;
 
 namespace CyvoTorInterface
 {
@@ -70,8 +71,8 @@ namespace CyvoTorInterface
 			return CyvoTor.IOElementType.LCD;
 		}
 
-		public override DataSourceType CreateSnapshot() {
-			return DataSourceType.Displays;
+		public override OutputCategory CreateSnapshot() {
+			return OutputCategory.Displays;
 		}
 	}
 }
