@@ -67,10 +67,11 @@ namespace BeldaLor
             return miles < 10 ? miles.ToString("0.0") : Math.Round(miles).ToString("0");
         }
 
-        /// <summary>Screen offset of a point from the centre, north up turned by the heading.</summary>
-        public static void latlon2XY(double lat, double lon, double centerLat, double centerLon, double milesPerPixel, double heading, out float x, out float y)
+        /// <summary>Screen offset of a point from the centre, north up turned by the heading; the scale is the
+        /// map's screen units a mile (what the map renderer calls nauticalMilesPerScreenPixel and multiplies by).</summary>
+        public static void latlon2XY(double lat, double lon, double centerLat, double centerLon, double unitsPerMile, double heading, out float x, out float y)
         {
-            double miles = distance(centerLat, centerLon, lat, lon) / milesPerPixel;
+            double miles = distance(centerLat, centerLon, lat, lon) * unitsPerMile;
             double bearing = Rad(trueBearing(centerLat, centerLon, lat, lon) - heading);
             x = (float)(miles * Math.Sin(bearing));
             y = (float)(-miles * Math.Cos(bearing));
