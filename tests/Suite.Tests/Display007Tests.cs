@@ -177,6 +177,10 @@ namespace Suite.Tests
             server.Map = new[] { new MapItem(MapItem.MapItemType.VORDME, "SEA", 47.43, -122.31) };
             server.Route = new RouteData { runways = new MapRunway[0], actRoute = new[] { new RouteItem(leg, 47.45, -122.3), new RouteItem(leg, 47.6, -122.0), new RouteItem(leg, 47.3, -121.8) } };
             server.Traffic = new TCASData(TCASRAEnum.None, new TCASAircraft[0], new TCASAircraft[0], new[] { new TCASAircraft(47.48f, -122.24f, 5200, 500, 270, 250, 3) }, new TCASAircraft[0], false, false, false, false);
+            // The PFD takes a frame with nav1status for a full data set, which the ND's frame is not.
+            var pfd = DisplayContainer.Containers.Single(c => c.Name == "Captain PFD");
+            if (pfd.Panel != null)
+                pfd.OnMenuItemClick(pfd.MenuItem, EventArgs.Empty);
             var container = DisplayContainer.Containers.Single(c => c.Name == "Captain ND");
             container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
             form.SetEditMode(false);
@@ -196,6 +200,7 @@ namespace Suite.Tests
             Assert.True(WaitFor(() => nd.Route.actRoute.Length == 0));
             var bare = draw();
             container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
+            server.Route = null;
             Func<Bitmap, Func<Color, bool>, int> count = (bitmap, colour) =>
             {
                 int n = 0;
@@ -222,7 +227,9 @@ namespace Suite.Tests
             public Dictionary<CockpitSetupItemsEnum, int> getConfig(out int hash) { hash = 1; return new Dictionary<CockpitSetupItemsEnum, int>(); }
             public ObdeTro.RemoteData getPrimaryData(bool main, bool engine)
             {
-                // Besides the brake pressure, what the captain's ND reads: position, an aligned IRS and its heading word, the traffic.
+                if (Route == null)
+                    return Frame(new Dictionary<string, double[]> { { "brakePressure", new[] { Pressure } } });
+                // With a route, what the captain's ND reads besides: position, an aligned IRS and its heading word, the traffic.
                 var nan = new[] { double.NaN, double.NaN, double.NaN, double.NaN };
                 var frame = Frame(new Dictionary<string, double[]> { { "brakePressure", new[] { Pressure } }, { "pos", new[] { 47.45, -122.3 } }, { "true pos", new[] { 47.45, -122.3 } },
                     { "heading", new[] { 120.0, 120 } }, { "heading1", new[] { 120.0 } }, { "irsState", new[] { 7.0, 7 } }, { "navSources", new double[0] }, { "mcp", new double[0] }, { "app1data", new double[0] },
