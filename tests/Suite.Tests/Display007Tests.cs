@@ -214,6 +214,48 @@ namespace Suite.Tests
             Assert.True(count(fed, magenta) > count(bare, magenta) + 10, "the active route");
         }
 
+        [Fact]
+        public void NavigationDisplay_DrawsTheTerrainOfTheDemTheLinkFetchesForItsRange()
+        {
+            server.Route = new RouteData { runways = new MapRunway[0], actRoute = new RouteItem[0] };
+            server.Terrain = true;
+            var pfd = DisplayContainer.Containers.Single(c => c.Name == "Captain PFD");
+            if (pfd.Panel != null)
+                pfd.OnMenuItemClick(pfd.MenuItem, EventArgs.Empty);
+            var container = DisplayContainer.Containers.Single(c => c.Name == "Captain ND");
+            container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
+            form.SetEditMode(false);
+            container.Panel.Bounds = new Rectangle(0, 0, 300, 300);
+            Func<Bitmap> draw = () =>
+            {
+                WaitFor(() => false, 2500);
+                var bitmap = new Bitmap(300, 300);
+                ((EfisPanel)container.Panel).NavDisplay.DrawToBitmap(bitmap, new Rectangle(0, 0, 300, 300));
+                return bitmap;
+            };
+            // Range 40 (the EFIS zoom) asks for three times the range, every second cell, doubled while detailed terrain is off.
+            Assert.True(WaitFor(() => { lock (server.Calls) return server.Calls.Contains("dem 120 4"); }), string.Join(", ", server.Calls.Distinct()));
+            var bare = draw();
+            server.Dem = new DemData { data = Enumerable.Repeat((short)1500, 120 * 120).ToArray(), width = 120, height = 120, centerLat = 47.45, centerLon = -122.3, factor = 4 };
+            double lat, lon;
+            Assert.True(WaitFor(() => TerrainRenderer.Instance.TryGetCenter(40, true, out lat, out lon)));
+            var fed = draw();
+            container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
+            server.Route = null;
+            server.Terrain = false;
+            server.Dem = null;
+            Func<Bitmap, int> red = bitmap =>
+            {
+                int n = 0;
+                for (int x = 0; x < 300; x++)
+                    for (int y = 0; y < 300; y++)
+                        if (bitmap.GetPixel(x, y).ToArgb() == Palette.red.ToArgb()) n++;
+                return n;
+            };
+            // Ground 1500 m above the aircraft shows in the red of the highest band.
+            Assert.True(red(fed) > red(bare) + 500, red(fed) + " red pixels");
+        }
+
         [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
         public sealed class Server : IAircraftDataSource, IPanels, IUpdater
         {
@@ -222,6 +264,8 @@ namespace Suite.Tests
             public MapItem[] Map;
             public RouteData Route;
             public TCASData Traffic;
+            public bool Terrain;
+            public DemData Dem;
             public MapItem[] getMapData(MapDataEnum type, int offset) { return offset == 0 ? Map : new MapItem[0]; }
             public RouteData getRouteData() { return Route; }
             public Dictionary<CockpitSetupItemsEnum, int> getConfig(out int hash) { hash = 1; return new Dictionary<CockpitSetupItemsEnum, int>(); }
@@ -237,10 +281,11 @@ namespace Suite.Tests
                     new Dictionary<string, bool[]> { { "nav1status", new bool[0] }, { "nav2status", new bool[0] } }, new[] { "navid", "appSourceTypes", "approachStrings" },
                     new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]> { { Zentenor429.DataLabelsEnum.IR_HEADING, new[] { new Zentenor429.DataStruct(120, Zentenor429.DataFlags.NO), new Zentenor429.DataStruct(120, Zentenor429.DataFlags.NO) } } });
                 frame.tcasData = Traffic;
+                frame.getEfis()[0].mapOptions[6] = Terrain;
                 return frame;
             }
             public bool subscribe(int protocol) { return true; }
-            public DemData getDem(double lat, double lon, int nm, int factor) { return null; }
+            public DemData getDem(double lat, double lon, int nm, int factor) { lock (Calls) Calls.Add("dem " + nm + " " + factor); return Dem; }
             public BeldaLor.VerticalProfile getVerticalProfile(double lat, double lon, int nm) { return null; }
             public CloudReport getWeather() { return null; }
             public IndicatorDescriptor[] getIndicatorDescriptors() { return new IndicatorDescriptor[0]; }
