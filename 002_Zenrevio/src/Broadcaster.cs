@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Dispatch;
+using WebServer;
 
 internal partial class Broadcaster
 {

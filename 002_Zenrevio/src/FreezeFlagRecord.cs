@@ -6,6 +6,6 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 struct FreezeFlagRecord
 {
-    [StationName("IS LATITUDE LONGITUDE FREEZE ON", "Bool")]
+    [SimVarInfo("IS LATITUDE LONGITUDE FREEZE ON", "Bool")]
     public int FreezeFlag;
 }

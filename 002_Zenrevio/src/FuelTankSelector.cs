@@ -6,9 +6,9 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 internal struct FuelTankSelector
 {
-	[StationName("Turb eng tank selector:1", "Enum")]
+	[SimVarInfo("Turb eng tank selector:1", "Enum")]
 	public int FirstSelector;
 
-	[StationName("Turb eng tank selector:2", "Enum")]
+	[SimVarInfo("Turb eng tank selector:2", "Enum")]
 	public int SecondSelector;
 }

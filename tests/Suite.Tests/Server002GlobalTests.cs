@@ -219,5 +219,17 @@ namespace Suite.Tests
             Assert.True(gate.IsOn());
             Assert.Equal("OPEN", box.Text);
         }
+
+        /// <summary>The log window: its Close button closes it, and the closed window gives up MainForm.Instance so the next caller makes a new one.</summary>
+        [Fact]
+        public void MainForm_CloseButtonClosesAndReleasesTheWindow()
+        {
+            var form = new MainForm();
+            MainForm.Instance = form;
+            form.Show();
+            ((System.Windows.Forms.Button)typeof(MainForm).GetField("closeButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+            Assert.True(form.IsDisposed);
+            Assert.Null(MainForm.Instance);
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace AlteLin
         /// The attribute pairs this field with a variable name and the unit it is reported in,
         /// knots.
         /// </summary>
-        [StationName("Airspeed indicated", "knots")]
+        [SimVarInfo("Airspeed indicated", "knots")]
         public double IndicatedAirspeed;
     }
 }

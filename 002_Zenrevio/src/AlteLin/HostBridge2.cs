@@ -1,3 +1,5 @@
+using Dispatch;
+using WebServer;
 namespace AlteLin
 {
 
@@ -22,7 +24,7 @@ namespace AlteLin
 		private bool _active;
 
 
-		private BinaryField<byte> _statusField = new BinaryField<byte>(InvokeBridge.Bridge, 1266);
+		private FsuipcOffset<byte> _statusField = new FsuipcOffset<byte>(InvokeBridge.Bridge, 1266);
 
 
 		/// <summary>

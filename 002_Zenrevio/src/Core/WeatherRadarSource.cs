@@ -1,6 +1,8 @@
 using System;
 using System.Numerics;
 using System.Net.NetworkInformation;
+using Dispatch;
+using WebServer;
 namespace Core
 {
     /// <summary>
@@ -26,19 +28,19 @@ namespace Core
         /// Each offset is written in decimal while the field name shows it in hex, e.g. 34304 is
         /// 0x8600, so both must change together.
         /// </summary>
-        BinaryField<byte> _asn8600 = new BinaryField<byte>(InvokeBridge.Bridge, "ASN", 34304, 0x00, false);
-        BinaryField<ushort> _asn8602 = new BinaryField<ushort>(InvokeBridge.Bridge, "ASN", 34306, 0x00, false);
-        BinaryField<short> _asn8604 = new BinaryField<short>(InvokeBridge.Bridge, "ASN", 34308, 0x00, false);
-        BinaryField<short> _asn8606 = new BinaryField<short>(InvokeBridge.Bridge, "ASN", 34310, 0x00, false);
+        FsuipcOffset<byte> _asn8600 = new FsuipcOffset<byte>(InvokeBridge.Bridge, "ASN", 34304, 0x00, false);
+        FsuipcOffset<ushort> _asn8602 = new FsuipcOffset<ushort>(InvokeBridge.Bridge, "ASN", 34306, 0x00, false);
+        FsuipcOffset<short> _asn8604 = new FsuipcOffset<short>(InvokeBridge.Bridge, "ASN", 34308, 0x00, false);
+        FsuipcOffset<short> _asn8606 = new FsuipcOffset<short>(InvokeBridge.Bridge, "ASN", 34310, 0x00, false);
         /// <summary>
         /// The float fields sit four bytes apart, 0x8628 and 0x862C.
         /// </summary>
-        BinaryField<float> _asn8628 = new BinaryField<float>(InvokeBridge.Bridge, "ASN", 34344, 0x00000000, false);
-        BinaryField<float> _asn862C = new BinaryField<float>(InvokeBridge.Bridge, "ASN", 34348, 0x00000000, false);
-        BinaryField<short> _asn8630 = new BinaryField<short>(InvokeBridge.Bridge, "ASN", 34352, 0x00, false);
-        BinaryField<ushort> _asn861C = new BinaryField<ushort>(InvokeBridge.Bridge, "ASN", 34332, 0x00, false);
-        BinaryField<short> _asn861E = new BinaryField<short>(InvokeBridge.Bridge, "ASN", 34334, 0x00, false);
-        BinaryField<byte> _asn8624 = new BinaryField<byte>(InvokeBridge.Bridge, "ASN", 34340, 0x00, false);
+        FsuipcOffset<float> _asn8628 = new FsuipcOffset<float>(InvokeBridge.Bridge, "ASN", 34344, 0x00000000, false);
+        FsuipcOffset<float> _asn862C = new FsuipcOffset<float>(InvokeBridge.Bridge, "ASN", 34348, 0x00000000, false);
+        FsuipcOffset<short> _asn8630 = new FsuipcOffset<short>(InvokeBridge.Bridge, "ASN", 34352, 0x00, false);
+        FsuipcOffset<ushort> _asn861C = new FsuipcOffset<ushort>(InvokeBridge.Bridge, "ASN", 34332, 0x00, false);
+        FsuipcOffset<short> _asn861E = new FsuipcOffset<short>(InvokeBridge.Bridge, "ASN", 34334, 0x00, false);
+        FsuipcOffset<byte> _asn8624 = new FsuipcOffset<byte>(InvokeBridge.Bridge, "ASN", 34340, 0x00, false);
         string _radarFileName = "radar.bin";
         protected WeatherRadarSource() : base() { }
     }

@@ -8,10 +8,10 @@ namespace Interop
 		/// <summary>
 		/// Field order sets the packed layout: two ints, eight bytes in total.
 		/// </summary>
-		[StationName("NAV OBS:1", "Degrees")]
+		[SimVarInfo("NAV OBS:1", "Degrees")]
 		public int NavObs1;
 
-		[StationName("NAV OBS:2", "Degrees")]
+		[SimVarInfo("NAV OBS:2", "Degrees")]
 		public int NavObs2;
 	}
 }

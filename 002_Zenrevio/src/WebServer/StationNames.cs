@@ -15,39 +15,39 @@ namespace WebServer
         /// down to fit, and the last character is kept for the terminator.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr,SizeConst=64)]
-        [StationNameAttribute("Payload station Name:1", null)]
+        [SimVarInfo("Payload station Name:1", null)]
         public string StationName1;
 
         [MarshalAs(UnmanagedType.ByValTStr,SizeConst=64)]
-        [StationNameAttribute("Payload station Name:2", null)]
+        [SimVarInfo("Payload station Name:2", null)]
         public string StationName2;
 
         [MarshalAs(UnmanagedType.ByValTStr,SizeConst=64)]
-        [StationNameAttribute("Payload station Name:3", null)]
+        [SimVarInfo("Payload station Name:3", null)]
         public string StationName3;
 
         [MarshalAs(UnmanagedType.ByValTStr,SizeConst=64)]
-        [StationNameAttribute("Payload station Name:4", null)]
+        [SimVarInfo("Payload station Name:4", null)]
         public string StationName4;
 
         [MarshalAs(UnmanagedType.ByValTStr,SizeConst=64)]
-        [StationNameAttribute("Payload station Name:5", null)]
+        [SimVarInfo("Payload station Name:5", null)]
         public string StationName5;
 
         [MarshalAs(UnmanagedType.ByValTStr,SizeConst=64)]
-        [StationNameAttribute("Payload station Name:6", null)]
+        [SimVarInfo("Payload station Name:6", null)]
         public string StationName6;
 
         [MarshalAs(UnmanagedType.ByValTStr,SizeConst=64)]
-        [StationNameAttribute("Payload station Name:7", null)]
+        [SimVarInfo("Payload station Name:7", null)]
         public string StationName7;
 
         [MarshalAs(UnmanagedType.ByValTStr,SizeConst=64)]
-        [StationNameAttribute("Payload station Name:8", null)]
+        [SimVarInfo("Payload station Name:8", null)]
         public string StationName8;
 
         [MarshalAs(UnmanagedType.ByValTStr,SizeConst=64)]
-        [StationNameAttribute("Payload station Name:9", null)]
+        [SimVarInfo("Payload station Name:9", null)]
         public string StationName9;
     }
 }
