@@ -231,5 +231,28 @@ namespace Suite.Tests
             Assert.True(form.IsDisposed);
             Assert.Null(MainForm.Instance);
         }
+
+        /// <summary>The audio cue editor: with no cues its cue fields and Remove are off; with cues they are on and show the current cue.</summary>
+        [Fact]
+        public void FadeSettingsForm_EditsTheCuesWhenThereAreAny()
+        {
+            AudioCue.AllInstances.Clear();
+            using (var empty = new FadeSettingsForm())
+                Assert.False(((System.Windows.Forms.GroupBox)typeof(FadeSettingsForm).GetField("cueGroupBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(empty)).Enabled);
+            AudioCue.AllInstances.Add(new AudioCue { File = "chime.wav", Name = "Chime" });
+            try
+            {
+                using (var form = new FadeSettingsForm())
+                {
+                    form.Show();
+                    Assert.True(((System.Windows.Forms.GroupBox)typeof(FadeSettingsForm).GetField("cueGroupBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Enabled);
+                    Assert.Equal("chime.wav", ((System.Windows.Forms.TextBox)typeof(FadeSettingsForm).GetField("fileTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text);
+                }
+            }
+            finally
+            {
+                AudioCue.AllInstances.Clear();
+            }
+        }
     }
 }

@@ -269,6 +269,9 @@ namespace BeldaLor
             this.defaultOn = e;
         }
 
+        /// <summary>The play styles as the audio settings list shows them (AudioCue.AudioStyle).</summary>
+        public const string STYLE_CONTINUOUS = "Continuous", STYLE_PLAY_ONCE = "Play once";
+
         [DataMember]
         public string name;
 
