@@ -74,10 +74,10 @@ namespace Gauges
         int[] speedTape = new int[] { 0, 500, 1000, 1500, 2000, 4000, 6000 };
 
         //Alti 
-        ZENTENOR429flags altiStatus = ZENTENOR429flags.FW;
+        Zentenor429.DataFlags altiStatus = Zentenor429.DataFlags.FW;
 
         //Vsi Needle
-        ZENTENOR429flags vsStatus = ZENTENOR429flags.FW;
+        Zentenor429.DataFlags vsStatus = Zentenor429.DataFlags.FW;
 
 
         public AltimeterPanel(PrimaryFlightDisplay parentReference)
@@ -122,7 +122,7 @@ namespace Gauges
 
         #region Properties
 
-        public ZENTENOR429flags AltitudeStatus
+        public Zentenor429.DataFlags AltitudeStatus
         {
             get { return altiStatus; }
             set
@@ -134,7 +134,7 @@ namespace Gauges
                 needsRedraw = true;
             }
         }
-        public ZENTENOR429flags VerticalSpeedStatus
+        public Zentenor429.DataFlags VerticalSpeedStatus
         {
             get { return vsStatus; }
             set
@@ -412,7 +412,7 @@ namespace Gauges
             switch (AltitudeStatus)
             {
                 //Display "ALT"
-                case ZENTENOR429flags.FW:
+                case Zentenor429.DataFlags.FW:
                     parentReference.DrawFailureFlag(g, "A\nL\nT", 1);
                     break;
 
@@ -664,7 +664,7 @@ namespace Gauges
             switch (VerticalSpeedStatus)
             {
                 //Display "VERT"
-                case ZENTENOR429flags.FW:
+                case Zentenor429.DataFlags.FW:
                     g.TranslateTransform(16, 0);
                     parentReference.DrawFailureFlag(g, "V\nE\nR\nT", 1);
                     break;
@@ -710,7 +710,7 @@ namespace Gauges
                         g.DrawString((i / 1000).ToString(), fontSpeed2, Brushes.White, 13f, status - 1f);
                     }
                     // Under NI the scale stays but the bug, needle and digits are left out.
-                    if (VerticalSpeedStatus != ZENTENOR429flags.NI)
+                    if (VerticalSpeedStatus != Zentenor429.DataFlags.NCD)
                     {
                         if (ShowVerticalSpeedBug)
                         {

@@ -27,11 +27,11 @@ namespace Gauges
         private bool showRadioAltitude;
         private bool showHeadingMode;
         private bool showFlightDirector;
-        public ZENTENOR429flags GlideSlopeFlagRaw;
+        public Zentenor429.DataFlags GlideSlopeFlagRaw;
         private string centerAnnunciation = null;
         private int modeIndex;
         private int flareAltitude;
-        private ZENTENOR429flags attitudeFlag = ZENTENOR429flags.Failed;
+        private Zentenor429.DataFlags attitudeFlag = Zentenor429.DataFlags.FW;
         private TCASRAEnum tcasRaState = TCASRAEnum.None;
         private bool showTcasRa = false;
         private const float DefaultLineWidth = 0.4f;
@@ -226,7 +226,7 @@ namespace Gauges
             else
                 return -360 + angle;
         }
-        public ZENTENOR429flags AttitudeFlag
+        public Zentenor429.DataFlags AttitudeFlag
         {
             get { return attitudeFlag; }
             set
@@ -240,11 +240,11 @@ namespace Gauges
         }
         public bool IsAttitudeInvalid
         {
-            get { return this.AttitudeFlag == ZENTENOR429flags.Failed; }
+            get { return this.AttitudeFlag == Zentenor429.DataFlags.FW; }
         }
         public bool IsAttitudeTest
         {
-            get { return this.AttitudeFlag == ZENTENOR429flags.NODATA; }
+            get { return this.AttitudeFlag == Zentenor429.DataFlags.NCD; }
         }
         public BeldaLor.TCASRAEnum TcasRaState
         {
@@ -474,7 +474,7 @@ namespace Gauges
                 }
             }
         }
-        public ZENTENOR429flags GlideSlopeFlag
+        public Zentenor429.DataFlags GlideSlopeFlag
         {
             get
             {
@@ -654,7 +654,7 @@ namespace Gauges
                     // The deviation symbol needs all three: the PRIM1_664 label not Failed (index
                     // 0 on the captain side, 1 otherwise), radio altitude shown, and FlareAltitude
                     // at most 2500.
-                    if (!(primaryFlightDisplay.zentenorLabels[ZENTENOR429DataLabelsEnum.PRIM1_664_Label][primaryFlightDisplay.isCaptainSide ? 0 : 1].flag == ZENTENOR429flags.Failed)
+                    if (!(primaryFlightDisplay.zentenorLabels[Zentenor429.DataLabelsEnum.PRIM1_664_Label][primaryFlightDisplay.isCaptainSide ? 0 : 1].Flag == Zentenor429.DataFlags.FW)
                         && ShowRadioAltitude && FlareAltitude <= 2500)
                     {
                         // Lateral position is 12 units per unit of localizer deviation. The
@@ -842,7 +842,7 @@ namespace Gauges
             // current pitch.
             if (this.primaryFlightDisplay.extendedFeatureEnabled)
             {
-                if (GlideSlopeFlag == ZENTENOR429flags.OK)
+                if (GlideSlopeFlag == Zentenor429.DataFlags.NO)
                 {
                     float height2 = -PitchToHeight(GlideSlopeDeviation);
                     graphics.TranslateTransform(0f, height2);

@@ -18,7 +18,7 @@ namespace Gauges
 
         private Interpolator[] positionInterpolators;
 
-        public Dictionary<ZENTENOR429DataLabelsEnum, ZENTENOR429[]> ZentenorByLabel;
+        public Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]> ZentenorByLabel;
 
         internal ObdeTro.RemoteData remoteData;
 
@@ -36,9 +36,9 @@ namespace Gauges
 
         private Interpolator[] headingDataInterpolators = new Interpolator[] {new Interpolator("heading1", 0, 90.0, true), new Interpolator("heading1", 1, 90.0, true), new Interpolator("heading2", 0, 90.0, true), new Interpolator("heading2", 1, 90.0, true)};
 
-        private Interpolator[] nav1Interpolators = new Interpolator[] {new Interpolator(ZENTENOR429DataLabelsEnum.Nav1, 0, 100.0, true), new Interpolator(ZENTENOR429DataLabelsEnum.Nav1, 1, 100.0, false), new Interpolator(ZENTENOR429DataLabelsEnum.Nav1, 2, 100.0, true), new Interpolator(ZENTENOR429DataLabelsEnum.Nav1, 3, 100.0, true), new Interpolator(ZENTENOR429DataLabelsEnum.Nav1, 5, 100.0, false)};
+        private Interpolator[] nav1Interpolators = new Interpolator[] {new Interpolator(Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1, 0, 100.0, true), new Interpolator(Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1, 1, 100.0, false), new Interpolator(Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1, 2, 100.0, true), new Interpolator(Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1, 3, 100.0, true), new Interpolator(Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1, 5, 100.0, false)};
 
-        private Interpolator[] nav2Interpolators = new Interpolator[] {new Interpolator(ZENTENOR429DataLabelsEnum.Nav2, 0, 100.0, true), new Interpolator(ZENTENOR429DataLabelsEnum.Nav2, 1, 100.0, false), new Interpolator(ZENTENOR429DataLabelsEnum.Nav2, 2, 100.0, true), new Interpolator(ZENTENOR429DataLabelsEnum.Nav2, 3, 100.0, true), new Interpolator(ZENTENOR429DataLabelsEnum.Nav2, 5, 100.0, false)};
+        private Interpolator[] nav2Interpolators = new Interpolator[] {new Interpolator(Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2, 0, 100.0, true), new Interpolator(Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2, 1, 100.0, false), new Interpolator(Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2, 2, 100.0, true), new Interpolator(Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2, 3, 100.0, true), new Interpolator(Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2, 5, 100.0, false)};
 
         private Interpolator[] app1Interpolators = new Interpolator[] {new Interpolator("app1data", 0, 100.0, false), new Interpolator("app1data", 1, 100.0, false)};
 
@@ -56,7 +56,7 @@ namespace Gauges
 
         private Interpolator bankInterpolator = new Interpolator("bank", 0, 30.0, true);
 
-        internal Interpolator Label4Interpolator = new Interpolator(ZENTENOR429DataLabelsEnum.VerticalSpeed, 0, 100.0, false);
+        internal Interpolator Label4Interpolator = new Interpolator(Zentenor429.DataLabelsEnum.FMC_VTK, 0, 100.0, false);
 
         internal Interpolator AltInterpolator = new Interpolator("alt", 0, 10000.0, false);
 
@@ -72,13 +72,13 @@ namespace Gauges
         {
             this.IsCaptain = isCaptain;
             this.IsStandbyMode = isStandbyMode;
-            ZentenorByLabel = new Dictionary<ZENTENOR429DataLabelsEnum, ZENTENOR429[]> ();
+            ZentenorByLabel = new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]> ();
             // Every label starts with four NaN words flagged NoComputedData, so lookups before the
             // first data frame find a no-data word instead of a missing key.
-            foreach (ZENTENOR429DataLabelsEnum label in Enum.GetValues(typeof(ZENTENOR429DataLabelsEnum)))
+            foreach (Zentenor429.DataLabelsEnum label in Enum.GetValues(typeof(Zentenor429.DataLabelsEnum)))
 
             {
-                ZentenorByLabel.Add(label, new ZENTENOR429[] {new ZENTENOR429(Double.NaN, ZENTENOR429flags.NoComputedData, null, null), new ZENTENOR429(Double.NaN, ZENTENOR429flags.NoComputedData, null, null), new ZENTENOR429(Double.NaN, ZENTENOR429flags.NoComputedData, null, null), new ZENTENOR429(Double.NaN, ZENTENOR429flags.NoComputedData, null, null)});
+                ZentenorByLabel.Add(label, new Zentenor429.DataStruct[] {new Zentenor429.DataStruct(Double.NaN, Zentenor429.DataFlags.NCD, null, null), new Zentenor429.DataStruct(Double.NaN, Zentenor429.DataFlags.NCD, null, null), new Zentenor429.DataStruct(Double.NaN, Zentenor429.DataFlags.NCD, null, null), new Zentenor429.DataStruct(Double.NaN, Zentenor429.DataFlags.NCD, null, null)});
             }
             // Position uses channels 0 and 1 for the captain and 2 and 3 for the first officer. It
             // is built here because field initializers cannot see the constructor arguments.
@@ -88,7 +88,7 @@ namespace Gauges
             // NavDisplay must exist before LayoutPanel runs below. Until it is assigned,
             // LayoutPanel returns without doing anything.
             NavDisplay = new NavigationDisplay(this, isSecondary, isCaptain, isStandbyMode);
-            headingLabelInterpolator = new Interpolator(ZENTENOR429DataLabelsEnum.heading, isCaptain ? 0 : 1, 90.0, true);
+            headingLabelInterpolator = new Interpolator(Zentenor429.DataLabelsEnum.IR_HEADING, isCaptain ? 0 : 1, 90.0, true);
             this.Controls.Add(NavDisplay);
             // Only interpolators in this list are fed remote data in Update. The minimums pair is
             // left out on purpose because it is fed from EFIS values instead.
@@ -236,16 +236,16 @@ namespace Gauges
                 NavModeEnum[] navModes;
                 bool dualNav;
                 bool[] radioFailure;
-                ZENTENOR429[] navWords;
+                Zentenor429.DataStruct[] navWords;
                 bool[] rnp;
                 // Replaces the NaN placeholders with this frame's words for every label.
-                foreach (ZENTENOR429DataLabelsEnum label in Enum.GetValues(typeof(ZENTENOR429DataLabelsEnum)))
+                foreach (Zentenor429.DataLabelsEnum label in Enum.GetValues(typeof(Zentenor429.DataLabelsEnum)))
 
                 {
                     ZentenorByLabel[label] = remoteData.getZENTENOR429Array(label);
                 }
 
-                NavDisplay.HeadingStatus = ZentenorByLabel[ZENTENOR429DataLabelsEnum.heading][IsCaptain ? 0 : 1].flag;
+                NavDisplay.HeadingStatus = ZentenorByLabel[Zentenor429.DataLabelsEnum.IR_HEADING][IsCaptain ? 0 : 1].Flag;
                 NavDisplay.BarometerHpa = headingLabelInterpolator.value;
                 navSources = remoteData.getDoubleArray("navSources");
                 nav1Status = remoteData.getBoolArray("nav1status");
@@ -275,7 +275,7 @@ namespace Gauges
                 // Blinking follows the vertical mode slot, navModes[1]: glideslope, flare or glide
                 // path.
                 NavDisplay.IsBlinkEnabled = navModes[1] == NavModeEnum.GLIDESLOPE || navModes[1] == NavModeEnum.FLARE || navModes[1] == NavModeEnum.GLIDEPATH;
-                NavDisplay.SetDisplayState(nav1Status[0], nav2Status[0], ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1][6].doubleValue, ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1][7].doubleValue, ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2][6].doubleValue, ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2][7].doubleValue, (int) Math.Round(ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1][2].doubleValue), (int) Math.Round(ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2][2].doubleValue), nav1Status[2], nav2Status[2], dualNav);
+                NavDisplay.SetDisplayState(nav1Status[0], nav2Status[0], ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1][6].Value, ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1][7].Value, ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2][6].Value, ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2][7].Value, (int) Math.Round(ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1][2].Value), (int) Math.Round(ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2][2].Value), nav1Status[2], nav2Status[2], dualNav);
                 NavDisplay.Altitude = altitude;
                 NavDisplay.IsCaptainSide = (irsFlags & 1) != 0;
                 NavDisplay.IsFirstOfficerSide = (irsFlags & 2) != 0;
@@ -283,8 +283,8 @@ namespace Gauges
                 NavDisplay.MapOffset = remoteData.getDoubleOrZero("radar bearing");
                 // A value is shown only while navModes[2] is vertical speed; otherwise NaN.
                 NavDisplay.CrossTrackError = navModes[2] == NavModeEnum.VERTICAL_SPEED ? mcp[3] : Double.NaN;
-                navWords = IsCaptain ? ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1] : ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2];
-                NavDisplay.WaypointLatitudes = new double[] {ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1][0].doubleValue, ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2][0].doubleValue};
+                navWords = IsCaptain ? ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1] : ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2];
+                NavDisplay.WaypointLatitudes = new double[] {ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1][0].Value, ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2][0].Value};
                 // Must follow the assignment above, since it picks this side's entry from that
                 // pair.
                 NavDisplay.NeedleAngle = NavDisplay.WaypointLatitudes[IsCaptain ? 0 : 1];
@@ -397,7 +397,7 @@ namespace Gauges
                 NavDisplay.RoseModeTitle = "VOR " + NavDisplay.ZentenorWordIndex;
                 NavDisplay.ArcModeTitle = appSourceTypes == null ? null : appSourceTypes[IsCaptain ? 0 : 1];
                 // The course is truncated and zero-padded to three digits: 5.7 becomes "CRS 005".
-                NavDisplay.MiddleLabel = $"CRS {(int) navWords[0].doubleValue:000}";
+                NavDisplay.MiddleLabel = $"CRS {(int) navWords[0].Value:000}";
                 if (NavDisplay.EfisDisagree)
                 {
                     NavDisplay.TopLabel = "---";
@@ -422,12 +422,12 @@ namespace Gauges
                 {
                     // ZentenorWords here still holds the pair built on the previous call; it is
                     // rebuilt a few lines below.
-                    NavDisplay.TopLabel = NavDisplay.ZentenorWords[NavDisplay.ZentenorWordIndex - 1].flag != ZENTENOR429flags.NoComputedData ? navIds[NavDisplay.ZentenorWordIndex - 1] : "";
+                    NavDisplay.TopLabel = NavDisplay.ZentenorWords[NavDisplay.ZentenorWordIndex - 1].Flag != Zentenor429.DataFlags.NCD ? navIds[NavDisplay.ZentenorWordIndex - 1] : "";
                 }
 
-                NavDisplay.DmeValues = new ZENTENOR429[] {ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav1][4], ZentenorByLabel[ZENTENOR429DataLabelsEnum.Nav2][4]};
-                NavDisplay.ZentenorWords = new ZENTENOR429[] {new ZENTENOR429(nav1Interpolators[2].value, nav1Interpolators[2].ARINCflag, null, null), new ZENTENOR429(nav2Interpolators[2].value, nav2Interpolators[2].ARINCflag, null, null)};
-                NavDisplay.AdfValues = new ZENTENOR429[] {new ZENTENOR429(nav1Interpolators[3].value, nav1Interpolators[3].ARINCflag, null, null), new ZENTENOR429(nav2Interpolators[3].value, nav2Interpolators[3].ARINCflag, null, null)};
+                NavDisplay.DmeValues = new Zentenor429.DataStruct[] {ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA1][4], ZentenorByLabel[Zentenor429.DataLabelsEnum.GENERIC_NAVDATA2][4]};
+                NavDisplay.ZentenorWords = new Zentenor429.DataStruct[] {new Zentenor429.DataStruct(nav1Interpolators[2].value, nav1Interpolators[2].ARINCflag, null, null), new Zentenor429.DataStruct(nav2Interpolators[2].value, nav2Interpolators[2].ARINCflag, null, null)};
+                NavDisplay.AdfValues = new Zentenor429.DataStruct[] {new Zentenor429.DataStruct(nav1Interpolators[3].value, nav1Interpolators[3].ARINCflag, null, null), new Zentenor429.DataStruct(nav2Interpolators[3].value, nav2Interpolators[3].ARINCflag, null, null)};
                 NavDisplay.LampStates = new bool[] {nav1Status[2], nav2Status[2]};
                 NavDisplay.DistanceNm = mcp[1];
                 NavDisplay.IsLocActive = radioFailure != null && radioFailure[0];
@@ -465,8 +465,8 @@ namespace Gauges
 
                 // Waypoints are shown only when the first ADF word reports normal operation or
                 // functional test.
-                NavDisplay.ShowWaypoints = NavDisplay.AdfValues[0].flag == ZENTENOR429flags.FunctionalTest || NavDisplay.AdfValues[0].flag == ZENTENOR429flags.NormalOperation;
-                NavDisplay.ShowTrafficLabels = NavDisplay.AdfValues[1].flag == ZENTENOR429flags.FunctionalTest || NavDisplay.AdfValues[1].flag == ZENTENOR429flags.NormalOperation;
+                NavDisplay.ShowWaypoints = NavDisplay.AdfValues[0].Flag == Zentenor429.DataFlags.FT || NavDisplay.AdfValues[0].Flag == Zentenor429.DataFlags.NO;
+                NavDisplay.ShowTrafficLabels = NavDisplay.AdfValues[1].Flag == Zentenor429.DataFlags.FT || NavDisplay.AdfValues[1].Flag == Zentenor429.DataFlags.NO;
                 NavDisplay.SelectorStates = Efis.efisSelectors;
             }
         }

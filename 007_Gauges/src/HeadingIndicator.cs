@@ -19,7 +19,7 @@ namespace Gauges {
     /// <summary>
     /// SSM2 draws only the failure flag, so the flag shows until a status is assigned.
     /// </summary>
-    private BeldaLor.ZENTENOR429flags sourceStatus = ZENTENOR429flags.SSM2;
+    private BeldaLor.Zentenor429.DataFlags sourceStatus = Zentenor429.DataFlags.FW;
     private PointF[] pointerPoints;
     private PointF[] bugPoints;
     private System.Drawing.Font smallFont = new System.Drawing.Font(DisplayForm.DisplayFont, 3, System.Drawing.GraphicsUnit.Pixel);
@@ -55,7 +55,7 @@ namespace Gauges {
       bugPen.EndCap = LineCap.Square;
     }
 
-    public BeldaLor.ZENTENOR429flags SourceStatus {
+    public BeldaLor.Zentenor429.DataFlags SourceStatus {
       get { return sourceStatus; }
       set {
         if (SourceStatus == value) return;
@@ -127,7 +127,7 @@ namespace Gauges {
     
       var f = SourceStatus;
       // SSM2 shows only the flag. SSM3 draws the dial and ticks but no text, bug or track.
-      if (f == ZENTENOR429flags.SSM2){
+      if (f == Zentenor429.DataFlags.FW){
         g.TranslateTransform(dial.X + dial.Width / 2, 10);
         source.DrawFailureFlag(g, "HDG", 1);
       }
@@ -138,7 +138,7 @@ namespace Gauges {
 
       g.TranslateTransform(dial.X + dial.Width / 2, dial.Y + dial.Height / 2);
 
-      if (SourceStatus != ZENTENOR429flags.SSM3){
+      if (SourceStatus != Zentenor429.DataFlags.NCD){
         string headingText = DisplayedHeading.ToString() + "H";
 
         g.DrawString(headingText, largeFont, Palette.magentaBrush, -12, 8 - dial.Height / 2);
@@ -153,7 +153,7 @@ namespace Gauges {
       float num = (int)(startHeading / 5f) * 5;
       float rotationOffset = (startHeading - num) * 7.5f / 5;
 
-      if (SourceStatus != ZENTENOR429flags.SSM3) {
+      if (SourceStatus != Zentenor429.DataFlags.NCD) {
         var headingDelta = (float)util.headingDelta(BugHeading, Heading);
         // ±33 heading degrees is ±49.5° of rotation, which keeps the bug inside the ±50° sector.
         if (headingDelta < -33) headingDelta = -33; else if (headingDelta > 33) headingDelta = 33;
@@ -172,7 +172,7 @@ namespace Gauges {
         bool labelled = num % 30f == 0;
         g.DrawLine(tickPen, 0, -dial.Height / 2 + (major ? 2 : 1), 0, -dial.Height / 2);
 
-        if (SourceStatus != ZENTENOR429flags.SSM3) {
+        if (SourceStatus != Zentenor429.DataFlags.NCD) {
           if (major) g.DrawString((num / 10f).ToString(), labelled ? largeFont : smallFont, System.Drawing.Brushes.White, rect, centerFormat);
 
           // relDist is how far the track lies ahead of this tick, from 0 to 360. Below 5, the

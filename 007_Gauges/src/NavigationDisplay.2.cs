@@ -19,17 +19,17 @@ namespace Gauges
         System.DateTime blinkUntil = System.DateTime.MinValue;
 
         internal EFIS Efis = new EFIS();
-        ZENTENOR429flags flags = ZENTENOR429flags.NotComputed;
+        Zentenor429.DataFlags flags = Zentenor429.DataFlags.NCD;
         EFIS.EfisSelectorEnum[] selectors = new EFIS.EfisSelectorEnum[2];
         /// <summary>
         /// Each word starts as NaN rather than 0, so a real zero reading differs from no reading
         /// yet.
         /// </summary>
-        ZENTENOR429[] leftZentenorWords = new ZENTENOR429[2] { new ZENTENOR429(double.NaN), new ZENTENOR429(double.NaN) };
-        ZENTENOR429[] rightZentenorWords = new ZENTENOR429[2] { new ZENTENOR429(double.NaN), new ZENTENOR429(double.NaN) };
-        ZENTENOR429[] standbyZentenorWords = new ZENTENOR429[2] { new ZENTENOR429(double.NaN), new ZENTENOR429(double.NaN) };
-        ZENTENOR429 headingWord = new ZENTENOR429(double.NaN);
-        ZENTENOR429 speedWord = new ZENTENOR429(double.NaN);
+        Zentenor429.DataStruct[] leftZentenorWords = new Zentenor429.DataStruct[2] { new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NO), new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NO) };
+        Zentenor429.DataStruct[] rightZentenorWords = new Zentenor429.DataStruct[2] { new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NO), new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NO) };
+        Zentenor429.DataStruct[] standbyZentenorWords = new Zentenor429.DataStruct[2] { new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NO), new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NO) };
+        Zentenor429.DataStruct headingWord = new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NO);
+        Zentenor429.DataStruct speedWord = new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NO);
 
         /// <summary>
         /// 100 × √0.5 ≈ 70.71, the half-diagonal of a 100-unit square. The selector offset paths,

@@ -14,7 +14,7 @@ internal sealed partial class NavigationDisplay : DisplayBase
     /// setter's precision, so repeated writes of an unchanged value cause no repaint. needsRedraw
     /// is only ever set here, never cleared.
     /// </summary>
-    public BeldaLor.ZENTENOR429flags HeadingStatus
+    public BeldaLor.Zentenor429.DataFlags HeadingStatus
     {
         get
         {
@@ -294,7 +294,7 @@ internal sealed partial class NavigationDisplay : DisplayBase
         }
     }
 
-    internal BeldaLor.ZENTENOR429[] AdfValues
+    internal BeldaLor.Zentenor429.DataStruct[] AdfValues
     {
         get
         {
@@ -309,7 +309,7 @@ internal sealed partial class NavigationDisplay : DisplayBase
         }
     }
 
-    internal BeldaLor.ZENTENOR429[] DmeValues
+    internal BeldaLor.Zentenor429.DataStruct[] DmeValues
     {
         get
         {
@@ -324,7 +324,7 @@ internal sealed partial class NavigationDisplay : DisplayBase
         }
     }
 
-    internal BeldaLor.ZENTENOR429[] ZentenorWords
+    internal BeldaLor.Zentenor429.DataStruct[] ZentenorWords
     {
         get
         {
@@ -354,7 +354,7 @@ internal sealed partial class NavigationDisplay : DisplayBase
         }
     }
 
-    internal BeldaLor.ZENTENOR429 PrimaryWord
+    internal BeldaLor.Zentenor429.DataStruct PrimaryWord
     {
         get
         {
@@ -369,7 +369,7 @@ internal sealed partial class NavigationDisplay : DisplayBase
         }
     }
 
-    internal BeldaLor.ZENTENOR429 SecondaryWord
+    internal BeldaLor.Zentenor429.DataStruct SecondaryWord
     {
         get
         {

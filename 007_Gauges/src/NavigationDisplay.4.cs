@@ -190,7 +190,7 @@ namespace Gauges
             RectangleF r2 = new RectangleF(-15, y - 10, 8, 6);
             // With no computed data, only the HDG flag label is drawn and the digits plus the
             // HDG/TRK and MAG labels are skipped.
-            if (HeadingStatus == ZENTENOR429flags.NoComputedData)
+            if (HeadingStatus == Zentenor429.DataFlags.NCD)
             {
                 state = gfx.Save();
                 gfx.TranslateTransform(0, y - 7);
@@ -201,7 +201,7 @@ namespace Gauges
             }
 
             // Invalid data shows dashes instead of the three-digit value.
-            gfx.DrawString(HeadingStatus == ZENTENOR429flags.InvalidData ? "---" : string.Format("{0:000}", headingTrack), headingFont, Brushes.White, r, sffm);
+            gfx.DrawString(HeadingStatus == Zentenor429.DataFlags.FW ? "---" : string.Format("{0:000}", headingTrack), headingFont, Brushes.White, r, sffm);
 
             sffm.Alignment = StringAlignment.Far;
             gfx.DrawString(fpInHSI ? "HDG" : "TRK", LabelFont, Palette.greenBrush, r2, sffm);
@@ -214,7 +214,7 @@ namespace Gauges
         private void DrawWaypointDirection(Graphics gfx, float x, float y)
         {
             // ZentenorWordIndex must be at least 1, or the index falls below the array.
-            if (ZentenorWords[ZentenorWordIndex - 1].flag != ZENTENOR429flags.NoComputedData)
+            if (ZentenorWords[ZentenorWordIndex - 1].Flag != Zentenor429.DataFlags.NCD)
             {
                 gfx.DrawString(IsToWaypoint ? "TO" : GsArmed ? "FROM" : "", LabelFont, Brushes.White, x, y);
             }

@@ -111,11 +111,11 @@ namespace Gauges
                 // A set lamp for this VOR suppresses its pointer; no is 1-based and indexes every
                 // per-receiver array as no - 1.
                 if (selector == EFIS.EfisSelectorEnum.VOR && this.LampStates[no - 1]) return;
-                ZENTENOR429 sto = selector == EFIS.EfisSelectorEnum.ADF ? this.AdfValues[no - 1] : this.ZentenorWords[no - 1];
+                Zentenor429.DataStruct sto = selector == EFIS.EfisSelectorEnum.ADF ? this.AdfValues[no - 1] : this.ZentenorWords[no - 1];
                 // Without valid data, no pointer is drawn at all.
-                if (sto.flag == ZENTENOR429flags.FailureWarning || sto.flag == ZENTENOR429flags.NoComputedData) return;
+                if (sto.Flag == Zentenor429.DataFlags.FW || sto.Flag == Zentenor429.DataFlags.NCD) return;
 
-                double deg = sto.doubleValue;
+                double deg = sto.Value;
                 deg = selector == EFIS.EfisSelectorEnum.VOR ? deg - 180 : deg + BarometerSetting;
                 // greenPen is shared, so its colour and end cap are set on every call before
                 // drawing.
@@ -136,11 +136,11 @@ namespace Gauges
             if (selector == EFIS.EfisSelectorEnum.VOR && this.LampStates[no - 1]) return;
             if (selector != EFIS.EfisSelectorEnum.OFF)
             {
-                ZENTENOR429 sto = this.DmeValues[no - 1];
+                Zentenor429.DataStruct sto = this.DmeValues[no - 1];
                 // Only a failure warning on the bearing word triggers the black box;
                 // NoComputedData still shows name and identifier.
-                ZENTENOR429 crs = selector == EFIS.EfisSelectorEnum.ADF ? this.AdfValues[no - 1] : this.ZentenorWords[no - 1];
-                bool failure = crs.flag == ZENTENOR429flags.FailureWarning;
+                Zentenor429.DataStruct crs = selector == EFIS.EfisSelectorEnum.ADF ? this.AdfValues[no - 1] : this.ZentenorWords[no - 1];
+                bool failure = crs.Flag == Zentenor429.DataFlags.FW;
                 Color clr = selector == EFIS.EfisSelectorEnum.ADF ? Palette.blue : Palette.green;
                 StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Near;
@@ -167,12 +167,12 @@ namespace Gauges
                     g.DrawString(id, NavFont, brush, rect, sf);
                     sf.LineAlignment = StringAlignment.Far;
 
-                    if (selector == EFIS.EfisSelectorEnum.VOR && this.DmeValues[no - 1].flag != ZENTENOR429flags.FailureWarning)
+                    if (selector == EFIS.EfisSelectorEnum.VOR && this.DmeValues[no - 1].Flag != Zentenor429.DataFlags.FW)
                     {
                         rect.Y += 3.2f;
                         string range;
-                        if (sto.flag == ZENTENOR429flags.NoComputedData) range = "---";
-                        else range = string.Format(sto.doubleValue >= 100d ? "{0:0}" : "{0:0.0}", sto.doubleValue);
+                        if (sto.Flag == Zentenor429.DataFlags.NCD) range = "---";
+                        else range = string.Format(sto.Value >= 100d ? "{0:0}" : "{0:0.0}", sto.Value);
                         g.DrawString("DME " + range, SmallValueFont, brush, rect, sf);
                     }
                 }
@@ -238,8 +238,8 @@ namespace Gauges
 
             sf1.LineAlignment = StringAlignment.Far;
             // ZentenorWordIndex is 1-based.
-            ZENTENOR429 data = DmeValues[this.ZentenorWordIndex - 1];
-            if (data.flag == ZENTENOR429flags.FailureWarning)
+            Zentenor429.DataStruct data = DmeValues[this.ZentenorWordIndex - 1];
+            if (data.Flag == Zentenor429.DataFlags.FW)
             {
                 GraphicsState state = g.Save();
                 g.TranslateTransform(87, 10);

@@ -243,7 +243,7 @@ namespace Gauges {
         }
         internal void DrawHeadingIndicator(Graphics g, float headingOffset) {
             // Nothing is drawn while the heading word is flagged off or in test.
-            if (HeadingStatus == ZENTENOR429flags.off || HeadingStatus == ZENTENOR429flags.ssm_test) {
+            if (HeadingStatus == Zentenor429.DataFlags.FW || HeadingStatus == Zentenor429.DataFlags.FT) {
                 return;
             }
             if (Efis.centerMode) {

@@ -102,9 +102,9 @@ namespace Gauges
             DrawTraffic(g);
             switch (HeadingStatus)
             {
-                case ZENTENOR429flags.OK:
-                case ZENTENOR429flags.ComputedData :
-                case ZENTENOR429flags.SSM_6:
+                case Zentenor429.DataFlags.NO:
+                case Zentenor429.DataFlags.FT :
+                case Zentenor429.DataFlags.NCD:
                     // Heading reduced to the left edge of the 90° arc (heading minus 45), wrapped
                     // into 0..360. For example, heading 102.5 gives 57.5.
                     float rectangleAngle = (float) (BarometerSetting - 45 + 360) % 360;
@@ -116,7 +116,7 @@ namespace Gauges
                     float rotateHeading = rectangleAngle - roseLabel;
                     g.DrawArc(AxisPen, new RectangleF(-courseLineLength, -courseLineLength, 2 * courseLineLength, 2 * courseLineLength), 225, 90);
                     // SSM_6 data draws the arc and ticks but no selected-heading bug.
-                    if (HeadingStatus != ZENTENOR429flags.SSM_6)
+                    if (HeadingStatus != Zentenor429.DataFlags.NCD)
                     {
                         float deltaHeading = (float)util.headingDelta(ManualOverrideValue, BarometerSetting);
                         g.RotateTransform(deltaHeading);
@@ -137,7 +137,7 @@ namespace Gauges
                         // as "9".
                         bool bigLetters = roseLabel % 10 == 0;
                         g.DrawLine(AxisPen, 0, -offscaleY + (bigLetters ? 5 : 2.5f), 0, -offscaleY);
-                        if (roseLabel % 30 == 0 && HeadingStatus == ZENTENOR429flags.OK)
+                        if (roseLabel % 30 == 0 && HeadingStatus == Zentenor429.DataFlags.NO)
                             DrawText(g, roseLabel / 10 + "", smallFont, Brushes.White, rect, format);
                         roseLabel += 5;
                         // Wrap so that 355 is followed by 0 rather than 360.
@@ -182,7 +182,7 @@ namespace Gauges
                 else
                     g.RotateTransform((float)(NeedleAngle - BarometerHpa));
                 // ZentenorWordIndex is used 1-based here, so it must be at least 1.
-                if (ZentenorWords[ZentenorWordIndex - 1].flag != ZENTENOR429flags.NoData)
+                if (ZentenorWords[ZentenorWordIndex - 1].Flag != Zentenor429.DataFlags.NCD)
                 {
                     g.DrawEllipse(markerPen, -13.5f, -0.75f, 1.5f, 1.5f);
                     g.DrawEllipse(markerPen, -7.5f, -0.75f, 1.5f, 1.5f);
@@ -202,7 +202,7 @@ namespace Gauges
                 g.DrawPath(markerPen, coursePointerPath);
                 if (Efis.mode == EFIS.EfisModeEnum.APP && IsLocActive)
                     drawVORDME = true;
-                else if (Efis.mode == EFIS.EfisModeEnum.VOR && ZentenorWords[ZentenorWordIndex - 1].flag == ZENTENOR429flags.NoData)
+                else if (Efis.mode == EFIS.EfisModeEnum.VOR && ZentenorWords[ZentenorWordIndex - 1].Flag == Zentenor429.DataFlags.NCD)
                     drawVORILS = true;
                 else if (!EfisDisagree && !double.IsNaN(gs))
                 {

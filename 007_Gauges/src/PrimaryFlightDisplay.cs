@@ -28,7 +28,7 @@ namespace Gauges
         /// noComputedData so lookups never miss a key before data arrives. UpdateInstruments
         /// replaces them with the arrays from the remote data.
         /// </summary>
-        public Dictionary<ZENTENOR429DataLabelsEnum, ZENTENOR429[]> zentenorLabels;
+        public Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]> zentenorLabels;
 
         /// <summary>
         /// The third constructor number for the "fd" pair (7 and 4) matches the factors used in
@@ -89,13 +89,13 @@ namespace Gauges
         public PrimaryFlightDisplay(bool isCaptainSide)
         {
             this.isCaptainSide = isCaptainSide;
-            zentenorLabels = new Dictionary<ZENTENOR429DataLabelsEnum, ZENTENOR429[]>();
-            foreach (ZENTENOR429DataLabelsEnum label in Enum.GetValues(typeof(ZENTENOR429DataLabelsEnum)))
-                zentenorLabels.Add(label, new ZENTENOR429[] {
-                    new ZENTENOR429(double.NaN, ZENTENOR429flags.noComputedData, (ZENTENOR429.AvailableDelegate)null, (ZENTENOR429.ValidDelegate)null),
-                    new ZENTENOR429(double.NaN, ZENTENOR429flags.noComputedData, (ZENTENOR429.AvailableDelegate)null, (ZENTENOR429.ValidDelegate)null),
-                    new ZENTENOR429(double.NaN, ZENTENOR429flags.noComputedData, (ZENTENOR429.AvailableDelegate)null, (ZENTENOR429.ValidDelegate)null),
-                    new ZENTENOR429(double.NaN, ZENTENOR429flags.noComputedData, (ZENTENOR429.AvailableDelegate)null, (ZENTENOR429.ValidDelegate)null)
+            zentenorLabels = new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]>();
+            foreach (Zentenor429.DataLabelsEnum label in Enum.GetValues(typeof(Zentenor429.DataLabelsEnum)))
+                zentenorLabels.Add(label, new Zentenor429.DataStruct[] {
+                    new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD, null, null),
+                    new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD, null, null),
+                    new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD, null, null),
+                    new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD, null, null)
                 });
             speedBugIndicator = new RadioAltimeterPanel(this);
             attitudeIndicator = new AttitudeIndicator2(this);
@@ -118,20 +118,20 @@ namespace Gauges
             statusBanner = new CaptionPanel(this);
             // Per-side series read source index 0 for the captain and 1 for the first officer. The
             // side is fixed at construction.
-            altitudeValue = new Interpolator(ZENTENOR429DataLabelsEnum.altimeter, isCaptainSide ? 0 : 1, 10000, false);
-            radioAltitudeValue = new Interpolator(ZENTENOR429DataLabelsEnum.radarAltitude, isCaptainSide ? 0 : 1, 300, false);
-            airspeedValue = new Interpolator(ZENTENOR429DataLabelsEnum.airspeed, isCaptainSide ? 0 : 1, 500, false);
+            altitudeValue = new Interpolator(Zentenor429.DataLabelsEnum.ADR_ALTITUDE, isCaptainSide ? 0 : 1, 10000, false);
+            radioAltitudeValue = new Interpolator(Zentenor429.DataLabelsEnum.RadioAltitude, isCaptainSide ? 0 : 1, 300, false);
+            airspeedValue = new Interpolator(Zentenor429.DataLabelsEnum.ADR_IAS, isCaptainSide ? 0 : 1, 500, false);
             approachDeviations = new Interpolator[] {
             new Interpolator(isCaptainSide ? "app1data" : "app2data", 0, 100, false),
             new Interpolator(isCaptainSide ? "app1data" : "app2data", 1, 100, false)
         };
-            headingValue = new Interpolator(ZENTENOR429DataLabelsEnum.heading, isCaptainSide ? 0 : 1, 90, true);
-            rollValue = new Interpolator(ZENTENOR429DataLabelsEnum.attitude, isCaptainSide ? 0 : 1, 60, true);
-            verticalSpeedValue = new Interpolator(ZENTENOR429DataLabelsEnum.verticalspeed, isCaptainSide ? 0 : 1, 4000, false);
-            glideSlopeValue = new Interpolator(ZENTENOR429DataLabelsEnum.glideslope, isCaptainSide ? 0 : 1, 100, false);
+            headingValue = new Interpolator(Zentenor429.DataLabelsEnum.IR_HEADING, isCaptainSide ? 0 : 1, 90, true);
+            rollValue = new Interpolator(Zentenor429.DataLabelsEnum.IR_PITCH, isCaptainSide ? 0 : 1, 60, true);
+            verticalSpeedValue = new Interpolator(Zentenor429.DataLabelsEnum.IR_VS, isCaptainSide ? 0 : 1, 4000, false);
+            glideSlopeValue = new Interpolator(Zentenor429.DataLabelsEnum.NAV_ILS_GS, isCaptainSide ? 0 : 1, 100, false);
             minMaxSpeedValues = new[] {
-            new Interpolator(ZENTENOR429DataLabelsEnum.minimumSpeed, isCaptainSide ? 0 : 1, 30, false),
-            new Interpolator(ZENTENOR429DataLabelsEnum.maximumSpeed, isCaptainSide ? 0 : 1, 30, false)
+            new Interpolator(Zentenor429.DataLabelsEnum.SMYD_SPEEDTAPE_VSS, isCaptainSide ? 0 : 1, 30, false),
+            new Interpolator(Zentenor429.DataLabelsEnum.maximumSpeed, isCaptainSide ? 0 : 1, 30, false)
         };
             // Controls added first sit highest in the z-order, so speedBugIndicator and
             // attitudeIndicator draw above the later ones.
@@ -354,7 +354,7 @@ namespace Gauges
             speedTape.BugSpeed = mcpValues[0].value;
             speedTape.MinimumSpeed = minMaxSpeedValues[0].value;
             speedTape.MaximumSpeed = minMaxSpeedValues[1].value;
-            speedTape.ShowMinMaxSpeeds = minMaxSpeedValues[0].ARINCflag == ZENTENOR429flags.normal;
+            speedTape.ShowMinMaxSpeeds = minMaxSpeedValues[0].ARINCflag == Zentenor429.DataFlags.NO;
             altimeter.SelectedAltitude = mcpValues[1].value;
             altimeter.VerticalSpeedBug = mcpValues[3].value;
             altimeter.ShowAltitudeTrend = landingAltitude.isAvailable;
@@ -375,7 +375,7 @@ namespace Gauges
             // the repaint and the flag expiry run.
             if (remoteData != null && ((BeldaLor.RemoteData)remoteData).boolData.ContainsKey("nav1status"))
             {
-                foreach (ZENTENOR429DataLabelsEnum key in Enum.GetValues(typeof(ZENTENOR429DataLabelsEnum)))
+                foreach (Zentenor429.DataLabelsEnum key in Enum.GetValues(typeof(Zentenor429.DataLabelsEnum)))
                     zentenorLabels[key] = ((BeldaLor.RemoteData)remoteData).getZENTENOR429Array(key);
 
                 double[] flapSpeed = ((BeldaLor.RemoteData)remoteData).getDoubleArray("flapSpeed");
@@ -474,16 +474,16 @@ namespace Gauges
                 approachInfo.IsAlarmed = ilsCourseMismatch[isCaptainSide ? 0 : 1];
                 approachInfo.Reading = (float)wpPtr[2];
                 approachInfo.ShowValue = !double.IsNaN(wpPtr[2]);
-                attitudeIndicator.AttitudeFlag = zentenorLabels[ZENTENOR429DataLabelsEnum.attitude][isCaptainSide ? 0 : 1].flag;
+                attitudeIndicator.AttitudeFlag = zentenorLabels[Zentenor429.DataLabelsEnum.IR_PITCH][isCaptainSide ? 0 : 1].Flag;
                 attitudeIndicator.Roll = rollValue.value;
                 // heading pointer
-                headingIndicator.SourceStatus = zentenorLabels[ZENTENOR429DataLabelsEnum.heading][isCaptainSide ? 0 : 1].flag;
+                headingIndicator.SourceStatus = zentenorLabels[Zentenor429.DataLabelsEnum.IR_HEADING][isCaptainSide ? 0 : 1].Flag;
                 headingIndicator.Heading = headingValue.value;
                 headingIndicator.Track = headingValues[isCaptainSide ? 1 : 3].value;
                 headingIndicator.BugHeading = mcpValues[2].value;
                 // altitude
-                var altZentenor = zentenorLabels[ZENTENOR429DataLabelsEnum.altimeter][isCaptainSide ? 0 : 1];
-                altimeter.AltitudeStatus = altZentenor.flag;
+                var altZentenor = zentenorLabels[Zentenor429.DataLabelsEnum.ADR_ALTITUDE][isCaptainSide ? 0 : 1];
+                altimeter.AltitudeStatus = altZentenor.Flag;
                 // The tape altitude is worked from the simulator QNH and the selected QNH. A
                 // missing "qnh" reads as zero.
                 altimeter.TapeAltitude = efisData.indicatedAlt(altitudeValue.value, remoteData.getDoubleOrZero("qnh"), qnhValue.value);
@@ -497,12 +497,12 @@ namespace Gauges
                 // them on the barometric scale. For example, 200 over a landing altitude of 1500
                 // gives 1700. Barometric minimums are used as they are.
                 altimeter.MinimumsAltitude = minimumsValues[efisData.minimumsIsRadio ? 1 : 0].value + (efisData.minimumsIsRadio ? altimeter.TargetAltitude : 0);
-                var vsZentenor = zentenorLabels[ZENTENOR429DataLabelsEnum.verticalspeed][isCaptainSide ? 0 : 1];
-                altimeter.VerticalSpeedStatus = vsZentenor.flag;
+                var vsZentenor = zentenorLabels[Zentenor429.DataLabelsEnum.IR_VS][isCaptainSide ? 0 : 1];
+                altimeter.VerticalSpeedStatus = vsZentenor.Flag;
                 altimeter.VerticalSpeed = verticalSpeedValue.value;
                 headingIndicator.DisplayedHeading = (int)mcp[2];
-                var speedZentenor = zentenorLabels[ZENTENOR429DataLabelsEnum.airspeed][isCaptainSide ? 0 : 1];
-                speedTape.DataStatus = speedZentenor.flag;
+                var speedZentenor = zentenorLabels[Zentenor429.DataLabelsEnum.ADR_IAS][isCaptainSide ? 0 : 1];
+                speedTape.DataStatus = speedZentenor.Flag;
                 speedTape.IasDisagree = warnings[5];
                 speedTape.RotationSpeed = remoteData.getDoubleOrZero("extraTakeoffBug");
                 speedTape.DisplayedSpeed = mcp[0];
@@ -541,11 +541,11 @@ namespace Gauges
                         speedTape.Highlighted = false;
                 }
 
-                var lsZentenor = zentenorLabels[ZENTENOR429DataLabelsEnum.radarAltitude][isCaptainSide ? 0 : 1];
+                var lsZentenor = zentenorLabels[Zentenor429.DataLabelsEnum.RadioAltitude][isCaptainSide ? 0 : 1];
                 // The radio altitude panel is removed on failure only without CCS, and is re-added
                 // otherwise. It overlaps the attitude indicator without CCS and the AOA dial with
                 // CCS, so it is brought to the front.
-                if (lsZentenor.flag == ZENTENOR429flags.failureWarning && DisplayForm.instance.GetSetupItemValue(CockpitSetupItemsEnum.ccs) == 0)
+                if (lsZentenor.Flag == Zentenor429.DataFlags.FW && DisplayForm.instance.GetSetupItemValue(CockpitSetupItemsEnum.ccs) == 0)
                     Controls.Remove(speedBugIndicator);
                 else
                 {
@@ -553,13 +553,13 @@ namespace Gauges
                     speedBugIndicator.BringToFront();
                 }
                 speedBugIndicator.BringToFront();
-                speedBugIndicator.AltitudeStatus = lsZentenor.flag;
+                speedBugIndicator.AltitudeStatus = lsZentenor.Flag;
                 speedBugIndicator.RadioAltitude = (int)radioAltitudeValue.value;
 
                 attitudeIndicator.ShowLocalizer = ap;
                 attitudeIndicator.ShowTrackBug = fd1;
                 attitudeIndicator.FlareAltitude = (int)alt[isCaptainSide ? 2 : 3];
-                attitudeIndicator.RadioAltitude = zentenorLabels[ZENTENOR429DataLabelsEnum.radarAltitude][isCaptainSide ? 0 : 1].doubleValue;
+                attitudeIndicator.RadioAltitude = zentenorLabels[Zentenor429.DataLabelsEnum.RadioAltitude][isCaptainSide ? 0 : 1].Value;
                 var pitchLimit = (Nullable<double>)null;
                 // The pitch limit exists only with flaps not up or below 200 kt, and is capped at
                 // 30. For example, pitch 5 and AOA 8 give 12 - 8 + 5 = 9. Otherwise it is null.

@@ -13,7 +13,7 @@ namespace Gauges
 
 		public bool showDial;
 
-		private ZENTENOR429flags altitudeStatus = ZENTENOR429flags.NO_COMPUTED_DATA;
+		private Zentenor429.DataFlags altitudeStatus = Zentenor429.DataFlags.NCD;
 
 		private int radioAltitude;
 
@@ -79,7 +79,7 @@ namespace Gauges
 			}
 		}
 
-		public ZENTENOR429flags AltitudeStatus
+		public Zentenor429.DataFlags AltitudeStatus
 		{
 			get
 			{
@@ -165,10 +165,10 @@ namespace Gauges
 			graphics.TranslateTransform(7.5f, 2f);
 			stringFormat.LineAlignment = StringAlignment.Center;
 			stringFormat.Alignment = StringAlignment.Center;
-			ZENTENOR429flags zenteNor = this.AltitudeStatus;
-			if (zenteNor != ZENTENOR429flags.NO_COMPUTED_DATA)
+			Zentenor429.DataFlags zenteNor = this.AltitudeStatus;
+			if (zenteNor != Zentenor429.DataFlags.NCD)
 			{
-				if (zenteNor == ZENTENOR429flags.FUNCTIONAL_TEST || zenteNor == ZENTENOR429flags.NORMAL_OPERATION)
+				if (zenteNor == Zentenor429.DataFlags.FT || zenteNor == Zentenor429.DataFlags.NO)
 				{
 					graphics.TranslateTransform(0f, -2.5f);
 					RectangleF layoutRectangle = new RectangleF(-15f, 0f, 30f, 8f);
@@ -204,17 +204,17 @@ namespace Gauges
 			GraphicsState gstate = graphics.Save();
 			stringFormat.LineAlignment = StringAlignment.Center;
 			stringFormat.Alignment = StringAlignment.Center;
-			ZENTENOR429flags zenteNor = this.AltitudeStatus;
-			if (zenteNor != ZENTENOR429flags.NO_COMPUTED_DATA)
+			Zentenor429.DataFlags zenteNor = this.AltitudeStatus;
+			if (zenteNor != Zentenor429.DataFlags.NCD)
 			{
 				// SSM_NO_COMPUTED_DATA passes here but gets neither dial nor readout, so at most
 				// the minimums text shows; any other status draws nothing.
-				if (zenteNor == ZENTENOR429flags.FUNCTIONAL_TEST || zenteNor == ZENTENOR429flags.NORMAL_OPERATION || zenteNor == ZENTENOR429flags.SSM_NO_COMPUTED_DATA)
+				if (zenteNor == Zentenor429.DataFlags.FT || zenteNor == Zentenor429.DataFlags.NO || zenteNor == Zentenor429.DataFlags.NCD)
 				{
 					RectangleF rect = new RectangleF(-7.5f, -7.5f, 15f, 15f);
 					// The dial shows only below 1000 and above 50 airspeed; otherwise the radio
 					// minimums are drawn as text instead.
-					bool flag = this.RadioAltitude < 1000 && this.parentDisplay.speedTape.CurrentSpeed > 50.0 && this.AltitudeStatus != ZENTENOR429flags.SSM_NO_COMPUTED_DATA;
+					bool flag = this.RadioAltitude < 1000 && this.parentDisplay.speedTape.CurrentSpeed > 50.0 && this.AltitudeStatus != Zentenor429.DataFlags.NCD;
 					if (flag)
 					{
 						bool dialShown = this.showDial;
@@ -271,7 +271,7 @@ namespace Gauges
 							}
 						}
 					}
-					bool flag3 = this.AltitudeStatus != ZENTENOR429flags.SSM_NO_COMPUTED_DATA;
+					bool flag3 = this.AltitudeStatus != Zentenor429.DataFlags.NCD;
 					if (flag3)
 					{
 						gstate = graphics.Save();

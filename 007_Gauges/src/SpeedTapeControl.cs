@@ -40,7 +40,7 @@ namespace Gauges
 
         double? bugTarget = null;
         private double currentSpeed = 45;
-        private ZENTENOR429flags dataStatus = ZENTENOR429flags.Inhibited;
+        private Zentenor429.DataFlags dataStatus = Zentenor429.DataFlags.FW;
         private double[] lastTargets = null;
         private bool showMach = false;
         private Pen whitePen = new Pen(Color.White, 0.4f);
@@ -140,7 +140,7 @@ namespace Gauges
             }
         }
 
-        public ZENTENOR429flags DataStatus {
+        public Zentenor429.DataFlags DataStatus {
             get { return dataStatus; }
             set {
                 if (DataStatus == value) return;
@@ -393,7 +393,7 @@ namespace Gauges
                 var status = DataStatus;
                 // With inhibited data only the failure flag is drawn. The frame and overlay below
                 // still draw.
-                if (status == ZENTENOR429flags.Inhibited) {
+                if (status == Zentenor429.DataFlags.FW) {
                     panel.DrawFailureFlag(g, "S\nP\nD", 1d);
                 }
                 else {

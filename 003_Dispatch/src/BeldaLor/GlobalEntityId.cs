@@ -103,14 +103,14 @@ namespace BeldaLor
 			return stringData != null && stringData.ContainsKey(name) ? stringData[name] : null;
 		}
 
-		/// <summary>The words of one label, converted by label and flag number; a label the frame lacks gives
-		/// eight NaN words flagged no computed data.</summary>
-		internal ZENTENOR429[] getZENTENOR429Array(ZENTENOR429DataLabelsEnum label)
+		/// <summary>The words of one label as the frame holds them; a label the frame lacks gives eight NaN words
+		/// flagged no computed data.</summary>
+		internal Zentenor429.DataStruct[] getZENTENOR429Array(Zentenor429.DataLabelsEnum label)
 		{
 			Zentenor429.DataStruct[] words;
-			if (zentenor429Data == null || !zentenor429Data.TryGetValue((Zentenor429.DataLabelsEnum)(int)label, out words))
-				return System.Linq.Enumerable.Repeat(new ZENTENOR429(double.NaN, ZENTENOR429flags.NCD), 8).ToArray();
-			return System.Array.ConvertAll(words, w => new ZENTENOR429(w.Value, (ZENTENOR429flags)(int)w.Flag));
+			if (zentenor429Data == null || !zentenor429Data.TryGetValue(label, out words))
+				return System.Linq.Enumerable.Repeat(new Zentenor429.DataStruct(double.NaN, Zentenor429.DataFlags.NCD), 8).ToArray();
+			return words;
 		}
 	}
 }

@@ -474,6 +474,9 @@ namespace BeldaLor
             GENERIC_NAVDATA2 = 177, // 0x000000B1
             FMC_VTK = 178, // 0x000000B2
             FQIS_FuelQuantity = 179, // 0x000000B3
+            // Read by the displays (007); the server sends no such label.
+            maximumSpeed = 1001,
+            PRIM1_664_Label = 1003,
         }
 
         private sealed class EquipmentKeyFilter
