@@ -126,7 +126,7 @@ namespace Gauges
             new Interpolator(isCaptainSide ? "app1data" : "app2data", 1, 100, false)
         };
             headingValue = new Interpolator(Zentenor429.DataLabelsEnum.IR_HEADING, isCaptainSide ? 0 : 1, 90, true);
-            rollValue = new Interpolator(Zentenor429.DataLabelsEnum.IR_PITCH, isCaptainSide ? 0 : 1, 60, true);
+            rollValue = new Interpolator(Zentenor429.DataLabelsEnum.IR_BANK, isCaptainSide ? 0 : 1, 60, true);
             verticalSpeedValue = new Interpolator(Zentenor429.DataLabelsEnum.IR_VS, isCaptainSide ? 0 : 1, 4000, false);
             glideSlopeValue = new Interpolator(Zentenor429.DataLabelsEnum.NAV_ILS_GS, isCaptainSide ? 0 : 1, 100, false);
             minMaxSpeedValues = new[] {
@@ -474,7 +474,7 @@ namespace Gauges
                 approachInfo.IsAlarmed = ilsCourseMismatch[isCaptainSide ? 0 : 1];
                 approachInfo.Reading = (float)wpPtr[2];
                 approachInfo.ShowValue = !double.IsNaN(wpPtr[2]);
-                attitudeIndicator.AttitudeFlag = zentenorLabels[Zentenor429.DataLabelsEnum.IR_PITCH][isCaptainSide ? 0 : 1].Flag;
+                attitudeIndicator.AttitudeFlag = zentenorLabels[Zentenor429.DataLabelsEnum.IR_BANK][isCaptainSide ? 0 : 1].Flag;
                 attitudeIndicator.Roll = rollValue.value;
                 // heading pointer
                 headingIndicator.SourceStatus = zentenorLabels[Zentenor429.DataLabelsEnum.IR_HEADING][isCaptainSide ? 0 : 1].Flag;
