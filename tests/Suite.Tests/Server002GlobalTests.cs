@@ -254,5 +254,18 @@ namespace Suite.Tests
                 AudioCue.AllInstances.Clear();
             }
         }
+
+        /// <summary>The check-box picker stacks the boxes it is given down one column from y = 5, 5 pixels apart.</summary>
+        [Fact]
+        public void CheckBoxPanelForm_StacksTheBoxesInOneColumn()
+        {
+            var boxes = new[] { new System.Windows.Forms.CheckBox { Height = 20 }, new System.Windows.Forms.CheckBox { Height = 20 } };
+            using (new CheckBoxPanelForm(boxes))
+            {
+                Assert.Equal(new System.Drawing.Point(10, 5), boxes[0].Location);
+                Assert.Equal(new System.Drawing.Point(10, 30), boxes[1].Location);
+                Assert.Same(boxes[0].Parent, boxes[1].Parent);
+            }
+        }
     }
 }
