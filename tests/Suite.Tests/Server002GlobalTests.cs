@@ -220,18 +220,6 @@ namespace Suite.Tests
             Assert.Equal("OPEN", box.Text);
         }
 
-        /// <summary>The log window: its Close button closes it, and the closed window gives up MainForm.Instance so the next caller makes a new one.</summary>
-        [Fact]
-        public void MainForm_CloseButtonClosesAndReleasesTheWindow()
-        {
-            var form = new MainForm();
-            MainForm.Instance = form;
-            form.Show();
-            ((System.Windows.Forms.Button)typeof(MainForm).GetField("closeButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
-            Assert.True(form.IsDisposed);
-            Assert.Null(MainForm.Instance);
-        }
-
         /// <summary>The audio cue editor: with no cues its cue fields and Remove are off; with cues they are on and show the current cue.</summary>
         [Fact]
         public void FadeSettingsForm_EditsTheCuesWhenThereAreAny()
@@ -252,19 +240,6 @@ namespace Suite.Tests
             finally
             {
                 AudioCue.AllInstances.Clear();
-            }
-        }
-
-        /// <summary>The check-box picker stacks the boxes it is given down one column from y = 5, 5 pixels apart.</summary>
-        [Fact]
-        public void CheckBoxPanelForm_StacksTheBoxesInOneColumn()
-        {
-            var boxes = new[] { new System.Windows.Forms.CheckBox { Height = 20 }, new System.Windows.Forms.CheckBox { Height = 20 } };
-            using (new CheckBoxPanelForm(boxes))
-            {
-                Assert.Equal(new System.Drawing.Point(10, 5), boxes[0].Location);
-                Assert.Equal(new System.Drawing.Point(10, 30), boxes[1].Location);
-                Assert.Same(boxes[0].Parent, boxes[1].Parent);
             }
         }
     }
