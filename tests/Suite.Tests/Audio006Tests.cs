@@ -488,14 +488,22 @@ namespace Suite.Tests
         [Fact]
         public void Job6_Watchdog_LogsWhenTheWindowThreadStalls()
         {
+            bool Logged()
+            {
+                try { return File.ReadAllText("watchdog.txt").Contains("Detected delay of 50ms"); }
+                catch (IOException) { return false; }
+            }
             InScratch();
             using (var window = new Form())
             {
                 window.Show();
                 var watchdog = new Watchdog(50, 50);
-                Thread.Sleep(600);
-                Pump(() => File.ReadAllText("watchdog.txt").Contains("Detected delay of 50ms"));
+                // The window's thread stays stalled until the watchdog has logged it (or 20 s pass).
+                var end = DateTime.Now.AddSeconds(20);
+                while (!Logged() && DateTime.Now < end)
+                    Thread.Sleep(100);
                 watchdog.Stop();
+                Assert.True(Logged());
             }
         }
     }
