@@ -464,10 +464,7 @@ namespace Suite.Tests
             var updaterSource = Path.Combine(Programs.Scratch(), "updater.exe");
             Programs.Compile(updaterSource, "System.IO.File.WriteAllText(\"ran.txt\", args[0]);");
             var server = new AudioServer();
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Programs.FreePort();
             using (var host = server.Host("Updater", typeof(IUpdater), port))
             {
                 var receiver = new UpdateReceiver(PackageEnum.GalbeRiaAudio, "127.0.0.1", port, ObdeTro.ProtocolData.version);

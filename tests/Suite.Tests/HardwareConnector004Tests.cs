@@ -190,10 +190,7 @@ namespace Suite.Tests
         [Fact]
         public void PollingLoopLinksToTheServerTakesItsCallbacksAndReportsInputs()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = Programs.FreePort();
             var session = new SessionFactory { ServerAddress = "127.0.0.1", Port = port };
             var driver = new TestDriver { SwitchOn = true };
             var host = new TestHost { Configs = new Dictionary<string, XElement[]> { { "TEST", new[] { new XElement("test") } } }, Ask = new[] { driver.Switch } };

@@ -65,14 +65,6 @@ namespace Suite.Tests
             return window;
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         /// <summary>
         /// The hardware connector (004) links to the remote hardware service the window opens, with
@@ -81,7 +73,7 @@ namespace Suite.Tests
         [Fact]
         public void Services_HardwareConnectorReachesTheHardwareLayer()
         {
-            int port = FreePort();
+            int port = Programs.FreePort();
             DiskSet window = Behind();
             window.openServices("127.0.0.1", port);
             Assert.Equal("net.tcp://127.0.0.1:" + port + "/RemoteHardware", window.services[0].Description.Endpoints.Single().Address.Uri.ToString());
@@ -121,7 +113,7 @@ namespace Suite.Tests
             File.WriteAllBytes("chime.wav", new byte[100]);
             new AudioElement("Server chime", Path.GetFullPath("chime.wav"), true, null, true, 1);
             DiskSet window = Behind();
-            int port = FreePort();
+            int port = Programs.FreePort();
             // Under mono a port takes one host only, so the audio service is opened as openServices
             // opens each of them.
             typeof(DiskSet).GetMethod("host", BindingFlags.Instance | BindingFlags.NonPublic)
