@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
+using System.Xml.Linq;
 
 namespace CyvoTor
 {
@@ -85,5 +86,25 @@ namespace CyvoTor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IEnumerable<HardwareEntry> GetAll()
         => all.Values;
+
+        /// <summary>Makes the entry one of GetAll's (the settings file lists them); one entry a serialID.</summary>
+        public void register()
+        {
+            all[serialID] = this;
+        }
+
+        /// <summary>
+        /// The entries for the settings file, in the element and attributes ActivatorType.QuoteImage
+        /// reads them from.
+        /// </summary>
+        public static XElement getXml()
+        {
+            return new XElement("Hardware", all.Values.Select(e => new XElement(e.family,
+                new XAttribute("label", e.type), new XAttribute("harmony", e.serialID),
+                new XAttribute("vendorId", e.inputs), new XAttribute("productId", e.outputs),
+                new XAttribute("invertActivity", e.gauge), new XAttribute("ignorePort", e.lcd),
+                new XAttribute("ignoreSerialNumber", e.numerical), new XAttribute("serialNumber", e.analog),
+                new XAttribute("usbAddress", e.encoders))));
+        }
     }
 }

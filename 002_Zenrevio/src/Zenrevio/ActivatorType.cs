@@ -98,6 +98,15 @@ namespace ZenreVio
         }
 
         /// <summary>
+        /// Brings a settings file of an older version up to today's names with FreeNode and
+        /// EditRegistry. The old/new name pairs are in no source, so none is applied: a file in
+        /// today's format needs none.
+        /// </summary>
+        private void ViewResource(XDocument parentVersion)
+        {
+        }
+
+        /// <summary>
         /// Loads the settings file from the current directory into the fields. For each setting the
         /// last matching element wins when one appears more than once, and a missing element leaves
         /// the field's default.
@@ -197,7 +206,7 @@ namespace ZenreVio
                 {
                     while (enumerator.MoveNext())
                     {
-                        AudioAddon.loadXml(enumerator.Current);
+                        AudioCue.LoadFromXml(enumerator.Current);
                     }
                 }
                 using (IEnumerator<XElement> enumerator = parentNames.Descendants("Run").GetEnumerator())
@@ -498,7 +507,7 @@ namespace ZenreVio
 					new XElement("AcceptedEntries", new XAttribute("checked", this.lastPropStore)),
 					new XElement("ExtendManager", new XAttribute("checked", Enum.GetName(typeof(SimulatorEnum), this.nodeAvailable))),
 					(OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.ProSimHub) != 0) ? DomainContext.TestBookmark() : null,
-                    AudioAddon.getXml(),
+                    AudioCue.CreateXml(),
                     new XElement("InterfaceList", 
                         from itemCollection in this.logDisposed.Cast<string>() select new XElement("string", itemCollection)
                     ),

@@ -30,6 +30,8 @@ namespace ZenreVio
         public bool shutdownActive;
         /// <summary>The features the licence grants (none while the licence check refuses).</summary>
         public LogicNP.CryptoLicensing.LicenseFeatures features;
+        /// <summary>The settings of ZenreVio.xml, the simulator adapter chosen among them.</summary>
+        public readonly ActivatorType configuration = new ActivatorType();
 
         public bool hasFeature(LogicNP.CryptoLicensing.LicenseFeatures feature)
         {
@@ -69,10 +71,12 @@ namespace ZenreVio
                 // The licence stands before everything the server runs; no key is held here, so the
                 // check refuses and the start ends.
                 new LicenseCheck(PackageEnum.Zenrevio, null, null, ObdeTro.ProtocolData.version);
-                XDocument settings = XDocument.Load("ZenreVio.xml");
-                loadHardware(settings.Root.Element("hardware"));
+                // The settings (ZenreVio.xml); Cancel on a settings error ends the start here.
+                if (!configuration.QuoteImage())
+                    return;
+                loadHardware(configuration.parentNames.Root?.Element("hardware"));
                 // The services listen on the first network interface the settings list (InterfaceList).
-                openServices(settings.Root.Elements("InterfaceList").Elements("string").Select(e => e.Value).DefaultIfEmpty("127.0.0.1").First(), 8082);
+                openServices(configuration.logDisposed.DefaultIfEmpty("127.0.0.1").First(), configuration.generatorAvailable);
             }
             finally
             {
