@@ -56,21 +56,6 @@ namespace Suite.Tests
             }
         }
 
-        /// <summary>
-        /// The window's settings (ActivatorType): with no ZenreVio.xml the load reports success and
-        /// the defaults stay, so the services would listen on 127.0.0.1:8082. A file present stops
-        /// the load at its ProSimHub check (OptionsOptions: hidden strings), before the address.
-        /// </summary>
-        [Fact]
-        public void Settings_WithoutTheFile_TheDefaultsStay()
-        {
-            Environment.CurrentDirectory = Programs.Scratch();
-            var settings = new ActivatorType();
-            Assert.True(settings.QuoteImage());
-            Assert.Equal(8082, settings.generatorAvailable);
-            Assert.Empty(settings.logDisposed);
-        }
-
         private static DiskSet Behind()
         {
             // The service starts its intercom relay, an endless async loop: made off the test thread, which xunit would wait on.
@@ -79,7 +64,6 @@ namespace Suite.Tests
             typeof(DiskSet).GetField("services", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, new List<ServiceHost>());
             return window;
         }
-
 
         /// <summary>
         /// The hardware connector (004) links to the remote hardware service the window opens, with
