@@ -177,22 +177,9 @@ namespace Suite.Tests
             server.Map = new[] { new MapItem(MapItem.MapItemType.VORDME, "SEA", 47.43, -122.31) };
             server.Route = new RouteData { runways = new MapRunway[0], actRoute = new[] { new RouteItem(leg, 47.45, -122.3), new RouteItem(leg, 47.6, -122.0), new RouteItem(leg, 47.3, -121.8) } };
             server.Traffic = new TCASData(TCASRAEnum.None, new TCASAircraft[0], new TCASAircraft[0], new[] { new TCASAircraft(47.48f, -122.24f, 5200, 500, 270, 250, 3) }, new TCASAircraft[0], false, false, false, false);
-            // The PFD takes a frame with nav1status for a full data set, which the ND's frame is not.
-            var pfd = DisplayContainer.Containers.Single(c => c.Name == "Captain PFD");
-            if (pfd.Panel != null)
-                pfd.OnMenuItemClick(pfd.MenuItem, EventArgs.Empty);
-            var container = DisplayContainer.Containers.Single(c => c.Name == "Captain ND");
-            container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
-            form.SetEditMode(false);
+            var container = OpenCaptainNd();
             var nd = ((EfisPanel)container.Panel).NavDisplay;
-            container.Panel.Bounds = new Rectangle(0, 0, 300, 300);
-            Func<Bitmap> draw = () =>
-            {
-                WaitFor(() => false, 2500); // the smoothed position and heading settle
-                var bitmap = new Bitmap(300, 300);
-                nd.DrawToBitmap(bitmap, new Rectangle(0, 0, 300, 300));
-                return bitmap;
-            };
+            Func<Bitmap> draw = () => Draw(container);
             Assert.True(WaitFor(() => nd.Route != null && form.client.GetMapData(47.45, -122.3) != null), "route and map data came over the link");
             var fed = draw();
             server.Route = new RouteData { runways = new MapRunway[0], actRoute = new RouteItem[0] };
@@ -201,17 +188,9 @@ namespace Suite.Tests
             var bare = draw();
             container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
             server.Route = null;
-            Func<Bitmap, Func<Color, bool>, int> count = (bitmap, colour) =>
-            {
-                int n = 0;
-                for (int x = 0; x < 300; x++)
-                    for (int y = 0; y < 300; y++)
-                        if (colour(bitmap.GetPixel(x, y))) n++;
-                return n;
-            };
             Func<Color, bool> amber = c => c.ToArgb() == Palette.orange.ToArgb(), magenta = c => c.R > 120 && c.B > 120 && c.G < 80;
-            Assert.True(count(fed, amber) > count(bare, amber) + 10, "the amber traffic target");
-            Assert.True(count(fed, magenta) > count(bare, magenta) + 10, "the active route");
+            Assert.True(Count(fed, amber) > Count(bare, amber) + 10, "the amber traffic target");
+            Assert.True(Count(fed, magenta) > Count(bare, magenta) + 10, "the active route");
         }
 
         [Fact]
@@ -219,20 +198,8 @@ namespace Suite.Tests
         {
             server.Route = new RouteData { runways = new MapRunway[0], actRoute = new RouteItem[0] };
             server.Terrain = true;
-            var pfd = DisplayContainer.Containers.Single(c => c.Name == "Captain PFD");
-            if (pfd.Panel != null)
-                pfd.OnMenuItemClick(pfd.MenuItem, EventArgs.Empty);
-            var container = DisplayContainer.Containers.Single(c => c.Name == "Captain ND");
-            container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
-            form.SetEditMode(false);
-            container.Panel.Bounds = new Rectangle(0, 0, 300, 300);
-            Func<Bitmap> draw = () =>
-            {
-                WaitFor(() => false, 2500);
-                var bitmap = new Bitmap(300, 300);
-                ((EfisPanel)container.Panel).NavDisplay.DrawToBitmap(bitmap, new Rectangle(0, 0, 300, 300));
-                return bitmap;
-            };
+            var container = OpenCaptainNd();
+            Func<Bitmap> draw = () => Draw(container);
             // Range 40 (the EFIS zoom) asks for three times the range, every second cell, doubled while detailed terrain is off.
             Assert.True(WaitFor(() => { lock (server.Calls) return server.Calls.Contains("dem 120 4"); }), string.Join(", ", server.Calls.Distinct()));
             var bare = draw();
@@ -244,16 +211,39 @@ namespace Suite.Tests
             server.Route = null;
             server.Terrain = false;
             server.Dem = null;
-            Func<Bitmap, int> red = bitmap =>
-            {
-                int n = 0;
-                for (int x = 0; x < 300; x++)
-                    for (int y = 0; y < 300; y++)
-                        if (bitmap.GetPixel(x, y).ToArgb() == Palette.red.ToArgb()) n++;
-                return n;
-            };
+            Func<Color, bool> red = c => c.ToArgb() == Palette.red.ToArgb();
             // Ground 1500 m above the aircraft shows in the red of the highest band.
-            Assert.True(red(fed) > red(bare) + 500, red(fed) + " red pixels");
+            Assert.True(Count(fed, red) > Count(bare, red) + 500, Count(fed, red) + " red pixels");
+        }
+
+        /// <summary>Shows the captain's ND alone at 300 x 300 (the PFD takes a frame with nav1status for a full data set, which the ND's frame is not).</summary>
+        private DisplayContainer OpenCaptainNd()
+        {
+            var pfd = DisplayContainer.Containers.Single(c => c.Name == "Captain PFD");
+            if (pfd.Panel != null)
+                pfd.OnMenuItemClick(pfd.MenuItem, EventArgs.Empty);
+            var container = DisplayContainer.Containers.Single(c => c.Name == "Captain ND");
+            container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
+            form.SetEditMode(false);
+            container.Panel.Bounds = new Rectangle(0, 0, 300, 300);
+            return container;
+        }
+
+        private static Bitmap Draw(DisplayContainer container)
+        {
+            WaitFor(() => false, 2500); // the smoothed position and heading settle
+            var bitmap = new Bitmap(300, 300);
+            ((EfisPanel)container.Panel).NavDisplay.DrawToBitmap(bitmap, new Rectangle(0, 0, 300, 300));
+            return bitmap;
+        }
+
+        private static int Count(Bitmap bitmap, Func<Color, bool> colour)
+        {
+            int n = 0;
+            for (int x = 0; x < bitmap.Width; x++)
+                for (int y = 0; y < bitmap.Height; y++)
+                    if (colour(bitmap.GetPixel(x, y))) n++;
+            return n;
         }
 
         [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
