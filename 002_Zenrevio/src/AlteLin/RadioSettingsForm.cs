@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -85,29 +86,25 @@ namespace AlteLin
         /// </summary>
         private void SetRadioId(ComboBox combo, BeldaLor.RadioIDEnum radio)
         {
-            combo.Items.Add("None");
-            combo.SelectedIndex = 0;
-            for (int i = 0; i < devices.Count; i++)
-            {
-                if (devices[i].radioType != ValvaFen.FDS.RadioTypeEnum.Generic)
-                    continue;
-                combo.Items.Add("Radio " + (i + 1) + " (" + devices[i].serial + ")");
-                if (devices[i].radio == radio)
-                    combo.SelectedIndex = combo.Items.Count - 1;
-            }
+            ListDevices(combo, ValvaFen.FDS.RadioTypeEnum.Generic, "Radio ", d => d.radio == radio);
         }
 
         /// <summary>The same for the MCOM panels: the one on the captain's side (true) or the first officer's.</summary>
         private void SetComboEnabled(ComboBox combo, bool captain)
         {
+            ListDevices(combo, ValvaFen.FDS.RadioTypeEnum.RMP, "MCOM ", d => d.mcomCaptain == captain);
+        }
+
+        private void ListDevices(ComboBox combo, ValvaFen.FDS.RadioTypeEnum type, string label, Func<ValvaFen.FDS.IRadio, bool> assigned)
+        {
             combo.Items.Add("None");
             combo.SelectedIndex = 0;
             for (int i = 0; i < devices.Count; i++)
             {
-                if (devices[i].radioType != ValvaFen.FDS.RadioTypeEnum.RMP)
+                if (devices[i].radioType != type)
                     continue;
-                combo.Items.Add("MCOM " + (i + 1) + " (" + devices[i].serial + ")");
-                if (devices[i].mcomCaptain == captain)
+                combo.Items.Add(label + (i + 1) + " (" + devices[i].serial + ")");
+                if (assigned(devices[i]))
                     combo.SelectedIndex = combo.Items.Count - 1;
             }
         }

@@ -128,7 +128,7 @@ namespace ZenreVio
                 MaxReceivedMessageSize = int.MaxValue,
                 ReaderQuotas = { MaxArrayLength = int.MaxValue, MaxBytesPerRead = int.MaxValue, MaxStringContentLength = int.MaxValue }
             };
-            ServiceHost serviceHost = service as Type != null ? new ServiceHost((Type)service) : new ServiceHost(service);
+            ServiceHost serviceHost = service is Type type ? new ServiceHost(type) : new ServiceHost(service);
             serviceHost.AddServiceEndpoint(contract, binding, new Uri(baseAddress, path));
             // A service that cannot open (mono's net.tcp gives a port to one host only) is logged,
             // and the others still open.
