@@ -28,6 +28,9 @@ namespace CyvoTor
         [DataMember]
         public string modifierString;
 
+        /// <summary>The modifier parsed from modifierString (Command.EnablePath).</summary>
+        public int[] modifier;
+
         public object Tag;
 
         public double? Augmentation;
@@ -92,6 +95,7 @@ namespace CyvoTor
                 this.port = port;
                 this.portString = portString;
                 this.modifierString = modifierString;
+                this.modifier = modifier;
 
                 if (modifier != null)
                 {

@@ -181,7 +181,7 @@ namespace ZenreVio
 				}
 				catch (Exception ex2)
 				{
-					Log.log(NetworkConverter.AttachTemplate(23943), ex2, false);
+					Log.log(driver, NetworkConverter.AttachTemplate(23943), ex2, false);
 				}
 			}
 

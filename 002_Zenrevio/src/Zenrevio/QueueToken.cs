@@ -302,7 +302,7 @@ namespace ZenreVio
                             if (!serials.Contains(serial))
                                 serials.Add(serial);
 
-                            if (element is Indicator||element is gidePanelLED)
+                            if (element is Indicator||element is IOGate)
                                 AddOutput(element, address);
                         }
                     }

@@ -54,7 +54,7 @@ namespace ZenreVio
 
 		public override GateSelectorEnum needGateSelector(HardwareEntry entry)
 		{
-			return GateSelectorEnum.AllOn;
+			return GateSelectorEnum.NONE;
 		}
 
 		public override bool hasAdvanced

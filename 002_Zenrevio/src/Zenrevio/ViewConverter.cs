@@ -52,7 +52,7 @@ namespace ZenreVio
 
         public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry)
         {
-            return CyvoTor.GateSelectorEnum.COM3;
+            return CyvoTor.GateSelectorEnum.TEXTHEX;
         }
 
         /// <summary>
