@@ -20,7 +20,7 @@ public partial class Airport
 
 	private int _longestRunway;
 
-	private List<Waypoint3> _approaches;
+	private List<NavigationLeg> _approaches;
 
 	private List<MapObject> _mapObjects;
 
@@ -128,7 +128,7 @@ public partial class Airport
 		}
 	}
 
-	public List<Waypoint3> Approaches
+	public List<NavigationLeg> Approaches
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
@@ -146,7 +146,7 @@ public partial class Airport
 
 	public Airport(string icao, double lat, double lon, string category, string name = null)
 	{
-		Approaches = new List<Waypoint3>();
+		Approaches = new List<NavigationLeg>();
 		Icao = icao;
 		Latitude = lat;
 		Longitude = lon;
@@ -159,7 +159,7 @@ public partial class Airport
 
 	public Airport(string icao, string category, string name = null)
 	{
-		Approaches = new List<Waypoint3>();
+		Approaches = new List<NavigationLeg>();
 		Icao = icao;
 		_latitude = null;
 		_longitude = null;
@@ -170,7 +170,7 @@ public partial class Airport
 
 	public Airport(XElement element)
 	{
-		Approaches = new List<Waypoint3>();
+		Approaches = new List<NavigationLeg>();
 		// The icao attribute and name element are required; a missing one throws a
 		// NullReferenceException.
 		Icao = element.Attribute("icao").Value;
@@ -234,7 +234,7 @@ public partial class Airport
 	/// <summary>
 	/// Evaluated once at type load; SetDataPath replaces it afterwards.
 	/// </summary>
-	private static string _dataPath = DataPaths.GetPath(DataPaths.Folder.Database) + "\\airports.xml";
+	private static string _dataPath = DataPaths.GetFolder(DataPaths.Folder.Database) + "\\airports.xml";
 
 	[Serializable]
 	public struct MapObject

@@ -1,4 +1,5 @@
 using System;
+using AlteLin;
 using System.Collections.Generic;
 using BeldaLor;
 
@@ -82,7 +83,7 @@ RouteLeg v
   }
 
   public
-System.Nullable<Quantity> AltitudeRestriction;
+System.Nullable<Weight> AltitudeRestriction;
 
   public
 double Latitude;
@@ -364,7 +365,7 @@ RouteLeg GetLegAt(int v) => ((LegSelector)Module1.Invoke.Invoke(13536)).Invoke(t
 /// <summary>
 /// Read-only map point for display, holding position, item type and label.
 /// </summary>
-public class MapLocation : IMapPoint
+public class MapLocation : IMapItemInfo
 {
 
   private
@@ -401,7 +402,7 @@ double b, double c, MapItem.MapItemType d, string e)
 }
 
 public
-class NavPoint : IMapPoint
+class NavPoint : IMapItemInfo
 {
 
   public

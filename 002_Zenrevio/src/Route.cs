@@ -1,9 +1,11 @@
 using System;
+using AlteLin;
+using BeldaLor;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Linq;
 
-public class Route
+public partial class Route
 {
     private static readonly Dictionary<string, Route> routes =
         new Dictionary<string, Route>();
@@ -96,7 +98,7 @@ public class Route
                 NavPoint fix = previous.Fix;
                 XElement element = new XElement("leg", new XAttribute("name", previous.Fix.Name),
                     new XAttribute("position",
-                        AngleMath.FormatPosition(previous.Fix.Latitude, previous.Fix.Longitude,
+                        util.formatLatLon(previous.Fix.Latitude, previous.Fix.Longitude,
                             true)));
                 if (fix != null)
                 {
@@ -106,12 +108,12 @@ public class Route
 
                 if (previous != null)
                 {
-                    double distance = AngleMath.DistanceBetween(
+                    double distance = util.distance(
                         previous.Fix.Latitude,
                         previous.Fix.Longitude,
                         leg.Fix.Latitude,
                         leg.Fix.Longitude);
-                    double bearing = AngleMath.BearingBetween(
+                    double bearing = util.trueBearing(
                         previous.Fix.Latitude,
                         previous.Fix.Longitude,
                         leg.Fix.Latitude,
@@ -142,7 +144,7 @@ public class Route
             NavPoint fix = previous.Fix;
             XElement element = new XElement("leg", new XAttribute("name", previous.Fix.Name),
                 new XAttribute("position",
-                    AngleMath.FormatPosition(previous.Fix.Latitude, previous.Fix.Longitude,
+                    util.formatLatLon(previous.Fix.Latitude, previous.Fix.Longitude,
                         true)));
             if (fix != null)
             {

@@ -1,4 +1,5 @@
 using System;
+using AlteLin;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.OleDb;

@@ -242,5 +242,63 @@ namespace Suite.Tests
                 AudioCue.AllInstances.Clear();
             }
         }
+
+        /// <summary>The company routes: the shipped companyroutes.xml (beside the program) gives its route by name and route string.</summary>
+        [Fact]
+        public void Route_LoadsTheCompanyRoutesOfTheShippedFile()
+        {
+            string before = System.Environment.CurrentDirectory;
+            System.Environment.CurrentDirectory = Path.GetDirectoryName(typeof(Route).Assembly.Location);
+            try
+            {
+                Route route = Route.LoadAll().Single();
+                Assert.Equal("EXAMPLE1", route.Name);
+                Assert.Equal("EDDF DCT EDDM", route.Label);
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = before;
+            }
+        }
+
+        /// <summary>The airports: the shipped Database/airports.xml (beside the program) gives each airport by its ICAO code, with name and position.</summary>
+        [Fact]
+        public void Airport_ListsTheAirportsOfTheShippedFile()
+        {
+            string before = Airport.DataPath;
+            Airport.SetDataPath(Path.Combine(Path.GetDirectoryName(typeof(Airport).Assembly.Location), "Database", "airports.xml"));
+            Airport.ClearAirportCache();
+            try
+            {
+                Airport airport = Airport.GetAllAirports().Single(a => a.Icao == "EDDF");
+                Assert.Equal("Frankfurt Main", airport.Name);
+                Assert.Equal(50.0333, airport.Latitude, 4);
+            }
+            finally
+            {
+                Airport.SetDataPath(before);
+                Airport.ClearAirportCache();
+            }
+        }
+
+        /// <summary>An airport listed without lat has no position: reading it throws.</summary>
+        [Fact]
+        public void Airport_WithoutLatHasNoPosition()
+        {
+            string path = Path.GetTempFileName(), before = Airport.DataPath;
+            File.WriteAllText(path, "<airports><airport icao='ZZNP'><name>No position</name></airport></airports>");
+            Airport.SetDataPath(path);
+            Airport.ClearAirportCache();
+            try
+            {
+                Airport airport = Airport.GetAllAirports().Single(a => a.Icao == "ZZNP");
+                Assert.Throws<System.InvalidOperationException>(() => airport.Latitude);
+            }
+            finally
+            {
+                Airport.SetDataPath(before);
+                Airport.ClearAirportCache();
+            }
+        }
     }
 }

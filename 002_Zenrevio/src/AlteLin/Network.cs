@@ -52,7 +52,7 @@ namespace AlteLin
                     try
                     {
                         return
-                        Tiling.TilingGrid._TZBzWJodS1p5YAfYxdCUalANs3b(id);
+                        Tiling.TilingGrid.FindPointById(id);
                     }
                     catch
                     {
@@ -137,7 +137,7 @@ namespace AlteLin
                     try
                     {
                         return
-                        Tiling.TilingGrid._TZBzWJodS1p5YAfYxdCUalANs3b(id);
+                        Tiling.TilingGrid.FindPointById(id);
                     }
                     catch
                     {

@@ -109,5 +109,23 @@ namespace BeldaLor
                 alongTrack = -alongTrack;
             translate(fromLat, fromLon, bearing, alongTrack * EarthRadiusNm, out abeamLat, out abeamLon);
         }
+
+        /// <summary>
+        /// A position as CDU text, latitude then longitude: hemisphere, whole degrees, the degree mark and minutes
+        /// to a tenth (N45"30.0W122"18.5); compact drops the mark and the point (N453000W1221850). The format of
+        /// CommandHelper's single-coordinate formatter.
+        /// </summary>
+        public static string formatLatLon(double lat, double lon, bool compact)
+        {
+            string text = "";
+            foreach (double value in new[] { lat, lon })
+            {
+                bool isLat = text.Length == 0;
+                double v = Math.Abs(value), minutes = (v - (int)v) * 60;
+                text += (value < 0 ? (isLat ? "S" : "W") : (isLat ? "N" : "E")) + ((int)v).ToString(isLat ? "00" : "000")
+                    + (compact ? minutes.ToString("00.0").Replace(".", "") : "\"" + minutes.ToString("00.0"));
+            }
+            return text;
+        }
     }
 }

@@ -442,7 +442,7 @@ namespace ZenreVio {
             // Searches runways at the two closest airports whose ILS frequency matches the active
             // frequency of the chosen radio. The nearest match comes first.
             var arptRunways = CyvoTor.Airport.closest(loc[0], loc[1], 2).SelectMany(p => p.getRunways()).Where(r => r.ils != null && (r.ils.freq == arptIdent)).OrderBy(r => BeldaLor.util.distance(loc[0], loc[1], r.lat, r.lon));
-            Airport.Runway[] rwys = arptRunways.ToArray();
+            CyvoTor.Airport.Runway[] rwys = arptRunways.ToArray();
             // Several matches share the frequency, so the tuned station ident narrows the list. If
             // no ident matches, the list becomes empty and the radio-data fallback below is used.
             if (rwys.Count() > 1) { //if we have more than one matching track (i.e. RNAV/CAT/II approaches and ILS Z)

@@ -573,7 +573,7 @@ namespace ZenreVio
             node.Add(new XElement("lat", ap.lat));
             node.Add(new XElement("lon", ap.lon));
             node.Add(new XElement("alt", ap.alt));
-            node.Add(new XElement("transAlt", CyvoTor.DataBase.instance.getTransitionAltitude(ap.icao)));
+            node.Add(new XElement("transAlt", Tiling.TilingGrid.GetTransitionAltitude(ap.icao)));
 
             foreach (var rwy in ap.getRunways())
             {

@@ -8,14 +8,14 @@ namespace ZenreVio
 {
 	internal sealed class AddinTable
 	{
-		public Airport parentVersion;
+		public CyvoTor.Airport parentVersion;
 		public bool propStoreLength;
 		public WindVector activePath;
 		public double? keywordsMap;
 		public double? dataAvailable;
 		public int? managerLength;
 
-		public AddinTable(Airport parentVersion)
+		public AddinTable(CyvoTor.Airport parentVersion)
 		{
 			this.parentVersion = parentVersion;
 			this.propStoreLength = true;
@@ -208,7 +208,7 @@ namespace ZenreVio
                 double? distance;
                 if (leg == null)
                 {
-                    Airport destination = Airport.getByIcao(nextLeg);
+                    CyvoTor.Airport destination = CyvoTor.Airport.getByIcao(nextLeg);
                     // Null is returned only when this airport is null; the destination looked up
                     // by ICAO is used without a null check.
                     if (null == this.parentVersion)

@@ -548,7 +548,7 @@ aircraft.pneumatic.airTempIndicator };
             switch (type)
             {
                 case MapDataEnum.Airports:
-                    items = from A in Airport.getAll()
+                    items = from A in CyvoTor.Airport.getAll()
                             where A.longestRunway == 0 || A.longestRunway > 1700
                             select new MapItem(MapItem.MapItemType.Airport, A.icao, A.lat, A.lon);
                     break;
@@ -645,7 +645,7 @@ aircraft.pneumatic.airTempIndicator };
         private int FindSelection()
         {
             double[] position = PathTree.EditClient.navigation.fms.RemoveOutline ();
-            List<Airport> list = Airport.closest(position[0],position[1], 1);
+            List<CyvoTor.Airport> list = CyvoTor.Airport.closest(position[0],position[1], 1);
             int value = 0;
             if (list.Count > 0)
                 value = (int)Math.Round((400 + list[0].alt) * 0.3048);

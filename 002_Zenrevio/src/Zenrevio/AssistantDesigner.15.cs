@@ -799,7 +799,7 @@ namespace ZenreVio
 
             internal string ReducePartition()
             {
-                Airport airport = PathTree.EditClient.navigation.fms.lastLandingAirport;
+                CyvoTor.Airport airport = PathTree.EditClient.navigation.fms.lastLandingAirport;
                 // Before any landing has been recorded, this returns an empty string rather than
                 // null.
                 return airport != null ? airport.icao : "";
@@ -807,7 +807,7 @@ namespace ZenreVio
 
             internal string TestDatabase()
             {
-                Airport.Runway runway = PathTree.EditClient.navigation.fms.lastLandingRunway;
+                CyvoTor.Airport.Runway runway = PathTree.EditClient.navigation.fms.lastLandingRunway;
                 // The runway follows the same rule as the airport: empty when none is recorded.
                 return runway != null ? runway.id : "";
             }

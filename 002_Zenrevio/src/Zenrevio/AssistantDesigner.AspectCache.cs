@@ -379,10 +379,10 @@ namespace ZenreVio
         {
             if (!parentVersion.ContainsKey(NetworkConverter.AttachTemplate(118522)) || !parentVersion.ContainsKey(NetworkConverter.AttachTemplate(24191)))
                 return null;
-            Airport ap = Airport.getByIcao(parentVersion[NetworkConverter.AttachTemplate(118522)].ToUpper());
+            CyvoTor.Airport ap = CyvoTor.Airport.getByIcao(parentVersion[NetworkConverter.AttachTemplate(118522)].ToUpper());
             if (null == ap)
                 return null;
-            Airport.Runway runway = ap.getRunway(parentVersion[NetworkConverter.AttachTemplate(24191)]);
+            CyvoTor.Airport.Runway runway = ap.getRunway(parentVersion[NetworkConverter.AttachTemplate(24191)]);
             if (null == runway)
                 return null;
             JObject result = new JObject();
@@ -416,8 +416,8 @@ namespace ZenreVio
             if (null == origin || null == destination)
                 return new JObject(new JProperty(NetworkConverter.AttachTemplate(118318), ((null == origin) ? NetworkConverter.AttachTemplate(118641) : NetworkConverter.AttachTemplate(118618)) + NetworkConverter.AttachTemplate(118654)));
 
-            Airport dep = Airport.getByIcao(origin.ToUpper());
-            Airport dst = Airport.getByIcao(destination.ToUpper());
+            CyvoTor.Airport dep = CyvoTor.Airport.getByIcao(origin.ToUpper());
+            CyvoTor.Airport dst = CyvoTor.Airport.getByIcao(destination.ToUpper());
             if (null == dep || null == dst)
                 return new JObject(new JProperty(NetworkConverter.AttachTemplate(118318), ((null == dep) ? NetworkConverter.AttachTemplate(118641) : NetworkConverter.AttachTemplate(118618)) + NetworkConverter.AttachTemplate(118654)));
 

@@ -339,9 +339,9 @@ namespace ZenreVio {
                 return false;
             }
 
-            Airport airport = Airport.getByIcao(airportString.ToUpper());
+            CyvoTor.Airport airport = CyvoTor.Airport.getByIcao(airportString.ToUpper());
 
-            Airport.Runway runway = airport?.getRunway(runwayString);
+            CyvoTor.Airport.Runway runway = airport?.getRunway(runwayString);
             Translation trans = Translation.byName(translationName);
 
             if (trans != null && airportString != null && runway != null && runway.ils != null) {

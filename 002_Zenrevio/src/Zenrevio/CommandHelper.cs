@@ -366,7 +366,7 @@ namespace ZenreVio
                         string key = PathTree.EditClient.navigation.fms.routes[0].BatchBuildMethod;
                         if (key == null)
                             return false;
-                        Airport byIcao = Airport.getByIcao(key);
+                        CyvoTor.Airport byIcao = CyvoTor.Airport.getByIcao(key);
                         if (byIcao == null)
                             return false;
                         bool flag = util.distance(latitude.Value, longitude.Value, byIcao.lat, byIcao.lon) > 4.0;

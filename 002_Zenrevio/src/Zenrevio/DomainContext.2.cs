@@ -202,7 +202,7 @@ namespace ZenreVio
             // and only the later minimums apply.
             int altTarget = checkCrzAlt ? mcpAlt : 0;
 
-            Airport arpt = Airport.getByIcao(selectedFpln.propStoreLength);
+            CyvoTor.Airport arpt = CyvoTor.Airport.getByIcao(selectedFpln.propStoreLength);
             if (arpt != null)
             {
                 // The target is at least 1500 ft above the plan's reference airport. Example:
@@ -558,13 +558,13 @@ namespace ZenreVio
             double lon = PathTree.EditClient.longitude;
 
             double minDist = 0;
-            Airport.Runway closestRunway = null;
-            Airport reference = null;
+            CyvoTor.Airport.Runway closestRunway = null;
+            CyvoTor.Airport reference = null;
 
             // Of the runways at the closest airport, the nearest one within 2 whose course is
             // within 10 degrees of the current track is chosen. If none matches, the last
             // reference stays as it was.
-            foreach (Airport apt in Airport.closest(lat, lon, 1))
+            foreach (CyvoTor.Airport apt in CyvoTor.Airport.closest(lat, lon, 1))
             {
                 foreach (var rwy in apt.getRunways())
                 {

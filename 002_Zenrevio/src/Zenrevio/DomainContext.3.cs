@@ -697,7 +697,7 @@ namespace ZenreVio
             // been entered.
             if ( this.perfInitActive == false && !perfInit[1].namesInitialized.HasValue )
             {
-                int? transAlt = CyvoTor.DataBase.instance.getTransitionAltitude( icao );
+                int? transAlt = Tiling.TilingGrid.GetTransitionAltitude( icao );
 
                 if ( transAlt != null )
                 {
@@ -709,7 +709,7 @@ namespace ZenreVio
 
         internal void ListBuilder( string icao )
         {
-            int? transAlt = CyvoTor.DataBase.instance.getTransitionAltitude( icao );
+            int? transAlt = Tiling.TilingGrid.GetTransitionAltitude( icao );
 
             if ( transAlt != null )
             {

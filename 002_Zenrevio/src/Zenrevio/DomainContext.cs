@@ -779,8 +779,8 @@ namespace ZenreVio
 
         public float? runwayExtDist, runwayExtFPA;
 
-        public Airport.Runway lastLandingRunway;
-        public Airport lastLandingAirport;
+        public CyvoTor.Airport.Runway lastLandingRunway;
+        public CyvoTor.Airport lastLandingAirport;
 
         public ConditionService LNAVDistanceSolver;
 

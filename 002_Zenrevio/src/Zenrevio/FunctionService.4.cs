@@ -190,7 +190,7 @@ namespace ZenreVio
                 pathDisposed[TemplateSpecifier] = maximizeText;
                 return null;
             }
-            if (Airport.getByIcao(maximizeText) == null)
+            if (CyvoTor.Airport.getByIcao(maximizeText) == null)
             {
                 return NetworkConverter.AttachTemplate(69265);
             }
@@ -210,7 +210,7 @@ namespace ZenreVio
                 pathDisposed[NetworkConverter.AttachTemplate(70952)] = null;
                 return null;
             }
-            Airport byIcao = Airport.getByIcao(maximizeText);
+            CyvoTor.Airport byIcao = CyvoTor.Airport.getByIcao(maximizeText);
             if (byIcao == null)
             {
                 return NetworkConverter.AttachTemplate(69265);
@@ -315,7 +315,7 @@ namespace ZenreVio
             if (text != null)
             {
                 string startName = NetworkConverter.AttachTemplate(71060) + maximizeText;
-                StartPosition startPosition = (from rw in Airport.getStartpositions(text)
+                StartPosition startPosition = (from rw in CyvoTor.Airport.getStartpositions(text)
                     where rw.name.Equals(startName)
                     select rw).FirstOrDefault();
                 if (startPosition != null)

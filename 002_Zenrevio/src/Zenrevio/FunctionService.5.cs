@@ -109,7 +109,7 @@ namespace ZenreVio
 
 		internal string SplitPane(string key, string icao)
 		{
-			Airport airport = Airport.getByIcao(icao);
+			CyvoTor.Airport airport = CyvoTor.Airport.getByIcao(icao);
 			if (airport == null)
 			{
 				return null;

@@ -51,7 +51,7 @@ namespace ZenreVio
         public void generateNearestAirports()
         {
             double[] ctr = this.keywordsMap.RemoveOutline();
-            var airports = Airport.closest(ctr[0], ctr[1], 30);
+            var airports = CyvoTor.Airport.closest(ctr[0], ctr[1], 30);
             lock (this.keywordsMap.nearestAirports)
             {
                 // A snapshot is taken first because the loop overwrites the live array while still

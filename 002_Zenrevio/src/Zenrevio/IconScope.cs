@@ -5,6 +5,6 @@ namespace ZenreVio
 {
     sealed class IconScope
     {
-        internal static Airport parentVersion;
+        internal static CyvoTor.Airport parentVersion;
     }
 }

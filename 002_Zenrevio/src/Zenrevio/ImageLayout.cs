@@ -150,7 +150,7 @@ namespace ZenreVio
 					{
 						// Only airports within 120 of the aircraft are kept; the position at
 						// rebuild time is remembered for the movement check.
-						airports = Airport.closest(latitude, longitude, 1).Where(airport => util.distance(airport.lat, airport.lon, latitude, longitude) <= 120.0).ToList();
+						airports = CyvoTor.Airport.closest(latitude, longitude, 1).Where(airport => util.distance(airport.lat, airport.lon, latitude, longitude) <= 120.0).ToList();
 						listLat = latitude;
 						listLon = longitude;
 						lastWeather = DateTime.Now;

@@ -468,8 +468,8 @@ namespace ZenreVio
 			double result;
 			try
 			{
-				Airport origin = Airport.getByIcao(parentVersion);
-				Airport destination = Airport.getByIcao(propStoreLength);
+				CyvoTor.Airport origin = CyvoTor.Airport.getByIcao(parentVersion);
+				CyvoTor.Airport destination = CyvoTor.Airport.getByIcao(propStoreLength);
 				double distance = util.distance(origin.lat, origin.lon, destination.lat, destination.lon);
 				if (distance < 50.0)
 				{

@@ -9,6 +9,6 @@ namespace ZenreVio
 	/// </summary>
 	internal sealed class TextFileEventArgs
 	{
-		internal static List<Airport> parentVersion;
+		internal static List<CyvoTor.Airport> parentVersion;
 	}
 }
