@@ -9,6 +9,8 @@ namespace ZenreVio
         [STAThread]
         private static void Main()
         {
+            // The server reads its splash and settings from its own folder, as when started from its shortcut.
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Application.Run(new DiskSet());
         }
     }
