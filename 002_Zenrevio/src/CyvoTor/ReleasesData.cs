@@ -6,7 +6,7 @@ using CyvoTor.Lic.VersionManagement;
 namespace CyvoTor
 {
     [Serializable]
-    internal class ReleasesData
+    public class ReleasesData
     {
         public string Name { get; set; }
         public string Title { get; set; }
@@ -45,6 +45,15 @@ namespace CyvoTor
         public bool CanBeEvaluated { get; set; }
 
         public bool IsWithdrawn { get; set; }
+
+        /// <summary>The main package of a product, as opposed to its extra downloads.</summary>
+        public bool Main { get; set; }
+
+        public string Category { get; set; }
+
+        public bool BgDowload { get; set; }
+
+        public bool MarkForDelete { get; set; }
 
 
         public ReleasesData()

@@ -3,14 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using CyvoTor.Licensing.Helper;
+using Newtonsoft.Json;
 
 namespace CyvoTor
 {
     [Serializable]
-    internal class ReleasesDataCollection
+    public class ReleasesDataCollection
     {
         public DateTime? LastRetrievalDate { get; set; }
-        public IList<ReleasesData> Releases { get; set; }
+        public List<ReleasesData> Releases { get; set; }
         public IList<ReleasesData> BetaReleases { get; set; }
         public IList<ReleasesData> AddOns { get; set; }
 
@@ -341,6 +342,11 @@ namespace CyvoTor
             {
                 AddOns.Add(r);
             }
+        }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this);
         }
 
         public void DeleteWithdrawnReleases()
