@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Xml.Linq;
+using ColorBrush = System.Drawing.SolidBrush;
 
 namespace EldaVo
 {
