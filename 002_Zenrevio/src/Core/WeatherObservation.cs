@@ -23,8 +23,8 @@ namespace Core
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string FormatCode(string report) => Observation.ValidateReport(report);
+        public string FormatCode(string report) => Observation.ParseReport(report);
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string FormatText(IFormatOptions options) => Observation.DescribeEntry(options);
+        public string FormatText(GalveVio.Weather.FormatMode options) => Observation.Format(options);
     }
 }

@@ -2,11 +2,12 @@ using System;
 using System.Globalization;
 using System.Reflection;
 using CyvoTor.Lic.VersionManagement;
+using ActionItem = CyvoTor.Action1Data;
 
 namespace CyvoTor
 {
     [Serializable]
-    public class ReleasesData
+    internal class ReleasesData
     {
         public string Name { get; set; }
         public string Title { get; set; }

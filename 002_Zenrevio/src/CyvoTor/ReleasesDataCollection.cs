@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 namespace CyvoTor
 {
     [Serializable]
-    public class ReleasesDataCollection
+    internal class ReleasesDataCollection
     {
         public DateTime? LastRetrievalDate { get; set; }
         public List<ReleasesData> Releases { get; set; }

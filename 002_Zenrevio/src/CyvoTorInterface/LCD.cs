@@ -1,6 +1,7 @@
 using BeldaLor;
 using System.Windows.Forms;
 using AlteLin;
+using ParamStrings = global::ElementCategory;
 
 namespace CyvoTorInterface
 {
