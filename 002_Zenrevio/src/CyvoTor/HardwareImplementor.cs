@@ -93,6 +93,15 @@ namespace CyvoTor
             this.lines = lines ?? new string[0][];
         }
 
+        /// <summary>
+        /// The number shown in the given numeric field; -1 (blank) when there is no such field.
+        /// The flag's meaning is in no file: it does not change the value here.
+        /// </summary>
+        public int getNumerical(int index, bool flag)
+        {
+            return index >= 0 && index < numbers.Length ? numbers[index] : -1;
+        }
+
         /// <summary>The text as rows of the given width: the fields of a line spread over its row.</summary>
         public IEnumerable<string> content(int width, int rows)
         {

@@ -139,6 +139,24 @@ namespace CyvoTor
             }
         }
 
+        /// <summary>
+        /// Holds the switch in newState for the given seconds, as a momentary press, then puts it
+        /// back in the state it had. Called on the UI thread; the release comes on it too.
+        /// </summary>
+        public void pulse(int newState, double seconds, string source)
+        {
+            int previous = getState();
+            setState(newState, true, source, false);
+            var release = new System.Windows.Forms.Timer { Interval = System.Math.Max(1, (int)(seconds * 1000)) };
+            release.Tick += (sender, e) =>
+            {
+                release.Stop();
+                release.Dispose();
+                setState(previous, true, source, false);
+            };
+            release.Start();
+        }
+
         public string[] getStates()
         {
             return states;

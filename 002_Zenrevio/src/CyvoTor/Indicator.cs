@@ -182,9 +182,15 @@ namespace CyvoTor
             return IOElementType.GATE;
         }
 
-        public virtual int getState()
+        /// <summary>The gate with this entity id, or null (none, or not a gate).</summary>
+        public static new IOGate byEntity(GlobalEntityId entity)
         {
-            return state ? 1 : 0;
+            return IOElement.byEntity(entity) as IOGate;
+        }
+
+        public virtual bool getState()
+        {
+            return state;
         }
 
         public override void processState()
@@ -194,7 +200,7 @@ namespace CyvoTor
 
         public override bool isActive()
         {
-            return getState() != 0;
+            return getState();
         }
     }
 }

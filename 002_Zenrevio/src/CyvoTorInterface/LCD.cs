@@ -2,6 +2,7 @@ using BeldaLor;
 using System.Windows.Forms;
 using AlteLin;
 using ParamStrings = global::ElementCategory;
+using LcdSettings = CyvoTor.LCDContent;
 
 namespace CyvoTorInterface
 {
