@@ -209,8 +209,8 @@ namespace ZenreVio {
 
       // About one update in ten picks a new displayed frequency of 399, 400 or 401 Hz, since
       // Next(3) returns 0 to 2.
-      if (PathTree.random.Next(10) == 0)
-        hertz = 399 + PathTree.random.Next(3);
+      if (PathTree.parentVersion.Next(10) == 0)
+        hertz = 399 + PathTree.parentVersion.Next(3);
     }
 
     /// <summary>
