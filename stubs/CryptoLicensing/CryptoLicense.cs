@@ -26,7 +26,8 @@ namespace LogicNP.CryptoLicensing
         Feature15 = 1UL << 14,
         Feature16 = 1UL << 15,
         Feature17 = 1UL << 16,
-        Feature18 = 1UL << 17
+        Feature18 = 1UL << 17,
+        FSUIPC = 1UL << 18
     }
 
     public class CryptoLicense : IDisposable

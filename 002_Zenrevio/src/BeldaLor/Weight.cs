@@ -5,7 +5,7 @@ namespace BeldaLor
     {
         public const double LbsPerKg = 2.20462262;
 
-        public readonly double kg;
+        public double kg;
 
         private Weight(double kg)
         {

@@ -112,6 +112,13 @@ namespace CyvoTor
     /// <summary>The localizer of a runway's instrument landing system.</summary>
     public class ILS : Navaid
     {
+        /// <summary>True course of the localizer.</summary>
+        public double course;
+
+        public double getCourseMagnetic(double lat, double lon)
+        {
+            return MagDec.instance.trueToMagnetic(course, lat, lon);
+        }
     }
 
     public class Waypoint
@@ -178,6 +185,12 @@ namespace CyvoTor
     {
         public double heading;
         public double speed;
+
+        public WindVector(int heading, int speed)
+        {
+            this.heading = heading;
+            this.speed = speed;
+        }
 
         /// <summary>Wind component along the given course, positive on the nose.</summary>
         public double headWind(double course)
