@@ -55,7 +55,7 @@ namespace ZenreVio
                 consumer = new Consumer(system, 0.5);
                 consumer.connect(bus);
                 processDemand_dependsOn(bus);
-                indicator = new Indicator(system, lightid, ProSimCommon.getById(switchid), Domain.Heating, dir, () =>
+                indicator = new Indicator(system, lightid, StubDesigner.DisableDisk(switchid), Domain.Heating, dir, () =>
                 {
                     // Entity 189's light is held off while the TAT probe test runs, even if the
                     // heater is inactive.
@@ -115,7 +115,7 @@ namespace ZenreVio
  
                 system = Constants.CONST_737_PITOTHEAT_ELEMENT_NAME + system;
                 powerSource = bus;
-                inputSwitch = new Switch(system, ProSimCommon.getById(startingValue), Domain.Heating, new string[] { Constants.CONST_737_COMMAND_UP, Constants.CONST_737_COMMAND_DOWN });
+                inputSwitch = new Switch(system, StubDesigner.DisableDisk(startingValue), Domain.Heating, new string[] { Constants.CONST_737_COMMAND_UP, Constants.CONST_737_COMMAND_DOWN });
                 Quickstart.bind(Quickstart.QuickStartOptionEnum.cold, inputSwitch, 0);
                 Quickstart.bind(Quickstart.QuickStartOptionEnum.hot, inputSwitch, 1);
                 consumer = new Consumer(system, 0.1);
@@ -124,8 +124,8 @@ namespace ZenreVio
                 consumer.connect(bus);
                 processDemand_dependsOn(bus);
                 addFailure(new Failure(system + Constants.CONST_737_PITOTHEAT_FAILURE_ELEMENT_NAME, null, new ATA(30), Constants.CONST_737_FAILURE_PITOTHEAT_FAULT, Constants.CONST_737_FAILURE_PITOTHEAT_NAME, local_system, AutothrottledAction.EngineStatePassedSyncCommand));
-                _ = new Indicator(system + Constants.CONST_737_PITOTHEAT_ON_ELEMENT_NAME, Constants.CONST_737_PITOTHEAT_FAULT_ON_ELEMENT_NAME, ProSimCommon.getById(lightid), Domain.Heating, acf.electrical.masterDimSectors[idx], HideSolution, (BeldaLor.IndicatorColor)2);
-                _ = new Indicator(system + Constants.CONST_737_PITOTHEAT_OVERHEAT_ELEMENT_NAME, Constants.CONST_737_PITOTHEAT_FAULT_OVERHEAT_ELEMENT_NAME, ProSimCommon.getById(switchid), Domain.Heating, acf.electrical.masterDimSectors[idx], ConnectMenu, (IndicatorWarningGroup)Resources.getDictionaryValueById(warningGroupEnum.ANTI_ICE));
+                _ = new Indicator(system + Constants.CONST_737_PITOTHEAT_ON_ELEMENT_NAME, Constants.CONST_737_PITOTHEAT_FAULT_ON_ELEMENT_NAME, StubDesigner.DisableDisk(lightid), Domain.Heating, acf.electrical.masterDimSectors[idx], HideSolution, (BeldaLor.IndicatorColor)2);
+                _ = new Indicator(system + Constants.CONST_737_PITOTHEAT_OVERHEAT_ELEMENT_NAME, Constants.CONST_737_PITOTHEAT_FAULT_OVERHEAT_ELEMENT_NAME, StubDesigner.DisableDisk(switchid), Domain.Heating, acf.electrical.masterDimSectors[idx], ConnectMenu, (IndicatorWarningGroup)Resources.getDictionaryValueById(warningGroupEnum.ANTI_ICE));
             }
 
             bool k2Latch
@@ -160,7 +160,7 @@ namespace ZenreVio
                 // Weights ambient cooling against heating by airspeed. Example: at 200 the factor
                 // is 230 / 430, about 0.53; at 400 it reaches 1 and heating has no effect.
                 double speedThing = (aircraft.airspeed + 30) / 430;
-                double base_target = aircraft.modeOff - temp;
+                double base_target = aircraft.CheckEditor - temp;
                 double active_target = active ? ((40 - temp) * 5) : 0;
                 double dTemp = (base_target * speedThing) + (active_target * (1 - speedThing));
                 // One hundredth of the step is applied per call, so the rate depends on call
@@ -213,7 +213,7 @@ namespace ZenreVio
             {
                 this.aircraft = acf;
                 this.powerSource = input;
-                tatTest = new Switch(Constants.CONST_737_TAT_ELEMENT_NAME, ProSimCommon.getById((GlobalEntityEnum)467), Domain.Heating, new string[] { Constants.CONST_737_COMMAND_UP, Constants.CONST_737_COMMAND_RESET });
+                tatTest = new Switch(Constants.CONST_737_TAT_ELEMENT_NAME, StubDesigner.DisableDisk((GlobalEntityEnum)467), Domain.Heating, new string[] { Constants.CONST_737_COMMAND_UP, Constants.CONST_737_COMMAND_RESET });
             }
 
             public bool test
@@ -230,7 +230,7 @@ namespace ZenreVio
 
             public double TAT
             {
-                get { return elementHeat + aircraft.OAT; }
+                get { return elementHeat + aircraft.InsertDisk; }
             }
 
             public override void processState()
@@ -261,16 +261,16 @@ namespace ZenreVio
             {
                 aircraft = acf;
 
-                wai = new Switch(Constants.CONST_737_WINGANTIICE_ELEMENT_NAME, ProSimCommon.getById((GlobalEntityEnum)202), Domain.Heating, new string[] { Constants.CONST_737_COMMAND_UP, Constants.CONST_737_COMMAND_DOWN });
+                wai = new Switch(Constants.CONST_737_WINGANTIICE_ELEMENT_NAME, StubDesigner.DisableDisk((GlobalEntityEnum)202), Domain.Heating, new string[] { Constants.CONST_737_COMMAND_UP, Constants.CONST_737_COMMAND_DOWN });
                 var twb = new Consumer(Constants.CONST_737_HEAT_WAI1_WAI2_ELEMENT_NAME, 30);
                 var twa = new Consumer(Constants.CONST_737_HEAT_WAI2_WAI1_ELEMENT_NAME, 30);
 
 
                 var waiSwitch = new WaiValve(wai, this);
-                _ = new Valve(Constants.CONST_737_WAI_ENG1_ELEMENT_NAME, waiSwitch, aircraft.pneumatic.bleedLeft, Constants.CONST_737_WING_ANTI_ICE_VALVE_CONTROLLER_PROCESSOR_1_CONSUMER_NAME, ProSimCommon.getById((GlobalEntityEnum)273), aircraft.electrical.DCBus[1], true, 50, Constants.CONST_737_WING_ANTI_ICE_CONTROLLER_NAME, Constants.CONST_737_WING_ANTI_ICE_CONTROLLER_POWERED_BUS_1_NAME, new Element[][] { new Element[] { aircraft.pneumatic.bleedLeft }, new Element[] { twb } });
-                _ = new Valve(Constants.CONST_737_WAI_ENG2_ELEMENT_NAME, waiSwitch, aircraft.pneumatic.bleedRight, Constants.CONST_737_WING_ANTI_ICE_VALVE_CONTROLLER_PROCESSOR_2_CONSUMER_NAME, ProSimCommon.getById((GlobalEntityEnum)274), aircraft.electrical.DCBus[1], true, 50, Constants.CONST_737_WING_ANTI_ICE_CONTROLLER_NAME, Constants.CONST_737_WING_ANTI_ICE_CONTROLLER_POWERED_BUS_2_NAME, new Element[][] { new Element[] { aircraft.pneumatic.bleedRight }, new Element[] { twa } });
-                _ = new IOGate(Constants.CONST_737_WING_ANTI_ICE_LEFT_ON_LIGHT_ELEMENT_NAME, Domain.Heating, ProSimCommon.getById((GlobalEntityEnum)676), FormatPane);
-                _ = new IOGate(Constants.CONST_737_WING_ANTI_ICE_RIGHT_ON_LIGHT_ELEMENT_NAME, Domain.Heating, ProSimCommon.getById((GlobalEntityEnum)677), BuildBuilder);
+                _ = new Valve(Constants.CONST_737_WAI_ENG1_ELEMENT_NAME, waiSwitch, aircraft.pneumatic.bleedLeft, Constants.CONST_737_WING_ANTI_ICE_VALVE_CONTROLLER_PROCESSOR_1_CONSUMER_NAME, StubDesigner.DisableDisk((GlobalEntityEnum)273), aircraft.electrical.DCBus[1], true, 50, Constants.CONST_737_WING_ANTI_ICE_CONTROLLER_NAME, Constants.CONST_737_WING_ANTI_ICE_CONTROLLER_POWERED_BUS_1_NAME, new Element[][] { new Element[] { aircraft.pneumatic.bleedLeft }, new Element[] { twb } });
+                _ = new Valve(Constants.CONST_737_WAI_ENG2_ELEMENT_NAME, waiSwitch, aircraft.pneumatic.bleedRight, Constants.CONST_737_WING_ANTI_ICE_VALVE_CONTROLLER_PROCESSOR_2_CONSUMER_NAME, StubDesigner.DisableDisk((GlobalEntityEnum)274), aircraft.electrical.DCBus[1], true, 50, Constants.CONST_737_WING_ANTI_ICE_CONTROLLER_NAME, Constants.CONST_737_WING_ANTI_ICE_CONTROLLER_POWERED_BUS_2_NAME, new Element[][] { new Element[] { aircraft.pneumatic.bleedRight }, new Element[] { twa } });
+                _ = new IOGate(Constants.CONST_737_WING_ANTI_ICE_LEFT_ON_LIGHT_ELEMENT_NAME, Domain.Heating, StubDesigner.DisableDisk((GlobalEntityEnum)676), FormatPane);
+                _ = new IOGate(Constants.CONST_737_WING_ANTI_ICE_RIGHT_ON_LIGHT_ELEMENT_NAME, Domain.Heating, StubDesigner.DisableDisk((GlobalEntityEnum)677), BuildBuilder);
             }
 
             public bool on
@@ -306,7 +306,7 @@ namespace ZenreVio
                 if (tripActive)
                 {
                     // While tripped the switch is driven back to 0 each call.
-                    StatusUtils.current.updateState(ProSimCommon.getById((GlobalEntityEnum)202), 0, Constants.CONST_737_WING_ANTI_ICE_LIGHT_ELEMENT_NAME, false);
+                    StatusUtils.current.updateState(StubDesigner.DisableDisk((GlobalEntityEnum)202), 0, Constants.CONST_737_WING_ANTI_ICE_LIGHT_ELEMENT_NAME, false);
                 }
             }
 

@@ -297,6 +297,27 @@ namespace ZenreVio
 		public static bool firstLine = false;
 
 		#endregion
+
+		private PathTree(ActivatorType parentVersion, ImageType propStoreLength)
+		{
+			nextValues = parentVersion;
+			outputMap = propStoreLength;
+			syncObjectMap = new Weight?[3];
+			nameAvailable = new bool[2];
+			namePosition = new DateTime[2];
+			currentId = new Dictionary<RadioIDEnum, QueueConverter>();
+			foreach (RadioIDEnum radio in Enum.GetValues(typeof(RadioIDEnum)))
+			{
+				currentId[radio] = QueueConverter.CloseOptions(this, radio);
+			}
+			warning = TemplateStack.instance;
+			communication = new ProcessScope(this);
+			flightControls = new ClientFactory(this);
+			tcas = AssistantContext.instance;
+			lighting = new StoreOptions(this);
+			acars = new SelectionStream(parentVersion, this);
+		}
+
 		#region public static member functions ...
 		public static PathTree EditClient { get { return ((PathTree)instance); } }
 		public static PathTree ClearActivator(ActivatorType parentVersion, ImageType propStoreLength)
@@ -3104,12 +3125,12 @@ namespace ZenreVio
 			return outputMap.CheckBitmap();
 		}
 
-		public Weather.Observation PrintCondition(string parentVersion)
+		public GalveVio.Weather.Observation PrintCondition(string parentVersion)
 		{
 			return outputMap.PrintAction(parentVersion);
 		}
 
-		public void InsertPath(Weather.Observation parentVersion)
+		public void InsertPath(GalveVio.Weather.Observation parentVersion)
 		{
 			outputMap.BuildDockingPane(parentVersion);
 		}
