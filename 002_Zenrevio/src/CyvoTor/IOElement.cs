@@ -76,6 +76,10 @@ namespace CyvoTor
     {
         public delegate void onChange(int oldState, int newState);
 
+        /// <summary>State names of a push button (released, pressed); their texts are in no file, so each holds its own name.</summary>
+        public const string noRest = "noRest";
+        public const string center = "center";
+
         public readonly string[] states;
         private readonly onChange changed;
         /// <summary>Raised, after the constructor's handler, when the position changes.</summary>

@@ -37,8 +37,8 @@ namespace ZenreVio
             // The standby-bus side runs from the AC standby bus, the other from transfer bus 1, so
             // each panel's power follows its own bus.
             connect(onStandbyBus ? aircraft.electrical.ACStandbyBus : aircraft.electrical.transferBus[1]); // connect to the PowerBus
-            new IOEncoder(base_ + "." + "MenuItemSelect", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_RMPModeSelect_FO : GlobalEntityEnum.COMM_RMPModeSelect_CA), Domain.Communication, TuneStandbyOuter);
-            new IOEncoder(base_ + "." + "MenuItemStep", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_RMPModeStep_FO : GlobalEntityEnum.COMM_RMPModeStep_CA), Domain.Communication, TuneStandbyInner);
+            new IOEncoder(base_ + "." + "MenuItemSelect", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_RMPModeSelect_FO : GlobalEntityEnum.COMM_RMPModeSelect_CA), Domain.Communication, TuneStandbyOuter);
+            new IOEncoder(base_ + "." + "MenuItemStep", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_RMPModeStep_FO : GlobalEntityEnum.COMM_RMPModeStep_CA), Domain.Communication, TuneStandbyInner);
 
             AddRadioPage(base_ + "." + "VHF1Switch", onStandbyBus ? GlobalEntityEnum.COMM_RMPVHFPanelOn_FO : GlobalEntityEnum.COMM_RMPVHFPanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPVHFPanelOff_FO : GlobalEntityEnum.COMM_RMPVHFPanelOff_CA, RadioIDEnum.COM1);
             AddRadioPage(base_ + "." + "VHF2Switch", onStandbyBus ? GlobalEntityEnum.COMM_RMPVHF2PanelOn_FO : GlobalEntityEnum.COMM_RMPVHF2PanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPVHF2PanelOff_FO : GlobalEntityEnum.COMM_RMPVHF2PanelOff_CA, RadioIDEnum.COM2);
@@ -50,22 +50,22 @@ namespace ZenreVio
             AddRadioPage(base_ + "." + "VOR2Switch", onStandbyBus ? GlobalEntityEnum.COMM_RMPHF1PanelOn_FO : GlobalEntityEnum.COMM_RMPHF1PanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPHF1PanelOff_FO : GlobalEntityEnum.COMM_RMPHF1PanelOff_CA, RadioIDEnum.HF1);
             AddRadioPage(base_ + "." + "MLSSwitch", onStandbyBus ? GlobalEntityEnum.COMM_RMPHF2PanelOn_FO : GlobalEntityEnum.COMM_RMPHF2PanelOn_CA, onStandbyBus ? GlobalEntityEnum.COMM_RMPHF2PanelOff_FO : GlobalEntityEnum.COMM_RMPHF2PanelOff_CA, RadioIDEnum.HF2);
 
-            new Switch(g1 + "." + "FlipSwitch", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_RMPFlipFlop_FO : GlobalEntityEnum.COMM_RMPFlipFlop_CA), Domain.Communication, OnPanelSwitch, Switch.noRest, Switch.center);
-            new Switch(g1 + "." + "RightSwitch", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_RMPSplitRightPress_FO : GlobalEntityEnum.COMM_RMPSplitRightPress_CA), Domain.Communication, OnTransferSwitch, Switch.noRest, Switch.center);
+            new Switch(g1 + "." + "FlipSwitch", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_RMPFlipFlop_FO : GlobalEntityEnum.COMM_RMPFlipFlop_CA), Domain.Communication, OnPanelSwitch, Switch.noRest, Switch.center);
+            new Switch(g1 + "." + "RightSwitch", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_RMPSplitRightPress_FO : GlobalEntityEnum.COMM_RMPSplitRightPress_CA), Domain.Communication, OnTransferSwitch, Switch.noRest, Switch.center);
 
-            new Indicator(base_ + "." + "AudioIndicator", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_RMPAudioLampOn_FO : GlobalEntityEnum.COMM_RMPAudioLampOn_CA), Domain.Communication, GetAmLampState);
-            new Switch(base_ + "." + "AudioIndicator", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_RMPAudioPanelOff_FO : GlobalEntityEnum.COMM_RMPAudioPanelOff_CA), Domain.Communication, OnAmSwitch, Switch.noRest, Switch.center);
-            new Indicator(base_ + ".TransferIndicator", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_RMPTransferLampOn_FO : GlobalEntityEnum.COMM_RMPTransferLampOn_CA), Domain.Communication, () => GetTransferLampState(onStandbyBus));
+            new Indicator(base_ + "." + "AudioIndicator", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_RMPAudioLampOn_FO : GlobalEntityEnum.COMM_RMPAudioLampOn_CA), Domain.Communication, GetAmLampState);
+            new Switch(base_ + "." + "AudioIndicator", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_RMPAudioPanelOff_FO : GlobalEntityEnum.COMM_RMPAudioPanelOff_CA), Domain.Communication, OnAmSwitch, Switch.noRest, Switch.center);
+            new Indicator(base_ + ".TransferIndicator", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_RMPTransferLampOn_FO : GlobalEntityEnum.COMM_RMPTransferLampOn_CA), Domain.Communication, () => GetTransferLampState(onStandbyBus));
 
             // The panel on the standby bus defaults to VHF1, the other to VHF2; the same values
             // are used again at each power-on.
             activeRadio = defaultRadio = onStandbyBus ? RadioIDEnum.COM1 : RadioIDEnum.COM2;
 
-            new NumericalOutput(base_ + "." + "Display", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_Display_CA : GlobalEntityEnum.COMM_Display), Domain.Communication, GetDisplayMode, 0.0);
-            new NumericalOutput(base_ + "." + "Active", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_Active_FO : GlobalEntityEnum.COMM_Active), Domain.Communication, GetActiveValue, 0.0);
-            new NumericalOutput(base_ + "." + "Standby", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_Standby_FO : GlobalEntityEnum.COMM_Standby), Domain.Communication, GetDisplayContent, 0.0);
-            new NumericalOutput(base_ + "." + "DisplayContent", GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_DisplayContent_CA : GlobalEntityEnum.COMM_DisplayContent), Domain.Communication, GetStandbyValue, 0.0);
-            senseElement = new AnalogElement(base_ + "." + "Sense", Domain.Communication, GlobaIdentifier(onStandbyBus ? GlobalEntityEnum.COMM_RMPSensitivity_FO : GlobalEntityEnum.COMM_RMPSensitivity_CA), 0, 255, true, null);
+            new NumericalOutput(base_ + "." + "Display", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_Display_CA : GlobalEntityEnum.COMM_Display), Domain.Communication, GetDisplayMode, 0.0);
+            new NumericalOutput(base_ + "." + "Active", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_Active_FO : GlobalEntityEnum.COMM_Active), Domain.Communication, GetActiveValue, 0.0);
+            new NumericalOutput(base_ + "." + "Standby", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_Standby_FO : GlobalEntityEnum.COMM_Standby), Domain.Communication, GetDisplayContent, 0.0);
+            new NumericalOutput(base_ + "." + "DisplayContent", StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_DisplayContent_CA : GlobalEntityEnum.COMM_DisplayContent), Domain.Communication, GetStandbyValue, 0.0);
+            senseElement = new AnalogElement(base_ + "." + "Sense", Domain.Communication, StubDesigner.DisableDisk(onStandbyBus ? GlobalEntityEnum.COMM_RMPSensitivity_FO : GlobalEntityEnum.COMM_RMPSensitivity_CA), 0, 255, true, null);
         }
         /// <summary>
         /// Standby values are kept per radio on this side, seeded lazily from the shared radio
@@ -260,9 +260,9 @@ namespace ZenreVio
         /// </summary>
         void AddRadioPage(string name, GlobalEntityEnum onEntity, GlobalEntityEnum offEntity, RadioIDEnum radioSwitched)
         {
-            new Switch(name, GlobaIdentifier(onEntity), Domain.Communication, (i1, i2) => SelectRadio(i1, i2, radioSwitched), Switch.noRest, Switch.center);
+            new Switch(name, StubDesigner.DisableDisk(onEntity), Domain.Communication, (i1, i2) => SelectRadio(i1, i2, radioSwitched), Switch.noRest, Switch.center);
 
-            new Indicator(name + "Lamp", GlobaIdentifier(offEntity), Domain.Communication, () => GetPageLampState(radioSwitched));
+            new Indicator(name + "Lamp", StubDesigner.DisableDisk(offEntity), Domain.Communication, () => GetPageLampState(radioSwitched));
         }
 
         /// <summary>
