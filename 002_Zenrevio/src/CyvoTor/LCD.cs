@@ -1,0 +1,32 @@
+using BeldaLor;
+
+namespace CyvoTor
+{
+    /// <summary>
+    /// A display output (LCD, segment display) that shows what its calculateContent gives; it is
+    /// handed the content to show while unpowered.
+    /// </summary>
+    public class LCD : IOElement
+    {
+        public delegate LCDContent calculateContent(LCDContent unpowered);
+
+        private readonly calculateContent calculate;
+
+        public LCD(string name, GlobalEntityId globalEntity, Domain domain, calculateContent calculate)
+            : base(name, globalEntity, domain)
+        {
+            this.calculate = calculate;
+        }
+
+        public override IOElementType getType()
+        {
+            return IOElementType.LCD;
+        }
+
+        public LCDContent getContent()
+        {
+            LCDContent unpowered = new LCDContent();
+            return calculate != null ? calculate(unpowered) : unpowered;
+        }
+    }
+}
