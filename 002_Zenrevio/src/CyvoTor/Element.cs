@@ -134,6 +134,24 @@ namespace CyvoTor
             return supply;
         }
 
+        /// <summary>The pressure (or voltage) here: what the inputs supply.</summary>
+        public double pressure
+        {
+            get { return getMaxPressure(); }
+        }
+
+        /// <summary>What the sources make available here this cycle.</summary>
+        public virtual double getAvailable()
+        {
+            return supply;
+        }
+
+        /// <summary>The flow drawn through this element: the demand of what it feeds.</summary>
+        public virtual double getFlow()
+        {
+            return demand;
+        }
+
         /// <summary>Enabled, not failed and fed by at least one supplier.</summary>
         public virtual bool isActive()
         {

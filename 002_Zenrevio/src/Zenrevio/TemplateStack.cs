@@ -94,7 +94,7 @@ namespace ZenreVio
             }
 
             bellCutoutSwitch = new Switch("CPT Engine Fire Warning Switch",
-                GeneralGlobalEntityRepository.GetGenericGlobalEntity(GlobalEntityEnum.FIRE_BTN_BELL_CUTOUT_indexValue),
+                StubDesigner.DisableDisk(GlobalEntityEnum.FIRE_BTN_BELL_CUTOUT_indexValue),
                 BeldaLor.Domain.Fire,
                 FireBellCut, new string[] { "ON", "OFF" });
 
@@ -110,33 +110,33 @@ namespace ZenreVio
 
                 // Pressing either master caution button clears every group light.
                 new Switch("Master Caution " + i, 
-                    GeneralGlobalEntityRepository.GetGenericGlobalEntity(cautionButton),
+                    StubDesigner.DisableDisk(cautionButton),
                     BeldaLor.Domain.Warning, ResetClicked,
                     new string[] { "ON", "OFF" });
 
 
                 // Kept so lightTest can read both recall buttons.
                 recallSwitches[i - 1] = new Switch("Recall " + i, 
-                    GeneralGlobalEntityRepository.GetGenericGlobalEntity(btnRecall),
+                    StubDesigner.DisableDisk(btnRecall),
                     BeldaLor.Domain.Warning, RecallClicked,
                     new string[] { "ON", "OFF" });
 
                 // Light test is inhibited here because CheckCaution already lights this indicator
                 // while either recall button is held.
                 new Indicator("Master Caution " + i,
-                    GeneralGlobalEntityRepository.GetGenericGlobalEntity(notifieCaption),
+                    StubDesigner.DisableDisk(notifieCaption),
                     BeldaLor.Domain.Warning,
                     CheckCaution, BeldaLor.IndicatorColor.YELLOW).lightTestInhibit = true;
 
                 // The master warning button silences fire alerting by setting fireCancelled, the
                 // same as the bell cutout.
                 new Switch("Master Warning " + i, 
-                    GeneralGlobalEntityRepository.GetGenericGlobalEntity(warningButton),
+                    StubDesigner.DisableDisk(warningButton),
                     BeldaLor.Domain.Warning, CautionClicked,
                     new string[] { "ON", "OFF" });
 
                 new Indicator("Master Warning " + i,
-                    GeneralGlobalEntityRepository.GetGenericGlobalEntity(notifieWarning),
+                    StubDesigner.DisableDisk(notifieWarning),
                     BeldaLor.Domain.Warning,
                     CheckWarning, BeldaLor.IndicatorColor.RED).lightTestInhibit = true;
 
