@@ -22,6 +22,8 @@ namespace ZenreVio
         /// <summary>Set while the window closes, so loops and callbacks stop.</summary>
         public static bool closing;
         public static List<string> logList => Log.entries;
+        /// <summary>Whether updates come from the new version management server (the beta-release option shows only then).</summary>
+        public static bool ZenreVioNewVersionManagementServerIsEnabled;
 
         public bool rd;
         public bool commercial;

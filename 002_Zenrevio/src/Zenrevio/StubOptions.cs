@@ -1,5 +1,6 @@
 using BeldaLor;
 using System;
+using System.Linq;
 using System.ServiceModel;
 
 namespace ZenreVio
@@ -50,5 +51,16 @@ namespace ZenreVio
         }
 
         public void register(PackageEnum packageId, int major, int minor, bool beta, int build) => this.SharedUpdateProvider.CloseView(packageId, major, minor, beta, build);
+
+        /// <summary>
+        /// The clients send their release as their ProtocolData.release writes it: "major.minor",
+        /// followed on a beta build (build above 0) by the beta marker and ".build".
+        /// </summary>
+        public void register(PackageEnum package, string release)
+        {
+            string[] parts = release.Split('.');
+            int build = parts.Length > 2 ? int.Parse(parts[2]) : 0;
+            register(package, int.Parse(parts[0]), int.Parse(new string(parts[1].TakeWhile(char.IsDigit).ToArray())), build > 0, build);
+        }
     }
 }
