@@ -158,6 +158,17 @@ namespace Dispatch
 				this.coordinate = coordinate;
 			}
 
+			/// <summary>The names the server's callers (BeldaLor.Reference) use for this position's members.</summary>
+			public double lat => Latitude;
+
+			public double lon => Longitude;
+
+			public double distance(Position other) => DistanceTo(other);
+
+			public double trueHeading(Position other) => BearingTo(other);
+
+			public bool courseToDME(double distance, double bearing, Position reference, ref Position result) => TryMoveTo(distance, bearing, reference, out result);
+
 			public double DistanceTo(Position other)
 			{
 				try
