@@ -56,6 +56,8 @@ namespace CyvoTor
         public double lon;
         public int alt;
         public List<Runway> runways = new List<Runway>();
+        /// <summary>The places the aircraft can be put at this airport.</summary>
+        public List<StartPosition> startPositions = new List<StartPosition>();
 
         private static readonly Dictionary<string, Airport> airports = new Dictionary<string, Airport>();
 
@@ -73,6 +75,12 @@ namespace CyvoTor
             lock (airports)
                 airports.TryGetValue(icao ?? "", out airport);
             return airport;
+        }
+
+        /// <summary>The start positions of the airport of the ICAO code (none for an unknown airport).</summary>
+        public static List<StartPosition> getStartpositions(string icao)
+        {
+            return getByIcao(icao)?.startPositions ?? new List<StartPosition>();
         }
 
         public List<Runway> getRunways()

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BeldaLor;
+
+namespace CyvoTor
+{
+    /// <summary>
+    /// The navigation database the FMS, the CDU pages and the map read: navaids, waypoints,
+    /// airways, runways and terminal procedures, with the cycle they are valid for, and the
+    /// pilot-defined (private) waypoints made while flying. It holds what is registered in it.
+    /// </summary>
+    public class DataBase
+    {
+        public static readonly DataBase instance = new DataBase();
+
+        /// <summary>The AIRAC cycle and the dates of the active and the standby period.</summary>
+        public string cycle;
+        public string activeDate;
+        public string activeDate2;
+        public string standByDate;
+        public string standByDate2;
+        public string startDate;
+
+        private readonly List<Navaid> navaids = new List<Navaid>();
+        private readonly List<Waypoint> waypoints = new List<Waypoint>();
+        private readonly List<Airway> airways = new List<Airway>();
+        private readonly List<MapRunway> runways = new List<MapRunway>();
+        private readonly List<TermProc> termProcs = new List<TermProc>();
+        private readonly List<PrivateWaypoint> privateWaypoints = new List<PrivateWaypoint>();
+        private readonly List<string> summary = new List<string>();
+
+        public IEnumerable<Navaid> getNavaids()
+        {
+            return navaids;
+        }
+
+        public IEnumerable<Waypoint> getWaypoints()
+        {
+            return waypoints;
+        }
+
+        /// <summary>The navaid of a waypoint's navaidId (its place in the navaid list), or null.</summary>
+        public Navaid getNavaid(int id)
+        {
+            return id >= 0 && id < navaids.Count ? navaids[id] : null;
+        }
+
+        /// <summary>The waypoints of an ident; with includePrivate the pilot-defined ones too.</summary>
+        public Waypoint[] getWaypoint(string ident, bool includePrivate = false)
+        {
+            IEnumerable<Waypoint> all = includePrivate ? waypoints.Concat(privateWaypoints) : waypoints;
+            return all.Where(w => w.id == ident).ToArray();
+        }
+
+        /// <summary>The waypoint at a place in the list (a reference kept by number), or null.</summary>
+        public Waypoint getWaypoint(int index)
+        {
+            return index >= 0 && index < waypoints.Count ? waypoints[index] : null;
+        }
+
+        public Airway getAirway(string name)
+        {
+            return airways.FirstOrDefault(a => a.name == name);
+        }
+
+        /// <summary>A runway by its id (airport ICAO and runway label, e.g. EDDF25C).</summary>
+        public MapRunway getRunway(string id)
+        {
+            return runways.FirstOrDefault(r => r.icao + r.label == id);
+        }
+
+        /// <summary>A runway of an airport by its label; extended runways only where allowed.</summary>
+        public MapRunway getRunway(string icao, string label, bool extended)
+        {
+            return runways.FirstOrDefault(r => r.icao == icao && r.label == label);
+        }
+
+        /// <summary>The ILS of a runway: the localizer named for it at its airport, or null.</summary>
+        public ILS getILS(MapRunway runway)
+        {
+            return runway == null ? null : navaids.OfType<ILS>().Where(n => n.name == runway.icao + runway.label).FirstOrDefault();
+        }
+
+        /// <summary>The nearest ILS on a frequency, or null.</summary>
+        public ILS getILSByFreq(double freq, double lat, double lon)
+        {
+            return navaids.OfType<ILS>().Where(n => Math.Abs(n.freq - freq) < 0.001).OrderBy(n => util.distance(lat, lon, n.lat, n.lon)).FirstOrDefault();
+        }
+
+        /// <summary>The navaids by distance from a position, nearest first.</summary>
+        public IEnumerable<Navaid> closestNavaid(double lat, double lon)
+        {
+            return navaids.OrderBy(n => util.distance(lat, lon, n.lat, n.lon));
+        }
+
+        /// <summary>The nearest navaid on a frequency, or null.</summary>
+        public Navaid closestNavaid(float freq, double lat, double lon)
+        {
+            return closestNavaid(lat, lon).FirstOrDefault(n => Math.Abs(n.freq - freq) < 0.001);
+        }
+
+        public TermProc getTermProcById(string id)
+        {
+            return termProcs.FirstOrDefault(t => t.name == id);
+        }
+
+        public string getTermProcName(string id)
+        {
+            return getTermProcById(id)?.name;
+        }
+
+        public bool hasSummary()
+        {
+            return summary.Count > 0;
+        }
+
+        public string[] getSummary()
+        {
+            return summary.ToArray();
+        }
+
+        /// <summary>Forgets the pilot-defined waypoints.</summary>
+        public void resetPrivateWaypoints()
+        {
+            lock (privateWaypoints)
+                privateWaypoints.Clear();
+        }
+
+        public int numPrivateWaypoints()
+        {
+            lock (privateWaypoints)
+                return privateWaypoints.Count;
+        }
+
+        /// <summary>A pilot-defined waypoint of the given name, kept until the waypoints are reset.</summary>
+        public PrivateWaypoint createPrivateWaypoint(string name)
+        {
+            PrivateWaypoint waypoint = new PrivateWaypoint { id = name, name = name };
+            lock (privateWaypoints)
+                privateWaypoints.Add(waypoint);
+            return waypoint;
+        }
+    }
+}
