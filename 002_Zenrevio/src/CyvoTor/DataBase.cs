@@ -27,6 +27,7 @@ namespace CyvoTor
         private readonly List<Airway> airways = new List<Airway>();
         private readonly List<MapRunway> runways = new List<MapRunway>();
         private readonly List<TermProc> termProcs = new List<TermProc>();
+        private readonly Dictionary<TermProc, List<Leg>> procedureLegs = new Dictionary<TermProc, List<Leg>>();
         private readonly List<PrivateWaypoint> privateWaypoints = new List<PrivateWaypoint>();
         private readonly List<string> summary = new List<string>();
 
@@ -102,7 +103,43 @@ namespace CyvoTor
 
         public TermProc getTermProcById(string id)
         {
-            return termProcs.FirstOrDefault(t => t.name == id);
+            return termProcs.FirstOrDefault(t => t.id == id);
+        }
+
+        /// <summary>The terminal procedures of an airport.</summary>
+        public IEnumerable<TermProc> getTermProcsByICAO(string icao)
+        {
+            return termProcs.Where(t => t.icao == icao);
+        }
+
+        /// <summary>The legs the database holds for a procedure (none for an unknown one).</summary>
+        public IEnumerable<Leg> getProcedureLegs(TermProc procedure, string transition, string runwayId)
+        {
+            List<Leg> legs;
+            return procedure != null && procedureLegs.TryGetValue(procedure, out legs) ? legs : Enumerable.Empty<Leg>();
+        }
+
+        /// <summary>Copies of the legs, so a plan can change them without changing the database's.</summary>
+        public IEnumerable<Leg> copyLegs(IEnumerable<Leg> legs)
+        {
+            return legs.Select(l => l.copy()).ToList();
+        }
+
+        /// <summary>The legs of a spliced plan with no two discontinuities in a row.</summary>
+        public List<Leg> cleanupLegs(List<Leg> legs)
+        {
+            List<Leg> result = new List<Leg>();
+            foreach (Leg leg in legs)
+                if (!(leg.isDiscontinuity && result.Count > 0 && result[result.Count - 1].isDiscontinuity))
+                    result.Add(leg);
+            return result;
+        }
+
+        /// <summary>Makes a runway leg's fix known, so it is found by its ident like the database's waypoints.</summary>
+        public void registerRunway(Leg runwayLeg)
+        {
+            if (runwayLeg.waypoint != null && !waypoints.Contains(runwayLeg.waypoint))
+                waypoints.Add(runwayLeg.waypoint);
         }
 
         public string getTermProcName(string id)

@@ -172,6 +172,10 @@ namespace CyvoTor
     /// </summary>
     public class TermProc
     {
+        /// <summary>The procedure's id in the database, its airport and its kind (1 a STAR, as the procedure lists read it).</summary>
+        public string id;
+        public string icao;
+        public int type;
         public string name;
         public string rwyID;
         public string rwy;
@@ -262,6 +266,12 @@ namespace CyvoTor
         public bool fixedDistance;
         public bool fixedSpeed;
         public bool hasFixedPosition;
+
+        /// <summary>A copy of the leg, so a plan can change it without changing the database's or another plan's leg.</summary>
+        public Leg copy()
+        {
+            return (Leg)MemberwiseClone();
+        }
 
         public static Leg discontinuity()
         {
