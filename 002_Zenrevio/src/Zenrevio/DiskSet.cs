@@ -34,6 +34,8 @@ namespace ZenreVio
         public LogicNP.CryptoLicensing.LicenseFeatures features;
         /// <summary>The settings of ZenreVio.xml, the simulator adapter chosen among them.</summary>
         public readonly ActivatorType configuration = new ActivatorType();
+        /// <summary>The licensed features (none while the licence check refuses); they decide which values the SDK publishes.</summary>
+        public MethodQueue featureHost;
 
         public bool hasFeature(LogicNP.CryptoLicensing.LicenseFeatures feature)
         {
