@@ -90,6 +90,15 @@ namespace CyvoTor
         {
         }
 
+        /// <summary>
+        /// An MCP knob that the flight deck also wires as a switch (switchEntity), on the captain's
+        /// or the first officer's side; its steps reach the handler as any encoder's.
+        /// </summary>
+        public IOEncoder(string name, GlobalEntityId globalEntity, Domain domain, GlobalEntityId switchEntity, onChangeDelegate changed, bool captain)
+            : this(name, globalEntity, domain, changed)
+        {
+        }
+
         public override IOElementType getType()
         {
             return IOElementType.ENCODER;

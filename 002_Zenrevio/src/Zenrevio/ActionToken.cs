@@ -761,11 +761,11 @@ namespace ZenreVio
 			internal double FormatContext(out int parentVersion)
 			{
 				parentVersion = 1;
-				if (this.parentVersion.getState())
+				if (this.parentVersion.getState() != 0)
 				{
 					return 1.0;
 				}
-				if (this.propStoreLength.getState())
+				if (this.propStoreLength.getState() != 0)
 				{
 					return -1.0;
 				}

@@ -12,6 +12,14 @@ namespace ZenreVio
    {
       public static Dictionary<RemoteControlEnum, ToolboxInfo> indicators = new Dictionary<RemoteControlEnum, ToolboxInfo>();
       private IndicatorState input;
+
+      /// <summary>An indicator known under its remote id; it shows the state last pushed in.</summary>
+      public ToolboxInfo(string name, RemoteControlEnum id, GlobalEntityEnum entity, Domain domain)
+          : base(name, GlobalEntityId.fromEnum(entity), domain, () => indicators[id].GetIndicatorState())
+      {
+         indicators[id] = this;
+      }
+
       public void OrderAddin(IndicatorState state)
       {
          this.input = state;

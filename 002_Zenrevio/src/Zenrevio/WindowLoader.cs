@@ -15,6 +15,16 @@ namespace ZenreVio
       private RemoteControlEnum controlId;
 
       /// <summary>
+      /// A gate known under its remote id; it is on while the remote panel last set it so.
+      /// </summary>
+      public WindowLoader(string name, Domain domain, GlobalEntityEnum entity, RemoteControlEnum controlId)
+          : base(name, domain, entity, () => remoteGates[controlId].GetState())
+      {
+         this.controlId = controlId;
+         remoteGates[controlId] = this;
+      }
+
+      /// <summary>
       /// Returns null for ids that were never registered, so callers must check the result.
       /// </summary>
       public static WindowLoader DeleteSelection(RemoteControlEnum id) => 

@@ -331,7 +331,12 @@ namespace ObdeTro
 		E_MCP_SPEED_ENCODER,
 		E_MCP_VS_ENCODER,
 		N_THROTTLE_LEFT,
-		N_THROTTLE_RIGHT
+		N_THROTTLE_RIGHT,
+		/// <summary>
+		/// The first of the server's glareshield controls, which it numbers from here (base + 0 to
+		/// base + 105); set apart from the numbers above so none of them meets another control.
+		/// </summary>
+		GlareshieldCommandStaticBase = 1000
 	}
 	#endregion
 }
