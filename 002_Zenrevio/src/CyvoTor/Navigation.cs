@@ -56,6 +56,8 @@ namespace CyvoTor
         public double lon;
         public int alt;
         public List<Runway> runways = new List<Runway>();
+        /// <summary>The length of its longest runway (0 where unknown).</summary>
+        public float longestRunway => runways.Count == 0 ? 0 : runways.Max(r => r.length);
         /// <summary>The places the aircraft can be put at this airport.</summary>
         public List<StartPosition> startPositions = new List<StartPosition>();
 
@@ -75,6 +77,19 @@ namespace CyvoTor
             lock (airports)
                 airports.TryGetValue(icao ?? "", out airport);
             return airport;
+        }
+
+        /// <summary>Every known airport.</summary>
+        public static List<Airport> getAll()
+        {
+            lock (airports)
+                return airports.Values.ToList();
+        }
+
+        /// <summary>The given number of airports nearest to a position, nearest first.</summary>
+        public static List<Airport> closest(double lat, double lon, int count)
+        {
+            return getAll().OrderBy(a => util.distance(lat, lon, a.lat, a.lon)).Take(count).ToList();
         }
 
         /// <summary>The start positions of the airport of the ICAO code (none for an unknown airport).</summary>

@@ -54,11 +54,11 @@ namespace ObdeTro
         void setGlideAngle(float angle);
 
         /// <summary>
-        /// The client's version goes in. The simulator platform comes back through an out parameter
+        /// The client's version goes in. The simulator the server links to comes back through an out parameter
         /// in the same reply.
         /// </summary>
         [OperationContract]
-        bool subscribe(int version, out Dispatch.SimulatorPlatform simulator);
+        bool subscribe(int version, out BeldaLor.SimulatorEnum simulator);
 
         [OperationContract]
         LNAVLeg[] LNAVLegComplete();
