@@ -477,6 +477,25 @@ namespace BeldaLor
             // Read by the displays (007); the server sends no such label.
             maximumSpeed = 1001,
             PRIM1_664_Label = 1003,
+            // The server's own labels: the numbered ones carry the number in their name, the
+            // others (its units' whole data sets) numbers apart from every label above.
+            DMEATC_FREQ_214 = 214,
+            VOR_FREQ_216 = 216,
+            ILS_FREQ_228 = 228,
+            MLS_CHANNEL_229 = 229,
+            PASS_OXYGEN_EICAS_AVAIL_234 = 234,
+            PASS_OXYGEN_MASK_DEPLOY_236 = 236,
+            STATUS = 2000,
+            IRS = 2001,
+            IRS1 = 2002,
+            IRS2 = 2003,
+            DADC = 2004,
+            DADC1 = 2005,
+            EFIS = 2006,
+            FAC1 = 2007,
+            FAC2 = 2008,
+            DEVICE_L = 2009,
+            DEVICE_R = 2010,
         }
 
         private sealed class EquipmentKeyFilter
