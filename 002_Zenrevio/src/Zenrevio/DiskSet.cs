@@ -36,6 +36,8 @@ namespace ZenreVio
         public readonly ActivatorType configuration = new ActivatorType();
         /// <summary>The licensed features (none while the licence check refuses); they decide which values the SDK publishes.</summary>
         public MethodQueue featureHost;
+        /// <summary>The aircraft data service (IAircraftDataSource); others read its cached snapshot.</summary>
+        public AspectService dataSource;
 
         public bool hasFeature(LogicNP.CryptoLicensing.LicenseFeatures feature)
         {
