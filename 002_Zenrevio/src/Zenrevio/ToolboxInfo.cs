@@ -1,3 +1,4 @@
+using BeldaLor;
 using CyvoTor;
 using ObdeTro;
 using System.Collections.Generic;

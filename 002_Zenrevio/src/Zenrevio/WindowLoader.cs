@@ -1,3 +1,4 @@
+using BeldaLor;
 using LogicNP.CryptoLicensing;
 using CyvoTor;
 using ObdeTro;
