@@ -177,5 +177,22 @@ namespace CyvoTor
         {
             return value != null ? value() : 0;
         }
+
+        public delegate void onChange(double oldValue, double newValue);
+
+        /// <summary>Raised, each cycle, when the value differs from the one of the cycle before.</summary>
+        public event onChange callback;
+        private double lastValue;
+
+        public override void processState()
+        {
+            double current = getValue();
+            if (current != lastValue)
+            {
+                double old = lastValue;
+                lastValue = current;
+                callback?.Invoke(old, current);
+            }
+        }
     }
 }

@@ -18,6 +18,9 @@ namespace CyvoTor
         /// <summary>True while the hardware configuration is open; drivers then report every analog input.</summary>
         public static bool inConfig;
 
+        /// <summary>The panels service that the cockpit panel programs (009) call; set when it starts.</summary>
+        public static IPanels panels;
+
         public readonly GlobalEntityId globalEntity;
         public readonly Domain domain;
 

@@ -187,9 +187,15 @@ namespace CyvoTor
             return state ? 1 : 0;
         }
 
+        /// <summary>Raised when the gate goes on or off.</summary>
+        public event System.Action onChange;
+
         public override void processState()
         {
+            bool previous = state;
             state = calculate != null && calculate();
+            if (state != previous)
+                onChange?.Invoke();
         }
 
         public override bool isActive()

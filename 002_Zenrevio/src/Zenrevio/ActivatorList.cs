@@ -441,7 +441,7 @@ namespace ZenreVio {
             string arptIdent = PathTree.EditClient.currentId[crsRadio].activeString;
             // Searches runways at the two closest airports whose ILS frequency matches the active
             // frequency of the chosen radio. The nearest match comes first.
-            var arptRunways = CyvoTor.Airport.closest(loc[0], loc[1], 2).SelectMany(p => p.getRunways()).Where(r => r.ils != null && (r.ils.freq == arptIdent)).OrderBy(r => BeldaLor.util.distance(loc[0], loc[1], r.lat, r.lon));
+            var arptRunways = CyvoTor.Airport.closest(loc[0], loc[1], 2).SelectMany(p => p.getRunways()).Where(r => r.ils != null && (r.ils.freqString == arptIdent)).OrderBy(r => BeldaLor.util.distance(loc[0], loc[1], r.lat, r.lon));
             CyvoTor.Airport.Runway[] rwys = arptRunways.ToArray();
             // Several matches share the frequency, so the tuned station ident narrows the list. If
             // no ident matches, the list becomes empty and the radio-data fallback below is used.

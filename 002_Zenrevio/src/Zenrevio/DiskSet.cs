@@ -54,6 +54,9 @@ namespace ZenreVio
         public PerformanceCounter pc2;
 
         internal readonly ListBox logBox = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        /// <summary>The client programs connected to the services, as each service lists them.</summary>
+        internal readonly ListBox clientsBox = new ListBox { Dock = DockStyle.Right, Width = 240, IntegralHeight = false };
+        private readonly List<PaneEditor> paneEditors = new List<PaneEditor>();
         private readonly Timer minuteTimer = new Timer { Interval = 60000 };
         private readonly Timer logTimer = new Timer { Interval = 500 };
         /// <summary>The services the client programs call, one host a contract.</summary>
@@ -65,8 +68,9 @@ namespace ZenreVio
             Text = "ZenreVio-System";
             ClientSize = new System.Drawing.Size(800, 500);
             Controls.Add(logBox);
+            Controls.Add(clientsBox);
             minuteTimer.Tick += (s, e) => minutes++;
-            logTimer.Tick += (s, e) => ShowLog();
+            logTimer.Tick += (s, e) => { ShowLog(); ShowClients(); };
             minuteTimer.Start();
             logTimer.Start();
             // The splash stands while the server starts.
@@ -154,6 +158,26 @@ namespace ZenreVio
         public static void GenerateAssistant(TreeNode node, string text, bool error)
         {
             Log.setInfoNode(node, text);
+        }
+
+        /// <summary>A service that lists its connected clients in the window.</summary>
+        internal void CheckComponent(PaneEditor editor)
+        {
+            lock (paneEditors)
+                paneEditors.Add(editor);
+        }
+
+        /// <summary>Shows the program and address of every connected client.</summary>
+        private void ShowClients()
+        {
+            string[] clients;
+            lock (paneEditors)
+                clients = paneEditors.SelectMany(p => p.ViewResource()).Select(c => c.parentVersion + " " + c.propStoreLength).ToArray();
+            if (!clients.SequenceEqual(clientsBox.Items.Cast<string>()))
+            {
+                clientsBox.Items.Clear();
+                clientsBox.Items.AddRange(clients);
+            }
         }
 
         /// <summary>Adds the log lines written since the last call to the list.</summary>

@@ -87,7 +87,7 @@ namespace ZenreVio
                 gateHandler.context = context;
                 gateHandler.element = gate;
                 gateHandler.element.onChange += gateHandler.OnChanged;
-                SetState(gateHandler.element.globalEntity, gateHandler.element.getState() ? 1 : 0, false);
+                SetState(gateHandler.element.globalEntity, gateHandler.element.getState() != 0 ? 1 : 0, false);
             }
             foreach (Gauge gauge in IOElement.getIOElements().Where(this.IsGauge).Where(this.EditPane).Select(ConfigSite.DisableDisk))
             {
@@ -165,6 +165,18 @@ namespace ZenreVio
         {
             return element.getType() == IOElementType.GAUGE;
         }
+
+        // The panels take an element's state under its global entity, so only elements that have
+        // one are followed.
+        private bool GenerateStream(IOElement element) => element.globalEntity != null;
+
+        private bool NavigateConnection(IOElement element) => element.globalEntity != null;
+
+        private bool FormatXmlFile(IOElement element) => element.globalEntity != null;
+
+        private bool DisconnectTextFile(IOElement element) => element.globalEntity != null;
+
+        private bool EditPane(IOElement element) => element.globalEntity != null;
 
         private void EnqueueUpdate(panelUpdate update)
         {
@@ -657,7 +669,7 @@ namespace ZenreVio
                 SolutionList owner = context.owner;
                 GlobalEntityId entity = element.globalEntity;
                 int value;
-                if (element.getState())
+                if (element.getState() != 0)
                 {
                     value = 1;
                 }

@@ -37,13 +37,14 @@ namespace BeldaLor
 
 		/// <summary>
 		/// These three members have no OperationContract, so they are not part of the service and
-		/// exist only on local implementations.
+		/// exist only on local implementations; named as the server's service (SolutionList)
+		/// writes them.
 		/// </summary>
-		bool IsEntityEnabled(GlobalEntityId id);
+		bool lightTestActive(GlobalEntityId id);
 
-		int? TryGetEntityState(GlobalEntityId id, out string state);
+		int? consumeUpdate(GlobalEntityId id, out string driver);
 
-		void ResetEntity(GlobalEntityId id);
+		void clearUpdates(GlobalEntityId id);
 	}
 	/// <summary>
 	/// Every callback is one-way, so the service can push updates without waiting on the panel.
