@@ -59,7 +59,7 @@ namespace ZenreVio
             else
             {
               double num1, num2;
-              float magdecl = MagDec.instance.magneticToTrue(projBearing.parentVersion.Value, rc.lat, rc.lon); // uses current magnetic declination
+              float magdecl = (float)MagDec.instance.magneticToTrue(projBearing.parentVersion.Value, rc.lat, rc.lon); // uses current magnetic declination
               util.translate(rc.lat, rc.lon, (double)magdecl, 400, out num1, out num2);
               rList.Add(num1);
               rList.Add(num2);
@@ -111,7 +111,7 @@ namespace ZenreVio
         if (prevLat.HasValue && prevLon.HasValue)
         {
           double legBearing = util.trueBearing(prevLat.Value, prevLon.Value, w.lat, w.lon);
-          util.calcAbeam(w.lat, w.lon, legBearing, num1, num2, ref fromLat, ref fromLon);
+          util.calcAbeam(w.lat, w.lon, legBearing, num1, num2, out fromLat, out fromLon);
           double trueBearing1 = util.trueBearing(fromLat, fromLon, num1, num2);
           double num3 = util.headingDelta(trueBearing1, trueBearing);
           double num4 = util.headingDelta(trueBearing1, prevBearing);

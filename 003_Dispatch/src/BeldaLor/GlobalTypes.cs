@@ -166,7 +166,12 @@ namespace BeldaLor
             StraightPathTo,
             TurnTo,
             InitialPoint,
-            PathBreak
+            PathBreak,
+            // The server's kinds of fix a radial may cross (a pilot-defined point, a beacon, a
+            // coordinate); the displays draw none of them.
+            USER,
+            BEACON,
+            COORDINATE
         }
     }
 
