@@ -34,7 +34,7 @@ namespace ZenreVio
         public ObdeTro.displayOption[] getFailures()
         {
             var opts = new List<displayOption>();
-            foreach (var af in ArmedFailure.allArmedFailures().Where((af) => af.triggered))
+            foreach (var af in ArmedFailure.allArmedFailures().Where((af) => af.fired))
             {
                 string descr = "";
                 // Descriptions of all failures in a triggered group are joined with spaces and

@@ -97,17 +97,17 @@ namespace ZenreVio
 
         internal void PushArmedFailures() {
             try {
-                // A set alt means an Exit threshold, otherwise altb with Enter. seconds is the
+                // A set alt means an Above threshold, otherwise altb with Below. seconds is the
                 // time left: a trigger 30 s ahead gives 30, and a passed one gives a negative
                 // number.
                 this.callback.PushArmedFailures(ArmedFailure.allArmedFailures().Select(af => new GalveVio.ArmedFailureData {
                     id = af.id,
-                    triggered = af.triggered,
+                    triggered = af.fired,
                     failures = af.failures.Select(ap => ap.id).ToArray(),
                     condition = new FailureCondition {
                         altitude = af.alt ?? af.altb,
                         speed = af.ias,
-                        altitudeThreshold = (af.alt.HasValue ? FailureCondition.ThresholdTypeEnum.Exit : FailureCondition.ThresholdTypeEnum.Enter),
+                        altitudeThreshold = (af.alt.HasValue ? FailureCondition.ThresholdTypeEnum.Above : FailureCondition.ThresholdTypeEnum.Below),
                         seconds = (af.time == DateTime.MinValue ? (int?)null : (int) af.time.Subtract(DateTime.Now).TotalSeconds)
                     }
                 }).ToArray());
@@ -178,9 +178,9 @@ namespace ZenreVio
             if (failureCondition != null) {
                 if (failureCondition.altitude != null) {
 
-                    // Exit goes to alt and any other threshold to altb. This is the pairing
+                    // Above goes to alt and any other threshold to altb. This is the pairing
                     // PushArmedFailures reads back.
-                    if (failureCondition.altitudeThreshold == FailureCondition.ThresholdTypeEnum.Exit)
+                    if (failureCondition.altitudeThreshold == FailureCondition.ThresholdTypeEnum.Above)
                         ap.alt = failureCondition.altitude;
                     else
                         ap.altb = failureCondition.altitude;
