@@ -477,7 +477,7 @@ namespace ZenreVio
                     ZipEntry releaseZip = fromZip["release.zip"];
                     if (releaseZip == null)
                     {
-                        BeldaLor.Log.log("ERROR", string.Format("file not found in release.zip {0}\n", package.Name()), false);
+                        BeldaLor.Log.log("ERROR", string.Format("file not found in release.zip {0}\n", global::App.Naming.PackageEnumExtensions.GetPackageName(package)), false);
                         return;
                     }
            
@@ -487,11 +487,11 @@ namespace ZenreVio
                         fileToZip = fromZip[tupledll.Item2];
                         if (fileToZip == null)
                         {
-                            BeldaLor.Log.log("ERROR", string.Format("file not found in release.zip {0} dll: {1} ;dll_old: {2}\n", package.Name(), tupledll.Item1, tupledll.Item2), false);
+                            BeldaLor.Log.log("ERROR", string.Format("file not found in release.zip {0} dll: {1} ;dll_old: {2}\n", global::App.Naming.PackageEnumExtensions.GetPackageName(package), tupledll.Item1, tupledll.Item2), false);
                             return;
                         }
                     }
-                    BeldaLor.Log.log("ERROR", string.Format("found file in release.zip {0} dll: {1}\n", package.Name(), fileToZip.FileName), false);
+                    BeldaLor.Log.log("ERROR", string.Format("found file in release.zip {0} dll: {1}\n", global::App.Naming.PackageEnumExtensions.GetPackageName(package), fileToZip.FileName), false);
 
                     byte[] releaseZipBuffer = new byte[(int)releaseZip.UncompressedSize];
                     releaseZip.Extract(new MemoryStream(releaseZipBuffer));
