@@ -234,7 +234,7 @@ namespace ZenreVio
 
                 if (propStoreLength)
                 { // updater stuff
-                    EditorList ros = new EmulatorTree().CloseDisk(BookmarkFactory.DetachPciture());  
+                    EditorList ros = new EmulatorTree().CloseDisk(Core.BookmarkFactory.DetachPciture());  
                     if (!ros.NewerVersionAvailable)
                         return; // no new version
                 }
