@@ -69,7 +69,7 @@ namespace ZenreVio
 
     private void GenerateStream()
     {
-      DiskDesigner.BatchBuildStub();
+      Core.DiskDesigner.BatchBuildStub();
       // Construction must happen on the UI thread; when called from elsewhere it re-enters itself
       // through Invoke and returns.
       if (DiskSet.instance.InvokeRequired)
@@ -163,7 +163,7 @@ namespace ZenreVio
       {
         if (propStoreLength.uGroupID == 1U)
         {
-          DiskDesigner.CloseDisk(propStoreLength.dwData);
+          Core.DiskDesigner.CloseDisk(propStoreLength.dwData);
         }
       }
     }
@@ -217,7 +217,7 @@ namespace ZenreVio
     {
       // Light and gear states are only sent when the events were mapped at connect time, i.e.
       // keywordsMap was true then.
-      if (messageHandle != null && PartitionScope.keywordsMap && DiskDesigner.parentVersion)
+      if (messageHandle != null && PartitionScope.keywordsMap && Core.DiskDesigner.parentVersion)
       {
         // The dictionary must hold all eight keys; a missing one throws, and no catch wraps these
         // calls.

@@ -10,7 +10,7 @@ namespace ZenreVio {
     /// queryEnabled is cleared on every exit path.
     /// </summary>
     private void FreeToolbar() {
-      DiskDesigner.BatchBuildStub();
+      Core.DiskDesigner.BatchBuildStub();
       try {
         // The constructor throws if no simulator is listening, which lands in the catch below with
         // nothing registered. Message 1026 (0x400 + 2) is posted to the given window handle, so

@@ -39,7 +39,7 @@ namespace ZenreVio
                     break;
 
                 case 57u:
-                    DiskDesigner.CloseDisk(scrollController.dwData);
+                    Core.DiskDesigner.CloseDisk(scrollController.dwData);
                     break;
             }
         }
@@ -302,9 +302,8 @@ namespace ZenreVio
                 }
             }
 
-            // The entries are keyed by remove_media. ToDictionary throws if two aircraft share
-            // that key, and the exception is not caught here.
-            tempVersions = this.urlCount.ToDictionary(Info => Info.Value.Item2.remove_media, this.CheckGroup);
+            // The entries are keyed by the simulator's object id of each aircraft.
+            tempVersions = this.urlCount.ToDictionary(Info => Info.Key.ToString(), this.CheckGroup);
 
             AssistantContext.instance.ViewControl(tempVersions.Values.ToList());
 

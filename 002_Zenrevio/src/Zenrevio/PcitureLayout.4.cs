@@ -619,7 +619,7 @@ namespace ZenreVio
             {
                 if (this.pathDisposed)
                 {
-                    if (this.DisposeToolbox && DiskDesigner.parentVersion)
+                    if (this.DisposeToolbox && Core.DiskDesigner.parentVersion)
                     {
                         try
                         {

@@ -13,20 +13,20 @@ namespace ZenreVio
 		[StructLayout(LayoutKind.Sequential, Pack = 1)]
 		private struct ReferenceHelper
 		{
-			public double d1;
+			public double parentVersion;
 
-			public double d2;
+			public double propStoreLength;
 
-			public double d3;
+			public double keywordsMap;
 
-			public double d4;
+			public double dataAvailable;
 
 			public ReferenceHelper(ServerAttribute data)
 			{
-				d1 = data.dataAvailable;
-				d2 = data.generatorAvailable;
-				d3 = data.parentNames;
-				d4 = data.managerLength;
+				parentVersion = data.dataAvailable;
+				propStoreLength = data.generatorAvailable;
+				keywordsMap = data.parentNames;
+				dataAvailable = data.managerLength;
 			}
 		}
 

@@ -355,7 +355,19 @@ namespace ZenreVio
             PROSIM_RWY_TURN_RIGHT,
             PROSIM_WHEEL_WELL_LIGHTS,
             PROSIM_WING_LIGHTS,
-            PROSIM_MODULE
+            PROSIM_MODULE,
+            ADDITIONAL_VIEW_1,
+            ADDITIONAL_VIEW_2,
+            NAV1_WHOLE_SET,
+            NAV2_WHOLE_SET,
+            NAV1_SET,
+            NAV2_SET,
+            COM1_WHOLE_SET,
+            COM2_WHOLE_SET,
+            COM1_SET,
+            COM2_SET,
+            ADF_COMPLETE_SET,
+            ADF2_COMPLETE_SET
         }
 
         /// <summary>
