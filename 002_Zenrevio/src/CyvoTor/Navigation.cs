@@ -56,6 +56,10 @@ namespace CyvoTor
         public double lon;
         public int alt;
         public List<Runway> runways = new List<Runway>();
+        /// <summary>The length of its longest runway (0 where unknown).</summary>
+        public float longestRunway => runways.Count == 0 ? 0 : runways.Max(r => r.length);
+        /// <summary>The places the aircraft can be put at this airport.</summary>
+        public List<StartPosition> startPositions = new List<StartPosition>();
 
         private static readonly Dictionary<string, Airport> airports = new Dictionary<string, Airport>();
 
@@ -73,6 +77,25 @@ namespace CyvoTor
             lock (airports)
                 airports.TryGetValue(icao ?? "", out airport);
             return airport;
+        }
+
+        /// <summary>Every known airport.</summary>
+        public static List<Airport> getAll()
+        {
+            lock (airports)
+                return airports.Values.ToList();
+        }
+
+        /// <summary>The given number of airports nearest to a position, nearest first.</summary>
+        public static List<Airport> closest(double lat, double lon, int count)
+        {
+            return getAll().OrderBy(a => util.distance(lat, lon, a.lat, a.lon)).Take(count).ToList();
+        }
+
+        /// <summary>The start positions of the airport of the ICAO code (none for an unknown airport).</summary>
+        public static List<StartPosition> getStartpositions(string icao)
+        {
+            return getByIcao(icao)?.startPositions ?? new List<StartPosition>();
         }
 
         public List<Runway> getRunways()
@@ -171,6 +194,10 @@ namespace CyvoTor
     /// </summary>
     public class TermProc
     {
+        /// <summary>The procedure's id in the database, its airport and its kind (1 a STAR, as the procedure lists read it).</summary>
+        public string id;
+        public string icao;
+        public int type;
         public string name;
         public string rwyID;
         public string rwy;
@@ -267,6 +294,12 @@ namespace CyvoTor
         public bool fixedDistance;
         public bool fixedSpeed;
         public bool hasFixedPosition;
+
+        /// <summary>A copy of the leg, so a plan can change it without changing the database's or another plan's leg.</summary>
+        public Leg copy()
+        {
+            return (Leg)MemberwiseClone();
+        }
 
         public static Leg discontinuity()
         {
