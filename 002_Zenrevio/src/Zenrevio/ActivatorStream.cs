@@ -109,7 +109,7 @@ namespace ZenreVio
             this.keywordsMap.Add(CommandType.AddMenu("/map"));
             foreach (var command in this.keywordsMap)
             {
-                this.pageHandlers[command.url] = command.handler;
+                this.pageHandlers[command.id] = command.handler;
             }
 
             this.pageHandlers["/"] = this.pageHandlers["/Map"] = this.ResolveMethod;

@@ -126,8 +126,8 @@ namespace ZenreVio
             List<IComponent> components = new List<IComponent>();
             // Each report item gets a callback that supplies its content; the true flag is passed
             // the same way to both.
-            components.Add((IComponent)new IS2ReportItem("Copy.vm", true, new IS2ReportItem.getItemDelegate(GenerateFile)));
-            components.Add((IComponent)new IS2ReportItem("MonitorVisualizationUX", true, new IS2ReportItem.getItemDelegate(HideAssistant)));
+            components.Add((IComponent)new IS2ReportItem("Copy.vm", true, new IS2ReportItem.getItemDelegate(ch.parentVersion.GenerateFile)));
+            components.Add((IComponent)new IS2ReportItem("MonitorVisualizationUX", true, new IS2ReportItem.getItemDelegate(ch.parentVersion.HideAssistant)));
             // Report box is wrapped alone in a column list with the arguments 7, 1, 10, where the
             // first panel uses 10, 1, 10.
             var num7 = new IS2ColumnList(7, 1, 10, (IEnumerable<IComponent>)new IComponent[1]

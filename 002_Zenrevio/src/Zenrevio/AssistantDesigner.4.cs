@@ -284,12 +284,12 @@ namespace ZenreVio
         private static IComponent UnregisterProcess()
         {
             List<IComponent> list = new List<IComponent>();
-            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(122916), true, new IS2ReportItem.getItemDelegate(AssistantDesigner.UnregisterAddin)));
-            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(122927), true, new IS2ReportItem.getItemDelegate(AssistantDesigner.DetachProject)));
-            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(122934), true, new IS2ReportItem.getItemDelegate(AssistantDesigner.RegisterOptions)));
-            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(101150), true, new IS2ReportItem.getItemDelegate(AssistantDesigner.DisposeMenuItem)));
-            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(122941), true, new IS2ReportItem.getItemDelegate(AssistantDesigner.GenerateTextFile)));
-            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(122237), true, new IS2ReportItem.getItemDelegate(AssistantDesigner.JoinTreeNode)));
+            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(122916), true, new IS2ReportItem.getItemDelegate(ch.parentVersion.UnregisterAddin)));
+            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(122927), true, new IS2ReportItem.getItemDelegate(ch.parentVersion.DetachProject)));
+            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(122934), true, new IS2ReportItem.getItemDelegate(ch.parentVersion.RegisterOptions)));
+            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(101150), true, new IS2ReportItem.getItemDelegate(ch.parentVersion.DisposeMenuItem)));
+            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(122941), true, new IS2ReportItem.getItemDelegate(ch.parentVersion.GenerateTextFile)));
+            list.Add(new IS2ReportItem(NetworkConverter.AttachTemplate(122237), true, new IS2ReportItem.getItemDelegate(ch.parentVersion.JoinTreeNode)));
             return new IS2Box(NetworkConverter.AttachTemplate(29661), list);
         }
 

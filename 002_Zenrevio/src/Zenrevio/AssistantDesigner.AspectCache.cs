@@ -3,7 +3,7 @@ using Newtonsoft.Json.Linq;
 using BeldaLor;
 using CyvoTor;
 using GalveVio.Weather;
-using CyvoTor.Webserver;
+using static CyvoTor.Webserver;
 using ObdeTro;
 using System;
 using System.Collections.Generic;
