@@ -43,6 +43,140 @@ namespace CyvoTor
             lock (positions)
                 positions.Remove(this);
         }
+
+        private const string positionsFile = "positions.xml";
+        private const int slotCount = 5;
+        /// <summary>The quick slots 1 to 5; a slot is invalid until a position is stored in it.</summary>
+        private static readonly Position[] slots = Enumerable.Range(0, slotCount + 1).Select(i => new Position()).ToArray();
+
+        public Position()
+        {
+        }
+
+        public Position(double lat, double lon, double altitude, double pitch, double bank, double speed, double heading, double verticalSpeed, bool onGround)
+        {
+            this.lat = lat;
+            this.lon = lon;
+            this.altitude = altitude;
+            this.pitch = pitch;
+            this.bank = bank;
+            this.speed = speed;
+            this.heading = heading;
+            this.onGround = onGround;
+            this.valid = true;
+        }
+
+        static Position()
+        {
+            if (!System.IO.File.Exists(positionsFile))
+                return;
+            foreach (var element in System.Xml.Linq.XDocument.Load(positionsFile).Root.Elements("position"))
+            {
+                var position = fromXml(element);
+                position.persistant = true;
+                position.register();
+            }
+        }
+
+        public string shortName
+        {
+            get { return name; }
+        }
+
+        /// <summary>Where the aircraft is now, unnamed.</summary>
+        public static Position current
+        {
+            get
+            {
+                BaseAircraft aircraft = BaseAircraft.instance;
+                return new Position(aircraft.latitude, aircraft.longitude, aircraft.altitude, aircraft.pitch, aircraft.bank, aircraft.airspeed, aircraft.heading, aircraft.verticalSpeed, aircraft.onGround);
+            }
+        }
+
+        /// <summary>Changes whenever a bookmark or a quick slot changes.</summary>
+        public static int hash
+        {
+            get
+            {
+                lock (positions)
+                    return string.Join("|", positions.Select(p => p.name).Concat(slots.Select(s => s.valid + s.name))).GetHashCode();
+            }
+        }
+
+        /// <summary>The position in quick slot 1 to 5 (an invalid one while the slot is empty).</summary>
+        public static Position getNonPersistant(int slot)
+        {
+            lock (positions)
+                return slot >= 1 && slot <= slotCount ? slots[slot] : null;
+        }
+
+        /// <summary>Stores this position in a quick slot.</summary>
+        public void toSlot(int slot)
+        {
+            if (slot < 1 || slot > slotCount)
+                return;
+            lock (positions)
+                slots[slot] = this;
+        }
+
+        /// <summary>Moves the aircraft here.</summary>
+        public void activate()
+        {
+            BaseAircraft.instance.reposition(this);
+        }
+
+        /// <summary>The names of the saved bookmarks.</summary>
+        public static IEnumerable<string> presets()
+        {
+            lock (positions)
+                return positions.Select(p => p.name).ToArray();
+        }
+
+        /// <summary>Forgets every bookmark.</summary>
+        public static void clear()
+        {
+            lock (positions)
+                positions.Clear();
+        }
+
+        /// <summary>Writes the saved bookmarks to positions.xml.</summary>
+        public static void save()
+        {
+            lock (positions)
+                new System.Xml.Linq.XDocument(new System.Xml.Linq.XElement("positions", positions.Where(p => p.persistant).Select(p => p.getPositionXml()))).Save(positionsFile);
+        }
+
+        public static string htmlSelector()
+        {
+            var select = new System.Xml.Linq.XElement("select", new System.Xml.Linq.XAttribute("class", "btn"), new System.Xml.Linq.XAttribute("name", "bookmark"), new System.Xml.Linq.XAttribute("id", "bookmark"));
+            foreach (string name in presets())
+                select.Add(new System.Xml.Linq.XElement("option", name));
+            return select.ToString();
+        }
+
+        public System.Xml.Linq.XElement getPositionXml()
+        {
+            return new System.Xml.Linq.XElement("position",
+                new System.Xml.Linq.XAttribute("name", name ?? ""),
+                new System.Xml.Linq.XElement("lat", lat),
+                new System.Xml.Linq.XElement("lon", lon),
+                new System.Xml.Linq.XElement("altitude", altitude),
+                new System.Xml.Linq.XElement("heading", heading),
+                new System.Xml.Linq.XElement("pitch", pitch),
+                new System.Xml.Linq.XElement("bank", bank),
+                new System.Xml.Linq.XElement("speed", speed),
+                new System.Xml.Linq.XElement("onGround", onGround));
+        }
+
+        private static Position fromXml(System.Xml.Linq.XElement element)
+        {
+            return new Position((double)element.Element("lat"), (double)element.Element("lon"), (double)element.Element("altitude"),
+                (double)element.Element("pitch"), (double)element.Element("bank"), (double)element.Element("speed"),
+                (double)element.Element("heading"), 0, (bool)element.Element("onGround"))
+            {
+                name = (string)element.Attribute("name")
+            };
+        }
     }
 
     /// <summary>

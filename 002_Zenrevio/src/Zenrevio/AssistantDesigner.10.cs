@@ -23,11 +23,11 @@ namespace ZenreVio
 				new IS2Component(
 					new XElement("Table", new XAttribute("class", "gridgroup"))
 				)})));
-			// The first cell takes five rows from parentVersion.UpdateToolbar with indexes 1 to 5.
+			// The first cell takes five rows from ch.parentVersion.UpdateToolbar with indexes 1 to 5.
 			// The second cell holds three tables of paired wind and shear fields.
 			pn.Add(new IS2Row(new IS2Box("Directing Pathways", "Aerial layout specifications", new IComponent[] {
 				new IS2Component(
-					new XElement("Table", new XAttribute("class", "gridgroup"), from i in Enumerable.Range(1, 5) select parentVersion.UpdateToolbar(i))
+					new XElement("Table", new XAttribute("class", "gridgroup"), from i in Enumerable.Range(1, 5) select ch.parentVersion.UpdateToolbar(i))
 				),
 				new IS2Component(
 					new XElement("Table", new XAttribute("class", "gridgroup"),
@@ -43,11 +43,11 @@ namespace ZenreVio
 						EnableStream(SplitPage(typeof(GalveVio.Weather.Wind.ShearSeverityEnum), "Wind shear severity"), "20% of set turbulence will be applied to runway level in/high arrow out/+")
 					)
 				)})));
-			// This box follows the same layout: five rows from parentVersion.CloseSelection with
+			// This box follows the same layout: five rows from ch.parentVersion.CloseSelection with
 			// indexes 1 to 5, then tables of cloud, precipitation, icing and turbulence fields.
 			pn.Add(new IS2Row(new IS2Box("Cloud Coverage", "Diverse weather parameters", new IComponent[] {
 				new IS2Component(
-					new XElement("Table", new XAttribute("class", "gridgroup"), from i in Enumerable.Range(1, 5) select parentVersion.CloseSelection(i))
+					new XElement("Table", new XAttribute("class", "gridgroup"), from i in Enumerable.Range(1, 5) select ch.parentVersion.CloseSelection(i))
 				),
 				new IS2Component(
 					new XElement("Table", new XAttribute("class", "gridgroup"),
