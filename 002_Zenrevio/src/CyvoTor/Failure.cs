@@ -19,9 +19,20 @@ namespace CyvoTor
         {
         }
 
+        public enum ATADisplayTypeEnum
+        {
+            TXT_CAPS_3
+        }
+
         public override string ToString()
         {
             return string.Join("-", chapters.Select(c => c.ToString("00")));
+        }
+
+        /// <summary>TXT_CAPS_3: the chapters after "ATA ".</summary>
+        public string ToString(ATADisplayTypeEnum type)
+        {
+            return "ATA " + ToString();
         }
     }
 
@@ -55,6 +66,12 @@ namespace CyvoTor
         public bool softwareOnly;
         public bool failed { get; private set; }
 
+        /// <summary>The group a failure is listed under: its category.</summary>
+        public string groupName
+        {
+            get { return category; }
+        }
+
         public Failure(string id, GlobalEntityId entity, ATA ata, string description, string category, string groupMember, params FailGroupEnum[] groups)
         {
             this.id = id;
@@ -78,6 +95,39 @@ namespace CyvoTor
                 return;
             failed = true;
             onFail?.Invoke();
+        }
+
+        /// <summary>Sets the failure (true) or resets it (false).</summary>
+        public void set(bool failed)
+        {
+            if (failed)
+                set();
+            else
+                reset();
+        }
+
+        /// <summary>
+        /// The /edit/failure request: with "id" and "failed" (true or false) it sets or resets that
+        /// failure; it answers with every failure and whether it is failed.
+        /// </summary>
+        public static System.Xml.Linq.XElement xmlHandler(Dictionary<string, string> parameters, out bool success)
+        {
+            success = true;
+            string id, value;
+            if (parameters.TryGetValue("id", out id) && parameters.TryGetValue("failed", out value))
+            {
+                Failure failure = all.FirstOrDefault(f => f.id == id);
+                bool failed;
+                if (failure == null || !bool.TryParse(value, out failed))
+                    success = false;
+                else
+                    failure.set(failed);
+            }
+            return new System.Xml.Linq.XElement("failures", all.Select(f => new System.Xml.Linq.XElement("failure",
+                new System.Xml.Linq.XAttribute("id", f.id),
+                new System.Xml.Linq.XAttribute("group", f.groupName ?? ""),
+                new System.Xml.Linq.XAttribute("failed", f.failed),
+                f.description)));
         }
 
         /// <summary>A failure set by the system logic itself, not by the instructor: armed with no

@@ -219,6 +219,20 @@ namespace CyvoTor
             return runways.FirstOrDefault(r => r.id == id);
         }
 
+        /// <summary>
+        /// The airports whose ICAO code starts with the text or whose name holds it (any case):
+        /// ICAO code to name.
+        /// </summary>
+        public static IEnumerable<KeyValuePair<string, string>> query(string text)
+        {
+            text = (text ?? "").Trim();
+            lock (airports)
+                return airports.Values
+                    .Where(a => a.icao.StartsWith(text, StringComparison.OrdinalIgnoreCase) || (a.name ?? "").IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+                    .Select(a => new KeyValuePair<string, string>(a.icao, a.name ?? ""))
+                    .ToList();
+        }
+
         public class Runway
         {
             public string id;
@@ -227,6 +241,19 @@ namespace CyvoTor
             public float course;
             public float length;
             public ILS ils;
+
+            public System.Xml.Linq.XElement toXML()
+            {
+                var runway = new System.Xml.Linq.XElement("runway",
+                    new System.Xml.Linq.XAttribute("id", id ?? ""),
+                    new System.Xml.Linq.XElement("lat", lat),
+                    new System.Xml.Linq.XElement("lon", lon),
+                    new System.Xml.Linq.XElement("course", course),
+                    new System.Xml.Linq.XElement("length", length));
+                if (ils != null)
+                    runway.Add(new System.Xml.Linq.XElement("ils", new System.Xml.Linq.XAttribute("ident", ils.ident ?? ""), ils.freq));
+                return runway;
+            }
         }
     }
 
@@ -409,6 +436,9 @@ namespace CyvoTor
         private static readonly List<ArmedFailure> armed = new List<ArmedFailure>();
         private static int nextId;
 
+        /// <summary>Told whenever a failure is armed or removed, so the open web pages refresh.</summary>
+        public static IWebCallback webCallback;
+
         public int id;
         public List<Failure> failures;
         public DateTime time = DateTime.MinValue;
@@ -430,6 +460,53 @@ namespace CyvoTor
                 armed.Add(this);
             }
             onAdd?.Invoke(this);
+            webCallback?.webCallback();
+        }
+
+        /// <summary>
+        /// The /edit/armedFailure request: "remove" takes the armed failure of that id off the list;
+        /// "failures" (ids joined by commas) arms them with the conditions given in "ias", "alt"
+        /// (above), "altb" (below) and "seconds" (from now). It answers with every armed failure.
+        /// </summary>
+        public static System.Xml.Linq.XElement xmlHandler(Dictionary<string, string> parameters, out bool success)
+        {
+            success = true;
+            string value;
+            if (parameters.TryGetValue("remove", out value))
+            {
+                int id;
+                ArmedFailure armedFailure = int.TryParse(value, out id) ? allArmedFailures().FirstOrDefault(a => a.id == id) : null;
+                if (armedFailure == null)
+                    success = false;
+                else
+                    armedFailure.remove();
+            }
+            if (parameters.TryGetValue("failures", out value))
+            {
+                var ids = value.Split(',').Select(i => i.Trim()).ToList();
+                var armedFailure = new ArmedFailure { failures = Failure.getFailures().Where(f => ids.Contains(f.id)).ToList() };
+                armedFailure.ias = number(parameters, "ias");
+                armedFailure.alt = number(parameters, "alt");
+                armedFailure.altb = number(parameters, "altb");
+                int? seconds = number(parameters, "seconds");
+                if (seconds.HasValue)
+                    armedFailure.time = DateTime.Now.AddSeconds(seconds.Value);
+                if (armedFailure.failures.Count == 0)
+                    success = false;
+                else
+                    armedFailure.register();
+            }
+            return new System.Xml.Linq.XElement("armedFailures", allArmedFailures().Select(a => new System.Xml.Linq.XElement("armedFailure",
+                new System.Xml.Linq.XAttribute("id", a.id),
+                new System.Xml.Linq.XAttribute("fired", a.fired),
+                a.failures == null ? null : a.failures.Select(f => new System.Xml.Linq.XElement("failure", f.id)))));
+        }
+
+        private static int? number(Dictionary<string, string> parameters, string key)
+        {
+            string text;
+            int value;
+            return parameters.TryGetValue(key, out text) && int.TryParse(text, out value) ? value : (int?)null;
         }
 
         /// <summary>Set once its failures have been set (a software trigger sets them at once).</summary>
@@ -445,7 +522,10 @@ namespace CyvoTor
                 foreach (Failure failure in failures)
                     failure.reset();
             if (removed)
+            {
                 onRemove?.Invoke(this);
+                webCallback?.webCallback();
+            }
         }
 
         public static void removeAll()

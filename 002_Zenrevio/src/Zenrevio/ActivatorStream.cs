@@ -1111,6 +1111,16 @@ namespace ZenreVio
             }
         }
 
+        /// <summary>
+        /// Sets the editor mode that SearchBuilder reads back: each mode gets the value at the top
+        /// of its band (mode 0 any value above 0.35).
+        /// </summary>
+        internal static void EditClient(int parentVersion)
+        {
+            double[] bandTop = { 1.0, 0.35, 0.19, 0.13 };
+            PathTree.EditClient.ConnectPackage(bandTop[parentVersion]);
+        }
+
         private static string CloneDeployment(string parentVersion, int propStoreLength)
         {
             string callsign = "";

@@ -155,7 +155,7 @@ namespace ZenreVio
                                         new System.Xml.Linq.XAttribute(NetworkConverter.AttachTemplate(17463), NetworkConverter.AttachTemplate(135980)),
                                         new System.Xml.Linq.XAttribute(NetworkConverter.AttachTemplate(18313), NetworkConverter.AttachTemplate(118983)),
                                         new System.Xml.Linq.XAttribute(NetworkConverter.AttachTemplate(118789), NetworkConverter.AttachTemplate(136025))))),
-                            CloseClient(),
+                            ch.parentVersion.CloseClient(),
                             System.Xml.Linq.XElement.Parse(NetworkConverter.AttachTemplate(136068)),
                             System.Xml.Linq.XElement.Parse(NetworkConverter.AttachTemplate(136472)),
                             System.Xml.Linq.XElement.Parse(NetworkConverter.AttachTemplate(137160))))) });

@@ -410,6 +410,18 @@ namespace ZenreVio
                 return parentVersion.groupName;
             }
 
+            /// <summary>Only failures with an ATA chapter can be put on a chapter tab.</summary>
+            internal bool DeploySymbol(Failure parentVersion)
+            {
+                return parentVersion.ata != null;
+            }
+
+            /// <summary>Only failures with a group can be put in a group box.</summary>
+            internal bool TestPartition(Failure parentVersion)
+            {
+                return parentVersion.groupName != null;
+            }
+
             internal bool ListBuilder(XElement parentVersion)
             {
                 return parentVersion.IsEmpty;

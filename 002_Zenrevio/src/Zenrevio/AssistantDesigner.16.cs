@@ -199,17 +199,17 @@ namespace ZenreVio
 				// value.
 				if (ActionConverter.DisableDisk(parentVersion[NetworkConverter.AttachTemplate(129346)], NetworkConverter.AttachTemplate(129192)))
 				{
-					AspectInvoker.SearchConnection(int.Parse(parentVersion[NetworkConverter.AttachTemplate(129192)]), InsertEditor(parentVersion));
+					AspectInvoker.SearchConnection(int.Parse(parentVersion[NetworkConverter.AttachTemplate(129192)]), AssistantDesigner.InsertEditor(parentVersion));
 				}
 				else
 				{
-					AspectInvoker.SearchConnection(parentVersion[NetworkConverter.AttachTemplate(129441)], InsertEditor(parentVersion));
+					AspectInvoker.SearchConnection(parentVersion[NetworkConverter.AttachTemplate(129441)], AssistantDesigner.InsertEditor(parentVersion));
 				}
 			}
 
 			internal void LoadPath(Dictionary<string, string> parentVersion)
 			{
-				InsertEditor(parentVersion).AddMenu();
+				AssistantDesigner.InsertEditor(parentVersion).AddMenu();
 			}
 
 			internal void ReduceNetwork(Dictionary<string, string> parentVersion)
