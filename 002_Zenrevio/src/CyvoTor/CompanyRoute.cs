@@ -113,7 +113,7 @@ namespace CyvoTor
             bool expectFix = true;
             for (int i = first; i <= last; i++)
             {
-                if (!expectFix)
+                if (tokens[i] == "DCT" || !expectFix)
                 {
                     airway = tokens[i];
                     expectFix = true;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 using CyvoTor;
-using CyvoTor.RoutePlanner;
+using static CyvoTor.RoutePlanner;
 using GalveVio.Weather;
 using BeldaLor;
 using ObdeTro;

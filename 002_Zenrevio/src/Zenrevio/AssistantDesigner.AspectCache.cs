@@ -121,7 +121,7 @@ namespace ZenreVio
         /// <summary>
         /// Previous computed routes
         /// </summary>
-        private static List<Route> previousVersion = new List<Route>();
+        private static List<RoutePlanner.Route> previousVersion = new List<RoutePlanner.Route>();
 
         public AssistantDesigner()
         {
@@ -244,7 +244,7 @@ namespace ZenreVio
                         char[] separator = TextFileConverter.DisableDisk(1);
                         separator[0] = ' ';
                         string[] splt = v.Split(separator);
-                        for (int i = 0; i < IconHelper.DisableDisk(splt); i++)
+                        for (int i = 0; i < (int)IconHelper.DisableDisk(splt); i++)
                         {
                             char[] pairSeparator = TextFileConverter.DisableDisk(1);
                             pairSeparator[0] = '&';
@@ -309,9 +309,9 @@ namespace ZenreVio
             if (null != route)
             {
                 MapObject.Box bb = new MapObject.Box();
-                // Only legs with dataAvailable set are sent; the bounding box starts empty and
-                // grows to cover each waypoint.
-                JArray legs = RegisterOptions(from p in route.legs where p.dataAvailable select (RoutePlanner.Route.Leg)p, bb);
+                // Only legs with a waypoint are sent; the bounding box starts empty and grows to
+                // cover each waypoint.
+                JArray legs = RegisterOptions(route.legs.Where(p => p.waypoint != null).Select(ch.parentVersion.InsertEditor), bb);
                 result.Add(new JProperty(NetworkConverter.AttachTemplate(118419), legs));
 
                 // generate the nav aids
@@ -343,7 +343,7 @@ namespace ZenreVio
         {
             Waypoint previousPoint = ResourceInvoker.parentVersion;
             JArray result = new JArray();
-            foreach (Route.Leg leg in legs)
+            foreach (RoutePlanner.Route.Leg leg in legs)
             {
                 Waypoint wpt = DataBase.instance.getWaypoint(leg.waypoint);
 
@@ -425,7 +425,7 @@ namespace ZenreVio
             string arrival = parentVersion.ContainsKey(NetworkConverter.AttachTemplate(118693)) ? parentVersion[NetworkConverter.AttachTemplate(118693)] : MenuItemDesigner.parentVersion;
             string sid = parentVersion.ContainsKey(NetworkConverter.AttachTemplate(118712)) ? parentVersion[NetworkConverter.AttachTemplate(118712)] : MenuItemDesigner.parentVersion;
             // High airways are used only when that cockpit setup item is non-zero.
-            Route route = RoutePlanner.plan(dep, dst, arrival, sid, ref error, OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.RoutePlannerHighAirways) != 0);
+            RoutePlanner.Route route = RoutePlanner.plan(dep, dst, arrival, sid, ref error, OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.RoutePlannerHighAirways) != 0);
             if (null == route)
                 return new JObject(new JProperty(NetworkConverter.AttachTemplate(118318), error == null ? NetworkConverter.AttachTemplate(118727) : error));
 
