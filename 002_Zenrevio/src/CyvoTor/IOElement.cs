@@ -52,6 +52,17 @@ namespace CyvoTor
             return all;
         }
 
+        /// <summary>The ids and names of the elements of the given type, as XML.</summary>
+        public static System.Xml.Linq.XElement generateIdXML(Dictionary<string, string> parameters, System.Type type, out bool success)
+        {
+            success = true;
+            var list = new System.Xml.Linq.XElement(type.Name);
+            foreach (IOElement element in all)
+                if (type.IsInstanceOfType(element) && element.globalEntity != null)
+                    list.Add(new System.Xml.Linq.XElement("element", new System.Xml.Linq.XAttribute("id", element.globalEntity.id), new System.Xml.Linq.XAttribute("name", element.Name ?? "")));
+            return list;
+        }
+
         /// <summary>The element with this entity id, or null.</summary>
         public static IOElement byEntity(GlobalEntityId entity)
         {

@@ -39,7 +39,7 @@ namespace ZenreVio
 						EnableStream(GeneratePartition(15, "Wind Effectiveness", true, false), "Directivity set (North-West->!, South East->~h) *pos directivity = BLOWN FROM.")
 					),
 					new XElement("Table", new XAttribute("class", "gridgroup"),
-						EnableStream(SplitPage(typeof(GalveVio.Weather.Wind.WindSeverityEnum), "Wind severity"), "Turbulent sameness degree. Hi = gusty changes"),
+						EnableStream(SplitPage(typeof(GalveVio.Weather.Wind.TurbulenceEnum), "Wind severity"), "Turbulent sameness degree. Hi = gusty changes"),
 						EnableStream(SplitPage(typeof(GalveVio.Weather.Wind.ShearSeverityEnum), "Wind shear severity"), "20% of set turbulence will be applied to runway level in/high arrow out/+")
 					)
 				)})));

@@ -175,7 +175,7 @@ namespace ZenreVio
 
                     // A non-null result from parse means the line was rejected, so the same
                     // Observation is tried again on the next line.
-                    if (null != metar.parse(line))
+                    if (null != metar.ParseReport(line))
                         continue;
 
                     // Keyed by station, so a later report for the same station replaces an earlier
