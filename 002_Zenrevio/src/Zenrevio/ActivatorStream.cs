@@ -1112,6 +1112,15 @@ namespace ZenreVio
         }
 
         /// <summary>
+        /// The /reconnect page: shuts the simulator link down (the add-in is connected anew).
+        /// </summary>
+        private static string ConnectAddin(Dictionary<string, string> parentVersion, Dictionary<string, string> propStoreLength, Session keywordsMap)
+        {
+            PathTree.EditClient.SelectClient();
+            return "";
+        }
+
+        /// <summary>
         /// Sets the editor mode that SearchBuilder reads back: each mode gets the value at the top
         /// of its band (mode 0 any value above 0.35).
         /// </summary>
