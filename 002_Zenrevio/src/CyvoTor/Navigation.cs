@@ -43,6 +43,140 @@ namespace CyvoTor
             lock (positions)
                 positions.Remove(this);
         }
+
+        private const string positionsFile = "positions.xml";
+        private const int slotCount = 5;
+        /// <summary>The quick slots 1 to 5; a slot is invalid until a position is stored in it.</summary>
+        private static readonly Position[] slots = Enumerable.Range(0, slotCount + 1).Select(i => new Position()).ToArray();
+
+        public Position()
+        {
+        }
+
+        public Position(double lat, double lon, double altitude, double pitch, double bank, double speed, double heading, double verticalSpeed, bool onGround)
+        {
+            this.lat = lat;
+            this.lon = lon;
+            this.altitude = altitude;
+            this.pitch = pitch;
+            this.bank = bank;
+            this.speed = speed;
+            this.heading = heading;
+            this.onGround = onGround;
+            this.valid = true;
+        }
+
+        static Position()
+        {
+            if (!System.IO.File.Exists(positionsFile))
+                return;
+            foreach (var element in System.Xml.Linq.XDocument.Load(positionsFile).Root.Elements("position"))
+            {
+                var position = fromXml(element);
+                position.persistant = true;
+                position.register();
+            }
+        }
+
+        public string shortName
+        {
+            get { return name; }
+        }
+
+        /// <summary>Where the aircraft is now, unnamed.</summary>
+        public static Position current
+        {
+            get
+            {
+                BaseAircraft aircraft = BaseAircraft.instance;
+                return new Position(aircraft.latitude, aircraft.longitude, aircraft.altitude, aircraft.pitch, aircraft.bank, aircraft.airspeed, aircraft.heading, aircraft.verticalSpeed, aircraft.onGround);
+            }
+        }
+
+        /// <summary>Changes whenever a bookmark or a quick slot changes.</summary>
+        public static int hash
+        {
+            get
+            {
+                lock (positions)
+                    return string.Join("|", positions.Select(p => p.name).Concat(slots.Select(s => s.valid + s.name))).GetHashCode();
+            }
+        }
+
+        /// <summary>The position in quick slot 1 to 5 (an invalid one while the slot is empty).</summary>
+        public static Position getNonPersistant(int slot)
+        {
+            lock (positions)
+                return slot >= 1 && slot <= slotCount ? slots[slot] : null;
+        }
+
+        /// <summary>Stores this position in a quick slot.</summary>
+        public void toSlot(int slot)
+        {
+            if (slot < 1 || slot > slotCount)
+                return;
+            lock (positions)
+                slots[slot] = this;
+        }
+
+        /// <summary>Moves the aircraft here.</summary>
+        public void activate()
+        {
+            BaseAircraft.instance.reposition(this);
+        }
+
+        /// <summary>The names of the saved bookmarks.</summary>
+        public static IEnumerable<string> presets()
+        {
+            lock (positions)
+                return positions.Select(p => p.name).ToArray();
+        }
+
+        /// <summary>Forgets every bookmark.</summary>
+        public static void clear()
+        {
+            lock (positions)
+                positions.Clear();
+        }
+
+        /// <summary>Writes the saved bookmarks to positions.xml.</summary>
+        public static void save()
+        {
+            lock (positions)
+                new System.Xml.Linq.XDocument(new System.Xml.Linq.XElement("positions", positions.Where(p => p.persistant).Select(p => p.getPositionXml()))).Save(positionsFile);
+        }
+
+        public static string htmlSelector()
+        {
+            var select = new System.Xml.Linq.XElement("select", new System.Xml.Linq.XAttribute("class", "btn"), new System.Xml.Linq.XAttribute("name", "bookmark"), new System.Xml.Linq.XAttribute("id", "bookmark"));
+            foreach (string name in presets())
+                select.Add(new System.Xml.Linq.XElement("option", name));
+            return select.ToString();
+        }
+
+        public System.Xml.Linq.XElement getPositionXml()
+        {
+            return new System.Xml.Linq.XElement("position",
+                new System.Xml.Linq.XAttribute("name", name ?? ""),
+                new System.Xml.Linq.XElement("lat", lat),
+                new System.Xml.Linq.XElement("lon", lon),
+                new System.Xml.Linq.XElement("altitude", altitude),
+                new System.Xml.Linq.XElement("heading", heading),
+                new System.Xml.Linq.XElement("pitch", pitch),
+                new System.Xml.Linq.XElement("bank", bank),
+                new System.Xml.Linq.XElement("speed", speed),
+                new System.Xml.Linq.XElement("onGround", onGround));
+        }
+
+        private static Position fromXml(System.Xml.Linq.XElement element)
+        {
+            return new Position((double)element.Element("lat"), (double)element.Element("lon"), (double)element.Element("altitude"),
+                (double)element.Element("pitch"), (double)element.Element("bank"), (double)element.Element("speed"),
+                (double)element.Element("heading"), 0, (bool)element.Element("onGround"))
+            {
+                name = (string)element.Attribute("name")
+            };
+        }
     }
 
     /// <summary>
@@ -108,6 +242,20 @@ namespace CyvoTor
             return runways.FirstOrDefault(r => r.id == id);
         }
 
+        /// <summary>
+        /// The airports whose ICAO code starts with the text or whose name holds it (any case):
+        /// ICAO code to name.
+        /// </summary>
+        public static IEnumerable<KeyValuePair<string, string>> query(string text)
+        {
+            text = (text ?? "").Trim();
+            lock (airports)
+                return airports.Values
+                    .Where(a => a.icao.StartsWith(text, StringComparison.OrdinalIgnoreCase) || (a.name ?? "").IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+                    .Select(a => new KeyValuePair<string, string>(a.icao, a.name ?? ""))
+                    .ToList();
+        }
+
         public class Runway
         {
             public string id;
@@ -116,6 +264,19 @@ namespace CyvoTor
             public float course;
             public float length;
             public ILS ils;
+
+            public System.Xml.Linq.XElement toXML()
+            {
+                var runway = new System.Xml.Linq.XElement("runway",
+                    new System.Xml.Linq.XAttribute("id", id ?? ""),
+                    new System.Xml.Linq.XElement("lat", lat),
+                    new System.Xml.Linq.XElement("lon", lon),
+                    new System.Xml.Linq.XElement("course", course),
+                    new System.Xml.Linq.XElement("length", length));
+                if (ils != null)
+                    runway.Add(new System.Xml.Linq.XElement("ils", new System.Xml.Linq.XAttribute("ident", ils.ident ?? ""), ils.freq));
+                return runway;
+            }
         }
     }
 
@@ -321,6 +482,9 @@ namespace CyvoTor
         private static readonly List<ArmedFailure> armed = new List<ArmedFailure>();
         private static int nextId;
 
+        /// <summary>Told whenever a failure is armed or removed, so the open web pages refresh.</summary>
+        public static IWebCallback webCallback;
+
         public int id;
         public List<Failure> failures;
         public DateTime time = DateTime.MinValue;
@@ -342,6 +506,53 @@ namespace CyvoTor
                 armed.Add(this);
             }
             onAdd?.Invoke(this);
+            webCallback?.webCallback();
+        }
+
+        /// <summary>
+        /// The /edit/armedFailure request: "remove" takes the armed failure of that id off the list;
+        /// "failures" (ids joined by commas) arms them with the conditions given in "ias", "alt"
+        /// (above), "altb" (below) and "seconds" (from now). It answers with every armed failure.
+        /// </summary>
+        public static System.Xml.Linq.XElement xmlHandler(Dictionary<string, string> parameters, out bool success)
+        {
+            success = true;
+            string value;
+            if (parameters.TryGetValue("remove", out value))
+            {
+                int id;
+                ArmedFailure armedFailure = int.TryParse(value, out id) ? allArmedFailures().FirstOrDefault(a => a.id == id) : null;
+                if (armedFailure == null)
+                    success = false;
+                else
+                    armedFailure.remove();
+            }
+            if (parameters.TryGetValue("failures", out value))
+            {
+                var ids = value.Split(',').Select(i => i.Trim()).ToList();
+                var armedFailure = new ArmedFailure { failures = Failure.getFailures().Where(f => ids.Contains(f.id)).ToList() };
+                armedFailure.ias = number(parameters, "ias");
+                armedFailure.alt = number(parameters, "alt");
+                armedFailure.altb = number(parameters, "altb");
+                int? seconds = number(parameters, "seconds");
+                if (seconds.HasValue)
+                    armedFailure.time = DateTime.Now.AddSeconds(seconds.Value);
+                if (armedFailure.failures.Count == 0)
+                    success = false;
+                else
+                    armedFailure.register();
+            }
+            return new System.Xml.Linq.XElement("armedFailures", allArmedFailures().Select(a => new System.Xml.Linq.XElement("armedFailure",
+                new System.Xml.Linq.XAttribute("id", a.id),
+                new System.Xml.Linq.XAttribute("fired", a.fired),
+                a.failures == null ? null : a.failures.Select(f => new System.Xml.Linq.XElement("failure", f.id)))));
+        }
+
+        private static int? number(Dictionary<string, string> parameters, string key)
+        {
+            string text;
+            int value;
+            return parameters.TryGetValue(key, out text) && int.TryParse(text, out value) ? value : (int?)null;
         }
 
         /// <summary>Set once its failures have been set (a software trigger sets them at once).</summary>
@@ -357,7 +568,10 @@ namespace CyvoTor
                 foreach (Failure failure in failures)
                     failure.reset();
             if (removed)
+            {
                 onRemove?.Invoke(this);
+                webCallback?.webCallback();
+            }
         }
 
         public static void removeAll()
