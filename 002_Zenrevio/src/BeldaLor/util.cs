@@ -127,5 +127,139 @@ namespace BeldaLor
             }
             return text;
         }
+
+        /// <summary>True for a right turn direction of the navigation data ("R"), false for a left one ("L").</summary>
+        private static bool? turnRight(string turnDirection)
+        {
+            if (string.IsNullOrEmpty(turnDirection))
+                return null;
+            char c = char.ToUpperInvariant(turnDirection[0]);
+            return c == 'R' ? true : c == 'L' ? (bool?)false : null;
+        }
+
+        /// <summary>
+        /// The angle (0..360) turned from the first heading to the second in the turn direction ("L" or "R");
+        /// without a direction the smaller turn, unsigned.
+        /// </summary>
+        public static double headingDelta(double heading, double target, string turnDirection)
+        {
+            bool? right = turnRight(turnDirection);
+            if (right == null)
+                return Math.Abs(headingDelta(target, heading));
+            double delta = ((right.Value ? target - heading : heading - target) % 360.0 + 360.0) % 360.0;
+            return delta;
+        }
+
+        /// <summary>Distance (nm) off the great circle leaving (fromLat, fromLon) on the true course; positive right of it.</summary>
+        public static double crossTrackError(double fromLat, double fromLon, double course, double lat, double lon)
+        {
+            double d13 = distance(fromLat, fromLon, lat, lon) / EarthRadiusNm;
+            double angle = (trueBearing(fromLat, fromLon, lat, lon) - course) * Math.PI / 180.0;
+            return Math.Asin(Math.Sin(d13) * Math.Sin(angle)) * EarthRadiusNm;
+        }
+
+        /// <summary>
+        /// Where the great circles leaving the two points on their true bearings cross (the crossing ahead of
+        /// both); false when they run together or cross behind.
+        /// </summary>
+        public static bool intersect(double lat1, double lon1, double bearing1, double lat2, double lon2, double bearing2, ref double lat, ref double lon)
+        {
+            double p1 = lat1 * Math.PI / 180.0, l1 = lon1 * Math.PI / 180.0;
+            double p2 = lat2 * Math.PI / 180.0, l2 = lon2 * Math.PI / 180.0;
+            double t13 = bearing1 * Math.PI / 180.0, t23 = bearing2 * Math.PI / 180.0;
+            double d12 = 2 * Math.Asin(Math.Sqrt(Math.Pow(Math.Sin((p2 - p1) / 2), 2) + Math.Cos(p1) * Math.Cos(p2) * Math.Pow(Math.Sin((l2 - l1) / 2), 2)));
+            if (Math.Abs(d12) < 1e-12)
+            {
+                lat = lat1;
+                lon = lon1;
+                return true;
+            }
+            double ta = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(p2) - Math.Sin(p1) * Math.Cos(d12)) / (Math.Sin(d12) * Math.Cos(p1)))));
+            double tb = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(p1) - Math.Sin(p2) * Math.Cos(d12)) / (Math.Sin(d12) * Math.Cos(p2)))));
+            double t12 = Math.Sin(l2 - l1) > 0 ? ta : 2 * Math.PI - ta;
+            double t21 = Math.Sin(l2 - l1) > 0 ? 2 * Math.PI - tb : tb;
+            double a1 = t13 - t12, a2 = t21 - t23;
+            a1 = Math.IEEERemainder(a1, 2 * Math.PI);
+            a2 = Math.IEEERemainder(a2, 2 * Math.PI);
+            if (Math.Sin(a1) == 0 && Math.Sin(a2) == 0)
+                return false;
+            if (Math.Sin(a1) * Math.Sin(a2) < 0)
+                return false;
+            double a3 = Math.Acos(-Math.Cos(a1) * Math.Cos(a2) + Math.Sin(a1) * Math.Sin(a2) * Math.Cos(d12));
+            double d13 = Math.Atan2(Math.Sin(d12) * Math.Sin(a1) * Math.Sin(a2), Math.Cos(a2) + Math.Cos(a1) * Math.Cos(a3));
+            translate(lat1, lon1, bearing1, d13 * EarthRadiusNm, out lat, out lon);
+            return true;
+        }
+
+        /// <summary>How far (nm) before a fly-by fix a turn of the angle starts at the ground speed and bank.</summary>
+        public static double turnAnticipation(double turnAngle, double groundSpeed, double bank)
+        {
+            double rate;
+            double radius = turnRadius(groundSpeed, bank, out rate);
+            return radius * Math.Tan(Math.Min(Math.Abs(turnAngle), 179.0) / 2.0 * Math.PI / 180.0);
+        }
+
+        /// <summary>The turn anticipation a fix may take and still be flown by: that of a 90° turn at 25° bank.</summary>
+        public static double minimumWaypointApproach(double groundSpeed)
+        {
+            return turnAnticipation(90.0, groundSpeed, 25.0);
+        }
+
+        /// <summary>
+        /// The turn at the ground speed and bank from the course at (lat, lon) to the new course, in the turn
+        /// direction ("L"/"R"; without one the smaller turn): its exit point, its centre and its radius (nm).
+        /// </summary>
+        public static void afterTurn(double lat, double lon, double course, double newCourse, string turnDirection, double groundSpeed, double bank, ref double exitLat, ref double exitLon, ref double centerLat, ref double centerLon, ref double radius)
+        {
+            double rate;
+            radius = turnRadius(groundSpeed, bank, out rate);
+            bool right = turnRight(turnDirection) ?? headingDelta(newCourse, course) >= 0;
+            double side = right ? 90.0 : -90.0;
+            translate(lat, lon, course + side, radius, out centerLat, out centerLon);
+            translate(centerLat, centerLon, newCourse - side, radius, out exitLat, out exitLon);
+        }
+
+        /// <summary>
+        /// The turn at the ground speed and bank from the course at (lat, lon) until the aircraft heads straight
+        /// for the fix, in the turn direction ("L"/"R"; without one towards the fix): where it ends, its side,
+        /// the course after it and its radius (nm). False when the fix lies inside the turn.
+        /// </summary>
+        public static bool calcTurn(double lat, double lon, double course, double groundSpeed, double bank, string turnDirection, double fixLat, double fixLon, out double endLat, out double endLon, out string turnSide, out double newCourse, out double radius)
+        {
+            double rate;
+            radius = turnRadius(groundSpeed, bank, out rate);
+            bool right = turnRight(turnDirection) ?? headingDelta(trueBearing(lat, lon, fixLat, fixLon), course) >= 0;
+            turnSide = right ? "R" : "L";
+            translate(lat, lon, course + (right ? 90.0 : -90.0), radius, out double centerLat, out double centerLon);
+            double d = distance(centerLat, centerLon, fixLat, fixLon);
+            if (d <= radius)
+            {
+                endLat = lat;
+                endLon = lon;
+                newCourse = course;
+                return false;
+            }
+            // The tangent from the fix touches the circle this far round from the line centre-fix.
+            double offset = Math.Acos(radius / d) * 180.0 / Math.PI;
+            double bearing = trueBearing(centerLat, centerLon, fixLat, fixLon);
+            double tangent = right ? bearing - offset : bearing + offset;
+            translate(centerLat, centerLon, tangent, radius, out endLat, out endLon);
+            newCourse = ((right ? tangent + 90.0 : tangent - 90.0) % 360.0 + 360.0) % 360.0;
+            return true;
+        }
+
+        /// <summary>A time entered as HHMM (a trailing Z allowed) on the day of now; false for other text.</summary>
+        public static bool parseTime(string text, DateTime now, out DateTime time)
+        {
+            time = now;
+            string value = (text ?? "").Trim().ToUpperInvariant().TrimEnd('Z');
+            if (value.Length != 4 || !int.TryParse(value, out int hhmm) || hhmm < 0)
+                return false;
+            int hours = hhmm / 100, minutes = hhmm % 100;
+            if (hours > 23 || minutes > 59)
+                return false;
+            time = new DateTime(now.Year, now.Month, now.Day, hours, minutes, 0, now.Kind);
+            return true;
+        }
     }
 }

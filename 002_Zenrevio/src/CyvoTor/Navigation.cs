@@ -114,7 +114,7 @@ namespace CyvoTor
     {
     }
 
-    public class Waypoint
+    public class Waypoint : IVolatileWaypoint
     {
         public enum wpTypeEnum
         {
@@ -127,10 +127,43 @@ namespace CyvoTor
         public double lat;
         public double lon;
         public int? navaidId;
+        public int regionId;
+        public wpTypeEnum wpType;
+
+        public Waypoint()
+        {
+        }
+
+        /// <summary>A waypoint made by the FMS (a place/bearing/distance point, or the end of a vector), named id.</summary>
+        public Waypoint(string id, int regionId, double lat, double lon, int? navaidId, wpTypeEnum wpType)
+        {
+            this.id = id;
+            this.name = id;
+            this.regionId = regionId;
+            this.lat = lat;
+            this.lon = lon;
+            this.navaidId = navaidId;
+            this.wpType = wpType;
+        }
 
         public string getName()
         {
             return name;
+        }
+
+        public double getLat()
+        {
+            return lat;
+        }
+
+        public double getLon()
+        {
+            return lon;
+        }
+
+        public MapItem.MapItemType getItemType()
+        {
+            return MapItem.MapItemType.FIX;
         }
     }
 

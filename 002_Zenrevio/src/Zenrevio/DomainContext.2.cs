@@ -681,7 +681,7 @@ namespace ZenreVio
             if (!routes[0].active || routes[0].ProcessDirectory.Count <= 1 || routes[0].ProcessDirectory[1].isDiscontinuity || !perfInitActive) return null;
 
             Leg l = routes[0].ProcessDirectory[1];
-            RouteItem.ItemTypeEnum type = BeldaLor.RouteItem.ItemTypeEnum.Generic;
+            RouteItem.ItemTypeEnum type = BeldaLor.RouteItem.ItemTypeEnum.Waypoint;
 
             double lat = l._calc_Lat;
             double lon = l._calc_Lon;

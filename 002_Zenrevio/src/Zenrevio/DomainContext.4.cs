@@ -826,9 +826,9 @@ namespace ZenreVio
             {
                 return false;
             }
-            rtItems.Add(new BeldaLor.RouteItem(BeldaLor.RouteItem.ItemTypeEnum.HEADING, intLat, intLon, null
+            rtItems.Add(new BeldaLor.RouteItem(BeldaLor.RouteItem.ItemTypeEnum.StraightPathTo, intLat, intLon, null
                 , null, null, 1, false, false, false, MenuItemDesigner.parentVersion));
-            rtItems.Add(new BeldaLor.RouteItem(BeldaLor.RouteItem.ItemTypeEnum.HEADING, b_lat, b_lon, null
+            rtItems.Add(new BeldaLor.RouteItem(BeldaLor.RouteItem.ItemTypeEnum.StraightPathTo, b_lat, b_lon, null
                 , null, null, 1, false, false, false, MenuItemDesigner.parentVersion));
 
             // The intercept point must lie ahead of the current track, and B must lie ahead along
@@ -849,7 +849,7 @@ namespace ZenreVio
                 , legs
                 );
             // A trailing heading item is dropped, so the stored path ends on a route item.
-            if (interceptData.Last().itemType == BeldaLor.RouteItem.ItemTypeEnum.HEADING)
+            if (interceptData.Last().itemType == BeldaLor.RouteItem.ItemTypeEnum.StraightPathTo)
             {
                 interceptData.RemoveAt(interceptData.Count - 1);
             }

@@ -192,7 +192,7 @@ namespace ZenreVio
 
                 // Turns are only built between connected points, so a point that follows a
                 // discontinuity does not count.
-                bool isVirtual = list[j].itemType == RouteItem.ItemTypeEnum.Virtual && list[j - 1].itemType != RouteItem.ItemTypeEnum.PathBreak;
+                bool isVirtual = list[j].itemType == RouteItem.ItemTypeEnum.StraightPathTo && list[j - 1].itemType != RouteItem.ItemTypeEnum.PathBreak;
 
                 bool flyOver = list[j - 1].flyOver;
 
@@ -236,7 +236,7 @@ namespace ZenreVio
 
                                 double radius = util.distance(centerLat, centerLon, endLat, endLon);
 
-                                RouteItem turnItem = new RouteItem(RouteItem.ItemTypeEnum.Harmonic, endLat, endLon, null, (float)prevCourse, (float)course, (float)radius, null, null, speedIndex, missedApproach);
+                                RouteItem turnItem = new RouteItem(RouteItem.ItemTypeEnum.TurnTo, endLat, endLon, null, (float)prevCourse, (float)course, (float)radius, null, null, speedIndex, missedApproach);
 
                                 list[j - 1].lat = startLat;
 
@@ -327,11 +327,11 @@ namespace ZenreVio
 
                                         list[j - 1].lon = startLon;
 
-                                        RouteItem firstTurn = new RouteItem(RouteItem.ItemTypeEnum.Harmonic, turnExitLat, turnExitLon, null, (float)prevCourse, (float)interceptCourse, (float)turnRadius, turnDirection, null, speedIndex, missedApproach);
+                                        RouteItem firstTurn = new RouteItem(RouteItem.ItemTypeEnum.TurnTo, turnExitLat, turnExitLon, null, (float)prevCourse, (float)interceptCourse, (float)turnRadius, turnDirection, null, speedIndex, missedApproach);
 
-                                        RouteItem interceptPoint = new RouteItem(RouteItem.ItemTypeEnum.Virtual, secondStartLat, secondStartLon, null, null, null, speedIndex, missedApproach, false, false, MenuItemDesigner.parentVersion);
+                                        RouteItem interceptPoint = new RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, secondStartLat, secondStartLon, null, null, null, speedIndex, missedApproach, false, false, MenuItemDesigner.parentVersion);
 
-                                        RouteItem secondTurn = new RouteItem(RouteItem.ItemTypeEnum.Harmonic, secondEndLat, secondEndLon, null, (float)interceptCourse, (float)course, (float)secondRadius, null, null, speedIndex, missedApproach);
+                                        RouteItem secondTurn = new RouteItem(RouteItem.ItemTypeEnum.TurnTo, secondEndLat, secondEndLon, null, (float)interceptCourse, (float)course, (float)secondRadius, null, null, speedIndex, missedApproach);
 
                                         // Mileage is assigned only when both ends already have it.
                                         // The path distance between them is shared among the two
@@ -414,9 +414,9 @@ namespace ZenreVio
             // instead.
             if (legs.Count > 1 && (legs.Count <= 2 || !legs[2].trackCode.StartsWith(NetworkConverter.AttachTemplate(66873))))
             {
-                List<RouteItem> list4 = list.Where((RouteItem r) => r.itemType == RouteItem.ItemTypeEnum.Database).ToList();
+                List<RouteItem> list4 = list.Where((RouteItem r) => r.itemType == RouteItem.ItemTypeEnum.StraightPathTo).ToList();
 
-                if (list4.Count > 0 && list4[list4.Count - 1].itemType == RouteItem.ItemTypeEnum.Virtual)
+                if (list4.Count > 0 && list4[list4.Count - 1].itemType == RouteItem.ItemTypeEnum.StraightPathTo)
                 {
                     list4.RemoveAt(list4.Count - 1);
                 }

@@ -51,13 +51,13 @@ namespace ZenreVio
     /// <summary>
     /// Non-airport items whose speed index is at most 1.
     /// </summary>
-    private bool AttachRegistry(RouteItem w) => w.itemType != RouteItem.ItemTypeEnum.AIRPORT && w.speedIndex <= 1;
+    private bool AttachRegistry(RouteItem w) => w.itemType != RouteItem.ItemTypeEnum.Waypoint && w.speedIndex <= 1;
 
     private bool GenerateAssistant(RouteItem w) => w.vnavMiles.HasValue;
 
-    private bool QuoteWindow(RouteItem w) => w.itemType != RouteItem.ItemTypeEnum.AIRPORT;
+    private bool QuoteWindow(RouteItem w) => w.itemType != RouteItem.ItemTypeEnum.Waypoint;
 
-    private bool ClearStore(RouteItem w) => w.itemType == RouteItem.ItemTypeEnum.AIRPORT;
+    private bool ClearStore(RouteItem w) => w.itemType == RouteItem.ItemTypeEnum.Waypoint;
 
     private bool DeployStub(RouteItem w) => w.speedIndex == 1 || w.speedIndex == 2;
 

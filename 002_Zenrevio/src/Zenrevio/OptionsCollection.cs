@@ -1411,8 +1411,8 @@ namespace ZenreVio
 				legs[0]._calc_Lat = turnLat;
 				legs[0]._calc_Lon = turnLon;
 				legs[0]._history = new List<RouteItem>();
-				legs[0]._history.Add(new RouteItem(RouteItem.ItemTypeEnum.point, position[0], position[1]));
-				legs[0]._history.Add(new RouteItem(RouteItem.ItemTypeEnum.arc, turnLat, turnLon, (string)null, (float)track, (float)arcStart, (float)arcEnd, turnDirection, (DateTime?)null, 0, legs[0]._missedApproach == true));
+				legs[0]._history.Add(new RouteItem(RouteItem.ItemTypeEnum.StraightPathTo, position[0], position[1]));
+				legs[0]._history.Add(new RouteItem(RouteItem.ItemTypeEnum.TurnTo, turnLat, turnLon, (string)null, (float)track, (float)arcStart, (float)arcEnd, turnDirection, (DateTime?)null, 0, legs[0]._missedApproach == true));
 				legs[1]._isDirectTo = true;
 			}
 			legs[1].trackCode = "TF";
@@ -2296,7 +2296,7 @@ namespace ZenreVio
 			{
 				return leg.waypoint;
 			}
-			return new VolatileWaypoint(leg._calc_Lat, leg._calc_Lon, MapItem.MapItemType.type_airspaceMarker, ident);
+			return new VolatileWaypoint(leg._calc_Lat, leg._calc_Lon, MapItem.MapItemType.WPT, ident);
 		}
 
 		internal string UpdateSymbol(string ident, int altitude, string key)

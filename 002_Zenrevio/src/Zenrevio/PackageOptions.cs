@@ -247,7 +247,7 @@ namespace ZenreVio
 			{
 				// Sent only when the first two channels produced a descriptor. beacon3 may still
 				// be null in the array.
-				CyvoTor.AudioProvider.instance.pushBeaconDescriptor(new[] { beacon1, beacon2, beacon3 });
+				AudioService.Instance.SetBeacons(new[] { beacon1, beacon2, beacon3 });
 			}
 		}
 

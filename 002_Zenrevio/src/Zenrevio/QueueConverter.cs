@@ -442,7 +442,7 @@ namespace ZenreVio
 
                                 if (b1 != null && b2 != null)
                                 {
-                                        AudioProvider.instance.pushBeaconDescriptor(new BeaconDescriptor[] { b1, b2, b3 });
+                                        AudioService.Instance.SetBeacons(new BeaconDescriptor[] { b1, b2, b3 });
                                 }
                         }
                 }

@@ -23,8 +23,8 @@ namespace BeldaLor
         }
 
         /// <summary>
-        /// Status 1 marks the active waypoint, so activeWaypoint is derived from h rather than
-        /// passed separately. Example: h = 1 gives true, and h = 0 or 2 gives false.
+        /// h is the index of the leg the item belongs to; leg 1 is the active one, so activeWaypoint is
+        /// derived from h rather than passed separately. Example: h = 1 gives true, and h = 0 or 2 gives false.
         /// </summary>
         public RouteItem(RouteItem.ItemTypeEnum b, double c, double d, string e, int? f, DateTime? g, int h, bool j, bool k, bool l = false, string m = null)
         {
@@ -34,18 +34,18 @@ namespace BeldaLor
             this.label = e;
             this.alt = f;
             this.ETA = g;
-            this.Status = h;
-            // Keep this in step with Status. Only the constructors tie the two together, and later
-            // writes to Status do not update it.
+            this.speedIndex = h;
+            // Keep this in step with speedIndex. Only the constructors tie the two together, and later
+            // writes to speedIndex do not update it.
             this.activeWaypoint = (h == 1);
             this.isMissedApproach = j;
-            this.IsGenerated = k;
+            this.flyOver = k;
             this.Remark = m;
             this.IsHidden = l;
         }
 
         /// <summary>
-        /// This overload is for turn legs. It always marks the item as generated and visible, and
+        /// This overload is for turn legs. It always marks the item as flown over and visible, and
         /// it leaves alt unset (null).
         /// </summary>
         public RouteItem(RouteItem.ItemTypeEnum b, double c, double d, string e, float f, float g, float h, string j, DateTime? k, int l, bool m)
@@ -59,11 +59,11 @@ namespace BeldaLor
             this.headingOut = g;
             this.radius = h;
             this.turnDirection = j;
-            this.Status = l;
+            this.speedIndex = l;
             this.activeWaypoint = (l == 1);
-            // Every item built through this overload is flagged as generated, whatever the caller
+            // Every item built through this overload is flagged as flown over, whatever the caller
             // intends.
-            this.IsGenerated = true;
+            this.flyOver = true;
             this.IsHidden = false;
             this.isMissedApproach = m;
         }
@@ -108,20 +108,35 @@ namespace BeldaLor
         public int Level = 1;
 
         /// <summary>
-        /// Not serialized, so it is 0 after a round trip even when activeWaypoint comes back true.
+        /// The index of the route leg the item belongs to. Not serialized, so it is 0 after a round trip
+        /// even when activeWaypoint comes back true.
         /// </summary>
-        public int Status;
+        public int speedIndex;
 
         public string Remark;
 
-        public bool IsGenerated;
+        /// <summary>The point is flown over, not by (no turn is cut short before it).</summary>
+        public bool flyOver;
 
         public bool IsHidden;
 
         /// <summary>
-        /// Null means no bearing has been computed. It is not serialized.
+        /// The distance (nm) along the route to the item, which the vertical path is laid on. Null means
+        /// none has been computed. It is not serialized.
         /// </summary>
-        public double? Bearing;
+        public double? vnavMiles;
+
+        /// <summary>A waypoint item, drawn with its label and constraints; the other items make up the lateral path.</summary>
+        public bool isVirtual
+        {
+            get { return itemType == RouteItem.ItemTypeEnum.Waypoint; }
+        }
+
+        /// <summary>An item of the lateral path (a point, a turn or a break), whose turns the FMS rounds off.</summary>
+        public bool isHarmonic
+        {
+            get { return !isVirtual; }
+        }
 
         public bool IsLocked;
 
