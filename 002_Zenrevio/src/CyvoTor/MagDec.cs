@@ -15,14 +15,15 @@ namespace CyvoTor
             return MagneticDeclination.Instance.GetDeclination(lat, lon);
         }
 
-        public double magneticToTrue(double magnetic, double lat, double lon)
+        /// <summary>The true course of a magnetic one (a leg's course, which may be unset: taken as 0).</summary>
+        public float magneticToTrue(double? magnetic, double lat, double lon)
         {
-            return (magnetic + magVar(lat, lon) + 360.0) % 360.0;
+            return (float)((magnetic.GetValueOrDefault() + magVar(lat, lon) + 360.0) % 360.0);
         }
 
-        public double trueToMagnetic(double trueCourse, double lat, double lon)
+        public float trueToMagnetic(double trueCourse, double lat, double lon)
         {
-            return (trueCourse - magVar(lat, lon) + 360.0) % 360.0;
+            return (float)((trueCourse - magVar(lat, lon) + 360.0) % 360.0);
         }
     }
 }

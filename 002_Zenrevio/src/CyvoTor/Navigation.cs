@@ -248,10 +248,10 @@ namespace CyvoTor
         public double _calc_Lon;
         public double centerLat;
         public double centerLon;
-        public double distance;
+        public float distance;
         public double? pdbRadial;
         public double? _actGroundSpeed;
-        public float? magneticCourse;
+        public float magneticCourse;
         public float? fpa;
         public float? _descendPathDegree;
         public float navdist;
@@ -288,9 +288,62 @@ namespace CyvoTor
         public bool fixedSpeed;
         public bool hasFixedPosition;
 
+        /// <summary>The hold of a hold leg (isHolding).</summary>
+        public Holding holding;
+
+        /// <summary>The fuel-flow polynomial of the leg integrated over time (util.integrate), for its burn.</summary>
+        public double[] _integratedFFPoly;
+
+        public Leg()
+        {
+        }
+
+        /// <summary>A copy of the leg (its hold and lists are shared).</summary>
+        public Leg(Leg leg)
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(Leg).GetFields())
+                field.SetValue(this, field.GetValue(leg));
+        }
+
         public static Leg discontinuity()
         {
             return new Leg { isDiscontinuity = true };
+        }
+
+        /// <summary>A leg at the aircraft's present position, the start of a route flown from here.</summary>
+        public static Leg fromHere()
+        {
+            ZenreVio.PathTree aircraft = ZenreVio.PathTree.EditClient;
+            Leg leg = fromLatLon(aircraft.latitude, aircraft.longitude);
+            leg.trackCode = "IF";
+            return leg;
+        }
+
+        /// <summary>A track-to-fix leg to a position.</summary>
+        public static Leg fromLatLon(double lat, double lon)
+        {
+            return new Leg { wptLat = lat, wptLon = lon, _calc_Lat = lat, _calc_Lon = lon, trackCode = "TF", hasFixedPosition = true };
+        }
+
+        /// <summary>A track-to-fix leg to a database waypoint, reached by the airway (null for direct).</summary>
+        public static Leg fromWaypoint(string airway, Waypoint waypoint)
+        {
+            Leg leg = fromLatLon(waypoint.lat, waypoint.lon);
+            leg.waypoint = waypoint;
+            leg.displayString = waypoint.id;
+            return leg;
+        }
+
+        /// <summary>A hold at this leg's fix, entered on the leg's course, at the hold speed (kt).</summary>
+        public Leg toHolding(int holdSpeed)
+        {
+            Leg leg = new Leg(this);
+            leg.trackCode = "HM";
+            leg.isHolding = true;
+            leg.holdSpeed = holdSpeed;
+            leg.holding = new Holding(_calc_Lat, _calc_Lon, magneticCourse, holdSpeed);
+            leg._history = null;
+            return leg;
         }
     }
 

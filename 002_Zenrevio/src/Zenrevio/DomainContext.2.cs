@@ -141,12 +141,12 @@ namespace ZenreVio
         {
             // reset electrics if AC power is lost
             if (!PathTree.EditClient.electrical.ACStandbyBus.isActive())
-                if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.resetOnPowerLoss) == 1) CloseClient();
+                if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.resetFMSWithNoPower) == 1) CloseClient();
 
             // Autothrottle needs performance init with a known OAT, or the setup option that
             // allows it without perf init. It also needs the autothrottle not failed and at least
             // one IRS on. The availability handler is notified only when the value changes.
-            bool atAvail = (perfInit[0].SortDeployment && !double.IsNaN(oat) || OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.autothrottleWithoutPerfInit) == 0) && !navigation.atFailed
+            bool atAvail = (perfInit[0].SortDeployment && !double.IsNaN(oat) || OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.ATArmLogic) == 0) && !navigation.atFailed
                 && (navigation.adirs.irs.Any((CommandHelper.ConfigFactory it) => it.on));
 
             if (atAvail != atAvailable)
@@ -310,7 +310,7 @@ namespace ZenreVio
                     queueLandReset = false;
                     armVspeedGates = true;
 
-                    if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.resetAfterLanding) == 1) CloseClient();
+                    if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.FMSReset) == 1) CloseClient();
                 }
             }
 
@@ -421,7 +421,7 @@ namespace ZenreVio
                 if (posShiftDistance < 0) posShiftDistance = 0;
             }
 
-            if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.oatFromSimulator) == 1) oat = prof.InsertDisk;
+            if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.FMSautoOAT) == 1) oat = prof.InsertDisk;
 
             tat = prof.CheckEditor;
 

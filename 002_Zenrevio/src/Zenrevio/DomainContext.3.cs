@@ -261,7 +261,7 @@ namespace ZenreVio
 
                     // The inbound course is magnetic. It is converted to true at the next waypoint
                     // before the abeam point is computed along its reciprocal.
-                    double br = MagDec.instance.magneticToTrue( l1.magneticCourse.Value, l1._calc_Lat, l1._calc_Lon );
+                    double br = MagDec.instance.magneticToTrue( l1.magneticCourse, l1._calc_Lat, l1._calc_Lon );
                     double lat;
                     double lon;
 

@@ -67,9 +67,17 @@ namespace ZenreVio
         public double oat;
         public double tat;
 
-        public MethodToken Aas = new MethodToken();
+        public MethodToken Aas;
 
-        public ToolbarProvider minimums = new ToolbarProvider();
+        public ToolbarProvider minimums;
+
+        /// <summary>The FMS at power-up (CloseClient), with its altitude alerts and minimums.</summary>
+        internal DomainContext()
+        {
+            Aas = new MethodToken(this);
+            minimums = new ToolbarProvider(this);
+            CloseClient();
+        }
 
         MenuItemTree[] perfInit;
 
@@ -770,7 +778,7 @@ namespace ZenreVio
 
         internal ISwitch efisSwitch;
 
-        public ObdeTro.IANData ianData = new ObdeTro.IANData();
+        public ObdeTro.IANData ianData;
         public bool IANGlideslopeOn;
 
 

@@ -362,6 +362,17 @@ namespace ZenreVio
             }
         }
 
+        /// <summary>
+        /// The climb ramp from the altitude at the start distance up to the cruise altitude, on the profile's
+        /// path angle as ToggleProject lays the descent.
+        /// </summary>
+        internal static ImageStack CloseDisk(int cruiseAltitude, int startAltitude, double climbStart)
+        {
+            ImageStack stack = new ImageStack(IconAttribute.parentVersion, startAltitude, cruiseAltitude);
+            stack.parentVersion[0].parentVersion = climbStart;
+            return stack;
+        }
+
         internal static ImageStack ToggleProject(List<IconAttribute.ViewInfo> parentVersion, int propStoreLength, Leg keywordsMap)
         {
             ImageStack stack = new ImageStack(IconAttribute.parentVersion, keywordsMap.alt.Value, propStoreLength);

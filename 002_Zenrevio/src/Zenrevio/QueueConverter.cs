@@ -14,6 +14,13 @@ namespace ZenreVio
 
                 private PathTree aircraft;
 
+                /// <summary>The radio of the id on the aircraft (CloseOptions makes each).</summary>
+                internal QueueConverter(PathTree aircraft, RadioIDEnum id) : base(id.ToString())
+                {
+                        this.aircraft = aircraft;
+                        this.id = id;
+                }
+
                 internal CyvoTor.Navaid _databaseCache;
                 private DateTime databaseCheck;
 
