@@ -66,6 +66,14 @@ namespace CyvoTor
                 airports[icao] = this;
         }
 
+        /// <summary>The airports within range degrees of latitude and longitude of the place, the nearest first.</summary>
+        public static List<Airport> closest(double lat, double lon, double range)
+        {
+            lock (airports)
+                return airports.Values.Where(a => Math.Abs(a.lat - lat) <= range && Math.Abs(a.lon - lon) <= range)
+                    .OrderBy(a => util.distance(lat, lon, a.lat, a.lon)).ToList();
+        }
+
         /// <summary>The airport of the ICAO code, or null.</summary>
         public static Airport getByIcao(string icao)
         {
@@ -190,6 +198,15 @@ namespace CyvoTor
     public class Airway
     {
         public string name;
+
+        /// <summary>The airway's fixes in order (the navigation database fills them).</summary>
+        public List<Waypoint> waypoints = new List<Waypoint>();
+
+        /// <summary>True when the waypoint (by ident and place) is a fix of the airway.</summary>
+        public bool contains(Waypoint waypoint)
+        {
+            return waypoints.Any(w => w.id == waypoint.id && w.lat == waypoint.lat && w.lon == waypoint.lon);
+        }
     }
 
     /// <summary>
@@ -211,6 +228,45 @@ namespace CyvoTor
     {
         public double heading;
         public double speed;
+
+        public WindVector()
+        {
+        }
+
+        public WindVector(int heading, int speed)
+        {
+            this.heading = heading;
+            this.speed = speed;
+        }
+
+        /// <summary>A wind entered on the CDU as direction/speed ("270/35"), or null for other text.</summary>
+        public static WindVector parse(string text)
+        {
+            string[] parts = (text ?? "").Split('/');
+            if (parts.Length != 2 || !int.TryParse(parts[0], out int heading) || !int.TryParse(parts[1], out int speed)
+                || heading < 0 || heading > 360 || speed < 0)
+                return null;
+            return new WindVector(heading % 360, speed);
+        }
+
+        /// <summary>The wind blended towards the other: factor 0 gives this one, 1 (and above) the other.</summary>
+        public WindVector interpolate(WindVector other, double factor)
+        {
+            if (other == null)
+                return this;
+            double f = Math.Max(0.0, Math.Min(1.0, factor));
+            double x = (1 - f) * speed * Math.Sin(heading * Math.PI / 180.0) + f * other.speed * Math.Sin(other.heading * Math.PI / 180.0);
+            double y = (1 - f) * speed * Math.Cos(heading * Math.PI / 180.0) + f * other.speed * Math.Cos(other.heading * Math.PI / 180.0);
+            return new WindVector { heading = (Math.Atan2(x, y) * 180.0 / Math.PI + 360.0) % 360.0, speed = Math.Sqrt(x * x + y * y) };
+        }
+
+        /// <summary>The wind known at one altitude (ft) taken to another: its speed in proportion to the altitude.</summary>
+        public WindVector fromAltToAlt(int fromAlt, int toAlt)
+        {
+            if (fromAlt <= 0)
+                return this;
+            return new WindVector { heading = heading, speed = speed * Math.Max(0, toAlt) / fromAlt };
+        }
 
         /// <summary>Wind component along the given course, positive on the nose.</summary>
         public double headWind(double course)

@@ -58,7 +58,7 @@ namespace ZenreVio
 
             accelHeight = eoAccelHeight = null;
             
-            runwayCondition = (int)PathTree.disposedState.Occurred;
+            runwayCondition = PathTree.disposedState.Occurred;
             runwayHeading = null;
             runwaySlope = (float?)null;
             runwayWind = null;
@@ -124,7 +124,7 @@ namespace ZenreVio
             // notices fire only once per actual clear on the ground.
             if (!PathTree.EditClient.onGround || (vSpeeds[0] == 0 && vSpeeds[1] == 0 && vSpeeds[2] == 0)) return;
             vSpeeds = new int[] { 0, 0, 0 };
-            FunctionService.QuoteImage.SelectControl((int)PathTree.populatedState.Unknown);
+            FunctionService.QuoteImage.SelectControl(PathTree.populatedState.Unknown);
 
             takeoffSpeedsDeleted.BatchBuildMethod();
             // A set cutback is disarmed together with the speeds, and its notice fires only if it
@@ -230,7 +230,7 @@ namespace ZenreVio
                     }
                 }
 
-                l.segmentKey = (int)PathTree.modeState.Stall;
+                l.segmentKey = PathTree.modeState.Stall;
                 // The landing leg is forced to TF, and every leg loses its missed-approach flag,
                 // so the missed approach becomes the normal route.
                 if (l.isLanding) l.trackCode = "TF";
@@ -465,7 +465,7 @@ namespace ZenreVio
                 // Any change of thrust mode resets the thrust limit override to CLB.
                 thrustlimitOverride = ThrustLimitEnum.CLB;
                 prevThrustMode = currentThrustMode;
-                FunctionService.QuoteImage.SelectControl((int)modeState.Course);
+                FunctionService.QuoteImage.SelectControl(PathTree.modeState.Course);
             }
 
             double? altDif = QuoteCommand();
@@ -619,7 +619,7 @@ namespace ZenreVio
                     PublishFunction(false);
                 }
 
-                FunctionService.QuoteImage.SelectControl((int)modeState.Shown);
+                FunctionService.QuoteImage.SelectControl(PathTree.modeState.Shown);
             } 
             RemoveLine();
             return GeneratePartition();

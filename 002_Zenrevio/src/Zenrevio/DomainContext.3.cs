@@ -399,7 +399,7 @@ namespace ZenreVio
 
             int? climbRestr = null;
 
-            int[] climbs = IncreaseGroup( false );
+            int[] climbs = calcMinMaxClimb( false );
             int? restr = null;
 
             // Below the cruise altitude, when the default descent restriction sits under cruise,
@@ -979,7 +979,7 @@ namespace ZenreVio
             }
             else if ( flightPhase == FlightPhaseEnum.PHASE_PARKING )
             {
-                return SortXmlFile( index, flightPlan );
+                return getSafeSpeedLimits( index, flightPlan );
             }
             else
             {
@@ -995,7 +995,7 @@ namespace ZenreVio
         {
             // The managed limits are the fallback. Element 1 of every returned array is taken from
             // them.
-            int[] early = this.ToggleSelection( false );        //! get managed limits
+            int[] early = this.ResolveDescendMode( false );        //! get managed limits
             int? ci = null;
 
             // A v2 of 0 counts as not entered, so every v2-based branch is skipped.
@@ -1043,12 +1043,12 @@ namespace ZenreVio
             int? pg;
             // When beforeCutback is set but v2 is missing, execution falls through to the
             // constraint logic instead of returning.
-            if ( (pg = ResolvePackage( index == 0 ? 1 : index, flightPlan, true )) != null )
+            if ( (pg = vnavDesSpeed( index == 0 ? 1 : index, flightPlan, true )) != null )
             {
                 ci = flightPlan.namesInitialized[pg.Value].speed.Value;
             }
 
-            int? vrefRestr = this.SortDevice();
+            int? vrefRestr = this.currentFlapSpeed();
             int? crz = ci;
 
             if ( vrefRestr != null )
@@ -1123,7 +1123,7 @@ namespace ZenreVio
         /// </summary>
         internal int[] BuildProcess( int index, OptionsCollection.PluginEditor flightPlan, int alt )
         {
-            int[] arr = OpenAspect( alt );
+            int[] arr = optimumCruiseSpeeds( alt );
 
             // With no schedule for this altitude, 270 and 770 are used, so callers always get a
             // two-element array.
@@ -1140,12 +1140,12 @@ namespace ZenreVio
 
             // Waypoint 0 is looked up as waypoint 1, so the leg being flown takes its constraint
             // from the next entry.
-            if ( (pg = ResolvePackage( index == 0 ? 1 : index, flightPlan, true )) != null )
+            if ( (pg = vnavDesSpeed( index == 0 ? 1 : index, flightPlan, true )) != null )
             {
                 get = flightPlan.namesInitialized[pg.Value].speed.Value;
             }
 
-            int? vrefRestr = this.SortDevice();
+            int? vrefRestr = this.currentFlapSpeed();
 
             int? pck = get;
 

@@ -32,7 +32,7 @@ namespace ZenreVio
             {
                 // Leg 0 uses the live altitude rather than a planned one, because that leg is
                 // where the aircraft is now.
-                int? altFt = legIndex == 0 ? (int?)(int)currentAltitude() : route.namesInitialized[legIndex]._actAlt;
+                int? altFt = legIndex == 0 ? (int?)(int)ToggleAddin() : route.namesInitialized[legIndex]._actAlt;
                 if (altFt.HasValue)
                 {
                     // The restriction speed only applies below the restriction altitude plus a 500
@@ -102,6 +102,31 @@ namespace ZenreVio
                 }
             }
             return speeds;
+        }
+
+        /// <summary>The weight the speed tables are read at: the gross weight (null until perf init has one).</summary>
+        internal BeldaLor.Weight? vrefWeight()
+        {
+            return ToggleStub();
+        }
+
+        /// <summary>The gross weight in kg, null until perf init has one.</summary>
+        internal double? grossWeight()
+        {
+            BeldaLor.Weight? weight = ToggleStub();
+            return weight.HasValue ? (double?)weight.Value.kg : null;
+        }
+
+        /// <summary>The descent speed restriction (below its altitude), null when none is set.</summary>
+        internal int? vnavDesSpeed(bool isEcon)
+        {
+            return defaultSpeedRestrictionDes != null ? (int?)defaultSpeedRestrictionDes[0] : null;
+        }
+
+        /// <summary>True when the leg's track code is one of the given ones.</summary>
+        internal static bool TestInhibitCrzModControl(string trackCode, params string[] codes)
+        {
+            return codes.Contains(trackCode);
         }
 
         /// <summary>
@@ -589,7 +614,7 @@ namespace ZenreVio
             if (dataAvailable)
             {
                 Leg propStore = routeTemplate.namesInitialized[legIndex];
-                double[] userPos = currentPosition();
+                double[] userPos = RemoveOutline();
                 double courseDist = BeldaLor.util.distance(userPos[0], userPos[1], propStore._calc_Lat, propStore._calc_Lon);
                 CyvoTor.WindVector tmpWind = PathTree.EditClient.DisconnectMenu();
                 if (tmpWind != null)
@@ -633,7 +658,7 @@ namespace ZenreVio
                     break;
                 }
             }
-            double[] pos = currentPosition();
+            double[] pos = RemoveOutline();
 
             double dist = BeldaLor.util.distance(pos[0], pos[1], propStore._calc_Lat, propStore._calc_Lon);
 
@@ -743,7 +768,7 @@ namespace ZenreVio
             double pLat, pLon;
 
 
-            double[] pos = currentPosition();
+            double[] pos = RemoveOutline();
             pLat = pos[0];
             pLon = pos[1];
 
@@ -798,7 +823,7 @@ namespace ZenreVio
 
             double pLat, pLon;
 
-            double[] pos = currentPosition();
+            double[] pos = RemoveOutline();
             pLat = pos[0];
             pLon = pos[1];
 

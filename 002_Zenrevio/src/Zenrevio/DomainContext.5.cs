@@ -665,7 +665,7 @@ namespace ZenreVio
                             if (leg.maxVnavSpeed != null)
                                 speedLimit = leg.maxVnavSpeed;
 
-                            speedDiffHandle = SortXmlFile(index, parentVersion);
+                            speedDiffHandle = getSafeSpeedLimits(index, parentVersion);
                             var cSpeed = Vnav.NavigateConnection(routeMiles, true);
                             if (cSpeed != null)
                                 speedDiffHandle[0] = cSpeed.Value;

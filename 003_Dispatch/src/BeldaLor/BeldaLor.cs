@@ -69,6 +69,9 @@ namespace BeldaLor
 
         public short runwayNumber;
 
+        /// <summary>The threshold elevation (ft), which the navigation database gives; not serialized.</summary>
+        public float elevation;
+
         public MapRunway(int id, double lat, double lon, float trueHeading, short runwayNumber, short length, string label, string icao)
         {
             this.id = id;
