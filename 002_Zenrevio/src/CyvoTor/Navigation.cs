@@ -204,6 +204,14 @@ namespace CyvoTor
                 airports[icao] = this;
         }
 
+        /// <summary>The airports within range degrees of latitude and longitude of the place, the nearest first.</summary>
+        public static List<Airport> closest(double lat, double lon, double range)
+        {
+            lock (airports)
+                return airports.Values.Where(a => Math.Abs(a.lat - lat) <= range && Math.Abs(a.lon - lon) <= range)
+                    .OrderBy(a => util.distance(lat, lon, a.lat, a.lon)).ToList();
+        }
+
         /// <summary>The airport of the ICAO code, or null.</summary>
         public static Airport getByIcao(string icao)
         {
@@ -305,7 +313,7 @@ namespace CyvoTor
         }
     }
 
-    public class Waypoint
+    public class Waypoint : IVolatileWaypoint
     {
         public enum wpTypeEnum
         {
@@ -318,10 +326,43 @@ namespace CyvoTor
         public double lat;
         public double lon;
         public int? navaidId;
+        public int regionId;
+        public wpTypeEnum wpType;
+
+        public Waypoint()
+        {
+        }
+
+        /// <summary>A waypoint made by the FMS (a place/bearing/distance point, or the end of a vector), named id.</summary>
+        public Waypoint(string id, int regionId, double lat, double lon, int? navaidId, wpTypeEnum wpType)
+        {
+            this.id = id;
+            this.name = id;
+            this.regionId = regionId;
+            this.lat = lat;
+            this.lon = lon;
+            this.navaidId = navaidId;
+            this.wpType = wpType;
+        }
 
         public string getName()
         {
             return name;
+        }
+
+        public double getLat()
+        {
+            return lat;
+        }
+
+        public double getLon()
+        {
+            return lon;
+        }
+
+        public MapItem.MapItemType getItemType()
+        {
+            return MapItem.MapItemType.FIX;
         }
     }
 
@@ -348,6 +389,15 @@ namespace CyvoTor
     public class Airway
     {
         public string name;
+
+        /// <summary>The airway's fixes in order (the navigation database fills them).</summary>
+        public List<Waypoint> waypoints = new List<Waypoint>();
+
+        /// <summary>True when the waypoint (by ident and place) is a fix of the airway.</summary>
+        public bool contains(Waypoint waypoint)
+        {
+            return waypoints.Any(w => w.id == waypoint.id && w.lat == waypoint.lat && w.lon == waypoint.lon);
+        }
     }
 
     /// <summary>
@@ -374,10 +424,43 @@ namespace CyvoTor
         public double heading;
         public double speed;
 
+        public WindVector()
+        {
+        }
+
         public WindVector(int heading, int speed)
         {
             this.heading = heading;
             this.speed = speed;
+        }
+
+        /// <summary>A wind entered on the CDU as direction/speed ("270/35"), or null for other text.</summary>
+        public static WindVector parse(string text)
+        {
+            string[] parts = (text ?? "").Split('/');
+            if (parts.Length != 2 || !int.TryParse(parts[0], out int heading) || !int.TryParse(parts[1], out int speed)
+                || heading < 0 || heading > 360 || speed < 0)
+                return null;
+            return new WindVector(heading % 360, speed);
+        }
+
+        /// <summary>The wind blended towards the other: factor 0 gives this one, 1 (and above) the other.</summary>
+        public WindVector interpolate(WindVector other, double factor)
+        {
+            if (other == null)
+                return this;
+            double f = Math.Max(0.0, Math.Min(1.0, factor));
+            double x = (1 - f) * speed * Math.Sin(heading * Math.PI / 180.0) + f * other.speed * Math.Sin(other.heading * Math.PI / 180.0);
+            double y = (1 - f) * speed * Math.Cos(heading * Math.PI / 180.0) + f * other.speed * Math.Cos(other.heading * Math.PI / 180.0);
+            return new WindVector { heading = (Math.Atan2(x, y) * 180.0 / Math.PI + 360.0) % 360.0, speed = Math.Sqrt(x * x + y * y) };
+        }
+
+        /// <summary>The wind known at one altitude (ft) taken to another: its speed in proportion to the altitude.</summary>
+        public WindVector fromAltToAlt(int fromAlt, int toAlt)
+        {
+            if (fromAlt <= 0)
+                return this;
+            return new WindVector { heading = heading, speed = speed * Math.Max(0, toAlt) / fromAlt };
         }
 
         /// <summary>Wind component along the given course, positive on the nose.</summary>
@@ -416,10 +499,10 @@ namespace CyvoTor
         public double _calc_Lon;
         public double centerLat;
         public double centerLon;
-        public double distance;
+        public float distance;
         public double? pdbRadial;
         public double? _actGroundSpeed;
-        public float? magneticCourse;
+        public float magneticCourse;
         public float? fpa;
         public float? _descendPathDegree;
         public float navdist;
@@ -462,9 +545,62 @@ namespace CyvoTor
             return (Leg)MemberwiseClone();
         }
 
+        /// <summary>The hold of a hold leg (isHolding).</summary>
+        public Holding holding;
+
+        /// <summary>The fuel-flow polynomial of the leg integrated over time (util.integrate), for its burn.</summary>
+        public double[] _integratedFFPoly;
+
+        public Leg()
+        {
+        }
+
+        /// <summary>A copy of the leg (its hold and lists are shared).</summary>
+        public Leg(Leg leg)
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(Leg).GetFields())
+                field.SetValue(this, field.GetValue(leg));
+        }
+
         public static Leg discontinuity()
         {
             return new Leg { isDiscontinuity = true };
+        }
+
+        /// <summary>A leg at the aircraft's present position, the start of a route flown from here.</summary>
+        public static Leg fromHere()
+        {
+            ZenreVio.PathTree aircraft = ZenreVio.PathTree.EditClient;
+            Leg leg = fromLatLon(aircraft.latitude, aircraft.longitude);
+            leg.trackCode = "IF";
+            return leg;
+        }
+
+        /// <summary>A track-to-fix leg to a position.</summary>
+        public static Leg fromLatLon(double lat, double lon)
+        {
+            return new Leg { wptLat = lat, wptLon = lon, _calc_Lat = lat, _calc_Lon = lon, trackCode = "TF", hasFixedPosition = true };
+        }
+
+        /// <summary>A track-to-fix leg to a database waypoint, reached by the airway (null for direct).</summary>
+        public static Leg fromWaypoint(string airway, Waypoint waypoint)
+        {
+            Leg leg = fromLatLon(waypoint.lat, waypoint.lon);
+            leg.waypoint = waypoint;
+            leg.displayString = waypoint.id;
+            return leg;
+        }
+
+        /// <summary>A hold at this leg's fix, entered on the leg's course, at the hold speed (kt).</summary>
+        public Leg toHolding(int holdSpeed)
+        {
+            Leg leg = new Leg(this);
+            leg.trackCode = "HM";
+            leg.isHolding = true;
+            leg.holdSpeed = holdSpeed;
+            leg.holding = new Holding(_calc_Lat, _calc_Lon, magneticCourse, holdSpeed);
+            leg._history = null;
+            return leg;
         }
     }
 

@@ -58,7 +58,7 @@ namespace ZenreVio
 
             accelHeight = eoAccelHeight = null;
             
-            runwayCondition = (int)PathTree.disposedState.Occurred;
+            runwayCondition = PathTree.disposedState.Occurred;
             runwayHeading = null;
             runwaySlope = (float?)null;
             runwayWind = null;
@@ -124,7 +124,7 @@ namespace ZenreVio
             // notices fire only once per actual clear on the ground.
             if (!PathTree.EditClient.onGround || (vSpeeds[0] == 0 && vSpeeds[1] == 0 && vSpeeds[2] == 0)) return;
             vSpeeds = new int[] { 0, 0, 0 };
-            FunctionService.QuoteImage.SelectControl((int)PathTree.populatedState.Unknown);
+            FunctionService.QuoteImage.SelectControl(PathTree.populatedState.Unknown);
 
             takeoffSpeedsDeleted.BatchBuildMethod();
             // A set cutback is disarmed together with the speeds, and its notice fires only if it
@@ -141,12 +141,12 @@ namespace ZenreVio
         {
             // reset electrics if AC power is lost
             if (!PathTree.EditClient.electrical.ACStandbyBus.isActive())
-                if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.resetOnPowerLoss) == 1) CloseClient();
+                if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.resetFMSWithNoPower) == 1) CloseClient();
 
             // Autothrottle needs performance init with a known OAT, or the setup option that
             // allows it without perf init. It also needs the autothrottle not failed and at least
             // one IRS on. The availability handler is notified only when the value changes.
-            bool atAvail = (perfInit[0].SortDeployment && !double.IsNaN(oat) || OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.autothrottleWithoutPerfInit) == 0) && !navigation.atFailed
+            bool atAvail = (perfInit[0].SortDeployment && !double.IsNaN(oat) || OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.ATArmLogic) == 0) && !navigation.atFailed
                 && (navigation.adirs.irs.Any((CommandHelper.ConfigFactory it) => it.on));
 
             if (atAvail != atAvailable)
@@ -230,7 +230,7 @@ namespace ZenreVio
                     }
                 }
 
-                l.segmentKey = (int)PathTree.modeState.Stall;
+                l.segmentKey = PathTree.modeState.Stall;
                 // The landing leg is forced to TF, and every leg loses its missed-approach flag,
                 // so the missed approach becomes the normal route.
                 if (l.isLanding) l.trackCode = "TF";
@@ -310,7 +310,7 @@ namespace ZenreVio
                     queueLandReset = false;
                     armVspeedGates = true;
 
-                    if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.resetAfterLanding) == 1) CloseClient();
+                    if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.FMSReset) == 1) CloseClient();
                 }
             }
 
@@ -421,7 +421,7 @@ namespace ZenreVio
                 if (posShiftDistance < 0) posShiftDistance = 0;
             }
 
-            if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.oatFromSimulator) == 1) oat = prof.InsertDisk;
+            if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.FMSautoOAT) == 1) oat = prof.InsertDisk;
 
             tat = prof.CheckEditor;
 
@@ -465,7 +465,7 @@ namespace ZenreVio
                 // Any change of thrust mode resets the thrust limit override to CLB.
                 thrustlimitOverride = ThrustLimitEnum.CLB;
                 prevThrustMode = currentThrustMode;
-                FunctionService.QuoteImage.SelectControl((int)modeState.Course);
+                FunctionService.QuoteImage.SelectControl(PathTree.modeState.Course);
             }
 
             double? altDif = QuoteCommand();
@@ -619,7 +619,7 @@ namespace ZenreVio
                     PublishFunction(false);
                 }
 
-                FunctionService.QuoteImage.SelectControl((int)modeState.Shown);
+                FunctionService.QuoteImage.SelectControl(PathTree.modeState.Shown);
             } 
             RemoveLine();
             return GeneratePartition();
@@ -681,7 +681,7 @@ namespace ZenreVio
             if (!routes[0].active || routes[0].ProcessDirectory.Count <= 1 || routes[0].ProcessDirectory[1].isDiscontinuity || !perfInitActive) return null;
 
             Leg l = routes[0].ProcessDirectory[1];
-            RouteItem.ItemTypeEnum type = BeldaLor.RouteItem.ItemTypeEnum.Generic;
+            RouteItem.ItemTypeEnum type = BeldaLor.RouteItem.ItemTypeEnum.Waypoint;
 
             double lat = l._calc_Lat;
             double lon = l._calc_Lon;
