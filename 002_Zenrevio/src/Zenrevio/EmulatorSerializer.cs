@@ -1,6 +1,7 @@
 using CyvoTor;
 using BeldaLor;
 using System;
+using EngineFaultEnum = ZenreVio.DialogSite.EngineFaultEnum;
 
 namespace ZenreVio
 {

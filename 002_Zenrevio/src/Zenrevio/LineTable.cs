@@ -219,9 +219,9 @@ namespace ZenreVio
 
             if (ReferenceLoader.DisableDisk(cell) == null) return;
 
-            // IsSubclassOf is false for TooltipAnchor itself, so only derived types pass. Any
+            // IsSubclassOf is false for Action1Data itself, so only derived types pass. Any
             // other value type throws instead of being ignored.
-            if (!cell.Value.GetType().IsSubclassOf(typeof(TooltipAnchor)))
+            if (!cell.Value.GetType().IsSubclassOf(typeof(CyvoTor.Action1Data)))
             {
                 throw new Exception(NetworkConverter.AttachTemplate(1642));
             }

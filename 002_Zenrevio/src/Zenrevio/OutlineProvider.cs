@@ -6,5 +6,11 @@ namespace ZenreVio
 	internal sealed class OutlineProvider
 	{
 		internal static readonly OutlineProvider parentVersion;
+
+		// A proxy: the protection sets parentVersion to the hidden body; no source holds it.
+		internal void Invoke(AssemblyQueue p0)
+		{
+		    throw new System.NotSupportedException("OutlineProvider: hidden body");
+		}
 	}
 }

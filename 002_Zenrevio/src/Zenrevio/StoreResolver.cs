@@ -6,5 +6,11 @@ namespace ZenreVio
 	internal sealed class StoreResolver
 	{
 		internal static readonly StoreResolver parentVersion;
+
+		// A proxy: the protection sets parentVersion to the hidden body; no source holds it.
+		internal System.Uri Invoke(Core.PluginTree p0)
+		{
+		    throw new System.NotSupportedException("StoreResolver: hidden body");
+		}
 	}
 }

@@ -6,5 +6,11 @@ namespace ZenreVio
 	internal sealed class TemplateLayout
 	{
 		internal static readonly TemplateLayout parentVersion;
+
+		// A proxy: the protection sets parentVersion to the hidden body; no source holds it.
+		internal string Invoke(Core.PluginTree.g p0, int p1)
+		{
+		    throw new System.NotSupportedException("TemplateLayout: hidden body");
+		}
 	}
 }

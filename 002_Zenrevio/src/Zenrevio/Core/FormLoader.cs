@@ -20,7 +20,7 @@ namespace ZenreVio.Core
             return PartitionOptions.parentVersion.Invoke(this, parentVersion);
         }
 
-        private struct DiskService : IAsyncStateMachine
+        internal struct DiskService : IAsyncStateMachine
         {
             public int parentVersion;
 

@@ -40,7 +40,7 @@ namespace ZenreVio.Core
             return DeviceDesigner.parentVersion.Invoke(this, parentVersion, propStoreLength);
         }
 
-        private sealed class ResourceQueue
+        internal sealed class ResourceQueue
         {
             public string parentVersion;
 
