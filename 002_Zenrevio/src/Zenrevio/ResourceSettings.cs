@@ -95,7 +95,7 @@ namespace ZenreVio
                                 activeMessage = parentVersion;
                                 foreach (StubLoader.ActionContext p in StubLoader.ActionContext.EditPane.Values)
                                 {
-                                    p.EditFunction(activeMessage);
+                                    p.setBrightness(activeMessage);
                                 }
                             }));
             /* keep a copy for abort */

@@ -88,6 +88,11 @@ namespace ZenreVio {
         public static string filterSet = NetworkConverter.AttachTemplate(50363);
 
         /// <summary>
+        /// The address the settings fall back to when a box is left empty: this machine.
+        /// </summary>
+        public static string groupLength = "127.0.0.1";
+
+        /// <summary>
         /// Stub loader constructor
         /// </summary>
         /// <param name="hostname">The remote IP address</param>
@@ -556,7 +561,7 @@ namespace ZenreVio {
                 if (!events.ContainsKey(key) || (events[key] ? 1 : 0) != (value != 0 ? 1 : 0)) {
                     events[key] = value != 0;
                     Hal.instance.notifyInput(new HardwareAddress(filterSet, serial.ToString(), port), value);
-                    if (CommandSerializer.instance != null) CommandSerializer.instance.requestCOMMDevice(serial);
+                    if (CommandSerializer.instance != null) CommandSerializer.instance.DisableDisk(serial);
                 }
             } else {
                 // Analog values are forwarded only when they change, so a steady reading causes no
@@ -1472,6 +1477,14 @@ namespace ZenreVio {
                         setBrightness(brightness);
                     }
                 }
+            }
+
+            /// <summary>
+            /// Applies the configured settings to the card: its displays take the configured
+            /// brightness (on announcement and after the settings dialog).
+            /// </summary>
+            internal void RemoveTreeNode() {
+                setBrightness(ResourceSettings.activeMessage);
             }
 
             /// <summary>
