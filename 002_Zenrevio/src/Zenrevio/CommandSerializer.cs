@@ -25,8 +25,8 @@ namespace ZenreVio
 		{
 			InitializeComponent();
 			maps = keywordsMap;
-			pictureBox1.BackgroundImage = new Bitmap((Image)DiskOptions.opencockpits_efis);
-			pictureBox1.BackgroundImageLayout = ImageLayout.Stretch;
+			pictureBox1.BackgroundImage = new System.Drawing.Bitmap((Image)DiskOptions.opencockpits_efis);
+			pictureBox1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			int num = 270;
 			int num2 = 33;
 			int num3 = 50;
@@ -347,14 +347,14 @@ namespace ZenreVio
 		{
 			for (int i = 0; i < panel.namesHandle.initialDigitalOutput + panel.namesHandle.digitalOutputs; i++)
 			{
-				StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, i, "IsDir"));
+				StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, i, "IsDir"));
 			}
 			for (int j = 0; j < 12; j++)
 			{
-				StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, j, "BrightnessLevel"));
+				StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, j, "BrightnessLevel"));
 			}
-			StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, 0, panel.parentNames));
-			StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, 6, (cboCOMCpt.Text == panel.parentNames.ToString()) ? 1 : ((cboCOMCpt.Text == "IsDir") ? -1 : 2)));
+			StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, 0, panel.parentNames));
+			StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, 6, (cboCOMCpt.Text == panel.parentNames.ToString()) ? 1 : ((cboCOMCpt.Text == "IsDir") ? -1 : 2)));
 		}
 
 		/// <summary>
@@ -364,14 +364,14 @@ namespace ZenreVio
 		{
 			for (int i = 0; i < panel.namesHandle.initialDigitalOutput + panel.namesHandle.digitalOutputs; i++)
 			{
-				StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, i, "IsDir"));
+				StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, i, "IsDir"));
 			}
 			for (int j = 0; j < 10; j++)
 			{
-				StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, j, "BrightnessLevel"));
+				StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, j, "BrightnessLevel"));
 			}
-			StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, 0, panel.parentNames));
-			StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, 5, (cboNAVCpt.Text == panel.parentNames.ToString()) ? 1 : ((cboNAVCpt.Text == "IsDir") ? -1 : 2)));
+			StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, 0, panel.parentNames));
+			StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, 5, (cboNAVCpt.Text == panel.parentNames.ToString()) ? 1 : ((cboNAVCpt.Text == "IsDir") ? -1 : 2)));
 		}
 
 		/// <summary>
@@ -382,14 +382,14 @@ namespace ZenreVio
 		{
 			for (int i = 0; i < 10; i++)
 			{
-				StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, i, "BrightnessLevel"));
+				StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, i, "BrightnessLevel"));
 			}
 			for (int j = 0; j < panel.namesHandle.initialDigitalOutput + panel.namesHandle.digitalOutputs; j++)
 			{
-				StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, j, "IsDir"));
+				StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, j, "IsDir"));
 			}
-			StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, 0, panel.parentNames));
-			StubLoader.DisableActivity.UnregisterToolbar(string.Format("{0}[{1}].{2}", panel.parentNames, 5, (cboADFCpt.Text == panel.parentNames.ToString()) ? 1 : ((cboADFCpt.Text == "IsDir") ? -1 : 2)));
+			StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, 0, panel.parentNames));
+			StubLoader.deviceDriver.toErrorListener(string.Format("{0}[{1}].{2}", panel.parentNames, 5, (cboADFCpt.Text == panel.parentNames.ToString()) ? 1 : ((cboADFCpt.Text == "IsDir") ? -1 : 2)));
 		}
 
 		/// <summary>
