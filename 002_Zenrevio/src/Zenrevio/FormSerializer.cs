@@ -38,6 +38,21 @@ namespace ZenreVio
         private DiskScope valuesHeader;
         private DiskScope parentContainer;
 
+        /// <summary>
+        /// Opens the board on the given port at 19200 baud, as its sibling FTDI board PcitureScope.
+        /// The tables of its registers are in no source, so no entity is mapped to a register.
+        /// </summary>
+        internal FormSerializer(string comport) : base(comport, SelectionConverter.parentNames, 19200)
+        {
+            previousCancel = new Dictionary<GlobalEntityEnum, FormSerializer.PartitionInvoker>();
+            variableSet = new Dictionary<GlobalEntityEnum, FormSerializer.PartitionInvoker>();
+            activeMessage = new Dictionary<GlobalEntityEnum, FormSerializer.PartitionInvoker[]>();
+            urlPosition = new Dictionary<byte, byte>();
+            versionCollection = new Dictionary<byte, byte>();
+            valuesHeader = new DiskScope();
+            parentContainer = new DiskScope();
+        }
+
         protected override void ingest(List<byte> parentVersion)
         {
             while (true)
@@ -171,7 +186,7 @@ namespace ZenreVio
                 data = (byte)((uint)num & (uint)num1);
             }
             this.urlPosition[partitionInvoker.parentVersion] = data;
-            this.UnregisterToolbar(partitionInvoker.parentVersion, data);
+            this.Connect(partitionInvoker.parentVersion, data);
         }
 
         public void setGlobalGate(GlobalEntityId globalEntity, bool value)
@@ -236,7 +251,7 @@ namespace ZenreVio
             // Every distinct output register is written to 0, in ascending order, so all
             // indicators go dark.
             foreach (int num in this.previousCancel.Values.Select<FormSerializer.PartitionInvoker, byte>((Func<FormSerializer.PartitionInvoker, byte>)(parentVersion => parentVersion.parentVersion)).OrderBy<byte, byte>((Func<byte, byte>)(keywordsMap => keywordsMap)).Distinct<byte>())
-                this.UnregisterToolbar((byte)num, (byte)0);
+                this.Connect((byte)num, (byte)0);
         }
 
         public void process()
@@ -288,7 +303,7 @@ namespace ZenreVio
             // Input is scaled from 0..1024 to 0..255, for example 512 becomes 128 and 1024 becomes
             // 255. Values above 1024 produce more than 255 before the byte cast and are not
             // clamped.
-            this.UnregisterToolbar((byte)address.port, (byte)Math.Round(byte.MaxValue * (value / 1024.0)));
+            this.Connect((byte)address.port, (byte)Math.Round(byte.MaxValue * (value / 1024.0)));
         }
     }
 }

@@ -776,8 +776,8 @@ namespace ZenreVio
             {
                 if(nextWrapper == value) return;
                 nextWrapper = value;
-                setGlobalOutput(GlobalEntityEnum.displayPfdAirspeedMach.GlobalEntity() ,versionAvailable);
-                setGlobalOutput(GlobalEntityEnum.displayNdTrueAirspeedGroundspeed.GlobalEntity(),propStoreCollection);
+                setGlobalOutput(StubDesigner.DisableDisk(GlobalEntityEnum.displayPfdAirspeedMach) ,versionAvailable);
+                setGlobalOutput(StubDesigner.DisableDisk(GlobalEntityEnum.displayNdTrueAirspeedGroundspeed),propStoreCollection);
             }
         }
 
@@ -802,7 +802,7 @@ namespace ZenreVio
             // byte. For example, value 0x85 on line 2 gives 0x21 and 0x05.
             messageLike[1] = (byte)((propStoreLength<<4)| (parentSchema>>7));
             messageLike[2] = (byte) (parentSchema & 0b01111111);
-            UnregisterToolbar(messageLike);
+            Connect(messageLike);
         }
 
         /// <summary>
@@ -1081,7 +1081,7 @@ namespace ZenreVio
             pcked[2] = (byte)(((digit2 & 0b111) << 4) | digit1);
             pcked[3] = (byte)(((digit4 & 0b111) << 4) | digit3);
             var pckedId = pcked;
-            UnregisterToolbar(pckedId);
+            Connect(pckedId);
 
         }
 

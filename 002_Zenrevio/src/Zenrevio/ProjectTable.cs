@@ -31,7 +31,7 @@ namespace ZenreVio
         private int generatorEnabled = 0;
         private DateTime versionID = System.DateTime.Now;
 
-        private enum InstrumentEnum
+        internal enum InstrumentEnum
         {
             Altimeter = 101,
             Clock1 = 104,
@@ -50,6 +50,20 @@ namespace ZenreVio
         private readonly Dictionary<int, short> firstOutput = new Dictionary<int, short>();
         private double previousCaption = double.NaN;
         private bool lockCount = true;
+
+        /// <summary>
+        /// One driver per COM port: the sender loop (ClearRegistry) opens the port and keeps it
+        /// open; the gauges are one hardware entry under the configurator's family.
+        /// </summary>
+        internal ProjectTable(string comport)
+        {
+            idPosition = comport;
+            activeLine = new TreeNode(comport);
+            optionsHandle = new HardwareEntry(filterSet, NetworkConverter.AttachTemplate(91547), comport, 0, 0, true, false, false);
+            Thread sender = new Thread(ClearRegistry);
+            sender.IsBackground = true;
+            sender.Start();
+        }
 
         private void ListPane()
         {
