@@ -37,7 +37,7 @@ namespace ZenreVio
             GF166config = propStoreLength;
             InitializeComponent(); // this is the designer function
             // populate the first list
-            foreach (AssistantSettings smMap in AssistantSettings.parentVersion.Values.Where(k => k.propStoreLength)) {
+            foreach (AssistantSettings smMap in AssistantSettings.parentVersion.Values.Where(k => k.propStoreLength != 0)) {
                 int sl = listBox1.Items.Add(smMap);
             };
             // populate the second list

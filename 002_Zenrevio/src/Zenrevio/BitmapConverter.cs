@@ -8,9 +8,9 @@ namespace ZenreVio
 		/// Resets the caller's key enumerator to its default value, which is not positioned on any
 		/// key.
 		/// </summary>
-		internal static void DisableDisk(ref Dictionary<string, BitmapOptions.BitmapService>.KeyCollection.Enumerator target)
+		internal static void DisableDisk(ref Dictionary<string, BitmapOptions.FtdiDevice>.KeyCollection.Enumerator target)
 		{
-			target = default(Dictionary<string, BitmapOptions.BitmapService>.KeyCollection.Enumerator);
+			target = default(Dictionary<string, BitmapOptions.FtdiDevice>.KeyCollection.Enumerator);
 		}
 	}
 }

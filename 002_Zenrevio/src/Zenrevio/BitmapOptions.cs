@@ -497,7 +497,7 @@ namespace ZenreVio
             return BitmapOptions.knownDevices.Contains(description) || this.radioBoards.ContainsKey(description);
         }
 
-        private abstract class FtdiDevice
+        internal abstract class FtdiDevice
         {
             internal FTDI device;
 
