@@ -22,7 +22,7 @@ namespace ZenreVio
             components = new List<ICondition>();
 
             led = new Indicator("Master Caution Group Light - " + name,
-                GeneralGlobalEntityRepository.GetGenericGlobalEntity(repoIndex),
+                StubDesigner.DisableDisk(repoIndex),
                 BeldaLor.Domain.Warning,
                 CheckBoxScanning, BeldaLor.IndicatorColor.YELLOW);
             led.lightTestInhibit = true;
