@@ -213,7 +213,7 @@ namespace ZenreVio
 
         public bool DisconnectTextFile()
         {
-            return NetworkConverter.Where(this.Version, delegate (char o) {
+            return System.Linq.Enumerable.Any(this.Version, delegate (char o) {
                 return true;
             });
         }
@@ -221,6 +221,14 @@ namespace ZenreVio
         private bool RegisterReference()
         {
             return BaseQueue.AddItemMenu(this.Version);
+        }
+
+        /// <summary>
+        /// The licensing library's grace periods.
+        /// </summary>
+        internal static GracePeriods IconGenerator()
+        {
+            return new GracePeriods();
         }
 
         public DateTime? EditPane
@@ -257,7 +265,7 @@ namespace ZenreVio
         public PageEventArgs ProcessDirectory()
         {
             // Passes the default grace span negated, the same sign used in EditPane.
-            return new PageEventArgs(this.ProductName, this.ActivationKey, new FunctionType(-ControlStack.IconGenerator().GetGracePeriodDateTime));
+            return new PageEventArgs(this.ProductName, this.ActivationKey, new FunctionType((-ControlStack.IconGenerator().GetGracePeriodDateTime).Days));
         }
     }
 
@@ -276,17 +284,17 @@ namespace ZenreVio
         {
             switch (productType)
             {
-                case GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320NonCommercial:
+                case CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320NonCommercial:
                     return 315592512;
-                case GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320Commercial:
+                case CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320Commercial:
                     return 159110613;
-                case GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320Academic:
+                case CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320Academic:
                     return 307215937;
-                case GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320RAndD:
+                case CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320RAndD:
                     return 913571536;
-                case GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320Callevan:
+                case CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320Callevan:
                     return 317966211;
-                case GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320Professional:
+                case CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320Professional:
                     return 518137152;
                 case CyvoTor.Lic.Core.BaseProductType.ThirtyDayTrial:
                     return 115129311;
@@ -354,7 +362,7 @@ namespace ZenreVio
                             {
                                 Id = 'A',
                                 Name = NetworkConverter.AttachTemplate(8662),
-                                BaseProductType = GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320Commercial,
+                                BaseProductType = CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320Commercial,
                                 IsPurchased = true
                             }
                         },
@@ -364,7 +372,7 @@ namespace ZenreVio
                             {
                                 Id = 'B',
                                 Name = NetworkConverter.AttachTemplate(8707),
-                                BaseProductType = GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320NonCommercial,
+                                BaseProductType = CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320NonCommercial,
                                 IsPurchased = true
                             }
                         },
@@ -374,7 +382,7 @@ namespace ZenreVio
                             {
                                 Id = 'C',
                                 Name = NetworkConverter.AttachTemplate(8760),
-                                BaseProductType = GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320Academic,
+                                BaseProductType = CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320Academic,
                                 IsPurchased = true
                             }
                         },
@@ -384,7 +392,7 @@ namespace ZenreVio
                             {
                                 Id = 'D',
                                 Name = NetworkConverter.AttachTemplate(8801),
-                                BaseProductType = GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320RAndD,
+                                BaseProductType = CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320RAndD,
                                 IsPurchased = true
                             }
                         },
@@ -394,7 +402,7 @@ namespace ZenreVio
                             {
                                 Id = 'E',
                                 Name = NetworkConverter.AttachTemplate(8832),
-                                BaseProductType = GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320Callevan,
+                                BaseProductType = CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320Callevan,
                                 IsPurchased = true
                             }
                         },
@@ -404,7 +412,7 @@ namespace ZenreVio
                             {
                                 Id = 'F',
                                 Name = NetworkConverter.AttachTemplate(8869),
-                                BaseProductType = GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320Professional,
+                                BaseProductType = CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320Professional,
                                 IsPurchased = true
                             }
                         },
@@ -591,7 +599,7 @@ namespace ZenreVio
                         {
                             Id = 'B',
                             Name = NetworkConverter.AttachTemplate(8707),
-                            BaseProductType = GalberiaCore.Lic.Core.BaseProductType.GalbeRiaA320NonCommercial,
+                            BaseProductType = CyvoTor.Lic.Core.BaseProductType.GalbeRiaA320NonCommercial,
                             IsPurchased = false
                         };
                         break;
@@ -659,5 +667,22 @@ namespace ZenreVio
         public string Path { get; private set; }
 
         public string Content { get; private set; }
+
+        /// <summary>
+        /// The stored key: the file's content.
+        /// </summary>
+        public string BatchBuildStub
+        {
+            get { return Content; }
+        }
+
+        /// <summary>
+        /// Whether the stored key is one of the product's. Only the licensing library can read a
+        /// key, and it reads none.
+        /// </summary>
+        public bool FormatContext(ClientQueue product)
+        {
+            return false;
+        }
     }
 }

@@ -6,5 +6,11 @@ namespace ZenreVio
 	internal sealed class StubList
 	{
 		internal static readonly StubList parentVersion;
+
+		// A proxy: the protection sets parentVersion to the hidden body; no source holds it.
+		internal System.Func<OptionsProvider> Invoke()
+		{
+		    throw new System.NotSupportedException("StubList: hidden body");
+		}
 	}
 }

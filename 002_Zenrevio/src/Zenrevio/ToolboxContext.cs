@@ -18,7 +18,7 @@ namespace ZenreVio
         {
             get
             {
-                return ZenreVio.ResourceLoader.parentVersion();
+                return ZenreVio.ResourceLoader.parentVersion.Invoke();
             }
         }
 
@@ -26,7 +26,7 @@ namespace ZenreVio
         {
             get
             {
-                return ZenreVio.StubList.parentVersion();
+                return ZenreVio.StubList.parentVersion.Invoke();
             }
         }
 
@@ -34,13 +34,13 @@ namespace ZenreVio
         {
             get
             {
-                return ZenreVio.DeviceHelper.parentVersion();
+                return ZenreVio.DeviceHelper.parentVersion.Invoke();
             }
         }
 
         public static void FindSelection(OutlineEventArgs parentVersion)
         {
-            ZenreVio.ConnectionSettings.parentVersion(parentVersion);
+            ZenreVio.ConnectionSettings.parentVersion.Invoke(parentVersion);
         }
 
         /// <summary>
@@ -48,29 +48,29 @@ namespace ZenreVio
         /// </summary>
         public static void AddMenu(PcitureStack.Simulator parentVersion, OutlineEventArgs propStoreLength, string keywordsMap, Action<StatusBarStatus, string, bool> dataAvailable, Func<OptionsProvider> activePath)
         {
-            ZenreVio.FileTree.parentVersion(parentVersion, propStoreLength, keywordsMap, dataAvailable, activePath);
+            ZenreVio.FileTree.parentVersion.Invoke(parentVersion, propStoreLength, keywordsMap, dataAvailable, activePath);
         }
 
         public static bool SearchConnection(System.Windows.Forms.Form parentVersion, ZenreVio.PluginInfo.ContextTree propStoreLength, string keywordsMap)
         {
-            return ZenreVio.ReferenceLayout.parentVersion(parentVersion, propStoreLength, keywordsMap);
+            return ZenreVio.ReferenceLayout.parentVersion.Invoke(parentVersion, propStoreLength, keywordsMap);
         }
 
         private static bool LoadMethod(string parentVersion, bool propStoreLength = true)
         {
-            return ZenreVio.VectorStack.parentVersion(parentVersion, propStoreLength);
+            return ZenreVio.VectorStack.parentVersion.Invoke(parentVersion, propStoreLength);
         }
 
         private static bool CheckActivator(int parentVersion, Form propStoreLength)
         {
-            return ZenreVio.ProcessSettings.parentVersion(parentVersion, propStoreLength);
+            return ZenreVio.ProcessSettings.parentVersion.Invoke(parentVersion, propStoreLength);
         }
 
         /// <summary>
         /// Bundles a form, a string, a ContextTree and a MethodInvoker so both methods can hand the
         /// whole set on as one object.
         /// </summary>
-        private sealed class OptionsSite
+        internal sealed class OptionsSite
         {
             public PluginInfo.ContextTree parentVersion;
             public Form propStoreLength;
@@ -79,12 +79,12 @@ namespace ZenreVio
 
             internal void CloseDisk()
             {
-                ZenreVio.AddinList.parentVersion(this);
+                ZenreVio.AddinList.parentVersion.Invoke(this);
             }
 
             internal void BatchBuildStub()
             {
-                ZenreVio.DomainType.parentVersion(this);
+                ZenreVio.DomainType.parentVersion.Invoke(this);
             }
         }
 
@@ -100,11 +100,11 @@ namespace ZenreVio
 
             internal void FormatContext(object parentVersion, EventArgs propStoreLength)
             {
-                ZenreVio.StreamEditor.parentVersion(this, parentVersion, propStoreLength);
+                ZenreVio.StreamEditor.parentVersion.Invoke(this, parentVersion, propStoreLength);
             }
         }
 
-        private sealed class GroupOptions
+        internal sealed class GroupOptions
         {
             /// <summary>
             /// Carries a single form for AttachTemplate to pass on.
@@ -113,7 +113,7 @@ namespace ZenreVio
 
             internal void AttachTemplate()
             {
-                ZenreVio.MenuSite.parentVersion(this);
+                ZenreVio.MenuSite.parentVersion.Invoke(this);
             }
         }
     }
