@@ -43,7 +43,7 @@ namespace ZenreVio
             return IntPtr.Zero;
         }
 
-        internal static IntPtr ViewAssistant(IntPtr license, IntPtr owner, int length)
+        internal static IntPtr ViewAssistant(IntPtr license, IntPtr owner, byte[] buffer)
         {
             return IntPtr.Zero;
         }
