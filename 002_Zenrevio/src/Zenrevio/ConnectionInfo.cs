@@ -4,6 +4,6 @@ namespace ZenreVio
 {
     sealed class ConnectionInfo
     {
-        internal static ServerManager parentVersion;
+        internal static Core.ServerManager parentVersion;
     }
 }

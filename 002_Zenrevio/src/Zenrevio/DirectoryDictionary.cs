@@ -20,6 +20,16 @@ namespace ZenreVio
 
         static object parentVersion = new object();    
 
+        /// <summary>
+        /// The flight profile whose release list this keeps.
+        /// </summary>
+        public TemplateOptions keywordsMap;
+
+        /// <summary>
+        /// Set once the activation keys have been checked.
+        /// </summary>
+        private bool IniDone;
+
         public void FormatContext(ReleasesDataCollection data)
         {
             var txtPath = Path.Combine(this.keywordsMap.BdsParentPath, @"bin\data.json");

@@ -10,16 +10,21 @@ namespace ZenreVio
     internal sealed class EditorList
     {
         /// <summary>
-        /// Prevents a default instance of the <see cref="EditorList"/> class from being created.
+        /// Used by the factory below and by the update check (EmulatorTree).
         /// </summary>
-        private EditorList()
+        internal EditorList()
         {
         }
 
         /// <summary>
         /// Gets a value indicating whether there is an updated version available or not.
         /// </summary>
-        public bool NewerVersionAvailable { get; private set; }
+        public bool NewerVersionAvailable { get; internal set; }
+
+        /// <summary>
+        /// The releases the check found, when it kept them (null otherwise).
+        /// </summary>
+        public ReleasesDataCollection LastReleaseResult { get; internal set; }
 
         /// <summary>
         /// Creates and initializes a new instance of the <see cref="EditorList"/> class.

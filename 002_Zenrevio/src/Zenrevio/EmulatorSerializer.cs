@@ -181,6 +181,18 @@ namespace ZenreVio
             PathTree.EditClient.nameAvailable[childSession] = parentVersion.Value;
         }
 
+        /// <summary>
+        /// A new start begins from a clean state: no release recorded, no hold offset and no held
+        /// curve value from an earlier start.
+        /// </summary>
+        private void IncreaseQueue()
+        {
+            activePath = false;
+            parentNames = DateTime.MinValue;
+            keywordsMap = 0.0;
+            syncObject = 0.0;
+        }
+
         internal void RegisterReference(bool parentVersion, EngineFaultEnum? propStoreLength)
         {
             pathDisposed = propStoreLength;

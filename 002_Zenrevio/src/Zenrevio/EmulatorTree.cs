@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using CyvoTor;
 using BeldaLor;
+using System.Threading.Tasks;
+using ZenreVio.Core;
 
 namespace ZenreVio
 {
@@ -81,6 +83,16 @@ namespace ZenreVio
             }
         }
 
+        /// <summary>
+        /// The profile's release list, as the update check last stored it (bin\data.json in the
+        /// profile's folder), read on a worker thread.
+        /// </summary>
+        public Task<ReleasesDataCollection> BatchBuildStub(bool includeBeta, StubFactory licences = null)
+        {
+            this.parentVersion.keywordsMap = this.keywordsMap;
+            return Task.Run(() => this.parentVersion.CloseDisk());
+        }
+
         public EditorList CloseDisk(BookmarkFactory bookmarkFactory)
         {
             // Sets up the request
@@ -107,7 +119,7 @@ namespace ZenreVio
                     int minor = int.Parse(e.Attribute("minor").Value);
                     bool beta = bool.Parse(e.Attribute("beta").Value);
 
-                    bool? retVal = this.DisconnectTextFile(major, minor, beta, 0);
+                    bool? retVal = MenuItemInvoker.DisconnectTextFile(major, minor, beta, 0);
                     if (retVal != null && (bool)retVal)
                     {
                         return new EditorList()

@@ -120,6 +120,14 @@ namespace ZenreVio
             keywordsCount = this;
         }
 
+        /// <summary>
+        /// Which licence features enable this one is in no source, so no licence enables it.
+        /// </summary>
+        public void init(IFeatureCheck featureCheck)
+        {
+            propStoreMap = false;
+        }
+
         public string getName
         {
             get

@@ -4,8 +4,8 @@ namespace ZenreVio
 	{
 		internal static bool DisableDisk(EmulatorSite parentVersion, EmulatorSite propStoreLength)
 		{
-			// Result comes entirely from EmulatorSite.AddMenu with the same argument order.
-			return EmulatorSite.AddMenu(parentVersion, propStoreLength);
+			// Result comes entirely from EmulatorSite's > with the same argument order.
+			return parentVersion > propStoreLength;
 		}
 	}
 }

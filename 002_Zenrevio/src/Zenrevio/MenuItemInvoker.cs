@@ -9,6 +9,7 @@ using System.Threading;
 using BeldaLor;
 using System.ServiceModel;
 using CyvoTor;
+using ZenreVio.Core;
 
 
 namespace ZenreVio
@@ -186,7 +187,7 @@ namespace ZenreVio
         // minor: new features / new behaviour
         // build: bug fixes
         // beta yes/no: patches / hotfixes
-        private System.Nullable<bool> DisconnectTextFile(int parentVersion, int propStoreLength, bool keywordsMap, int dataAvailable)
+        internal static System.Nullable<bool> DisconnectTextFile(int parentVersion, int propStoreLength, bool keywordsMap, int dataAvailable)
         {
             int xmlVariant = parentVersion == ObdeTro.ProtocolData.majorRelease ? 0 : parentVersion < ObdeTro.ProtocolData.majorRelease ? -1 : 1;
             int xmlPatch = propStoreLength == ObdeTro.ProtocolData.minorRelease ? 0 : propStoreLength < ObdeTro.ProtocolData.minorRelease ? -1 : 1;

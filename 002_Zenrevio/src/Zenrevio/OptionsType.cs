@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ValvaFen;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
-using IProcess = BeldaLor.IProcess;
 
 namespace ZenreVio
 {

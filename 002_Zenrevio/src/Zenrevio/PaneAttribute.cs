@@ -5,7 +5,6 @@ using ValvaFen;
 using ObdeTro;
 using BeldaLor;
 using Timer = System.Windows.Forms.Timer;
-using IProcess = ObdeTro.IProcess;
 using IPanels = BeldaLor.IPanels;
 using CyvoTor;
 using Task = System.Threading.Tasks.Task;

@@ -1,7 +1,6 @@
 using System;
 using ValvaFen;
 using Timer = System.Windows.Forms.Timer;
-using IProcess = ObdeTro.IProcess;
 using BeldaLor;
 using ObdeTro;
 

@@ -9,7 +9,6 @@ using BeldaLor;
 using ObdeTro;
 using Timer = System.Windows.Forms.Timer;
 using System.Threading;
-using MainInterfaces = ObdeTro.Main;
 using System.Runtime.CompilerServices;
 using System.Net.Http;
 

@@ -1,5 +1,4 @@
 using CyvoTor;
-using System.Net.Http.Formatting;
 using System.Security.Principal;
 using System.Windows.Forms;
 

@@ -16,13 +16,13 @@ namespace ZenreVio
     {
 
         /// <summary>
-        /// Forwards both arguments unchanged and in the same order to EmulatorSite.BatchBuildStub
-        /// and returns its result as is; swapping the arguments changes which one that method
+        /// Forwards both arguments unchanged and in the same order to EmulatorSite's != and
+        /// returns its result as is; swapping the arguments changes which one that operator
         /// treats as first.
         /// </summary>
         internal static Boolean DisableDisk(EmulatorSite parentVersion, EmulatorSite propStoreLength)
         {
-           return EmulatorSite.BatchBuildStub(parentVersion, propStoreLength);
+           return parentVersion != propStoreLength;
         }
     }
 }

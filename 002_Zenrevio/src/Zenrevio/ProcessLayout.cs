@@ -91,7 +91,7 @@ namespace ZenreVio
 
         }
 
-        private sealed class SessionEntry
+        internal sealed class SessionEntry
         {
             internal DateTime lastSeen;
             internal string address;

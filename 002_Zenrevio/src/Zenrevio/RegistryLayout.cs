@@ -109,6 +109,18 @@ namespace ZenreVio
         }
 
         /// <summary>
+        /// The key boxes are usable only while key entry is chosen; OK needs the evaluation choice
+        /// or a product key.
+        /// </summary>
+        private void OrderMenuItem()
+        {
+            bool keyEntry = this.pathDisposed.Checked;
+            this.managerLength.Enabled = keyEntry;
+            this.messageHandle.Enabled = keyEntry;
+            this.namesInitialized.Enabled = !keyEntry || this.managerLength.Text.Trim().Length > 0;
+        }
+
+        /// <summary>
         /// All four change handlers route to the same OrderMenuItem call. Every edit and option
         /// change therefore gets the same handling.
         /// </summary>

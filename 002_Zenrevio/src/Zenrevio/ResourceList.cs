@@ -13,12 +13,12 @@ namespace ZenreVio
     {
         
         /// <summary>
-        /// Forwards both arguments unchanged and in the same order to EmulatorSite.CloseDisk and
+        /// Forwards both arguments unchanged and in the same order to EmulatorSite's == and
         /// returns its result as is.
         /// </summary>
         internal static Boolean DisableDisk(EmulatorSite parentVersion, EmulatorSite propStoreLength)
         {
-            return EmulatorSite.CloseDisk(parentVersion, propStoreLength);
+            return parentVersion == propStoreLength;
         }
 
     }

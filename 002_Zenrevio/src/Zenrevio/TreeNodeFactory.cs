@@ -11,7 +11,6 @@ using log4net;
 using MyStreamReader = System.IO.StreamReader;
 using ValvaFen;
 using BeldaLor;
-using IReset = ValvaFen.IReset;
 using GalveVio;
 using System.Net.Http;
 using CyvoTor;

@@ -36,7 +36,7 @@ namespace ZenreVio
         private void FindSelection(object sender, EventArgs e)
         {
             PluginQueue.visible = true;
-            if (DiskSet.instance.TheUpdateSchedule == DownloadSchedule.OnDemand)
+            if ((DownloadSchedule)DiskSet.instance.TheUpdateSchedule == DownloadSchedule.OnDemand)
                 this.downloadButton.Text = NetworkConverter.AttachTemplate(177402);
         }
 

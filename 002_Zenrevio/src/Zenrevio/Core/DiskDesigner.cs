@@ -10,9 +10,9 @@ namespace ZenreVio.Core
 
         private static ReleasesDataCollection releasesData;
 
-        internal static Version DetachPciture()
+        internal static System.Version DetachPciture()
         {
-            return new Version();
+            return new System.Version();
         }
         internal static void CloseDisk(uint attemptCount)
         {
