@@ -70,6 +70,22 @@ namespace ZenreVio
             set => _instance = value;
         }
 
+        /// <summary>
+        /// Runs an update step for a window of the updater; a failure is shown in the given
+        /// status control instead of escaping the click.
+        /// </summary>
+        internal static void ToggleProject(Control status, Action step)
+        {
+            try
+            {
+                step();
+            }
+            catch (Exception ex)
+            {
+                status.Text = ex.Message;
+            }
+        }
+
         public LineTable(BookmarkFactory parentVersion = null)
         {
             // The most recently built form becomes the shared instance, even when it is built
