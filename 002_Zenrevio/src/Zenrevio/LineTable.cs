@@ -71,18 +71,36 @@ namespace ZenreVio
         }
 
         /// <summary>
-        /// Runs an update step for a window of the updater; a failure is shown in the given
-        /// status control instead of escaping the click.
+        /// Update with a zip file (the button of that name here and in the updater window): the
+        /// user picks the package, it is copied to release.zip, where the updater takes it from,
+        /// and the install step runs. A failure shows in the status control, or in a message when
+        /// there is none.
         /// </summary>
-        internal static void ToggleProject(Control status, Action step)
+        internal static void ToggleProject(Control status, Action install)
         {
-            try
+            using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                step();
-            }
-            catch (Exception ex)
-            {
-                status.Text = ex.Message;
+                dialog.Filter = "*.zip|*.zip";
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                try
+                {
+                    System.IO.File.Copy(dialog.FileName, "release.zip", true);
+                    install();
+                }
+                catch (Exception ex)
+                {
+                    if (status != null)
+                    {
+                        status.Text = ex.Message;
+                    }
+                    else
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
+                }
             }
         }
 
@@ -275,7 +293,7 @@ namespace ZenreVio
         /// </summary>
         public static ReleasesData InsertNode(int parentVersion)
         {
-            return _releases.FormatContext(parentVersion);
+            return _releases.GetRelease(parentVersion);
         }
 
         private void updateWithZipFile_Click(object sender, EventArgs e)

@@ -473,7 +473,7 @@ namespace ZenreVio {
 				sIdx = pair[0];
 				if ( int.TryParse( pair[1].Substring( 0, pair[1].Length - 1 ), out var index )) {
 					lock (messages) {
-						bestChoice = messages.Where(z => z.BatchBuildStub == index).FirstOrDefault();
+						bestChoice = messages.Where(z => z.ListPrefix == index).FirstOrDefault();
 					}
 
 					if (bestChoice != null) {
@@ -498,18 +498,18 @@ namespace ZenreVio {
             // Viewing marks the message read and stores its body as a field value, even when no
             // layout is found.
             if (bestChoice != null) {
-                bestChoice.propStoreLength = true;
+                bestChoice.inView = true;
                 lock (fieldValues) {
-                    fieldValues[NetworkConverter.AttachTemplate(18085)] = bestChoice.activePath;
+                    fieldValues[NetworkConverter.AttachTemplate(18085)] = bestChoice.version;
                 }
             }
 
             // Returns the slot number as text, or null when no message matched.
             if (bestChoice == null || bestElem == null) {
-                return bestChoice == null ? null : bestChoice.BatchBuildStub.ToString();
+                return bestChoice == null ? null : bestChoice.ListPrefix.ToString();
             }
 
-			var initValue = bestChoice.activePath;
+			var initValue = bestChoice.version;
 			try {
                 ParseMessage( initValue, bestElem );
             }
@@ -517,7 +517,7 @@ namespace ZenreVio {
 				Log.log(NetworkConverter.AttachTemplate(18130), ex);
 			}
 
-			return bestChoice.BatchBuildStub.ToString();
+			return bestChoice.ListPrefix.ToString();
 		}
 
 		/// <summary>
@@ -998,14 +998,14 @@ namespace ZenreVio {
 		/// <returns></returns>
 		internal string LoadResource(string path, int slot) {
 			lock (messages) {
-				var option = messages.FirstOrDefault(a => a.BatchBuildStub == slot);
+				var option = messages.FirstOrDefault(a => a.ListPrefix == slot);
 				if (path == NetworkConverter.AttachTemplate(18842)) {
                     if (option != null) {
                         messages.Remove(option);
                     }
                 } else if (path == NetworkConverter.AttachTemplate(18855) && option != null) {
 					// now issue print call
-		            var local = option.activePath;
+		            var local = option.version;
 		            // Wrapped to 24 columns; the three blank lines trail the text on paper.
 		            printLines = new List<string>(BeldaLor.util.wordWrap( local, 24 ));
 					printLines.Add("");
@@ -1100,7 +1100,7 @@ namespace ZenreVio {
 
 		internal string[] FormatAction(int page, out int pageCount, out bool hasNew) {
 			var listLines = new List<string>();
-			hasNew = messages.Count != 0 && !messages[0].propStoreLength;
+			hasNew = messages.Count != 0 && !messages[0].inView;
 			// 0 messages give 1 page, 4 give 1 and 5 give 2. page is 1-based; a negative page
 			// lists every message from the start.
 			pageCount = 1 + messages.Count / 5;
@@ -1119,7 +1119,7 @@ namespace ZenreVio {
 					var message = messages[i];
 					// Each message adds four lines: the time with its read marker, the title, the
 					// label with the slot, and the slot number.
-					listLines.Add(message.keywordsMap.ToString(NetworkConverter.AttachTemplate(18866)) + (message.propStoreLength ? NetworkConverter.AttachTemplate(18877) : ""));
+					listLines.Add(message.LastViewed.ToString(NetworkConverter.AttachTemplate(18866)) + (message.inView ? NetworkConverter.AttachTemplate(18877) : ""));
 
 					var elem = FindByName(message.dataAvailable);
 					string label = null;
@@ -1137,8 +1137,8 @@ namespace ZenreVio {
 					}
 
 					listLines.Add(title);
-					listLines.Add(label + NetworkConverter.AttachTemplate(18944) + message.BatchBuildStub.ToString() + NetworkConverter.AttachTemplate(18947));
-					listLines.Add(message.BatchBuildStub.ToString());
+					listLines.Add(label + NetworkConverter.AttachTemplate(18944) + message.ListPrefix.ToString() + NetworkConverter.AttachTemplate(18947));
+					listLines.Add(message.ListPrefix.ToString());
 
 					if (page >= 0 && i - nStartEntry == 5)
 						break;
@@ -1184,7 +1184,7 @@ namespace ZenreVio {
         /// </summary>
         private bool IsPending(ConditionSettings result)
         {
-            if (result.propStoreLength)
+            if (result.inView)
                 return false;
 
             return bufferTypes.ContainsKey( result.dataAvailable );
