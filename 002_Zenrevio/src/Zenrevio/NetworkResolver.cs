@@ -208,6 +208,19 @@ namespace ZenreVio {
                 keywordsMap.ToString(), dataAvailable.ToString());
         }
         /// <summary>
+        /// A tank's fuel in pounds, from kilograms.
+        /// </summary>
+        private double DetachDatabase(int kg) {
+            return kg / 0.45359237;
+        }
+        /// <summary>
+        /// A tank's fuel in US gallons, from kilograms: litres at 0.804 kg each, as the litres row
+        /// above, then 3.78541178 litres a gallon.
+        /// </summary>
+        private double CleanDockingPane(int kg) {
+            return kg / 0.804 / 3.78541178;
+        }
+        /// <summary>
         /// Reads three weights, rounded to whole kilograms. They stay 0 when no client is attached.
         /// </summary>
         public PageProvider BuildStub() {

@@ -48,6 +48,12 @@ namespace ZenreVio
 
         private string pathDisposed = null;
 
+        /// <summary>
+        /// While set, armed failures outlive a step and the page shows the view buttons. No code in
+        /// the source sets it.
+        /// </summary>
+        private bool HideNetwork = false;
+
         private Dictionary<string, XElement> managerLength = new Dictionary<string, XElement>();
         private Dictionary<string, Dictionary<string, XElement>> parentNames = new Dictionary<string, Dictionary<string, XElement>>();
         private int childSession = 0;
@@ -272,7 +278,7 @@ namespace ZenreVio
                 }
 
                 var groupIndex = (GlobalEntityEnum)Enum.Parse(typeof(GlobalEntityEnum), fieldParams.Value, true);
-                var parserIndex = IOElement.byEntity(groupIndex.floorElement());
+                var parserIndex = IOElement.byEntity(StubDesigner.DisableDisk(groupIndex));
                 if (parserIndex == null)
                 {
                     throw new Exception($"Invalid GlobalEntityEnum: '{fieldParams}'");
@@ -302,7 +308,7 @@ namespace ZenreVio
             {
                 foreach (var pair in generatorLength)
                 {
-                    var portIndex = IOElement.byEntity(pair.Key.floorElement());
+                    var portIndex = IOElement.byEntity(StubDesigner.DisableDisk(pair.Key));
                     if (portIndex.getOptionNames() != null)
                     {
                         if (portIndex.getState() != pair.Value)
@@ -326,7 +332,7 @@ namespace ZenreVio
                 foreach (var pair in generatorLength)
                 {
                     // A set block applies every collected value and always counts as successful.
-                    SolutionList.QuoteImage.updateState(pair.Key.floorElement(), pair.Value, "client", false);
+                    SolutionList.QuoteImage.updateState(StubDesigner.DisableDisk(pair.Key), pair.Value, "client", false);
                 }
             }
 
