@@ -67,7 +67,7 @@ partial class ErrorReporter
     /// <summary>
     /// Culture, crash handling and rendering defaults, set before any window exists.
     /// </summary>
-    private void PrepareStartup(string formName)
+    internal void PrepareStartup(string formName)
     {
         CultureInfo culture = new CultureInfo("en-US");
         CultureInfo.DefaultThreadCurrentCulture = culture;

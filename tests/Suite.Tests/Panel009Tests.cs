@@ -201,6 +201,35 @@ namespace Suite.Tests
                 host.Abort();
             }
         }
+        [Fact]
+        public void Start_OpensThePanelWindow_WhichSubscribesAtItsSettingsAddress_AndEndsOnTheServersShutdown()
+        {
+            int port = Programs.FreePort();
+            var server = new PanelServer();
+            var host = new ServiceHost(server, new Uri("net.tcp://127.0.0.1:" + port + "/"));
+            host.AddServiceEndpoint(typeof(IPanels), new NetTcpBinding(SecurityMode.None), "Panels");
+            host.Open();
+            // The program as installed: its folder holds the libraries, the art and panelconfig.xml.
+            string dir = Programs.Scratch();
+            foreach (var file in Directory.GetFiles(Programs.Bin)) File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            Directory.CreateDirectory(Path.Combine(dir, "panel"));
+            foreach (var file in Directory.GetFiles(Path.Combine(Programs.Bin, "panel"))) File.Copy(file, Path.Combine(dir, "panel", Path.GetFileName(file)));
+            File.WriteAllText(Path.Combine(dir, "panelconfig.xml"), "<config><Server>127.0.0.1</Server><Port>" + port + "</Port></config>");
+            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "ZenreVio-Panel.exe") { WorkingDirectory = dir, UseShellExecute = false });
+            try
+            {
+                for (int i = 0; i < 600 && server.Client == null && !process.HasExited; i++) Thread.Sleep(100);
+                Assert.True(server.SubscribedAsPanel);
+                server.Client.shutdown();
+                Assert.True(process.WaitForExit(30000));
+            }
+            finally
+            {
+                if (!process.HasExited) process.Kill();
+                host.Abort();
+            }
+        }
+
         [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
         private class UpdateServer : IUpdater
         {
