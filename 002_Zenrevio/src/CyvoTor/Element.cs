@@ -46,6 +46,12 @@ namespace CyvoTor
             order = null;
         }
 
+        /// <summary>A panel text by its key; the texts are in no file, so this gives the key itself.</summary>
+        protected static string _(string key)
+        {
+            return key;
+        }
+
         /// <summary>True while one of its failures is active.</summary>
         public virtual bool failed
         {
@@ -126,6 +132,24 @@ namespace CyvoTor
         public virtual double getMaxPressure()
         {
             return supply;
+        }
+
+        /// <summary>The pressure (or voltage) here: what the inputs supply.</summary>
+        public double pressure
+        {
+            get { return getMaxPressure(); }
+        }
+
+        /// <summary>What the sources make available here this cycle.</summary>
+        public virtual double getAvailable()
+        {
+            return supply;
+        }
+
+        /// <summary>The flow drawn through this element: the demand of what it feeds.</summary>
+        public virtual double getFlow()
+        {
+            return demand;
         }
 
         /// <summary>Enabled, not failed and fed by at least one supplier.</summary>

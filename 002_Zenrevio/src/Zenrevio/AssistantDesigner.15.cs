@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 using CyvoTor;
-using CyvoTor.RoutePlanner;
+using static CyvoTor.RoutePlanner;
 using GalveVio.Weather;
 using BeldaLor;
 using ObdeTro;
@@ -408,6 +408,18 @@ namespace ZenreVio
             internal string SearchFile(Failure parentVersion)
             {
                 return parentVersion.groupName;
+            }
+
+            /// <summary>Only failures with an ATA chapter can be put on a chapter tab.</summary>
+            internal bool DeploySymbol(Failure parentVersion)
+            {
+                return parentVersion.ata != null;
+            }
+
+            /// <summary>Only failures with a group can be put in a group box.</summary>
+            internal bool TestPartition(Failure parentVersion)
+            {
+                return parentVersion.groupName != null;
             }
 
             internal bool ListBuilder(XElement parentVersion)
