@@ -5,7 +5,6 @@ using Phidgets;
 using BeldaLor;
 using ValvaFen;
 using ObdeTro;
-using common = ZenreVio.Common;
 using System.Reflection.Emit;
 
 
