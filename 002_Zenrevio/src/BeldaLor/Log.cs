@@ -75,6 +75,15 @@ namespace BeldaLor
             log(source, (outgoing ? "> " : "< ") + BitConverter.ToString(data, 0, Math.Min(length, data.Length)), false);
         }
 
+        /// <summary>
+        /// Logs a text sent or received on a device link, as logIO does for bytes. The second flag's
+        /// meaning is in no file; it does not change the line.
+        /// </summary>
+        public static void logIO(string source, bool outgoing, bool flag, string text)
+        {
+            log(source, (outgoing ? "> " : "< ") + text, false);
+        }
+
         public static void setInfoNode(TreeNode node, string text)
         {
             if (node == null)

@@ -31,15 +31,6 @@ namespace CyvoTorInterface
 			set { _settings = value; }
 		}
 
-		/// <summary>
-		/// What the display shows now: the content its settings factory makes, or Settings when it
-		/// has no factory.
-		/// </summary>
-		public LcdSettings content
-		{
-			get { return _settingsFactory != null ? _settingsFactory() : Settings; }
-		}
-
 		public LCD(string tLabel, ParamStrings tStringToEvaluate, GlobalEntityId tId, LcdSettingsFactory settingsFactory,
 		            string[] names, GlobalEntityId[] enntityIds)
 			: base(tLabel, tStringToEvaluate, tId)

@@ -17,12 +17,12 @@ namespace ZenreVio
     {
 
         /// <summary>
-        /// Forwards both arguments unchanged and in the same order to EmulatorSite.FindSelection
-        /// and returns its result as is; argument order matters.
+        /// Result comes entirely from EmulatorSite's &lt; with the same argument order (its ==, !=
+        /// and &gt; have the helpers beside this one).
         /// </summary>
         internal static Boolean DisableDisk(EmulatorSite parentVersion, EmulatorSite propStoreLength)
         {
-            return EmulatorSite.FindSelection(parentVersion, propStoreLength);
+            return parentVersion < propStoreLength;
         }
     }
 }

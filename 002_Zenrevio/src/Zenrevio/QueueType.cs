@@ -861,7 +861,7 @@ namespace ZenreVio
         /// and a queue of outgoing frames. A background thread writes the queue to the port,
         /// putting the device address byte (childSession) in front of each frame.
         /// </summary>
-        private class ControlEventArgs
+        internal class ControlEventArgs
         {
             private string parentVersion;
             private Thread propStoreLength;
@@ -1088,7 +1088,7 @@ namespace ZenreVio
             /// table of one bit per position (namesInitialized) and a lookup table
             /// (namesAvailable).
             /// </summary>
-            private sealed class ReferenceConverter
+            internal sealed class ReferenceConverter
             {
                 public byte parentVersion;
                 public byte propStoreLength;
