@@ -45,6 +45,28 @@ public class CalibrationTable : IntBlockTable
         calibrationOutputData = cals.ToArray();
     }
 
+    /// <summary>
+    /// The calibration panel of a gauge: one row a calibration point, its output and the input
+    /// that gives it, which the user sets. The hardware configuration adds the gauge's board and
+    /// port controls above the rows.
+    /// </summary>
+    public System.Windows.Forms.Control getConfig(CyvoTor.Gauge gauge, CyvoTor.HardwareAddress address)
+    {
+        const int firstRow = 75, rowHeight = 26;
+        var box = new System.Windows.Forms.GroupBox { Text = gauge.Name, Width = 850 };
+        for (int i = 0; i < calibrationOutputData.Length; i++)
+        {
+            int index = i;
+            var output = new System.Windows.Forms.Label { Text = calibrationOutputData[i].End.ToString(), AutoSize = true, Location = new System.Drawing.Point(10, firstRow + i * rowHeight + 3) };
+            var input = new System.Windows.Forms.NumericUpDown { Minimum = int.MinValue, Maximum = int.MaxValue, Value = calibrationOutputData[i].Start, Location = new System.Drawing.Point(240, firstRow + i * rowHeight) };
+            input.ValueChanged += (sender, e) => calibrationOutputData[index].Start = (int)input.Value;
+            box.Controls.Add(output);
+            box.Controls.Add(input);
+        }
+        box.Height = firstRow + calibrationOutputData.Length * rowHeight + 10;
+        return box;
+    }
+
     /// <summary>Calibrated once it holds at least one calibration point.</summary>
     public bool calibrated()
     {

@@ -152,7 +152,10 @@ namespace CyvoTor
         public delegate double valueDelegate();
 
         public readonly string unit;
-        public readonly int[] scale;
+        public readonly int[] calibrationPoints;
+
+        /// <summary>A help text the hardware configuration shows above the gauge's controls; none is set in the source.</summary>
+        public string help;
         private readonly valueDelegate value;
 
         public Gauge(string name, Domain domain, GlobalEntityId globalEntity, string unit, valueDelegate value, int[] scale)
@@ -160,7 +163,12 @@ namespace CyvoTor
         {
             this.unit = unit;
             this.value = value;
-            this.scale = scale;
+            this.calibrationPoints = scale;
+        }
+
+        /// <summary>For gauges that give their value themselves (a servo gauge closed over its feedback).</summary>
+        protected Gauge() : base(null, null, null)
+        {
         }
 
         public Gauge(string name, Domain domain, string unit, valueDelegate value, int[] scale)

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml.Linq;
+using BeldaLor;
 
 namespace CyvoTor
 {
@@ -148,6 +150,38 @@ namespace CyvoTor
         {
             BasicConfigurator c = configurator(entry.family);
             return c != null ? c.getPortOptions(entry, isInput, type) : new PortOption[0];
+        }
+
+        /// <summary>
+        /// The rows of the drivers tab: one a shown configurator, with its controls and, when it
+        /// has more settings, a button that opens them.
+        /// </summary>
+        public IEnumerable<HardwareConfigControls> getConfigControls(IConfigBuilder builder)
+        {
+            foreach (BasicConfigurator c in configurators.Values.Where(c => c.visible))
+            {
+                Button advanced = null;
+                if (c.hasAdvanced)
+                {
+                    BasicConfigurator configurator = c;
+                    advanced = new Button { Text = "...", AutoSize = true };
+                    advanced.Click += (sender, e) => configurator.doAdvanced();
+                }
+                yield return new HardwareConfigControls { name = c.configDescription, controls = c.getControls(0), advancedButton = advanced };
+            }
+        }
+
+        /// <summary>Passes indicator brightnesses (per colour) to every driver.</summary>
+        public void setIndicatorIntensities(Dictionary<IndicatorColor, int[]> intensities)
+        {
+            foreach (IHardwareImplementor driver in drivers.Values.SelectMany(l => l))
+                driver.setIndicatorIntensities(intensities);
+        }
+
+        /// <summary>Every indicator address of the drivers that can list them.</summary>
+        public IEnumerable<HardwareAddress> getAllIndicator()
+        {
+            return drivers.Values.SelectMany(l => l).OfType<IIndicatorFinder>().SelectMany(f => f.getAllIndicator());
         }
 
         public bool needModifier(HardwareAddress address, IOElementType type)

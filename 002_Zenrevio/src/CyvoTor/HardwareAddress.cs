@@ -70,6 +70,20 @@ namespace CyvoTor
             }
         }
 
+        /// <summary>
+        /// Gives the calibration table one point for each of the element's outputs, in their order:
+        /// a point the table has keeps its input, a new one starts with its input at its output.
+        /// </summary>
+        public void fixCalibrationPoints(int[] points)
+        {
+            if (CalibrationData == null)
+                CalibrationData = new CalibrationTable();
+            SharpAdditions.IntBlockTable.IntBlock[] old = CalibrationData.calibrationOutputData;
+            CalibrationData.calibrationOutputData = (points ?? new int[0])
+                .Select(p => old.Any(b => b.End == p) ? old.First(b => b.End == p) : new SharpAdditions.IntBlockTable.IntBlock { Start = p, End = p })
+                .ToArray();
+        }
+
         private int[] RepackModifier(int[] x)
         {
             try

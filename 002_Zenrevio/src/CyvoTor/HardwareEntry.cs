@@ -83,6 +83,24 @@ namespace CyvoTor
         public GateSelectorEnum Lookup()
         => Hal.instance.needGateSelector(this);
 
+        /// <summary>
+        /// The ports this entry offers for any of the given element types, from the configurator of
+        /// its family; selected gets the index of the option on the address's port.
+        /// </summary>
+        public PortOption[] getPortOptions(HardwareAddress current, bool isInput, IOElementType[] types, ref int selected)
+        {
+            PortOption[] options = types.SelectMany(t => Hal.instance.getPortOptions(this, isInput, t)).ToArray();
+            for (int i = 0; i < options.Length; i++)
+            {
+                if (options[i].port == current.port)
+                {
+                    selected = i;
+                    break;
+                }
+            }
+            return options;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IEnumerable<HardwareEntry> GetAll()
         => all.Values;

@@ -50,6 +50,35 @@ namespace CyvoTor
             return domain;
         }
 
+        /// <summary>Kept out of the hardware configuration (not listed, not searched).</summary>
+        public bool disableConfig;
+
+        /// <summary>An element of the program itself, with no hardware of its own: left out of searches.</summary>
+        public bool virtualItem;
+
+        /// <summary>The tab of the hardware configuration the element is set on.</summary>
+        public virtual ConfigTabEnum configTabPage()
+        {
+            return ConfigTabEnum.COCKPIT_BUILDER;
+        }
+
+        public virtual bool showInConfigScreen()
+        {
+            return !disableConfig;
+        }
+
+        /// <summary>The names the element's hardware addresses are kept under: its own name.</summary>
+        public virtual IEnumerable<string> getIdentifiers()
+        {
+            yield return Name;
+        }
+
+        /// <summary>Sends every output to the hardware again: one cycle of every driver.</summary>
+        public static void refreshAllHardware()
+        {
+            Hal.instance.process();
+        }
+
         public static IEnumerable<IOElement> getIOElements()
         {
             return all;

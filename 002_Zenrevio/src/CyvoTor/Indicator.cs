@@ -148,6 +148,15 @@ namespace CyvoTor
             return calculate != null && calculate() != IndicatorState.OFF;
         }
 
+        /// <summary>
+        /// Shows the given brightness (0 to 100) on every indicator of the colour, on all drivers,
+        /// while the brightness is being set.
+        /// </summary>
+        public static void testAllIntensity(IndicatorColor color, int value)
+        {
+            Hal.instance.setIndicatorIntensities(new Dictionary<IndicatorColor, int[]> { { color, new[] { value, value } } });
+        }
+
         public virtual warningGroupEnum getWarningGroup()
         {
             return warningGroupEnum.NONE;

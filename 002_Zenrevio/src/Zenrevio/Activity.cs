@@ -307,7 +307,7 @@ namespace ZenreVio
 				HardwareEntry selectedEntry = boardBox.Items[boardBox.SelectedIndex] as HardwareEntry;
 				// The "None" item is a string, so the cast gives null and is treated as no
 				// selector.
-				GateSelectorEnum selector = selectedEntry == null ? GateSelectorEnum.NONE : selectedEntry.needGateSelector();
+				GateSelectorEnum selector = selectedEntry == null ? GateSelectorEnum.NONE : selectedEntry.Lookup();
 				if (selector == GateSelectorEnum.DROPDOWN)
 					portBox.Items.Clear();
 
@@ -492,9 +492,9 @@ namespace ZenreVio
 			bool isInput = false;
 
 			// Only boards flagged for gauges are offered.
-			Control[] controls = addHardwareControls(current, isInput, CyvoTor.HardwareEntry.getEntries().Where(x => x.gauge), IOElementType.GAUGE);
+			Control[] controls = addHardwareControls(current, isInput, CyvoTor.HardwareEntry.GetAll().Where(x => x.gauge), IOElementType.GAUGE);
 
-			Control gaugeControl = addr.calibrator.getConfig(currentGauge, addr);
+			Control gaugeControl = addr.CalibrationData.getConfig(currentGauge, addr);
 
 			ComboBox boardBox = (ComboBox)controls[0];
 			Control portBox = controls[1];
@@ -561,7 +561,7 @@ namespace ZenreVio
 				entries.Add(new HardwareEntry("Virtual", "Virtual Device", "", 0, 1, false, false, false, 0, 0));
 			}
 
-			foreach (HardwareEntry entry in CyvoTor.HardwareEntry.getEntries())
+			foreach (HardwareEntry entry in CyvoTor.HardwareEntry.GetAll())
 			{
 				if (type == IOElementType.LCD)
 				{
@@ -1052,7 +1052,7 @@ namespace ZenreVio
 					case IOElementType.GAUGE:
 						portBuilder(((Gauge)currentGauge), panel, ref y);
 						break;
-					case IOElementType.GAUGE:
+					case IOElementType.LEVER:
 						FormatContext(MethodStream.DisableDisk(currentGauge), panel, ref y);
 						break;
 					default:
