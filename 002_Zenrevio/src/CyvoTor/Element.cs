@@ -46,12 +46,6 @@ namespace CyvoTor
             order = null;
         }
 
-        /// <summary>A panel text by its key; the texts are in no file, so this gives the key itself.</summary>
-        protected static string _(string key)
-        {
-            return key;
-        }
-
         /// <summary>True while one of its failures is active.</summary>
         public virtual bool failed
         {

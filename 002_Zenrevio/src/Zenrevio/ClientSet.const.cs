@@ -29,8 +29,8 @@ namespace ZenreVio
 
         internal override bool ProcessStack()
         {
-            double radioAlt = Aircraft.current.getRadioAlt;
-            double verticalSpeed = Aircraft.current.verticalSpeed;
+            double radioAlt = PathTree.EditClient.getRadioAlt;
+            double verticalSpeed = PathTree.EditClient.verticalSpeed;
             // Latches on: once set, only refreshDependencies clears it, so dropping back below 700
             // keeps it armed.
             if (radioAlt > 700)
@@ -45,7 +45,7 @@ namespace ZenreVio
                 return false;
             }
 
-            if (above40 && (!Aircraft.current.eoiTimerRunning() && radioAlt <= 500 && Aircraft.current.getN1Engine1 < 0.35 && !Aircraft.current.onGround && radioAlt >= 30 && verticalSpeed <= 0))
+            if (above40 && (!PathTree.EditClient.eoiTimerRunning() && radioAlt <= 500 && PathTree.EditClient.getN1Engine1 < 0.35 && !PathTree.EditClient.onGround && radioAlt >= 30 && verticalSpeed <= 0))
             {
                 return true;
             }
@@ -69,7 +69,7 @@ namespace ZenreVio
         /// </summary>
         internal override bool ProcessStack()
         {
-            return Aircraft.current.isOutdated(out startValue) && !finished;
+            return PathTree.EditClient.isOutdated(out startValue) && !finished;
         }
 
 
@@ -121,13 +121,13 @@ namespace ZenreVio
         {
             if (sw.getState() == 1)
                 return false;
-            double radioAlt = Aircraft.current.getRadioAlt;
+            double radioAlt = PathTree.EditClient.getRadioAlt;
             if (radioAlt > 2500)
                 return false;
             // Example: at 550 radio altitude the limit is 1000 + 500 * 1.6 = 1800, so a vertical
             // speed below -1800 fires.
             double threshholdVs = 1000 + (radioAlt - 50) * 1.6;
-            return (Aircraft.current.verticalSpeed < -threshholdVs);
+            return (PathTree.EditClient.verticalSpeed < -threshholdVs);
         }
 
 
@@ -150,13 +150,13 @@ namespace ZenreVio
         {
             if (sw.getState() == 1)
                 return false;
-            double radioAlt = Aircraft.current.getRadioAlt;
+            double radioAlt = PathTree.EditClient.getRadioAlt;
             if (radioAlt > 2500)
                 return false;
             // Example: at 550 radio altitude the limit is 1500 + 500 * 2.2 = 2600, so a vertical
             // speed below -2600 fires.
             double threshholdVs = 1500 + (radioAlt - 50) * 2.2;
-            return (Aircraft.current.verticalSpeed < -threshholdVs);
+            return (PathTree.EditClient.verticalSpeed < -threshholdVs);
         }
 
         internal override float getStartValue()
@@ -180,7 +180,7 @@ namespace ZenreVio
 
         internal override bool ProcessStack()
         {
-            double radio = Aircraft.current.getRadioAlt;
+            double radio = PathTree.EditClient.getRadioAlt;
             // Above 1500 every latch and the stored peak are reset, so a later arming starts
             // fresh.
             if (radio > 1500)
@@ -194,10 +194,10 @@ namespace ZenreVio
             // Latched once true so it survives the gear coming up or the height rising above 245
             // until the reset above 1500.
             if (!rwyModeOver)
-                rwyModeOver = radio < 245 && Aircraft.current.gearDown && Aircraft.current.isOutdated();
+                rwyModeOver = radio < 245 && PathTree.EditClient.gearDown && PathTree.EditClient.isOutdated();
 
             if (!above40)
-                above40 = Aircraft.current.onGround || rwyModeOver;
+                above40 = PathTree.EditClient.onGround || rwyModeOver;
 
             if (!above40)
                 return false;
@@ -210,10 +210,10 @@ namespace ZenreVio
 
             // No callout while gear is down and isOutdated is true, matching the condition that
             // arms the approach latch.
-            if (Aircraft.current.gearDown && Aircraft.current.isOutdated())
+            if (PathTree.EditClient.gearDown && PathTree.EditClient.isOutdated())
                 return false;
 
-            double alt = Aircraft.current.altitude;
+            double alt = PathTree.EditClient.altitude;
 
             // A new peak is stored and that frame never fires; null means no peak has been seen
             // since the last reset.
@@ -274,13 +274,13 @@ namespace ZenreVio
 
         internal override bool ProcessStack()
         {
-            weight = Aircraft.current.navigation.fms.getTotalWeight();
+            weight = PathTree.EditClient.navigation.fms.getTotalWeight();
             if (weight == null)
                 return false;
-            int takeoffConfig = Aircraft.current.getTakeoffConfig();
+            int takeoffConfig = PathTree.EditClient.getTakeoffConfig();
             // The fms may have no weight yet; the callout is silent until it has one. Weight goes
             // in as thousands of kg.
-            double minV1EQV2 = NAIRS.getMinMaxV1V2(takeoffConfig, weight.Value.kg / 1000.0, Aircraft.current.departureElevation);
+            double minV1EQV2 = NAIRS.getMinMaxV1V2(takeoffConfig, weight.Value.kg / 1000.0, PathTree.EditClient.departureElevation);
             double maxV1EQV2 = NAIRS.getMinMaxV1V2(takeoffConfig, weight.Value.kg / 1000.0, 1.3);
             // Alerting point sits two thirds of the way from the minimum to the maximum. Example:
             // min 120 and max 150 give 140.
@@ -288,17 +288,17 @@ namespace ZenreVio
             // The one-shot is re-armed only when airspeed 0 rises above the maximum.
             if (isAltSet)
             {
-                if (Aircraft.current.navigation.adirs.airdata.getAirspeeds()[0] > maxV1EQV2)
+                if (PathTree.EditClient.navigation.adirs.airdata.getAirspeeds()[0] > maxV1EQV2)
                 {
                     isAltSet = false;
                 }
             }
 
-            if (!Aircraft.current.onGround && !isAltSet)
+            if (!PathTree.EditClient.onGround && !isAltSet)
             {
                 // Either of the first two airspeeds under the alerting point is enough; the flag
                 // stops repeats until re-armed.
-                if (Aircraft.current.navigation.adirs.airdata.getAirspeeds()[0] < alertingPointV1EQV2 || Aircraft.current.navigation.adirs.airdata.getAirspeeds()[1] < alertingPointV1EQV2)
+                if (PathTree.EditClient.navigation.adirs.airdata.getAirspeeds()[0] < alertingPointV1EQV2 || PathTree.EditClient.navigation.adirs.airdata.getAirspeeds()[1] < alertingPointV1EQV2)
                 {
                     isAltSet = true;
                     return true;
@@ -327,7 +327,7 @@ namespace ZenreVio
         internal override bool ProcessStack()
         {
             if (PWS.currentAlert == alertName)
-                return !Aircraft.current.peak10Miles();
+                return !PathTree.EditClient.peak10Miles();
 
             return false;
         }
@@ -367,7 +367,7 @@ namespace ZenreVio
             TCASData tcasData = TCAS.instance.tcasData;
             if (tcasData != null)
             {
-                if (tcasData.ra == ra) return Aircraft.current.getRadioAlt > 500;
+                if (tcasData.ra == ra) return PathTree.EditClient.getRadioAlt > 500;
             }
 
             return false;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using CyvoTor;
 using BeldaLor;
+using static CyvoTor.PanelTexts;
 
 namespace ZenreVio {
   /// <summary>

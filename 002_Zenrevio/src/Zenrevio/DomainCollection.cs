@@ -18,7 +18,7 @@ namespace ZenreVio
             delay = DateTime.MinValue;
             // The horn silence switch is bound to the MASTER_BRIGHTNESS entity.
             gearHorn = new Switch("Cavalry Charge",
-                GeneralGlobalEntityRepository.GetGenericGlobalEntity(GlobalEntityEnum.MASTER_BRIGHTNESS_indexValue),
+                StubDesigner.DisableDisk(GlobalEntityEnum.MASTER_BRIGHTNESS_indexValue),
                 Domain.Throttle_MCP, GearHornSilenced, new string[] { "ON", "OFF" });
         }
 

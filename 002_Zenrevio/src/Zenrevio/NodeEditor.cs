@@ -1,6 +1,7 @@
 using CyvoTor;
 using BeldaLor;
 using ObdeTro;
+using static CyvoTor.PanelTexts;
 
 namespace ZenreVio {
   /// <summary>

@@ -61,7 +61,7 @@ namespace ZenreVio
                     // heater is inactive.
                     if (switchid == (GlobalEntityEnum)189)
                     {
-                        if (Aircraft.current.heating.tatProbe.test)
+                        if (PathTree.EditClient.heating.tatProbe.test)
                             return IndicatorState.OFF;
                     }
                     // Light shows the fault: on whenever the heater is not active.
@@ -85,7 +85,7 @@ namespace ZenreVio
                 active = ((!failed) && (powerSource.getAvailable() > 0) && (inputSwitch.getState() == 1));
                 consumer.set(active);
                 // Right consumer name maps to pitot slot 2, left to 1, any other name to 0.
-                Aircraft.current.navigation.adirs.airdata.pitot[name == Constants.CONST_737_PITOTHEAT_PROCESSOR_CONSUMER_NAME_RIGHT ? 2 : name == Constants.CONST_737_PITOTHEAT_PROCESSOR_CONSUMER_NAME_LEFT ? 1 : 0].heated = active;
+                PathTree.EditClient.navigation.adirs.airdata.pitot[name == Constants.CONST_737_PITOTHEAT_PROCESSOR_CONSUMER_NAME_RIGHT ? 2 : name == Constants.CONST_737_PITOTHEAT_PROCESSOR_CONSUMER_NAME_LEFT ? 1 : 0].heated = active;
             }
         }
 
