@@ -90,6 +90,15 @@ namespace CyvoTor
         {
         }
 
+        /// <summary>
+        /// An MCP knob that the flight deck also wires as a switch (switchEntity), on the captain's
+        /// or the first officer's side; its steps reach the handler as any encoder's.
+        /// </summary>
+        public IOEncoder(string name, GlobalEntityId globalEntity, Domain domain, GlobalEntityId switchEntity, onChangeDelegate changed, bool captain)
+            : this(name, globalEntity, domain, changed)
+        {
+        }
+
         public override IOElementType getType()
         {
             return IOElementType.ENCODER;
@@ -167,6 +176,23 @@ namespace CyvoTor
         public virtual double getValue()
         {
             return value != null ? value() : 0;
+        }
+
+        public delegate void onChange(double oldValue, double newValue);
+
+        /// <summary>Raised, each cycle, when the value differs from the one of the cycle before.</summary>
+        public event onChange callback;
+        private double lastValue;
+
+        public override void processState()
+        {
+            double current = getValue();
+            if (current != lastValue)
+            {
+                double old = lastValue;
+                lastValue = current;
+                callback?.Invoke(old, current);
+            }
         }
     }
 }

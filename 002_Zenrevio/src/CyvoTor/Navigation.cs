@@ -43,6 +43,140 @@ namespace CyvoTor
             lock (positions)
                 positions.Remove(this);
         }
+
+        private const string positionsFile = "positions.xml";
+        private const int slotCount = 5;
+        /// <summary>The quick slots 1 to 5; a slot is invalid until a position is stored in it.</summary>
+        private static readonly Position[] slots = Enumerable.Range(0, slotCount + 1).Select(i => new Position()).ToArray();
+
+        public Position()
+        {
+        }
+
+        public Position(double lat, double lon, double altitude, double pitch, double bank, double speed, double heading, double verticalSpeed, bool onGround)
+        {
+            this.lat = lat;
+            this.lon = lon;
+            this.altitude = altitude;
+            this.pitch = pitch;
+            this.bank = bank;
+            this.speed = speed;
+            this.heading = heading;
+            this.onGround = onGround;
+            this.valid = true;
+        }
+
+        static Position()
+        {
+            if (!System.IO.File.Exists(positionsFile))
+                return;
+            foreach (var element in System.Xml.Linq.XDocument.Load(positionsFile).Root.Elements("position"))
+            {
+                var position = fromXml(element);
+                position.persistant = true;
+                position.register();
+            }
+        }
+
+        public string shortName
+        {
+            get { return name; }
+        }
+
+        /// <summary>Where the aircraft is now, unnamed.</summary>
+        public static Position current
+        {
+            get
+            {
+                BaseAircraft aircraft = BaseAircraft.instance;
+                return new Position(aircraft.latitude, aircraft.longitude, aircraft.altitude, aircraft.pitch, aircraft.bank, aircraft.airspeed, aircraft.heading, aircraft.verticalSpeed, aircraft.onGround);
+            }
+        }
+
+        /// <summary>Changes whenever a bookmark or a quick slot changes.</summary>
+        public static int hash
+        {
+            get
+            {
+                lock (positions)
+                    return string.Join("|", positions.Select(p => p.name).Concat(slots.Select(s => s.valid + s.name))).GetHashCode();
+            }
+        }
+
+        /// <summary>The position in quick slot 1 to 5 (an invalid one while the slot is empty).</summary>
+        public static Position getNonPersistant(int slot)
+        {
+            lock (positions)
+                return slot >= 1 && slot <= slotCount ? slots[slot] : null;
+        }
+
+        /// <summary>Stores this position in a quick slot.</summary>
+        public void toSlot(int slot)
+        {
+            if (slot < 1 || slot > slotCount)
+                return;
+            lock (positions)
+                slots[slot] = this;
+        }
+
+        /// <summary>Moves the aircraft here.</summary>
+        public void activate()
+        {
+            BaseAircraft.instance.reposition(this);
+        }
+
+        /// <summary>The names of the saved bookmarks.</summary>
+        public static IEnumerable<string> presets()
+        {
+            lock (positions)
+                return positions.Select(p => p.name).ToArray();
+        }
+
+        /// <summary>Forgets every bookmark.</summary>
+        public static void clear()
+        {
+            lock (positions)
+                positions.Clear();
+        }
+
+        /// <summary>Writes the saved bookmarks to positions.xml.</summary>
+        public static void save()
+        {
+            lock (positions)
+                new System.Xml.Linq.XDocument(new System.Xml.Linq.XElement("positions", positions.Where(p => p.persistant).Select(p => p.getPositionXml()))).Save(positionsFile);
+        }
+
+        public static string htmlSelector()
+        {
+            var select = new System.Xml.Linq.XElement("select", new System.Xml.Linq.XAttribute("class", "btn"), new System.Xml.Linq.XAttribute("name", "bookmark"), new System.Xml.Linq.XAttribute("id", "bookmark"));
+            foreach (string name in presets())
+                select.Add(new System.Xml.Linq.XElement("option", name));
+            return select.ToString();
+        }
+
+        public System.Xml.Linq.XElement getPositionXml()
+        {
+            return new System.Xml.Linq.XElement("position",
+                new System.Xml.Linq.XAttribute("name", name ?? ""),
+                new System.Xml.Linq.XElement("lat", lat),
+                new System.Xml.Linq.XElement("lon", lon),
+                new System.Xml.Linq.XElement("altitude", altitude),
+                new System.Xml.Linq.XElement("heading", heading),
+                new System.Xml.Linq.XElement("pitch", pitch),
+                new System.Xml.Linq.XElement("bank", bank),
+                new System.Xml.Linq.XElement("speed", speed),
+                new System.Xml.Linq.XElement("onGround", onGround));
+        }
+
+        private static Position fromXml(System.Xml.Linq.XElement element)
+        {
+            return new Position((double)element.Element("lat"), (double)element.Element("lon"), (double)element.Element("altitude"),
+                (double)element.Element("pitch"), (double)element.Element("bank"), (double)element.Element("speed"),
+                (double)element.Element("heading"), 0, (bool)element.Element("onGround"))
+            {
+                name = (string)element.Attribute("name")
+            };
+        }
     }
 
     /// <summary>
@@ -56,6 +190,10 @@ namespace CyvoTor
         public double lon;
         public int alt;
         public List<Runway> runways = new List<Runway>();
+        /// <summary>The length of its longest runway (0 where unknown).</summary>
+        public float longestRunway => runways.Count == 0 ? 0 : runways.Max(r => r.length);
+        /// <summary>The places the aircraft can be put at this airport.</summary>
+        public List<StartPosition> startPositions = new List<StartPosition>();
 
         private static readonly Dictionary<string, Airport> airports = new Dictionary<string, Airport>();
 
@@ -66,6 +204,14 @@ namespace CyvoTor
                 airports[icao] = this;
         }
 
+        /// <summary>The airports within range degrees of latitude and longitude of the place, the nearest first.</summary>
+        public static List<Airport> closest(double lat, double lon, double range)
+        {
+            lock (airports)
+                return airports.Values.Where(a => Math.Abs(a.lat - lat) <= range && Math.Abs(a.lon - lon) <= range)
+                    .OrderBy(a => util.distance(lat, lon, a.lat, a.lon)).ToList();
+        }
+
         /// <summary>The airport of the ICAO code, or null.</summary>
         public static Airport getByIcao(string icao)
         {
@@ -73,6 +219,25 @@ namespace CyvoTor
             lock (airports)
                 airports.TryGetValue(icao ?? "", out airport);
             return airport;
+        }
+
+        /// <summary>Every known airport.</summary>
+        public static List<Airport> getAll()
+        {
+            lock (airports)
+                return airports.Values.ToList();
+        }
+
+        /// <summary>The given number of airports nearest to a position, nearest first.</summary>
+        public static List<Airport> closest(double lat, double lon, int count)
+        {
+            return getAll().OrderBy(a => util.distance(lat, lon, a.lat, a.lon)).Take(count).ToList();
+        }
+
+        /// <summary>The start positions of the airport of the ICAO code (none for an unknown airport).</summary>
+        public static List<StartPosition> getStartpositions(string icao)
+        {
+            return getByIcao(icao)?.startPositions ?? new List<StartPosition>();
         }
 
         public List<Runway> getRunways()
@@ -85,6 +250,20 @@ namespace CyvoTor
             return runways.FirstOrDefault(r => r.id == id);
         }
 
+        /// <summary>
+        /// The airports whose ICAO code starts with the text or whose name holds it (any case):
+        /// ICAO code to name.
+        /// </summary>
+        public static IEnumerable<KeyValuePair<string, string>> query(string text)
+        {
+            text = (text ?? "").Trim();
+            lock (airports)
+                return airports.Values
+                    .Where(a => a.icao.StartsWith(text, StringComparison.OrdinalIgnoreCase) || (a.name ?? "").IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+                    .Select(a => new KeyValuePair<string, string>(a.icao, a.name ?? ""))
+                    .ToList();
+        }
+
         public class Runway
         {
             public string id;
@@ -93,6 +272,19 @@ namespace CyvoTor
             public float course;
             public float length;
             public ILS ils;
+
+            public System.Xml.Linq.XElement toXML()
+            {
+                var runway = new System.Xml.Linq.XElement("runway",
+                    new System.Xml.Linq.XAttribute("id", id ?? ""),
+                    new System.Xml.Linq.XElement("lat", lat),
+                    new System.Xml.Linq.XElement("lon", lon),
+                    new System.Xml.Linq.XElement("course", course),
+                    new System.Xml.Linq.XElement("length", length));
+                if (ils != null)
+                    runway.Add(new System.Xml.Linq.XElement("ils", new System.Xml.Linq.XAttribute("ident", ils.ident ?? ""), ils.freq));
+                return runway;
+            }
         }
     }
 
@@ -121,7 +313,7 @@ namespace CyvoTor
         }
     }
 
-    public class Waypoint
+    public class Waypoint : IVolatileWaypoint
     {
         public enum wpTypeEnum
         {
@@ -134,10 +326,43 @@ namespace CyvoTor
         public double lat;
         public double lon;
         public int? navaidId;
+        public int regionId;
+        public wpTypeEnum wpType;
+
+        public Waypoint()
+        {
+        }
+
+        /// <summary>A waypoint made by the FMS (a place/bearing/distance point, or the end of a vector), named id.</summary>
+        public Waypoint(string id, int regionId, double lat, double lon, int? navaidId, wpTypeEnum wpType)
+        {
+            this.id = id;
+            this.name = id;
+            this.regionId = regionId;
+            this.lat = lat;
+            this.lon = lon;
+            this.navaidId = navaidId;
+            this.wpType = wpType;
+        }
 
         public string getName()
         {
             return name;
+        }
+
+        public double getLat()
+        {
+            return lat;
+        }
+
+        public double getLon()
+        {
+            return lon;
+        }
+
+        public MapItem.MapItemType getItemType()
+        {
+            return MapItem.MapItemType.FIX;
         }
     }
 
@@ -164,6 +389,15 @@ namespace CyvoTor
     public class Airway
     {
         public string name;
+
+        /// <summary>The airway's fixes in order (the navigation database fills them).</summary>
+        public List<Waypoint> waypoints = new List<Waypoint>();
+
+        /// <summary>True when the waypoint (by ident and place) is a fix of the airway.</summary>
+        public bool contains(Waypoint waypoint)
+        {
+            return waypoints.Any(w => w.id == waypoint.id && w.lat == waypoint.lat && w.lon == waypoint.lon);
+        }
     }
 
     /// <summary>
@@ -171,6 +405,10 @@ namespace CyvoTor
     /// </summary>
     public class TermProc
     {
+        /// <summary>The procedure's id in the database, its airport and its kind (1 a STAR, as the procedure lists read it).</summary>
+        public string id;
+        public string icao;
+        public int type;
         public string name;
         public string rwyID;
         public string rwy;
@@ -186,10 +424,43 @@ namespace CyvoTor
         public double heading;
         public double speed;
 
+        public WindVector()
+        {
+        }
+
         public WindVector(int heading, int speed)
         {
             this.heading = heading;
             this.speed = speed;
+        }
+
+        /// <summary>A wind entered on the CDU as direction/speed ("270/35"), or null for other text.</summary>
+        public static WindVector parse(string text)
+        {
+            string[] parts = (text ?? "").Split('/');
+            if (parts.Length != 2 || !int.TryParse(parts[0], out int heading) || !int.TryParse(parts[1], out int speed)
+                || heading < 0 || heading > 360 || speed < 0)
+                return null;
+            return new WindVector(heading % 360, speed);
+        }
+
+        /// <summary>The wind blended towards the other: factor 0 gives this one, 1 (and above) the other.</summary>
+        public WindVector interpolate(WindVector other, double factor)
+        {
+            if (other == null)
+                return this;
+            double f = Math.Max(0.0, Math.Min(1.0, factor));
+            double x = (1 - f) * speed * Math.Sin(heading * Math.PI / 180.0) + f * other.speed * Math.Sin(other.heading * Math.PI / 180.0);
+            double y = (1 - f) * speed * Math.Cos(heading * Math.PI / 180.0) + f * other.speed * Math.Cos(other.heading * Math.PI / 180.0);
+            return new WindVector { heading = (Math.Atan2(x, y) * 180.0 / Math.PI + 360.0) % 360.0, speed = Math.Sqrt(x * x + y * y) };
+        }
+
+        /// <summary>The wind known at one altitude (ft) taken to another: its speed in proportion to the altitude.</summary>
+        public WindVector fromAltToAlt(int fromAlt, int toAlt)
+        {
+            if (fromAlt <= 0)
+                return this;
+            return new WindVector { heading = heading, speed = speed * Math.Max(0, toAlt) / fromAlt };
         }
 
         /// <summary>Wind component along the given course, positive on the nose.</summary>
@@ -228,10 +499,10 @@ namespace CyvoTor
         public double _calc_Lon;
         public double centerLat;
         public double centerLon;
-        public double distance;
+        public float distance;
         public double? pdbRadial;
         public double? _actGroundSpeed;
-        public float? magneticCourse;
+        public float magneticCourse;
         public float? fpa;
         public float? _descendPathDegree;
         public float navdist;
@@ -268,9 +539,68 @@ namespace CyvoTor
         public bool fixedSpeed;
         public bool hasFixedPosition;
 
+        /// <summary>A copy of the leg, so a plan can change it without changing the database's or another plan's leg.</summary>
+        public Leg copy()
+        {
+            return (Leg)MemberwiseClone();
+        }
+
+        /// <summary>The hold of a hold leg (isHolding).</summary>
+        public Holding holding;
+
+        /// <summary>The fuel-flow polynomial of the leg integrated over time (util.integrate), for its burn.</summary>
+        public double[] _integratedFFPoly;
+
+        public Leg()
+        {
+        }
+
+        /// <summary>A copy of the leg (its hold and lists are shared).</summary>
+        public Leg(Leg leg)
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(Leg).GetFields())
+                field.SetValue(this, field.GetValue(leg));
+        }
+
         public static Leg discontinuity()
         {
             return new Leg { isDiscontinuity = true };
+        }
+
+        /// <summary>A leg at the aircraft's present position, the start of a route flown from here.</summary>
+        public static Leg fromHere()
+        {
+            ZenreVio.PathTree aircraft = ZenreVio.PathTree.EditClient;
+            Leg leg = fromLatLon(aircraft.latitude, aircraft.longitude);
+            leg.trackCode = "IF";
+            return leg;
+        }
+
+        /// <summary>A track-to-fix leg to a position.</summary>
+        public static Leg fromLatLon(double lat, double lon)
+        {
+            return new Leg { wptLat = lat, wptLon = lon, _calc_Lat = lat, _calc_Lon = lon, trackCode = "TF", hasFixedPosition = true };
+        }
+
+        /// <summary>A track-to-fix leg to a database waypoint, reached by the airway (null for direct).</summary>
+        public static Leg fromWaypoint(string airway, Waypoint waypoint)
+        {
+            Leg leg = fromLatLon(waypoint.lat, waypoint.lon);
+            leg.waypoint = waypoint;
+            leg.displayString = waypoint.id;
+            return leg;
+        }
+
+        /// <summary>A hold at this leg's fix, entered on the leg's course, at the hold speed (kt).</summary>
+        public Leg toHolding(int holdSpeed)
+        {
+            Leg leg = new Leg(this);
+            leg.trackCode = "HM";
+            leg.isHolding = true;
+            leg.holdSpeed = holdSpeed;
+            leg.holding = new Holding(_calc_Lat, _calc_Lon, magneticCourse, holdSpeed);
+            leg._history = null;
+            return leg;
         }
     }
 
@@ -287,6 +617,9 @@ namespace CyvoTor
 
         private static readonly List<ArmedFailure> armed = new List<ArmedFailure>();
         private static int nextId;
+
+        /// <summary>Told whenever a failure is armed or removed, so the open web pages refresh.</summary>
+        public static IWebCallback webCallback;
 
         public int id;
         public List<Failure> failures;
@@ -309,6 +642,53 @@ namespace CyvoTor
                 armed.Add(this);
             }
             onAdd?.Invoke(this);
+            webCallback?.webCallback();
+        }
+
+        /// <summary>
+        /// The /edit/armedFailure request: "remove" takes the armed failure of that id off the list;
+        /// "failures" (ids joined by commas) arms them with the conditions given in "ias", "alt"
+        /// (above), "altb" (below) and "seconds" (from now). It answers with every armed failure.
+        /// </summary>
+        public static System.Xml.Linq.XElement xmlHandler(Dictionary<string, string> parameters, out bool success)
+        {
+            success = true;
+            string value;
+            if (parameters.TryGetValue("remove", out value))
+            {
+                int id;
+                ArmedFailure armedFailure = int.TryParse(value, out id) ? allArmedFailures().FirstOrDefault(a => a.id == id) : null;
+                if (armedFailure == null)
+                    success = false;
+                else
+                    armedFailure.remove();
+            }
+            if (parameters.TryGetValue("failures", out value))
+            {
+                var ids = value.Split(',').Select(i => i.Trim()).ToList();
+                var armedFailure = new ArmedFailure { failures = Failure.getFailures().Where(f => ids.Contains(f.id)).ToList() };
+                armedFailure.ias = number(parameters, "ias");
+                armedFailure.alt = number(parameters, "alt");
+                armedFailure.altb = number(parameters, "altb");
+                int? seconds = number(parameters, "seconds");
+                if (seconds.HasValue)
+                    armedFailure.time = DateTime.Now.AddSeconds(seconds.Value);
+                if (armedFailure.failures.Count == 0)
+                    success = false;
+                else
+                    armedFailure.register();
+            }
+            return new System.Xml.Linq.XElement("armedFailures", allArmedFailures().Select(a => new System.Xml.Linq.XElement("armedFailure",
+                new System.Xml.Linq.XAttribute("id", a.id),
+                new System.Xml.Linq.XAttribute("fired", a.fired),
+                a.failures == null ? null : a.failures.Select(f => new System.Xml.Linq.XElement("failure", f.id)))));
+        }
+
+        private static int? number(Dictionary<string, string> parameters, string key)
+        {
+            string text;
+            int value;
+            return parameters.TryGetValue(key, out text) && int.TryParse(text, out value) ? value : (int?)null;
         }
 
         /// <summary>Set once its failures have been set (a software trigger sets them at once).</summary>
@@ -324,7 +704,10 @@ namespace CyvoTor
                 foreach (Failure failure in failures)
                     failure.reset();
             if (removed)
+            {
                 onRemove?.Invoke(this);
+                webCallback?.webCallback();
+            }
         }
 
         public static void removeAll()

@@ -109,7 +109,7 @@ namespace ZenreVio
             this.keywordsMap.Add(CommandType.AddMenu("/map"));
             foreach (var command in this.keywordsMap)
             {
-                this.pageHandlers[command.url] = command.handler;
+                this.pageHandlers[command.id] = command.handler;
             }
 
             this.pageHandlers["/"] = this.pageHandlers["/Map"] = this.ResolveMethod;
@@ -1109,6 +1109,25 @@ namespace ZenreVio
             {
                 return 0;
             }
+        }
+
+        /// <summary>
+        /// The /reconnect page: shuts the simulator link down (the add-in is connected anew).
+        /// </summary>
+        private static string ConnectAddin(Dictionary<string, string> parentVersion, Dictionary<string, string> propStoreLength, Session keywordsMap)
+        {
+            PathTree.EditClient.SelectClient();
+            return "";
+        }
+
+        /// <summary>
+        /// Sets the editor mode that SearchBuilder reads back: each mode gets the value at the top
+        /// of its band (mode 0 any value above 0.35).
+        /// </summary>
+        internal static void EditClient(int parentVersion)
+        {
+            double[] bandTop = { 1.0, 0.35, 0.19, 0.13 };
+            PathTree.EditClient.ConnectPackage(bandTop[parentVersion]);
         }
 
         private static string CloneDeployment(string parentVersion, int propStoreLength)

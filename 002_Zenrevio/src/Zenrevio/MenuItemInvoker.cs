@@ -9,6 +9,7 @@ using System.Threading;
 using BeldaLor;
 using System.ServiceModel;
 using CyvoTor;
+using ZenreVio.Core;
 
 
 namespace ZenreVio
@@ -186,7 +187,7 @@ namespace ZenreVio
         // minor: new features / new behaviour
         // build: bug fixes
         // beta yes/no: patches / hotfixes
-        private System.Nullable<bool> DisconnectTextFile(int parentVersion, int propStoreLength, bool keywordsMap, int dataAvailable)
+        internal static System.Nullable<bool> DisconnectTextFile(int parentVersion, int propStoreLength, bool keywordsMap, int dataAvailable)
         {
             int xmlVariant = parentVersion == ObdeTro.ProtocolData.majorRelease ? 0 : parentVersion < ObdeTro.ProtocolData.majorRelease ? -1 : 1;
             int xmlPatch = propStoreLength == ObdeTro.ProtocolData.minorRelease ? 0 : propStoreLength < ObdeTro.ProtocolData.minorRelease ? -1 : 1;
@@ -234,7 +235,7 @@ namespace ZenreVio
 
                 if (propStoreLength)
                 { // updater stuff
-                    EditorList ros = new EmulatorTree().CloseDisk(BookmarkFactory.DetachPciture());  
+                    EditorList ros = new EmulatorTree().CloseDisk(Core.BookmarkFactory.DetachPciture());  
                     if (!ros.NewerVersionAvailable)
                         return; // no new version
                 }
@@ -477,7 +478,7 @@ namespace ZenreVio
                     ZipEntry releaseZip = fromZip["release.zip"];
                     if (releaseZip == null)
                     {
-                        BeldaLor.Log.log("ERROR", string.Format("file not found in release.zip {0}\n", package.Name()), false);
+                        BeldaLor.Log.log("ERROR", string.Format("file not found in release.zip {0}\n", global::App.Naming.PackageEnumExtensions.GetPackageName(package)), false);
                         return;
                     }
            
@@ -487,11 +488,11 @@ namespace ZenreVio
                         fileToZip = fromZip[tupledll.Item2];
                         if (fileToZip == null)
                         {
-                            BeldaLor.Log.log("ERROR", string.Format("file not found in release.zip {0} dll: {1} ;dll_old: {2}\n", package.Name(), tupledll.Item1, tupledll.Item2), false);
+                            BeldaLor.Log.log("ERROR", string.Format("file not found in release.zip {0} dll: {1} ;dll_old: {2}\n", global::App.Naming.PackageEnumExtensions.GetPackageName(package), tupledll.Item1, tupledll.Item2), false);
                             return;
                         }
                     }
-                    BeldaLor.Log.log("ERROR", string.Format("found file in release.zip {0} dll: {1}\n", package.Name(), fileToZip.FileName), false);
+                    BeldaLor.Log.log("ERROR", string.Format("found file in release.zip {0} dll: {1}\n", global::App.Naming.PackageEnumExtensions.GetPackageName(package), fileToZip.FileName), false);
 
                     byte[] releaseZipBuffer = new byte[(int)releaseZip.UncompressedSize];
                     releaseZip.Extract(new MemoryStream(releaseZipBuffer));

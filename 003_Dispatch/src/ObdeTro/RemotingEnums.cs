@@ -154,6 +154,31 @@ namespace ObdeTro
 		VerticalSpeedUnit,
 		UMR_T4_T6,
 		OCX_Color_Layout_1,
+		// Lost members the server reads; each takes the next free number.
+		ALIGN_SCRATCH,
+		ATTEND_CALL_LIGHT,
+		ATTEND_CALL_LIGHT_ON_PUSH,
+		CHECKLIST,
+		FMC_USE_EXTENDED_RUNWAYS,
+		FRZE,
+		HandleCanvasType,
+		ISIS_BARO_SOURCE,
+		PassengerInterphoneHasPriorityOverPilots,
+		SAVE,
+		SPEEDUP_ALIGNMENT_TIME,
+		USER_INVISI_DOORS_OPEN,
+		USER_LBS_KGS,
+		autothrottleWithoutPerfInit,
+		computedThrottle,
+		conditioningType,
+		failures,
+		mip_universal_clock_label,
+		oatFromSimulator,
+		repositionAnimation,
+		resetAfterLanding,
+		resetOnPowerLoss,
+		runwayDistance,
+		sceneryData,
 		Weight = WeightUnit
 	}
 	/// <summary>
@@ -331,7 +356,12 @@ namespace ObdeTro
 		E_MCP_SPEED_ENCODER,
 		E_MCP_VS_ENCODER,
 		N_THROTTLE_LEFT,
-		N_THROTTLE_RIGHT
+		N_THROTTLE_RIGHT,
+		/// <summary>
+		/// The first of the server's glareshield controls, which it numbers from here (base + 0 to
+		/// base + 105); set apart from the numbers above so none of them meets another control.
+		/// </summary>
+		GlareshieldCommandStaticBase = 1000
 	}
 	#endregion
 }
