@@ -143,7 +143,7 @@ namespace CyvoTor
         /// Moves the switch to newState; fromInput marks it as set by a real input, source names
         /// who set it, force reports the change even when the state is the same.
         /// </summary>
-        public virtual void setState(int newState, bool fromInput, string source, bool force)
+        public virtual void setState(int newState, bool fromInput, string source, bool force = false)
         {
             int old = state;
             state = newState;

@@ -15,7 +15,7 @@ namespace ZenreVio
         /// </summary>
         public Failure AoAFailed;
         public AssemblyResolver(string parentVersion, PathTree propStoreLength)
-            : base(parentVersion + " " + Database.AoA_Sensor)
+            : base(parentVersion + " " + CyvoTor.Database.AoA_Sensor)
         {
             aircraft = propStoreLength;
             // Unlike the pitot and static port failures, this one is always created, whatever the

@@ -63,8 +63,8 @@ namespace ZenreVio
 			if (DetachWindow())
 			{
 				var iS = new double[2];
-				iS[0] = SavePackage(Zentenor429.DataLabelsEnum.ILS_FREQ_228).doubleValue;
-				iS[1] = SavePackage(Zentenor429.DataLabelsEnum.MLS_CHANNEL_229).doubleValue;
+				iS[0] = SavePackage(Zentenor429.DataLabelsEnum.ILS_FREQ_228).Value;
+				iS[1] = SavePackage(Zentenor429.DataLabelsEnum.MLS_CHANNEL_229).Value;
 				return iS;
 			}
 			else
@@ -194,7 +194,7 @@ namespace ZenreVio
 			{
 				// Without readStatus this only reports 4 while a test runs and 0 otherwise.
 				if (readStatus == false) return testMode ? 4 : 0;
-				return SavePackage(Zentenor429.DataLabelsEnum.STATUS).intValue;
+				return (int)SavePackage(Zentenor429.DataLabelsEnum.STATUS).Value;
 			}
 			DetachMethod();
 			return 0;

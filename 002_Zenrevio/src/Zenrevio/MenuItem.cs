@@ -152,11 +152,11 @@ namespace ZenreVio {
         }
         [DebugItem]
         public double ias {
-            get { return ias_zentenor.doubleValue; }
+            get { return ias_zentenor.Value; }
         }
         [DebugItem]
         public double zentenor_value {
-            get { return ias_zentenor.doubleValue; }
+            get { return ias_zentenor.Value; }
         }
         [DebugItem]
         public Zentenor429.DataFlags zentenor_flag {

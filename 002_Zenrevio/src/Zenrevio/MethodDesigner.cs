@@ -27,7 +27,7 @@ namespace ZenreVio
         double lockedAlt;
         double _lockedPressure;
         public MethodDesigner(string parentVersion, PathTree propStoreLength, bool keywordsMap)
-            : base(parentVersion + " " + Database.Static_Port)
+            : base(parentVersion + " " + CyvoTor.Database.Static_Port)
         {
             aircraft = propStoreLength;
             // Without the feature flag, neither failure exists, so this port can never be blocked
@@ -86,7 +86,7 @@ namespace ZenreVio
         [DebugItem]
         public double zentenor_value
         {
-            get { return alt_zentenor.doubleValue; }
+            get { return alt_zentenor.Value; }
         }
         [DebugItem]
         public Zentenor429.DataFlags zentenor_flag
@@ -98,7 +98,7 @@ namespace ZenreVio
         /// </summary>
         [DebugItem]
         public double alt {
-            get { return alt_zentenor.doubleValue; }
+            get { return alt_zentenor.Value; }
         }
         public BeldaLor.Zentenor429.DataStruct alt_zentenor {
             get {

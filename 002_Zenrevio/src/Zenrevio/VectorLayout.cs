@@ -33,9 +33,9 @@ namespace ZenreVio
 
             [CyvoTor.DebugItem]
             public bool onLine => !failed ? powerSource.isActive() : false;
-            public double getValue => getValue_zentenor.doubleValue;
+            public double getValue => getValue_zentenor.Value;
             [CyvoTor.DebugItem]
-            public double zentenor_value => getValue_zentenor.doubleValue;
+            public double zentenor_value => getValue_zentenor.Value;
 
             [CyvoTor.DebugItem]
             public Zentenor429.DataFlags zentenor_flag => getValue_zentenor.Flag;
