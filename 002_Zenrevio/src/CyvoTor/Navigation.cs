@@ -311,6 +311,12 @@ namespace CyvoTor
         {
             return MagDec.instance.trueToMagnetic(course, lat, lon);
         }
+
+        /// <summary>True course of the localizer (the position is that of the caller's reference).</summary>
+        public double getCourseTrue(double lat, double lon)
+        {
+            return course;
+        }
     }
 
     public class Waypoint : IVolatileWaypoint
