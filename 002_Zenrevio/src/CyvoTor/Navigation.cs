@@ -299,6 +299,10 @@ namespace CyvoTor
         public double elevation;
         public float freq;
         public int type;
+        /// <summary>How the map draws it (None: not at all).</summary>
+        public MapItem.MapItemType mapItemType;
+        /// <summary>A navaid of the high-altitude charts.</summary>
+        public bool highOnly;
     }
 
     /// <summary>The localizer of a runway's instrument landing system.</summary>

@@ -669,19 +669,19 @@ aircraft.pneumatic.airTempIndicator };
         }
 
         /// <summary>
-        /// Only indicators whose descriptor from ImageManager has pathDisposed set are returned.
+        /// Only indicators that have a label text are returned.
         /// </summary>
         public IndicatorDescriptor[] getIndicatorDescriptors()
         {
-            List<IOElement> ioe = IOElement.getIOElements();
+            List<IOElement> ioe = IOElement.getIOElements().ToList();
             return ioe.Where(i => i.isIndicator()).Select(i=>ImageManager.DisableDisk(i)).Where(
-                i => (i.pathDisposed)).Select(i => new IndicatorDescriptor()
+                i => (i.label != null)).Select(i => new IndicatorDescriptor()
                 {
                     name = i.getName(),
                     id = (GlobalEntityEnum)i.globalEntity.GetId(),
                     color = i.color,
                     domain = i.domain.name,
-                    label = i.labelText
+                    label = i.label
                 }).ToArray();
         }
 
