@@ -381,6 +381,15 @@ namespace GalveVio.Weather
         /// The type is always written as METAR. SPECI, AUTO, COR, NIL and CAVOK are not reproduced,
         /// and every group is followed by one space except the altimeter.
         /// </summary>
+        /// <summary>
+        /// The METAR text in one of the forms the server names (MetarFormat); this class writes one
+        /// METAR text, so each of them is that text.
+        /// </summary>
+        public string ToString(MetarFormat format)
+        {
+            return Format(FormatMode.FSX);
+        }
+
         public string Format(FormatMode unit)
         {
             StringBuilder sb = new StringBuilder();
