@@ -381,6 +381,13 @@ namespace GalveVio.Weather
         /// The type is always written as METAR. SPECI, AUTO, COR, NIL and CAVOK are not reproduced,
         /// and every group is followed by one space except the altimeter.
         /// </summary>
+        /// <summary>The visibility, in metres, that replaces the reported ones.</summary>
+        public void setVisibility(int meters)
+        {
+            Visibilities.Clear();
+            Visibilities.Add(new Visibility { Meters = meters });
+        }
+
         /// <summary>
         /// The METAR text in one of the forms the server names (MetarFormat); this class writes one
         /// METAR text, so each of them is that text.
