@@ -136,7 +136,7 @@ namespace ZenreVio
         /// </summary>
         public void CleanPane(int tank, BeldaLor.Weight amount)
         {
-            int[] fuel = state.ChangeLine;
+            int[] fuel = state._fuel;
             fuel[tank] -= (int)Math.Round(amount.kg);
             // The array is written back through the property, so a property that copies still gets
             // the updated values.
@@ -193,7 +193,7 @@ namespace ZenreVio
 
         public double FreeDevice(int index)
         {
-            return state.ChangeLine[index];
+            return state._fuel[index];
         }
 
         public double RegisterDeployment(int index)
@@ -610,7 +610,7 @@ namespace ZenreVio
 
         public void UncheckFunction(int index, double value)
         {
-            state.ChangeLine[index] = (int)value;
+            state._fuel[index] = (int)value;
         }
 
         public void CloseDatabase(int index, bool value, bool flag)
