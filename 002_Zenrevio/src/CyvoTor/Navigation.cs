@@ -299,6 +299,10 @@ namespace CyvoTor
         public double elevation;
         public float freq;
         public int type;
+        /// <summary>How the map draws it (None: not at all).</summary>
+        public MapItem.MapItemType mapItemType;
+        /// <summary>A navaid of the high-altitude charts.</summary>
+        public bool highOnly;
     }
 
     /// <summary>The localizer of a runway's instrument landing system.</summary>
@@ -310,6 +314,12 @@ namespace CyvoTor
         public double getCourseMagnetic(double lat, double lon)
         {
             return MagDec.instance.trueToMagnetic(course, lat, lon);
+        }
+
+        /// <summary>True course of the localizer (the position is that of the caller's reference).</summary>
+        public double getCourseTrue(double lat, double lon)
+        {
+            return course;
         }
     }
 
