@@ -18,6 +18,9 @@ namespace CyvoTor
         /// <summary>True while the hardware configuration is open; drivers then report every analog input.</summary>
         public static bool inConfig;
 
+        /// <summary>The panels service that the cockpit panel programs (009) call; set when it starts.</summary>
+        public static IPanels panels;
+
         public readonly GlobalEntityId globalEntity;
         public readonly Domain domain;
 
@@ -86,6 +89,10 @@ namespace CyvoTor
     public class Switch : IOElement, ISwitch
     {
         public delegate void onChange(int oldState, int newState);
+
+        /// <summary>State names of a push button (released, pressed); their texts are in no file, so each holds its own name.</summary>
+        public const string noRest = "noRest";
+        public const string center = "center";
 
         public readonly string[] states;
         private readonly onChange changed;

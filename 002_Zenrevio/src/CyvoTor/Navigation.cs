@@ -190,6 +190,10 @@ namespace CyvoTor
         public double lon;
         public int alt;
         public List<Runway> runways = new List<Runway>();
+        /// <summary>The length of its longest runway (0 where unknown).</summary>
+        public float longestRunway => runways.Count == 0 ? 0 : runways.Max(r => r.length);
+        /// <summary>The places the aircraft can be put at this airport.</summary>
+        public List<StartPosition> startPositions = new List<StartPosition>();
 
         private static readonly Dictionary<string, Airport> airports = new Dictionary<string, Airport>();
 
@@ -207,6 +211,25 @@ namespace CyvoTor
             lock (airports)
                 airports.TryGetValue(icao ?? "", out airport);
             return airport;
+        }
+
+        /// <summary>Every known airport.</summary>
+        public static List<Airport> getAll()
+        {
+            lock (airports)
+                return airports.Values.ToList();
+        }
+
+        /// <summary>The given number of airports nearest to a position, nearest first.</summary>
+        public static List<Airport> closest(double lat, double lon, int count)
+        {
+            return getAll().OrderBy(a => util.distance(lat, lon, a.lat, a.lon)).Take(count).ToList();
+        }
+
+        /// <summary>The start positions of the airport of the ICAO code (none for an unknown airport).</summary>
+        public static List<StartPosition> getStartpositions(string icao)
+        {
+            return getByIcao(icao)?.startPositions ?? new List<StartPosition>();
         }
 
         public List<Runway> getRunways()
@@ -273,6 +296,13 @@ namespace CyvoTor
     /// <summary>The localizer of a runway's instrument landing system.</summary>
     public class ILS : Navaid
     {
+        /// <summary>True course of the localizer.</summary>
+        public double course;
+
+        public double getCourseMagnetic(double lat, double lon)
+        {
+            return MagDec.instance.trueToMagnetic(course, lat, lon);
+        }
     }
 
     public class Waypoint
@@ -325,6 +355,10 @@ namespace CyvoTor
     /// </summary>
     public class TermProc
     {
+        /// <summary>The procedure's id in the database, its airport and its kind (1 a STAR, as the procedure lists read it).</summary>
+        public string id;
+        public string icao;
+        public int type;
         public string name;
         public string rwyID;
         public string rwy;
@@ -339,6 +373,12 @@ namespace CyvoTor
     {
         public double heading;
         public double speed;
+
+        public WindVector(int heading, int speed)
+        {
+            this.heading = heading;
+            this.speed = speed;
+        }
 
         /// <summary>Wind component along the given course, positive on the nose.</summary>
         public double headWind(double course)
@@ -415,6 +455,12 @@ namespace CyvoTor
         public bool fixedDistance;
         public bool fixedSpeed;
         public bool hasFixedPosition;
+
+        /// <summary>A copy of the leg, so a plan can change it without changing the database's or another plan's leg.</summary>
+        public Leg copy()
+        {
+            return (Leg)MemberwiseClone();
+        }
 
         public static Leg discontinuity()
         {

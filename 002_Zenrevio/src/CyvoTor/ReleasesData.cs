@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Reflection;
 using CyvoTor.Lic.VersionManagement;
+using ActionItem = CyvoTor.Action1Data;
 
 namespace CyvoTor
 {
@@ -45,6 +46,15 @@ namespace CyvoTor
         public bool CanBeEvaluated { get; set; }
 
         public bool IsWithdrawn { get; set; }
+
+        /// <summary>The main package of a product, as opposed to its extra downloads.</summary>
+        public bool Main { get; set; }
+
+        public string Category { get; set; }
+
+        public bool BgDowload { get; set; }
+
+        public bool MarkForDelete { get; set; }
 
 
         public ReleasesData()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using CyvoTor.Licensing.Helper;
+using Newtonsoft.Json;
 
 namespace CyvoTor
 {
@@ -10,7 +11,7 @@ namespace CyvoTor
     internal class ReleasesDataCollection
     {
         public DateTime? LastRetrievalDate { get; set; }
-        public IList<ReleasesData> Releases { get; set; }
+        public List<ReleasesData> Releases { get; set; }
         public IList<ReleasesData> BetaReleases { get; set; }
         public IList<ReleasesData> AddOns { get; set; }
 
@@ -341,6 +342,11 @@ namespace CyvoTor
             {
                 AddOns.Add(r);
             }
+        }
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this);
         }
 
         public void DeleteWithdrawnReleases()

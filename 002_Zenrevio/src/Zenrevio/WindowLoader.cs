@@ -1,3 +1,4 @@
+using BeldaLor;
 using LogicNP.CryptoLicensing;
 using CyvoTor;
 using ObdeTro;
@@ -13,6 +14,16 @@ namespace ZenreVio
       private bool newState;
       public static Dictionary<RemoteControlEnum, WindowLoader> remoteGates = new Dictionary<RemoteControlEnum, WindowLoader>();
       private RemoteControlEnum controlId;
+
+      /// <summary>
+      /// A gate known under its remote id; it is on while the remote panel last set it so.
+      /// </summary>
+      public WindowLoader(string name, Domain domain, GlobalEntityEnum entity, RemoteControlEnum controlId)
+          : base(name, domain, entity, () => remoteGates[controlId].GetState())
+      {
+         this.controlId = controlId;
+         remoteGates[controlId] = this;
+      }
 
       /// <summary>
       /// Returns null for ids that were never registered, so callers must check the result.
