@@ -54,8 +54,8 @@ namespace ZenreVio
 								if (runway.ils != null)
 								{
 									// Both VOR receivers are tuned to the same ILS frequency.
-									PathTree.EditClient.currentId[RadioIDEnum.VOR1].activeString = runway.ils.freq;
-									PathTree.EditClient.currentId[RadioIDEnum.VOR2].activeString = runway.ils.freq;
+									PathTree.EditClient.currentId[RadioIDEnum.VOR1].activeString = runway.ils.freqString;
+									PathTree.EditClient.currentId[RadioIDEnum.VOR2].activeString = runway.ils.freqString;
 									AnalogElement obs1 = DockingPaneConverter.DisableDisk(IOElement.byEntity(StubDesigner.DisableDisk(GlobalEntityEnum.NAV_OBS1)));
 									AnalogElement obs2 = DockingPaneConverter.DisableDisk(IOElement.byEntity(StubDesigner.DisableDisk(GlobalEntityEnum.NAV_OBS2)));
 									AnalogElement obs3 = DockingPaneConverter.DisableDisk(IOElement.byEntity(StubDesigner.DisableDisk(GlobalEntityEnum.NAV_OBS3)));

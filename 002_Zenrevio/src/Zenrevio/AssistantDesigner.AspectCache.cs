@@ -192,7 +192,7 @@ namespace ZenreVio
 
             // Observations are ordered by report time so the preset lists them chronologically,
             // whatever order the text arrived in.
-            JArray metars = new JArray(from p in dict.Values orderby p.time.date select p.toJObject());
+            JArray metars = new JArray(from p in dict.Values orderby p.Date.date select p.toJObject());
             result[NetworkConverter.AttachTemplate(18313)] = ContextQueue.DisableDisk(NetworkConverter.AttachTemplate(118217));
             result[NetworkConverter.AttachTemplate(118226)] = ContextQueue.DisableDisk(AspectInvoker.WeatherPresetTypeEnum.Local.ToString());
             result[NetworkConverter.AttachTemplate(25068)] = metars;

@@ -26,6 +26,12 @@ namespace GalveVio.Weather
 			set { _Date = value; }
 		}
 
+		/// <summary>When the observation was made.</summary>
+		public DateTime date
+		{
+			get { return _Date; }
+		}
+
 		/// <summary>
 		/// Tries parsing a string representation of a <see cref="MetarDate"/> object.
 		/// </summary>

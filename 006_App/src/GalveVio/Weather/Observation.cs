@@ -405,6 +405,27 @@ namespace GalveVio.Weather
             sb.Append(Altimeter.Format(unit));
             return sb.ToString();
         }
+
+        /// <summary>
+        /// The observation as METAR text: full and noCorrections in the extended form (with the
+        /// '&amp;' extensions the weather engine reads), the others in the plain form.
+        /// </summary>
+        public string ToString(MetarFormat format)
+        {
+            return Format(format == MetarFormat.full || format == MetarFormat.noCorrections ? FormatMode.FSExtended : FormatMode.FSX);
+        }
+
+        /// <summary>The observation as JSON (its data members), as the weather page reads and sends it back.</summary>
+        public Newtonsoft.Json.Linq.JObject toJObject()
+        {
+            return Newtonsoft.Json.Linq.JObject.FromObject(this);
+        }
+
+        /// <summary>An observation from the JSON that toJObject writes.</summary>
+        public Observation(Newtonsoft.Json.Linq.JObject json) : this()
+        {
+            Newtonsoft.Json.JsonConvert.PopulateObject(json.ToString(), this);
+        }
         #endregion
     }
 }
