@@ -353,8 +353,8 @@ namespace ZenreVio {
                 trans.translate(position).activate();
 
                 if (runway.ils != null) {
-                    PathTree.EditClient.currentId[BeldaLor.RadioIDEnum.COM1].activeString = runway.ils.freq;
-                    PathTree.EditClient.currentId[BeldaLor.RadioIDEnum.COM2].activeString = runway.ils.freq;
+                    PathTree.EditClient.currentId[BeldaLor.RadioIDEnum.COM1].activeString = runway.ils.freqString;
+                    PathTree.EditClient.currentId[BeldaLor.RadioIDEnum.COM2].activeString = runway.ils.freqString;
 
                     AnalogElement captIls = DockingPaneConverter.DisableDisk(IOElement.byEntity(StubDesigner.DisableDisk(ObdeTro.GlobalEntityEnum.EFIS_HSI_TRACK_CAPT)));
                     AnalogElement foIls = DockingPaneConverter.DisableDisk(IOElement.byEntity(StubDesigner.DisableDisk(ObdeTro.GlobalEntityEnum.EFIS_HSI_TRACK_FO)));
