@@ -1,6 +1,6 @@
 // Stands in for the licensing library that 002's licence code calls: its native licence calls (FormConverter,
 // the handle ClientEventArgs), its key coding (NavigatorType, StateQueue, FromReference, BaseQueue,
-// BitmapDictionary), its licence store (CyvoTor.LicenseManager, ResourceEditor, ClientInformation), its grace
+// BitmapDictionary, CRC64ITH), its licence store (CyvoTor.LicenseManager, ResourceEditor, ClientInformation), its grace
 // periods and its clock. No source or registry holds it. It always refuses: no handle opens, no key decodes or
 // encodes, no licence is found or stored, and nothing passes a check.
 using System;
@@ -114,6 +114,15 @@ namespace ZenreVio
         }
 
         internal static string LaunchSource(string text)
+        {
+            throw new StreamCollection(FunctionDesigner.ErrorCodes.InvalidKeyFormatTamperingDetected);
+        }
+    }
+
+    /// <summary>The checksum of a licence file's header line. It computes none.</summary>
+    internal static class CRC64ITH
+    {
+        internal static string SortDeployment(int length, string text)
         {
             throw new StreamCollection(FunctionDesigner.ErrorCodes.InvalidKeyFormatTamperingDetected);
         }

@@ -15,7 +15,7 @@ namespace ZenreVio
         {
             return lines.Where(p => !p.Trim().StartsWith(NetworkConverter.AttachTemplate(0x1c45))).Aggregate(string.Empty,
                 (current, line) => line.Trim() == NetworkConverter.AttachTemplate(0x1c8f) +
-                                   Consts.ProductName + NetworkConverter.AttachTemplate(0x1ca2)
+                                   ObdeTro.ProtocolData.ProductName + NetworkConverter.AttachTemplate(0x1ca2)
                     ? FormatContext(line.Trim())
                     : current + line.Trim() + NetworkConverter.AttachTemplate(0x1ca1));
         }
@@ -29,7 +29,7 @@ namespace ZenreVio
             return text.Split(new[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries).Aggregate(
                 string.Empty, (current, line) => current
                                                  + (line.Trim() == NetworkConverter.AttachTemplate(0x1c8f) +
-                                                    Consts.ProductName + NetworkConverter.AttachTemplate(0x1ca2)
+                                                    ObdeTro.ProtocolData.ProductName + NetworkConverter.AttachTemplate(0x1ca2)
                                                      ? FormatContext(line.Trim())
                                                      : line.Trim() +
                                                        NetworkConverter.AttachTemplate(0x1ca1)) + "\r\n");
@@ -58,7 +58,7 @@ namespace ZenreVio
             string checksum = CRC64ITH.SortDeployment(formattedline.Length, NetworkConverter.AttachTemplate(0x1c57));
 
             int checksumStart = line.StartsWith(NetworkConverter.AttachTemplate(0x1c8f) +
-                                                Consts.ProductName + NetworkConverter.AttachTemplate(0x1ca2))
+                                                ObdeTro.ProtocolData.ProductName + NetworkConverter.AttachTemplate(0x1ca2))
                 ? line.IndexOf(NetworkConverter.AttachTemplate(0x1cbf), StringComparison.Ordinal)
                 : line.IndexOf(NetworkConverter.AttachTemplate(0x1ca1), StringComparison.Ordinal);
 
