@@ -18,6 +18,9 @@ namespace CyvoTor
         /// <summary>True while the hardware configuration is open; drivers then report every analog input.</summary>
         public static bool inConfig;
 
+        /// <summary>The panels service that the cockpit panel programs (009) call; set when it starts.</summary>
+        public static IPanels panels;
+
         public readonly GlobalEntityId globalEntity;
         public readonly Domain domain;
 
@@ -52,6 +55,17 @@ namespace CyvoTor
             return all;
         }
 
+        /// <summary>The ids and names of the elements of the given type, as XML.</summary>
+        public static System.Xml.Linq.XElement generateIdXML(Dictionary<string, string> parameters, System.Type type, out bool success)
+        {
+            success = true;
+            var list = new System.Xml.Linq.XElement(type.Name);
+            foreach (IOElement element in all)
+                if (type.IsInstanceOfType(element) && element.globalEntity != null)
+                    list.Add(new System.Xml.Linq.XElement("element", new System.Xml.Linq.XAttribute("id", element.globalEntity.id), new System.Xml.Linq.XAttribute("name", element.Name ?? "")));
+            return list;
+        }
+
         /// <summary>The element with this entity id, or null.</summary>
         public static IOElement byEntity(GlobalEntityId entity)
         {
@@ -75,6 +89,10 @@ namespace CyvoTor
     public class Switch : IOElement, ISwitch
     {
         public delegate void onChange(int oldState, int newState);
+
+        /// <summary>State names of a push button (released, pressed); their texts are in no file, so each holds its own name.</summary>
+        public const string noRest = "noRest";
+        public const string center = "center";
 
         public readonly string[] states;
         private readonly onChange changed;

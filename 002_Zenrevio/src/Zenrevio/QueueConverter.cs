@@ -14,6 +14,13 @@ namespace ZenreVio
 
                 private PathTree aircraft;
 
+                /// <summary>The radio of the id on the aircraft (CloseOptions makes each).</summary>
+                internal QueueConverter(PathTree aircraft, RadioIDEnum id) : base(id.ToString())
+                {
+                        this.aircraft = aircraft;
+                        this.id = id;
+                }
+
                 internal CyvoTor.Navaid _databaseCache;
                 private DateTime databaseCheck;
 
@@ -442,7 +449,7 @@ namespace ZenreVio
 
                                 if (b1 != null && b2 != null)
                                 {
-                                        AudioProvider.instance.pushBeaconDescriptor(new BeaconDescriptor[] { b1, b2, b3 });
+                                        AudioService.Instance.SetBeacons(new BeaconDescriptor[] { b1, b2, b3 });
                                 }
                         }
                 }
