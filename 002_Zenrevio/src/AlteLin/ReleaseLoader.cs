@@ -18,11 +18,11 @@ namespace AlteLin
 
         private static ReleasesDataCollection releases;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Version GetVersion()
+        internal static System.Version GetVersion()
         {
             // Returns a new Version, which is 0.0 each call rather than any loaded release
             // version.
-            return new Version();
+            return new System.Version();
         }
 
         private delegate void ProcessItemDelegate(uint p0);

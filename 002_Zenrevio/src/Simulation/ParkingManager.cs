@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization.Json;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
-using static ZenreVio.Module1;
+using static Module1;
 
 namespace Simulation
 {
