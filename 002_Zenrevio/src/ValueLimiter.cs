@@ -1,4 +1,5 @@
 using AlteLin;
+using SharpAdditions;
 internal class ValueLimiter
 {
 	internal ValueLimiter(ValueLimiter.ValueSource valueSource)

@@ -1,4 +1,5 @@
 using System;
+using Dispatch;
 
 namespace AircraftSystems
 {

@@ -1,4 +1,5 @@
 using CyvoTor;
+using ZenreVio;
 
 namespace AircraftSystems
 {

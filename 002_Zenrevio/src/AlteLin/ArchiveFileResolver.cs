@@ -1,3 +1,4 @@
+using AircraftSystems;
 namespace AlteLin
 {
     /// <summary>

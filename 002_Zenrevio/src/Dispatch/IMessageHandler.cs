@@ -1,3 +1,4 @@
+using AircraftSystems;
 namespace Dispatch
 {
     internal interface IMessageHandler

@@ -25,7 +25,7 @@ namespace SimSystem
         /// The enum's integer value becomes the id unchanged, so both numbering schemes must stay
         /// aligned.
         /// </summary>
-        public static BeldaLor.GlobalEntityId ToEntityId(ZenreVio.Shared.GlobalEntityEnum entity)
+        public static BeldaLor.GlobalEntityId ToEntityId(ObdeTro.GlobalEntityEnum entity)
         {
             return new BeldaLor.GlobalEntityId((int)entity);
         }
