@@ -1,5 +1,6 @@
 using CyvoTor;
 using BeldaLor;
+using AlteLin;
 
 /// <summary>
 /// Holds six independent offsets: fan speed, exhaust temperature and fuel flow, each for the left

@@ -118,6 +118,10 @@ namespace AlteLin
         {
         }
 
+        public AnalogValueElement(string name, ElementCategory group, BeldaLor.GlobalEntityId entityId, int minimum, int maximum) : this(name, group, entityId, minimum, maximum, true, null)
+        {
+        }
+
         public AnalogValueElement(string name, ElementCategory group, BeldaLor.GlobalEntityId entityId, int minimum, int maximum, bool showSlider, ValueAdjuster valueAdjuster) : this(name, group, entityId, minimum, maximum, showSlider, valueAdjuster, null)
         {
         }

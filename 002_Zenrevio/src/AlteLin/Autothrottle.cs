@@ -1,3 +1,4 @@
+using CyvoTor;
 namespace AlteLin
 {
     /// <summary>
