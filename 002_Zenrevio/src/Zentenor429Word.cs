@@ -1,5 +1,5 @@
 using System;
-using BeldaLor.Zentenor429;
+using static BeldaLor.Zentenor429;
 using AlteLin;
 
 #region Classes
