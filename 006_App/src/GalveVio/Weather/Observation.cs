@@ -388,15 +388,6 @@ namespace GalveVio.Weather
             Visibilities.Add(new Visibility { Meters = meters });
         }
 
-        /// <summary>
-        /// The METAR text in one of the forms the server names (MetarFormat); this class writes one
-        /// METAR text, so each of them is that text.
-        /// </summary>
-        public string ToString(MetarFormat format)
-        {
-            return Format(FormatMode.FSX);
-        }
-
         public string Format(FormatMode unit)
         {
             StringBuilder sb = new StringBuilder();
