@@ -381,6 +381,13 @@ namespace GalveVio.Weather
         /// The type is always written as METAR. SPECI, AUTO, COR, NIL and CAVOK are not reproduced,
         /// and every group is followed by one space except the altimeter.
         /// </summary>
+        /// <summary>The visibility, in metres, that replaces the reported ones.</summary>
+        public void setVisibility(int meters)
+        {
+            Visibilities.Clear();
+            Visibilities.Add(new Visibility { Meters = meters });
+        }
+
         public string Format(FormatMode unit)
         {
             StringBuilder sb = new StringBuilder();
@@ -404,6 +411,27 @@ namespace GalveVio.Weather
             Temperatures.ForEach(t => sb.Append(t.Format(unit)).Append(" "));
             sb.Append(Altimeter.Format(unit));
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// The observation as METAR text: full and noCorrections in the extended form (with the
+        /// '&amp;' extensions the weather engine reads), the others in the plain form.
+        /// </summary>
+        public string ToString(MetarFormat format)
+        {
+            return Format(format == MetarFormat.full || format == MetarFormat.noCorrections ? FormatMode.FSExtended : FormatMode.FSX);
+        }
+
+        /// <summary>The observation as JSON (its data members), as the weather page reads and sends it back.</summary>
+        public Newtonsoft.Json.Linq.JObject toJObject()
+        {
+            return Newtonsoft.Json.Linq.JObject.FromObject(this);
+        }
+
+        /// <summary>An observation from the JSON that toJObject writes.</summary>
+        public Observation(Newtonsoft.Json.Linq.JObject json) : this()
+        {
+            Newtonsoft.Json.JsonConvert.PopulateObject(json.ToString(), this);
         }
         #endregion
     }
