@@ -36,7 +36,12 @@ namespace CyvoTor
             return IOElementType.ANALOG;
         }
 
-        public virtual int getValue()
+        public override AnalogElement getSpanElement()
+        {
+            return this;
+        }
+
+        public override int getValue()
         {
             return value;
         }
@@ -164,6 +169,12 @@ namespace CyvoTor
             this.unit = unit;
             this.value = value;
             this.calibrationPoints = scale;
+        }
+
+        /// <summary>Whether the gauge's servo is powered (so its input must not fight the drive); a gauge has no servo unless it says so.</summary>
+        public virtual bool servoPower
+        {
+            get { return false; }
         }
 
         /// <summary>For gauges that give their value themselves (a servo gauge closed over its feedback).</summary>

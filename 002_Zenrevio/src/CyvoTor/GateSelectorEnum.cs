@@ -14,6 +14,7 @@ namespace CyvoTor
         SIOCVAR,
         ADDRESS,
         NUMBER,
-        ENGINES
+        ENGINES,
+        RADIOPANELS
     }
 }

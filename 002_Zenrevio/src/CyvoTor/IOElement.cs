@@ -73,6 +73,35 @@ namespace CyvoTor
             yield return Name;
         }
 
+        /// <summary>The names of the element's positions, for an element that has named ones (a switch); else null.</summary>
+        public virtual string[] getOptionNames()
+        {
+            return null;
+        }
+
+        public virtual string[] getStates()
+        {
+            return null;
+        }
+
+        /// <summary>The position of an element that has positions (a switch); 0 for the others.</summary>
+        public virtual int getState()
+        {
+            return 0;
+        }
+
+        /// <summary>The element itself when it takes a value in a span (an analog element); else null.</summary>
+        public virtual AnalogElement getSpanElement()
+        {
+            return null;
+        }
+
+        /// <summary>The value of an element with a span (an analog element); 0 for the others.</summary>
+        public virtual int getValue()
+        {
+            return 0;
+        }
+
         /// <summary>Sends every output to the hardware again: one cycle of every driver.</summary>
         public static void refreshAllHardware()
         {
@@ -163,7 +192,7 @@ namespace CyvoTor
             return IOElementType.SWITCH;
         }
 
-        public virtual int getState()
+        public override int getState()
         {
             return state;
         }
@@ -204,9 +233,14 @@ namespace CyvoTor
             release.Start();
         }
 
-        public string[] getStates()
+        public override string[] getStates()
         {
             return states;
+        }
+
+        public override string[] getOptionNames()
+        {
+            return states != null && states.Length > 0 ? states : null;
         }
 
         public override bool isActive()

@@ -280,6 +280,29 @@ namespace CyvoTor
         }
 
         /// <summary>
+        /// The release to update to under the user's update preferences: the newest updater that
+        /// is licensed and not withdrawn, and, when the preferences take betas, the newest beta
+        /// setup as well, chosen as GetAutoUpdateVersion chooses.
+        /// </summary>
+        public ReleasesData CloseDisk(ZenreVio.Core.BookmarkFactory preferences)
+        {
+            var candidates = Releases.Where(
+                (r) => !r.IsWithdrawn
+                    && r.IsLicensed
+                    && r.FileName.EndsWith("_updater.exe", StringComparison.OrdinalIgnoreCase));
+
+            if (preferences.IncludeBetaReleases)
+            {
+                candidates = candidates.Concat(BetaReleases.Where(
+                    (br) => !br.IsWithdrawn
+                        && br.IsLicensed
+                        && br.FileName.EndsWith("_setup.exe", StringComparison.OrdinalIgnoreCase)));
+            }
+
+            return FindMaxVersion(candidates.ToArray());
+        }
+
+        /// <summary>
         /// The key is compared as a string: dots are removed and the digits padded to 12, then the
         /// date is appended. For example, "2.1.3" becomes "213000000000" plus "20200115". Parts
         /// with several digits can misorder, since "1.10" gives "110" and "1.9.1" gives "191".
