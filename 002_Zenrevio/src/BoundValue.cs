@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
+using AlteLin;
 
 /// <summary>
 /// Binds one simulator value: registers itself in HardwareRegistry.resources, tags page elements
@@ -21,6 +22,9 @@ public class BoundValue<T0> : IXmlConfigurable
     {
         interval = value;
     }
+
+    /// <summary>The whitespace mode of the bound text (IXmlConfigurable).</summary>
+    public int _JFAOD6jzm4SNmKYnoidB165j8Sq { private get; set; }
 
     ValueGetter valueGetter;
     ValueSetter valueSetter;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using AlteLin;
 
 /// <summary>
 /// A named text value with a title, optional weight and enabled flag, polled every 100 ms by

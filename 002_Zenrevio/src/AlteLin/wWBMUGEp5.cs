@@ -9,11 +9,6 @@ namespace AlteLin
 {
     public partial class HardwareRegistry
     {
-        /// <summary>
-        /// Every configurable element adds itself here on construction. Access is locked on the
-        /// list.
-        /// </summary>
-        public static List<IXmlConfigurable> resources = new List<IXmlConfigurable>();
         public static Dictionary<string, Handler> resourcesByName = new Dictionary<string, Handler>();
 
         public static int ReadInt(ConditionInfo info, string key)
@@ -33,6 +28,9 @@ namespace AlteLin
 
         private int index;
         private int priority;
+
+        /// <summary>The whitespace mode of the element's text (IXmlConfigurable).</summary>
+        public int _JFAOD6jzm4SNmKYnoidB165j8Sq { private get; set; }
 
         /// <summary>
         /// Always false for this base element.
