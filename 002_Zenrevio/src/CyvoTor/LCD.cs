@@ -23,6 +23,12 @@ namespace CyvoTor
             return IOElementType.LCD;
         }
 
+        /// <summary>What the display shows now (getContent).</summary>
+        public LCDContent content
+        {
+            get { return getContent(); }
+        }
+
         public LCDContent getContent()
         {
             LCDContent unpowered = new LCDContent();
