@@ -24,6 +24,8 @@ namespace CyvoTor
         public static readonly FailGroupEnum Emergency = FailGroupEnum.Emergency;
 
         public string Name;
+        /// <summary>What the element is, as the instructor pages list it.</summary>
+        public string description;
         public bool enabled = true;
         public List<Failure> failures = new List<Failure>();
         protected readonly List<Element> inputs = new List<Element>();

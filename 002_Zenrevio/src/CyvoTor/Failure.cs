@@ -148,6 +148,15 @@ namespace CyvoTor
             onReset?.Invoke();
         }
 
+        /// <summary>Takes every armed failure that holds this failure off the list and resets it.</summary>
+        public void removeAllActive()
+        {
+            foreach (ArmedFailure armedFailure in ArmedFailure.allArmedFailures())
+                if (armedFailure.failures != null && armedFailure.failures.Contains(this))
+                    armedFailure.remove();
+            reset();
+        }
+
         /// <summary>Sets one failure, picked at random among those not failed.</summary>
         public static void triggerRandom()
         {

@@ -14,6 +14,10 @@ namespace CyvoTor
         SIOCVAR,
         ADDRESS,
         NUMBER,
-        ENGINES
+        ENGINES,
+        RADIOPANELS,
+        ANY,
+        SELECTOR_BOARD_TYPE,
+        TRIPLE
     }
 }

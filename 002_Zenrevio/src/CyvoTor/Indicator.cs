@@ -88,6 +88,12 @@ namespace CyvoTor
             this.color = color;
         }
 
+        public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate, IndicatorColor color, IndicatorWarningGroup warningGroup)
+            : this(name, label, globalEntity, domain, power, calculate, warningGroup)
+        {
+            this.color = color;
+        }
+
         public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate, IndicatorWarningGroup warningGroup)
             : base(name, globalEntity, domain)
         {

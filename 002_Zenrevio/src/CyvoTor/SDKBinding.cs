@@ -15,6 +15,8 @@ namespace CyvoTor
         public readonly string name;
         public readonly string description;
         public bool isReadOnly;
+        /// <summary>The binding is a command: a client writes it, it has no value to read.</summary>
+        public bool isWriteOnly;
         /// <summary>The feature (an IFeature type) that must be enabled for the binding to show.</summary>
         public Type feature;
 

@@ -21,6 +21,25 @@ namespace ZenreVio
 		
 
 		public GroupScope setValueCallback {get; set;}
+
+		/// <summary>
+		/// A switch whose state goes to the simulator offset at address (read in group); switches
+		/// at the same address share one offset.
+		/// </summary>
+		public BitmapQueue(string name, GlobalEntityId globalEntity, string group, Domain domain, int address, GroupScope setValueCallback, params string[] states)
+			: base(name, globalEntity, domain, states)
+		{
+			object shared;
+			if (!offsetMap.TryGetValue(address, out shared))
+			{
+				shared = new FSUIPC.Offset<T>(group, address);
+				offsetMap[address] = shared;
+			}
+			data = (FSUIPC.Offset<T>)shared;
+			this.group = group;
+			this.setValueCallback = setValueCallback;
+			callback += HandleStateChange;
+		}
 		
 		
 

@@ -73,7 +73,7 @@ namespace ZenreVio
 			if (aircraft.gearDown == false && aircraft.OrderServer())
 			{
 				if (aircraft.altitude < 9700)
-					return OptionsOptions.DetachPciture.OrderMenuItem(b737.CockpitSetupItemsEnum.CockpitSetup_SeatbeltSign_OnWhenInDescent) == 1;
+					return OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.CockpitSetup_SeatbeltSign_OnWhenInDescent) == 1;
 				return false;
 			}
 			return true;

@@ -274,13 +274,13 @@ namespace ZenreVio {
           if (aircraft.electrical.battery.demand > 0)
             ampDc *= -1; // Battery is Charging
           else
-            ampDc = (int)aircraft.electrical.battery.current;
+            ampDc = (int)aircraft.electrical.battery.ampere();
         }
         if (dcSwitch.getState() == 3) {
           if (aircraft.electrical.auxBattery.demand > 0)
             ampDc *= -1; // Aux Battery is Charging
           else
-            ampDc = (int)aircraft.electrical.auxBattery.current;
+            ampDc = (int)aircraft.electrical.auxBattery.ampere();
         }
         return new LCDContent(new[] {
             ampDc, -1,

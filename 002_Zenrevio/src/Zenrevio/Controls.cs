@@ -29,7 +29,7 @@ namespace ZenreVio
         NetworkConverter.AttachTemplate(106959)
       };
       fanSwitch = new Switch(n, entity, hardware, aliases);
-      new Indicator(ComponentInfo.DisableDisk(switchName, NetworkConverter.AttachTemplate(158862)), NetworkConverter.AttachTemplate(38343), StubDesigner.DisableDisk(indicatorEntity), BeldaLor.Domain.Misc, parent.electrical.masterDimSectors[2], new Indicator.calculateState(GetFanOffState), warningGroupEnum.OVERHEAD);
+      new Indicator(ComponentInfo.DisableDisk(switchName, NetworkConverter.AttachTemplate(158862)), NetworkConverter.AttachTemplate(38343), StubDesigner.DisableDisk(indicatorEntity), BeldaLor.Domain.Misc, parent.electrical.masterDimSectors[2], new Indicator.calculateState(GetFanOffState), TemplateStack.SearchDomain(warningGroupEnum.OVERHEAD));
       // Next(2000) - 1000 gives -1000 to 999, so each fan's cutout falls between 14000 and 14999,
       // and fans do not all cut out at the same altitude.
       cutout += PathTree.parentVersion.Next(2000) - 1000;
@@ -84,7 +84,7 @@ namespace ZenreVio
         NetworkConverter.AttachTemplate(148895),
         NetworkConverter.AttachTemplate(20768)
       });
-      new Indicator(NetworkConverter.AttachTemplate(158871), NetworkConverter.AttachTemplate(158871), StubDesigner.DisableDisk(GlobalEntityEnum.MDG__ELT_OVERRIDE), BeldaLor.Domain.Misc, parent.electrical.masterDimSectors[7], new Indicator.calculateState(() => this.ELTSwitch.getState() != 1 || !bus.isActive() ? IndicatorState.OFF : IndicatorState.BRIGHT), IndicatorColor.None, warningGroupEnum.OVERHEAD);
+      new Indicator(NetworkConverter.AttachTemplate(158871), NetworkConverter.AttachTemplate(158871), StubDesigner.DisableDisk(GlobalEntityEnum.MDG__ELT_OVERRIDE), BeldaLor.Domain.Misc, parent.electrical.masterDimSectors[7], new Indicator.calculateState(() => this.ELTSwitch.getState() != 1 || !bus.isActive() ? IndicatorState.OFF : IndicatorState.BRIGHT), IndicatorColor.None, TemplateStack.SearchDomain(warningGroupEnum.OVERHEAD));
     }
   }
 }

@@ -68,7 +68,7 @@ namespace ZenreVio
 			// Cooling and IRS faults sound the horn only on the ground and only when setup option
 			// Misc_VoiceRecorder is 1. A ground call sounds it on the ground regardless of that
 			// option.
-			if (OptionsOptions.DetachPciture.OrderMenuItem(b737.CockpitSetupItemsEnum.Misc_VoiceRecorder) == 1)
+			if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.Misc_VoiceRecorder) == 1)
 			{
 				if (equipCooling != DateTime.MinValue && DateTime.Now.CompareTo(equipCooling) > 0)
 					return true;

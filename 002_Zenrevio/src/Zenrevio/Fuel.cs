@@ -80,7 +80,7 @@ namespace ZenreVio
       // Registers the bus as a dependency so its demand is handled in step with this element's
       // demand.
       processDemand_dependsOn(power);
-      new Indicator(NetworkConverter.AttachTemplate(158607), NetworkConverter.AttachTemplate(38343), StubDesigner.DisableDisk(GlobalEntityEnum.MDG__CARGO_SMOKE_INDICATOR), BeldaLor.Domain.Misc, parent.electrical.masterDimSectors[3], new Indicator.calculateState(GetIndicatorState), warningGroupEnum.OVERHEAD);
+      new Indicator(NetworkConverter.AttachTemplate(158607), NetworkConverter.AttachTemplate(38343), StubDesigner.DisableDisk(GlobalEntityEnum.MDG__CARGO_SMOKE_INDICATOR), BeldaLor.Domain.Misc, parent.electrical.masterDimSectors[3], new Indicator.calculateState(GetIndicatorState), TemplateStack.SearchDomain(warningGroupEnum.OVERHEAD));
       string switchName = NetworkConverter.AttachTemplate(158646);
       GlobalEntityId globalEntityId = StubDesigner.DisableDisk(GlobalEntityEnum.MDG__CARGO_SMOKE);
       Domain hardware = Domain.Misc;
@@ -151,7 +151,7 @@ namespace ZenreVio
       autoOpen = automatic;
       open = false;
       id = entity;
-      indicator = new Indicator(ComponentInfo.DisableDisk(NetworkConverter.AttachTemplate(158677), doorName), doorName, StubDesigner.DisableDisk(entity), BeldaLor.Domain.Misc, parent.electrical.masterDimSectors[7], new Indicator.calculateState(GetDoorState), warningGroupEnum.DOORS);
+      indicator = new Indicator(ComponentInfo.DisableDisk(NetworkConverter.AttachTemplate(158677), doorName), doorName, StubDesigner.DisableDisk(entity), BeldaLor.Domain.Misc, parent.electrical.masterDimSectors[7], new Indicator.calculateState(GetDoorState), TemplateStack.SearchDomain(warningGroupEnum.DOORS));
       string failureName = ComponentInfo.DisableDisk(doorName, NetworkConverter.AttachTemplate(158688));
       short[] components = new short[1]{ (short) 52 };
       ATA ata = new ATA(components);

@@ -16,14 +16,14 @@ namespace ZenreVio
     {
         #region Attributes
 
-        public bool masterPower { get { return masterPowerTP.FormatContext; } }
-        public bool backlightPower { get { return backlightTP.FormatContext; } }
+        public bool masterPower { get { return masterPowerTP.EnsureIsLoaded; } }
+        public bool backlightPower { get { return backlightTP.EnsureIsLoaded; } }
 
         #endregion
 
         #region Properties
 
-        public bool mcpPower { get { return mcpMasterTP.FormatContext; } }
+        public bool mcpPower { get { return mcpMasterTP.EnsureIsLoaded; } }
 
         #endregion
 

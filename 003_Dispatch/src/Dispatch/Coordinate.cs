@@ -169,6 +169,25 @@ namespace Dispatch
 
 			public bool courseToDME(double distance, double bearing, Position reference, ref Position result) => TryMoveTo(distance, bearing, reference, out result);
 
+			/// <summary>
+			/// Closest point of approach of two aircraft flying straight on: this one at track and
+			/// speed (kt), the other from its position at otherTrack and otherSpeed. time is in
+			/// seconds from now (negative when they are moving apart), distance in the unit of
+			/// DistanceTo.
+			/// </summary>
+			public void closestApproach(Position other, double track, double speed, double otherTrack, double otherSpeed, ref double time, ref double distance)
+			{
+				double range = DistanceTo(other);
+				double bearing = BearingTo(other) * Math.PI / 180.0;
+				double rx = range * Math.Sin(bearing), ry = range * Math.Cos(bearing);
+				double vx = otherSpeed * Math.Sin(otherTrack * Math.PI / 180.0) - speed * Math.Sin(track * Math.PI / 180.0);
+				double vy = otherSpeed * Math.Cos(otherTrack * Math.PI / 180.0) - speed * Math.Cos(track * Math.PI / 180.0);
+				double v2 = vx * vx + vy * vy;
+				double hours = v2 > 0.0 ? -(rx * vx + ry * vy) / v2 : 0.0;
+				time = hours * 3600.0;
+				distance = Math.Sqrt(Math.Pow(rx + vx * hours, 2) + Math.Pow(ry + vy * hours, 2));
+			}
+
 			public double DistanceTo(Position other)
 			{
 				try
