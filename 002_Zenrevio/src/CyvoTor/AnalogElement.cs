@@ -31,6 +31,12 @@ namespace CyvoTor
             value = min;
         }
 
+        /// <summary>A level knob over the full hardware range 0 to 255, kept across sessions.</summary>
+        public AnalogElement(string name, Domain domain, GlobalEntityId globalEntity)
+            : this(name, domain, globalEntity, 0, 255, true, null)
+        {
+        }
+
         public override IOElementType getType()
         {
             return IOElementType.ANALOG;
@@ -176,6 +182,12 @@ namespace CyvoTor
         public virtual double getValue()
         {
             return value != null ? value() : 0;
+        }
+
+        /// <summary>True while the servo that drives the gauge (or lever) is powered.</summary>
+        public virtual bool servoPower
+        {
+            get { return false; }
         }
 
         public delegate void onChange(double oldValue, double newValue);

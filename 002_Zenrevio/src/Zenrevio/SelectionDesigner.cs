@@ -16,7 +16,7 @@ namespace ZenreVio
         /// </summary>
         public override bool requiredState()
         {
-            int inputState = inputSwitch.getState();
+            int inputState = input.getState();
             if (inputState == 1)
             {
                 return false;

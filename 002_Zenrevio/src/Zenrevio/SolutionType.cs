@@ -18,7 +18,7 @@ namespace ZenreVio
 		internal SolutionType(PathTree aircraft, bool left)
 		{
 			this.bus = aircraft.electrical.DCBus[0];
-            this.relay = new Switch(NetworkConverter.AttachTemplate(154502) + (left ? NetworkConverter.AttachTemplate(50047) : NetworkConverter.AttachTemplate(50036)), DictionaryHelper.DetachPciture(left ? GlobalEntityEnum.WIPER_LEFT : GlobalEntityEnum.WIPER_RIGHT), Domain.Misc, new string[]
+            this.relay = new Switch(NetworkConverter.AttachTemplate(154502) + (left ? NetworkConverter.AttachTemplate(50047) : NetworkConverter.AttachTemplate(50036)), StubDesigner.DisableDisk(left ? GlobalEntityEnum.WIPER_LEFT : GlobalEntityEnum.WIPER_RIGHT), Domain.Misc, new string[]
 			{
 				NetworkConverter.AttachTemplate(154515),
 				NetworkConverter.AttachTemplate(154524),
@@ -52,7 +52,7 @@ namespace ZenreVio
 
                  // The gate name is the base name plus the side tag plus the state text; the gate
                  // object is not stored here.
-                 new IOGate(NetworkConverter.AttachTemplate(154502) + (left ? NetworkConverter.AttachTemplate(154544) : NetworkConverter.AttachTemplate(154531)) + states[i], Domain.Misc, DictionaryHelper.DetachPciture(id), this.output);
+                 new IOGate(NetworkConverter.AttachTemplate(154502) + (left ? NetworkConverter.AttachTemplate(154544) : NetworkConverter.AttachTemplate(154531)) + states[i], Domain.Misc, StubDesigner.DisableDisk(id), this.output);
 
 
             }

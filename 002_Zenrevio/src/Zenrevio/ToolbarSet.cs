@@ -66,7 +66,7 @@ namespace ZenreVio
                 array[i].ExitSelection();
             }
         }
-        public Failure attendFailure;
+        public CyvoTor.Failure attendFailure;
         public CommandToken signs;
         public ComponentConverter displaySource;
         public IconEditor spdRefSwitch;

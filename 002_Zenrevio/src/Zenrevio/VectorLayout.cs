@@ -31,6 +31,15 @@ namespace ZenreVio
             bool left;
             CyvoTor.Element powerSource;
 
+            /// <summary>One radio altimeter (LRRA); the left one is fed from transfer bus 1, the right one from 2.</summary>
+            public PageDesigner(PathTree aircraft, bool left) : base("lrra" + (left ? 1 : 2))
+            {
+                this.aircraft = aircraft;
+                this.left = left;
+                powerSource = aircraft.electrical.transferBus[left ? 0 : 1];
+                processDemand_dependsOn(powerSource);
+            }
+
             [CyvoTor.DebugItem]
             public bool onLine => !failed ? powerSource.isActive() : false;
             public double getValue => getValue_zentenor.Value;

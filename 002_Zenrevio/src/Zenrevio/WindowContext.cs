@@ -530,6 +530,13 @@ namespace ZenreVio
         private sealed class DatabaseTable : CyvoTor.Gauge
         {
             private CyvoTor.Element powerSource;
+
+            /// <summary>The rudder trim indicator's needle, driven while power is there.</summary>
+            public DatabaseTable(CyvoTor.Element power, valueDelegate value)
+                : base("b737.rudder.trim.indication", Domain.Misc, "units", value, new int[0])
+            {
+                powerSource = power;
+            }
             public bool inputPower
             {
                 // Always reports input power; servo power follows the power source passed in.
