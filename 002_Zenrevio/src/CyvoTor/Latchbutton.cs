@@ -3,36 +3,31 @@ using BeldaLor;
 namespace CyvoTor
 {
     /// <summary>
-    /// A push-on/push-off button. Each press of the momentary input toggles the latch; hardware
-    /// that latches by itself reports the latch through the second input instead. changed gets
-    /// the new latch state.
+    /// A push-on, push-off button: each press of the button input flips the latched state and
+    /// reports it; the second entity shows the latched state.
     /// </summary>
-    public class Latchbutton : Element
+    public class Latchbutton : Switch
     {
         public delegate void onLatch(bool latched);
 
-        private readonly onLatch changed;
+        private readonly onLatch latchChanged;
+        private bool latched;
 
-        public bool latched { get; private set; }
-
-        public Latchbutton(string name, GlobalEntityId pushEntity, GlobalEntityId latchEntity, Domain domain, onLatch changed) : base(name)
+        public Latchbutton(string name, GlobalEntityId button, GlobalEntityId latchedEntity, Domain domain, onLatch latchChanged)
+            : base(name, button, domain, "released", "pressed")
         {
-            this.changed = changed;
-            new Switch(name, pushEntity, domain, (oldState, newState) =>
-            {
-                if (oldState != newState && newState == 1)
-                    setLatched(!latched);
-            }, Switch.noRest, Switch.center);
-            if (latchEntity != null)
-                new Switch(name, latchEntity, domain, (oldState, newState) => setLatched(newState == 1), Switch.noRest, Switch.center);
+            this.latchChanged = latchChanged;
+            callback += OnButton;
+            new Indicator(name, latchedEntity, domain, () => latched ? IndicatorState.BRIGHT : IndicatorState.OFF);
         }
 
-        private void setLatched(bool value)
+        private void OnButton(int oldState, int newState)
         {
-            if (latched == value)
-                return;
-            latched = value;
-            changed?.Invoke(latched);
+            if (oldState == 0 && newState != 0)
+            {
+                latched = !latched;
+                latchChanged?.Invoke(latched);
+            }
         }
     }
 }
