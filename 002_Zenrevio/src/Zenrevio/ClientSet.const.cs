@@ -20,18 +20,18 @@ namespace ZenreVio
         /// Clearing the armed flag means a new climb above 700 is needed before this callout can
         /// fire again.
         /// </summary>
-        internal override void refreshDependencies()
+        internal override void QuoteImage()
         {
             above40 = false;
         }
 
         ISwitch sw;
 
-        internal override bool ProcessStack()
+        internal override bool IncreaseQueue()
         {
             double radioAlt = PathTree.EditClient.getRadioAlt;
             double verticalSpeed = PathTree.EditClient.verticalSpeed;
-            // Latches on: once set, only refreshDependencies clears it, so dropping back below 700
+            // Latches on: once set, only QuoteImage clears it, so dropping back below 700
             // keeps it armed.
             if (radioAlt > 700)
             {
@@ -65,20 +65,20 @@ namespace ZenreVio
 
         /// <summary>
         /// Fires while isOutdated reports true and the one-shot flag is clear; startValue is filled
-        /// by the same call and handed out by getStartValue.
+        /// by the same call and handed out by FreeNode.
         /// </summary>
-        internal override bool ProcessStack()
+        internal override bool IncreaseQueue()
         {
             return PathTree.EditClient.isOutdated(out startValue) && !finished;
         }
 
 
-        internal override float getStartValue()
+        internal override float FreeNode()
         {
             return startValue;
         }
 
-        internal override void refreshDependencies()
+        internal override void QuoteImage()
         {
             finished = false;
         }
@@ -86,7 +86,7 @@ namespace ZenreVio
         private bool finished = false;
 
         /// <summary>
-        /// Only state 1 sets the one-shot flag; refreshDependencies is the only place that clears
+        /// Only state 1 sets the one-shot flag; QuoteImage is the only place that clears
         /// it.
         /// </summary>
         private void timeUp(int _t, int _s)
@@ -117,7 +117,7 @@ namespace ZenreVio
             this.sw = logicalEngine;
         }
 
-        internal override bool ProcessStack()
+        internal override bool IncreaseQueue()
         {
             if (sw.getState() == 1)
                 return false;
@@ -146,7 +146,7 @@ namespace ZenreVio
             this.sw = logicalEngine;
         }
 
-        internal override bool ProcessStack()
+        internal override bool IncreaseQueue()
         {
             if (sw.getState() == 1)
                 return false;
@@ -159,7 +159,7 @@ namespace ZenreVio
             return (PathTree.EditClient.verticalSpeed < -threshholdVs);
         }
 
-        internal override float getStartValue()
+        internal override float FreeNode()
         {
             return 2f;
         }
@@ -178,7 +178,7 @@ namespace ZenreVio
             this.sw = logicalEngine;
         }
 
-        internal override bool ProcessStack()
+        internal override bool IncreaseQueue()
         {
             double radio = PathTree.EditClient.getRadioAlt;
             // Above 1500 every latch and the stored peak are reset, so a later arming starts
@@ -238,9 +238,9 @@ namespace ZenreVio
         /// Clears the peak so the next frame records a fresh one instead of comparing against a
         /// stale height.
         /// </summary>
-        internal override void refreshDependencies()
+        internal override void QuoteImage()
         {
-            base.refreshDependencies();
+            base.QuoteImage();
             maxAltitude = null;
         }
 
@@ -264,15 +264,15 @@ namespace ZenreVio
             this.isAltSet = false;
         }
 
-        internal override bool showThisAlert
+        internal override bool ViewResource
         {
             get
             {
-                return CockpitSetup.current.getItem((CockpitSetupItemsEnum)24) == 1;
+                return OptionsOptions.DetachPciture.OrderMenuItem((CockpitSetupItemsEnum)24) == 1;
             }
         }
 
-        internal override bool ProcessStack()
+        internal override bool IncreaseQueue()
         {
             weight = PathTree.EditClient.navigation.fms.getTotalWeight();
             if (weight == null)
@@ -288,7 +288,7 @@ namespace ZenreVio
             // The one-shot is re-armed only when airspeed 0 rises above the maximum.
             if (isAltSet)
             {
-                if (PathTree.EditClient.navigation.adirs.airdata.getAirspeeds()[0] > maxV1EQV2)
+                if (PathTree.EditClient.navigation.adirs.airdata.DisableDisk()[0] > maxV1EQV2)
                 {
                     isAltSet = false;
                 }
@@ -298,7 +298,7 @@ namespace ZenreVio
             {
                 // Either of the first two airspeeds under the alerting point is enough; the flag
                 // stops repeats until re-armed.
-                if (PathTree.EditClient.navigation.adirs.airdata.getAirspeeds()[0] < alertingPointV1EQV2 || PathTree.EditClient.navigation.adirs.airdata.getAirspeeds()[1] < alertingPointV1EQV2)
+                if (PathTree.EditClient.navigation.adirs.airdata.DisableDisk()[0] < alertingPointV1EQV2 || PathTree.EditClient.navigation.adirs.airdata.DisableDisk()[1] < alertingPointV1EQV2)
                 {
                     isAltSet = true;
                     return true;
@@ -311,12 +311,12 @@ namespace ZenreVio
 
     sealed class EditorTable : MenuEventArgs
     {
-        public EditorTable(string _name, string _message, PWS.PWSAlert alt) : base(_name, _message, 1)
+        public EditorTable(string _name, string _message, SolutionContext.PWSAlert alt) : base(_name, _message, 1)
         {
             alertName = alt;
         }
 
-        internal override bool isStatusAlert()
+        internal override bool CopyImage()
         {
             return true;
         }
@@ -324,9 +324,9 @@ namespace ZenreVio
         /// <summary>
         /// Fires while the PWS alert matches this one, unless peak10Miles is true.
         /// </summary>
-        internal override bool ProcessStack()
+        internal override bool IncreaseQueue()
         {
-            if (PWS.currentAlert == alertName)
+            if (SolutionContext.managerLength == alertName)
                 return !PathTree.EditClient.peak10Miles();
 
             return false;
@@ -335,20 +335,20 @@ namespace ZenreVio
         /// <summary>
         /// Cleared as soon as PWS moves to another alert.
         /// </summary>
-        internal override bool CopyStack()
+        internal override bool ProcessDirectory()
         {
-            return PWS.currentAlert != alertName;
+            return SolutionContext.managerLength != alertName;
         }
 
-        internal override bool showThisAlert
+        internal override bool ViewResource
         {
             get
             {
-                return LicenseState.instance.rd || LicenseState.instance.commercial;
+                return DiskSet.instance.rd || DiskSet.instance.commercial;
             }
         }
 
-        private PWS.PWSAlert alertName;
+        private SolutionContext.PWSAlert alertName;
     }
 
     class BitmapResolver : MenuEventArgs
@@ -362,9 +362,9 @@ namespace ZenreVio
         /// A resolution advisory is only announced above 500 radio altitude; with no TCAS data
         /// nothing fires.
         /// </summary>
-        internal override bool ProcessStack()
+        internal override bool IncreaseQueue()
         {
-            TCASData tcasData = TCAS.instance.tcasData;
+            TCASData tcasData = AssistantContext.instance.tcasData;
             if (tcasData != null)
             {
                 if (tcasData.ra == ra) return PathTree.EditClient.getRadioAlt > 500;
@@ -376,9 +376,9 @@ namespace ZenreVio
         /// <summary>
         /// Cleared when the advisory stops matching or the aircraft drops to 500 or below.
         /// </summary>
-        internal override bool CopyStack()
+        internal override bool ProcessDirectory()
         {
-            return !(ProcessStack());
+            return !(IncreaseQueue());
         }
 
         TCASRAEnum ra;
@@ -394,9 +394,9 @@ namespace ZenreVio
         /// Returns false while red traffic exists and true from the first frame after it clears,
         /// staying true since triggered is never reset here.
         /// </summary>
-        internal override bool ProcessStack()
+        internal override bool IncreaseQueue()
         {
-            TCASData tcasData = TCAS.instance.tcasData;
+            TCASData tcasData = AssistantContext.instance.tcasData;
             if (tcasData != null)
             {
                 if (tcasData.red.Length != 0)
@@ -412,9 +412,9 @@ namespace ZenreVio
         /// Cleared whenever red traffic is present, so the callout does not stack with the red
         /// alert.
         /// </summary>
-        internal override bool CopyStack()
+        internal override bool ProcessDirectory()
         {
-            TCASData tcasData = TCAS.instance.tcasData;
+            TCASData tcasData = AssistantContext.instance.tcasData;
             if (tcasData != null)
             {
                 return tcasData.red.Length != 0;
@@ -434,9 +434,9 @@ namespace ZenreVio
         }
 
         /// <summary>
-        /// Snapshot of amber plus red counts taken when firing, used by CopyStack to see growth.
+        /// Snapshot of amber plus red counts taken when firing, used by ProcessDirectory to see growth.
         /// </summary>
-        internal override bool ProcessStack()
+        internal override bool IncreaseQueue()
         {
             before = getActiveAlerts();
             return getNbAmberAlerts() > 0;
@@ -444,7 +444,7 @@ namespace ZenreVio
 
         private int getNbAmberAlerts()
         {
-            TCASData tcasData = TCAS.instance.tcasData;
+            TCASData tcasData = AssistantContext.instance.tcasData;
             if (tcasData == null)
                 return 0;
             return tcasData.amber.Length;
@@ -452,7 +452,7 @@ namespace ZenreVio
 
         private int getActiveAlerts()
         {
-            TCASData tcasData = TCAS.instance.tcasData;
+            TCASData tcasData = AssistantContext.instance.tcasData;
             if (tcasData == null)
                 return 0;
             return tcasData.amber.Length + tcasData.red.Length;
@@ -462,7 +462,7 @@ namespace ZenreVio
         /// Cleared when no traffic remains or the count of amber and red targets rose above the
         /// snapshot.
         /// </summary>
-        internal override bool CopyStack()
+        internal override bool ProcessDirectory()
         {
             if (getActiveAlerts() == 0)
                 return true;
