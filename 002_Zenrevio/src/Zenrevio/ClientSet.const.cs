@@ -64,12 +64,12 @@ namespace ZenreVio
         private float startValue;
 
         /// <summary>
-        /// Fires while isOutdated reports true and the one-shot flag is clear; startValue is filled
+        /// Fires while CloneDisk reports true and the one-shot flag is clear; startValue is filled
         /// by the same call and handed out by FreeNode.
         /// </summary>
         internal override bool IncreaseQueue()
         {
-            return PathTree.EditClient.isOutdated(out startValue) && !finished;
+            return PathTree.EditClient.CloneDisk(out startValue) && !finished;
         }
 
 
@@ -194,7 +194,7 @@ namespace ZenreVio
             // Latched once true so it survives the gear coming up or the height rising above 245
             // until the reset above 1500.
             if (!rwyModeOver)
-                rwyModeOver = radio < 245 && PathTree.EditClient.gearDown && PathTree.EditClient.isOutdated();
+                rwyModeOver = radio < 245 && PathTree.EditClient.gearDown && PathTree.EditClient.ExtractIcon();
 
             if (!above40)
                 above40 = PathTree.EditClient.onGround || rwyModeOver;
@@ -208,9 +208,9 @@ namespace ZenreVio
             if (radio < 30)
                 return false;
 
-            // No callout while gear is down and isOutdated is true, matching the condition that
+            // No callout while gear is down and ExtractIcon is true, matching the condition that
             // arms the approach latch.
-            if (PathTree.EditClient.gearDown && PathTree.EditClient.isOutdated())
+            if (PathTree.EditClient.gearDown && PathTree.EditClient.ExtractIcon())
                 return false;
 
             double alt = PathTree.EditClient.altitude;
@@ -277,7 +277,7 @@ namespace ZenreVio
             weight = PathTree.EditClient.navigation.fms.getTotalWeight();
             if (weight == null)
                 return false;
-            int takeoffConfig = PathTree.EditClient.getTakeoffConfig();
+            int takeoffConfig = PathTree.EditClient.IncreaseDirectory();
             // The fms may have no weight yet; the callout is silent until it has one. Weight goes
             // in as thousands of kg.
             double minV1EQV2 = NAIRS.getMinMaxV1V2(takeoffConfig, weight.Value.kg / 1000.0, PathTree.EditClient.departureElevation);

@@ -71,7 +71,7 @@ namespace ZenreVio
                     }
 
                     return IndicatorState.OFF;
-                }, (IndicatorWarningGroup)Resources.getDictionaryValueById(warningGroupEnum.ANTI_ICE));
+                }, TemplateStack.SearchDomain(warningGroupEnum.ANTI_ICE));
             }
 
             Indicator indicator;
@@ -125,7 +125,7 @@ namespace ZenreVio
                 processDemand_dependsOn(bus);
                 addFailure(new Failure(system + Constants.CONST_737_PITOTHEAT_FAILURE_ELEMENT_NAME, null, new ATA(30), Constants.CONST_737_FAILURE_PITOTHEAT_FAULT, Constants.CONST_737_FAILURE_PITOTHEAT_NAME, local_system, AutothrottledAction.EngineStatePassedSyncCommand));
                 _ = new Indicator(system + Constants.CONST_737_PITOTHEAT_ON_ELEMENT_NAME, Constants.CONST_737_PITOTHEAT_FAULT_ON_ELEMENT_NAME, StubDesigner.DisableDisk(lightid), Domain.Heating, acf.electrical.masterDimSectors[idx], HideSolution, (BeldaLor.IndicatorColor)2);
-                _ = new Indicator(system + Constants.CONST_737_PITOTHEAT_OVERHEAT_ELEMENT_NAME, Constants.CONST_737_PITOTHEAT_FAULT_OVERHEAT_ELEMENT_NAME, StubDesigner.DisableDisk(switchid), Domain.Heating, acf.electrical.masterDimSectors[idx], ConnectMenu, (IndicatorWarningGroup)Resources.getDictionaryValueById(warningGroupEnum.ANTI_ICE));
+                _ = new Indicator(system + Constants.CONST_737_PITOTHEAT_OVERHEAT_ELEMENT_NAME, Constants.CONST_737_PITOTHEAT_FAULT_OVERHEAT_ELEMENT_NAME, StubDesigner.DisableDisk(switchid), Domain.Heating, acf.electrical.masterDimSectors[idx], ConnectMenu, TemplateStack.SearchDomain(warningGroupEnum.ANTI_ICE));
             }
 
             bool k2Latch
