@@ -618,7 +618,7 @@ namespace ZenreVio {
 		/// differs from the one asked for.
 		/// </summary>
 		public void ListPane(bool parentVersion) {
-			if (currentManager.Value != parentVersion) XPlaneConnect.sendCommand(XPlaneConstants.XPLMKey.xplm_key_pause);
+			if (currentManager.Value != parentVersion) XPlaneConnect.sendCommand(XPlaneConstants.XPLMKey.Pause);
 		}
 
 		public void ExitControl(int parentVersion) {}
