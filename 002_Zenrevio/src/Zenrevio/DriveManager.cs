@@ -2559,6 +2559,11 @@ namespace ZenreVio
         }
         public bool fuelFreeze
         {
+            // Frozen while the captured tank quantities are held.
+            get
+            {
+                return this.logDisposed != null;
+            }
             set
             {
                 if (value)
