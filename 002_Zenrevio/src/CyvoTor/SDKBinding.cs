@@ -109,12 +109,6 @@ namespace CyvoTor
             }
         }
 
-        /// <summary>A value an SDK client writes.</summary>
-        public void writeValue(object value, ISDKClient client)
-        {
-            this.value = value;
-        }
-
         private bool available(IFeatureHost featureHost)
         {
             if (feature == null)
