@@ -680,7 +680,7 @@ aircraft.pneumatic.airTempIndicator };
                     name = i.getName(),
                     id = (GlobalEntityEnum)i.globalEntity.GetId(),
                     color = i.color,
-                    domain = i.domain.name,
+                    domain = i.domain.ToString(),
                     label = i.label
                 }).ToArray();
         }
