@@ -110,6 +110,45 @@ namespace BeldaLor
             translate(fromLat, fromLon, bearing, alongTrack * EarthRadiusNm, out abeamLat, out abeamLon);
         }
 
+        /// <summary>
+        /// The distance in nm of (lat, lon) from the great circle leaving (fromLat, fromLon) on the
+        /// true course; negative left of it, positive right.
+        /// </summary>
+        public static double crossTrackError(double fromLat, double fromLon, double course, double lat, double lon)
+        {
+            double d13 = distance(fromLat, fromLon, lat, lon) / EarthRadiusNm;
+            double angle = (trueBearing(fromLat, fromLon, lat, lon) - course) * Math.PI / 180.0;
+            return Math.Asin(Math.Sin(d13) * Math.Sin(angle)) * EarthRadiusNm;
+        }
+
+        /// <summary>
+        /// Where the great circles leaving two points on their true bearings meet (the nearer of
+        /// the two crossings, ahead of both points); false when they do not meet ahead of both.
+        /// </summary>
+        public static bool intersect(double lat1, double lon1, double bearing1, double lat2, double lon2, double bearing2, ref double lat, ref double lon)
+        {
+            double r = Math.PI / 180.0;
+            double phi1 = lat1 * r, phi2 = lat2 * r, lambda1 = lon1 * r, lambda2 = lon2 * r;
+            double d12 = distance(lat1, lon1, lat2, lon2) / EarthRadiusNm;
+            if (d12 == 0.0)
+                return false;
+            double thetaA = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(phi2) - Math.Sin(phi1) * Math.Cos(d12)) / (Math.Sin(d12) * Math.Cos(phi1)))));
+            double thetaB = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(phi1) - Math.Sin(phi2) * Math.Cos(d12)) / (Math.Sin(d12) * Math.Cos(phi2)))));
+            bool eastward = Math.Sin(lambda2 - lambda1) > 0.0;
+            double theta12 = eastward ? thetaA : 2.0 * Math.PI - thetaA;
+            double theta21 = eastward ? 2.0 * Math.PI - thetaB : thetaB;
+            double alpha1 = Math.IEEERemainder(bearing1 * r - theta12, 2.0 * Math.PI);
+            double alpha2 = Math.IEEERemainder(theta21 - bearing2 * r, 2.0 * Math.PI);
+            if (Math.Sin(alpha1) == 0.0 && Math.Sin(alpha2) == 0.0)
+                return false;
+            if (Math.Sin(alpha1) * Math.Sin(alpha2) < 0.0)
+                return false;
+            double alpha3 = Math.Acos(-Math.Cos(alpha1) * Math.Cos(alpha2) + Math.Sin(alpha1) * Math.Sin(alpha2) * Math.Cos(d12));
+            double d13 = Math.Atan2(Math.Sin(d12) * Math.Sin(alpha1) * Math.Sin(alpha2), Math.Cos(alpha2) + Math.Cos(alpha1) * Math.Cos(alpha3));
+            translate(lat1, lon1, bearing1, d13 * EarthRadiusNm, out lat, out lon);
+            return true;
+        }
+
         /// <summary>The eighth of the compass a direction points to, as its letters (N, NE, E ... NW).</summary>
         public static string quad(int direction)
         {
