@@ -1024,7 +1024,7 @@ namespace ZenreVio
 				// the ambient-light option is consulted.
 				if (!PathTree.firstLine)
 				{
-					if (OptionsOptions.DetachPciture.OrderMenuItem(CDN_AMBIENT_LIGHT_TERNARY) != 0)
+					if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.CDN_AMBIENT_LIGHT_TERNARY) != 0)
 					{
 						return NetworkConverter.AttachTemplate(77940);
 					}
@@ -1206,7 +1206,7 @@ namespace ZenreVio
 			}
 			if (ActionConverter.DisableDisk(key, NetworkConverter.AttachTemplate(34993)))
 			{
-				if (OptionsOptions.DetachPciture.OrderMenuItem(CDN_EXTENDED_OPTIONS) != 0)
+				if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.CDN_EXTENDED_OPTIONS) != 0)
 				{
 					return "";
 				}
@@ -1238,7 +1238,7 @@ namespace ZenreVio
 			}
 			if (ActionConverter.DisableDisk(key, NetworkConverter.AttachTemplate(34893)))
 			{
-				if (OptionsOptions.DetachPciture.OrderMenuItem(PFD_FLAPS) != 0)
+				if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.PFD_FLAPS) != 0)
 				{
 					return "";
 				}
@@ -1246,7 +1246,7 @@ namespace ZenreVio
 			}
 			if (ActionConverter.DisableDisk(key, NetworkConverter.AttachTemplate(34937)))
 			{
-				if (OptionsOptions.DetachPciture.OrderMenuItem(PFD_STICK_SHAKER) != 0)
+				if (OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.PFD_STICK_SHAKER) != 0)
 				{
 					return "";
 				}
