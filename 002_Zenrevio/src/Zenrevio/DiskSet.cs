@@ -38,6 +38,12 @@ namespace ZenreVio
         public MethodQueue featureHost;
         /// <summary>The aircraft data service (IAircraftDataSource); others read its cached snapshot.</summary>
         public AspectService dataSource;
+        /// <summary>The identification page's texts, which are in no file: each holds its own name (a key, not a text).</summary>
+        public static readonly string perfDefaults = "perfDefaults";
+        public static readonly string swOptions = "swOptions";
+        public static readonly string modelEngine = "modelEngine";
+        /// <summary>Raised on each slow cycle of the server's systems loop; the CDU service refreshes its pages on it.</summary>
+        public event Action FindSelection;
 
         public bool hasFeature(LogicNP.CryptoLicensing.LicenseFeatures feature)
         {
