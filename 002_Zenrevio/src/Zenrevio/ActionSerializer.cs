@@ -8,9 +8,9 @@ namespace ZenreVio
 		/// <summary>
 		/// Length as an unsigned pointer-sized value; a null array throws.
 		/// </summary>
-		internal static UIntPtr DisableDisk(Waypoint[] array)
+		internal static nuint DisableDisk(Waypoint[] array)
 		{
-			return (UIntPtr)(uint)array.Length;
+			return (nuint)array.Length;
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace ZenreVio
 	{
 		internal string RemoveLine(string key, string id)
 		{
-			Navaid navaid = DataBase.instance.getNavaid(int.Parse(id));
+			CyvoTor.Navaid navaid = DataBase.instance.getNavaid(int.Parse(id));
 			if (navaid == null)
 			{
 				return null;
