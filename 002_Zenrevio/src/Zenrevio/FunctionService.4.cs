@@ -678,7 +678,7 @@ namespace ZenreVio
             {
                 return NetworkConverter.AttachTemplate(71120) + runway.label + (sampleIDs ? "" : NetworkConverter.AttachTemplate(71131));
             }
-            string text = iLS.freq;
+            string text = iLS.freqString;
             if (sampleIDs)
             {
                 text += NetworkConverter.AttachTemplate(7751);
