@@ -36,7 +36,9 @@ namespace ZenreVio
 		{
 			Theme,
 			Local,
-			Global
+			Global,
+			// Lost member: a stored preset asked for by name (the weather page's request type).
+			Fetched
 		}
 
 		public WeatherPresetTypeEnum propStoreLength;
