@@ -87,6 +87,8 @@ namespace ZenreVio
                 loadHardware(configuration.parentNames.Root?.Element("hardware"));
                 // The services listen on the first network interface the settings list (InterfaceList).
                 openServices(configuration.logDisposed.DefaultIfEmpty("127.0.0.1").First(), configuration.generatorAvailable);
+                // The web server of the instructor pages, on its own port.
+                ActivatorStream.AttachRegistry(configuration);
             }
             finally
             {
