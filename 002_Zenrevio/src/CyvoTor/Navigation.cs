@@ -130,24 +130,22 @@ namespace CyvoTor
             vector
         }
 
-        public string id;
+        public int id;
         public string name;
         public double lat;
         public double lon;
         public int? navaidId;
-        public int regionId;
         public wpTypeEnum wpType;
 
         public Waypoint()
         {
         }
 
-        /// <summary>A waypoint made by the FMS (a place/bearing/distance point, or the end of a vector), named id.</summary>
-        public Waypoint(string id, int regionId, double lat, double lon, int? navaidId, wpTypeEnum wpType)
+        /// <summary>A waypoint by its name and database id (0 for one the FMS makes, e.g. the end of a vector).</summary>
+        public Waypoint(string name, int id, double lat, double lon, int? navaidId, wpTypeEnum wpType)
         {
             this.id = id;
-            this.name = id;
-            this.regionId = regionId;
+            this.name = name;
             this.lat = lat;
             this.lon = lon;
             this.navaidId = navaidId;
@@ -325,7 +323,7 @@ namespace CyvoTor
         public List<RouteItem> _history;
         public bool? _vnavClimb;
         public bool? _vnavDescend;
-        public bool _missedApproach;
+        public bool? _missedApproach;
         public bool _isDirectTo;
         public bool _isVirtual;
         public bool _isRunwayExt;
@@ -386,7 +384,7 @@ namespace CyvoTor
         {
             Leg leg = fromLatLon(waypoint.lat, waypoint.lon);
             leg.waypoint = waypoint;
-            leg.displayString = waypoint.id;
+            leg.displayString = waypoint.name;
             return leg;
         }
 

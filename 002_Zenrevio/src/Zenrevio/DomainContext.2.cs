@@ -494,7 +494,7 @@ namespace ZenreVio
                         if (l.isLanding)
                         {
                             landing = l;
-                            rwyID = String.Format(ProsimLocale.getString(1371), landing.runway);
+                            rwyID = String.Format(NetworkConverter.AttachTemplate(1371), landing.runway);
 
                             MapRunway rwy = null;
                             TermProc star = DataBase.instance.getTermProcById(routes[0].FormatXmlFile);

@@ -870,7 +870,7 @@ namespace ZenreVio
             }
 
 
-            interceptData = resolveInterceptByDist(rtItems
+            interceptData = RegisterTemplate(rtItems
                 , legs
                 );
             // A trailing heading item is dropped, so the stored path ends on a route item.

@@ -702,7 +702,7 @@ namespace ZenreVio
                             PackageDictionary.UpdateSymbol(leg.alt.Value, leg.machOverride.Value / 1000d)
                             : PackageDictionary.InsertEditor(leg.speed.Value, leg.alt.Value);
 
-                        var windVec = ShowEmulator(parentVersion, index, excludeLeg0);
+                        var windVec = resolveWind_toLegIndex(parentVersion, index, excludeLeg0);
                         if (windVec != null)
                             leg._actGroundSpeed = leg._actGroundSpeed - windVec.headWind(leg.magneticCourse);
                     }

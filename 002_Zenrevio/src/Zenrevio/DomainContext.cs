@@ -744,7 +744,7 @@ namespace ZenreVio
         {
             get
             {
-                return CleanAction().Any(e => e.DisconnectTextFile);
+                return CleanAction().Any(e => e.mode == ObdeTro.EFIS.EfisModeEnum.PLN);
             }
         }
 

@@ -6,12 +6,13 @@ using System.Xml.Linq;
 using CyvoTor;
 using BeldaLor;
 using ObdeTro;
-using Route = CyvoTor.RoutePlanner.Route;
 using RouteItem = BeldaLor.RouteItem;
 using TermProc = CyvoTor.TermProc;
 
 namespace ZenreVio
 {
+	using Route = CyvoTor.RoutePlanner.Route;
+
 	internal sealed partial class OptionsCollection
 	{
 		public sealed class PluginEditor
@@ -823,9 +824,9 @@ namespace ZenreVio
 			fms.showNDInterceptCourse = null;
 			fms.RegisterLine();
 			fms.PublishFunction(true);
-			// If CopyAspect returns false after activation, ActivatorList.QuoteImage.DisposeStream
+			// If setIntercept returns false after activation, ActivatorList.QuoteImage.DisposeStream
 			// is called.
-			if (!fms.CopyAspect(out bool _, false, false))
+			if (!fms.setIntercept(out bool _, false, false))
 			{
 				ActivatorList.QuoteImage.DisposeStream();
 			}
@@ -1274,6 +1275,42 @@ namespace ZenreVio
 		}
 
 		/// <summary>
+		/// Puts the route row's waypoint after the leg at previousIndex, direct or on the row's airway through
+		/// the airway's fixes between the previous waypoint and it.
+		/// </summary>
+		private void EditFunction(SolutionLoader entry, Waypoint previous, int previousIndex)
+		{
+			Airway airway = entry.keywordsMap;
+			List<Leg> legs = new List<Leg>();
+			if (airway != null && previous != null)
+			{
+				int from = airway.waypoints.FindIndex(w => w.id == previous.id);
+				int to = airway.waypoints.FindIndex(w => w.id == entry.dataAvailable.id);
+				if (from >= 0 && to >= 0 && from != to)
+				{
+					int step = Math.Sign(to - from);
+					for (int i = from + step; i != to; i += step)
+					{
+						legs.Add(Leg.fromWaypoint(airway.name, airway.waypoints[i]));
+					}
+				}
+			}
+			legs.Add(Leg.fromWaypoint(airway == null ? null : airway.name, entry.dataAvailable));
+			foreach (Leg leg in legs)
+			{
+				leg.airway = airway;
+				leg.segmentKey = entry.parentVersion;
+			}
+			SetLegs(GetModifiedPlan().namesInitialized.ToArray(), legs.ToArray(), previousIndex, false, false);
+		}
+
+		/// <summary>A procedure's leg to the runway.</summary>
+		private static bool IsRunwayLeg(Leg leg)
+		{
+			return leg.runway != null;
+		}
+
+		/// <summary>
 		/// key has the form NAME[n]. A "VIA" key stores an airway for row n, which must contain the
 		/// waypoint before it. A waypoint key then uses that airway to narrow the waypoint
 		/// candidates. A null value replaces the row with a discontinuity after removing the
@@ -1447,7 +1484,7 @@ namespace ZenreVio
 				{
 					continue;
 				}
-				util.calcAbeam(from._calc_Lat, from._calc_Lon, bearing, leg._calc_Lat, leg._calc_Lon, ref abeamLat, ref abeamLon);
+				util.calcAbeam(from._calc_Lat, from._calc_Lon, bearing, leg._calc_Lat, leg._calc_Lon, out abeamLat, out abeamLon);
 				Leg abeamLeg = new Leg(leg);
 				abeamLeg.wptLat = (abeamLeg._calc_Lat = abeamLat);
 				abeamLeg.wptLon = (abeamLeg._calc_Lon = abeamLon);

@@ -549,6 +549,28 @@ namespace ZenreVio
 			};
 		}
 
+		/// <summary>The flap manoeuvre speed of the flap position (0 = up) at the weight (SearchDomain).</summary>
+		public static double ExitStub(int flapPosition, Weight weight)
+		{
+			int[] speeds = PackageDictionary.SearchDomain(weight);
+			return speeds[Math.Max(0, Math.Min(speeds.Length - 1, flapPosition))];
+		}
+
+		/// <summary>VREF of the flap setting (40, 30 or 15) at the weight; the table takes no CG term.</summary>
+		public static int ChangeStore(int flaps, double cg, Weight weight)
+		{
+			return PackageDictionary.InsertFile(weight, flaps);
+		}
+
+		/// <summary>
+		/// The given multiple of the reference speed of the flap position at the weight in tonnes: the flap
+		/// manoeuvre speed taken as 1.3 times it, so a factor of 1.3 gives the manoeuvre speed.
+		/// </summary>
+		public static double DetachMethod(int flapPosition, double tonnes, double factor)
+		{
+			return factor * PackageDictionary.ExitStub(flapPosition, Weight.fromKg(tonnes * 1000.0)) / 1.3;
+		}
+
 		public static double InsertEditor(double parentVersion, double propStoreLength)
 		{
 			propStoreLength /= 1000.0;

@@ -70,7 +70,7 @@ namespace BeldaLor
         public short runwayNumber;
 
         /// <summary>The threshold elevation (ft), which the navigation database gives; not serialized.</summary>
-        public float elevation;
+        public int elevation;
 
         public MapRunway(int id, double lat, double lon, float trueHeading, short runwayNumber, short length, string label, string icao)
         {
