@@ -18,6 +18,9 @@ namespace CyvoTor
         /// <summary>True while the hardware configuration is open; drivers then report every analog input.</summary>
         public static bool inConfig;
 
+        /// <summary>The panels service that the cockpit panel programs (009) call; set when it starts.</summary>
+        public static IPanels panels;
+
         public readonly GlobalEntityId globalEntity;
         public readonly Domain domain;
 
@@ -52,6 +55,17 @@ namespace CyvoTor
             return all;
         }
 
+        /// <summary>The ids and names of the elements of the given type, as XML.</summary>
+        public static System.Xml.Linq.XElement generateIdXML(Dictionary<string, string> parameters, System.Type type, out bool success)
+        {
+            success = true;
+            var list = new System.Xml.Linq.XElement(type.Name);
+            foreach (IOElement element in all)
+                if (type.IsInstanceOfType(element) && element.globalEntity != null)
+                    list.Add(new System.Xml.Linq.XElement("element", new System.Xml.Linq.XAttribute("id", element.globalEntity.id), new System.Xml.Linq.XAttribute("name", element.Name ?? "")));
+            return list;
+        }
+
         /// <summary>The element with this entity id, or null.</summary>
         public static IOElement byEntity(GlobalEntityId entity)
         {
@@ -75,6 +89,10 @@ namespace CyvoTor
     public class Switch : IOElement, ISwitch
     {
         public delegate void onChange(int oldState, int newState);
+
+        /// <summary>State names of a push button (released, pressed); their texts are in no file, so each holds its own name.</summary>
+        public const string noRest = "noRest";
+        public const string center = "center";
 
         public readonly string[] states;
         private readonly onChange changed;
@@ -125,7 +143,7 @@ namespace CyvoTor
         /// Moves the switch to newState; fromInput marks it as set by a real input, source names
         /// who set it, force reports the change even when the state is the same.
         /// </summary>
-        public virtual void setState(int newState, bool fromInput, string source, bool force)
+        public virtual void setState(int newState, bool fromInput, string source, bool force = false)
         {
             int old = state;
             state = newState;
@@ -137,6 +155,24 @@ namespace CyvoTor
                 changed?.Invoke(old, newState);
                 callback?.Invoke(old, newState);
             }
+        }
+
+        /// <summary>
+        /// Holds the switch in newState for the given seconds, as a momentary press, then puts it
+        /// back in the state it had. Called on the UI thread; the release comes on it too.
+        /// </summary>
+        public void pulse(int newState, double seconds, string source)
+        {
+            int previous = getState();
+            setState(newState, true, source, false);
+            var release = new System.Windows.Forms.Timer { Interval = System.Math.Max(1, (int)(seconds * 1000)) };
+            release.Tick += (sender, e) =>
+            {
+                release.Stop();
+                release.Dispose();
+                setState(previous, true, source, false);
+            };
+            release.Start();
         }
 
         public string[] getStates()

@@ -182,19 +182,31 @@ namespace CyvoTor
             return IOElementType.GATE;
         }
 
-        public virtual int getState()
+        /// <summary>The gate with this entity id, or null (none, or not a gate).</summary>
+        public static new IOGate byEntity(GlobalEntityId entity)
         {
-            return state ? 1 : 0;
+            return IOElement.byEntity(entity) as IOGate;
         }
+
+        public virtual bool getState()
+        {
+            return state;
+        }
+
+        /// <summary>Raised when the gate goes on or off.</summary>
+        public event System.Action onChange;
 
         public override void processState()
         {
+            bool previous = state;
             state = calculate != null && calculate();
+            if (state != previous)
+                onChange?.Invoke();
         }
 
         public override bool isActive()
         {
-            return getState() != 0;
+            return getState();
         }
     }
 }

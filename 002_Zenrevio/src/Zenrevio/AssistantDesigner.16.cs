@@ -54,8 +54,8 @@ namespace ZenreVio
 								if (runway.ils != null)
 								{
 									// Both VOR receivers are tuned to the same ILS frequency.
-									PathTree.EditClient.currentId[RadioIDEnum.VOR1].activeString = runway.ils.freq;
-									PathTree.EditClient.currentId[RadioIDEnum.VOR2].activeString = runway.ils.freq;
+									PathTree.EditClient.currentId[RadioIDEnum.VOR1].activeString = runway.ils.freqString;
+									PathTree.EditClient.currentId[RadioIDEnum.VOR2].activeString = runway.ils.freqString;
 									AnalogElement obs1 = DockingPaneConverter.DisableDisk(IOElement.byEntity(StubDesigner.DisableDisk(GlobalEntityEnum.NAV_OBS1)));
 									AnalogElement obs2 = DockingPaneConverter.DisableDisk(IOElement.byEntity(StubDesigner.DisableDisk(GlobalEntityEnum.NAV_OBS2)));
 									AnalogElement obs3 = DockingPaneConverter.DisableDisk(IOElement.byEntity(StubDesigner.DisableDisk(GlobalEntityEnum.NAV_OBS3)));
@@ -199,17 +199,17 @@ namespace ZenreVio
 				// value.
 				if (ActionConverter.DisableDisk(parentVersion[NetworkConverter.AttachTemplate(129346)], NetworkConverter.AttachTemplate(129192)))
 				{
-					AspectInvoker.SearchConnection(int.Parse(parentVersion[NetworkConverter.AttachTemplate(129192)]), InsertEditor(parentVersion));
+					AspectInvoker.SearchConnection(int.Parse(parentVersion[NetworkConverter.AttachTemplate(129192)]), AssistantDesigner.InsertEditor(parentVersion));
 				}
 				else
 				{
-					AspectInvoker.SearchConnection(parentVersion[NetworkConverter.AttachTemplate(129441)], InsertEditor(parentVersion));
+					AspectInvoker.SearchConnection(parentVersion[NetworkConverter.AttachTemplate(129441)], AssistantDesigner.InsertEditor(parentVersion));
 				}
 			}
 
 			internal void LoadPath(Dictionary<string, string> parentVersion)
 			{
-				InsertEditor(parentVersion).AddMenu();
+				AssistantDesigner.InsertEditor(parentVersion).AddMenu();
 			}
 
 			internal void ReduceNetwork(Dictionary<string, string> parentVersion)

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZenreVio.Core;
 
 namespace ZenreVio
 {
@@ -67,6 +68,40 @@ namespace ZenreVio
         {
             get => _instance ?? (_instance = new LineTable(BookmarkFactory.DetachPciture()));
             set => _instance = value;
+        }
+
+        /// <summary>
+        /// Update with a zip file (the button of that name here and in the updater window): the
+        /// user picks the package, it is copied to release.zip, where the updater takes it from,
+        /// and the install step runs. A failure shows in the status control, or in a message when
+        /// there is none.
+        /// </summary>
+        internal static void ToggleProject(Control status, Action install)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "*.zip|*.zip";
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                try
+                {
+                    System.IO.File.Copy(dialog.FileName, "release.zip", true);
+                    install();
+                }
+                catch (Exception ex)
+                {
+                    if (status != null)
+                    {
+                        status.Text = ex.Message;
+                    }
+                    else
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
+                }
+            }
         }
 
         public LineTable(BookmarkFactory parentVersion = null)
@@ -219,9 +254,9 @@ namespace ZenreVio
 
             if (ReferenceLoader.DisableDisk(cell) == null) return;
 
-            // IsSubclassOf is false for TooltipAnchor itself, so only derived types pass. Any
+            // IsSubclassOf is false for Action1Data itself, so only derived types pass. Any
             // other value type throws instead of being ignored.
-            if (!cell.Value.GetType().IsSubclassOf(typeof(TooltipAnchor)))
+            if (!cell.Value.GetType().IsSubclassOf(typeof(CyvoTor.Action1Data)))
             {
                 throw new Exception(NetworkConverter.AttachTemplate(1642));
             }
@@ -258,7 +293,7 @@ namespace ZenreVio
         /// </summary>
         public static ReleasesData InsertNode(int parentVersion)
         {
-            return _releases.FormatContext(parentVersion);
+            return _releases.GetRelease(parentVersion);
         }
 
         private void updateWithZipFile_Click(object sender, EventArgs e)
