@@ -311,6 +311,9 @@ namespace CyvoTor
         /// <summary>True course of the localizer.</summary>
         public double course;
 
+        /// <summary>The glideslope angle (degrees).</summary>
+        public float gsAngle;
+
         public double getCourseMagnetic(double lat, double lon)
         {
             return MagDec.instance.trueToMagnetic(course, lat, lon);

@@ -1092,7 +1092,7 @@ namespace ZenreVio
 			{
 				legs.Insert(0, Leg.fromHere());
 			}
-			InsertProcedure("STAR", DataBase.instance.copyLegs(legs), true);
+			InsertProcedure("STAR", DataBase.instance.copyLegs(legs).ToArray(), true);
 		}
 
 		/// <summary>
