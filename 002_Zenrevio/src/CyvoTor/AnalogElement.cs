@@ -99,6 +99,12 @@ namespace CyvoTor
         {
         }
 
+        /// <summary>A knob of one side only (the MIP's) also wired as a switch (switchEntity).</summary>
+        public IOEncoder(string name, GlobalEntityId globalEntity, Domain domain, GlobalEntityId switchEntity, onChangeDelegate changed)
+            : this(name, globalEntity, domain, changed)
+        {
+        }
+
         public override IOElementType getType()
         {
             return IOElementType.ENCODER;

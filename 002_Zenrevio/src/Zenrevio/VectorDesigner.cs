@@ -10,6 +10,9 @@ namespace ZenreVio
 
 		public float[] DetachPciture => n1Values;
 
+		/// <summary>True while the N1 set selector is off AUTO (position 0): the N1 targets are set by hand.</summary>
+		public bool FormatContext => selector.getState() != 0;
+
 		public VectorDesigner()
 		{
 			selector = new CyvoTor.Switch(NetworkConverter.AttachTemplate(156914),
