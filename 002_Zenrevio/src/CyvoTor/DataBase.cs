@@ -51,7 +51,7 @@ namespace CyvoTor
         public Waypoint[] getWaypoint(string ident, bool includePrivate = false)
         {
             IEnumerable<Waypoint> all = includePrivate ? waypoints.Concat(privateWaypoints) : waypoints;
-            return all.Where(w => w.id == ident).ToArray();
+            return all.Where(w => w.name == ident).ToArray();
         }
 
         /// <summary>The waypoint at a place in the list (a reference kept by number), or null.</summary>
@@ -173,7 +173,7 @@ namespace CyvoTor
         /// <summary>A pilot-defined waypoint of the given name, kept until the waypoints are reset.</summary>
         public PrivateWaypoint createPrivateWaypoint(string name)
         {
-            PrivateWaypoint waypoint = new PrivateWaypoint { id = name, name = name };
+            PrivateWaypoint waypoint = new PrivateWaypoint { name = name };
             lock (privateWaypoints)
                 privateWaypoints.Add(waypoint);
             return waypoint;

@@ -29,7 +29,7 @@ namespace CyvoTor
 
                 /// <summary>The leg to the database waypoint of the ident (its first one).</summary>
                 public Leg(string waypointId, string airway)
-                    : this(DataBase.instance.getWaypoints().ToList().FindIndex(w => w.id == waypointId), airway)
+                    : this(DataBase.instance.getWaypoints().ToList().FindIndex(w => w.name == waypointId), airway)
                 {
                 }
             }
@@ -59,7 +59,7 @@ namespace CyvoTor
                         continue;
                     if (!first)
                         parts.Add(leg.airway ?? "DCT");
-                    parts.Add(waypoint.id);
+                    parts.Add(waypoint.name);
                     first = false;
                 }
                 if (first)
@@ -73,7 +73,7 @@ namespace CyvoTor
                 var parts = new List<string> { startIcao };
                 if (departure != null)
                     parts.Add(departure.name);
-                parts.AddRange(getLegs(true).Select(l => DataBase.instance.getWaypoint(l.waypoint)).Where(w => w != null).Select(w => w.id));
+                parts.AddRange(getLegs(true).Select(l => DataBase.instance.getWaypoint(l.waypoint)).Where(w => w != null).Select(w => w.name));
                 if (arrival != null)
                     parts.Add(arrival.name);
                 parts.Add(endIcao);
