@@ -57,13 +57,13 @@ namespace ZenreVio
             foreach (var x in parentVersion.SkyConditions)
             {
                 byte thispriority;
-                switch (x.precepitation)
+                switch (x.Precipitation)
                 {
                     case SkyCondition.PrecipitationEnum.None: thispriority = 1; break;
                     case SkyCondition.PrecipitationEnum.Light: thispriority = 2; break;
                     case SkyCondition.PrecipitationEnum.Moderate: thispriority = 3; break;
                     case SkyCondition.PrecipitationEnum.Heavy: thispriority = 4; break;
-                    case SkyCondition.PrecipitationEnum.Intense: thispriority = 5; break;
+                    case SkyCondition.PrecipitationEnum.Dense: thispriority = 5; break;
                     default: thispriority = 0; break;
                 }
 

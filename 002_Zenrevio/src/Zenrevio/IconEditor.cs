@@ -124,9 +124,9 @@ namespace ZenreVio
 						viewPerfInit.activePath ?? BeldaLor.Weight.fromKg(60000.0);
 					weight = OutlineService.DisableDisk(weight, PathTree.EditClient.fuelWeight());
 					// Each detent shifts the weight by 100 kg, e.g. delta 3 adds 300 kg, and the
-					// result goes to the FMS.
+					// result goes to the FMS, which takes the fuel added above back off.
 					weight = OutlineService.DisableDisk(weight, BeldaLor.Weight.fromKg(100 * delta));
-					navigation.fms.CloseSelection(weight.kg);
+					navigation.fms.CloseSelection(weight.kg, false);
 					FunctionService.QuoteImage.SelectControl(NetworkConverter.AttachTemplate(29674));
 					break;
 				}

@@ -21,6 +21,15 @@ namespace ZenreVio
             this.propStoreLength = propStoreLength;
         }
 
+        /// <summary>
+        /// True for a trigger made below the aircraft (an approach trigger): once on the ground it
+        /// has had its chance. A trigger above the aircraft waits for the climb.
+        /// </summary>
+        internal bool BatchBuildStub
+        {
+            get { return !parentVersion; }
+        }
+
         internal void CloseDisk()
         {
             // Places only one event; Dispose removes it.

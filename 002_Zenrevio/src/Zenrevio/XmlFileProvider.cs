@@ -47,10 +47,10 @@ namespace ZenreVio
 
 				// Without a registered gate for the side the servo stays unpowered.
 				CyvoTor.IOGate gate =
-					CyvoTor.IOGate.byEntity(StubDesigner.DisableDisk((ObdeTro.GlobalEntityEnum)(left ? 704 : 705)));
+					CyvoTor.IOGate.byEntity(StubDesigner.DisableDisk((ObdeTro.GlobalEntityEnum)(left ? 704 : 705))) as CyvoTor.IOGate;
 				if (gate != null)
 				{
-					return gate.getState();
+					return gate.getState() != 0;
 				}
 
 				return false;
