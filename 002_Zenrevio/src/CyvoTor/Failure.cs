@@ -84,6 +84,13 @@ namespace CyvoTor
             all.Add(this);
         }
 
+        /// <summary>A failure that the system logic raises (a warning's trigger), listed under its
+        /// domain.</summary>
+        public Failure(string id, FailDomainEnum domain)
+            : this(id, null, null, id, domain.ToString(), null)
+        {
+        }
+
         public static IEnumerable<Failure> getFailures()
         {
             return all;
@@ -138,6 +145,13 @@ namespace CyvoTor
             ArmedFailure armedFailure = new ArmedFailure { failures = new List<Failure> { this }, fired = true };
             armedFailure.register();
             return armedFailure;
+        }
+
+        /// <summary>This failure armed with no condition yet, for the instructor to give it its
+        /// trigger (speed, altitude); a failure type may refuse (null) or preset the trigger.</summary>
+        public virtual ArmedFailure getUsecase()
+        {
+            return new ArmedFailure { failures = new List<Failure> { this } };
         }
 
         public void reset()

@@ -4,6 +4,11 @@ namespace ZenreVio
 {
     class ClientOptions : Failure
     {
+        public ClientOptions(string id, string groupMember)
+            : base(id, null, null, id, null, groupMember)
+        {
+        }
+
         /// <summary>
         /// Only armed on the ground. Returns null in the air, and otherwise gives an IAS from
         /// Next(40, 100).

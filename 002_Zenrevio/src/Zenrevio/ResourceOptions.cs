@@ -23,6 +23,25 @@ namespace ZenreVio
 		#endregion
 
 
+		#region Initialization
+
+		/// <summary>
+		/// DEU 1 or 2 (index 0 or 1), powered from primary with holdup as its backup; as the other
+		/// version's DeuFault: a failure of its own, and the boot indication, whose removal skips the
+		/// rest of the boot. The display source switch is not kept here, as in DeuFault.
+		/// </summary>
+		internal ResourceOptions(CyvoTor.Bus primary, CyvoTor.Bus holdup, CyvoTor.Switch source, int index)
+			: base("DEU " + (index == 0 ? "1" : "2"))
+		{
+			addFailure(new CyvoTor.Failure(Name + " failure", null, new CyvoTor.ATA(new short[] { 31, 62 }), Name + " has failed on cannot drive the associated instruments", "DEU", index == 0 ? "1" : "2"));
+			boot = new CyvoTor.Failure(Name + " is booting. Remove to instantly activate the DEU.", CyvoTor.FailDomainEnum.Misc);
+			boot.onReset += SkipBoot;
+			this.primary = primary;
+			this.holdup = holdup;
+		}
+
+		#endregion
+
 		#region Processing (Time Slice)
 
 		private void SkipBoot()
