@@ -30,13 +30,13 @@ namespace Suite.Tests
             Element.processAll(0.05);
             Assert.False(deu.ReduceServer());
             ArmedFailure booting = ArmedFailure.allArmedFailures()
-                .Single(a => a.failures.Any(f => f.id.StartsWith("DEU 1 is booting")));
+                .Single(a => a.failures != null && a.failures.Any(f => f.id.StartsWith("DEU 1 is booting")));
 
             booting.remove();
             Thread.Sleep(20);
             Element.processAll(0.05);
             Assert.True(deu.ReduceServer());
-            Assert.DoesNotContain(ArmedFailure.allArmedFailures(), a => a.failures.Any(f => f.id.StartsWith("DEU 1 is booting")));
+            Assert.DoesNotContain(ArmedFailure.allArmedFailures(), a => a.failures != null && a.failures.Any(f => f.id.StartsWith("DEU 1 is booting")));
 
             power.setState(0, true, "test", false);
             Element.processAll(0.05);
