@@ -30,7 +30,7 @@ namespace ZenreVio
 		/// version's DeuFault: a failure of its own, and the boot indication, whose removal skips the
 		/// rest of the boot. The display source switch is not kept here, as in DeuFault.
 		/// </summary>
-		internal ResourceOptions(CyvoTor.Bus primary, CyvoTor.Bus holdup, CyvoTor.Switch source, int index)
+		internal ResourceOptions(CyvoTor.Bus primary, CyvoTor.Bus holdup, CyvoTor.ISwitch source, int index)
 			: base("DEU " + (index == 0 ? "1" : "2"))
 		{
 			addFailure(new CyvoTor.Failure(Name + " failure", null, new CyvoTor.ATA(new short[] { 31, 62 }), Name + " has failed on cannot drive the associated instruments", "DEU", index == 0 ? "1" : "2"));

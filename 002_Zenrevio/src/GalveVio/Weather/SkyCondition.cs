@@ -120,9 +120,7 @@ namespace GalveVio.Weather
             /// These byte values are letter codes, not intensities; Heavy is numerically lower than
             /// Light, so never compare them with &lt; or &gt;.
             /// </summary>
-            Very_Light = 86, Light = 76, Moderate = 77, Heavy = 72, Dense = 68,
-            // No precipitation, which the weather radar reads; no other member has its value.
-            None = 78
+            Very_Light = 86, Light = 76, Moderate = 77, Heavy = 72, Dense = 68
         }
 
         public enum PrecipitationTypeEnum : byte
@@ -131,9 +129,7 @@ namespace GalveVio.Weather
             /// None is 78, so default(PrecipitationTypeEnum) is not None; new instances get None
             /// from the property initializer.
             /// </summary>
-            None = 78, Rain = 82, Freezing_Rain = 70, Hail = 72, Snow = 83,
-            // Drizzle, which the weather radar reads; no other member has its value.
-            Drizzle = 68
+            None = 78, Rain = 82, Freezing_Rain = 70, Hail = 72, Snow = 83
         }
 
         public enum SkyConditionEnum : int

@@ -79,7 +79,9 @@ namespace GalveVio.Weather
 			Light = (byte)'L',
 			Moderate = (byte)'M',
 			Heavy = (byte)'H',
-			Dense = (byte)'D'
+			Dense = (byte)'D',
+			// No precipitation, which the weather radar reads; no other member has its value.
+			None = (byte)'N'
 		}
 
 		public enum PrecipitationTypeEnum : byte
@@ -88,7 +90,9 @@ namespace GalveVio.Weather
 			Rain = (byte)'R',
 			Freezing_Rain = (byte)'F',
 			Hail = (byte)'H',
-			Snow = (byte)'S'
+			Snow = (byte)'S',
+			// Drizzle, which the weather radar reads; no other member has its value.
+			Drizzle = (byte)'Z'
 		}
 
 		public enum SkyConditionEnum : int
