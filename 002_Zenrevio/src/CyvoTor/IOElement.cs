@@ -143,7 +143,7 @@ namespace CyvoTor
         /// Moves the switch to newState; fromInput marks it as set by a real input, source names
         /// who set it, force reports the change even when the state is the same.
         /// </summary>
-        public virtual void setState(int newState, bool fromInput, string source, bool force)
+        public virtual void setState(int newState, bool fromInput, string source, bool force = false)
         {
             int old = state;
             state = newState;
@@ -155,6 +155,24 @@ namespace CyvoTor
                 changed?.Invoke(old, newState);
                 callback?.Invoke(old, newState);
             }
+        }
+
+        /// <summary>
+        /// Holds the switch in newState for the given seconds, as a momentary press, then puts it
+        /// back in the state it had. Called on the UI thread; the release comes on it too.
+        /// </summary>
+        public void pulse(int newState, double seconds, string source)
+        {
+            int previous = getState();
+            setState(newState, true, source, false);
+            var release = new System.Windows.Forms.Timer { Interval = System.Math.Max(1, (int)(seconds * 1000)) };
+            release.Tick += (sender, e) =>
+            {
+                release.Stop();
+                release.Dispose();
+                setState(previous, true, source, false);
+            };
+            release.Start();
         }
 
         public string[] getStates()
