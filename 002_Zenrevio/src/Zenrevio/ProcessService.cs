@@ -14,9 +14,9 @@ namespace ZenreVio
 			{
 				// The servo runs during calibration or while either the deploy or the restow gate
 				// is active.
-				if (!base.calibrating && deployGate.getState() == 0)
+				if (!base.calibrating && !deployGate.getState())
 				{
-					return restowGate.getState() != 0;
+					return restowGate.getState();
 				}
 
 				return true;
@@ -43,12 +43,12 @@ namespace ZenreVio
 			{
 				// Deploy gives full scale 255, restow gives 0, otherwise the percentage maps to
 				// 0..255, e.g. 40 gives 102.
-				if (deploy.getState() != 0)
+				if (deploy.getState())
 				{
 					return 255.0;
 				}
 
-				if (restow.getState() != 0)
+				if (restow.getState())
 				{
 					return 0.0;
 				}

@@ -50,7 +50,7 @@ namespace ZenreVio
 					CyvoTor.IOGate.byEntity(StubDesigner.DisableDisk((ObdeTro.GlobalEntityEnum)(left ? 704 : 705))) as CyvoTor.IOGate;
 				if (gate != null)
 				{
-					return gate.getState() != 0;
+					return gate.getState();
 				}
 
 				return false;
