@@ -638,6 +638,32 @@ namespace CyvoTor
         public int? alt;
         public int? altb;
 
+        public ArmedFailure()
+        {
+        }
+
+        /// <summary>
+        /// An instructions file's directive: the failures it names are armed at once, with the
+        /// /edit/armedFailure request's names as attributes ("failures", ids joined by commas;
+        /// "ias", "alt", "altb" and "seconds").
+        /// </summary>
+        public ArmedFailure(System.Xml.Linq.XElement directive)
+        {
+            var parameters = new Dictionary<string, string>();
+            foreach (var attribute in directive.Attributes())
+                parameters[attribute.Name.LocalName] = attribute.Value;
+            string value;
+            var ids = parameters.TryGetValue("failures", out value) ? value.Split(',').Select(i => i.Trim()).ToList() : new List<string>();
+            failures = Failure.getFailures().Where(f => ids.Contains(f.id)).ToList();
+            ias = number(parameters, "ias");
+            alt = number(parameters, "alt");
+            altb = number(parameters, "altb");
+            int? seconds = number(parameters, "seconds");
+            if (seconds.HasValue)
+                time = DateTime.Now.AddSeconds(seconds.Value);
+            register();
+        }
+
         public static ArmedFailure[] allArmedFailures()
         {
             lock (armed)
