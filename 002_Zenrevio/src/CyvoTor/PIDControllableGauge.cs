@@ -1,3 +1,5 @@
+using BeldaLor;
+
 namespace CyvoTor
 {
     /// <summary>
@@ -8,6 +10,11 @@ namespace CyvoTor
     public abstract class PIDControllableGauge : Gauge
     {
         public bool calibrating;
+
+        protected PIDControllableGauge(string name, Domain domain, GlobalEntityId globalEntity, string unit, valueDelegate value, int[] scale)
+            : base(name, domain, globalEntity, unit, value, scale)
+        {
+        }
 
         public abstract double inputSignal();
 
