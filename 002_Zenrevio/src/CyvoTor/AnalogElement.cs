@@ -99,15 +99,6 @@ namespace CyvoTor
         {
         }
 
-        /// <summary>
-        /// A knob that the flight deck also wires as a switch (switchEntity), on no particular side
-        /// (the EFIS selectors).
-        /// </summary>
-        public IOEncoder(string name, GlobalEntityId globalEntity, Domain domain, GlobalEntityId switchEntity, onChangeDelegate changed)
-            : this(name, globalEntity, domain, changed)
-        {
-        }
-
         public override IOElementType getType()
         {
             return IOElementType.ENCODER;
