@@ -36,7 +36,12 @@ namespace CyvoTor
             return IOElementType.ANALOG;
         }
 
-        public virtual int getValue()
+        public override AnalogElement getSpanElement()
+        {
+            return this;
+        }
+
+        public override int getValue()
         {
             return value;
         }
@@ -152,7 +157,10 @@ namespace CyvoTor
         public delegate double valueDelegate();
 
         public readonly string unit;
-        public readonly int[] scale;
+        public readonly int[] calibrationPoints;
+
+        /// <summary>A help text the hardware configuration shows above the gauge's controls; none is set in the source.</summary>
+        public string help;
         private readonly valueDelegate value;
 
         public Gauge(string name, Domain domain, GlobalEntityId globalEntity, string unit, valueDelegate value, int[] scale)
@@ -160,7 +168,18 @@ namespace CyvoTor
         {
             this.unit = unit;
             this.value = value;
-            this.scale = scale;
+            this.calibrationPoints = scale;
+        }
+
+        /// <summary>Whether the gauge's servo is powered (so its input must not fight the drive); a gauge has no servo unless it says so.</summary>
+        public virtual bool servoPower
+        {
+            get { return false; }
+        }
+
+        /// <summary>For gauges that give their value themselves (a servo gauge closed over its feedback).</summary>
+        protected Gauge() : base(null, null, null)
+        {
         }
 
         public Gauge(string name, Domain domain, string unit, valueDelegate value, int[] scale)

@@ -1,7 +1,3 @@
-/// <summary>
-/// How an indicator of the other version's hardware layer is to be lit (IHardwareProvider's
-/// SetIndicator). Its members are in no source.
-/// </summary>
-public class IndicatorSetting
-{
-}
+// The drivers' IHardwareProvider.SetIndicator(address, IndicatorSetting) is the display overload of
+// CyvoTor.INormalHardwareImplementor.setOutput(address, LCDContent): the setting is the content shown.
+global using IndicatorSetting = CyvoTor.LCDContent;
