@@ -196,47 +196,6 @@ namespace BeldaLor
             return delta;
         }
 
-        /// <summary>Distance (nm) off the great circle leaving (fromLat, fromLon) on the true course; positive right of it.</summary>
-        public static double crossTrackError(double fromLat, double fromLon, double course, double lat, double lon)
-        {
-            double d13 = distance(fromLat, fromLon, lat, lon) / EarthRadiusNm;
-            double angle = (trueBearing(fromLat, fromLon, lat, lon) - course) * Math.PI / 180.0;
-            return Math.Asin(Math.Sin(d13) * Math.Sin(angle)) * EarthRadiusNm;
-        }
-
-        /// <summary>
-        /// Where the great circles leaving the two points on their true bearings cross (the crossing ahead of
-        /// both); false when they run together or cross behind.
-        /// </summary>
-        public static bool intersect(double lat1, double lon1, double bearing1, double lat2, double lon2, double bearing2, ref double lat, ref double lon)
-        {
-            double p1 = lat1 * Math.PI / 180.0, l1 = lon1 * Math.PI / 180.0;
-            double p2 = lat2 * Math.PI / 180.0, l2 = lon2 * Math.PI / 180.0;
-            double t13 = bearing1 * Math.PI / 180.0, t23 = bearing2 * Math.PI / 180.0;
-            double d12 = 2 * Math.Asin(Math.Sqrt(Math.Pow(Math.Sin((p2 - p1) / 2), 2) + Math.Cos(p1) * Math.Cos(p2) * Math.Pow(Math.Sin((l2 - l1) / 2), 2)));
-            if (Math.Abs(d12) < 1e-12)
-            {
-                lat = lat1;
-                lon = lon1;
-                return true;
-            }
-            double ta = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(p2) - Math.Sin(p1) * Math.Cos(d12)) / (Math.Sin(d12) * Math.Cos(p1)))));
-            double tb = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(p1) - Math.Sin(p2) * Math.Cos(d12)) / (Math.Sin(d12) * Math.Cos(p2)))));
-            double t12 = Math.Sin(l2 - l1) > 0 ? ta : 2 * Math.PI - ta;
-            double t21 = Math.Sin(l2 - l1) > 0 ? 2 * Math.PI - tb : tb;
-            double a1 = t13 - t12, a2 = t21 - t23;
-            a1 = Math.IEEERemainder(a1, 2 * Math.PI);
-            a2 = Math.IEEERemainder(a2, 2 * Math.PI);
-            if (Math.Sin(a1) == 0 && Math.Sin(a2) == 0)
-                return false;
-            if (Math.Sin(a1) * Math.Sin(a2) < 0)
-                return false;
-            double a3 = Math.Acos(-Math.Cos(a1) * Math.Cos(a2) + Math.Sin(a1) * Math.Sin(a2) * Math.Cos(d12));
-            double d13 = Math.Atan2(Math.Sin(d12) * Math.Sin(a1) * Math.Sin(a2), Math.Cos(a2) + Math.Cos(a1) * Math.Cos(a3));
-            translate(lat1, lon1, bearing1, d13 * EarthRadiusNm, out lat, out lon);
-            return true;
-        }
-
         /// <summary>How far (nm) before a fly-by fix a turn of the angle starts at the ground speed and bank.</summary>
         public static double turnAnticipation(double turnAngle, double groundSpeed, double bank)
         {

@@ -209,12 +209,6 @@ namespace CyvoTor
             return value != null ? value() : 0;
         }
 
-        /// <summary>True while the servo that drives the gauge (or lever) is powered.</summary>
-        public virtual bool servoPower
-        {
-            get { return false; }
-        }
-
         public delegate void onChange(double oldValue, double newValue);
 
         /// <summary>Raised, each cycle, when the value differs from the one of the cycle before.</summary>
