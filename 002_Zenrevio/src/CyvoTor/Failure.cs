@@ -84,6 +84,13 @@ namespace CyvoTor
             all.Add(this);
         }
 
+        /// <summary>A failure that the system logic raises (a warning's trigger), listed under its
+        /// domain.</summary>
+        public Failure(string id, FailDomainEnum domain)
+            : this(id, null, null, id, domain.ToString(), null)
+        {
+        }
+
         public static IEnumerable<Failure> getFailures()
         {
             return all;
@@ -140,12 +147,28 @@ namespace CyvoTor
             return armedFailure;
         }
 
+        /// <summary>This failure armed with no condition yet, for the instructor to give it its
+        /// trigger (speed, altitude); a failure type may refuse (null) or preset the trigger.</summary>
+        public virtual ArmedFailure getUsecase()
+        {
+            return new ArmedFailure { failures = new List<Failure> { this } };
+        }
+
         public void reset()
         {
             if (!failed)
                 return;
             failed = false;
             onReset?.Invoke();
+        }
+
+        /// <summary>Takes every armed failure that holds this failure off the list and resets it.</summary>
+        public void removeAllActive()
+        {
+            foreach (ArmedFailure armedFailure in ArmedFailure.allArmedFailures())
+                if (armedFailure.failures != null && armedFailure.failures.Contains(this))
+                    armedFailure.remove();
+            reset();
         }
 
         /// <summary>Sets one failure, picked at random among those not failed.</summary>

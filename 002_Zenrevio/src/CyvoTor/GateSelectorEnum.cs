@@ -15,6 +15,9 @@ namespace CyvoTor
         ADDRESS,
         NUMBER,
         ENGINES,
-        RADIOPANELS
+        RADIOPANELS,
+        ANY,
+        SELECTOR_BOARD_TYPE,
+        TRIPLE
     }
 }
