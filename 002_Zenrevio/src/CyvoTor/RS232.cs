@@ -48,6 +48,8 @@ namespace CyvoTor
         public int msecWriteDelay;
         /// <summary>Wait for an answer (data received) after each write before the next one.</summary>
         public bool haltAfterWrite;
+        /// <summary>Set once the device may be written to (it answered, or a wait passed); the driver holds its outputs until then.</summary>
+        public bool clearToWrite;
 
         /// <summary>The serial port's name (COM1...).</summary>
         public string port;

@@ -54,6 +54,27 @@ namespace ZenreVio {
         #endregion
 
 
+        /// <summary>
+        /// The tables start empty: the NG3 prefix handlers and entity maps that would fill them
+        /// are in no file.
+        /// </summary>
+        private XmlFileService() {
+            this.syncObjectMap = new Dictionary<string, List<GlobalEntityEnum>>();
+            this.nameAvailable = new Dictionary<GlobalEntityEnum, string[]>();
+            this.variableCount = new Dictionary<GlobalEntityEnum, double>();
+            this.previousCancel = new Dictionary<GlobalEntityEnum, string>();
+            this.rootNode = new Dictionary<string, GlobalEntityEnum>();
+            this.cancelHandle = new Dictionary<GlobalEntityEnum, string[]>();
+            this.fontMap = new Dictionary<GlobalEntityEnum, int>();
+            this.lastGenerator = new Dictionary<string, GlobalEntityEnum>();
+            this.namePosition = new Dictionary<GlobalEntityEnum, DateTime>();
+            this.parentQuery = new Dictionary<GlobalEntityEnum, CyvoTor.IndicatorState>();
+            this.urlCount = new Dictionary<string, ContextEditor>();
+            this.timerInstance = new List<GlobalEntityEnum>();
+            this.activeVariable = new GlobalEntityEnum[0][];
+            this.syncObjectID = new Dictionary<int, int>();
+        }
+
         #region properties
         public bool direct {
             get {
@@ -689,6 +710,10 @@ namespace ZenreVio {
             }
         }
         public void setGlobalOutput(BeldaLor.GlobalEntityId entity, double value) {
+        }
+        /// <summary>Keeps the indicator's state; the UCT bits sent to the MCP are built from these.</summary>
+        public void setGlobalOutput(BeldaLor.GlobalEntityId globalEntity, CyvoTor.IndicatorState state) {
+            this.parentQuery[(GlobalEntityEnum)globalEntity.GetId()] = state;
         }
         /// <summary>
         /// Serial bytes arrive in arbitrary chunks, so incoming text is buffered and split on NUL.
