@@ -1217,6 +1217,12 @@ namespace ZenreVio
                 };
             }
 
+            /// <summary>True while a typed entry is on the display in place of the selected unit's data.</summary>
+            internal bool isDisplayOverride
+            {
+                get { return keyboardBuffer != null; }
+            }
+
             private bool headingEntryOK
             {
                 // Heading entry is accepted only while at least one unit has its mode selector in

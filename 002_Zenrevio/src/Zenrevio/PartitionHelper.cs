@@ -301,8 +301,8 @@ namespace ZenreVio
                     }
                 }
 
-                // Forces the valves shut on the ground when any jettisoned fuel value exceeds 50.
-                waiForcedOff = (wai.getState() == 1) && aircraft.onGround && aircraft.jettisonedFuel().Any(x => x > 50);
+                // Forces the valves shut on the ground when either thrust lever is above 50.
+                waiForcedOff = (wai.getState() == 1) && aircraft.onGround && aircraft.Print().Any(x => x > 50);
                 if (tripActive)
                 {
                     // While tripped the switch is driven back to 0 each call.
