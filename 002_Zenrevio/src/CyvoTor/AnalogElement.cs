@@ -42,7 +42,12 @@ namespace CyvoTor
             return IOElementType.ANALOG;
         }
 
-        public virtual int getValue()
+        public override AnalogElement getSpanElement()
+        {
+            return this;
+        }
+
+        public override int getValue()
         {
             return value;
         }
@@ -105,6 +110,12 @@ namespace CyvoTor
         {
         }
 
+        /// <summary>A knob of one side only (the MIP's) also wired as a switch (switchEntity).</summary>
+        public IOEncoder(string name, GlobalEntityId globalEntity, Domain domain, GlobalEntityId switchEntity, onChangeDelegate changed)
+            : this(name, globalEntity, domain, changed)
+        {
+        }
+
         public override IOElementType getType()
         {
             return IOElementType.ENCODER;
@@ -158,7 +169,10 @@ namespace CyvoTor
         public delegate double valueDelegate();
 
         public readonly string unit;
-        public readonly int[] scale;
+        public readonly int[] calibrationPoints;
+
+        /// <summary>A help text the hardware configuration shows above the gauge's controls; none is set in the source.</summary>
+        public string help;
         private readonly valueDelegate value;
 
         public Gauge(string name, Domain domain, GlobalEntityId globalEntity, string unit, valueDelegate value, int[] scale)
@@ -166,7 +180,18 @@ namespace CyvoTor
         {
             this.unit = unit;
             this.value = value;
-            this.scale = scale;
+            this.calibrationPoints = scale;
+        }
+
+        /// <summary>Whether the gauge's servo is powered (so its input must not fight the drive); a gauge has no servo unless it says so.</summary>
+        public virtual bool servoPower
+        {
+            get { return false; }
+        }
+
+        /// <summary>For gauges that give their value themselves (a servo gauge closed over its feedback).</summary>
+        protected Gauge() : base(null, null, null)
+        {
         }
 
         public Gauge(string name, Domain domain, string unit, valueDelegate value, int[] scale)
@@ -182,12 +207,6 @@ namespace CyvoTor
         public virtual double getValue()
         {
             return value != null ? value() : 0;
-        }
-
-        /// <summary>True while the servo that drives the gauge (or lever) is powered.</summary>
-        public virtual bool servoPower
-        {
-            get { return false; }
         }
 
         public delegate void onChange(double oldValue, double newValue);
