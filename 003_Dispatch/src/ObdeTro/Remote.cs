@@ -96,7 +96,7 @@ namespace ObdeTro
         public int update;
 
         public enum EfisModeEnum { APP, VOR, MAP, PLN };
-        public enum EfisSelectorEnum { OFF, VOR, ADF, ILS };
+        public enum EfisSelectorEnum { OFF, VOR, ADF };
 
         [DataMember]
         public EfisModeEnum mode = EfisModeEnum.MAP;

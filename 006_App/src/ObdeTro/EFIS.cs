@@ -22,7 +22,9 @@ namespace ObdeTro
 		{
 			OFF,
 			VOR,
-			ADF
+			ADF,
+			// Lost member the server reads; it takes the next free number.
+			ILS
 		};
 
 		// the EFIS mode selector ie. MAP, PLN, VOR or APP
