@@ -91,6 +91,10 @@ namespace CyvoTor
         {
         }
 
+        /// <summary>Failure texts whose texts are in no file: each holds its own name, a key rather than a text.</summary>
+        public const string CAT214FWC = "CAT214FWC";
+        public const string SELCAL_FWC = "SELCAL_FWC";
+
         public static IEnumerable<Failure> getFailures()
         {
             return all;

@@ -27,7 +27,7 @@ namespace ZenreVio
 
             leak.switchOff();
             var ductId = index == 1 ? "A20A191F2B" : "A20A191F2C";
-            addFailure(new Failure(string.Format("cond.ovht.ductleak{0:00}", index), null, new ATA(36), "Duct leakage", "duct" + index, ductId, 1));
+            addFailure(new Failure(string.Format("cond.ovht.ductleak{0:00}", index), null, new ATA(36), "Duct leakage", "duct" + index, ductId, (FailGroupEnum)1));
 
 
             processDemand_dependsOn(duct);

@@ -58,7 +58,7 @@ namespace ZenreVio
                 dataAvailable[RadioIDEnum.SATCOM] = new ImageDictionary(this, "satcom", GlobalEntityEnum.SELCAL_SATCOM, GlobalEntityEnum.SELCAL_SATCOM_REPLY, parentVersion.currentId[RadioIDEnum.SATCOM]);
                 // One shared chime serves every radio, and each call plays it once.
                 keywordsMap = parentVersion.auralWarning.chimes[WindowQueue.ChimesEnum.HILO];
-                this.propStoreLength = new Failure("selcal", (GlobalEntityId)null, new ATA(23), Failure.CAT214FWC, "SELCAL FWC", Failure.SELCAL_FWC, new LampTest[1]);
+                this.propStoreLength = new Failure("selcal", (GlobalEntityId)null, new ATA(23), Failure.CAT214FWC, "SELCAL FWC", Failure.SELCAL_FWC, new FailGroupEnum[1]);
                 // Only the first DC bus gates calling.
                 this.parentVersion = parentVersion.electrical.DCBus[0];
             }
