@@ -306,27 +306,7 @@ namespace BeldaLor
 			NAV_VOR_BEARING_TO,
 			GENERIC_NAVDATA1,
 			GENERIC_NAVDATA2,
-			FMC_VTK,
-			DADC,
-			DADC1,
-			DEVICE_L,
-			DEVICE_R,
-			EFIS,
-			FAC1,
-			FAC2,
-			IRS,
-			IRS1,
-			IRS2,
-			IR_PITCH,
-			STATUS,
-			maximumSpeed,
-			DMEATC_FREQ_214 = 214,
-			VOR_FREQ_216 = 216,
-			ILS_FREQ_228 = 228,
-			MLS_CHANNEL_229 = 229,
-			PASS_OXYGEN_EICAS_AVAIL_234 = 234,
-			PASS_OXYGEN_MASK_DEPLOY_236 = 236,
-			PRIM1_664_Label = 664
+			FMC_VTK
 		}
 
 		public enum EquipmentListEnum
