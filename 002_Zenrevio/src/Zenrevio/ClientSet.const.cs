@@ -274,14 +274,14 @@ namespace ZenreVio
 
         internal override bool IncreaseQueue()
         {
-            weight = PathTree.EditClient.navigation.fms.getTotalWeight();
+            weight = PathTree.EditClient.navigation.fms.ToggleStub();
             if (weight == null)
                 return false;
             int takeoffConfig = PathTree.EditClient.IncreaseDirectory();
             // The fms may have no weight yet; the callout is silent until it has one. Weight goes
             // in as thousands of kg.
-            double minV1EQV2 = NAIRS.getMinMaxV1V2(takeoffConfig, weight.Value.kg / 1000.0, PathTree.EditClient.departureElevation);
-            double maxV1EQV2 = NAIRS.getMinMaxV1V2(takeoffConfig, weight.Value.kg / 1000.0, 1.3);
+            double minV1EQV2 = PackageDictionary.DetachMethod(takeoffConfig, weight.Value.kg / 1000.0, PathTree.EditClient.HideAssistant);
+            double maxV1EQV2 = PackageDictionary.DetachMethod(takeoffConfig, weight.Value.kg / 1000.0, 1.3);
             // Alerting point sits two thirds of the way from the minimum to the maximum. Example:
             // min 120 and max 150 give 140.
             double alertingPointV1EQV2 = minV1EQV2 + ((maxV1EQV2 - minV1EQV2) / 3.0) * 2.0;
