@@ -21,7 +21,7 @@ namespace ZenreVio
         /// </summary>
         public override void processState()
         {
-            double max = networkNode.maxSupply;
+            double max = getMaxPressure();
             double bleedPressure;
             if (supply < 1)
             {

@@ -135,12 +135,12 @@ namespace ZenreVio
 			get
 			{
 				// The predictive windshear channel fails when any radio altimeter word carries the
-				// inverted flag, or whenever the ZENTENOR link is down.
+				// failure warning flag, or whenever the ZENTENOR link is down.
 				if (!base.failed && !wxrFail && ZENTENORLink)
 				{
 					return PathTree.EditClient.navigation.radioAltimeter.SearchConnection()
 						.Any((BeldaLor.Zentenor429.DataStruct word) =>
-							word.Flag == Zentenor429.DataFlags.inverted);
+							word.Flag == BeldaLor.Zentenor429.DataFlags.FW);
 				}
 
 				return true;
