@@ -380,6 +380,17 @@ namespace ZenreVio
     internal sealed class DiskLayout : ResourceDictionary
     {
         private CyvoTor.Failure speedTrimFail;
+
+        /// <summary>
+        /// The Speed Trim light: lit while the unit has had no power for 2 seconds or its failure is set.
+        /// </summary>
+        public DiskLayout(string id, CyvoTor.Element[] powerSources) : base(id, powerSources)
+        {
+            speedTrimFail = new CyvoTor.Failure("fail.b737.fltctrl.speedTrim", StubDesigner.DisableDisk(GlobalEntityEnum.F_SPEED_TRIM), new CyvoTor.ATA(new short[] { 27 }), "Speed Trim failure", "Flight Controls", "Speed Trim", new CyvoTor.FailGroupEnum[0]);
+            addFailure(speedTrimFail);
+            new CyvoTor.Indicator(id, StubDesigner.DisableDisk(GlobalEntityEnum.I_OH_SPEED_TRIM), Domain.FlightControls, FailLightState);
+        }
+
         private bool failLight
         {
             get
@@ -402,6 +413,17 @@ namespace ZenreVio
     internal sealed class Options : ResourceDictionary
     {
         private CyvoTor.Failure machTrimFail;
+
+        /// <summary>
+        /// The Mach Trim light: lit while the unit has had no power for 2 seconds or its failure is set.
+        /// </summary>
+        public Options(string id, CyvoTor.Element[] powerSources) : base(id, powerSources)
+        {
+            machTrimFail = new CyvoTor.Failure("fail.b737.fltctrl.machTrim", StubDesigner.DisableDisk(GlobalEntityEnum.F_MACH_TRIM), new CyvoTor.ATA(new short[] { 27 }), "Mach Trim failure", "Flight Controls", "Mach Trim", new CyvoTor.FailGroupEnum[0]);
+            addFailure(machTrimFail);
+            new CyvoTor.Indicator(id, StubDesigner.DisableDisk(GlobalEntityEnum.I_OH_MACH_TRIM), Domain.FlightControls, FailLightState);
+        }
+
         private bool failLight
         {
             get
@@ -422,6 +444,17 @@ namespace ZenreVio
     internal sealed class ToolbarStack : ResourceDictionary
     {
         private CyvoTor.Failure autoSlatFail;
+
+        /// <summary>
+        /// The Auto Slat light: lit while the unit has had no power for 2 seconds or its failure is set.
+        /// </summary>
+        public ToolbarStack(string id, CyvoTor.Element[] powerSources) : base(id, powerSources)
+        {
+            autoSlatFail = new CyvoTor.Failure("fail.b737.fltctrl.autoSlat", StubDesigner.DisableDisk(GlobalEntityEnum.F_AUTO_SLAT), new CyvoTor.ATA(new short[] { 27 }), "Auto Slat failure", "Flight Controls", "Auto Slat", new CyvoTor.FailGroupEnum[0]);
+            addFailure(autoSlatFail);
+            new CyvoTor.Indicator(id, StubDesigner.DisableDisk(GlobalEntityEnum.I_OH_AUTO_SLAT), Domain.FlightControls, FailLightState);
+        }
+
         private bool failLight
         {
             get
