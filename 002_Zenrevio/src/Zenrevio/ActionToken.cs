@@ -761,11 +761,11 @@ namespace ZenreVio
 			internal double FormatContext(out int parentVersion)
 			{
 				parentVersion = 1;
-				if (this.parentVersion.getState() != 0)
+				if (this.parentVersion.getState())
 				{
 					return 1.0;
 				}
-				if (this.propStoreLength.getState() != 0)
+				if (this.propStoreLength.getState())
 				{
 					return -1.0;
 				}

@@ -87,7 +87,7 @@ namespace ZenreVio
                 gateHandler.context = context;
                 gateHandler.element = gate;
                 gateHandler.element.onChange += gateHandler.OnChanged;
-                SetState(gateHandler.element.globalEntity, gateHandler.element.getState() != 0 ? 1 : 0, false);
+                SetState(gateHandler.element.globalEntity, gateHandler.element.getState() ? 1 : 0, false);
             }
             foreach (Gauge gauge in IOElement.getIOElements().Where(this.IsGauge).Where(this.EditPane).Select(ConfigSite.DisableDisk))
             {
@@ -669,7 +669,7 @@ namespace ZenreVio
                 SolutionList owner = context.owner;
                 GlobalEntityId entity = element.globalEntity;
                 int value;
-                if (element.getState() != 0)
+                if (element.getState())
                 {
                     value = 1;
                 }
