@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ObdeTro;
+
+namespace ZenreVio
+{
+	/// <summary>
+	/// The states the CDU entries hand to CheckComponent, whose classes are in no other file. An
+	/// entry records the modified mode and queues the state's action; exec runs the queued
+	/// actions, and each sets the active mode, which clears the modified one.
+	/// </summary>
+	internal sealed partial class FunctionService : ICDUGlobal, PaneEditor
+	{
+		/// <summary>The names CloneDeployment asks about.</summary>
+		private sealed class ContextOptions
+		{
+			public string[] parentVersion;
+
+			/// <summary>Whether a queued action is one of the names.</summary>
+			internal bool AttachTemplate(KeyValuePair<string, Action> pending)
+			{
+				return parentVersion.Contains(pending.Key);
+			}
+		}
+
+		/// <summary>The climb mode entry (LoadDrive).</summary>
+		private sealed class DatabaseList
+		{
+			public FunctionService propStoreLength;
+			public string parentVersion;
+
+			internal void FormatContext()
+			{
+				propStoreLength.keywordsMap.climbMode = DomainContext.climbModeEnum.maxRate;
+			}
+
+			internal void DetachPciture()
+			{
+				propStoreLength.keywordsMap.climbMode = DomainContext.climbModeEnum.econ;
+			}
+
+			internal void CloseDisk()
+			{
+				propStoreLength.keywordsMap.climbMode = DomainContext.climbModeEnum.maxAngle;
+			}
+
+			internal void BatchBuildStub()
+			{
+				propStoreLength.keywordsMap.climbMode = DomainContext.climbModeEnum.crz;
+			}
+		}
+
+		/// <summary>The cruise mode entry (UpdateSymbol).</summary>
+		private sealed class PathLayout
+		{
+			public FunctionService propStoreLength;
+			public string parentVersion;
+
+			internal void FormatContext()
+			{
+				propStoreLength.keywordsMap.crzMode = DomainContext.climbModeEnum.econ;
+			}
+
+			internal void DetachPciture()
+			{
+				propStoreLength.keywordsMap.crzMode = DomainContext.climbModeEnum.lrc;
+			}
+		}
+
+		/// <summary>The descent mode entry (ConnectCommand).</summary>
+		private sealed class RegistryStream
+		{
+			public FunctionService propStoreLength;
+			public string parentVersion;
+
+			internal void FormatContext()
+			{
+				propStoreLength.keywordsMap.desMode = DomainContext.climbModeEnum.econ;
+			}
+
+			internal void DetachPciture()
+			{
+				propStoreLength.keywordsMap.desMode = DomainContext.climbModeEnum.crz;
+			}
+		}
+
+		/// <summary>A climb speed typed in (Print): the number stands as the mode.</summary>
+		private sealed class ConnectionManager
+		{
+			public FunctionService keywordsMap;
+			public string propStoreLength;
+			public int parentVersion;
+
+			internal void DetachPciture()
+			{
+				keywordsMap.keywordsMap.climbMode = (DomainContext.climbModeEnum)parentVersion;
+			}
+		}
+
+		/// <summary>A cruise speed or Mach (scaled by 100) typed in (ShowTreeNode).</summary>
+		private sealed class EmulatorHelper
+		{
+			public FunctionService keywordsMap;
+			public string propStoreLength;
+			public double parentVersion;
+
+			internal void DetachPciture()
+			{
+				keywordsMap.keywordsMap.crzMode = (DomainContext.climbModeEnum)(int)parentVersion;
+			}
+		}
+
+		/// <summary>A descent speed or Mach (scaled by 100) typed in (positionUpdate).</summary>
+		private sealed class AddinToken
+		{
+			public FunctionService keywordsMap;
+			public string propStoreLength;
+			public double parentVersion;
+
+			internal void DetachPciture()
+			{
+				keywordsMap.keywordsMap.desMode = (DomainContext.climbModeEnum)(int)parentVersion;
+			}
+		}
+	}
+}
