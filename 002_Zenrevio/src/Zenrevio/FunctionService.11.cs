@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CyvoTor;
 using ObdeTro;
 
 namespace ZenreVio
@@ -21,6 +22,22 @@ namespace ZenreVio
 			internal bool AttachTemplate(KeyValuePair<string, Action> pending)
 			{
 				return parentVersion.Contains(pending.Key);
+			}
+		}
+
+		/// <summary>A waypoint typed in for a hold (CloneAssistant): the legs that are its fix.</summary>
+		private sealed class VectorEventArgs
+		{
+			public string parentVersion;
+
+			internal bool AttachTemplate(Leg leg)
+			{
+				return leg.displayString == parentVersion;
+			}
+
+			internal bool FormatContext(Leg leg)
+			{
+				return leg.displayString == parentVersion;
 			}
 		}
 
