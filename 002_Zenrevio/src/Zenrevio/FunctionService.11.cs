@@ -13,6 +13,33 @@ namespace ZenreVio
 	/// </summary>
 	internal sealed partial class FunctionService : ICDUGlobal, PaneEditor
 	{
+		/// <summary>
+		/// A numeric CDU entry (DeployStub): the text typed in goes to its handler as a number; a
+		/// delete (no text) reaches the handler only where the flag allows clearing, else it is
+		/// refused as the other pages refuse a clear. A text that is no number or that the handler
+		/// rejects is an invalid entry.
+		/// </summary>
+		private sealed class DiskSite
+		{
+			public FunctionService keywordsMap;
+			public ProjectDictionary parentVersion;
+			public bool propStoreLength;
+
+			internal string DetachPciture(string key, string label, string value, string origin)
+			{
+				if (value == null)
+				{
+					if (!propStoreLength)
+						return NetworkConverter.AttachTemplate(69142);
+					return parentVersion(0.0, true) ? null : NetworkConverter.AttachTemplate(18950);
+				}
+				double input;
+				if (!double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out input) || !parentVersion(input, false))
+					return NetworkConverter.AttachTemplate(18950);
+				return null;
+			}
+		}
+
 		/// <summary>The names CloneDeployment asks about.</summary>
 		private sealed class ContextOptions
 		{
