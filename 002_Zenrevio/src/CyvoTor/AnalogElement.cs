@@ -31,12 +31,23 @@ namespace CyvoTor
             value = min;
         }
 
+        /// <summary>A level knob over the full hardware range 0 to 255, kept across sessions.</summary>
+        public AnalogElement(string name, Domain domain, GlobalEntityId globalEntity)
+            : this(name, domain, globalEntity, 0, 255, true, null)
+        {
+        }
+
         public override IOElementType getType()
         {
             return IOElementType.ANALOG;
         }
 
-        public virtual int getValue()
+        public override AnalogElement getSpanElement()
+        {
+            return this;
+        }
+
+        public override int getValue()
         {
             return value;
         }
@@ -99,6 +110,12 @@ namespace CyvoTor
         {
         }
 
+        /// <summary>A knob of one side only (the MIP's) also wired as a switch (switchEntity).</summary>
+        public IOEncoder(string name, GlobalEntityId globalEntity, Domain domain, GlobalEntityId switchEntity, onChangeDelegate changed)
+            : this(name, globalEntity, domain, changed)
+        {
+        }
+
         public override IOElementType getType()
         {
             return IOElementType.ENCODER;
@@ -152,7 +169,10 @@ namespace CyvoTor
         public delegate double valueDelegate();
 
         public readonly string unit;
-        public readonly int[] scale;
+        public readonly int[] calibrationPoints;
+
+        /// <summary>A help text the hardware configuration shows above the gauge's controls; none is set in the source.</summary>
+        public string help;
         private readonly valueDelegate value;
 
         public Gauge(string name, Domain domain, GlobalEntityId globalEntity, string unit, valueDelegate value, int[] scale)
@@ -160,7 +180,18 @@ namespace CyvoTor
         {
             this.unit = unit;
             this.value = value;
-            this.scale = scale;
+            this.calibrationPoints = scale;
+        }
+
+        /// <summary>Whether the gauge's servo is powered (so its input must not fight the drive); a gauge has no servo unless it says so.</summary>
+        public virtual bool servoPower
+        {
+            get { return false; }
+        }
+
+        /// <summary>For gauges that give their value themselves (a servo gauge closed over its feedback).</summary>
+        protected Gauge() : base(null, null, null)
+        {
         }
 
         public Gauge(string name, Domain domain, string unit, valueDelegate value, int[] scale)

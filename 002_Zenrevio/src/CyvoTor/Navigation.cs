@@ -311,6 +311,9 @@ namespace CyvoTor
         /// <summary>True course of the localizer.</summary>
         public double course;
 
+        /// <summary>The glideslope angle (degrees).</summary>
+        public float gsAngle;
+
         public double getCourseMagnetic(double lat, double lon)
         {
             return MagDec.instance.trueToMagnetic(course, lat, lon);
@@ -331,24 +334,22 @@ namespace CyvoTor
             vector
         }
 
-        public string id;
+        public int id;
         public string name;
         public double lat;
         public double lon;
         public int? navaidId;
-        public int regionId;
         public wpTypeEnum wpType;
 
         public Waypoint()
         {
         }
 
-        /// <summary>A waypoint made by the FMS (a place/bearing/distance point, or the end of a vector), named id.</summary>
-        public Waypoint(string id, int regionId, double lat, double lon, int? navaidId, wpTypeEnum wpType)
+        /// <summary>A waypoint by its name and database id (0 for one the FMS makes, e.g. the end of a vector).</summary>
+        public Waypoint(string name, int id, double lat, double lon, int? navaidId, wpTypeEnum wpType)
         {
             this.id = id;
-            this.name = id;
-            this.regionId = regionId;
+            this.name = name;
             this.lat = lat;
             this.lon = lon;
             this.navaidId = navaidId;
@@ -530,7 +531,7 @@ namespace CyvoTor
         public List<RouteItem> _history;
         public bool? _vnavClimb;
         public bool? _vnavDescend;
-        public bool _missedApproach;
+        public bool? _missedApproach;
         public bool _isDirectTo;
         public bool _isVirtual;
         public bool _isRunwayExt;
@@ -597,7 +598,7 @@ namespace CyvoTor
         {
             Leg leg = fromLatLon(waypoint.lat, waypoint.lon);
             leg.waypoint = waypoint;
-            leg.displayString = waypoint.id;
+            leg.displayString = waypoint.name;
             return leg;
         }
 
@@ -637,6 +638,32 @@ namespace CyvoTor
         public int? ias;
         public int? alt;
         public int? altb;
+
+        public ArmedFailure()
+        {
+        }
+
+        /// <summary>
+        /// An instructions file's directive: the failures it names are armed at once, with the
+        /// /edit/armedFailure request's names as attributes ("failures", ids joined by commas;
+        /// "ias", "alt", "altb" and "seconds").
+        /// </summary>
+        public ArmedFailure(System.Xml.Linq.XElement directive)
+        {
+            var parameters = new Dictionary<string, string>();
+            foreach (var attribute in directive.Attributes())
+                parameters[attribute.Name.LocalName] = attribute.Value;
+            string value;
+            var ids = parameters.TryGetValue("failures", out value) ? value.Split(',').Select(i => i.Trim()).ToList() : new List<string>();
+            failures = Failure.getFailures().Where(f => ids.Contains(f.id)).ToList();
+            ias = number(parameters, "ias");
+            alt = number(parameters, "alt");
+            altb = number(parameters, "altb");
+            int? seconds = number(parameters, "seconds");
+            if (seconds.HasValue)
+                time = DateTime.Now.AddSeconds(seconds.Value);
+            register();
+        }
 
         public static ArmedFailure[] allArmedFailures()
         {
