@@ -40,6 +40,25 @@ namespace ZenreVio
 			}
 		}
 
+		/// <summary>The filters the CDU pages pass to their queries (one shared instance).</summary>
+		private sealed class bf
+		{
+			public static readonly bf parentVersion = new bf();
+			public static Func<Leg, bool> keywordsCount;
+
+			/// <summary>A waypoint that is a navaid (FormatProject answers with its navaid id).</summary>
+			internal bool IncreaseQueue(Waypoint waypoint)
+			{
+				return waypoint.navaidId.HasValue;
+			}
+
+			/// <summary>The destination's leg: one of the route, not of the missed approach or a gap.</summary>
+			internal bool AttachRegistry(Leg leg)
+			{
+				return !leg.isDiscontinuity && !leg._missedApproach;
+			}
+		}
+
 		/// <summary>The names CloneDeployment asks about.</summary>
 		private sealed class ContextOptions
 		{
