@@ -170,6 +170,35 @@ namespace CyvoTor
                 return privateWaypoints.Count;
         }
 
+        /// <summary>
+        /// A pilot-defined waypoint at a position, kept until the waypoints are reset; one without
+        /// a name is named WPT and its number. Gives its name, the label of the leg it is made for.
+        /// </summary>
+        public string createPrivateWaypoint(double lat, double lon, string name)
+        {
+            PrivateWaypoint waypoint;
+            lock (privateWaypoints)
+            {
+                waypoint = new PrivateWaypoint(name ?? "WPT" + (privateWaypoints.Count + 1).ToString("00")) { lat = lat, lon = lon };
+                privateWaypoints.Add(waypoint);
+            }
+            return waypoint.name;
+        }
+
+        /// <summary>A pilot-defined waypoint given from a fix (its database id), the bearing and the distance.</summary>
+        public string createPrivateWaypoint(double lat, double lon, string name, int stationId, double bearing, double distance, bool magnetic)
+        {
+            string label = createPrivateWaypoint(lat, lon, name);
+            lock (privateWaypoints)
+            {
+                PrivateWaypoint waypoint = privateWaypoints[privateWaypoints.Count - 1];
+                waypoint.refIdent = stationId;
+                waypoint.rad = (float)bearing;
+                waypoint.dist = (float)distance;
+            }
+            return label;
+        }
+
         /// <summary>A pilot-defined waypoint of the given name, kept until the waypoints are reset.</summary>
         public PrivateWaypoint createPrivateWaypoint(string name)
         {

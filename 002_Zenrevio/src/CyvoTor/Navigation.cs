@@ -395,6 +395,17 @@ namespace CyvoTor
     {
         public float? dist;
         public float? rad;
+        /// <summary>The database id of the fix it is given from (place/bearing/distance).</summary>
+        public int? refIdent;
+
+        public PrivateWaypoint()
+        {
+        }
+
+        public PrivateWaypoint(string name)
+        {
+            this.name = name;
+        }
     }
 
     public class Airway
