@@ -186,7 +186,7 @@ namespace CyvoTor
         }
 
         /// <summary>A pilot-defined waypoint given from a fix (its database id), the bearing and the distance.</summary>
-        public string createPrivateWaypoint(double lat, double lon, string name, int stationId, double bearing, double distance, bool magnetic)
+        public string createPrivateWaypoint(double lat, double lon, string name, int stationId, double bearing, double distance, bool flag)
         {
             string label = createPrivateWaypoint(lat, lon, name);
             lock (privateWaypoints)
