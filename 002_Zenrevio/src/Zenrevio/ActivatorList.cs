@@ -372,7 +372,7 @@ namespace ZenreVio {
             PathTree.EditClient.navigation.fms.minimums.ResolveToolbar(efis);
         }
         public bool requestLNAV(out bool holdForIntercept) {
-            return(PathTree.EditClient.navigation.fms.CopyAspect(out holdForIntercept, true, true));
+            return(PathTree.EditClient.navigation.fms.setIntercept(out holdForIntercept, true, true));
         }
         public void setMCPData(int heading, int speed, int alt, int vs, int bankLimit, int course1, int course2, bool iasWarningA, bool iasWarningB) {
             DomainContext c = PathTree.EditClient.navigation.fms;

@@ -239,8 +239,8 @@ namespace ZenreVio
 
             doubleData[NetworkConverter.AttachTemplate(21624)] = new double[1] { aircraft.EnableClient };
             doubleData[NetworkConverter.AttachTemplate(21631)] = fms.ToggleProcess();
-            doubleData[NetworkConverter.AttachTemplate(21638)] = fms.UncheckDrive();
-            doubleData[NetworkConverter.AttachTemplate(21645)] = fms.FreeComponent();
+            doubleData[NetworkConverter.AttachTemplate(21638)] = fms.DeleteSelection();
+            doubleData[NetworkConverter.AttachTemplate(21645)] = fms.AllocateReference();
             doubleData[NetworkConverter.AttachTemplate(21652)] = new double[2] { aircraft.latitude, aircraft.longitude };
             doubleData[NetworkConverter.AttachTemplate(21669)] = new double[1] { aircraft.BatchBuildClient };
             doubleData[NetworkConverter.AttachTemplate(21696)] = new double[1] { ImageLayout.lastSync };

@@ -274,7 +274,7 @@ namespace ZenreVio
 
         internal override bool ProcessStack()
         {
-            weight = PathTree.EditClient.navigation.fms.getTotalWeight();
+            weight = PathTree.EditClient.navigation.fms.ToggleStub();
             if (weight == null)
                 return false;
             int takeoffConfig = PathTree.EditClient.getTakeoffConfig();

@@ -1048,7 +1048,7 @@ namespace ZenreVio
                 ci = flightPlan.namesInitialized[pg.Value].speed.Value;
             }
 
-            int? vrefRestr = this.currentFlapSpeed();
+            int? vrefRestr = this.SortDevice();
             int? crz = ci;
 
             if ( vrefRestr != null )
@@ -1145,7 +1145,7 @@ namespace ZenreVio
                 get = flightPlan.namesInitialized[pg.Value].speed.Value;
             }
 
-            int? vrefRestr = this.currentFlapSpeed();
+            int? vrefRestr = this.SortDevice();
 
             int? pck = get;
 

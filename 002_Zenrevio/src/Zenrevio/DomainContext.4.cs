@@ -123,6 +123,22 @@ namespace ZenreVio
             return defaultSpeedRestrictionDes != null ? (int?)defaultSpeedRestrictionDes[0] : null;
         }
 
+        /// <summary>The climb speed restriction while the aircraft is below its altitude, else null.</summary>
+        internal int? SortDevice()
+        {
+            if (defaultSpeedRestrictionClimb == null || ToggleAddin() >= defaultSpeedRestrictionClimb[1])
+                return null;
+            return defaultSpeedRestrictionClimb[0];
+        }
+
+        /// <summary>The descent speed restriction while the aircraft is below its altitude, else null.</summary>
+        internal int? ShowCommand()
+        {
+            if (defaultSpeedRestrictionDes == null || ToggleAddin() >= defaultSpeedRestrictionDes[1])
+                return null;
+            return defaultSpeedRestrictionDes[0];
+        }
+
         /// <summary>True when the leg's track code is one of the given ones.</summary>
         internal static bool TestInhibitCrzModControl(string trackCode, params string[] codes)
         {

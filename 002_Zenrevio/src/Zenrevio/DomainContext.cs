@@ -779,6 +779,12 @@ namespace ZenreVio
         internal ISwitch efisSwitch;
 
         public ObdeTro.IANData ianData;
+
+        /// <summary>An integrated approach (IAN) is set up: the landing runway gave its final approach data.</summary>
+        public bool IANApproachReady
+        {
+            get { return ianData != null; }
+        }
         public bool IANGlideslopeOn;
 
 

@@ -418,7 +418,7 @@ namespace ZenreVio
             var disableDisk = ActionConverter.DisableDisk(parentVersion,
                 NetworkConverter.AttachTemplate(69814));
             // The lookup runs before the null check, and its result is required on both paths.
-            var num1 = this.keywordsMap.InsertCondition(this.keywordsMap.routes[0].CheckActivator, disableDisk);
+            var num1 = this.keywordsMap.nextAltConstraintLegIndex(this.keywordsMap.routes[0].CheckActivator, disableDisk);
             if (keywordsMap == null)
             {
                 // A null entry with no looked-up value returns an error instead of clearing.
@@ -445,7 +445,7 @@ namespace ZenreVio
             // restriction, descent or climb, is edited.
             var name = state.parentVersion ? NetworkConverter.AttachTemplate(69786) : NetworkConverter.AttachTemplate(69749);
             // The flag is negated here, so ResolvePackage receives true for the climb side.
-            state.keywordsMap = this.keywordsMap.ResolvePackage(1, this.keywordsMap.routes[0].CheckActivator,
+            state.keywordsMap = this.keywordsMap.vnavDesSpeed(1, this.keywordsMap.routes[0].CheckActivator,
                 !state.parentVersion);
             if (keywordsMap == null)
             {

@@ -230,7 +230,7 @@ namespace ZenreVio
 			{
 				return speedText;
 			}
-			int? legIndex = this.keywordsMap.ResolvePackage(1, this.keywordsMap.routes[0].ToggleProject, climb);
+			int? legIndex = this.keywordsMap.vnavDesSpeed(1, this.keywordsMap.routes[0].ToggleProject, climb);
 			if (legIndex != null)
 			{
 				Leg leg = this.keywordsMap.routes[0].ToggleProject.namesInitialized[legIndex.Value];
@@ -297,7 +297,7 @@ namespace ZenreVio
 
 		internal string UpdateToolbar(bool climb)
 		{
-			int? legIndex = this.keywordsMap.InsertCondition(this.keywordsMap.routes[0].ToggleProject, climb);
+			int? legIndex = this.keywordsMap.nextAltConstraintLegIndex(this.keywordsMap.routes[0].ToggleProject, climb);
 			if (legIndex == null)
 			{
 				return null;
@@ -321,7 +321,7 @@ namespace ZenreVio
 			}
 			else
 			{
-				int? legIndex = this.keywordsMap.InsertCondition(this.keywordsMap.routes[0].ToggleProject, climb);
+				int? legIndex = this.keywordsMap.nextAltConstraintLegIndex(this.keywordsMap.routes[0].ToggleProject, climb);
 				if (legIndex == null)
 				{
 					// With no constrained leg only climb falls back to top of climb, and only when
@@ -364,32 +364,32 @@ namespace ZenreVio
 
 		internal string AllocateConnection()
 		{
-			int[] speeds = this.keywordsMap.ViewToolbar(ObdeTro.FlightPhaseEnum.DESCENT);
+			int[] speeds = this.keywordsMap.getModeSpeeds(ObdeTro.FlightPhaseEnum.DESCENT);
 			// The phase's own speed pair is preferred; the call that follows supplies a fallback
 			// when that phase has none.
 			if (speeds == null)
 			{
-				speeds = this.keywordsMap.ToggleSelection(true);
+				speeds = this.keywordsMap.ResolveDescendMode(true);
 			}
 			return this.SortSymbol(speeds);
 		}
 
 		internal string ProcessToolbar()
 		{
-			int[] speeds = this.keywordsMap.ViewToolbar(ObdeTro.FlightPhaseEnum.APPROACH);
+			int[] speeds = this.keywordsMap.getModeSpeeds(ObdeTro.FlightPhaseEnum.APPROACH);
 			if (speeds == null)
 			{
-				speeds = this.keywordsMap.OpenAspect(true);
+				speeds = this.keywordsMap.optimumCruiseSpeeds(true);
 			}
 			return this.SortSymbol(speeds);
 		}
 
 		internal string DeploySymbol()
 		{
-			int[] speeds = this.keywordsMap.ViewToolbar(ObdeTro.FlightPhaseEnum.GO_AROUND);
+			int[] speeds = this.keywordsMap.getModeSpeeds(ObdeTro.FlightPhaseEnum.GO_AROUND);
 			if (speeds == null)
 			{
-				speeds = this.keywordsMap.IncreaseGroup(true);
+				speeds = this.keywordsMap.calcMinMaxClimb(true);
 			}
 			return this.SortSymbol(speeds);
 		}
@@ -443,7 +443,7 @@ namespace ZenreVio
 			double latitude;
 			double longitude;
 			int altitude;
-			string fix = this.keywordsMap.CopyServer(out latitude, out longitude, out altitude);
+			string fix = this.keywordsMap.getTargetWaypoint(out latitude, out longitude, out altitude);
 			// The wind value is taken as an absolute value and may be NaN; in that case the wind
 			// part is left blank rather than showing "NaN".
 			double wind = Math.Abs(PathTree.EditClient.FindDeployment);
@@ -485,7 +485,7 @@ namespace ZenreVio
 			double latitude;
 			double longitude;
 			int altitude;
-			string fix = this.keywordsMap.CopyServer(out latitude, out longitude, out altitude);
+			string fix = this.keywordsMap.getTargetWaypoint(out latitude, out longitude, out altitude);
 			if (fix == null)
 			{
 				return null;

@@ -493,6 +493,9 @@ namespace ZenreVio
 
 		public bool SearchConnection => active && modifiedPlan != null;
 
+		/// <summary>A pending plan exists, which QuoteImage activates (the CDU's ACTIVATE prompt).</summary>
+		public bool LoadMethod => modifiedPlan != null;
+
 		/// <summary>
 		/// Readers see pending edits if there are any; otherwise they see the active plan.
 		/// </summary>

@@ -1747,7 +1747,7 @@ namespace ZenreVio
 			{
 				if (value)
 				{
-					navigation.fms.reset();
+					navigation.fms.CloseClient();
 				}
 			}
 		}
