@@ -573,6 +573,45 @@ namespace CyvoTor
                 field.SetValue(this, field.GetValue(leg));
         }
 
+        /// <summary>A time as the CDU gives an ETA: hours, minutes and tenths of a minute (1234.5).</summary>
+        public static string FormatETAStringLong(DateTime time)
+        {
+            return time.ToString("HHmm", System.Globalization.CultureInfo.InvariantCulture) + "." + time.Second / 6;
+        }
+
+        /// <summary>A time as hours and minutes (1234), with the zulu mark when asked (1234z).</summary>
+        public static string FormatETAStringShort(DateTime time, bool zulu)
+        {
+            return time.ToString("HHmm", System.Globalization.CultureInfo.InvariantCulture) + (zulu ? "z" : "");
+        }
+
+        /// <summary>The leg's ETA in the long form; null without one.</summary>
+        public string ETAStringLong
+        {
+            get { return ETA.HasValue ? FormatETAStringLong(ETA.Value) : null; }
+        }
+
+        /// <summary>The leg's ETA in the short form with the zulu mark; null without one.</summary>
+        public string ETAStringShort
+        {
+            get { return ETA.HasValue ? FormatETAStringShort(ETA.Value, true) : null; }
+        }
+
+        /// <summary>
+        /// The leg's speed/altitude as the CDU lists it (250/12000): the speed only when asked; at or above the
+        /// transition altitude, when one is given, the altitude as a flight level (FL250). Without an altitude
+        /// constraint the predicted altitude is given and constrained is false.
+        /// </summary>
+        public string vnavString(bool withSpeed, int? transitionAltitude, out bool constrained)
+        {
+            constrained = alt.HasValue;
+            int? altitude = alt ?? _actAlt;
+            string altText = altitude == null ? "-----"
+                : transitionAltitude.HasValue && altitude.Value >= transitionAltitude.Value ? "FL" + (altitude.Value / 100).ToString("000")
+                : altitude.Value.ToString();
+            return (withSpeed && speed.HasValue ? speed.Value + "/" : "") + altText;
+        }
+
         public static Leg discontinuity()
         {
             return new Leg { isDiscontinuity = true };

@@ -14,6 +14,9 @@ namespace ZenreVio
 
                 private PathTree aircraft;
 
+                /// <summary>AM reception selected (the radio panel's AM switch; the HF radios light their AM lamp).</summary>
+                public bool AMModulation;
+
                 /// <summary>The radio of the id on the aircraft (CloseOptions makes each).</summary>
                 internal QueueConverter(PathTree aircraft, RadioIDEnum id) : base(id.ToString())
                 {
@@ -654,6 +657,18 @@ namespace ZenreVio
                         // Returns 0 when no navaid is cached, so a caller cannot tell this from a
                         // zero distance.
                         return 0;
+                }
+
+                /// <summary>
+                /// The position of the tuned station (the cached navaid); valid is false, and the
+                /// position 0, when none is cached.
+                /// </summary>
+                public void EditAddin(double latitude, double longitude, out double stationLat, out double stationLon, out bool valid)
+                {
+                        ExitBitmap(latitude, longitude);
+                        valid = _databaseCache != null;
+                        stationLat = valid ? _databaseCache.lat : 0;
+                        stationLon = valid ? _databaseCache.lon : 0;
                 }
 
                 public string ProcessAction(double latitude, double longitude)

@@ -309,8 +309,6 @@ namespace ZenreVio
 
     sealed class PathManager : QueueConverter
     {
-        public bool AMModulation;
-
         public PathManager(PathTree pathTree, RadioIDEnum radioId) : base(pathTree, radioId)
         {
             new Indicator(radioId + "Lit", radioId == RadioIDEnum.RecieverID7 ? GlobalEntityEnum.COM1AMLight : GlobalEntityEnum.COM2AMLight, Domain.Communication, AMLightState);
