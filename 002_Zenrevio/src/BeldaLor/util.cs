@@ -110,6 +110,45 @@ namespace BeldaLor
             translate(fromLat, fromLon, bearing, alongTrack * EarthRadiusNm, out abeamLat, out abeamLon);
         }
 
+        /// <summary>
+        /// The distance in nm of (lat, lon) from the great circle leaving (fromLat, fromLon) on the
+        /// true course; negative left of it, positive right.
+        /// </summary>
+        public static double crossTrackError(double fromLat, double fromLon, double course, double lat, double lon)
+        {
+            double d13 = distance(fromLat, fromLon, lat, lon) / EarthRadiusNm;
+            double angle = (trueBearing(fromLat, fromLon, lat, lon) - course) * Math.PI / 180.0;
+            return Math.Asin(Math.Sin(d13) * Math.Sin(angle)) * EarthRadiusNm;
+        }
+
+        /// <summary>
+        /// Where the great circles leaving two points on their true bearings meet (the nearer of
+        /// the two crossings, ahead of both points); false when they do not meet ahead of both.
+        /// </summary>
+        public static bool intersect(double lat1, double lon1, double bearing1, double lat2, double lon2, double bearing2, ref double lat, ref double lon)
+        {
+            double r = Math.PI / 180.0;
+            double phi1 = lat1 * r, phi2 = lat2 * r, lambda1 = lon1 * r, lambda2 = lon2 * r;
+            double d12 = distance(lat1, lon1, lat2, lon2) / EarthRadiusNm;
+            if (d12 == 0.0)
+                return false;
+            double thetaA = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(phi2) - Math.Sin(phi1) * Math.Cos(d12)) / (Math.Sin(d12) * Math.Cos(phi1)))));
+            double thetaB = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(phi1) - Math.Sin(phi2) * Math.Cos(d12)) / (Math.Sin(d12) * Math.Cos(phi2)))));
+            bool eastward = Math.Sin(lambda2 - lambda1) > 0.0;
+            double theta12 = eastward ? thetaA : 2.0 * Math.PI - thetaA;
+            double theta21 = eastward ? 2.0 * Math.PI - thetaB : thetaB;
+            double alpha1 = Math.IEEERemainder(bearing1 * r - theta12, 2.0 * Math.PI);
+            double alpha2 = Math.IEEERemainder(theta21 - bearing2 * r, 2.0 * Math.PI);
+            if (Math.Sin(alpha1) == 0.0 && Math.Sin(alpha2) == 0.0)
+                return false;
+            if (Math.Sin(alpha1) * Math.Sin(alpha2) < 0.0)
+                return false;
+            double alpha3 = Math.Acos(-Math.Cos(alpha1) * Math.Cos(alpha2) + Math.Sin(alpha1) * Math.Sin(alpha2) * Math.Cos(d12));
+            double d13 = Math.Atan2(Math.Sin(d12) * Math.Sin(alpha1) * Math.Sin(alpha2), Math.Cos(alpha2) + Math.Cos(alpha1) * Math.Cos(alpha3));
+            translate(lat1, lon1, bearing1, d13 * EarthRadiusNm, out lat, out lon);
+            return true;
+        }
+
         /// <summary>The eighth of the compass a direction points to, as its letters (N, NE, E ... NW).</summary>
         public static string quad(int direction)
         {
@@ -155,47 +194,6 @@ namespace BeldaLor
                 return Math.Abs(headingDelta(target, heading));
             double delta = ((right.Value ? target - heading : heading - target) % 360.0 + 360.0) % 360.0;
             return delta;
-        }
-
-        /// <summary>Distance (nm) off the great circle leaving (fromLat, fromLon) on the true course; positive right of it.</summary>
-        public static double crossTrackError(double fromLat, double fromLon, double course, double lat, double lon)
-        {
-            double d13 = distance(fromLat, fromLon, lat, lon) / EarthRadiusNm;
-            double angle = (trueBearing(fromLat, fromLon, lat, lon) - course) * Math.PI / 180.0;
-            return Math.Asin(Math.Sin(d13) * Math.Sin(angle)) * EarthRadiusNm;
-        }
-
-        /// <summary>
-        /// Where the great circles leaving the two points on their true bearings cross (the crossing ahead of
-        /// both); false when they run together or cross behind.
-        /// </summary>
-        public static bool intersect(double lat1, double lon1, double bearing1, double lat2, double lon2, double bearing2, ref double lat, ref double lon)
-        {
-            double p1 = lat1 * Math.PI / 180.0, l1 = lon1 * Math.PI / 180.0;
-            double p2 = lat2 * Math.PI / 180.0, l2 = lon2 * Math.PI / 180.0;
-            double t13 = bearing1 * Math.PI / 180.0, t23 = bearing2 * Math.PI / 180.0;
-            double d12 = 2 * Math.Asin(Math.Sqrt(Math.Pow(Math.Sin((p2 - p1) / 2), 2) + Math.Cos(p1) * Math.Cos(p2) * Math.Pow(Math.Sin((l2 - l1) / 2), 2)));
-            if (Math.Abs(d12) < 1e-12)
-            {
-                lat = lat1;
-                lon = lon1;
-                return true;
-            }
-            double ta = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(p2) - Math.Sin(p1) * Math.Cos(d12)) / (Math.Sin(d12) * Math.Cos(p1)))));
-            double tb = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(p1) - Math.Sin(p2) * Math.Cos(d12)) / (Math.Sin(d12) * Math.Cos(p2)))));
-            double t12 = Math.Sin(l2 - l1) > 0 ? ta : 2 * Math.PI - ta;
-            double t21 = Math.Sin(l2 - l1) > 0 ? 2 * Math.PI - tb : tb;
-            double a1 = t13 - t12, a2 = t21 - t23;
-            a1 = Math.IEEERemainder(a1, 2 * Math.PI);
-            a2 = Math.IEEERemainder(a2, 2 * Math.PI);
-            if (Math.Sin(a1) == 0 && Math.Sin(a2) == 0)
-                return false;
-            if (Math.Sin(a1) * Math.Sin(a2) < 0)
-                return false;
-            double a3 = Math.Acos(-Math.Cos(a1) * Math.Cos(a2) + Math.Sin(a1) * Math.Sin(a2) * Math.Cos(d12));
-            double d13 = Math.Atan2(Math.Sin(d12) * Math.Sin(a1) * Math.Sin(a2), Math.Cos(a2) + Math.Cos(a1) * Math.Cos(a3));
-            translate(lat1, lon1, bearing1, d13 * EarthRadiusNm, out lat, out lon);
-            return true;
         }
 
         /// <summary>How far (nm) before a fly-by fix a turn of the angle starts at the ground speed and bank.</summary>

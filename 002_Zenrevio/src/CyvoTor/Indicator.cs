@@ -88,6 +88,12 @@ namespace CyvoTor
             this.color = color;
         }
 
+        public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate, IndicatorColor color, IndicatorWarningGroup warningGroup)
+            : this(name, label, globalEntity, domain, power, calculate, warningGroup)
+        {
+            this.color = color;
+        }
+
         public Indicator(string name, string label, GlobalEntityId globalEntity, Domain domain, Element power, calculateState calculate, IndicatorWarningGroup warningGroup)
             : base(name, globalEntity, domain)
         {
@@ -146,6 +152,15 @@ namespace CyvoTor
         public bool isACtive()
         {
             return calculate != null && calculate() != IndicatorState.OFF;
+        }
+
+        /// <summary>
+        /// Shows the given brightness (0 to 100) on every indicator of the colour, on all drivers,
+        /// while the brightness is being set.
+        /// </summary>
+        public static void testAllIntensity(IndicatorColor color, int value)
+        {
+            Hal.instance.setIndicatorIntensities(new Dictionary<IndicatorColor, int[]> { { color, new[] { value, value } } });
         }
 
         public virtual warningGroupEnum getWarningGroup()
