@@ -1,5 +1,3 @@
-using BeldaLor;
-
 namespace CyvoTor
 {
     /// <summary>
@@ -10,11 +8,6 @@ namespace CyvoTor
     public abstract class PIDControllableGauge : Gauge
     {
         public bool calibrating;
-
-        protected PIDControllableGauge(string name, Domain domain, GlobalEntityId globalEntity, string unit, valueDelegate value, int[] scale)
-            : base(name, domain, globalEntity, unit, value, scale)
-        {
-        }
 
         public abstract double inputSignal();
 

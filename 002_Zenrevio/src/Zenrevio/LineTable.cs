@@ -144,11 +144,11 @@ namespace ZenreVio
 
                 if (autoUpdateCommand != null)
                 {
-                    // Only a schedule value above 1 hands the update over (the newest update or
-                    // setup). 0 or 1 leaves the form as a plain list.
+                    // Only a schedule value above 1 hands the update over. 0 or 1 leaves the form
+                    // as a plain list.
                     if (autoUpdateCommand.UpdateSchedule > 1)
                     {
-                        MemoryAttribute.DetachPciture(_releases.GetAutoUpdateVersion(CyvoTor.Licensing.Helper.SessionState.UpdateP3D));
+                        MemoryAttribute.DetachPciture(_releases.CloseDisk(autoUpdateCommand));
                     }
                 }
 

@@ -285,12 +285,12 @@ namespace ZenreVio
                 }
 
                 int treeEdges;
-                // For switches (elements with named options), the value is the index of the first
-                // state that starts with the given text, ignoring case. Otherwise the value must parse as an
+                // For switches with named options, the value is the index of the first state that
+                // starts with the given text, ignoring case. Otherwise the value must parse as an
                 // integer.
-                if (parserIndex is CyvoTor.Switch)
+                if (parserIndex.getOptionNames() != null)
                 {
-                    treeEdges = Array.FindIndex(((CyvoTor.Switch)parserIndex).getStates(), parserPython.AttachTemplate);
+                    treeEdges = Array.FindIndex(parserIndex.getStates(), parserPython.AttachTemplate);
                     if (treeEdges < 0)
                     {
                         throw new Exception($"Unknown state '{parserPython.parentVersion.Value}' for value '{fieldParams}");
@@ -309,17 +309,17 @@ namespace ZenreVio
                 foreach (var pair in generatorLength)
                 {
                     var portIndex = IOElement.byEntity(StubDesigner.DisableDisk(pair.Key));
-                    if (portIndex is CyvoTor.Switch)
+                    if (portIndex.getOptionNames() != null)
                     {
-                        if (((CyvoTor.Switch)portIndex).getState() != pair.Value)
+                        if (portIndex.getState() != pair.Value)
                         {
                             return false;
                         }
                     }
 
-                    if (portIndex is CyvoTor.AnalogElement)
+                    if (portIndex.getSpanElement() != null)
                     {
-                        if (((CyvoTor.AnalogElement)portIndex).getValue() != pair.Value)
+                        if (portIndex.getValue() != pair.Value)
                         {
                             return false;
                         }
