@@ -31,6 +31,12 @@ namespace CyvoTor
             value = min;
         }
 
+        /// <summary>A level knob over the full hardware range 0 to 255, kept across sessions.</summary>
+        public AnalogElement(string name, Domain domain, GlobalEntityId globalEntity)
+            : this(name, domain, globalEntity, 0, 255, true, null)
+        {
+        }
+
         public override IOElementType getType()
         {
             return IOElementType.ANALOG;
@@ -100,6 +106,12 @@ namespace CyvoTor
         /// or the first officer's side; its steps reach the handler as any encoder's.
         /// </summary>
         public IOEncoder(string name, GlobalEntityId globalEntity, Domain domain, GlobalEntityId switchEntity, onChangeDelegate changed, bool captain)
+            : this(name, globalEntity, domain, changed)
+        {
+        }
+
+        /// <summary>A knob of one side only (the MIP's) also wired as a switch (switchEntity).</summary>
+        public IOEncoder(string name, GlobalEntityId globalEntity, Domain domain, GlobalEntityId switchEntity, onChangeDelegate changed)
             : this(name, globalEntity, domain, changed)
         {
         }
