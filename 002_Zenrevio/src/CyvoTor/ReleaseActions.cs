@@ -26,7 +26,8 @@ namespace CyvoTor
 
     /// <summary>
     /// A release's download link ("upgrade &amp; install", "buy", "trial", "download pdf"). It
-    /// carries only its text: the list it is shown in finds the release of the clicked row.
+    /// carries only its text, not its release, so a click starts nothing here; the download that
+    /// knows its release by number is MemoryAttribute.
     /// </summary>
     public class DownloadAction : Action1Data
     {
