@@ -40,6 +40,13 @@ namespace ZenreVio
             }
         }
 
+        /// <summary>The instructor's cool-brakes action: all four brakes back to 0 at once.</summary>
+        public void CleanLine()
+        {
+            for (int i = 0; i < brakeTemp.Length; i++)
+                brakeTemp[i] = 0;
+        }
+
         public double AllocatePage()
         {
             return pressure;
