@@ -235,6 +235,8 @@ namespace ZenreVio
                     string inVideo = parameter + NetworkConverter.AttachTemplate(220741);
                     GlobalEntityId inTrail = StubDesigner.DisableDisk((ObdeTro.GlobalEntityEnum)namesAvailable);
                     Domain light = Domain.Communication;
+                    this.owner = parentVersion;
+                    this.channel = namesAvailable;
                     Switch.onChange stack = new Switch.onChange(FindSelection);
                     string[] param = new string[] { NetworkConverter.AttachTemplate(19199), NetworkConverter.AttachTemplate(36678) };
                     _ = new Switch(inVideo, inTrail, light, stack, param);
@@ -258,6 +260,22 @@ namespace ZenreVio
                     Domain readonlyAttribute = Domain.Communication;
                     Indicator.calculateState publicAccessor = new Indicator.calculateState(this.CheckActivator);
                     _ = new Indicator(overlap, contract, readonlyAttribute, publicAccessor);
+                }
+            }
+
+            private SolutionHelper owner;
+            private ObdeTro.GlobalEntityEnum? channel;
+
+            /// <summary>
+            /// The channel's transmit select button: a press makes this channel the panel's transmit
+            /// channel (its light then shows it) and reports the selection.
+            /// </summary>
+            private void FindSelection(int oldState, int newState)
+            {
+                if (oldState != newState && newState == 1)
+                {
+                    owner.transmitChannel = channel;
+                    owner.FormatProject();
                 }
             }
 
