@@ -1217,6 +1217,69 @@ namespace ZenreVio
                 };
             }
 
+            /// <summary>The line an entry is being typed on (0 or 1), -1 while none is.</summary>
+            private int entryLine = -1;
+
+            /// <summary>
+            /// One ISDU key. On an empty line 2 (N) or 8 (S) starts a latitude on the first line, 4 (W)
+            /// or 6 (E) a longitude on the second, 5 (H) a heading on the first while a unit is in ATT;
+            /// digits then fill the started entry (5 for a latitude, 6 for a longitude, 3 for a
+            /// heading). The ENT light shows a complete entry: ENT hands it to the units (position
+            /// while aligning, heading to the ATT units), an incomplete one lights CLR. CLR clears.
+            /// </summary>
+            private void ExitComponent(char key)
+            {
+                if (key == 'C')
+                {
+                    keyboardBuffer = null;
+                    entryLine = -1;
+                    entCue = clrCue = false;
+                    return;
+                }
+                if (key == 'E')
+                {
+                    bool heading = keyboardBuffer != null && keyboardBuffer[0].StartsWith("H") && keyboardBuffer[0].Length == 4;
+                    bool position = keyboardBuffer != null && keyboardBuffer[0].Length == 6 && keyboardBuffer[1].Length == 7;
+                    if (heading)
+                        PathTree.EditClient.navigation.adirs.CloneDeployment(int.Parse(keyboardBuffer[0].Substring(1)));
+                    else if (position)
+                        PathTree.EditClient.navigation.adirs.SaveSymbol(toDegrees(keyboardBuffer[0], 2), toDegrees(keyboardBuffer[1], 3));
+                    clrCue = !heading && !position;
+                    if (heading || position)
+                    {
+                        keyboardBuffer = null;
+                        entryLine = -1;
+                        entCue = false;
+                    }
+                    return;
+                }
+                if (entryLine < 0)
+                {
+                    string prefix = key == '2' ? "N" : key == '8' ? "S" : key == '4' ? "W" : key == '6' ? "E" : key == '5' && headingEntryOK ? "H" : null;
+                    if (prefix == null)
+                        return;
+                    entryLine = prefix == "W" || prefix == "E" ? 1 : 0;
+                    if (keyboardBuffer == null)
+                        keyboardBuffer = new string[] { "", "" };
+                    keyboardBuffer[entryLine] = prefix;
+                    entCue = clrCue = false;
+                    return;
+                }
+                int length = keyboardBuffer[entryLine].StartsWith("H") ? 4 : entryLine == 0 ? 6 : 7;
+                keyboardBuffer[entryLine] += key;
+                if (keyboardBuffer[entryLine].Length < length)
+                    return;
+                entryLine = -1;
+                entCue = keyboardBuffer[0].StartsWith("H") || (keyboardBuffer[0].Length == 6 && keyboardBuffer[1].Length == 7);
+            }
+
+            /// <summary>Degrees of a typed latitude (2 degree digits) or longitude (3): prefix, degrees, minutes and tenths.</summary>
+            private static double toDegrees(string entry, int degreeDigits)
+            {
+                double degrees = int.Parse(entry.Substring(1, degreeDigits)) + int.Parse(entry.Substring(1 + degreeDigits)) / 600.0;
+                return entry[0] == 'S' || entry[0] == 'W' ? -degrees : degrees;
+            }
+
             /// <summary>True while a typed entry is on the display in place of the selected unit's data.</summary>
             internal bool isDisplayOverride
             {
