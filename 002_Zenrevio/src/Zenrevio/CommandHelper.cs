@@ -537,6 +537,18 @@ namespace ZenreVio
             {
                 get { return !knowsHeading || mode == INSMode.ATT; }
             }
+            /// <summary>True while the unit is switched on (not off and not shutting down).</summary>
+            public bool on
+            {
+                get { return mode != INSMode.OFF && mode != INSMode.SHUTDOWN; }
+            }
+
+            /// <summary>True while the unit is in ATT mode, when the CDU asks for the IRS heading.</summary>
+            public bool EditStream()
+            {
+                return mode == INSMode.ATT;
+            }
+
             [SDKBinding("aligning", "True if the IRS is aligning")]
             public bool aligning
             {
