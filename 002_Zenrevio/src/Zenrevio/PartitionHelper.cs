@@ -51,7 +51,7 @@ namespace ZenreVio
                 powerSource = bus;
                 inputSwitch = auto;
                 name = system;
-                addFailure(new Failure(system, null, new ATA(30), "Pitot Heat", Constants.CONST_737_FAILURE_PCOMPUTERS_FAULT + (ground ? Constants.CONST_737_FAILURE_PCOMPUTER_LEFT_NAME : Constants.CONST_737_FAILURE_PCOMPUTER_RIGHT_NAME), system, AutothrottledAction.EngineStatePassedSyncCommand));
+                addFailure(new Failure(system, null, new ATA(30), "Pitot Heat", Constants.CONST_737_FAILURE_PCOMPUTERS_FAULT + (ground ? Constants.CONST_737_FAILURE_PCOMPUTER_LEFT_NAME : Constants.CONST_737_FAILURE_PCOMPUTER_RIGHT_NAME), system, Element.Emergency));
                 consumer = new Consumer(system, 0.5);
                 consumer.connect(bus);
                 processDemand_dependsOn(bus);
@@ -123,7 +123,7 @@ namespace ZenreVio
                 this.testSwitch = test;
                 consumer.connect(bus);
                 processDemand_dependsOn(bus);
-                addFailure(new Failure(system + Constants.CONST_737_PITOTHEAT_FAILURE_ELEMENT_NAME, null, new ATA(30), Constants.CONST_737_FAILURE_PITOTHEAT_FAULT, Constants.CONST_737_FAILURE_PITOTHEAT_NAME, local_system, AutothrottledAction.EngineStatePassedSyncCommand));
+                addFailure(new Failure(system + Constants.CONST_737_PITOTHEAT_FAILURE_ELEMENT_NAME, null, new ATA(30), Constants.CONST_737_FAILURE_PITOTHEAT_FAULT, Constants.CONST_737_FAILURE_PITOTHEAT_NAME, local_system, Element.Emergency));
                 _ = new Indicator(system + Constants.CONST_737_PITOTHEAT_ON_ELEMENT_NAME, Constants.CONST_737_PITOTHEAT_FAULT_ON_ELEMENT_NAME, StubDesigner.DisableDisk(lightid), Domain.Heating, acf.electrical.masterDimSectors[idx], HideSolution, (BeldaLor.IndicatorColor)2);
                 _ = new Indicator(system + Constants.CONST_737_PITOTHEAT_OVERHEAT_ELEMENT_NAME, Constants.CONST_737_PITOTHEAT_FAULT_OVERHEAT_ELEMENT_NAME, StubDesigner.DisableDisk(switchid), Domain.Heating, acf.electrical.masterDimSectors[idx], ConnectMenu, TemplateStack.SearchDomain(warningGroupEnum.ANTI_ICE));
             }
