@@ -65,10 +65,10 @@ namespace CyvoTor
             return airways.FirstOrDefault(a => a.name == name);
         }
 
-        /// <summary>A runway by its id (airport ICAO and runway label, e.g. EDDF25C).</summary>
+        /// <summary>A runway by its database id, as the route keeps it.</summary>
         public MapRunway getRunway(string id)
         {
-            return runways.FirstOrDefault(r => r.icao + r.label == id);
+            return runways.FirstOrDefault(r => r.id.ToString() == id);
         }
 
         /// <summary>A runway of an airport by its label; extended runways only where allowed.</summary>

@@ -39,7 +39,7 @@ namespace ZenreVio
 				// parentVersion is used as an index into routes, so it must be a valid route index
 				// when this runs.
 				propStoreLength.keywordsMap.routes[parentVersion].QuoteImage();
-				propStoreLength.SelectControl(566260);
+				propStoreLength.SelectControl(NetworkConverter.AttachTemplate(566260));
 			}
 		}
 

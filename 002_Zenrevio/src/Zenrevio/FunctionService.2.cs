@@ -209,7 +209,7 @@ namespace ZenreVio
                     OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.FMC_USE_EXTENDED_RUNWAYS) != 0);
                 if (runway != null)
                 {
-                    this.keywordsMap.routes[num].OrderMenuItem = runway.id;
+                    this.keywordsMap.routes[num].OrderMenuItem = runway.id.ToString();
                     SaveSymbol(num);
                     return null;
                 }
