@@ -1487,6 +1487,11 @@ namespace ZenreVio
         {
             return (int)Math.Round(this.filterDisposed.Value / (double)0x800);
         }
+        /// <summary>The flap detent, the same for both sides (as the other adapters give it).</summary>
+        public double Enable(int index)
+        {
+            return ExitDialog();
+        }
     #region States & Calcs
         private double wrapperHeader;
         private double lastPath;

@@ -546,6 +546,9 @@ namespace ZenreVio {
 
 		public int ExitDialog() => (int) (outputEnabled.Value * 8);
 
+		/// <summary>The flap detent, the same for both sides (as the other adapters give it).</summary>
+		public double Enable(int index) => ExitDialog();
+
 		public void OpenEmulator(bool parentVersion) {}
 
 		/// <summary>

@@ -691,6 +691,12 @@ namespace ZenreVio
 			return (int)(currentId.childAddress * 8.0);
 		}
 
+		/// <summary>The flap detent, the same for both sides (as the other adapters give it).</summary>
+		public double Enable(int index)
+		{
+			return ExitDialog();
+		}
+
 		public double[] ToggleOptions()
 		{
 			double parentVersion = RegisterActivator();

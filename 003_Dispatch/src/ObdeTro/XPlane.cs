@@ -230,6 +230,14 @@ namespace ObdeTro
             write(ProtocolCommands.CreateChannel, data);
         }
 
+        /// <summary>
+        /// The buttons and button states the server's X-Plane adapter sends for its lights, by
+        /// index; the states stand at their own values (Press 1, Release 2). Which buttons are
+        /// meant is in no file, so none is pressed (Nothing).
+        /// </summary>
+        public static readonly XPlaneConstants.XPLMButton[] beaconCommands = { XPlaneConstants.XPLMButton.Nothing, XPlaneConstants.XPLMButton.Nothing, XPlaneConstants.XPLMButton.Nothing, XPlaneConstants.XPLMButton.Nothing };
+        public static readonly XPlaneConstants.XPLMButtonState[] beaconStateCommands = { XPlaneConstants.XPLMButtonState.Stroke, XPlaneConstants.XPLMButtonState.Press, XPlaneConstants.XPLMButtonState.Release };
+
         public static bool sendCommand(XPlaneConstants.XPLMKey key)
         {
             return write(ProtocolCommands.SendCommand, BitConverter.GetBytes((uint)key));
