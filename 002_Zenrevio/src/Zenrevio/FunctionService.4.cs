@@ -50,7 +50,7 @@ namespace ZenreVio
                 // throws if the index is not numeric.
                 int width = int.Parse(dexMovement);
                 ArmedFailure armedFailure = (from AF in ArmedFailure.allArmedFailures()
-                    where AF.myWidth == width
+                    where AF.id == width
                     select AF).FirstOrDefault();
                 armedFailure?.remove();
             }
