@@ -48,6 +48,8 @@ namespace CyvoTor
         public int msecWriteDelay;
         /// <summary>Wait for an answer (data received) after each write before the next one.</summary>
         public bool haltAfterWrite;
+        /// <summary>Whether the device takes writes; a driver that waits for its device's answer clears it until then.</summary>
+        public bool clearToWrite = true;
 
         /// <summary>The serial port's name (COM1...).</summary>
         public string port;
@@ -142,6 +144,11 @@ namespace CyvoTor
             while (!closing)
             {
                 onPoll?.Invoke();
+                if (!clearToWrite)
+                {
+                    Thread.Sleep(Math.Max(msecWriteDelay, 10));
+                    continue;
+                }
                 string message = null;
                 lock (pending)
                     if (pending.Count > 0)

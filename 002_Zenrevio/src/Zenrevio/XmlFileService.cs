@@ -690,6 +690,10 @@ namespace ZenreVio {
         }
         public void setGlobalOutput(BeldaLor.GlobalEntityId entity, double value) {
         }
+        /// <summary>The lamp states the MCP's annunciator bytes are packed from.</summary>
+        public void setGlobalOutput(BeldaLor.GlobalEntityId entity, CyvoTor.IndicatorState state) {
+            this.parentQuery[(GlobalEntityEnum)entity.id] = state;
+        }
         /// <summary>
         /// Serial bytes arrive in arbitrary chunks, so incoming text is buffered and split on NUL.
         /// Only complete NUL-terminated messages are dispatched; the trailing fragment is kept in
