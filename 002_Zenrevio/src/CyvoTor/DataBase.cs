@@ -178,5 +178,31 @@ namespace CyvoTor
                 privateWaypoints.Add(waypoint);
             return waypoint;
         }
+
+        /// <summary>
+        /// A pilot-defined waypoint at the place, named from the first three letters of the name it is taken
+        /// from ("WPT" without one) and its number (SEA01); its name comes back.
+        /// </summary>
+        public string createPrivateWaypoint(double lat, double lon, string name)
+        {
+            string prefix = string.IsNullOrEmpty(name) ? "WPT" : (name.Length > 3 ? name.Substring(0, 3) : name);
+            PrivateWaypoint waypoint;
+            lock (privateWaypoints)
+                waypoint = createPrivateWaypoint(prefix + (privateWaypoints.Count + 1).ToString("00"));
+            waypoint.lat = lat;
+            waypoint.lon = lon;
+            return waypoint.name;
+        }
+
+        /// <summary>A pilot-defined waypoint at the place, taken at the bearing and distance from a reference fix.</summary>
+        public string createPrivateWaypoint(double lat, double lon, string name, int referenceId, double bearing, double distance, bool keepPosition)
+        {
+            string created = createPrivateWaypoint(lat, lon, name);
+            PrivateWaypoint waypoint = (PrivateWaypoint)getWaypoint(created, true).Last();
+            waypoint.refIdent = referenceId;
+            waypoint.rad = (float)bearing;
+            waypoint.dist = (float)distance;
+            return created;
+        }
     }
 }

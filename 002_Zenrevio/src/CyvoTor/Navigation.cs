@@ -395,6 +395,18 @@ namespace CyvoTor
     {
         public float? dist;
         public float? rad;
+
+        /// <summary>The database id of the reference fix a place/bearing/distance waypoint is taken from.</summary>
+        public int? refIdent;
+
+        public PrivateWaypoint()
+        {
+        }
+
+        public PrivateWaypoint(string name)
+        {
+            this.name = name;
+        }
     }
 
     public class Airway

@@ -780,6 +780,24 @@ namespace ZenreVio
 
         public ObdeTro.IANData ianData;
 
+        /// <summary>
+        /// The preflight entries the FMS holds: position (no position entry pending), performance data, an
+        /// active route with a departure, takeoff flaps, and whether the aircraft is flying. Alignment and the
+        /// N1 limit are not the FMS's and stay false; whether all is complete is the hidden check of the struct.
+        /// </summary>
+        internal ObdeTro.PreflightComplete SearchPlugin()
+        {
+            return new ObdeTro.PreflightComplete
+            {
+                posInit = !showPosInit,
+                perfInit = perfInitActive,
+                route = routes[0].active,
+                departure = routes[0].EditStream != null,
+                flaps = initialFlaps != null,
+                inFlight = !PathTree.EditClient.onGround
+            };
+        }
+
         /// <summary>An integrated approach (IAN) is set up: the landing runway gave its final approach data.</summary>
         public bool IANApproachReady
         {
