@@ -147,7 +147,7 @@ namespace ZenreVio
             // allows it without perf init. It also needs the autothrottle not failed and at least
             // one IRS on. The availability handler is notified only when the value changes.
             bool atAvail = (perfInit[0].SortDeployment && !double.IsNaN(oat) || OptionsOptions.DetachPciture.OrderMenuItem(CockpitSetupItemsEnum.ATArmLogic) == 0) && !navigation.atFailed
-                && (navigation.adirs.irs.Any((CommandHelper.ConfigFactory it) => it.on));
+                && (navigation.adirs.irs.Any((CommandHelper.ConfigFactory it) => it.ATAvailable));
 
             if (atAvail != atAvailable)
             {

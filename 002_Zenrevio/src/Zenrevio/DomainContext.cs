@@ -412,7 +412,7 @@ namespace ZenreVio
         {
             get
             {
-                return PathTree.EditClient.navigation.adirs.irs.Any(i => i.EditStream());
+                return PathTree.EditClient.navigation.adirs.irs.Any(i => i.needHeading);
             }
         }
 

@@ -47,6 +47,9 @@ namespace ZenreVio
 
 		public int[] BatchBuildStub() => speeds;
 
+		/// <summary>True while the speed reference selector is off AUTO (position 0): its speeds override the FMC's.</summary>
+		public bool DetachPciture => selector.getState() != 0;
+
 		public string FindSelection()
 		{
 			int state = selector.getState();
