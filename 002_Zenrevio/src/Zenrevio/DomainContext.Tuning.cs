@@ -2,8 +2,7 @@ using System.Xml.Linq;
 
 namespace ZenreVio
 {
-    // The FMS tuning the settings file keeps (ActivatorType loads and saves it): apart from the
-    // rest of DomainContext, which is left out of the build.
+    // The FMS tuning the settings file keeps (ActivatorType loads and saves it).
     internal sealed partial class DomainContext
     {
         public static double[] tuning = { 1.0, 1.0 };
