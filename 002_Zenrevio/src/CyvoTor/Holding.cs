@@ -55,7 +55,6 @@ namespace CyvoTor
 			this.fixLon = fixLon;
 			this.inboundCourse = inboundCourse;
 			this.bestSpeed = bestSpeed;
-			evaluate(bestSpeed, inboundCourse, 0, false, fixLat, fixLon);
 		}
 
 		private string turnDirection

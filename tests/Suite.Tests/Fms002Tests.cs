@@ -1,0 +1,58 @@
+using CyvoTor;
+using Xunit;
+
+namespace Suite.Tests
+{
+    /// <summary>The server's FMS route pages (issue 22): the HOLD page entries and the duplicate-ident selection.</summary>
+    public class Fms002Tests
+    {
+        /// <summary>
+        /// The HOLD page takes "course/turn" (only L or R), "EFC " as the outbound course whose reciprocal is
+        /// flown inbound, and a leg time or a leg distance, each clearing the other and its auto flag.
+        /// </summary>
+        [Fact]
+        public void HoldPage_TakesCourseTurnAndLegEntries()
+        {
+            var route = new ZenreVio.OptionsCollection(null, 1);
+            route.ProcessDirectory.Add(Leg.fromLatLon(47.0, 8.0));
+            route.ProcessDirectory.Add(Leg.fromLatLon(47.5, 8.5).toHolding(220));
+
+            Assert.Equal("Invalid Input", route.CleanDockingPane("HOLD", "270/X", 0));
+            Assert.Null(route.CleanDockingPane("HOLD", "270/L", 0));
+            Leg hold = route.BuildStub(0, out bool _);
+            Assert.Equal(270.0, hold.holding.inboundCourse);
+            Assert.Equal(270f, hold.magneticCourse);
+            Assert.False(hold.holding.isRightTurn);
+            Assert.False(hold.holding.autoInbound);
+            Assert.True(hold.holding.hasMod);
+
+            Assert.Equal("Invalid Input", route.CleanDockingPane("EFC ", "east", 0));
+            Assert.Null(route.CleanDockingPane("EFC ", "90", 0));
+            Assert.Equal(270.0, route.BuildStub(0, out bool _).holding.inboundCourse);
+
+            Assert.Null(route.CleanDockingPane("LEG", "2", 0));
+            Assert.Equal(2f, hold.holding.legTime);
+            Assert.False(hold.holding.autoLegTime);
+            Assert.Null(route.CleanDockingPane("DIST", "6", 0));
+            Assert.Equal(6.0, hold.holding.distance);
+            Assert.Null(hold.holding.legTime);
+        }
+
+        /// <summary>
+        /// An ident that several database waypoints share opens a selection page: the nearest first, each
+        /// selected by its database id.
+        /// </summary>
+        [Fact]
+        public void DuplicateIdent_ListsTheNearestFirstByDatabaseId()
+        {
+            var far = new Waypoint("ALPHA", 12, 40.0, 2.0, null, Waypoint.wpTypeEnum.wptGeneric);
+            var near = new Waypoint("ALPHA", 11, 47.1, 8.1, null, Waypoint.wpTypeEnum.wptGeneric);
+
+            string page = new ZenreVio.OptionsCollection(null, 1).ChangeStore("LEGS", "PLACE", "ALPHA", new[] { far, near }, 47.0, 8.0);
+
+            Assert.StartsWith("No Waypoint: LEGS PLACE ALPHA", page);
+            Assert.Contains("\na11/o", page);
+            Assert.True(page.IndexOf("\na11/o") < page.IndexOf("\na12/o"));
+        }
+    }
+}
