@@ -170,6 +170,35 @@ namespace CyvoTor
                 return privateWaypoints.Count;
         }
 
+        /// <summary>
+        /// A pilot-defined waypoint at a position, kept until the waypoints are reset; one without
+        /// a name is named WPT and its number. Gives its name, the label of the leg it is made for.
+        /// </summary>
+        public string createPrivateWaypoint(double lat, double lon, string name)
+        {
+            PrivateWaypoint waypoint;
+            lock (privateWaypoints)
+            {
+                waypoint = new PrivateWaypoint(name ?? "WPT" + (privateWaypoints.Count + 1).ToString("00")) { lat = lat, lon = lon };
+                privateWaypoints.Add(waypoint);
+            }
+            return waypoint.name;
+        }
+
+        /// <summary>A pilot-defined waypoint given from a fix (its database id), the bearing and the distance.</summary>
+        public string createPrivateWaypoint(double lat, double lon, string name, int stationId, double bearing, double distance, bool flag)
+        {
+            string label = createPrivateWaypoint(lat, lon, name);
+            lock (privateWaypoints)
+            {
+                PrivateWaypoint waypoint = privateWaypoints[privateWaypoints.Count - 1];
+                waypoint.refIdent = stationId;
+                waypoint.rad = (float)bearing;
+                waypoint.dist = (float)distance;
+            }
+            return label;
+        }
+
         /// <summary>A pilot-defined waypoint of the given name, kept until the waypoints are reset.</summary>
         public PrivateWaypoint createPrivateWaypoint(string name)
         {
@@ -177,32 +206,6 @@ namespace CyvoTor
             lock (privateWaypoints)
                 privateWaypoints.Add(waypoint);
             return waypoint;
-        }
-
-        /// <summary>
-        /// A pilot-defined waypoint at the place, named from the first three letters of the name it is taken
-        /// from ("WPT" without one) and its number (SEA01); its name comes back.
-        /// </summary>
-        public string createPrivateWaypoint(double lat, double lon, string name)
-        {
-            string prefix = string.IsNullOrEmpty(name) ? "WPT" : (name.Length > 3 ? name.Substring(0, 3) : name);
-            PrivateWaypoint waypoint;
-            lock (privateWaypoints)
-                waypoint = createPrivateWaypoint(prefix + (privateWaypoints.Count + 1).ToString("00"));
-            waypoint.lat = lat;
-            waypoint.lon = lon;
-            return waypoint.name;
-        }
-
-        /// <summary>A pilot-defined waypoint at the place, taken at the bearing and distance from a reference fix.</summary>
-        public string createPrivateWaypoint(double lat, double lon, string name, int referenceId, double bearing, double distance, bool keepPosition)
-        {
-            string created = createPrivateWaypoint(lat, lon, name);
-            PrivateWaypoint waypoint = (PrivateWaypoint)getWaypoint(created, true).Last();
-            waypoint.refIdent = referenceId;
-            waypoint.rad = (float)bearing;
-            waypoint.dist = (float)distance;
-            return created;
         }
     }
 }

@@ -395,8 +395,7 @@ namespace CyvoTor
     {
         public float? dist;
         public float? rad;
-
-        /// <summary>The database id of the reference fix a place/bearing/distance waypoint is taken from.</summary>
+        /// <summary>The database id of the fix it is given from (place/bearing/distance).</summary>
         public int? refIdent;
 
         public PrivateWaypoint()
