@@ -558,7 +558,7 @@ namespace ZenreVio
             return output;
         }
 
-        readonly ActionSet navigation = new ActionSet();
+        ActionSet navigation => PathTree.EditClient.navigation;
 
         public double CheckEditor()
         {
