@@ -55,7 +55,7 @@ namespace ZenreVio
 			/// <summary>The destination's leg: one of the route, not of the missed approach or a gap.</summary>
 			internal bool AttachRegistry(Leg leg)
 			{
-				return !leg.isDiscontinuity && !leg._missedApproach;
+				return !leg.isDiscontinuity && leg._missedApproach != true;
 			}
 		}
 
