@@ -34,6 +34,16 @@ namespace CyvoTor
                 downstream.connect(this);
         }
 
+        /// <summary>
+        /// A valve with its position light: the light (lightName, globalEntity), powered from lightPower, is lit
+        /// while the valve's open state is lightWhenOpen.
+        /// </summary>
+        public Valve(string name, ISwitch input, Element downstream, string lightName, BeldaLor.GlobalEntityId globalEntity, Element lightPower, bool lightWhenOpen, int path, string identifier, string description, params Element[][] paths)
+            : this(name, input, downstream, path, identifier, description, paths)
+        {
+            new Indicator(lightName, null, globalEntity, BeldaLor.Domain.Pneumatic, lightPower, () => isOpen == lightWhenOpen ? IndicatorState.NORMAL : IndicatorState.OFF);
+        }
+
         public virtual bool requiredState()
         {
             return input != null && input.getState() == 1;

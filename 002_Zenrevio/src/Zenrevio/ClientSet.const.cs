@@ -45,7 +45,7 @@ namespace ZenreVio
                 return false;
             }
 
-            if (above40 && (!PathTree.EditClient.eoiTimerRunning() && radioAlt <= 500 && PathTree.EditClient.getN1Engine1 < 0.35 && !PathTree.EditClient.onGround && radioAlt >= 30 && verticalSpeed <= 0))
+            if (above40 && (!PathTree.EditClient.eoiTimerRunning() && radioAlt <= 500 && PathTree.EditClient.ChangeStore < 0.35 && !PathTree.EditClient.onGround && radioAlt >= 30 && verticalSpeed <= 0))
             {
                 return true;
             }
@@ -61,6 +61,10 @@ namespace ZenreVio
 
     sealed class ViewStack : MenuEventArgs
     {
+        public ViewStack(string _name, string _message, int priority) : base(_name, _message, priority)
+        {
+        }
+
         private float startValue;
 
         /// <summary>

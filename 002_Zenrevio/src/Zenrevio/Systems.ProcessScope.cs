@@ -29,7 +29,7 @@ namespace ZenreVio
             ASPs = new SolutionHelper[]{
                 new SolutionHelper(0,ptt[0],ptt[2]),
                 new SolutionHelper(1,ptt[1],ptt[3]),
-                new SolutionHelper(2,null ,parentVersion)
+                new SolutionHelper(2,null ,null)
             };
 
             rmps = new LineService[2] { new LineService(parentVersion, true), new LineService(parentVersion, false) };
