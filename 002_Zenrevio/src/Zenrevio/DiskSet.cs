@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using BeldaLor;
 using CyvoTor;
+using ObdeTro;
 
 namespace ZenreVio
 {
@@ -14,7 +15,7 @@ namespace ZenreVio
     /// The main window of the server: it holds the licence flags and the profiling timers the
     /// systems read, shows the log, and hosts the services the client programs call.
     /// </summary>
-    public class DiskSet : Form
+    public class DiskSet : Form, IFeatureCheck, ToolboxTable
     {
         public static DiskSet instance;
         /// <summary>Whole minutes since the start (PathTree eases its effects during the first 30).</summary>
@@ -160,6 +161,57 @@ namespace ZenreVio
                 serviceHost.Abort();
                 Log.log(path, e);
             }
+        }
+
+        /// <summary>The processor mark the status page shows.</summary>
+        public double cpuMark;
+
+        /// <summary>The first two lines of the log page: the program and its release.</summary>
+        public string FormatXmlFile()
+        {
+            return Text;
+        }
+
+        public string EditStream()
+        {
+            return ObdeTro.ProtocolData.release;
+        }
+
+        /// <summary>Takes the licensed features anew (the web page's feature reload).</summary>
+        public void SearchConnection()
+        {
+            featureHost = new MethodQueue(this);
+        }
+
+        /// <summary>The time stamp of the web page's connection list.</summary>
+        public static long ProcessDirectory()
+        {
+            return DateTime.Now.Ticks;
+        }
+
+        // The update settings the update worker (MenuItemInvoker) reads. The server checks no
+        // update server (its addresses are in no file): the schedule is "never", an update may
+        // go ahead at any time, and the status texts go to the log.
+        public int TheUpdateSchedule => 0;
+
+        public bool CloseDisk => true;
+
+        public string DisableDisk()
+        {
+            return "";
+        }
+
+        public void AttachTemplate()
+        {
+        }
+
+        public void DetachPciture()
+        {
+        }
+
+        void ToolboxTable.FormatContext(StatusBarStatus status, string text, bool flag)
+        {
+            Log.log("Update", text, false);
         }
 
         /// <summary>Reports a driver's connection state on its node of the hardware tree.</summary>
