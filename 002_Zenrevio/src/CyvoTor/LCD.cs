@@ -34,5 +34,21 @@ namespace CyvoTor
             LCDContent unpowered = new LCDContent();
             return calculate != null ? calculate(unpowered) : unpowered;
         }
+
+        public delegate void onChange(string[] lines);
+
+        /// <summary>Raised, on the cycle it changes, with the text shown, a string a line.</summary>
+        public event onChange callback;
+        private string[] shown = new string[0];
+
+        public override void processState()
+        {
+            string[] lines = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(getContent().lines, fields => string.Join(" ", System.Array.FindAll(fields ?? new string[0], f => !string.IsNullOrEmpty(f)))));
+            if (!System.Linq.Enumerable.SequenceEqual(lines, shown))
+            {
+                shown = lines;
+                callback?.Invoke(lines);
+            }
+        }
     }
 }
