@@ -50,6 +50,36 @@ namespace ZenreVio
             return (features & feature) != 0;
         }
 
+        /// <summary>The program and its release: the first line of the web server's /log page.</summary>
+        public string FormatXmlFile()
+        {
+            return Text + " " + ObdeTro.ProtocolData.release;
+        }
+
+        /// <summary>The licensed features: the second line of the /log page.</summary>
+        public string EditStream()
+        {
+            return "features: " + features;
+        }
+
+        /// <summary>The web pages' feature reload: the licence is checked again (it refuses while no key is held).</summary>
+        public void SearchConnection()
+        {
+            new LicenseCheck(PackageEnum.Zenrevio, null, null, ObdeTro.ProtocolData.version);
+        }
+
+        /// <summary>The time of an answer to the web pages' flight plan requests.</summary>
+        public static DateTime ProcessDirectory()
+        {
+            return DateTime.Now;
+        }
+
+        /// <summary>The processor load (pc2), shown on the report page.</summary>
+        public float cpuMark
+        {
+            get { return pc2 != null ? pc2.NextValue() : 0f; }
+        }
+
         public readonly ProcessTimer totalTimer = new ProcessTimer();
         public readonly ProcessTimer fastTimer = new ProcessTimer();
         public readonly ProcessTimer slowTimer = new ProcessTimer();
