@@ -26,12 +26,6 @@ namespace CyvoTor
                     this.waypoint = waypoint;
                     this.airway = airway;
                 }
-
-                /// <summary>The leg to the database waypoint of the ident (its first one).</summary>
-                public Leg(string waypointId, string airway)
-                    : this(DataBase.instance.getWaypoints().ToList().FindIndex(w => w.name == waypointId), airway)
-                {
-                }
             }
 
             public string startIcao;
