@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using AlteLin;
 using CyvoTor;
 
 public partial class IndicatorSearchForm : Form
@@ -29,7 +30,7 @@ public partial class IndicatorSearchForm : Form
         titleLabel.Text = "Finding indicator " + indicatorName;
         // Starts with every address as a candidate; all and remaining share one array until the
         // first narrowing.
-        allAddresses = remainingAddresses = HardwareManager.Current.GetAddresses().ToArray();
+        allAddresses = remainingAddresses = HardwareManager.Current.getAllIndicator().ToArray();
         excludedAddresses = new HardwareAddress[0];
         // Pushes the full range to the hardware before the first step, with nothing excluded yet.
         HardwareManager.Current.SetAddressRange(remainingAddresses, excludedAddresses);

@@ -1,5 +1,5 @@
 // The members of HardwareManager that DeviceElement's light test and setup calls use and that are in
-// no source file. HardwareManager.cs (the other half) is not in the build yet: no instance exists,
+// no source file. No instance exists,
 // so allHardware() is empty and the loops over it do nothing. The driver bodies (what lighting,
 // extinguishing or re-sending the outputs does on a device) are in no source: they stay empty here.
 using System.Collections.Generic;

@@ -6,7 +6,7 @@ using System.Xml.Linq;
 
 namespace AlteLin
 {
-	public partial class HardwareManager : IPanelView, IAddressSource, IHardwareBridge
+	public partial class HardwareManager : IHardwareImplementor, IIndicatorFinder, IHardwareReporter
 	{
 		private class TimedAddressEntry
 		{
@@ -41,21 +41,21 @@ namespace AlteLin
 
 		private static HardwareManager instance;
 
-		private static List<ProfileKind> profiles;
+		private static List<AircraftSystems.StorageProvider> profiles;
 
 		private static bool isEnabled;
 
-		private Dictionary<string, List<IHardwareProvider>> providersByDevice = new Dictionary<string, List<IHardwareProvider>>();
+		private Dictionary<string, List<INormalHardwareImplementor>> providersByDevice = new Dictionary<string, List<INormalHardwareImplementor>>();
 
 		private Dictionary<string, IHardwareModule> modules = new Dictionary<string, IHardwareModule>();
 
-		private List<IDeviceNotifier> notifiers = new List<IDeviceNotifier>();
+		private List<IGlobalHardwareImplementor> notifiers = new List<IGlobalHardwareImplementor>();
 
-		private List<IAddressSource> addressSources = new List<IAddressSource>();
+		private List<IIndicatorFinder> addressSources = new List<IIndicatorFinder>();
 
 		public Dictionary<string, XElement[]> configElements = new Dictionary<string, XElement[]>();
 
-		private List<IPanelView> panels = new List<IPanelView>();
+		private List<IHardwareImplementor> panels = new List<IHardwareImplementor>();
 
 		private Dictionary<string, double> valueCache = new Dictionary<string, double>();
 
@@ -75,7 +75,7 @@ namespace AlteLin
 		[DllImport("kernel32.dll", EntryPoint = "FreeLibrary")]
 		private static extern bool FreeLibrary(IntPtr hModule);
 
-		public static List<ProfileKind> Profiles
+		public static List<AircraftSystems.StorageProvider> Profiles
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -116,15 +116,15 @@ namespace AlteLin
 		/// </summary>
 		public IEnumerable<HardwareEntry> GetEntries()
 		{
-			foreach (IPanelView panel in panels)
+			foreach (IHardwareImplementor panel in panels)
 			{
-				// Only panels that also implement IHardwareProvider contribute entries; other
+				// Only panels that also implement INormalHardwareImplementor contribute entries; other
 				// panels are skipped rather than cast, which would throw.
-				if (!(panel is IHardwareProvider))
+				if (!(panel is INormalHardwareImplementor))
 				{
 					continue;
 				}
-				foreach (HardwareEntry item in ((IHardwareProvider)panel).GetEntries())
+				foreach (HardwareEntry item in ((INormalHardwareImplementor)panel).getHardwareEntries())
 				{
 					yield return item;
 				}
@@ -145,9 +145,9 @@ namespace AlteLin
 			{
 				yield break;
 			}
-			foreach (IHardwareProvider provider in providersByDevice[deviceName])
+			foreach (INormalHardwareImplementor provider in providersByDevice[deviceName])
 			{
-				foreach (HardwareEntry item in provider.GetEntries())
+				foreach (HardwareEntry item in provider.getHardwareEntries())
 				{
 					yield return item;
 				}
@@ -160,11 +160,11 @@ namespace AlteLin
 			}
 		}
 
-		public IEnumerable<string> GetNames()
+		public IEnumerable<string> buildHardwareList()
 		{
-			foreach (IPanelView panel in panels)
+			foreach (IHardwareImplementor panel in panels)
 			{
-				foreach (string item in panel.GetNames())
+				foreach (string item in panel.buildHardwareList())
 				{
 					yield return item;
 				}
@@ -193,11 +193,11 @@ namespace AlteLin
 			}
 		}
 
-		public IEnumerable<HardwareAddress> GetAddresses()
+		public IEnumerable<HardwareAddress> getAllIndicator()
 		{
-			foreach (IAddressSource source in addressSources)
+			foreach (IIndicatorFinder source in addressSources)
 			{
-				foreach (HardwareAddress item in source.GetAddresses())
+				foreach (HardwareAddress item in source.getAllIndicator())
 				{
 					yield return item;
 				}

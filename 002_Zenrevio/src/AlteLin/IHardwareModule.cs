@@ -19,7 +19,7 @@ namespace AlteLin
         /// <summary>
         /// Creates a new hardware provider implementation for the specified instance.
         /// </summary>
-        IPanelView createImplementor(int instance);
+        IHardwareImplementor createImplementor(int instance);
 
         /// <summary>
         /// Loads the configuration data.
