@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using BeldaLor;
 
 namespace CyvoTor
@@ -11,11 +9,6 @@ namespace CyvoTor
     public class LCD : IOElement
     {
         public delegate LCDContent calculateContent(LCDContent unpowered);
-        public delegate void onChange(string[] lines);
-
-        /// <summary>Raised, in the state pass, when the lines shown change (a line's fields joined by a space).</summary>
-        public event onChange callback;
-        private string[] shown = new string[0];
 
         private readonly calculateContent calculate;
 
@@ -34,15 +27,6 @@ namespace CyvoTor
         public LCDContent content
         {
             get { return getContent(); }
-        }
-
-        public override void processState()
-        {
-            string[] lines = Array.ConvertAll(getContent().lines, fields => string.Join(" ", fields ?? new string[0]));
-            if (lines.SequenceEqual(shown))
-                return;
-            shown = lines;
-            callback?.Invoke(lines);
         }
 
         public LCDContent getContent()

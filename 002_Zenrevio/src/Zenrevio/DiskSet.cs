@@ -193,32 +193,6 @@ namespace ZenreVio
             }
         }
 
-        /// <summary>The processor mark the status page shows.</summary>
-        public double cpuMark;
-
-        /// <summary>The first two lines of the log page: the program and its release.</summary>
-        public string FormatXmlFile()
-        {
-            return Text;
-        }
-
-        public string EditStream()
-        {
-            return ObdeTro.ProtocolData.release;
-        }
-
-        /// <summary>Takes the licensed features anew (the web page's feature reload).</summary>
-        public void SearchConnection()
-        {
-            featureHost = new MethodQueue(this);
-        }
-
-        /// <summary>The time stamp of the web page's connection list.</summary>
-        public static long ProcessDirectory()
-        {
-            return DateTime.Now.Ticks;
-        }
-
         // The update settings the update worker (MenuItemInvoker) reads. The server checks no
         // update server (its addresses are in no file): the schedule is "never", an update may
         // go ahead at any time, and the status texts go to the log.
