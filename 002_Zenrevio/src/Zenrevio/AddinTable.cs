@@ -14,6 +14,8 @@ namespace ZenreVio
 		public double? keywordsMap;
 		public double? dataAvailable;
 		public int? managerLength;
+		/// <summary>The alternate the crew has proposed as the new destination (the ALTN page marks it).</summary>
+		public bool QuoteWindow;
 
 		public AddinTable(CyvoTor.Airport parentVersion)
 		{
