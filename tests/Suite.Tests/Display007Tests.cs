@@ -286,9 +286,9 @@ namespace Suite.Tests
             public bool subscribe(bool isBrasaTor) { return true; }
             public void subscribeForUpdates(GlobalEntityId id) { lock (Calls) Calls.Add("subscribe " + id.GetId()); }
             public void setLightTest(GlobalEntityId id, bool on) { }
-            public bool IsEntityEnabled(GlobalEntityId id) { return true; }
-            public int? TryGetEntityState(GlobalEntityId id, out string state) { state = null; return null; }
-            public void ResetEntity(GlobalEntityId id) { }
+            public bool lightTestActive(GlobalEntityId id) { return true; }
+            public int? consumeUpdate(GlobalEntityId id, out string driver) { driver = null; return null; }
+            public void clearUpdates(GlobalEntityId id) { }
             public void register(PackageEnum package, string release) { lock (Calls) Calls.Add("register " + package + " " + release); }
         }
 

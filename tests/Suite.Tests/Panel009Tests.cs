@@ -37,9 +37,9 @@ namespace Suite.Tests
             }
             public void subscribeForUpdates(GlobalEntityId id) { }
             public void setLightTest(GlobalEntityId id, bool on) { }
-            public bool IsEntityEnabled(GlobalEntityId id) { return true; }
-            public int? TryGetEntityState(GlobalEntityId id, out string state) { state = null; return null; }
-            public void ResetEntity(GlobalEntityId id) { }
+            public bool lightTestActive(GlobalEntityId id) { return true; }
+            public int? consumeUpdate(GlobalEntityId id, out string driver) { driver = null; return null; }
+            public void clearUpdates(GlobalEntityId id) { }
         }
 
 
