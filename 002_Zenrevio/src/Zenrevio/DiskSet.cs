@@ -172,24 +172,24 @@ namespace ZenreVio
             dataSource = new AspectService();
             host(dataSource, typeof(IAircraftDataSource), baseAddress, "getAircraftDataSource");
             // The CDU program (003): the CDU pages and the route entries.
-            host(() => FunctionService.QuoteImage, typeof(ICDUGlobal), baseAddress, "CDU");
+            hostMade(() => FunctionService.QuoteImage, typeof(ICDUGlobal), baseAddress, "CDU");
             // The cockpit panels (007 and 009): the switch and lamp states.
-            host(() => SolutionList.QuoteImage, typeof(IPanels), baseAddress, "Panels");
+            hostMade(() => SolutionList.QuoteImage, typeof(IPanels), baseAddress, "Panels");
             // The MCP program (008): the autopilot, autothrottle and control loading.
-            host(() => ActivatorList.QuoteImage, typeof(IMCP), baseAddress, "MCP");
+            hostMade(() => ActivatorList.QuoteImage, typeof(IMCP), baseAddress, "MCP");
             // The remote glareshield panels.
-            host(() => ActionToken.LoadMethod, typeof(IRemoteControl), baseAddress, "RemoteControl");
+            hostMade(() => ActionToken.LoadMethod, typeof(IRemoteControl), baseAddress, "RemoteControl");
             // The client programs' updates (006, 009), handed out from release.zip beside the
             // server; the window holds its update settings.
             StubOptions.DetachPciture(this);
-            host(() => StubOptions.CloseDisk, typeof(IUpdater), baseAddress, "Updater");
+            hostMade(() => StubOptions.CloseDisk, typeof(IUpdater), baseAddress, "Updater");
         }
 
         /// <summary>
         /// Hosts a service whose one instance its class makes; one whose making stops (at a hidden
         /// string, say) is logged, and the others still open.
         /// </summary>
-        private void host(Func<object> service, Type contract, Uri baseAddress, string path)
+        private void hostMade(Func<object> service, Type contract, Uri baseAddress, string path)
         {
             object instance;
             try
