@@ -14,6 +14,11 @@ namespace ZenreVio
 		public double? keywordsMap;
 		public double? dataAvailable;
 		public int? managerLength;
+		/// <summary>
+		/// Marks the alternate the crew picked (the CDU page then offers it as proposed). No code
+		/// in the source sets it.
+		/// </summary>
+		public bool QuoteWindow;
 
 		public AddinTable(CyvoTor.Airport parentVersion)
 		{
