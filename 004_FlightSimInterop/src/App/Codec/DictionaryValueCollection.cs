@@ -19,7 +19,7 @@ namespace App.Codec
                 return valueSetLookup.ContainsValue(b);
             var valueIndex = dictionary as ValueIndex<TKey, TValue>;
             if (valueIndex != null)
-                return valueIndex.ContainsValue(b);
+                return valueIndex.Contains(b);
             // Any other dictionary has no value lookup, so membership is refused.
             throw new NotSupportedException();
         }
