@@ -14,7 +14,10 @@ namespace ZenreVio
 		public double? keywordsMap;
 		public double? dataAvailable;
 		public int? managerLength;
-		/// <summary>The alternate the crew has proposed as the new destination (the ALTN page marks it).</summary>
+		/// <summary>
+		/// Marks the alternate the crew picked (the CDU page then offers it as proposed). No code
+		/// in the source sets it.
+		/// </summary>
 		public bool QuoteWindow;
 
 		public AddinTable(CyvoTor.Airport parentVersion)
