@@ -61,8 +61,8 @@ namespace Suite.Tests
         [Fact]
         public void CompanyRoute_ParseReadsAirportsAndNamesUnknownFixes()
         {
-            new Airport { icao = "WEBA", name = "Origin" }.register();
-            new Airport { icao = "WEBB", name = "Destination" }.register();
+            new CyvoTor.Airport { icao = "WEBA", name = "Origin" }.register();
+            new CyvoTor.Airport { icao = "WEBB", name = "Destination" }.register();
 
             string error;
             CompanyRoute route = CompanyRoute.parse("WEBA DCT WEBB", out error);
