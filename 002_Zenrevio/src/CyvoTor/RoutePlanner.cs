@@ -6,8 +6,8 @@ namespace CyvoTor
 {
     /// <summary>
     /// Plans a route between two airports: the departure procedure's fixes, then the arrival
-    /// procedure's fixes, joined direct (the navigation database keeps no airway fixes to route
-    /// along).
+    /// procedure's fixes, joined direct (no airway search: the navigation database finds an airway
+    /// by its name only).
     /// </summary>
     public static class RoutePlanner
     {
