@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using BeldaLor;
+using CyvoTor;
 using FSUIPC;
 
 namespace ZenreVio
@@ -6,9 +10,10 @@ namespace ZenreVio
     /// The FSUIPC link the FSUIPC adapter (DriveManager) and its helpers read the simulator
     /// through: it opens when asked and drops on an FSUIPC error. What it learns of the simulator
     /// at the other end is in no file, so it answers for a local simulator that takes the
-    /// module's events, the defaults its callers start from.
+    /// module's events, the defaults its callers start from. Its configurator (PageInvoker) adds
+    /// it to the hardware drivers, which keep the link open.
     /// </summary>
-    internal static class BitmapSite
+    internal sealed class BitmapSite : IHardwareImplementor
     {
         /// <summary>Whether the link is open.</summary>
         public static bool sessionDisposed => FSUIPCConnection.IsOpen;
@@ -41,5 +46,41 @@ namespace ZenreVio
 
         /// <summary>Which of the two simulator families the second link names itself for.</summary>
         public static bool SavePage() => true;
+
+        public TreeNode identification()
+        {
+            return new TreeNode("FSUIPC");
+        }
+
+        public IEnumerable<string> buildHardwareList()
+        {
+            yield break;
+        }
+
+        public bool hardwareReady() => sessionDisposed;
+
+        public void setIndicatorIntensities(Dictionary<IndicatorColor, int[]> indicatorIntensities)
+        {
+        }
+
+        public void setDimMode(bool mode)
+        {
+        }
+
+        public void setPowerEnable(HardwareAddress address, bool power, bool backLight)
+        {
+        }
+
+        public void setLightTest(bool test)
+        {
+        }
+
+        public void close() => ExitSelection();
+
+        public void fastProcess()
+        {
+        }
+
+        public void process() => PublishActivity();
     }
 }
