@@ -1,3 +1,6 @@
+using CyvoTor;
+using ObdeTro;
+
 namespace ZenreVio
 {
     /// <summary>
@@ -7,6 +10,13 @@ namespace ZenreVio
     {
         private PathTree aircraft;
         private int engine;
+
+        public SelectionResolver(string name, GlobalEntityEnum switchEntity, GlobalEntityEnum lightEntity, Element system, int pumpSide, Element dimSector, PathTree aircraft, int engine)
+            : base(name, switchEntity, lightEntity, system, pumpSide, dimSector)
+        {
+            this.aircraft = aircraft;
+            this.engine = engine;
+        }
 
         protected override double CloseView()
         {
