@@ -1,5 +1,4 @@
 using System;
-using App.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
