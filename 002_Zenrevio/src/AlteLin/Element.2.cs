@@ -30,6 +30,18 @@ namespace AlteLin
                 child.parents.Remove(this);
         }
 
+        /// <summary>Whether power reaches this element's output; the elements downstream read it.</summary>
+        public bool Powered { get; set; }
+
+        /// <summary>The element's own state this frame (a closed breaker, a link that passes power).</summary>
+        public bool Energized { get; set; }
+
+        /// <summary>Sets the element's output, which the elements downstream read as Powered.</summary>
+        public void SetOutput(bool v)
+        {
+            Powered = v;
+        }
+
         /// <summary>Attaches a failure to this element.</summary>
         public void NotifyAnnotation(NetworkElement failure)
         {
