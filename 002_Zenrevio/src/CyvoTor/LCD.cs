@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using BeldaLor;
 
 namespace CyvoTor
@@ -43,8 +45,8 @@ namespace CyvoTor
 
         public override void processState()
         {
-            string[] lines = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(getContent().lines, fields => string.Join(" ", System.Array.FindAll(fields ?? new string[0], f => !string.IsNullOrEmpty(f)))));
-            if (!System.Linq.Enumerable.SequenceEqual(lines, shown))
+            string[] lines = getContent().lines.Select(fields => string.Join(" ", Array.FindAll(fields ?? new string[0], f => !string.IsNullOrEmpty(f)))).ToArray();
+            if (!lines.SequenceEqual(shown))
             {
                 shown = lines;
                 callback?.Invoke(lines);

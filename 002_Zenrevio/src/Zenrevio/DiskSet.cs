@@ -63,10 +63,10 @@ namespace ZenreVio
             return "features: " + features;
         }
 
-        /// <summary>The web pages' feature reload: the licence is checked again (it refuses while no key is held).</summary>
+        /// <summary>The web pages' feature reload: the licensed features (featureHost, which the pages and the SDK read) are taken anew.</summary>
         public void SearchConnection()
         {
-            new LicenseCheck(PackageEnum.Zenrevio, null, null, ObdeTro.ProtocolData.version);
+            featureHost = new MethodQueue(this);
         }
 
         /// <summary>The time of an answer to the web pages' flight plan requests.</summary>
