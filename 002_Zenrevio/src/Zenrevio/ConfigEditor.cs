@@ -22,6 +22,29 @@ namespace ZenreVio
         private bool isOverheat;
         private bool running;
 
+        /// <summary>
+        /// The pump on its hydraulic system: its switch and low-pressure light (the base), the
+        /// power it runs on, the element whose activity heats it, its overheat light, latch and
+        /// unlatch temperatures and the fuel tank that cools it. The total failure is one of its
+        /// failures (it stops the pump); the partial one only lowers its efficiency.
+        /// </summary>
+        public ConfigEditor(string name, GlobalEntityEnum switchEntity, GlobalEntityEnum lightEntity, GlobalEntityEnum overheatEntity, Element system, int pumpSide, Element dimSector, Element powerSource, Element output, double ovhtTempLatch, double ovhtTempUnlatch, int coolantTank)
+            : base(name, switchEntity, lightEntity, system, pumpSide, dimSector)
+        {
+            side = pumpSide;
+            this.powerSource = powerSource;
+            this.output = output;
+            this.ovhtTempLatch = ovhtTempLatch;
+            this.ovhtTempUnlatch = ovhtTempUnlatch;
+            this.coolantTank = coolantTank;
+            pumpEfficiency = 1.0;
+            overheatIndicator = new Indicator(name + " overheat", null, StubDesigner.DisableDisk(overheatEntity), Domain.Hydraulic, dimSector, new Indicator.calculateState(OverheatState));
+            overheatFailure = new ResettableItem(name + " overheat", IsOverheated, ResetOverheat);
+            partialFailure = new Failure(name + " partial", FailDomainEnum.Hydraulic);
+            totalFailure = new Failure(name + " total", FailDomainEnum.Hydraulic);
+            addFailure(totalFailure);
+        }
+
         [DebugItem]
         public double _pressure
         {

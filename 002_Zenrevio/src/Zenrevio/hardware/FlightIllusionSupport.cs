@@ -7,7 +7,7 @@ namespace ZenreVio.hardware {
 	/// combine altitude and speed.
 	/// </summary>
 	internal class FlightIllusionSupport : SystemSerialPortConfig {
-		public override IPanelView createImplementor(int port) {
+		public override CyvoTor.IHardwareImplementor createImplementor(int port) {
 			return new FlightIllusionSerial(this, port);
 		}
 
@@ -27,8 +27,8 @@ namespace ZenreVio.hardware {
 			get { return true; }
 		}
 
-		public override GateInputType needGateSelector(CyvoTor.HardwareEntry entry) {
-			return GateInputType.DROPDOWN;
+		public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry) {
+			return CyvoTor.GateSelectorEnum.DROPDOWN;
 		}
 
 		public override void loadConfig(XElement e) {

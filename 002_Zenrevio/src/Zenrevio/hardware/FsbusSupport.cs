@@ -8,7 +8,7 @@ namespace ZenreVio.hardware {
     /// refused.
     /// </summary>
     internal class FsbusSupport : SerialPortConfigBase {
-        public override IPanelView createImplementor(int port) {
+        public override IHardwareImplementor createImplementor(int port) {
             return new FsbusSerial(this, port);
         }
 
@@ -24,8 +24,8 @@ namespace ZenreVio.hardware {
             return "fsbus";
         }
 
-        public override GateInputType needGateSelector(HardwareEntry entry) {
-            return GateInputType.DROPDOWN;
+        public override GateSelectorEnum needGateSelector(HardwareEntry entry) {
+            return GateSelectorEnum.DROPDOWN;
         }
 
         public override String GetElementLabel(bool input, int index, IOElementType type) {

@@ -11,7 +11,7 @@ namespace ZenreVio.hardware {
 			SupportKey = "goflight";
 		}
 
-		public override IPanelView createImplementor(int port) {
+		public override CyvoTor.IHardwareImplementor createImplementor(int port) {
 			return new GoflightSerial(this, port);
 		}
 
@@ -27,8 +27,8 @@ namespace ZenreVio.hardware {
 			return "GoFlight hardware support";
 		}
 
-		public override GateInputType needGateSelector(CyvoTor.HardwareEntry entry) {
-			return GateInputType.DROPDOWN;
+		public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry) {
+			return CyvoTor.GateSelectorEnum.DROPDOWN;
 		}
 
 		public override bool UsesPortOptions {

@@ -11,7 +11,7 @@ namespace ZenreVio.hardware {
             Priority = 2;
         }
 
-        public override IPanelView createImplementor(int port) {
+        public override IHardwareImplementor createImplementor(int port) {
             return new ICSSerial(this, port);
         }
 
@@ -27,10 +27,10 @@ namespace ZenreVio.hardware {
             return "ICS";
         }
 
-        public override GateInputType needGateSelector(HardwareEntry entry) {
+        public override GateSelectorEnum needGateSelector(HardwareEntry entry) {
             // The overhead panel shows no gate selector, unlike the dropdown used by the other
             // modules.
-            return GateInputType.NONE;
+            return GateSelectorEnum.NONE;
         }
 
         public override bool UsesPortOptions {
