@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using App.Naming;
 using BeldaLor;
+using Log = BeldaLor.Log;
 using CyvoTor;
 using FlightSimInterop;
 using Xunit;

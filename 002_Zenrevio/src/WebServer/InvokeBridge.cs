@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using DiagnosticLog = Dispatch.IpcChannel;
+using DiagnosticLog = App.Naming.FsuipcConnection;
 
 namespace WebServer
 {
@@ -27,7 +27,7 @@ namespace WebServer
         static Action stoppedHandlers;
         static bool firstFlag;
         static bool secondFlag;
-        public static DiagnosticLog Bridge
+        internal static DiagnosticLog Bridge
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {return bridgeInstance;}

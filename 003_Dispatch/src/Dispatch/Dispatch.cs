@@ -4,6 +4,9 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Threading;
+using FsuipcErrorCode = App.Sequences.FsuipcErrorCode;
+using IpcChannel = App.Naming.FsuipcConnection;
+using MemoryHelper = App.Naming.NativeMemory;
 
 namespace Dispatch
 {
@@ -55,7 +58,7 @@ namespace Dispatch
 			this.offset = offset;
 			// Registration happens before the Connection property is set, so the channel sees the
 			// instance while IsConnected still reads false.
-			connection.Subscribe(this);
+			connection.RegisterOffset(this);
 			this.Connection = connection;
 		}
 

@@ -6,6 +6,9 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
+using Dispatch;
+using FilePageProtection = App.Codec.MemoryProtection;
+using FsuipcErrorCode = App.Sequences.FsuipcErrorCode;
 namespace App.Naming
 {
     /// <summary>
@@ -21,7 +24,7 @@ namespace App.Naming
         private static readonly HashSet<string> internalGroups = new HashSet<string>() { InternalGroup };
         const uint MaxDataSize = 0x7F00;
         const int MappingError = 387;
-        private readonly ConcurrentDictionary<string, ConcurrentDictionary<long, OffsetRequest>> offsetGroups = new ConcurrentDictionary<string, ConcurrentDictionary<long, OffsetRequest>>();
+        private readonly ConcurrentDictionary<string, ConcurrentDictionary<long, FsuipcOffset>> offsetGroups = new ConcurrentDictionary<string, ConcurrentDictionary<long, FsuipcOffset>>();
         IntPtr windowHandle;
         bool legacyWindow;
         uint messageId;
@@ -87,7 +90,7 @@ namespace App.Naming
 
         static readonly ConcurrentDictionary<string, TaskCompletionSource<bool>> requestedGroups = new ConcurrentDictionary<string, TaskCompletionSource<bool>>();
         readonly List<(string,TaskCompletionSource<bool>)> pendingBatch = new List<(string, TaskCompletionSource<bool>)>();
-        readonly List<(OffsetRequest,nint)> sendList = new List<(OffsetRequest, nint)>();
+        readonly List<(FsuipcOffset,nint)> sendList = new List<(FsuipcOffset, nint)>();
         readonly ConcurrentDictionary<nuint, TaskCompletionSource<bool>> pendingMessages = new ConcurrentDictionary<nuint, TaskCompletionSource<bool>>();
 
         public FsuipcConnection()
@@ -187,11 +190,11 @@ namespace App.Naming
             // Reads the interface version, simulator type, marker and flags in one batch through
             // an internal group. The group is removed right after, so these requests do not stay
             // registered.
-            var fsuipcVersion = new OffsetRequest<uint>(this, InternalGroup, 0x3304, 0, false);
-            var flightSim = new OffsetRequest<ushort>(this, InternalGroup, 0x3308, 0, false);
-            var marker = new OffsetRequest<ushort>(this, InternalGroup, 0x330A, 0, false);
-            var simulatorDetail = new OffsetRequest<byte>(this, InternalGroup, 0x3124, 0, false);
-            var flags = new OffsetRequest<byte>(this, InternalGroup, 0x330C, 0, false);
+            var fsuipcVersion = new FsuipcOffset<uint>(this, InternalGroup, 0x3304, 0, false);
+            var flightSim = new FsuipcOffset<ushort>(this, InternalGroup, 0x3308, 0, false);
+            var marker = new FsuipcOffset<ushort>(this, InternalGroup, 0x330A, 0, false);
+            var simulatorDetail = new FsuipcOffset<byte>(this, InternalGroup, 0x3124, 0, false);
+            var flags = new FsuipcOffset<byte>(this, InternalGroup, 0x330C, 0, false);
             await ReadOffsetsAsync(internalGroups);
             RemoveGroup(InternalGroup);
             // Both the version and the marker must match. On the legacy window a mismatch means
@@ -262,9 +265,9 @@ namespace App.Naming
                 try
                 {
                     LogTiming("UpdaterAsync: start", true);
-                    Throttle.BeginRefresh();
+                    Throttle.Begin();
                     await ProcessAsync();
-                    Throttle.EndRefresh();
+                    Throttle.Complete();
                     LogTiming("UpdaterAsync: end", true);
                 }
                 catch (Exception ex)
@@ -319,7 +322,7 @@ namespace App.Naming
             // called.
             foreach (var request in group.Values)
             {
-                request.Release();
+                request.Disconnect();
             }
         }
 
@@ -367,12 +370,12 @@ namespace App.Naming
         {
             NativeMemory.Write<int>(a.ToPointer(), 0);
         }
-        private unsafe bool AppendRequest(OffsetRequest request, List<(OffsetRequest,nint)> requests, ref nint position, ref int size)
+        private unsafe bool AppendRequest(FsuipcOffset request, List<(FsuipcOffset,nint)> requests, ref nint position, ref int size)
         {
-            var headerSize = request.IsWrite ? sizeof(BoolOffsetRecord) : sizeof(OffsetRecord);
+            var headerSize = request.IsDirty ? sizeof(BoolOffsetRecord) : sizeof(OffsetRecord);
             // The size is counted before the check, so a refused request has already been added.
             // Callers must reset size after a refusal.
-            size += (headerSize + request.Length);
+            size += (headerSize + request.Size);
             // Four bytes are kept for the zero terminator after the last record. A request that
             // would cross the limit is refused so the caller can send the current block and start
             // a new one. The caller re-appends the refused request without checking the result, so
@@ -380,14 +383,14 @@ namespace App.Naming
             if (size > MaxDataSize - 4)
                 return false;
 
-            if (request.IsWrite)
+            if (request.IsDirty)
             {
-                var record = new BoolOffsetRecord(request.Offset, request.Length);
+                var record = new BoolOffsetRecord(request.Offset, request.Size);
                 NativeMemory.WriteStruct((void*)position, record);
             }
             else
             {
-                var record = new OffsetRecord(request.Offset, request.Length);
+                var record = new OffsetRecord(request.Offset, request.Size);
                 NativeMemory.WriteStruct((void*)position, record);
                 // Only reads are remembered, together with the address of their data area, so
                 // results can be copied out after the reply. Writes carry their data inside the
@@ -395,8 +398,8 @@ namespace App.Naming
                 requests.Add((request, position + headerSize));
             }
             position = position + headerSize;
-            if (request.IsWrite) request.WriteData(position);
-            position = position + request.Length;
+            if (request.IsDirty) request.WriteTo(position);
+            position = position + request.Size;
             return true;
         }
 
@@ -404,7 +407,7 @@ namespace App.Naming
         /// The message is sent from the UI context, whose message pump delivers the
         /// SendMessageCallback reply.
         /// </summary>
-        async Task SendRequestsOnUiAsync(List<(OffsetRequest,nint)> a)
+        async Task SendRequestsOnUiAsync(List<(FsuipcOffset,nint)> a)
         {
             if (SynchronizationContext.Current == uiContext)
             {
@@ -416,7 +419,7 @@ namespace App.Naming
             }
         }
 
-        async Task SendRequestAsync(List<(OffsetRequest,nint)> a)
+        async Task SendRequestAsync(List<(FsuipcOffset,nint)> a)
         {
             LogTiming("SendRequestAsync: SendMessageAsync start", true);
             int attempts = 0;
@@ -445,7 +448,7 @@ namespace App.Naming
             }
             LogTiming("SendRequestAsync: Read", true);
             foreach (var (request, address) in a)
-                request.ReadData(address);
+                request.ReadFrom(address);
             LogTiming("SendRequestAsync: Read done", true);
         }
         private void OnMessageSent(IntPtr a, uint b, UIntPtr c, IntPtr d)
@@ -551,17 +554,17 @@ namespace App.Naming
         {
             Close();
         }
-        public void RegisterOffset(OffsetRequest a)
+        public void RegisterOffset(FsuipcOffset a)
         {
             // A duplicate id within a group is ignored. The request registered first stays.
-            offsetGroups.AddOrUpdate(a.GroupName, name => new ConcurrentDictionary<long, OffsetRequest>() { [a.Id] = a }, (name, existing) => { existing.TryAdd(a.Id, a); return existing; });
+            offsetGroups.AddOrUpdate(a.Name, name => new ConcurrentDictionary<long, FsuipcOffset>() { [a.Id] = a }, (name, existing) => { existing.TryAdd(a.Id, a); return existing; });
         }
-        public void UnregisterOffset(OffsetRequest a)
+        public void UnregisterOffset(FsuipcOffset a)
         {
-            if (offsetGroups.TryGetValue(a.GroupName, out var group) &&
+            if (offsetGroups.TryGetValue(a.Name, out var group) &&
                 group.TryRemove(a.Id, out var removed))
             {
-                removed.Release();
+                removed.Disconnect();
             }
         }
         /// <summary>
