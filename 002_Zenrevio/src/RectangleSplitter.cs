@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using AlteLin;
+using ZenreVio;
 
 public partial class RectangleSplitter
 {
@@ -46,19 +48,19 @@ public partial class RectangleSplitter
         {
           // Runways without an Ils get no approach marker.
           foreach (Airport.Runway runway in airport.GetRunways().Where(r => r.Ils != null))
-            yield return new PolygonRenderer(runway.Latitude, runway.Longitude, runway.Ils.DistanceTo(runway.Latitude, runway.Longitude), runway.Ils.Bearing, runway.Ils.Label, tolerance);
+            yield return new PolygonRenderer(runway.Latitude, runway.Longitude, runway.Ils.CalculateDistance(runway.Latitude, runway.Longitude), runway.Ils.Kind, runway.Ils.Identifier, tolerance);
         }
         if (showAirports)
           yield return new GraphicRenderer(airport, tolerance);
       }
     }
 
-    foreach (MapNavaidItem item in Tiling.TilingGrid.GetNavaids().Where(filter.MatchesMarker))
+    foreach (MapNavaidItem item in Tiling.TilingGrid.GetMapNavaidItems().Where(filter.MatchesMarker))
     {
       // Only categories 1, 2 and 4 count as stations and 5 and 6 as fixes, so a navaid of any
       // other category is never emitted.
       if ((showStations && (item.Category == 1 || item.Category == 2 || item.Category == 4)) || (showFixes && (item.Category == 5 || item.Category == 6)))
-        yield return new TextLabelRenderer(item.Latitude, item.Longitude, tolerance, item.Label + " " + item.Tooltip, item.Category, item.Highlighted);
+        yield return new TextLabelRenderer(item.Latitude, item.Longitude, tolerance, item.Label + " " + item.Tooltip, item.Category, item.IsSelected);
     }
 
     if (flags == null || flags.Contains(6))
@@ -69,7 +71,7 @@ public partial class RectangleSplitter
 
     if (showText)
     {
-      yield return new TextRenderer();
+      yield return new TextSplitRenderer();
       yield return new LineRenderer();
     }
 
@@ -110,6 +112,14 @@ public partial class RectangleSplitter
       this.X2 = reader.ReadDouble();
       this.Y2 = reader.ReadDouble();
       this.X1 = reader.ReadDouble();
+    }
+
+    /// <summary>
+    /// True when the two areas overlap (the shape query's Intersects test).
+    /// </summary>
+    public bool Contains(RectangleSplitter.Rect other)
+    {
+      return other.X2 <= this.X1 && other.X1 >= this.X2 && other.Y1 <= this.Y2 && other.Y2 >= this.Y1;
     }
   }
 

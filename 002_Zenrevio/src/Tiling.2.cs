@@ -81,6 +81,12 @@ public partial class Tiling
 		return found.ToArray();
 	}
 
+	/// <summary>The points inside the area (the map's nav point layer).</summary>
+	public IEnumerable<NavPoint> GetNavPoints(double south, double north, double east, double west)
+	{
+		return navPoints.Values.Where(point => point.GetLatitude() >= south && point.GetLatitude() <= north && point.GetLongitude() >= west && point.GetLongitude() <= east);
+	}
+
 	/// <summary>The point of that id, or null.</summary>
 	public NavPoint FindPointById(int id)
 	{
