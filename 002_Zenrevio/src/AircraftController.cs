@@ -44,7 +44,7 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
             // so a delete request never reports an error to the client.
             try
             {
-                standaloneFlightsFolder = ParkingManager.QueryText();
+                standaloneFlightsFolder = Simulation.ParkingManager.QueryText();
 
                 // With no flights folder known, nothing is deleted.
                 if (standaloneFlightsFolder == null)
@@ -91,14 +91,14 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
             // so "EDDF:route" gives name "EDDF"; a value without a colon makes IndexOf return -1
             // and Substring throw.
             string n = value.Substring(0, value.IndexOf(":", StringComparison.InvariantCulture));
-            var r = Route.FindByCode(value.Substring(value.IndexOf(":", StringComparison.InvariantCulture) + 1), out _);
+            var r = CyvoTor.CompanyRoute.parse(value.Substring(value.IndexOf(":", StringComparison.InvariantCulture) + 1), out _);
             // A route string that FindByCode cannot resolve is dropped without storing anything.
             if (r == null)
                 return;
-            r.Rename(n);
+            r.register(n);
             // Validate runs after every add and delete so stored routes are rechecked against the
             // change.
-            Route.Validate();
+            CyvoTor.CompanyRoute.save();
         }
     }
 
@@ -108,8 +108,8 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
-            Route.Delete(value);
-            Route.Validate();
+            CyvoTor.CompanyRoute.delete(value);
+            CyvoTor.CompanyRoute.save();
         }
     }
 
@@ -117,7 +117,7 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
     public string CurrentCockpitSetup
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => ICockpitSettings.Instance.GetCurrentSetupName();
+        get => ICockpitSettings.Instance.GetDisplayName();
     }
 
     [PropertyMeta("system.config.cockpitSetup.store", "Stores cockpit setup as cockpit setup with given name")]
@@ -128,7 +128,7 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
             // Null or empty setup names are ignored for store, delete and load alike.
             if (string.IsNullOrEmpty(value))
                 return;
-            ICockpitSettings.Instance.StoreSetup(value);
+            ICockpitSettings.Instance.SetSetting(value);
         }
     }
 
@@ -139,7 +139,7 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
         {
             if (string.IsNullOrEmpty(value))
                 return;
-            ICockpitSettings.Instance.DeleteSetup(value);
+            ICockpitSettings.Instance.RemoveSetting(value);
         }
     }
 
@@ -150,7 +150,7 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
         {
             if (string.IsNullOrEmpty(value))
                 return;
-            ICockpitSettings.Instance.LoadSetup(value);
+            ICockpitSettings.Instance.LoadProfile(value);
         }
     }
 
@@ -264,7 +264,7 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
     public AircraftPhase State
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        set => IndicatorBus.Publish(value);
+        set => IndicatorBus.Advance(value);
     }
 
     /// <summary>
@@ -276,7 +276,7 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
 
     protected void UpdateCompanyRoutes()
     {
-        var l = Route.LoadAll().ToList();
+        var l = CyvoTor.CompanyRoute.all().ToList();
 
         // A count difference already proves a change; the two loops below are needed only when the
         // counts match.
@@ -289,7 +289,7 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
             {
                 // Routes are compared by name and label pairs, so a renamed route or a changed
                 // route string counts as a change.
-                if (!companyRoutes.Any(x => (string)x.Item1 == y.Name && (string)x.Item2 == y.Label))
+                if (!companyRoutes.Any(x => (string)x.Item1 == y.name && (string)x.Item2 == y.input))
                 {
                     anyStateChanges = true;
                     break;
@@ -304,7 +304,7 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
             // B} has the same count and every new... reverse check catches the stale entry.
             foreach (var x in companyRoutes)
             {
-                if (!l.Any(y => y.Name == (string)x.Item1 && y.Label == (string)x.Item2))
+                if (!l.Any(y => y.name == (string)x.Item1 && y.input == (string)x.Item2))
                 {
                     anyStateChanges = true;
                     break;
@@ -318,7 +318,7 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
         var n = new GalveVio.SdkTuple[l.Count];
 
         for (var i = 0; i < l.Count; i++)
-            n[i] = new SdkTuple(l[i].Name, l[i].Label);
+            n[i] = new SdkTuple(l[i].name, l[i].input);
 
         // The array is replaced rather than edited in place, so callers of CompanyRoutes holding
         // the old array never see it change underneath them.
@@ -379,7 +379,7 @@ public abstract class AircraftController
     public abstract DateTime Stamp { get; }
     public abstract double Ratio { get; }
     public abstract BeldaLor.Weight Mode();
-    public abstract List<Point2D> GetPoints();
+    public abstract List<ZenreVio.Point2D> GetPoints();
     public abstract double Radius { get; }
     public abstract bool IsClosed2();
     public abstract bool IsEmpty();

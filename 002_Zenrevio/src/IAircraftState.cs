@@ -146,4 +146,19 @@ public interface IAircraftState : IDisposable
     void RepositionAircraft(GalveVio.RepositionData data, string name = null, Action<uint> callback = null);
 
     void RemoveTraffic(uint id);
+
+    bool IsPaused { get; }
+
+    bool IsInMenu { get; }
+
+    bool IsLoading { get; }
+
+    /// <summary>
+    /// True while the simulator is not the active window, when AircraftController mutes the audio.
+    /// </summary>
+    bool IsInactive { get; }
+
+    bool SoundEnabled { get; set; }
+
+    bool GetMasterState(int index);
 }

@@ -1,4 +1,5 @@
 using AlteLin;
+using FlightSimInterop;
 /// <summary>
 /// Reports whether a given feature flag is available.
 /// </summary>

@@ -1,3 +1,5 @@
+using AlteLin;
+using System.Threading.Tasks.Dataflow;
 internal enum InitStartState
 {
     INIT_PARKED,
@@ -6,7 +8,7 @@ internal enum InitStartState
 
 internal interface IClientAuthenticator
 {
-    void Authenticate(IRestRequestBuilder client, IRequestBuilder request);
+    void Authenticate(RestSharp.IRestClient client, RestSharp.IRestRequest request);
 }
 
 public enum UpdatePeriod
@@ -122,14 +124,14 @@ public enum ViewDistance
 }
 
 /// <summary>
-/// The out variance on T compiles only while ChannelObserver&lt;T&gt; stays contravariant in T.
+/// The out variance on T compiles only while ITargetBlock&lt;T&gt; stays contravariant in T.
 /// </summary>
-internal interface IObservableChannel<out T> : IErrorListener
+internal interface IObservableChannel<out T> : IDataflowBlock
 {
-    System.IDisposable Subscribe(ChannelObserver<T> observer, ChannelOptions options);
-    T Fetch(ChannelContext context, ChannelObserver<T> observer, out bool found);
-    bool CanFetch(ChannelContext context, ChannelObserver<T> observer);
-    void Release(ChannelContext context, ChannelObserver<T> observer);
+    System.IDisposable Subscribe(ITargetBlock<T> observer, DataflowLinkOptions options);
+    T Fetch(DataflowMessageHeader context, ITargetBlock<T> observer, out bool found);
+    bool CanFetch(DataflowMessageHeader context, ITargetBlock<T> observer);
+    void Release(DataflowMessageHeader context, ITargetBlock<T> observer);
 }
 
 internal struct ByteArrayRecord
@@ -205,7 +207,7 @@ internal enum ClearanceState
 
 public interface IMessageHandler
 {
-    DataLinkMessage GetEntry(int index);
+    DataLink.DataLinkMessage GetEntry(int index);
     string GetName();
     void SetPair(string key, string value);
 }
@@ -436,12 +438,12 @@ internal enum ControlBinding : uint
 
 internal interface ILogSink2
 {
-    void Log(System.Type callerType, LogLevel level, object message, System.Exception exception);
+    void Log(System.Type callerType, log4net.Core.Level level, object message, System.Exception exception);
     void Log(log4net.Core.LoggingEvent loggingEvent);
-    bool IsEnabledFor(LogLevel level);
+    bool IsEnabledFor(log4net.Core.Level level);
 }
 
-internal interface ISearchableSource<T> : IObservableChannel<T>, IErrorListener
+internal interface ISearchableSource<T> : IObservableChannel<T>, IDataflowBlock
 {
     bool TryFind(System.Predicate<T> match, out T result);
     bool TryGetAll(out System.Collections.Generic.IList<T> items);
@@ -498,7 +500,7 @@ internal enum DataRefState
     Valid
 }
 
-internal interface ILogWriter : LogSink
+internal interface ILogWriter : log4net.Core.ILoggerWrapper
 {
     void LogDebug(object message);
     void LogDebug(object message, System.Exception exception);
@@ -608,7 +610,7 @@ public struct MotorControlBlock
     /// head gets bytes 0 to 5. A header type larger than 6 bytes would share bytes with bits.
     /// </summary>
     [System.Runtime.InteropServices.FieldOffset(0)]
-    public ModuleHeader head;
+    public Interop.ModuleHeader head;
 
     /// <summary>
     /// bits spans bytes 6 to 16, which leaves 11 bytes before TrimSpeed.

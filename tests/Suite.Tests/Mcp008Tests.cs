@@ -12,6 +12,8 @@ using Xunit;
 
 namespace Suite.Tests
 {
+    using UpdatePeriod = Microsoft.FlightSimulator.SimConnect.UpdatePeriod;
+
     public class Mcp008Tests
     {
         /// <summary>Job 1: the window's start reads config.xml through ControlPanel.Load, whose settings object stops at a hidden body.</summary>

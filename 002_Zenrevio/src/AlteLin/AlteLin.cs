@@ -27,7 +27,7 @@ namespace AlteLin
         private IEnumerable<MenuItemBase> GetActiveWaypoints()
         {
             return from d in Waypoints
-                   where !d._AQdLKwoBUK6tYilazMMduE3oymN()
+                   where !d.IsActive()
                    select d;
         }
 
@@ -39,7 +39,7 @@ namespace AlteLin
         public IEnumerable<string> GetWaypointNames()
         {
             return from d in GetActiveWaypoints()
-                   select d._oRcolJJT4JKLB3HgmPvoBGMJ02l();
+                   select d.GetStatusText();
         }
 
         public static string[] GetStateNames()

@@ -7,7 +7,7 @@ namespace FlightSimInterop
     /// bits.
     /// </summary>
     [Flags]
-    internal enum FeatureFlags : uint
+    public enum FeatureFlags : uint
     {
         Empty = 0u,
         Bit0 = 1u,

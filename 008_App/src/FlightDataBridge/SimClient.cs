@@ -9,6 +9,7 @@ using Microsoft.FlightSimulator.SimConnect;
 
 namespace FlightDataBridge
 {
+  using UpdatePeriod = Microsoft.FlightSimulator.SimConnect.UpdatePeriod;
   /// <summary>
   /// Wraps a channel and matches each reply to the callback registered under the request id or
   /// event id it carries.
