@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using GalveVio;
 using AlteLin;
 
@@ -339,6 +340,20 @@ public abstract class AircraftController
     public static Random Rng = new Random();
 
     /// <summary>
+    /// ValueRange.ParseText's ADIRU fault commands: a fault phrase ("IRS 2 FAIL", "ADIRU2 FAULT") is
+    /// rewritten to "ADIRU n FAULT ", whose unit number and remainder AdiruNumberRegex takes; the
+    /// remainder's speed is an explicit "n KT", or "LOW n"/"LOW-n" (20 + n) or "HIGH n"/"HIGH-n"
+    /// (50 + n).
+    /// </summary>
+    public static readonly Regex AdiruFaultRegex = new Regex(@"\b(?:ADIRU|IRS)\s*(\d+)\s*(?:FAULT|FAIL)\b\s*", RegexOptions.IgnoreCase);
+    public static readonly Regex AdiruNumberRegex = new Regex(@"\bADIRU (\d+) FAULT\s*(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+    public static readonly Regex SpeedRegex = new Regex(@"\b(\d+(?:\.\d+)?)\s*KTS?\b", RegexOptions.IgnoreCase);
+    public static readonly Regex LowSpeedRegex = new Regex(@"\bLOW\s+(\d+(?:\.\d+)?)\b", RegexOptions.IgnoreCase);
+    public static readonly Regex LowSpeedRangeRegex = new Regex(@"\bLOW-(\d+(?:\.\d+)?)", RegexOptions.IgnoreCase);
+    public static readonly Regex HighSpeedRegex = new Regex(@"\bHIGH\s+(\d+(?:\.\d+)?)\b", RegexOptions.IgnoreCase);
+    public static readonly Regex HighSpeedRangeRegex = new Regex(@"\bHIGH-(\d+(?:\.\d+)?)", RegexOptions.IgnoreCase);
+
+    /// <summary>
     /// Instance returns this field, which stays null until a subclass assigns it.
     /// </summary>
     protected static AircraftController current;
@@ -370,6 +385,8 @@ public abstract class AircraftController
     public abstract double Limit { get; }
 
     public abstract double Gain { get; set; }
+
+    public abstract double UnitDivisor { get; }
 
     public abstract double[] Samples();
 
