@@ -159,16 +159,6 @@ internal struct IndexedEntry
 }
 
 /// <summary>
-/// ColdAndDark is 0, which makes it the default value of this type.
-/// </summary>
-public enum AircraftPhase
-{
-    ColdAndDark = 0,
-    Ready,
-    ApuStarted
-}
-
-/// <summary>
 /// The fields already fall on natural boundaries, so the default layout gives 8 bytes without a
 /// Pack setting.
 /// </summary>

@@ -1,6 +1,7 @@
 // The half of Element (and of the types it names) that is in no source file: written from its
 // callers.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace AlteLin
 {
@@ -42,6 +43,41 @@ namespace AlteLin
             Powered = v;
         }
 
+        /// <summary>The elements that power passes on to from this one, reached from parent; a
+        /// plain element passes it to its children (a node group picks its members, a bus may list
+        /// none).</summary>
+        public virtual IEnumerable<Element> SelectChildren(Element parent)
+        {
+            return Children ?? Enumerable.Empty<Element>();
+        }
+
+        /// <summary>Whether the element is on; a plain element is on while powered (kinds override
+        /// it: a running APU, a charger that is not charged).</summary>
+        public virtual bool IsEnabled()
+        {
+            return Powered;
+        }
+
+        /// <summary>Whether the failure given (null: any failure attached to the element) is
+        /// active; a failure counts as active while its network element is frozen.</summary>
+        public bool IsFaulted(NetworkElement failure)
+        {
+            return annotations != null && annotations.Any(f => (failure == null || f == failure) && f.IsFrozen);
+        }
+
+        /// <summary>Whether every element of the group is on (IsEnabled); a node group passes power
+        /// only through such a group.</summary>
+        protected static bool AllAvailable(IEnumerable<Element> group)
+        {
+            return group.All(e => e.IsEnabled());
+        }
+
+        /// <summary>How the element's output is set: a node group powers only its members in Auto.</summary>
+        public ElementMode Mode;
+
+        /// <summary>1 forces the element on, 0 forces it off; null leaves it to the network.</summary>
+        public int? ForcedState;
+
         /// <summary>Attaches a failure to this element.</summary>
         public void NotifyAnnotation(NetworkElement failure)
         {
@@ -49,6 +85,12 @@ namespace AlteLin
                 annotations = new List<NetworkElement>();
             annotations.Add(failure);
         }
+    }
+
+    /// <summary>How an element's output is set (Element.Mode).</summary>
+    public enum ElementMode
+    {
+        Auto
     }
 
     /// <summary>The type of Element.ElementRegistry, which only Element's static constructor makes.</summary>

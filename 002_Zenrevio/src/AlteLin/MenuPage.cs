@@ -53,6 +53,19 @@ namespace AlteLin
 			PageBase.RegisterPage(this);
 		}
 
+		/// <summary>The id the page is registered under; GetTitle and SetTitle are its accessors.</summary>
+		public string PageId
+		{
+			get { return GetTitle(); }
+			private set { SetTitle(value); }
+		}
+
+		/// <summary>A menu page shows itself alone.</summary>
+		public MenuPage[] getCDUPage()
+		{
+			return new MenuPage[] { this };
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
 		public string GetTitle()
