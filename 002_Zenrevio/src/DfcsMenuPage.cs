@@ -1,3 +1,5 @@
+using AlteLin;
+
 /// <summary>
 /// Builds the fixed DFCS self-test menu page; only the EXIT entry has a target page, the others
 /// have none.
@@ -33,6 +35,12 @@ internal class DfcsMenuPage : PageBase
 			new MenuPage.MenuItem("EXIT",
 			GetIndexPage())
 		};
+	}
+
+	/// <summary>The menu alone (its twin DriveSet.CloseView returns its one page the same way).</summary>
+	public override MenuPage[] getCDUPage()
+	{
+		return new MenuPage[] { this._menu };
 	}
 
 	private MenuPage _menu;

@@ -12,6 +12,13 @@ namespace AlteLin
 
 		private string title;
 
+		/// <summary>The id the group is registered under; GetTitle and SetTitle are its accessors.</summary>
+		public string PageId
+		{
+			get { return GetTitle(); }
+			private set { SetTitle(value); }
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
 		public string GetTitle()
