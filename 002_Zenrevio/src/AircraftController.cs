@@ -93,12 +93,11 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
             // and Substring throw.
             string n = value.Substring(0, value.IndexOf(":", StringComparison.InvariantCulture));
             var r = CyvoTor.CompanyRoute.parse(value.Substring(value.IndexOf(":", StringComparison.InvariantCulture) + 1), out _);
-            // A route string that FindByCode cannot resolve is dropped without storing anything.
+            // A route string that parse cannot read is dropped without storing anything.
             if (r == null)
                 return;
             r.register(n);
-            // Validate runs after every add and delete so stored routes are rechecked against the
-            // change.
+            // save runs after every add and delete so companyroutes.xml follows the change.
             CyvoTor.CompanyRoute.save();
         }
     }
