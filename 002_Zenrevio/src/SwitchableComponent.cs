@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using UFMC;
-using PluginHub;
+using AlteLin;
 
 class SwitchableComponent : Element {
 	private Element _component;

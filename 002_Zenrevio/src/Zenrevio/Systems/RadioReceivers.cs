@@ -1,6 +1,7 @@
 using System;
 using BeldaLor;
-using BeldaLor.Zentenor429;
+using AlteLin;
+using static BeldaLor.Zentenor429;
 
 namespace ZenreVio.Systems
 {
@@ -15,7 +16,7 @@ namespace ZenreVio.Systems
 		{
 			// Receiver number comes from the parent key: key 0 gives "ILS Receiver 1" and any
 			// other key gives 2.
-			NotifyAnnotation(new NetworkElement("ILS Receiver " + ((parent.Key == 0) ? 1 : 2).ToString(), null, new ActivityScope(new short[] { 34, 31 }), " ", "ILS Receiver", ((parent.Key == 0) ? 1 : 2).ToString(), Array.Empty<ElementDependency>()));
+			NotifyAnnotation(new NetworkElement("ILS Receiver " + ((parent.Key == 0) ? 1 : 2).ToString(), null, new CyvoTor.ATA(new short[] { 34, 31 }), " ", "ILS Receiver", ((parent.Key == 0) ? 1 : 2).ToString(), Array.Empty<Interop.GenerationMode>()));
 		}
 
 		/// <summary>
@@ -65,12 +66,12 @@ namespace ZenreVio.Systems
 			: base(parent, element)
 		{
 			HasMarkerBeacon = hasMarkerBeacon;
-			NotifyAnnotation(new NetworkElement("VOR Receiver " + ((parent.Key == 0) ? 1 : 2).ToString(), null, new ActivityScope(new short[] { 34, 51 }), " ", "VOR Receiver", ((parent.Key == 0) ? 1 : 2).ToString(), Array.Empty<ElementDependency>()));
+			NotifyAnnotation(new NetworkElement("VOR Receiver " + ((parent.Key == 0) ? 1 : 2).ToString(), null, new CyvoTor.ATA(new short[] { 34, 51 }), " ", "VOR Receiver", ((parent.Key == 0) ? 1 : 2).ToString(), Array.Empty<Interop.GenerationMode>()));
 			if (hasMarkerBeacon)
 			{
 				// Built only when hasMarkerBeacon is true. Otherwise markerBeaconElement stays
 				// null.
-				markerBeaconElement = new NetworkElement("Marker Beacon Receiver", null, new ActivityScope(new short[] { 34, 32 }), "Marker beacon receiver has failed", "Marker Beacon Receiver", "Receiver", Array.Empty<ElementDependency>());
+				markerBeaconElement = new NetworkElement("Marker Beacon Receiver", null, new CyvoTor.ATA(new short[] { 34, 32 }), "Marker beacon receiver has failed", "Marker Beacon Receiver", "Receiver", Array.Empty<Interop.GenerationMode>());
 			}
 		}
 
@@ -105,7 +106,7 @@ namespace ZenreVio.Systems
 		internal DmeReceiver(ParentSystem parent, Element element)
 			: base(parent, element)
 		{
-			NotifyAnnotation(new NetworkElement("DME Receiver " + ((parent.Key == 0) ? 1 : 2).ToString(), null, new ActivityScope(new short[] { 34, 55 }), " ", "DME Receiver", ((parent.Key == 0) ? 1 : 2).ToString(), Array.Empty<ElementDependency>()));
+			NotifyAnnotation(new NetworkElement("DME Receiver " + ((parent.Key == 0) ? 1 : 2).ToString(), null, new CyvoTor.ATA(new short[] { 34, 55 }), " ", "DME Receiver", ((parent.Key == 0) ? 1 : 2).ToString(), Array.Empty<Interop.GenerationMode>()));
 		}
 
 		internal DataStruct ReadLabel(DataLabelsEnum label)
@@ -128,7 +129,7 @@ namespace ZenreVio.Systems
 		{
 			// ADF numbering compares against RadioIDEnum.ADF1, not key 0. ADF1 gives 1 and every
 			// other radio id gives 2.
-			NotifyAnnotation(new NetworkElement("ADF Receiver " + ((parent.Key == RadioIDEnum.ADF1) ? 1 : 2).ToString(), null, new ActivityScope(new short[] { 34, 57 }), " ", "ADF Receiver", ((parent.Key == RadioIDEnum.ADF1) ? 1 : 2).ToString(), Array.Empty<ElementDependency>()));
+			NotifyAnnotation(new NetworkElement("ADF Receiver " + ((parent.Key == RadioIDEnum.ADF1) ? 1 : 2).ToString(), null, new CyvoTor.ATA(new short[] { 34, 57 }), " ", "ADF Receiver", ((parent.Key == RadioIDEnum.ADF1) ? 1 : 2).ToString(), Array.Empty<Interop.GenerationMode>()));
 		}
 
 		internal DataStruct ReadLabel(DataLabelsEnum label)
