@@ -74,7 +74,7 @@ namespace CyvoTor
         }
 
         /// <summary>An encoder step: handled by the encoder delegate, else added to the value.</summary>
-        public void step(int delta)
+        public void setEncoder(int delta)
         {
             if (encoder != null)
                 encoder(delta);

@@ -28,6 +28,22 @@ namespace ZenreVio {
                 private ushort? currentPath = null;
                 private ushort? firstAddress = null;
 
+                /// <summary>
+                /// Opens the panel's serial port (38400 baud, 8 data bits, no parity, one stop bit, as
+                /// the other serial drivers of this folder) and reads its frames as they come in. The
+                /// tables of the panel's switch frames, bitfields and indicator numbers are in no file:
+                /// they start empty, so no switch or indicator is mapped.
+                /// </summary>
+                internal PackageConverter(string port) : base(port, "Package Converter", 38400, StopBits.One) {
+			colorList = new Dictionary<GlobalEntityEnum, string[]>();
+			nameSet = new Dictionary<string, string>();
+			lockPosition = new Dictionary<GlobalEntityEnum, int>();
+			parentCancel = new Dictionary<GlobalEntityEnum, int>();
+			logMap = childData = wrapperInitialized = lastFont = new object[0][];
+			timerPosition = getInfoNode();
+			onDataReceived += ToggleEditor;
+		}
+
                 /******  sending  ******/
 
                 private void UnregisterToolbar(string toggleRef) {

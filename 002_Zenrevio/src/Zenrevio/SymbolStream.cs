@@ -949,7 +949,7 @@ namespace ZenreVio
             internal Dictionary<ObdeTro.GlobalEntityEnum, Queue<bool>> inputEvents = new Dictionary<ObdeTro.GlobalEntityEnum, Queue<bool>>();
             private List<PortId> outputChangedPorts = new List<PortId>();
             internal DateTime lastUpdated = DateTime.Now;
-            private CyvoTor.SegmentEncoder textLinesCache = new CyvoTor.SegmentEncoder();
+            private TextEncoder textLinesCache = new TextEncoder();
 
             public Board(ArduinoConnection manager, DeviceId dev)
             {
@@ -1020,7 +1020,7 @@ namespace ZenreVio
 
             protected void ArduinoWrite(PortId port, string value, byte userValue, System.Drawing.StringAlignment alignment)
             {
-                ArduinoWrite(port, textLinesCache.getBytes(value, userValue, alignment));
+                ArduinoWrite(port, textLinesCache.Encode(value, userValue, alignment));
             }
 
             protected static ObdeTro.GlobalEntityEnum renameEntity(ObdeTro.GlobalEntityEnum entity, string from, string to)

@@ -2913,6 +2913,10 @@ namespace ObdeTro
         S_MULTINAV2_6,
         S_MULTINAV2_7,
         S_MULTINAV2_8,
-        S_MULTINAV2_9
+        S_MULTINAV2_9,
+        // The second CDU keypad's brightness keys: the names the keypad board's CDU1 to CDU2 rename
+        // gives (SymbolStream.PaneOptions).
+        S_CDU2_BRIGHTNESS_DOWN,
+        S_CDU2_BRIGHTNESS_UP
     }
 }
