@@ -69,12 +69,12 @@ namespace CyvoTor
             }
         }
 
-        /// <summary>Creates the driver of every enabled configurator (instance 0).</summary>
+        /// <summary>Creates the driver of every enabled configurator (instance 0) that is visible, i.e. licensed.</summary>
         public void loadDrivers()
         {
             foreach (KeyValuePair<string, BasicConfigurator> c in configurators)
             {
-                if (!c.Value.enabled)
+                if (!c.Value.enabled || !c.Value.visible)
                     continue;
                 IHardwareImplementor driver = c.Value.createImplementor(0);
                 if (driver == null)
