@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using _9BAyBSC9SV8zYcnmkUnlt647RHJT;
-using _tVI5fbxGbw6Vh09YPvbuTbwZOU_T;
-using _F8Ol5f7PaqpLr9SPsdflpmGjJKoJ;
 using AlteLin;
+using _CvAkNWyon2PkGS5TcLvBEgHnoWg = ElementCategory;
 
 /// <summary>
 /// Numeric input element whose value moves by encoder steps, shown on screen through a fixed-width
@@ -65,12 +63,26 @@ public class NumericalField : DeviceElement {
         CreateSnapshot();
     }
 
+    // The value the steps add up to, under the name the protection gave it.
+    private double _zt9yBzeLNCufHzkZCN8yCL13tyj;
+
+    // Under the name the protection gave it; no source holds its body.
+    private IEnumerable<string> _z9Rf9ODaHxlgfdxQG75x7yRREzaJ(object p0) {
+        throw new System.NotSupportedException("NumericalField: hidden body");
+    }
+
+    // The step value; its only trace is the call below on BeldaLor, a name that here stands for
+    // no type (BeldaLor is a namespace), so no source holds its body.
+    private static double getValue(object p0) {
+        throw new System.NotSupportedException("NumericalField: hidden body");
+    }
+
     public override void _OorpsxzU0e75mNA6aTruNOnbhyH() {
         // Starts at 1, though the getter must assign it through the out parameter before
         // returning.
         int factor = 1;
         // Each step adds value × getter result × factor × 0.125. For example, value 1, getter
         // result 2 and factor 4 add 1.0.
-        _zt9yBzeLNCufHzkZCN8yCL13tyj += BeldaLor.getValue(null) * baseFactorGetter(out factor) * factor * 0.125;
+        _zt9yBzeLNCufHzkZCN8yCL13tyj += getValue(null) * baseFactorGetter(out factor) * factor * 0.125;
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using BeldaLor;
+using DisplayFormat = global::ElementCategory;
 
 namespace AlteLin
 {

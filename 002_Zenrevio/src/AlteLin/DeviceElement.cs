@@ -259,6 +259,15 @@ namespace AlteLin
             return !IsBypassed;
         }
 
+        /// <summary>
+        /// Under the name the protection gave it (NumericalField overrides it); no source holds
+        /// its body.
+        /// </summary>
+        public virtual void _OorpsxzU0e75mNA6aTruNOnbhyH()
+        {
+            throw new NotSupportedException("DeviceElement: hidden body");
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual IEnumerable<string> GetLabels()
         {

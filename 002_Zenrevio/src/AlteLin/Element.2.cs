@@ -78,6 +78,13 @@ namespace AlteLin
         /// <summary>1 forces the element on, 0 forces it off; null leaves it to the network.</summary>
         public int? ForcedState;
 
+        /// <summary>The current the element carries this frame: the load that ScaleTo put on its
+        /// layer (0 while it has none). A bus and the ground power show it in amperes.</summary>
+        public double ComputeHeight()
+        {
+            return ActiveLayer == null ? 0 : ActiveLayer.Maximum;
+        }
+
         /// <summary>Attaches a failure to this element.</summary>
         public void NotifyAnnotation(NetworkElement failure)
         {

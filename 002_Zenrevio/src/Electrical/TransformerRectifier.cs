@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using AlteLin;
+using FieldUnit = global::ElementCategory;
 
 namespace Electrical
 {
