@@ -67,6 +67,24 @@ public class CalibrationTable : IntBlockTable
         return box;
     }
 
+    /// <summary>
+    /// The output for an input: straight between the (input, output) pairs the table was made
+    /// from, held at the first or last output outside them; 0 for an empty table.
+    /// </summary>
+    public double ComputeRatio(double input)
+    {
+        if (Blocks.Length == 0)
+            return 0;
+        if (input <= Blocks[0].Start)
+            return Blocks[0].End;
+        for (int i = 1; i < Blocks.Length; i++)
+        {
+            if (input <= Blocks[i].Start)
+                return Blocks[i - 1].End + (input - Blocks[i - 1].Start) * (Blocks[i].End - Blocks[i - 1].End) / (Blocks[i].Start - Blocks[i - 1].Start);
+        }
+        return Blocks[Blocks.Length - 1].End;
+    }
+
     /// <summary>Calibrated once it holds at least one calibration point.</summary>
     public bool calibrated()
     {

@@ -1,3 +1,8 @@
+using AlteLin;
+using Electrical;
+using ZenreVio;
+using ISwitchItem = INamedEntity;
+
 internal class CounterItem : NodeGroup
 {
     private ISwitchItem item;

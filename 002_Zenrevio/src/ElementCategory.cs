@@ -37,5 +37,10 @@ public enum ElementCategory
     Oxygen,
     Pedestal,
     Radio,
-    Remote
+    Remote,
+    // Under the names the protection gave them (the bell cutout, the master caution and fire
+    // warning lights, the gear horn cutout); which panels they are is in no file.
+    _5CQGXlwzksZM1H0Iysx5XSKBHMg,
+    _QO42CQdFvWhayw9qjtrVHhu4Q0,
+    _A7Vl68RZ6tWmVlF10flFKKvBPmH
 }

@@ -6,7 +6,7 @@ using CyvoTor;
 using AlteLin;
 using Element = AlteLin.Element;
 
-public class GaugeElement : DeviceElement {
+public partial class GaugeElement : DeviceElement {
     public static int DefaultLimit = 50;
     public static Element DefaultSource;
 
@@ -215,7 +215,7 @@ public class GaugeElement : DeviceElement {
     public bool Visible { get; set; }
 }
 
-public abstract class ComputedGauge : GaugeElement
+public abstract partial class ComputedGauge : GaugeElement
 {
     private PendingUpdate pendingUpdate;
 

@@ -1,4 +1,5 @@
 using AlteLin;
+using _CvAkNWyon2PkGS5TcLvBEgHnoWg = ElementCategory;
 using ObdeTro;
 using System;
 using System.Runtime.CompilerServices;

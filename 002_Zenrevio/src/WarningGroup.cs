@@ -4,6 +4,7 @@ using ObdeTro;
 using CyvoTor;
 using System.Runtime.CompilerServices;
 using AlteLin;
+using _CvAkNWyon2PkGS5TcLvBEgHnoWg = ElementCategory;
 
 class WarningGroup : ElementLinkBase
 {
@@ -85,7 +86,7 @@ class WarningGroup : ElementLinkBase
 
     CyvoTor.IndicatorState GetIndicatorState()
     {
-        return HasActiveLink() ? CyvoTor.IndicatorState.INST_ON : CyvoTor.IndicatorState.INST_OFF;
+        return HasActiveLink() ? CyvoTor.IndicatorState.BRIGHT : CyvoTor.IndicatorState.OFF;
     }
 
     /// <summary>

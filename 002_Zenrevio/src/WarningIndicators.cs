@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using ObdeTro;
 using AlteLin;
+using _CvAkNWyon2PkGS5TcLvBEgHnoWg = ElementCategory;
+using _lQftOXIhMbTkSIOLVmMLaCrFfag = MultiStateSwitch;
 
 partial class WarningIndicators : LabeledItem
 {

@@ -283,6 +283,11 @@ namespace AlteLin
         {
         }
 
+        /// <summary>Runs once a cycle; an element that batches its changes (a gauge) redraws here.</summary>
+        public virtual void Update()
+        {
+        }
+
         /// <summary>Sends the state that Refresh set.</summary>
         public virtual void Apply()
         {

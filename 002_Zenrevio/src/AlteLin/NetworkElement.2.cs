@@ -6,6 +6,9 @@ namespace AlteLin
 {
     public partial class NetworkElement
     {
+        /// <summary>Raised when the failure becomes active (SetFrozen(true)), before Updated.</summary>
+        public event ElementChangedHandler Triggered;
+
         /// <summary>As GetByKey, but null for a key that is not registered.</summary>
         public static NetworkElement FindByKey(string key)
         {

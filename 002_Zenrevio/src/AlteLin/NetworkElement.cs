@@ -206,8 +206,8 @@ namespace AlteLin
 
 
         /// <summary>
-        /// Raises nothing when the state does not change; freezing raises Updated and unfreezing
-        /// raises Changed.
+        /// Raises nothing when the state does not change; freezing raises Triggered and Updated and
+        /// unfreezing raises Changed.
         /// </summary>
         public void SetFrozen(bool value) {
             if (frozen == value) {
@@ -215,6 +215,9 @@ namespace AlteLin
             }
             frozen = value;
             if (value) {
+                if (Triggered != null) {
+                    Triggered();
+                }
                 if (Updated != null) {
                     Updated();
                 }

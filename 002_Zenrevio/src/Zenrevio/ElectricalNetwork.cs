@@ -1,5 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
+using AlteLin;
+using Electrical;
+using ZenreVio.Systems;
+using SwitchInput = global::MultiStateSwitch;
+using SwitchType = global::ElementCategory;
+using ActivityScope = CyvoTor.ATA;
+using FailureAction = Interop.GenerationMode;
 
 namespace ZenreVio {
 	internal class StandbyBatteryGate : NodeGroup {
@@ -238,11 +245,11 @@ namespace ZenreVio {
 			// Position indices follow the label arrays below, where 1 is "Off" and 2 is "On". Cold
 			// and dark starts with GEN off, Ready has GEN on and APU GEN off, and APU started
 			// reverses both.
-			IndicatorBus.RegisterSwitchPosition(AircraftPhase.ColdAndDark, this.generatorSwitch, 1);
-			IndicatorBus.RegisterSwitchPosition(AircraftPhase.Ready, this.generatorSwitch, 2);
-			IndicatorBus.RegisterSwitchPosition(AircraftPhase.Ready, this.apuGeneratorSwitch, 1);
-			IndicatorBus.RegisterSwitchPosition(AircraftPhase.ApuStarted, this.generatorSwitch, 1);
-			IndicatorBus.RegisterSwitchPosition(AircraftPhase.ApuStarted, this.apuGeneratorSwitch, 2);
+			IndicatorBus.NotifyPhase(AircraftPhase.ColdAndDark, this.generatorSwitch, 1);
+			IndicatorBus.NotifyPhase(AircraftPhase.Ready, this.generatorSwitch, 2);
+			IndicatorBus.NotifyPhase(AircraftPhase.Ready, this.apuGeneratorSwitch, 1);
+			IndicatorBus.NotifyPhase(AircraftPhase.ApuStarted, this.generatorSwitch, 1);
+			IndicatorBus.NotifyPhase(AircraftPhase.ApuStarted, this.apuGeneratorSwitch, 2);
 			// The failure element is reached only through this Triggered subscription; its handler
 			// clears state without going through SetState.
 			new NetworkElement("Source off " + text, null, new ActivityScope(new short[]
@@ -310,6 +317,10 @@ namespace ZenreVio {
 				null,
 				new MenuPage.MenuItem("OIL QUANTITY")
 			};
+		}
+
+		public override MenuPage[] getCDUPage() {
+			return new MenuPage[] { this.menuPage };
 		}
 
 		private MenuPage menuPage;

@@ -1,4 +1,8 @@
 using System.Runtime.CompilerServices;
+using AlteLin;
+using Electrical;
+using ElementDefaults = global::ElementCategory;
+using ActivityScope = CyvoTor.ATA;
 using System.Runtime.Versioning;
 
 namespace ZenreVio.Systems
@@ -85,8 +89,8 @@ namespace ZenreVio.Systems
 			apuSwitch = new MultiStateSwitch("APU switch", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_APU), ElementDefaults.Default2, "Off", "On", "Start");
 			// Cold-and-dark puts the switch at Off (0) and the APU-started phase at Start (2), by
 			// index into the "Off", "On", "Start" labels.
-			IndicatorBus.RegisterPhasePosition(AircraftPhase.ColdAndDark, apuSwitch, 0);
-			IndicatorBus.RegisterPhasePosition(AircraftPhase.ApuStarted, apuSwitch, 2);
+			IndicatorBus.NotifyPhase(AircraftPhase.ColdAndDark, apuSwitch, 0);
+			IndicatorBus.NotifyPhase(AircraftPhase.ApuStarted, apuSwitch, 2);
 			externalSwitch = externalSwitchInput;
 			lowOilPressureLamp = new IndicatorLamp("APU Low oil pressure", "LOW OIL PRESSURE", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_APU_LOW_OIL_PRESSURE), ElementDefaults.Default2, lampPower, new IndicatorLamp.IndicatorStateGetter(GetLowOilPressureState));
 			// Unlinks the child element from this unit right after it is stored; the field still
