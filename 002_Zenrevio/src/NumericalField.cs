@@ -71,8 +71,9 @@ public class NumericalField : DeviceElement {
         throw new System.NotSupportedException("NumericalField: hidden body");
     }
 
-    // The step value; its only trace is the call below on BeldaLor, a name that here stands for
-    // no type (BeldaLor is a namespace), so no source holds its body.
+    // The step value. Its only trace is the call below, made on BeldaLor, which is a namespace,
+    // so it names no member of any file and what it gives shows nowhere; the override runs only
+    // from the hidden code that calls DeviceElement._OorpsxzU0e75mNA6aTruNOnbhyH.
     private static double getValue(object p0) {
         throw new System.NotSupportedException("NumericalField: hidden body");
     }
