@@ -259,6 +259,15 @@ namespace AlteLin
             return !IsBypassed;
         }
 
+        /// <summary>
+        /// Under the name the protection gave it (NumericalField overrides it); no source holds
+        /// its body.
+        /// </summary>
+        public virtual void _OorpsxzU0e75mNA6aTruNOnbhyH()
+        {
+            throw new NotSupportedException("DeviceElement: hidden body");
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual IEnumerable<string> GetLabels()
         {
@@ -271,6 +280,11 @@ namespace AlteLin
         public bool HasChildren { [MethodImpl(MethodImplOptions.NoInlining)] get { return pollingSummary != null; } }
 
         public virtual void Refresh()
+        {
+        }
+
+        /// <summary>Runs once a cycle; an element that batches its changes (a gauge) redraws here.</summary>
+        public virtual void Update()
         {
         }
 
