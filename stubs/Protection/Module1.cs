@@ -7,6 +7,9 @@ internal static partial class Module1
 {
     public static Func<int, Delegate> Invoke = n => throw new NotSupportedException("hidden member " + n);
 
+    /// <summary>A hidden reader of the indicator states (002's PowerComponent): it throws as Invoke does.</summary>
+    public static CyvoTor.IndicatorReading GetIndicatorState(int n) => throw new NotSupportedException("hidden member GetIndicatorState " + n);
+
     private static T Marker<T>(uint key) => typeof(T) == typeof(string) ? (T)(object)("#" + key.ToString("X8")) : default(T);
 
     public static T ReadConstant<T>(uint key) => Marker<T>(key);
@@ -53,6 +56,9 @@ internal static partial class Module1
     public static T yp<T>(uint key) => Marker<T>(key);
     public static T yq<T>(uint key) => Marker<T>(key);
 }
+
+/// <summary>The hidden value readers called on Invoke by member number: they throw as Invoke does.</summary>
+internal static class HiddenValueReaders { public static double ReadValue(this Func<int, Delegate> invoke, int n) => throw new NotSupportedException("hidden member " + n); }
 
 /// <summary>The second call form of the same protection: <c>MethodProxy.Invoke.Invoke(n)</c>.</summary>
 internal static class MethodProxy

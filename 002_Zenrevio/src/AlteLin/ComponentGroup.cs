@@ -39,6 +39,12 @@ namespace AlteLin
 			}
 		}
 
+		/// <summary>Whether the group is on, as IsEnabled (a power component: while its state is above 0).</summary>
+		public virtual bool IsOn
+		{
+			get { return IsEnabled(); }
+		}
+
 		public override string ToString2()
 		{
 			return base.ToString2();

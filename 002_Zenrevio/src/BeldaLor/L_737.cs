@@ -12,11 +12,14 @@ namespace BeldaLor
         }
     }
 
-    /// <summary>The simulator readings L_737 gives: the generator voltage of each source.</summary>
+    /// <summary>The simulator readings L_737 gives: the generator voltage of each source, the EEC
+    /// indicators.</summary>
     public enum DataRef
     {
         ElecEngineLND,
         ElecEngineRND,
-        ElecEngineAPU
+        ElecEngineAPU,
+        IndicatorEEC1L,
+        IndicatorEEC2L
     }
 }

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
 using AlteLin;
+using IndicatorKey = global::INamedEntity;
 
 namespace Electrical
 {
@@ -29,7 +30,7 @@ namespace Electrical
             // Available and Active keep their last values.
             if(_indicatorIndex>=0)
             {
-                CyvoTor.IndicatorState state = Module1.GetIndicatorState(_indicatorIndex);
+                CyvoTor.IndicatorReading state = Module1.GetIndicatorState(_indicatorIndex);
                 State=state.Value;
                 // Available needs a positive value and, when RequiredAuto is set, a matching auto
                 // flag.
@@ -121,10 +122,10 @@ namespace Electrical
                     case 0: State=Module1.Invoke.ReadValue(15379);break;
                         case 1: State=Module1.Invoke.ReadValue(15380);break;
                         default:
-                    var selected=EngineRegistry.Engines.FirstOrDefault(engine =>engine.Source.Model.Id == BeldaLor.ZenrevioModel.ActiveEngineId && (!engine.RequiresAcPower || BeldaLor.ZenrevioModel.GetAcVoltage() > 110) && CyvoTor.ES_PSD(BeldaLor.ZenrevioModel.InternalValue10ForLatEICASDisplayFmgcChanges).IsSelected())?.ToString();
+                    var selected=EngineRegistry.Engines.FirstOrDefault(engine =>engine.Source.Model.Id == BeldaLor.ZenrevioModel.ActiveEngineId && (!engine.RequiresAcPower || BeldaLor.ZenrevioModel.GetAcVoltage() > 110) && new CyvoTor.ES_PSD(BeldaLor.ZenrevioModel.InternalValue10ForLatEICASDisplayFmgcChanges).IsSelected())?.ToString();
                         // Each mismatch sets a distinct State: 4.2 at the first comparison and 4.3
                         // at the second. A match at all three comparisons gives 1.
-                        State = (selected == Module1.Invoke.ReadValue(15402) ? (selected == Module1.Invoke.ReadValue(15403) ? (selected == Module1.Invoke.ReadValue(15404) ? 1 : (selected == Module1.Invoke.ReadValue(15405) ? 2.1 : 0d)) : 4.3) : 4.2);
+                        State = (selected == Module1.Invoke.ReadValue(15402).ToString() ? (selected == Module1.Invoke.ReadValue(15403).ToString() ? (selected == Module1.Invoke.ReadValue(15404).ToString() ? 1 : (selected == Module1.Invoke.ReadValue(15405).ToString() ? 2.1 : 0d)) : 4.3) : 4.2);
                         break;
                 }
             }
