@@ -24,6 +24,50 @@ namespace CyvoTor
         void process();
     }
 
+    /// <summary>
+    /// A driver whose link to its device is in no source: it lists no hardware, and the output
+    /// calls and the cycles do nothing.
+    /// </summary>
+    public abstract class IdleHardwareImplementor : IHardwareImplementor
+    {
+        public abstract TreeNode identification();
+
+        public IEnumerable<string> buildHardwareList()
+        {
+            yield break;
+        }
+
+        public abstract bool hardwareReady();
+
+        public void setIndicatorIntensities(Dictionary<IndicatorColor, int[]> indicatorIntensities)
+        {
+        }
+
+        public void setDimMode(bool mode)
+        {
+        }
+
+        public void setPowerEnable(HardwareAddress address, bool power, bool backLight)
+        {
+        }
+
+        public void setLightTest(bool test)
+        {
+        }
+
+        public void close()
+        {
+        }
+
+        public void fastProcess()
+        {
+        }
+
+        public void process()
+        {
+        }
+    }
+
     /// <summary>A driver whose inputs and outputs are mapped to elements by hardware address.</summary>
     public interface INormalHardwareImplementor : IHardwareImplementor
     {

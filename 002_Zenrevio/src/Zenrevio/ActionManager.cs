@@ -11,7 +11,7 @@ namespace ZenreVio
     /// What it exchanges with that software is in no source, so it opens no link and serves no
     /// hardware.
     /// </summary>
-    internal sealed class ActionManager : IHardwareImplementor
+    internal sealed class ActionManager : IdleHardwareImplementor
     {
         /// <summary>The one driver, which the configurator hands the hardware layer while enabled.</summary>
         internal static ActionManager DisableActivity { get; } = new ActionManager();
@@ -20,44 +20,11 @@ namespace ZenreVio
         {
         }
 
-        public TreeNode identification()
+        public override TreeNode identification()
         {
             return new TreeNode(WindowDictionary.parentNames);
         }
 
-        public IEnumerable<string> buildHardwareList()
-        {
-            yield break;
-        }
-
-        public bool hardwareReady() => false;
-
-        public void setIndicatorIntensities(Dictionary<IndicatorColor, int[]> indicatorIntensities)
-        {
-        }
-
-        public void setDimMode(bool mode)
-        {
-        }
-
-        public void setPowerEnable(HardwareAddress address, bool power, bool backLight)
-        {
-        }
-
-        public void setLightTest(bool test)
-        {
-        }
-
-        public void close()
-        {
-        }
-
-        public void fastProcess()
-        {
-        }
-
-        public void process()
-        {
-        }
+        public override bool hardwareReady() => false;
     }
 }

@@ -12,7 +12,7 @@ namespace ZenreVio
     /// whose board sections and module lists are these), so no board comes up and it serves no
     /// hardware.
     /// </summary>
-    internal sealed class ToolbarDictionary : IHardwareImplementor
+    internal sealed class ToolbarDictionary : IdleHardwareImplementor
     {
         /// <summary>The one driver, which the configurator hands the hardware layer while enabled.</summary>
         internal static ToolbarDictionary DisableActivity { get; } = new ToolbarDictionary();
@@ -39,45 +39,12 @@ namespace ZenreVio
             return false;
         }
 
-        public TreeNode identification()
+        public override TreeNode identification()
         {
             return new TreeNode(GroupResolver.parentNames);
         }
 
-        public IEnumerable<string> buildHardwareList()
-        {
-            yield break;
-        }
-
-        public bool hardwareReady() => true;
-
-        public void setIndicatorIntensities(Dictionary<IndicatorColor, int[]> indicatorIntensities)
-        {
-        }
-
-        public void setDimMode(bool mode)
-        {
-        }
-
-        public void setPowerEnable(HardwareAddress address, bool power, bool backLight)
-        {
-        }
-
-        public void setLightTest(bool test)
-        {
-        }
-
-        public void close()
-        {
-        }
-
-        public void fastProcess()
-        {
-        }
-
-        public void process()
-        {
-        }
+        public override bool hardwareReady() => true;
 
         internal sealed class DomainSet
         {
