@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Suite.Tests
 {
-    /// <summary>The server's FMS route pages (issue 22): the HOLD page entries and the duplicate-ident selection.</summary>
+    /// <summary>The server's FMS route pages: the HOLD page entries and the duplicate-ident selection.</summary>
     public class Fms002Tests
     {
         /// <summary>

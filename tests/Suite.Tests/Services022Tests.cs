@@ -15,7 +15,7 @@ using ZenreVio;
 namespace Suite.Tests
 {
     /// <summary>
-    /// The services ZenreVio-System's window hosts behind its licence check (issue 22), called
+    /// The services ZenreVio-System's window hosts behind its licence check, called
     /// by a client over loopback as the window opens each of them. Under mono a port takes one
     /// host only, so each test opens its service alone, as openServices opens each.
     /// </summary>

@@ -43,7 +43,7 @@ namespace ZenreVio
         public static readonly string perfDefaults = "perfDefaults";
         public static readonly string swOptions = "swOptions";
         public static readonly string modelEngine = "modelEngine";
-        /// <summary>Raised on each slow cycle of the server's systems loop; the CDU service refreshes its pages on it.</summary>
+        /// <summary>The slow-cycle event that the CDU service refreshes its pages on. Nothing raises it: the systems loop would step the aircraft (PathTree), and nothing makes the aircraft.</summary>
         public event Action FindSelection;
 
         public bool hasFeature(LogicNP.CryptoLicensing.LicenseFeatures feature)
@@ -81,6 +81,7 @@ namespace ZenreVio
             get { return pc2 != null ? pc2.NextValue() : 0f; }
         }
 
+        // The report page's loop timings. Nothing feeds them (they show 0): the systems loop that they time would step the aircraft, and nothing makes the aircraft.
         public readonly ProcessTimer totalTimer = new ProcessTimer();
         public readonly ProcessTimer fastTimer = new ProcessTimer();
         public readonly ProcessTimer slowTimer = new ProcessTimer();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Suite.Tests
 {
-    public class Issue24Tests
+    public class TorviTixReadmeExampleTests
     {
         /// <summary>A control that paints a filled rectangle through IWinFormsGraphics.</summary>
         private class BoxControl : Control, IRemotePaint
