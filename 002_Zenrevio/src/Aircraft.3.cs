@@ -72,10 +72,10 @@ public abstract partial class Aircraft<TTarget> : IDisposable, IAircraftState wh
 
     public double BaroCorrection { get { return ShortOffsetN.Value / 256.0; } }
     /// <summary>
-    /// Angles map onto the integer range through 4294836225 / 360, with the sign flipped; a setter
-    /// value that falls outside the int range after scaling does not fit the int cast.
+    /// Angles map onto the integer range through 4294836225 / 360, with the sign flipped; the setter
+    /// first wraps the value into [-180,180] so that it fits the int cast after scaling.
     /// </summary>
-    public double Heading { get { return IntOffsetE.Value * -360d / 4294836225; } set { IntOffsetE.Value = (int)(value * 4294836225 / -360); } }
+    public double Heading { get { return IntOffsetE.Value * -360d / 4294836225; } set { IntOffsetE.Value = (int)(Math.IEEERemainder(value, 360d) * 4294836225 / -360); } }
 
     public double Latitude { get { return DoubleOffsetH.Value * 180 / Math.PI; } }
 
@@ -283,8 +283,8 @@ public abstract partial class Aircraft<TTarget> : IDisposable, IAircraftState wh
     { return 0; }
 
     /// <summary>
-    /// The latitude and longitude scale factors here are the reverse of those SetPosition uses to
-    /// write the same offsets, so a value written there does not read back here unchanged.
+    /// The latitude and longitude scale factors here match those SetPosition uses to write the
+    /// same offsets.
     /// </summary>
     public double LatitudeHighPrecision { get { return LongOffsetA.Value * 90d / 4.2957189152768e16; } }
 
@@ -305,8 +305,8 @@ public abstract partial class Aircraft<TTarget> : IDisposable, IAircraftState wh
 
     public void SetPosition(double latitude, double longitude, double heading)
     {
-        long latitude2 = (long)(latitude * 18446744073709551616d / 360d);
-        long longitude2 = (long)(longitude * 4.2957189152768e16 / 90d);
+        long latitude2 = (long)(latitude * 4.2957189152768e16 / 90d);
+        long longitude2 = (long)(longitude * 18446744073709551616d / 360d);
         uint head2 = (uint)(heading * 4294836225d / 360d);
         LongOffsetA.Value = latitude2;
         LongOffsetB.Value = longitude2;
