@@ -160,8 +160,11 @@ namespace Aircraft_Systems
                 return xa.Value == name;
             });
             var xe = cockpit_setup_item.ToElement(value);
-            // Listeners are notified before the XML is updated.
+            // Listeners are notified before the XML is updated; a setup with no stored element
+            // has nothing to update.
             SetupChanged(this, cockpit_setup_item);
+            if (cockpitsetup == null)
+                return;
             // Adds the element the first time, otherwise replaces it so one element remains per
             // item.
             if (cockpitsetup.Element(xe.Name) == null)
