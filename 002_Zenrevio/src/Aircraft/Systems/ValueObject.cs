@@ -17,9 +17,20 @@ namespace Aircraft_Systems
 		{
 			if (other != null)
 			{
-				// Equality here rests on hash codes alone, so it holds exactly when both equality
-				// objects hash alike.
-				return ValueObject<T0>.GetHash(this) == ValueObject<T0>.GetHash(other);
+				// Equality compares the equality objects of both values; a value that keeps the
+				// default equality object is equal only to itself.
+				ValueObject<T0> otherValue = other as ValueObject<T0>;
+				if (otherValue == null)
+				{
+					return false;
+				}
+				object mine = GetEqualityObject();
+				object theirs = otherValue.GetEqualityObject();
+				if (ReferenceEquals(mine, this) || ReferenceEquals(theirs, otherValue))
+				{
+					return ReferenceEquals(this, otherValue);
+				}
+				return ValueObject<T0>.ObjectEquals(mine, theirs);
 			}
 			return false;
 		}
@@ -33,13 +44,15 @@ namespace Aircraft_Systems
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetHashCode()
 		{
-			return ValueObject<T0>.GetHash(GetEqualityObject());
+			object equalityObject = GetEqualityObject();
+			return ReferenceEquals(equalityObject, this) ? base.GetHashCode() : ValueObject<T0>.GetHash(equalityObject);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			return ValueObject<T0>.StringOf(GetEqualityObject());
+			object equalityObject = GetEqualityObject();
+			return ReferenceEquals(equalityObject, this) ? base.ToString() : ValueObject<T0>.StringOf(equalityObject);
 		}
 
 		protected static bool CompareValues(T0 left, T0 right)
