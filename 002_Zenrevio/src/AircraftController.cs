@@ -247,6 +247,8 @@ public abstract class AircraftController<T0> : AircraftController where T0 : IAi
         {
             if (value != muted)
                 SetMuted(value, true);
+            else
+                manuallyMuted = value;
 
             var castSim = Aircraft;
 
