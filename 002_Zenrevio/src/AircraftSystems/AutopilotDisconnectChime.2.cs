@@ -19,7 +19,11 @@ namespace AircraftSystems
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Trigger() => _triggered = true;
+        public void Trigger()
+        {
+            _triggered = true;
+            _timer.Restart();
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsPlaying() => _timer.IsRunning;
