@@ -104,6 +104,7 @@ namespace AircraftSystems
         /// </summary>
         public void Unlock()
         {
+            if (RequestedState != SignState.OFF || State == RequestedState) closedAt = DateTime.UtcNow;
             if (RequestedState == SignState.TRANSITIONING)
             {
                 Alarm.Clear(adapter);
