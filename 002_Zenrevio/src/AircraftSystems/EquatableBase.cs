@@ -19,9 +19,19 @@ namespace AircraftSystems
             {
                 return false;
             }
-            // Equality compares hash codes only, so two different values whose hashes collide
-            // count as equal.
-            return ComputeHashCode(this) == ComputeHashCode(b);
+            EquatableBase<T0> other = b as EquatableBase<T0>;
+            if (other == null)
+            {
+                return false;
+            }
+            // Equality compares the identity objects; the default identity compares references.
+            object x = CreateSelfObject();
+            object y = other.CreateSelfObject();
+            if (x == this || y == other)
+            {
+                return ReferenceEquals(x, y);
+            }
+            return object.Equals(x, y);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -33,13 +43,15 @@ namespace AircraftSystems
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
-            return ComputeHashCode(CreateSelfObject());
+            object self = CreateSelfObject();
+            return self == this ? RuntimeHelpers.GetHashCode(this) : ComputeHashCode(self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return FormatObject(CreateSelfObject());
+            object self = CreateSelfObject();
+            return self == this ? base.ToString() : FormatObject(self);
         }
 
         protected static bool ReferenceOrValueEquals(T0 b, T0 c)
