@@ -47,10 +47,9 @@ namespace AircraftSystems
 		{
 			// The tiller axis is reset with whether it currently has an assignment.
 			this.tiller.ResetAxis(this.TillerAssigned);
-			// The assignment sets ToeBrakesAvailable to true on every reset and passes true to
-			// ResetAxis, whatever the flag held before.
-			this.toeBrakeLeft.ResetAxis(this.adapter.ToeBrakesAvailable = true);
-			this.toeBrakeRight.ResetAxis(this.adapter.ToeBrakesAvailable = true);
+			// The toe brake axes are reset with whether the aircraft has toe brakes available.
+			this.toeBrakeLeft.ResetAxis(this.adapter.ToeBrakesAvailable == true);
+			this.toeBrakeRight.ResetAxis(this.adapter.ToeBrakesAvailable == true);
 		}
 
 		internal RudderControl Rudder;
