@@ -75,6 +75,7 @@ namespace AircraftSystems
         internal void ClearFaults()
         {
             this.lockFailure.Reset();
+            this.unlockFailure.Reset();
         }
 
         internal void OnLockChanged()
