@@ -113,7 +113,7 @@ namespace AircraftSystems
                 return
                 EntityLookup.Get<double>(datarefNode, "pos") < 0.998
                 || EntityLookup.Get<double>(datarefNode, "RatioToDownlocked") < 0.998
-                ? IndicatorState.Steady(Colour.White) : IndicatorState.None;
+                ? IndicatorState.Steady(Colour.Red) : IndicatorState.None;
             }
         }
     }
