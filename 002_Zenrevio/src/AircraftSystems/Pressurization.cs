@@ -269,7 +269,7 @@ namespace AircraftSystems
 
             internal double GetCabinVerticalSpeed()
             {
-                return Math.Round(owner.CabinAltitudeRounded);
+                return Math.Round(owner.cabinAltitudeRate);
             }
 
             internal double GetPressureDifferential()
