@@ -10,9 +10,14 @@ namespace AircraftSystems {
         }
         public bool Equals(T b) {
             if (b != null) {
-                // Equality is decided by hash codes alone, so any two values whose components hash
-                // alike compare equal.
-                return GetHash(this) == GetHash(b);
+                // Equality is decided by comparing the equality components themselves.
+                object component = GetEqualityComponent();
+                if (ReferenceEquals(component, this)) {
+                    return ReferenceEquals(this, b);
+                }
+                ValueObject<T> other = b as ValueObject<T>;
+                object otherComponent = other != null ? other.GetEqualityComponent() : b;
+                return IsEqual(component, otherComponent);
             }
             return false;
         }
@@ -22,11 +27,19 @@ namespace AircraftSystems {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode() {
-            return GetHash(GetEqualityComponent());
+            object component = GetEqualityComponent();
+            if (ReferenceEquals(component, this)) {
+                return RuntimeHelpers.GetHashCode(this);
+            }
+            return GetHash(component);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString() {
-            return GetText(GetEqualityComponent());
+            object component = GetEqualityComponent();
+            if (ReferenceEquals(component, this)) {
+                return base.ToString();
+            }
+            return GetText(component);
         }
         protected static bool AreEqual(T b,T c) {
             // Inside this generic class, == on T is a reference comparison, so it does not call
