@@ -15,15 +15,15 @@ namespace AircraftSystems
 
         public static bool IsRadarAvailable
         {
-            get { return !Client.Variableslist["RADALT_SYSTEM_EXIST"]; }
+            get { return Client.Variableslist["RADALT_SYSTEM_EXIST"]; }
         }
         /// <summary>
-        /// Each read builds a new WeatherRadar, and its constructor replaces current, so callers
-        /// never share state through this property.
+        /// Returns current, building a new WeatherRadar only when none exists yet, so callers
+        /// share state through this property.
         /// </summary>
         public static WeatherRadar Instance
         {
-            get { return new WeatherRadar(); }
+            get { return current ?? new WeatherRadar(); }
         }
 
         private static WeatherRadar current;
