@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 using AlteLin;
@@ -187,8 +188,8 @@ public partial class Airport
 		if (element.Element("lat") != null)
 		{
 			// Without lat the position stays null and Latitude and Longitude throw when read.
-			Latitude = double.Parse(element.Element("lat").Value);
-			Longitude = double.Parse(element.Element("lon").Value);
+			Latitude = double.Parse(element.Element("lat").Value, CultureInfo.InvariantCulture);
+			Longitude = double.Parse(element.Element("lon").Value, CultureInfo.InvariantCulture);
 		}
 		Initialize(false);
 	}
@@ -337,24 +338,23 @@ public partial class Airport
 			// Id, lat, lon and heading are required; a missing one throws a
 			// NullReferenceException, and bad text makes Parse throw a FormatException.
 			Id = string.Intern(element.Attribute("id").Value);
-			Latitude = double.Parse(element.Attribute("lat").Value);
-			Longitude = double.Parse(element.Attribute("lon").Value);
+			Latitude = double.Parse(element.Attribute("lat").Value, CultureInfo.InvariantCulture);
+			Longitude = double.Parse(element.Attribute("lon").Value, CultureInfo.InvariantCulture);
 			// Width, length and primary are optional and stay 0 or false when absent.
 			if (element.Attribute("width") != null)
 			{
-				// Parsing uses the current culture, so a comma-decimal locale reads "45.5"
-				// differently or fails.
-				Width = float.Parse(element.Attribute("width").Value);
+				// Parsing uses the invariant culture, so "45.5" reads the same in every locale.
+				Width = float.Parse(element.Attribute("width").Value, CultureInfo.InvariantCulture);
 			}
 			if (element.Attribute("length") != null)
 			{
-				Length = float.Parse(element.Attribute("length").Value);
+				Length = float.Parse(element.Attribute("length").Value, CultureInfo.InvariantCulture);
 			}
 			if (element.Attribute("primary") != null)
 			{
 				IsPrimary = bool.Parse(element.Attribute("primary").Value);
 			}
-			Heading = float.Parse(element.Attribute("heading").Value);
+			Heading = float.Parse(element.Attribute("heading").Value, CultureInfo.InvariantCulture);
 			if (element.Attribute("ILSid") != null)
 			{
 				// Localizer, glideslope and DME positions default to the runway position; each one
@@ -374,35 +374,35 @@ public partial class Airport
 				int dmeRange = 20000;
 				if (element.Attribute("locLon") != null)
 				{
-					lon = double.Parse(element.Attribute("locLon").Value);
+					lon = double.Parse(element.Attribute("locLon").Value, CultureInfo.InvariantCulture);
 				}
 				if (element.Attribute("locLat") != null)
 				{
-					lat = double.Parse(element.Attribute("locLat").Value);
+					lat = double.Parse(element.Attribute("locLat").Value, CultureInfo.InvariantCulture);
 				}
 				if (element.Attribute("gsLat") != null)
 				{
-					gsLat = double.Parse(element.Attribute("gsLat").Value);
+					gsLat = double.Parse(element.Attribute("gsLat").Value, CultureInfo.InvariantCulture);
 				}
 				if (element.Attribute("gsLon") != null)
 				{
-					gsLon = double.Parse(element.Attribute("gsLon").Value);
+					gsLon = double.Parse(element.Attribute("gsLon").Value, CultureInfo.InvariantCulture);
 				}
 				if (element.Attribute("dmeLat") != null)
 				{
-					dmeLat = double.Parse(element.Attribute("dmeLat").Value);
+					dmeLat = double.Parse(element.Attribute("dmeLat").Value, CultureInfo.InvariantCulture);
 				}
 				if (element.Attribute("dmeLon") != null)
 				{
-					dmeLon = double.Parse(element.Attribute("dmeLon").Value);
+					dmeLon = double.Parse(element.Attribute("dmeLon").Value, CultureInfo.InvariantCulture);
 				}
 				if (element.Attribute("ilsElev") != null)
 				{
-					ilsElev = double.Parse(element.Attribute("ilsElev").Value);
+					ilsElev = double.Parse(element.Attribute("ilsElev").Value, CultureInfo.InvariantCulture);
 				}
 				if (element.Attribute("gsElev") != null)
 				{
-					gsElev = double.Parse(element.Attribute("gsElev").Value);
+					gsElev = double.Parse(element.Attribute("gsElev").Value, CultureInfo.InvariantCulture);
 				}
 				if (element.Attribute("locRange") != null)
 				{
@@ -418,7 +418,7 @@ public partial class Airport
 				}
 				// ILSid, ILSFreq, ILSFrontcourse and gs are required once ILSid is present; a
 				// missing one throws a NullReferenceException.
-				Ils = new NavigationLeg(element.Attribute("ILSid").Value, element.Attribute("ILSFreq").Value, float.Parse(element.Attribute("ILSFrontcourse").Value), float.Parse(element.Attribute("gs").Value), true, lat, lon, ilsElev, gsLat, gsLon, gsElev, locRange, gsRange, dmeLat, dmeLon, dmeRange);
+				Ils = new NavigationLeg(element.Attribute("ILSid").Value, element.Attribute("ILSFreq").Value, float.Parse(element.Attribute("ILSFrontcourse").Value, CultureInfo.InvariantCulture), float.Parse(element.Attribute("gs").Value, CultureInfo.InvariantCulture), true, lat, lon, ilsElev, gsLat, gsLon, gsElev, locRange, gsRange, dmeLat, dmeLon, dmeRange);
 			}
 			// Nested ILS elements are read separately from the ILSid attributes, so a runway can
 			// have both Ils and IlsEntries filled.
