@@ -219,7 +219,7 @@ namespace AlteLin
                 // The setter solves the getter's expression for pitch and converts the result back
                 // to degrees. A Speed of zero divides by zero. An Asin argument outside -1..1
                 // makes Pitch NaN.
-                double num = 9.81 * Math.Sin(Pitch * 0.017453292519943295) * (Speed * 0.51444);
+                double num = VerticalSpeed;
                 Pitch = -Math.Asin((value - num) / (9.81 * (Speed * 0.51444))) * 57.29577951308232;
             }
         }
