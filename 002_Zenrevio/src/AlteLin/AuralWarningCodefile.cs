@@ -155,7 +155,11 @@ namespace AlteLin
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void MarkDisconnected() => _disconnected = true;
+        public void MarkDisconnected()
+        {
+            _disconnected = true;
+            _timer.Start();
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsTimerRunning() => _timer.IsRunning;
