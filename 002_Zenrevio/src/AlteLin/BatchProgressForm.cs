@@ -12,6 +12,10 @@ namespace AlteLin
         #region Buttons
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                DetachWorkers();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -327,13 +331,24 @@ namespace AlteLin
             pathTextBox.Text = GetDefaultPath() ?? ParkingManager.ReadText();
             busyProgressBar.Visible = false;
 
-            // Each new form adds its handlers to the static workers without removing them, so
-            // handlers of closed forms stay attached.
+            // Each form adds its handlers to the static workers; they are removed when the form
+            // is hidden or disposed and added again when it is shown.
             ScanWorker.ProgressChanged += OnScanProgress;
             ScanWorker.RunWorkerCompleted += OnScanCompleted;
 
             SaveWorker.ProgressChanged += OnSaveProgress;
             SaveWorker.RunWorkerCompleted += OnSaveCompleted;
+            VisibleChanged += (s, a) =>
+            {
+                DetachWorkers();
+                if (Visible && !IsDisposed)
+                {
+                    ScanWorker.ProgressChanged += OnScanProgress;
+                    ScanWorker.RunWorkerCompleted += OnScanCompleted;
+                    SaveWorker.ProgressChanged += OnSaveProgress;
+                    SaveWorker.RunWorkerCompleted += OnSaveCompleted;
+                }
+            };
             // If a save started by an earlier dialog is still running, input stays locked until
             // OnSaveCompleted unlocks it.
             if (SaveWorker.IsBusy)
@@ -350,6 +365,14 @@ namespace AlteLin
 
         private void RefreshState()
         {
+        }
+
+        private void DetachWorkers()
+        {
+            ScanWorker.ProgressChanged -= OnScanProgress;
+            ScanWorker.RunWorkerCompleted -= OnScanCompleted;
+            SaveWorker.ProgressChanged -= OnSaveProgress;
+            SaveWorker.RunWorkerCompleted -= OnSaveCompleted;
         }
 
         private void OnScanCompleted(object sender, RunWorkerCompletedEventArgs e)
