@@ -219,7 +219,7 @@ namespace AlteLin
                     { GlobalEntityEnum.I_MCP_HDG_SEL, 197 },
                     { GlobalEntityEnum.I_MCP_LNAV, 198 },
                     { GlobalEntityEnum.I_MCP_VORLOC, 199 },
-                    { GlobalEntityEnum.I_MCP_APP, 210 },
+                    { GlobalEntityEnum.I_MCP_APP, 201 },
                     { GlobalEntityEnum.I_MCP_ALT_HOLD, 202 },
                     { GlobalEntityEnum.I_MCP_VS, 203 },
                     { GlobalEntityEnum.I_MCP_CMD_A, 204 },
