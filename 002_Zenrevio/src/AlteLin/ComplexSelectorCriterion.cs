@@ -247,10 +247,10 @@ namespace AlteLin
             set
             {
                 pattern = value;
-                // The match is anchored to the whole file name. Each ? or * stands for one or more
-                // characters, so "a*.txt" matches "ab.txt" but not "a.txt".
+                // The match is anchored to the whole file name. Each ? stands for exactly one
+                // character and each * for any run of characters, so "a*.txt" matches "a.txt" too.
                 regex = new Regex(
-                    $"^{Regex.Escape(value).Replace(@"\?", "(.+)").Replace(@"\*", "(.+)")}$");
+                    $"^{Regex.Escape(value).Replace(@"\?", "(.)").Replace(@"\*", "(.*)")}$");
             }
         }
 
