@@ -134,7 +134,7 @@ namespace AlteLin
             public string NodeName { get; set; }
 
             /// <summary>
-            /// Index 1 drives the pilot transmit button. Any other index maps to a side button at
+            /// Index 1 drives the pilot transmit button. An index above 2 maps to a side button at
             /// index - 2, so index 3 becomes button value 1 and uses cache slot 0.
             /// </summary>
             public void SetIndicatorState(bool state, int index)
@@ -163,7 +163,7 @@ namespace AlteLin
                             }
 
                         }
-                        else
+                        else if (index > 2)
                         {
                             FdsSideButton button = (FdsSideButton)(index - 2);
 
@@ -190,10 +190,10 @@ namespace AlteLin
                                 // The cache is read and written under sendLock as well as
                                 // syncRoot. Other code that takes only sendLock still sees a
                                 // consistent cache.
-                                if ((isActive && isTransmit) != indicatorStates[(int)button - 1])
+                                if ((isActive && state) != indicatorStates[(int)button - 1])
                                 {
                                     // cache last state
-                                    indicatorStates[(int)button - 1] = isActive && isTransmit;
+                                    indicatorStates[(int)button - 1] = isActive && state;
                                     string command = "SET:FDS,IND," + (int)button + "," + (int)indicator;
                                     External.SendCommand(12345, command);
                                 }
