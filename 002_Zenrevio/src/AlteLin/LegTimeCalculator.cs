@@ -43,7 +43,10 @@ namespace AlteLin
 
 							if (routeLegs[index].itemType == PathItemTypeEnum.Waypoint)
 							{
-								value = GeoMath._Ua0EKEmqqU2nJsaljL3564ui5ll(routeLegs[index - 1].lat, routeLegs[index - 1].lon, routeLegs[index].lat, routeLegs[index].lon);
+								if (index > 0)
+								{
+									value = GeoMath._Ua0EKEmqqU2nJsaljL3564ui5ll(routeLegs[index - 1].lat, routeLegs[index - 1].lon, routeLegs[index].lat, routeLegs[index].lon);
+								}
 							}
 							else if (routeLegs[index].itemType == PathItemTypeEnum.TurnTo)
 							{
@@ -79,7 +82,7 @@ namespace AlteLin
 					}
 				}
 			}
-			catch { }
+			catch { throw; }
 		}
 	}
 }
