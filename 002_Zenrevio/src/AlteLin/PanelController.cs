@@ -183,7 +183,7 @@ namespace AlteLin
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnSwitchStateChanged(bool state)
 		{
-			UpdateSwitchState(_switchState);
+			UpdateSwitchState(state);
 		}
 
 
