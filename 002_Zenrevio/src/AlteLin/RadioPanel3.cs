@@ -213,7 +213,7 @@ namespace AlteLin
             // throws IndexOutOfRangeException here. For example, seat 1 gives the label prefix
             // "RMP F/O".
             string text = "RMP " + seatNames[seat];
-            AddChild((seat == 0) ? aircraftModel.ActiveMode.CaptainRadioPanel : aircraftModel.ActiveMode.RadioPanels[1]);
+            AddChild((seat == 0) ? aircraftModel.ActiveMode.CaptainRadioPanel : aircraftModel.ActiveMode.RadioPanels[seat]);
             new EncoderElement(text + " inner encoder", EntityResolver.ToEntityId(encoderEntities[seat][0]), ElementCategory.Radio,
                 new EncoderElement.DeltaHandler(HandleEncoderInner));
             new EncoderElement(text + " outer encoder", EntityResolver.ToEntityId(encoderEntities[seat][1]), ElementCategory.Radio,
