@@ -119,8 +119,11 @@ namespace AlteLin {
                 fixed (byte* buffer = data)
                 {
                     // Text is read as a null-terminated byte string starting at the field's
-                    // offset, so the buffer must contain a zero byte after it.
-                    string text = new string((sbyte*) buffer + layout.Offset);
+                    // offset, ending at the first zero byte or at the end of the buffer.
+                    int start = Math.Min(layout.Offset, data.Length);
+                    int end = Array.IndexOf(data, (byte) 0, start);
+                    if (end < 0) end = data.Length;
+                    string text = new string((sbyte*) buffer + start, 0, end - start);
                     layout.ValueField.SetValue(record, text);
                 }
             }
