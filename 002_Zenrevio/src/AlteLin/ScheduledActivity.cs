@@ -45,6 +45,9 @@ namespace AlteLin
                 if (Base._1SKGKCE3qaqc4iObwmCLcLyAYTeA)
                     return TimeSpan.Zero;
 
+                if (simTime == DateTime.MinValue)
+                    return TimeSpan.Zero;
+
                 var realSpan = lastUpdate - simTime;
                 // Real elapsed ticks are multiplied by the whole-number part of 1000 / Speed; at
                 // Speed 1 that is 1000, at Speed 3 it is 333 after truncation. A Speed above 1000
