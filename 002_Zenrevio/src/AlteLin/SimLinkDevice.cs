@@ -35,15 +35,24 @@ namespace AlteLin
         {
             // A null element that matches the predicate reads the same as no match, so nothing is
             // replaced and false is returned.
-            var match = list.FirstOrDefault(predicate);
-            if (match != null)
+            var index = -1;
+            for (var i = 0; i < list.Count; i++)
             {
-                // IndexOf looks up by equality, so if an earlier element equals the match, that
-                // earlier slot is the one overwritten.
-                list[list.IndexOf(match)] = replacement;
+                if (predicate(list[i]))
+                {
+                    index = i;
+                    break;
+                }
             }
 
-            return match != null;
+            var match = index >= 0 ? list[index] : default(T);
+            if (index >= 0 && match != null)
+            {
+                // The slot of the first matching element is the one overwritten.
+                list[index] = replacement;
+            }
+
+            return index >= 0 && match != null;
         }
     }
 
