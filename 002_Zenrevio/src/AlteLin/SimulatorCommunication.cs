@@ -26,7 +26,7 @@ namespace AlteLin
 		/// </summary>
 		public double GetAltitudeFeet() => this.UIntOffsetI.Value * 256u * 3.28084;
 		public bool IsGearDown() => this.UIntOffsetK.Value == 1;
-		public double GetRangeMiles() => this.ShortOffsetU.Value * 100 * 1609.34;
+		public double GetRangeMiles() => this.ShortOffsetU.Value * 100 / 1609.34;
 		public string GetClientName() => $"FSUIPC {InvokeBridge.GetStatus()}";
 
 		public virtual void setElevator(double rad)
