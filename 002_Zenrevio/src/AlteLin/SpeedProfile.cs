@@ -415,7 +415,7 @@ namespace AlteLin
 
         public void ApplySpeedRange(double distance, double limit)
         {
-            this._clearances = this.BrakingClearances.ToList<Clearance>();
+            this._clearances = this.BrakingClearances?.ToList<Clearance>() ?? this._clearances;
         }
 
         internal bool IsWithinRange(double distance)
