@@ -24,7 +24,7 @@ namespace AlteLin
         {
             // This is evaluated once, at construction, and it dereferences every argument. Any
             // null argument therefore throws NullReferenceException here.
-            IsActive = (n.IsActive && o.IsActive && p.IsActive && q.IsCached && r.IsActive);
+            IsActive = (n.IsActive && o.IsActive && p.IsActive && q.IsActive && r.IsActive);
             _input = n;
             _firstCondition = o;
             _second = p;
