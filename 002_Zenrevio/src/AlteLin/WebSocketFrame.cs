@@ -106,7 +106,7 @@ namespace AlteLin
             maskingKey = null;
         }      
 
-        public WebSocketFrame(string text) : this(Encoding.ASCII.GetBytes(text), 0x1)
+        public WebSocketFrame(string text) : this(Encoding.UTF8.GetBytes(text), 0x1)
         {
         }
 
@@ -117,7 +117,7 @@ namespace AlteLin
 
         public string GetPayloadText()
         {
-            return Encoding.ASCII.GetString(payload);   
+            return Encoding.UTF8.GetString(payload);   
         }
 
         public void Write(BinaryWriter writer)
@@ -147,7 +147,10 @@ namespace AlteLin
                 }
             }
 
-            writer.Write(payload);
+            if (payload != null)
+            {
+                writer.Write(payload);
+            }
         }
 
         public WebSocketFrame(BinaryReader reader)
