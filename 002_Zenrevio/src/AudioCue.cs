@@ -152,6 +152,6 @@ public class AudioCue : INotifyPropertyChanged {
     private XElement ToXml() {
         // Fade file attributes are written only when set; the XElement constructor skips null
         // content.
-        return new XElement("audio", new XAttribute("file", File), new XAttribute("name", Name), new XAttribute("continuous", IsContinuous), new XAttribute("defaultOn", DefaultOn), new XAttribute("fadeRate", FadeRate), new XAttribute("autoFade", AutoFade), string.IsNullOrEmpty(FadeInFile) ? null : new XAttribute("fadeIn", FadeInFile), string.IsNullOrEmpty(FadeOutFile) ? null : new XAttribute("fadeOut", FadeOutFile));
+        return new XElement("audio", new XAttribute("file", File), new XAttribute("name", Name ?? string.Empty), new XAttribute("continuous", IsContinuous), new XAttribute("defaultOn", DefaultOn), new XAttribute("fadeRate", FadeRate), new XAttribute("autoFade", AutoFade), string.IsNullOrEmpty(FadeInFile) ? null : new XAttribute("fadeIn", FadeInFile), string.IsNullOrEmpty(FadeOutFile) ? null : new XAttribute("fadeOut", FadeOutFile));
     }
 }
