@@ -130,7 +130,7 @@ internal partial class CloudLayer : IDisposable
 		if (image.width != image.height)
 		{
 			double aspect = (double)image.width / (double)image.height;
-			padding = (int)((double)GridSize / aspect);
+			padding = Math.Max(0, GridSize - (int)((double)GridSize / aspect));
 			topRow -= padding;
 			rowStep = (-1.0 + (double)image.height) / (double)(GridSize - padding);
 		}
