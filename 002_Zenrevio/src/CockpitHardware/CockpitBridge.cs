@@ -301,7 +301,7 @@ namespace CockpitHardware {
 			}
 
 			private void CompleteEntries() {
-				entryEnumerator.Dispose();
+				if (entryEnumerator != null) entryEnumerator.Dispose();
 			}
 
 			HardwareAddress IEnumerator<HardwareAddress>.Current {
