@@ -48,9 +48,9 @@ internal partial class CockpitProfile
 
     internal static IEnumerable<string> EnumerateNames()
     {
-        // Keeps only the profiles that pass IsDefault, so the result holds "Default" at most, once
-        // per match.
-        return profiles.Values.Where(o => o.IsDefault).Select(o => o.name);
+        // Skips the profiles that pass IsDefault, so the result holds every stored name except
+        // "Default".
+        return profiles.Values.Where(o => !o.IsDefault).Select(o => o.name);
     }
 
     /// <summary>
