@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -138,6 +139,7 @@ namespace CyvoTor
                 this.Augmentation = x.Augmentation;
                 this.pidFactor = x.pidFactor;
                 this.MaxSpeed = x.MaxSpeed;
+                this.ElementType = x.ElementType;
             }
             catch
             {
@@ -220,7 +222,7 @@ namespace CyvoTor
 
                 if (augmentationXml != null)
                 {
-                    if (Double.TryParse(augmentationXml.Value, out parsedDouble))
+                    if (Double.TryParse(augmentationXml.Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedDouble))
                     {
                         Augmentation = parsedDouble;
                     }
