@@ -6,9 +6,9 @@ public static class DateTimeExtensions
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool IsInFuture(this DateTime value)
     {
-        // DateTime comparison uses ticks only and ignores Kind, so a local value is compared as if
-        // it were UTC.
-        return value > DateTime.UtcNow;
+        // DateTime comparison uses ticks only and ignores Kind, so a local value is converted to
+        // UTC first.
+        return (value.Kind == DateTimeKind.Local ? value.ToUniversalTime() : value) > DateTime.UtcNow;
     }
 
     public static DateTime TruncateDay(this DateTime value)
