@@ -24,8 +24,16 @@ namespace Dispatch
         {
             return this;
         }
-        public override int GetHashCode() => GetIdentityHash(GetIdentityObject());
-        public override string ToString() => ConvertToDisplayString(GetIdentityObject());
+        public override int GetHashCode()
+        {
+            object identity = GetIdentityObject();
+            return ReferenceEquals(identity, this) ? base.GetHashCode() : GetIdentityHash(identity);
+        }
+        public override string ToString()
+        {
+            object identity = GetIdentityObject();
+            return ReferenceEquals(identity, this) ? base.ToString() : ConvertToDisplayString(identity);
+        }
         protected static bool AreSameIdentity(T b, T c)
         {
             // The reference check comes first so that two nulls, or the same instance, return true
