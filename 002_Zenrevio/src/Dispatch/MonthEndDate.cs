@@ -37,7 +37,7 @@ namespace Dispatch
                 var firstOfNextMonth = new DateTime(year, month, 1);
                 MonthEnd = firstOfNextMonth.Subtract(TimeSpan.FromSeconds(1));
             }
-            else if (!IsValidFormat(SourceText) && ExtractDigits(SourceText).All(char.IsDigit))
+            else if (!IsValidFormat(SourceText) && SourceText.Length >= 8 && ExtractDigits(SourceText).All(char.IsDigit))
             {
                 ParseState = SelectionMode.First;
             }
