@@ -31,7 +31,7 @@ public class DisplayContent {
         foreach (string[] row in Lines) {
             if (remaining > 0 && (row == null || row.Length == 0)) {                    
                 if (--remaining==0) {
-                    length = row.Sum(part => part.Length);
+                    length = row == null ? 0 : row.Sum(part => part.Length);
                     if (length <= width) lineCount++;
                     if (row == null || row.Length == 0 || length > width || row.Length==2) lineCount++;
                 }
@@ -67,6 +67,7 @@ public class DisplayContent {
                     // Centres the middle part. For example, width 20 and a 3-character middle give
                     // left 9 and right 8.
                     var left = (width >> 1) - (row[1].Length >> 1);
+                    if (left < row[0].Length) left = row[0].Length;
                     var right = width - left - row[1].Length;
                     builder.Append(row[0].PadRight(left)).Append(row[1]).Append(row[2].PadLeft(right));
                     yield return builder.ToString();
