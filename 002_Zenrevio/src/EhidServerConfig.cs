@@ -78,15 +78,17 @@ internal partial class EhidServerConfig : HardwareModuleBase
     }
 
     /// <summary>
-    /// A missing attribute leaves the box with null text; an empty or missing tolerance falls back
+    /// A value missing as both attribute and child element leaves the box with null text; an empty or missing tolerance falls back
     /// to DefaultTolerance (100).
     /// </summary>
     public override void loadConfig(XElement config)
     {
-        this.addressBox.Text = config.Attribute("address").GetValueOrNull();
+        XElement addressElement = config.Element("Address");
+        this.addressBox.Text = config.Attribute("address").GetValueOrNull() ?? ((addressElement != null) ? addressElement.Value : null);
         TextBox toleranceBox = this.toleranceBox;
         XAttribute xAttribute = config.Attribute("axis_tolerance");
-        toleranceBox.Text = ((xAttribute != null) ? xAttribute.Value : null);
+        XElement toleranceElement = config.Element("Tolerance");
+        toleranceBox.Text = ((xAttribute != null) ? xAttribute.Value : ((toleranceElement != null) ? toleranceElement.Value : null));
         if (string.IsNullOrEmpty(this.toleranceBox.Text))
         {
             this.toleranceBox.Text = EhidServerConfig.DefaultTolerance.ToString();
