@@ -145,7 +145,9 @@ namespace Electrical
                 // indicator index check, or for engines whose indicator value is below 50.
                 v=((GalberiaEnums1.EiEngEecSwitch.EEC_OFF == (GalberiaEnums1.EiEngEecSwitch)_indicatorIndex || Reading >= 18.0 || Reading < 12.0 || (Source.IsEngine && _indicatorValue < 50.0)) ? true : false);
             }
+            double engineState=State;
             OnRender();
+            if(Source.IsEngine) State=engineState;
             return v;
         }
     }
