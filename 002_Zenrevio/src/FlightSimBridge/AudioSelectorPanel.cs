@@ -249,11 +249,11 @@ namespace FlightSimBridge
 				{
 					return entity;
 				}
-				// Entities for the FO, OBS and INST panels are taken to sit 57 values below the
-				// captain's entity of the same name, so any index other than 0 shifts by the same
-				// amount. For example, a captain entity with value 500 maps to 443 on every other
-				// panel.
-				return (GlobalEntityEnum)((int)entity - 57);
+				// Entities for the FO and OBS panels are taken to sit 57 values below those of the
+				// panel before them; INST shares the OBS entities, as its filter mode does. For
+				// example, a captain entity with value 500 maps to 443 on the FO panel and to 386
+				// on the OBS and INST panels.
+				return (GlobalEntityEnum)((int)entity - (index == 1 ? 57 : 114));
 			}
 
 			public RadioVolume(AudioSelectorPanel panel, string label, RadioIDEnum? radio, int index, GlobalEntityEnum recEntity, GlobalEntityEnum latchEntity, GlobalEntityEnum recIndicator, GlobalEntityEnum volumeEntity, GlobalEntityEnum? sendEntity = null, GlobalEntityEnum? sendIndicator = null, GlobalEntityEnum? callIndicator = null)
