@@ -264,63 +264,90 @@ public class FlightState2
     }
 
     /// <summary>
-    /// A write-only setter that fills the same field as AirspeedValue. Any assignment here marks
+    /// A setter that fills the same field as AirspeedValue. Any assignment here marks
     /// the value as set. There is no way to clear it through this setter; use AirspeedValue = null
-    /// for that. The same pattern holds for every write-only scalar setter below.
+    /// for that. The same pattern holds for every scalar setter below.
     /// </summary>
     [System.Xml.Serialization.XmlElementAttribute("airspeed")]
     public double Airspeed
     {
+        get { return airspeedValue.GetValueOrDefault(); }
         set { airspeedValue = value; }
     }
+
+    public bool AirspeedSpecified { get { return airspeedValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("altitude")]
     public double Altitude
     {
+        get { return altitudeValue.GetValueOrDefault(); }
         set { altitudeValue = value; }
     }
+
+    public bool AltitudeSpecified { get { return altitudeValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("aoa")]
     public double Aoa
     {
+        get { return aoaValue.GetValueOrDefault(); }
         set { aoaValue = value; }
     }
+
+    public bool AoaSpecified { get { return aoaValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("latitude")]
     public double Latitude
     {
+        get { return latitudeValue.GetValueOrDefault(); }
         set { latitudeValue = value; }
     }
+
+    public bool LatitudeSpecified { get { return latitudeValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("longitude")]
     public double Longitude
     {
+        get { return longitudeValue.GetValueOrDefault(); }
         set { longitudeValue = value; }
     }
+
+    public bool LongitudeSpecified { get { return longitudeValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("heading")]
     public double Heading
     {
+        get { return headingValue.GetValueOrDefault(); }
         set { headingValue = value; }
     }
+
+    public bool HeadingSpecified { get { return headingValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("bank")]
     public double Bank
     {
+        get { return bankValue.GetValueOrDefault(); }
         set { bankValue = value; }
     }
+
+    public bool BankSpecified { get { return bankValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("pitch")]
     public double Pitch
     {
+        get { return pitchValue.GetValueOrDefault(); }
         set { pitchValue = value; }
     }
+
+    public bool PitchSpecified { get { return pitchValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("verticalSpeed")]
     public double VerticalSpeed
     {
+        get { return verticalSpeedValue.GetValueOrDefault(); }
         set { verticalSpeedValue = value; }
     }
+
+    public bool VerticalSpeedSpecified { get { return verticalSpeedValue.HasValue; } }
 
     /// <summary>
     /// Setting false still records a known value. It differs from leaving OnGroundValue null.
@@ -328,20 +355,29 @@ public class FlightState2
     [System.Xml.Serialization.XmlElementAttribute("onGround")]
     public bool OnGround
     {
+        get { return onGroundValue.GetValueOrDefault(); }
         set { onGroundValue = value; }
     }
+
+    public bool OnGroundSpecified { get { return onGroundValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("gear")]
     public bool Gear
     {
+        get { return gearValue.GetValueOrDefault(); }
         set { gearValue = value; }
     }
+
+    public bool GearSpecified { get { return gearValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("flaps")]
     public int Flaps
     {
+        get { return flapsValue.GetValueOrDefault(); }
         set { flapsValue = value; }
     }
+
+    public bool FlapsSpecified { get { return flapsValue.HasValue; } }
 
     /// <summary>
     /// This fills the same field as QnhValue, so whichever of the two setters runs last wins.
@@ -349,20 +385,29 @@ public class FlightState2
     [System.Xml.Serialization.XmlElementAttribute("QNH")]
     public double Qnh
     {
+        get { return qnhValue.GetValueOrDefault(); }
         set { qnhValue = value; }
     }
+
+    public bool QnhSpecified { get { return qnhValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("spoilerArmed")]
     public bool SpoilerArmed
     {
+        get { return spoilerArmedValue.GetValueOrDefault(); }
         set { spoilerArmedValue = value; }
     }
+
+    public bool SpoilerArmedSpecified { get { return spoilerArmedValue.HasValue; } }
 
     [System.Xml.Serialization.XmlElementAttribute("spoilerPercent")]
     public double SpoilerPercent
     {
+        get { return spoilerPercentValue.GetValueOrDefault(); }
         set { spoilerPercentValue = value; }
     }
+
+    public bool SpoilerPercentSpecified { get { return spoilerPercentValue.HasValue; } }
 
     /// <summary>
     /// Another route to the same field as Fuel. Only the array reference is stored. A caller that
@@ -414,8 +459,11 @@ public class FlightState2
     [System.Xml.Serialization.XmlElementAttribute("standbyBaro")]
     public double StandbyBaro
     {
+        get { return standbyBaroValue.GetValueOrDefault(); }
         set { standbyBaroValue = value; }
     }
+
+    public bool StandbyBaroSpecified { get { return standbyBaroValue.HasValue; } }
 
     /// <summary>
     /// This replaces the N1 array reference held by N1Values. It does not copy or merge the values.
