@@ -12,7 +12,7 @@ internal partial class AutolandConfiguration : AutolandBase
         NetworkElement land3Annunciation = null;
 
         // Without the flag both annunciations stay null, and the rule actions for land2 and land3
-        // call Freeze on them.
+        // skip Freeze on them.
         if (AircraftOptions.FeatureFlags.AutolandAnnunciations)
         {
             land2Annunciation = new NetworkElement("LAND2", null, new CyvoTor.ATA(new short[] { 22 }), "LAND2 Annunciation", "AUTOLAND", "LAND2");
@@ -29,7 +29,7 @@ internal partial class AutolandConfiguration : AutolandBase
                     new RuleSet.Condition2(() => IsGlideslopeCaptured(aircraft))
                 }, new[] 
                 {
-                    new RuleSet.Condition2(() => land2Annunciation.Freeze())
+                    new RuleSet.Condition2(() => land2Annunciation != null && land2Annunciation.Freeze())
                 });
 
         modeRules[ApproachCategory.land3] = 
@@ -40,7 +40,7 @@ internal partial class AutolandConfiguration : AutolandBase
             },
             new[] 
             {
-                new RuleSet.Condition2(() => land3Annunciation.Freeze())
+                new RuleSet.Condition2(() => land3Annunciation != null && land3Annunciation.Freeze())
             });
     }
 }
