@@ -25,9 +25,9 @@ public abstract partial class SimConnectAircraft<T0, T1>
         {
             return;
         }
-        // With no center capacity the method returns before anything is written, whichever tank b
-        // selects.
-        if (Aircraft.CenterTankCapacity == 0.0)
+        // With no center capacity the method returns before anything is written when b selects
+        // the center tank.
+        if (b == 1 && Aircraft.CenterTankCapacity == 0.0)
         {
             return;
         }
