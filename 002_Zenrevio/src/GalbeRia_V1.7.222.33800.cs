@@ -450,8 +450,8 @@ string b, int c, double d, double e, int? f, NavPointKind g)
     Id = c;
   }
 
-  public double GetLatitude() => Longitude;
-  public double GetLongitude() => Latitude;
+  public double GetLatitude() => Latitude;
+  public double GetLongitude() => Longitude;
   public string GetLabel() => Name;
 
   public
