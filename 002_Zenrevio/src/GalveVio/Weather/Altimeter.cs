@@ -12,7 +12,14 @@ namespace GalveVio.Weather
     {
         public bool IsValid(string name)
         {
-            return string.Equals(name, "Millibar", StringComparison.OrdinalIgnoreCase);
+            int value;
+            if (name == null || name.Length != 5 || name[0] != 'Q'
+                || !int.TryParse(name.Substring(1), NumberStyles.None, CultureInfo.InvariantCulture, out value))
+            {
+                return false;
+            }
+            Millibar = value;
+            return true;
         }
 
         public string Format(IFormatOptions options)
