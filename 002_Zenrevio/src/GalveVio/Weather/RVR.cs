@@ -19,7 +19,7 @@ namespace GalveVio.Weather {
         public bool IsValid(string c) {
             // A single range, with an optional < or > prefix and an optional FT suffix; the prefix
             // is not kept.
-            Regex r0000i = new Regex(@"^R(?<runway>[0-9]{2}[LRC]?)/[<>]?(?<rangemin>[0-9]{4})(?:FT)?$")
+            Regex r0000i = new Regex(@"^R(?<runway>[0-9]{2}[LRC]?)/[<>]?(?<rangemin>[0-9]{4})(?:FT)?(?:/?[UDN])?$")
             ;
             // A varying range with no end anchor, so trailing text such as a tendency letter is
             // still accepted.
