@@ -88,10 +88,10 @@ namespace GalveVio.Weather
         /// <example>1000 BR B5000, 4000 BR D2000, 0800 BR B2000 D1000</example>
         public string Format(AlteLin.IFormatOptions d)
         {
-            // "BR" is written only when both BaseAlt and Depth are set; otherwise "M". For
-            // example, Meters 1000 with BaseAlt 5000 and no Depth gives "1000 M B5000", and with
+            // "BR" is written when BaseAlt or Depth is set; otherwise "M". For
+            // example, Meters 1000 with BaseAlt 5000 and no Depth gives "1000 BR B5000", and with
             // Depth 2000 as well it gives "1000 BR B5000 D2000".
-            var s = $"{Meters} {(BaseAlt != null && Depth != null ? "BR" : "M")}{(BaseAlt != null ? " B" + BaseAlt : "")}{(Depth != null ? " D" + Depth : "")}";
+            var s = $"{Meters} {(BaseAlt != null || Depth != null ? "BR" : "M")}{(BaseAlt != null ? " B" + BaseAlt : "")}{(Depth != null ? " D" + Depth : "")}";
 
             switch (d)
             {
