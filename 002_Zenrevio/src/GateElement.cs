@@ -25,6 +25,8 @@ public class GateElement : DeviceElement
 
 	private GateElement.GateChangedHandler stateChangedHandler;
 
+	private GateElement.GateChangedHandler controlHandler;
+
 	private Color activeColor;
 
 	private Label stateLabel;
@@ -56,7 +58,8 @@ public class GateElement : DeviceElement
 
 		// The handler captures this checkbox, so only the most recently created control is updated
 		// by later state changes.
-		this.stateChangedHandler = delegate
+		this.stateChangedHandler -= this.controlHandler;
+		this.controlHandler = delegate
 		{
 			var isManualOnly = this.stateQuery == null;
 			cb.Visible = true;
@@ -68,8 +71,9 @@ public class GateElement : DeviceElement
 			this.stateLabel.Visible = true;
 			this.stateLabel.ForeColor = (this.isOn ? Color.Black : Color.DarkGray);
 		};
+		this.stateChangedHandler += this.controlHandler;
 		// Runs once to set the initial text, enabled state and label colour.
-		this.stateChangedHandler();
+		this.controlHandler();
 		
 		var panel = cb.WrapInPanel();
 		panel.Padding = new Padding(0, 0, 13, 0);
