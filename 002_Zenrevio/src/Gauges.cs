@@ -124,11 +124,12 @@ public partial class GaugeElement : DeviceElement {
     public bool Enabled { get; set; }
     public void SetValue(double key, HardwareAddress hardwareAddress)
     {
+        double oldValue = currentValue;
         this.SetValue(key);
         if (ValueChanged != null)
         {
-            // The handler runs after SetValue, so both arguments carry the value just stored.
-            ValueChanged(currentValue, key);
+            // The handler runs after SetValue and receives the previous value and the value just stored.
+            ValueChanged(oldValue, key);
         }
     }
 
@@ -250,7 +251,7 @@ public abstract partial class ComputedGauge : GaugeElement
         }
         else if (round.HasValue)
         {
-            num = 100 * (int)num / round.Value;
+            num = Math.Round(num / round.Value) * round.Value;
         }
         return num;
     }
@@ -258,9 +259,9 @@ public abstract partial class ComputedGauge : GaugeElement
     private bool ProcessUpdate(double value, bool force, HardwareAddress hardwareAddress)
     {
         bool flag = false;
-        // Clamping, comparing and storing happen under one lock on GalbeRia, so they are not
-        // interleaved with other code locking that object.
-        lock (GalbeRia)
+        // Clamping, comparing and storing happen under one lock on GalbeRia (or on this gauge
+        // when GalbeRia is null), so they are not interleaved with other code locking that object.
+        lock ((object)GalbeRia ?? this)
         {
             value = ClampValue(value);
             // With force set, SetValue runs even when the value is unchanged, which sets the
