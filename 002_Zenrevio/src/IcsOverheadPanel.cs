@@ -372,8 +372,8 @@ partial class IcsOverheadPanel : SerialConnection, IPanelView, IDeviceNotifier
         #region sinLED
 
         // In most groups the high byte is shared and the low byte holds one bit (0x01 to 0x80), so
-        // an entity is placed by its group and bit. 0x1150 does not follow the single-bit pattern,
-        // so check it against the panel before you reuse it.
+        // an entity is placed by its group and bit. Each code below follows the single-bit pattern,
+        // so no two entities in a group share a bit.
         _sinLED1[GlobalEntityEnum.I_OH_LEDEVICES_EXT_FLAP1] = 0x1101;
         _sinLED1[GlobalEntityEnum.I_OH_LEDEVICES_FULLEXT_SLAT5] = 0x1102;
         _sinLED1[GlobalEntityEnum.I_OH_LEDEVICES_FULLEXT_SLAT1] = 0x1104;
@@ -381,7 +381,7 @@ partial class IcsOverheadPanel : SerialConnection, IPanelView, IDeviceNotifier
         _sinLED1[GlobalEntityEnum.I_OH_LEDEVICES_EXT_SLAT1] = 0x1180;
         _sinLED1[GlobalEntityEnum.I_OH_LEDEVICES_TRANS_FLAP1] = 0x1110;
         _sinLED1[GlobalEntityEnum.I_OH_LEDEVICES_TRANS_SLAT1] = 0x1120;
-        _sinLED1[GlobalEntityEnum.I_OH_LEDEVICES_TRANS_SLAT5] = 0x1150;
+        _sinLED1[GlobalEntityEnum.I_OH_LEDEVICES_TRANS_SLAT5] = 0x1140;
         _sinLED1[GlobalEntityEnum.I_OH_FLT_CTRL_LOW_PRESS_B] = 0x1201;
         _sinLED1[GlobalEntityEnum.I_OH_FLT_CTRL_LOW_PRESS_A] = 0x1202;
         _sinLED1[GlobalEntityEnum.I_OH_HYD_STBY_LOW_QUANT] = 0x1204;
