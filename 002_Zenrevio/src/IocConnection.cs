@@ -192,12 +192,12 @@ public partial class IocConnection : IPanelView, IDeviceNotifier, IHardwareProvi
             }
             else
             {
-                // For the other kinds the loop starts at start, and each address is start +
-                // output, so the start offset is added twice. With start 1 and 10 outputs, output
-                // runs 1 to 10 and the addresses are 2 to 11.
+                // For the other kinds the loop starts at start, and each address is the loop
+                // value itself. With start 1 and 10 outputs, output runs 1 to 10 and the
+                // addresses are 1 to 10.
                 for (int output = start; output <= entry.outputs - start + 1; output++)
                 {
-                    yield return new CyvoTor.HardwareAddress(ConnectKey, entry.serialID, start + output, (string)null, (string)null, (int[])null);
+                    yield return new CyvoTor.HardwareAddress(ConnectKey, entry.serialID, output, (string)null, (string)null, (int[])null);
                 }
             }
         }
