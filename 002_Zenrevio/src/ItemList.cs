@@ -599,7 +599,7 @@ internal class ItemList : IEnumerable, IList, ICollection, ICloneable
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return _list.IsReadOnly;
+				return true;
 			}
 		}
 
@@ -636,6 +636,11 @@ internal class ItemList : IEnumerable, IList, ICollection, ICloneable
 		public override void Clear()
 		{
 			throw new NotSupportedException("This is a Read Only Collection and can not be modified");
+		}
+
+		public override object Clone()
+		{
+			return new ReadOnlyItemList((ItemList)_list.Clone());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
