@@ -132,11 +132,11 @@ internal class ItemList2 : ICloneable, IList
 
     public virtual object Clone()
     {
-        ItemList2 clone = new ItemList2(_count);
+        ItemList2 clone = new ItemList2(Count);
         // The clone's capacity equals this list's count. Its version starts at zero, independent
         // of this list.
-        Array.Copy(_items, 0, clone._items, 0, _count);
-        clone._count = _count;
+        CopyTo(clone._items, 0);
+        clone._count = clone._items.Length;
         return clone;
     }
 
@@ -252,7 +252,7 @@ internal class ItemList2 : ICloneable, IList
     {
         // Growth is requested only for the shortfall. For example, length 16, count 10 and 8 new
         // items give free = 6, so EnsureCapacity(2) is called, which grows the array to max(33,
-        // 12) = 33.
+        // 18) = 33.
         int free = _items.Length - _count;
         if (free < list.Count)
             EnsureCapacity(list.Count - free);
@@ -311,7 +311,7 @@ internal class ItemList2 : ICloneable, IList
         // Doubling plus one keeps growth going even from a zero-length array. For example, length
         // 16 and count 16 with extra 1 give max(33, 17) = 33. The exact mode adds exactly "extra"
         // slots, which the Capacity setter relies on.
-        int size = exact ? _items.Length + extra : Math.Max(_items.Length * 2 + 1, _count + extra);
+        int size = exact ? _items.Length + extra : Math.Max(_items.Length * 2 + 1, _items.Length + extra);
         // With exact set and a zero extra, size equals the current length, so no copy is made.
         if (size > _items.Length)
         {
