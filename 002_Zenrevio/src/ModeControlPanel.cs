@@ -206,10 +206,10 @@ internal partial class ModeControlPanel : Element {
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal void SetAutothrottleEnabled(bool enabled) { FlightDirectorEnabled = enabled; }
+    internal void SetAutothrottleEnabled(bool enabled) { AutothrottleEnabled = enabled; }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal void SetFlightDirectorEnabled(bool enabled) { AutothrottleEnabled = enabled; }
+    internal void SetFlightDirectorEnabled(bool enabled) { FlightDirectorEnabled = enabled; }
 
     public delegate void DualWarningHandler(bool warningA, bool warningB);
 
