@@ -105,8 +105,8 @@ public partial class MultiStateSwitch : DeviceElement, INamedEntity, IIndexSelec
 
 
     /// <summary>
-    /// Selects the option at index value, either at once or after delaySeconds on a thread-pool
-    /// timer. The automatic argument is not read.
+    /// Selects the option at index value, either at once or after delaySeconds on the combo box's
+    /// UI thread. The automatic argument is not read.
     /// </summary>
     public void SetLabel(int value, double delaySeconds, string automatic)
     {
@@ -137,9 +137,12 @@ public partial class MultiStateSwitch : DeviceElement, INamedEntity, IIndexSelec
 
         if (delaySeconds > 0)
         {
-            // The timer is held only in a local and runs action on a thread-pool thread, not the
-            // UI thread.
-            var timer = new System.Threading.Timer(e => action(), null, TimeSpan.FromSeconds(delaySeconds), System.Threading.Timeout.InfiniteTimeSpan);
+            // The delay task stays referenced until it completes, and action is marshalled onto the
+            // UI thread when the combo box has one.
+            System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(delaySeconds)).ContinueWith(t =>
+            {
+                if (comboBox.InvokeRequired) comboBox.BeginInvoke(action); else action();
+            });
         }
         else
         {
@@ -179,6 +182,7 @@ public partial class MultiStateSwitch : DeviceElement, INamedEntity, IIndexSelec
     {
         var oldState = SelectedIndex;
         SelectedIndex = comboBox.SelectedIndex;
+        if (this.stateCallback != null) stateCallback(oldState, SelectedIndex);
         if (this.StateChanged != null) StateChanged(oldState, SelectedIndex);
     }
 
