@@ -163,8 +163,9 @@ namespace ObdeTro
                     break;
 
                 case XPlaneConnect.DataTypeEnum.typeData:
-                    // Throws if the string has fewer ASCII bytes than arraySize.
-                    Array.Copy(Encoding.ASCII.GetBytes((string)(object)_value), 0, data, 8, arraySize);
+                    // Copies at most arraySize ASCII bytes; a shorter string leaves the rest zero.
+                    byte[] strBytes = Encoding.ASCII.GetBytes((string)(object)_value);
+                    Array.Copy(strBytes, 0, data, 8, Math.Min(strBytes.Length, arraySize));
                     break;
             }
 
