@@ -119,6 +119,13 @@ namespace ObdeTro
                         System.Diagnostics.Debug.WriteLine("Checksum error");
                     }
                 }
+                catch (IOException ex)
+                {
+                    // A closed or broken stream drops the link so the loop reconnects.
+                    System.Diagnostics.Debug.WriteLine(ex.ToString());
+                    client.Close();
+                    _connected = false;
+                }
                 catch (Exception ex)
                 {
                     // Read errors are only logged and the loop continues at the next byte.
@@ -209,7 +216,12 @@ namespace ObdeTro
             {
                 case (byte)(ProtocolCommands.CreateChannelReply):
                     {
-                        foreach (XDataRef dr in dataRefList)
+                        XDataRef[] refs;
+                        lock (dataRefList)
+                        {
+                            refs = dataRefList.ToArray();
+                        }
+                        foreach (XDataRef dr in refs)
                         {
                             // A reply too short for a registered stream throws here; run() catches
                             // and logs it.
@@ -274,7 +286,12 @@ namespace ObdeTro
 
             // Every known channel is reset and re-created because the plugin keeps no state across
             // connections.
-            foreach (XDataRef dr in dataRefList)
+            XDataRef[] known;
+            lock (dataRefList)
+            {
+                known = dataRefList.ToArray();
+            }
+            foreach (XDataRef dr in known)
             {
                 dr.setStatus((byte)XDataRef.DataRefStatusEnum.Initialising, 1);
                 XPlaneConnect.createChannel(dr);
@@ -310,15 +327,18 @@ namespace ObdeTro
         /// </summary>
         static void registerChannel(XDataRef dataRef)
         {
-            if (dataRef.stream >= dataRefList.Count)
+            lock (dataRefList)
             {
-                dataRefList.Add(dataRef);
-            }
-            else
-            {
-                if (dataRefList[(int)dataRef.stream] != dataRef)
+                if (dataRef.stream >= dataRefList.Count)
                 {
-                    dataRefList[(int)dataRef.stream] = dataRef;
+                    dataRefList.Add(dataRef);
+                }
+                else
+                {
+                    if (dataRefList[(int)dataRef.stream] != dataRef)
+                    {
+                        dataRefList[(int)dataRef.stream] = dataRef;
+                    }
                 }
             }
 
