@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -22,12 +23,12 @@ public abstract class ObservableElement : IDataEventSink
 
     static private List<ChangeRecord> pendingChanges;
 
-    static private List<ObservableElement> instances;
+    static private List<WeakReference<ObservableElement>> instances;
 
     static ObservableElement()
     {
         pendingChanges = new List<ChangeRecord>() { };
-        instances = new List<ObservableElement>() { };
+        instances = new List<WeakReference<ObservableElement>>() { };
 
         // Runs for the life of the process as a background thread, so it never blocks shutdown;
         // en-US culture keeps number formatting in handlers independent of the machine locale.
@@ -62,7 +63,8 @@ public abstract class ObservableElement : IDataEventSink
     {
         lock (instances)
         {
-            instances.Add(this);
+            instances.RemoveAll(r => { ObservableElement target; return !r.TryGetTarget(out target); });
+            instances.Add(new WeakReference<ObservableElement>(this));
         }
     }
 
