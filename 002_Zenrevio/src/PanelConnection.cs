@@ -10,6 +10,7 @@ internal partial class PanelConnection : IQtgDataSource {
 	private int port;
 	private Thread readThread;
 	private Thread connectThread;
+	private readonly object connectLock = new object();
 	private TcpClient client;
 	private BinaryReader reader;
 	private BinaryWriter writer;
@@ -188,13 +189,15 @@ internal partial class PanelConnection : IQtgDataSource {
 		}
 	}
 	/// <summary>
-	/// There is no SPEED case here, so speed value changes are not sent; its inhibit changes below
-	/// still go out.
+	/// Each display value change is sent to its output, as are the inhibit changes below.
 	/// </summary>
 	private void OnDisplayValueChanged(McpPanel.DisplayId display, int value) {
 		switch (display) {
 			case McpPanel.DisplayId.COURSE1:
 				SendObject(displayOutputs[McpPanel.DisplayId.COURSE1], 0, value, 0);
+				break;
+			case McpPanel.DisplayId.SPEED:
+				SendObject(displayOutputs[McpPanel.DisplayId.SPEED], 0, value, 0);
 				break;
 			case McpPanel.DisplayId.HEADING:
 				SendObject(displayOutputs[McpPanel.DisplayId.HEADING], 0, value, 0);
@@ -237,12 +240,18 @@ internal partial class PanelConnection : IQtgDataSource {
 		}
 	}
 	private void OnKeyStateChanged(McpPanel.AutopilotMode mode, bool lit) {
-		// This throws if the mode has no entry in modeOutputs, for example DISENGAGE, which
+		// Nothing is sent if the mode has no entry in modeOutputs, for example DISENGAGE, which
 		// OnSwitchStateChanged also uses.
-		SendObject(modeOutputs[mode], 3, 0, lit ? 1 : 0);
+		uint id;
+		if (modeOutputs.TryGetValue(mode, out id)) {
+			SendObject(id, 3, 0, lit ? 1 : 0);
+		}
 	}
 	private void OnSwitchStateChanged(bool state) {
-		SendObject(modeOutputs[McpPanel.AutopilotMode.DISENGAGE], 3, 0, state ? 1 : 0);
+		uint id;
+		if (modeOutputs.TryGetValue(McpPanel.AutopilotMode.DISENGAGE, out id)) {
+			SendObject(id, 3, 0, state ? 1 : 0);
+		}
 	}
 	internal void Refresh() {
 		SendObject(modeOutputs[McpPanel.AutopilotMode.SPEED], 3, 0, config.isSpeedDashed ? 1 : 0);
@@ -283,8 +292,8 @@ internal partial class PanelConnection : IQtgDataSource {
 		Send(299, on ? 1 : 0, value ?? 0);
 	}
 	private void OnUpdate() {
-		// The first update runs Connect synchronously on the caller's thread, even if the
-		// background connect thread is still working.
+		// The first update runs Connect synchronously on the caller's thread, after any
+		// background connect attempt in progress has finished.
 		if (connectThread != null) {
 			Connect();
 			connectThread = null;
@@ -295,8 +304,9 @@ internal partial class PanelConnection : IQtgDataSource {
 		HardwareInputs.Instance.Poll();
 	}
 	private void Connect() {
+		lock (connectLock) {
 		try {
-			if (Failed) {
+			if (Failed || IsConnected) {
 				return;
 			}
 			Console.WriteLine("EHID Attempting to connect to EHIDd");
@@ -356,12 +366,13 @@ internal partial class PanelConnection : IQtgDataSource {
 			// This sleep runs on the thread that failed, so when OnUpdate called Connect directly
 			// it blocks the update callback for 5 seconds.
 			Thread.Sleep(5000);
-			if (connectThread == null) {
+			if (connectThread == null || connectThread == Thread.CurrentThread) {
 				connectThread = new Thread(new ThreadStart(Connect));
 				connectThread.IsBackground = true;
 				connectThread.Name = "EHIDConnect";
 				connectThread.Start();
 			}
+		}
 		}
 	}
 	private void ReadLoop(TcpClient tcpClient) {
