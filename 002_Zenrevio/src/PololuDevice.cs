@@ -15,7 +15,9 @@ abstract class PololuDevice {
     internal static IEnumerable<PololuDevice> GetAllDevices() {
         // Returns a snapshot array, so callers can enumerate while other threads register boards
         // without the dictionary throwing.
-        return DevicesBySerial.Values.ToArray();
+        lock ( DevicesBySerial ) {
+            return DevicesBySerial.Values.ToArray();
+        }
     }
 
     internal PololuDevice( Pololu.UsbWrapper.DeviceListItem item ) {
