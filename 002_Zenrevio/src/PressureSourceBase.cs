@@ -19,12 +19,11 @@ internal abstract class PressureSourceBase : Element {
 	protected abstract double GetPressure();
 	
 	/// <summary>
-	/// Keeps the parent as owner, then unlinks this source from it, so any link has to be rebuilt
-	/// elsewhere.
+	/// Keeps the parent as owner, then attaches this source to it as a child element.
 	/// </summary>
 	public PressureSourceBase(string name, Element parent) : 
 			base(name) {
 		this.owner = parent;
-		parent.RemoveChild(this);
+		parent.AddChild(this);
 	}
 }
