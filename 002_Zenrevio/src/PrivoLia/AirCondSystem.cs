@@ -100,9 +100,9 @@ namespace PrivoLia
       IndicatorBus.SetInitialState(AircraftPhase.ColdAndDark, ramOpr, 0);
       IndicatorBus.SetInitialState(AircraftPhase.Ready, ramOpr, 1);
 
-      // fcuAirCond is detached from this element's children while the bleed valve is attached, so
-      // only the bleed valve belongs to the pack's subtree.
-      this.RemoveChild(fcuAirCond);
+      // fcuAirCond and the bleed valve are both attached as children, so both belong to the
+      // pack's subtree.
+      this.AddChild(fcuAirCond);
       this.AddChild(bleedValve);
 
       apOpr = new MultiStateSwitch("Pack " + packIdx, EntityResolver.ToEntityId(packIdx == 1 ? ObdeTro.GlobalEntityEnum.PNEUMATIC_PACK_1_OPR : ObdeTro.GlobalEntityEnum.PNEUMATIC_PACK_2_OPR)
