@@ -26,14 +26,14 @@ public partial class RectangleSplitter
   {
     ContainmentFilter filter = new ContainmentFilter();
     filter.SourceRect = source;
-    bool showStations = flags.Contains(0);
-    bool showFixes = flags.Contains(1);
-    bool showRunways = flags.Contains(2);
-    bool showText = flags.Contains(8);
-    bool showAirports = flags.Contains(3);
-    bool showAircraft = flags.Contains(9);
-    bool showSceneFirst = flags.Contains(4);
-    bool showSceneSecond = flags.Contains(5);
+    bool showStations = flags == null || flags.Contains(0);
+    bool showFixes = flags == null || flags.Contains(1);
+    bool showRunways = flags == null || flags.Contains(2);
+    bool showText = flags == null || flags.Contains(8);
+    bool showAirports = flags == null || flags.Contains(3);
+    bool showAircraft = flags == null || flags.Contains(9);
+    bool showSceneFirst = flags == null || flags.Contains(4);
+    bool showSceneSecond = flags == null || flags.Contains(5);
 
     foreach (RectangleSplitter shape in ShapeFile.QueryShapes(filter.SourceRect, tolerance))
       yield return shape;
@@ -66,7 +66,7 @@ public partial class RectangleSplitter
     if (flags == null || flags.Contains(6))
     {
       foreach (NavPoint point in Tiling.TilingGrid.GetNavPoints(filter.SourceRect.X2, filter.SourceRect.X1, filter.SourceRect.Y2, filter.SourceRect.Y1))
-        yield return new TextLabelRenderer(point.Longitude, point.Latitude, tolerance, point.Name, 0, false);
+        yield return new TextLabelRenderer(point.Latitude, point.Longitude, tolerance, point.Name, 0, false);
     }
 
     if (showText)
