@@ -304,9 +304,9 @@ public abstract partial class SimulatorAircraft<T0, T1> : IDisposable, IDrawTarg
         new KeyValuePair<AircraftSource, string>(AircraftSource.ViewRightUp, "VIEW_RIGHT_UP"),
         new KeyValuePair<AircraftSource, string>(AircraftSource.ViewUp, "VIEW_UP"),
         new KeyValuePair<AircraftSource, string>(AircraftSource.ViewVirtualCockpitForward, "VIEW_VIRTUAL_COCKPIT_FORWARD"),
-        new KeyValuePair<AircraftSource, string>(AircraftSource.ZoomIn, "ZOOM_OUT"),
+        new KeyValuePair<AircraftSource, string>(AircraftSource.ZoomIn, "ZOOM_IN"),
         new KeyValuePair<AircraftSource, string>(AircraftSource.ZoomMinus, "ZOOM_MINUS"),
-        new KeyValuePair<AircraftSource, string>(AircraftSource.ZoomOut, "ZOOM_IN"),
+        new KeyValuePair<AircraftSource, string>(AircraftSource.ZoomOut, "ZOOM_OUT"),
         new KeyValuePair<AircraftSource, string>(AircraftSource.ZoomOutFine, "ZOOM_OUT_FINE")
     }.ToDictionary(p => p.Key, p => p.Value));
 
