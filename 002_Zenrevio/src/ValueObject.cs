@@ -14,17 +14,30 @@ abstract class ValueObject<T0> where T0 : class
     {
         if (b != null)
         {
-            // Equality here compares hash codes of the equality components, not the components
-            // themselves.
-            return ValueObject<T0>.ComputeHash(this) == ValueObject<T0>.ComputeHash(b);
+            // Equality here compares the equality components themselves; the default component
+            // (the object itself) falls back to reference equality.
+            var other = b as ValueObject<T0>;
+            if (other == null)
+            {
+                return false;
+            }
+
+            object mine = GetEqualityComponent();
+            object theirs = other.GetEqualityComponent();
+            if (ReferenceEquals(mine, this) || ReferenceEquals(theirs, other))
+            {
+                return ReferenceEquals(this, other);
+            }
+
+            return object.Equals(mine, theirs);
         }
 
         return false;
     }
 
     protected virtual object GetEqualityComponent() => this;
-    public override int GetHashCode() => ValueObject<T0>.ComputeHash(GetEqualityComponent());
-    public override string ToString() => ValueObject<T0>.DescribeValue(GetEqualityComponent());
+    public override int GetHashCode() => ReferenceEquals(GetEqualityComponent(), this) ? base.GetHashCode() : ValueObject<T0>.ComputeHash(GetEqualityComponent());
+    public override string ToString() => ReferenceEquals(GetEqualityComponent(), this) ? base.ToString() : ValueObject<T0>.DescribeValue(GetEqualityComponent());
 
     protected static bool AreEqual(T0 b, T0 c)
     {
