@@ -99,15 +99,19 @@ namespace ZenreVio {
 
         private void RunActionForAll(ClientAction ca) {
 
-            // Walks backwards so that RemoveAt(i) does not shift the clients that are still to be
-            // visited. A client whose callback throws is dropped for good, and the remaining
-            // clients still get the action.
-            for (int i = this.allClients.Count - 1; i >= 0; i--) {
+            // Walks a copy of the list taken under the lock, so that changes to the list do not
+            // affect the clients that are still to be visited. A client whose callback throws is
+            // dropped for good, and the remaining clients still get the action.
+            Client[] snapshot;
+            lock (this.allClients) {
+                snapshot = this.allClients.ToArray();
+            }
+            for (int i = snapshot.Length - 1; i >= 0; i--) {
                 try {
-                    ca(this.allClients[i].client);
+                    ca(snapshot[i].client);
                 } catch {
                     lock (this.allClients) {
-                        this.allClients.RemoveAt(i);
+                        this.allClients.Remove(snapshot[i]);
                     }
                 }
             }
@@ -300,7 +304,9 @@ namespace ZenreVio {
                 ObdeTro.IMCPCallback sender = OperationContext.Current.GetCallbackChannel<ObdeTro.IMCPCallback>();
                 // The client is added before any state is pushed to it. BatchBuildPackage below
                 // broadcasts, so it reaches every listed client, including this one.
-                allClients.Add(new Client(sender, ipaddr, protocol));
+                lock (allClients) {
+                    allClients.Add(new Client(sender, ipaddr, protocol));
+                }
                 //update current aircraft state to new client
                 sender.setMCPLimits(nav.fms.n1, nav.fms.speedLimits, nav.fms.v2, pd.ConnectCommand());
                 // Runs after the limits have gone to the new client.
