@@ -1057,9 +1057,9 @@ namespace ZenreVio
             html.Append("<table>");
             html.Append(@"<tr><th colspan=""4"">TIME OF DAY</th></tr>");
             html.Append(@"<tr>");
-            html.Append(@"<td>").Append(CheckComponent("day", "Day", "klSwitch", PathTree.EditClient.ListBuilder() == PathTree.TimePeriodEnum.Day)).Append(@"</td>");
+            html.Append(@"<td>").Append(CheckComponent("day", "Day", "klSwitch", PathTree.EditClient.ListBuilder() != PathTree.TimePeriodEnum.Day)).Append(@"</td>");
             html.Append("\r\n");
-            html.Append(@"<td>").Append(CheckComponent("night", "Night", "klSwitch", PathTree.EditClient.ListBuilder() == PathTree.TimePeriodEnum.Night)).Append("</td></tr>\r\n<tr>");
+            html.Append(@"<td>").Append(CheckComponent("night", "Night", "klSwitch", PathTree.EditClient.ListBuilder() != PathTree.TimePeriodEnum.Night)).Append("</td></tr>\r\n<tr>");
             html.Append(@"<td>").Append(CheckComponent("time-now", "Use current time", "klSwitch", true)).Append(@"</td>");
             html.Append("</td></tr>");
             html.Append("</td></tr>");
@@ -1177,7 +1177,7 @@ namespace ZenreVio
 
         private static string SaveSymbol(string parentVersion, int propStoreLength)
         {
-            return CheckComponent(string.Format(@"<b>Editor:</b> {0}", propStoreLength), parentVersion, "klFlightmode", !(ActivatorStream.SearchBuilder() == propStoreLength));
+            return CheckComponent("mode" + propStoreLength, string.Format(@"<b>Editor:</b> {0}", parentVersion), "klFlightmode", !(ActivatorStream.SearchBuilder() == propStoreLength));
         }
 
         private static string CheckComponent(string parentVersion, string propStoreLength, string keywordsMap, bool dataAvailable)
