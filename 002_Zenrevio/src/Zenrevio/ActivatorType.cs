@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using log4net;
@@ -186,7 +187,7 @@ namespace ZenreVio
                     {
                         // TryParse sets managerLength to 0 when the text is not a number, so a bad
                         // value clears it instead of keeping the old one.
-                        Double.TryParse(enumerator.Current.Attribute("value").Value, out managerLength);
+                        Double.TryParse(enumerator.Current.Attribute("value").Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out managerLength);
                     }
                 }
                 // DecoderManager data is read only when the ProSimHub setup item is non-zero.
