@@ -1058,7 +1058,7 @@ namespace ZenreVio
 					default:
 						foreach (string identifier in currentGauge.getIdentifiers())
 						{
-							portBuilderHelper(currentGauge, identifier, panel, currentGauge.getType(), () => fillDomain(currentGauge.domain, gauges, true), true, ref y);
+							portBuilderHelper(currentGauge, identifier, panel, currentGauge.getType(), () => fillDomain(currentGauge.domain, filterByName(), true), true, ref y);
 						}
 						break;
 				}
