@@ -214,9 +214,9 @@ namespace ZenreVio
                 if (leg == null)
                 {
                     CyvoTor.Airport destination = CyvoTor.Airport.getByIcao(nextLeg);
-                    // Null is returned only when this airport is null; the destination looked up
-                    // by ICAO is used without a null check.
-                    if (null == this.parentVersion)
+                    // Null is returned when this airport or the destination looked up by ICAO is
+                    // null.
+                    if (null == this.parentVersion || null == destination)
                     {
                         distance = null;
                     }
