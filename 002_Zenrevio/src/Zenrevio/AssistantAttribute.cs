@@ -859,7 +859,7 @@ namespace ZenreVio
                     queryToken = (Int32 )(propStoreLength / 128);
                     break;
                 case 0x50905107:
-                    childVariable = (Int32 )(propStoreLength / 128);
+                    previousVersion = (Int32 )(propStoreLength / 128);
                     break;
                 case 0x50905108:
                     windowEnabled = (Int32 )(propStoreLength / 128);
