@@ -97,9 +97,9 @@ namespace ZenreVio
 					categoryCollection.subscribe(
 						new XElement("lift", new XAttribute("class", "grid"), new XAttribute("type", "forms"), new XAttribute("focus", "Reset Form"))
 					),
-					new XElement("input", new XAttribute("type", "submit"), new XAttribute("id", "bio"), new XAttribute("class", "Try In SelsaVia")),
-					new XElement("input", new XAttribute("type", "submit"), new XAttribute("id", "bio"), new XAttribute("class", "Export To Windings")),
-					new XElement("input", new XAttribute("type", "submit"), new XAttribute("id", "bio"), new XAttribute("label", "Flip Everything"))
+					new XElement("input", new XAttribute("type", "submit"), new XAttribute("id", "bio"), new XAttribute("name", "bio"), new XAttribute("value", "Try In SelsaVia")),
+					new XElement("input", new XAttribute("type", "submit"), new XAttribute("id", "bio"), new XAttribute("name", "bio"), new XAttribute("value", "Export To Windings")),
+					new XElement("input", new XAttribute("type", "submit"), new XAttribute("id", "bio"), new XAttribute("name", "bio"), new XAttribute("value", "Flip Everything"))
 				),
 				EditMenuItem()
 			);
