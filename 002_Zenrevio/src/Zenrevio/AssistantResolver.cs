@@ -300,9 +300,10 @@ namespace ZenreVio
             }
 
             // The dialog lists the radios currently reported by the running driver, plus any that
-            // exist only in the remote advanced config data. Union drops entries that compare
-            // equal under the radio type's own equality, so each one is shown once.
-            List<FDS.IRadio> localRadios = FDS.instance.getRadios().Union(loadConfigRadios()).ToList();      // add enabled radios from Instance, but also add the disabled from any config
+            // exist only in the remote advanced config data. Config radios whose serial is already
+            // reported by the driver are skipped, so each one is shown once.
+            List<FDS.IRadio> localRadios = FDS.instance.getRadios().ToList();      // add enabled radios from Instance, but also add the disabled from any config
+            localRadios.AddRange(loadConfigRadios().Where(c => !localRadios.Any(r => r.serial == c.serial)).ToList());
 
             int location = 0;
 
@@ -425,6 +426,7 @@ namespace ZenreVio
 
             if (radios.Count > num)
             {
+                radios.ForEach(r => { if (r.radio == radioSel) r.radio = null; });
                 radios[num].radio = new BeldaLor.RadioIDEnum?(radioSel);
             }
         }
