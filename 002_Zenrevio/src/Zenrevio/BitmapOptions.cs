@@ -591,13 +591,16 @@ namespace ZenreVio
                 {
                     return;
                 }
-                if (message.StartsWith("?"))
+                if (message.StartsWith("?") && message.Length >= 3)
                 {
                     // An input message is "?" plus two hex digits for the port, ending in "01" for
                     // on. "?0A01" sets port 10 on; any other ending counts as off. A message
-                    // shorter than three characters makes Substring throw, which ends the read
-                    // thread.
-                    int port = Convert.ToInt32(message.Substring(1, 2), 16);
+                    // whose port digits are not hex is ignored.
+                    int port;
+                    if (!int.TryParse(message.Substring(1, 2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out port))
+                    {
+                        return;
+                    }
                     bool state = message.EndsWith("01");
                     this.inputs[port] = state;
                     this.OnInputChanged(port, state);
