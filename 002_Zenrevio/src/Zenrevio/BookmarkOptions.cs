@@ -23,7 +23,7 @@ namespace ZenreVio {
         Offset<short> wingAngleOffset = new Offset<short>("P3D", 3720);
         Offset<short> tailAngleOffset = new Offset<short>("P3D", 3736);
         Offset<short> blockLevelOffset = new Offset<short>("P3D", 3828);
-        bool stabilizationInitialized = true;
+        bool stabilizationInitialized = false;
         private int stabilizationTime = 10;
 
         public BookmarkOptions(int port) {
@@ -69,6 +69,9 @@ namespace ZenreVio {
             try {
                 while (true) {
                     String requestString = reader.ReadLine();
+                    if (requestString == null) {
+                        break;
+                    }
                     if (requestString != null) {
                         if (requestString != "") {
                             bool valid = false;
@@ -130,8 +133,10 @@ namespace ZenreVio {
 
                             JObject content = new JObject(childContent);
 
-                            writer.WriteLine(content.ToString() + "\n");
-                            writer.Flush();
+                            lock (tcpClient) {
+                                writer.WriteLine(content.ToString() + "\n");
+                                writer.Flush();
+                            }
                         }
                     }
                 }
@@ -500,8 +505,10 @@ namespace ZenreVio {
                                             new JProperty("pilots", !wingAngleOffset.IsConnected ? 0 : wingAngleOffset.Value),
                                             new JProperty("bag", !tailAngleOffset.IsConnected ? 0 : tailAngleOffset.Value),
                                             new JProperty("Passenger", !blockLevelOffset.IsConnected ? 0 : blockLevelOffset.Value))))))));
-                            writer.WriteLine(content.ToString() + "\n");
-                            writer.Flush();
+                            lock (tcpClient) {
+                                writer.WriteLine(content.ToString() + "\n");
+                                writer.Flush();
+                            }
                         }
                     }
                 }
