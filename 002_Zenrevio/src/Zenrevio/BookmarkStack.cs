@@ -153,9 +153,16 @@ namespace ZenreVio
 						{
 							if (ocl != cl)
 							{
-								StreamWriter writer = new StreamWriter(ocl.GetStream());
-								writer.WriteLine(line);
-								writer.Flush();
+								try
+								{
+									StreamWriter writer = new StreamWriter(ocl.GetStream());
+									writer.WriteLine(line);
+									writer.Flush();
+								}
+								catch (Exception wex)
+								{
+									Log.log(driver, NetworkConverter.AttachTemplate(23924), wex, false);
+								}
 							}
                         }
 
