@@ -90,6 +90,9 @@ namespace ZenreVio {
                     // the bool[32].
                     int controller = address.port >> 8;
                     int index = address.port & 0xff;
+                    if (index >= 32) {
+                        continue;
+                    }
                     if (!ret.ContainsKey(controller)) {
                         ret[controller] = new bool[32];
                     }
@@ -419,7 +422,7 @@ namespace ZenreVio {
                         ReadInputBits(readBuffer, 47, 11, 32);
                         ReadInputBits(readBuffer, 51, 12, 32);
                         ReadInputBits(readBuffer, 55, 13, 32);
-                        ReadInputBits(readBuffer, 58, 14, 32);
+                        ReadInputBits(readBuffer, 59, 14, 32);
                         // Controller 255 holds the 16 inputs that share the high byte 0xFF, which
                         // is 65280 | i in getAllIndicator.
                         ReadInputBits(readBuffer, 63, 255, 16);
