@@ -563,10 +563,11 @@ namespace ZenreVio
             {
                 get
                 {
-                    // Only a negative result is wrapped into range. Drift is subtracted, so a
-                    // result of 360 or more is not reduced.
+                    // The result is wrapped into the range 0 to 360. Drift is subtracted, so it
+                    // can fall on either side of that range.
                     double value = _airData.heading - headingDrift;
                     if (value < 0) value += 360;
+                    if (value >= 360) value -= 360;
                     return value;
                 }
             }
