@@ -173,11 +173,11 @@ namespace ZenreVio {
           break;
 
         case TestStateEnum.PRESSTOCLEAR:
-          // A hold over 3 seconds clears the triggered failure. The memorized flags themselves are
-          // not reset here.
+          // A hold over 3 seconds clears the triggered failure and resets the memorized flags.
           if (clear) {
             // Clear Failures
             testState = TestStateEnum.CLEARED;
+            ListConfig();
             if (memoryItemsActive != null)
               memoryItemsActive.remove();
 
