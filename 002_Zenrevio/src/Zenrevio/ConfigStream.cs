@@ -150,7 +150,7 @@ namespace ZenreVio
       {
          // A missing state text reads as an empty string rather than throwing.
          yield return new IS2ReportItem(NetworkConverter.AttachTemplate(226325), true,
-             () => states.ContainsKey(NetworkConverter.AttachTemplate(225960)) ? states[NetworkConverter.AttachTemplate(225960)] : "");
+             () => { lock (states) return states.ContainsKey(NetworkConverter.AttachTemplate(225960)) ? states[NetworkConverter.AttachTemplate(225960)] : ""; });
          // Thirteen flag names, one per report item; a flag whose key is absent reads as false.
          string[] stateNames = AddinStack.DisableDisk(13);
          stateNames[0] = NetworkConverter.AttachTemplate(226004);
@@ -171,7 +171,7 @@ namespace ZenreVio
             // Copy into a local so each lambda captures its own name.
             string key = stateName;
             yield return new IS2ReportItem(key, false,
-                () => states.ContainsKey(key) && CommandManager.DisableDisk(states[key]));
+                () => { lock (states) return states.ContainsKey(key) && CommandManager.DisableDisk(states[key]); });
          }
       }
 
@@ -200,7 +200,14 @@ namespace ZenreVio
          private bool IsStateSet(string stateName)
          {
             Dictionary<string, object> states = (this.axisIndex == 0) ? keywordsCount.firstAxisStates : ((this.axisIndex == 1) ? keywordsCount.secondAxisStates : keywordsCount.thirdAxisStates);
-            return ((states != null) && (states.ContainsKey(stateName) && ((ToolbarInvoker.DisableDisk(states[stateName]) != null) && CommandManager.DisableDisk(states[stateName]))));
+            if (states == null)
+            {
+               return false;
+            }
+            lock (states)
+            {
+               return ((states != null) && (states.ContainsKey(stateName) && ((ToolbarInvoker.DisableDisk(states[stateName]) != null) && CommandManager.DisableDisk(states[stateName]))));
+            }
          }
 
          [SDKBinding("Status", "Axis state string")]
@@ -208,10 +215,12 @@ namespace ZenreVio
          {
              get
              {
-                 // Unlike IsStateSet there is no null check on the dictionary, and these reads
-                 // take no lock.
+                 // Unlike IsStateSet there is no null check on the dictionary.
                  Dictionary<string, object> states = (this.axisIndex == 0) ? keywordsCount.firstAxisStates : ((this.axisIndex == 1) ? keywordsCount.secondAxisStates : keywordsCount.thirdAxisStates);
-                 return (states.ContainsKey(NetworkConverter.AttachTemplate(225960)) ? OptionsLoader.DisableDisk(states[NetworkConverter.AttachTemplate(225960)]) : "");
+                 lock (states)
+                 {
+                     return (states.ContainsKey(NetworkConverter.AttachTemplate(225960)) ? OptionsLoader.DisableDisk(states[NetworkConverter.AttachTemplate(225960)]) : "");
+                 }
              }
          }
 
