@@ -182,8 +182,8 @@ namespace ZenreVio
         public bool TAI => COWL_TAI || WING_TAI;
 
         /// <summary>
-        /// Uses the same side indexing as the air data reads, while HIGH_THRUST_BIAS indexes its
-        /// engine array the opposite way.
+        /// Uses the same side indexing as the air data reads and the HIGH_THRUST_BIAS engine
+        /// array.
         /// </summary>
         [DebugItem]
         public double N1 => aircraft.PublishConfig()[!left ? 1 : 0];
@@ -210,7 +210,7 @@ namespace ZenreVio
         /// more; detents above 5 select the second calibration row.
         /// </summary>
         [DebugItem]
-        public double HIGH_THRUST_BIAS => !FLAPS_UP && aircraft.CloneAssistant()[left ? 1 : 0] >= 75.0 ? AttachPath(CTG, FLAP_DETENTE > 5) : 0.0;
+        public double HIGH_THRUST_BIAS => !FLAPS_UP && aircraft.CloneAssistant()[!left ? 1 : 0] >= 75.0 ? AttachPath(CTG, FLAP_DETENTE > 5) : 0.0;
 
         /// <summary>
         /// Published words come as a two-element array, index 0 from the first registered unit and
