@@ -200,7 +200,7 @@ namespace ZenreVio
             }
             else
             {
-                if (vNumpadMSD % 10 == 7) vNumpadMSD = 0; // step up
+                if (vNumpadMSD % 10 == 7) vNumpadMSD -= 7; // step up
                 else vNumpadMSD++;
             }
 
