@@ -39,7 +39,7 @@ namespace ZenreVio
                     // ft margin. With a restriction altitude of 10000 the cut-off is 10500.
                     if (altFt.Value < defaultSpeedRestrictionDes[1] + 500)
                     {
-                        if (transallSpeed.Value < speeds[0])
+                        if (speeds[0] == 0 || transallSpeed.Value < speeds[0])
                         {
                             // This builds a new array instead of writing into the existing one, so
                             // the array returned by ResolveDescendMode is left untouched.
