@@ -670,10 +670,9 @@ namespace ZenreVio
                 case ThrustLimitEnum.CLB_1:
                 case ThrustLimitEnum.CLB_2:
                     {
-                        // Uses the selected climbDerate rather than the limit argument, so the
-                        // fraction follows the selection even when another limit is passed.
+                        // Uses the limit argument, so the fraction follows the requested limit.
                         // Anything other than CLB or CLB_1 gets the 0.94 factor.
-                        double percentN1 = climbDerate == ThrustLimitEnum.CLB ? 1 : climbDerate == ThrustLimitEnum.CLB_1 ? .97 : .94;
+                        double percentN1 = limit == ThrustLimitEnum.CLB ? 1 : limit == ThrustLimitEnum.CLB_1 ? .97 : .94;
                         double alt = PathTree.EditClient.altitude;
 
                         // Above 15,000 ft a climb derate no longer applies. Below it, the derate
