@@ -1122,7 +1122,7 @@ namespace ZenreVio
                 }
 
                 // The tables are loaded only when all three required records are present. The
-                // record of type 0x1506 is optional here, but SearchConfig dereferences it.
+                // record of type 0x1506 is optional here, and is passed on as null when absent.
                 if ((nextValues != null)
                     && (mapFilter != null)
                     && (generatorEnabled != null))
@@ -1136,7 +1136,7 @@ namespace ZenreVio
 
                     // This reuses windowEnabled, so the value set by the first table is
                     // overwritten.
-                    float[][] activeValue = SearchConfig(collectionPosition, out windowEnabled);
+                    float[][] activeValue = (collectionPosition != null) ? SearchConfig(collectionPosition, out windowEnabled) : null;
 
                     // Now pass to BeldaLor - Note: there is no check on integrity between N1 and N2 arrays
                     BeldaLor.N1Prediction.updateTables(activeCanValue, containerSet, parentColor, activeCount, horizonInitialized, activeValue);
