@@ -106,7 +106,7 @@ namespace ZenreVio
             if(encoder != 0) BookmarkLayout.DisableActivity.BatchBuildActivity(encoder);
 
             // Gear bit set gives 2, otherwise 1. This panel never reports 0.
-            entityStates[GlobalEntityEnum.BRAKES] = (switches & (byte)SwitchEnum.GearUp) != 0 ? 2 : 1;
+            entityStates[GlobalEntityEnum.GEAR_LEVER] = (switches & (byte)SwitchEnum.GearUp) != 0 ? 2 : 1;
 
             byte changed = (byte)(switches ^ lastSwitches);
             lastSwitches = switches;
