@@ -100,8 +100,10 @@ namespace ZenreVio
             else if (parentVersion.StartsWith(NetworkConverter.AttachTemplate(109465)))
             {
                 int propHead;
-                // Substring(7, 5) throws ArgumentOutOfRangeException when the line is shorter than
-                // twelve characters.
+                // A line shorter than twelve characters has no room for Substring(7, 5) and is
+                // ignored.
+                if (parentVersion.Length < 12)
+                    return;
                 if (!int.TryParse(parentVersion.Substring(7, 5), out propHead))
                     return;
                 propStoreHeader = propHead;
@@ -109,6 +111,8 @@ namespace ZenreVio
             else if (parentVersion.StartsWith(NetworkConverter.AttachTemplate(109480)))
             {
                 int verAv;
+                if (parentVersion.Length < 12)
+                    return;
                 if (!int.TryParse(parentVersion.Substring(7, 5), out verAv))
                     return;
                 versionAvailable = verAv;
