@@ -655,15 +655,15 @@ namespace ZenreVio {
 				k = 5 * (int) Math.Round(k / 5.0);
 				c = 100 * c + k;
 				if (parentVersion == RadioIDEnum.COM1 || parentVersion == RadioIDEnum.COM2) {
-					// Accepted combined range for COM1/COM2 is 10800..11795 inclusive.
-					if (c < 10800 || (c > 11795)) {
+					// Accepted combined range for COM1/COM2 is 11800..13695 inclusive.
+					if (c < 11800 || (c > 13695)) {
 						return false;
 					}
 					versionDisposed[parentVersion == RadioIDEnum.COM1 ? 0 : 1].Value = c;
 				}
 				else {
-					// Accepted combined range for NAV1/NAV2 is 11800..13695 inclusive.
-					if (c < 11800 || (c > 13695)) {
+					// Accepted combined range for NAV1/NAV2 is 10800..11795 inclusive.
+					if (c < 10800 || (c > 11795)) {
 						return false;
 					}
 					lastFont[parentVersion == RadioIDEnum.NAV1 ? 0 : 1].Value = c;
@@ -860,13 +860,13 @@ namespace ZenreVio {
 
 			/// <summary>
 			/// The arguments are own position, used only for the distance. Height and the rate
-			/// value are converted from metres to feet. The rate is also divided by 60.
+			/// value are converted from metres to feet. The rate is also multiplied by 60.
 			/// </summary>
 			internal BeldaLor.TCASAircraft SearchConnection(double parentVersion, double propStoreLength) => new(
 				(float) this.parentVersion.Value,
 				(float) this.propStoreLength.Value,
 				(float) (parentNames.Value * 3.28084),
-				(float) ((activePath.Value * 3.28084) / 60),
+				(float) ((activePath.Value * 3.28084) * 60),
 				keywordsMap.Value,
 				(short) Math.Round(LoadMethod()),
 				(float) BeldaLor.util.distance(parentVersion, propStoreLength, this.parentVersion.Value, this.propStoreLength.Value),
@@ -967,7 +967,7 @@ namespace ZenreVio {
 
 		public void FormatPane(double parentVersion) => nextSyncObject.Value = (float) parentVersion;
 
-		public void RemoveSymbol(double parentVersion) => nextSyncObject.Value = (float) parentVersion;
+		public void RemoveSymbol(double parentVersion) => childOutput.Value = (float) parentVersion;
 
 		public double PublishComponent() => 100;
 
