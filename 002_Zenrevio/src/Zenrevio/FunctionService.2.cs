@@ -10,11 +10,14 @@ namespace ZenreVio
         internal bool CloneDeployment(params string[] parentVersion)
         {
             // True when any queued key satisfies AttachTemplate for the given names. The
-            // underlying Any is not taken under the lock used elsewhere.
-            return generatorAvailable.Any(new ContextOptions
+            // underlying Any is taken under the lock used elsewhere.
+            lock (generatorAvailable)
             {
-                parentVersion = parentVersion
-            }.AttachTemplate);
+                return generatorAvailable.Any(new ContextOptions
+                {
+                    parentVersion = parentVersion
+                }.AttachTemplate);
+            }
         }
 
         internal void CheckComponent(string parentVersion, Action propStoreLength)
@@ -428,6 +431,8 @@ namespace ZenreVio
                 SaveSymbol(0);
                 return null;
             }
+            if (!num1.HasValue)
+                return NetworkConverter.AttachTemplate(18950);
             var orderMenuItem1 = this.keywordsMap.routes[0].PublishMenuItem(parentVersion, num1.Value, keywordsMap);
             SaveSymbol(0);
             return orderMenuItem1;
