@@ -73,7 +73,7 @@ namespace ZenreVio
       }
       else
       {
-        return "T.O.DERATE" + climbDerateString + "T.O.SHIFT" + (keywordsMap.thrustReduction == null ? "--FT/----" : string.Format("ACCEL ALT={0,5:####0}FT", keywordsMap.thrustReduction));
+        return "T.O.DERATE" + climbDerateString + "T.O.SHIFT" + (keywordsMap.accelHeight == null ? "--FT/----" : string.Format("ACCEL ALT={0,5:####0}FT", keywordsMap.accelHeight));
       }
     }
 
