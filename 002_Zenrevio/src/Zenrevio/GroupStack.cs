@@ -12,7 +12,7 @@ namespace ZenreVio
     class GroupStack : CyvoTor.SimElement
     {
         /// <summary>
-        /// Keyed by the station's raw text, so a newer report from the same station replaces the
+        /// Keyed by the station's code, so a newer report from the same station replaces the
         /// older one instead of adding a second entry.
         /// </summary>
         Dictionary<string, Observation> currentObservations = new Dictionary<string, Observation>();
@@ -123,8 +123,9 @@ namespace ZenreVio
             var closures = new Dictionary<string, double[]>();
             var factory = new ProjectFactory { parentVersion = closures, propStoreLength = this };
 
-            // This loop reads the dictionary without the lock that AttachTemplate takes while the
+            // This loop reads the dictionary under the same lock that AttachTemplate takes while the
             // background load writes to it.
+            lock (currentObservations)
             foreach (var x in currentObservations)
             {
                 CyvoTor.Airport apt = CyvoTor.Airport.getByIcao(x.Value.Station.Icao);
