@@ -233,6 +233,7 @@ namespace ZenreVio
 
         public override void ViewResource()
         {
+            indicatorState = 0;
             WriteIndicators(0);
         }
         /// <summary>
