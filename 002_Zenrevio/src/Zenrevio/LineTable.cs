@@ -214,6 +214,8 @@ namespace ZenreVio
             dataGridAddOns.DataSource = typeof(ReleasesData);
             dataGridBetaReleases.DataSource = typeof(ReleasesData);
 
+            if (_releases == null) return;
+
             switch (tabControl1.SelectedIndex)
             {
                 case 0: datagridReleases.DataSource = _releases.Releases; break;
