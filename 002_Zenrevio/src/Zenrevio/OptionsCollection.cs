@@ -138,6 +138,7 @@ namespace ZenreVio
 					startWaypoint = null;
 					endWaypoint = null;
 					PathTree.EditClient.navigation.fms.cduOffsetLights = new bool[2];
+					fms = fms ?? PathTree.EditClient.navigation.fms;
 					fms.routes[0].GetModifiedPlan();
 					int index = 0;
 					// Only legs flagged isOffset are removed.
@@ -185,9 +186,9 @@ namespace ZenreVio
 					interceptLeg.magneticCourse = startLeg.magneticCourse + (offsetSide == 0 ? 45 : -45);
 					offsetLegs.Add(interceptLeg);
 					// Walks consecutive TF legs after the start, up to the end waypoint, and moves
-					// each one sideways by the offset distance. This relies on a non-TF leg or the
-					// end name to stop it, because the list bound is not checked.
-					for (int i = 0; activeLegs[i + startIndex + 1].displayString != endWaypoint && activeLegs[i + startIndex + 1].trackCode == "TF"; i++)
+					// each one sideways by the offset distance. It stops at a non-TF leg, the end
+					// name or the end of the list.
+					for (int i = 0; i + startIndex + 1 < activeLegs.Count && activeLegs[i + startIndex + 1].displayString != endWaypoint && activeLegs[i + startIndex + 1].trackCode == "TF"; i++)
 					{
 						Leg routeLeg = activeLegs[startIndex + 1 + i];
 						float trueCourse = MagDec.instance.magneticToTrue((double)routeLeg.magneticCourse, routeLeg.wptLat, routeLeg.wptLon);
@@ -260,6 +261,12 @@ namespace ZenreVio
 				namesInitialized = new List<Leg>(DataBase.instance.copyLegs(source.namesInitialized));
 				childSession = source.childSession;
 				keywordsCount = source.keywordsCount;
+				parentNames = source.parentNames;
+				generatorAvailable = source.generatorAvailable;
+				namesAvailable = source.namesAvailable;
+				pathDisposed = source.pathDisposed;
+				activeMessage = source.activeMessage;
+				syncObject = source.syncObject;
 			}
 
 			public PluginEditor()
@@ -1830,7 +1837,6 @@ namespace ZenreVio
 			if (index > 1 && new string[]
 			{
 				"CF",
-				"TF",
 				"FC",
 				"FD",
 				"DF",
@@ -1882,7 +1888,10 @@ namespace ZenreVio
 					list.RemoveAt(0);
 				}
 				list.Insert(0, Leg.fromHere());
-				fms.interceptCourse = null;
+				if (!sameWaypoint)
+				{
+					fms.interceptCourse = null;
+				}
 				list.Insert(index, leg);
 				SaveSymbol(list);
 			}
