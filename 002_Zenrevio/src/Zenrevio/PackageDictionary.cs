@@ -272,10 +272,10 @@ namespace ZenreVio
 				double fraction = weightIndex - (double)lowerIndex;
 				double lowerFirst = util.solvePoly(thousands, PackageDictionary.generatorHeader[lowerIndex]);
 				double upperFirst = util.solvePoly(thousands, PackageDictionary.generatorHeader[upperIndex]);
-				firstValue = fraction * lowerFirst + (1.0 - fraction) * upperFirst;
+				firstValue = (1.0 - fraction) * lowerFirst + fraction * upperFirst;
 				double lowerSecond = util.solvePoly(thousands, PackageDictionary.idHeader[lowerIndex]);
 				double upperSecond = util.solvePoly(thousands, PackageDictionary.idHeader[upperIndex]);
-				secondValue = fraction * lowerSecond + (1.0 - fraction) * upperSecond;
+				secondValue = (1.0 - fraction) * lowerSecond + fraction * upperSecond;
 			}
 			int[] result = new int[2];
 			// Cast truncates toward zero; it does not round.
@@ -686,7 +686,7 @@ namespace ZenreVio
 				else if (managerLength.ContainsKey(parentVersion[charIndex]))
 				{
 					code = managerLength[parentVersion[charIndex]];
-					if (dotFlags[charIndex])
+					if (dotFlags[charIndex + dotFlags.Length - parentVersion.Length])
 					{
 						// Bit 7 carries the decimal point in the digit's segment byte.
 						code |= 128;
