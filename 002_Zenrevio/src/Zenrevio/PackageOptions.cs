@@ -147,10 +147,10 @@ namespace ZenreVio
 				{
 					for (int j = i + 1; j < closestNavaids.Count; j++)
 					{
-						// Adding 90 to one heading makes the smallest delta belong to the pair
+						// Taking 90 from the angle between both headings makes the smallest delta belong to the pair
 						// whose bearings from the outline point are closest to 90 degrees apart.
 						// With the 10-navaid cap this checks at most 45 pairs.
-						var deltaValue = Math.Abs(util.headingDelta(headings[i], headings[j] + 90));
+						var deltaValue = Math.Abs(Math.Abs(util.headingDelta(headings[i], headings[j])) - 90);
 
 						if (bestDelta == null || deltaValue < bestDelta.Value)
 						{
