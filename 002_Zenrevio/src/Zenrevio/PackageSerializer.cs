@@ -265,8 +265,8 @@ namespace ZenreVio
                 }
 
                 /// <summary>
-                /// Drops METAR/SPECI tokens and keeps the tokens up to and including the first
-                /// ddddddZ time group. The text after that group is dropped.
+                /// Drops METAR/SPECI tokens before the first ddddddZ time group. The text after
+                /// that group is kept as it is.
                 /// </summary>
                 private string remove_headers(string metar)
                 {
@@ -284,6 +284,7 @@ namespace ZenreVio
                                                 bool flag3 = System.Text.RegularExpressions.Regex.IsMatch(items[i], "^\\d\\d\\d\\d\\d\\dZ$");
                                                 if (flag3)
                                                 {
+                                                        result = result + string.Join(" ", items, i + 1, items.Length - i - 1);
                                                         break;
                                                 }
                                         }
