@@ -121,7 +121,7 @@ namespace ZenreVio
 					{
 						// Tile size is 20 spread over mid2 tiles, so it matches the 20 pixels per
 						// mile stated on the result; with mid2 = 7 one tile is about 2.86.
-						return 20 / parent.mid2;
+						return 20.0 / parent.mid2;
 					}
 				}
 
