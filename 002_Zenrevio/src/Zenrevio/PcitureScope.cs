@@ -1103,11 +1103,11 @@ namespace ZenreVio
             var content = PathTree.EditClient.navigation.adirs.display.content.lines.FirstOrDefault();
             var digit2 = content is { Length: not 0 }? content[0]  : "";
             var digit1 = content is { Length: >= 2 }? content[1] : "";
-            // Every '8' is removed before padding. The lines are padded to 6 and 7 characters so
-            // that, after one optional leading marker is stripped, at least five characters remain
-            // for DisposePane.
-            digit2 = digit2.Replace("8", "").PadLeft(6);
-            digit1 = digit1.Replace("8", "").PadLeft(7);
+            // Every '8' is removed. The lines are padded to five characters only after the
+            // leading markers are stripped, so that at least five characters remain for
+            // DisposePane.
+            digit2 = digit2.Replace("8", "");
+            digit1 = digit1.Replace("8", "");
             
             // A leading '^' or '@' is a marker character, not a digit. It sets block 26 line 3
             // bits 0 and 1 and is stripped. In the else branch only bit 0 is cleared, and bit 1
@@ -1162,8 +1162,8 @@ namespace ZenreVio
 
 
 
-            DisposePane(23, digit2);
-            DisposePane(24, digit1);
+            DisposePane(23, digit2.PadLeft(5));
+            DisposePane(24, digit1.PadLeft(5));
 
         }
 
