@@ -398,7 +398,10 @@ namespace ZenreVio
             if (parentVersion.ContainsKey("abort"))
             {
                 // Skips the current step, whatever it is. It also clears the abort flag.
-                AttachRegistry();
+                if (namesAvailable != null)
+                {
+                    AttachRegistry();
+                }
                 return "";
             }
             if (parentVersion.ContainsKey("progress"))
@@ -471,6 +474,7 @@ namespace ZenreVio
             lock (managerLength)
             {
                 var stringLimit = true;
+                var linkIndex = 0;
                 foreach (var pair in managerLength)
                 {
                     var tobSlabs = pair.Key;
@@ -488,9 +492,10 @@ namespace ZenreVio
                         responseLog.AppendLine();
                     }
                     responseLog.Append(@"<tr><td><a href=""/list?index=")
-                        .Append(tobSlabs).Append(@""">").Append(tobSlabs).Append(@"</a></td><td>")
+                        .Append(linkIndex).Append(@""">").Append(tobSlabs).Append(@"</a></td><td>")
                         .Append(functionMixed).Append(@"</td></tr>");
                     stringLimit = false;
+                    linkIndex++;
                 }
             }
             responseLog.AppendLine(@"</table>");
@@ -527,7 +532,7 @@ namespace ZenreVio
             // only create FileSystemWatcher when module is enabled
             if (isEnabled)
             {
-                propStoreLength = new FileSystemWatcher("images", registryFile);
+                propStoreLength = new FileSystemWatcher(Directory.GetCurrentDirectory(), registryFile);
                 // Changed events can fire more than once for a single save. Each one reloads the
                 // whole file.
                 propStoreLength.Changed += ClearStore;
