@@ -396,7 +396,7 @@ namespace ZenreVio
             {
                 optionsLength = memberSet;
                 // Sent only when heading validity changes: 0x0303 while invalid, 0 while valid.
-                LoadProject(new MenuLoader(130, 14, (optionsLength ? 1 : 0) << 8 | (optionsLength ? 3 : 0)));
+                LoadProject(new MenuLoader(130, 14, (optionsLength ? 3 : 0) << 8 | (optionsLength ? 3 : 0)));
             }
             if (managerInitialized[0] != dataInitialized[0])
             {
