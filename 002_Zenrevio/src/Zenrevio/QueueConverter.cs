@@ -621,8 +621,8 @@ namespace ZenreVio
 
                 /// <summary>
                 /// Picks the closest navaid of type 1, 2 or 4 whose frequency, times 100, equals
-                /// the active value. The result is null when none match. The cast to int truncates,
-                /// so the stored frequency has to be exact to the hundredth.
+                /// the active value. The result is null when none match. The scaled frequency is
+                /// rounded to the nearest hundredth before comparing.
                 /// </summary>
                 internal virtual void GenerateAssistant(double latitude, double longitude)
                 {
@@ -832,7 +832,7 @@ namespace ZenreVio
 
                 private bool UpdateMethod(CyvoTor.Navaid navaid)
                 {
-                        return ((navaid.type == 1 || navaid.type == 2 || navaid.type== 4 ) && (int)(navaid.freq * 100) == (activeInt));
+                        return ((navaid.type == 1 || navaid.type == 2 || navaid.type== 4 ) && (int)Math.Round(navaid.freq * 100) == (activeInt));
                 }
 
         }
