@@ -2013,7 +2013,16 @@ namespace ZenreVio
                     if (this.childCancel != propStoreLength)
                     {
                         this.childCancel = propStoreLength;
-                        this.CleanComponent(GlobalEntityEnum.GAUGE_DISPLAY_BRIGHTNESS, (double)this.firstLine[GlobalEntityEnum.GAUGE_DISPLAY_BRIGHTNESS], false);
+                        double brightness;
+                        bool cached;
+                        lock (this.firstLine)
+                        {
+                            cached = this.firstLine.TryGetValue(GlobalEntityEnum.GAUGE_DISPLAY_BRIGHTNESS, out brightness);
+                        }
+                        if (cached)
+                        {
+                            this.CleanComponent(GlobalEntityEnum.GAUGE_DISPLAY_BRIGHTNESS, brightness, false);
+                        }
                     }
                 }
             }
@@ -2021,8 +2030,8 @@ namespace ZenreVio
             /// <summary>
             /// Most gauges send one float at payload byte 8. Paired gauges send both members at 8
             /// and 12, and only once both have a value. When display brightness has no power
-            /// (childCancel false), 100 is sent in place of the value. The cache is updated only
-            /// after the frame is queued.
+            /// (childCancel false), 100 is sent in place of the value. The cache is updated after
+            /// the frame is queued, except for paired gauges, which store the new value first.
             /// </summary>
             private void CleanComponent(GlobalEntityEnum parentVersion, OptionsInvoker.ReferenceConverter propStoreLength, double keywordsMap)
             {
@@ -2042,7 +2051,7 @@ namespace ZenreVio
                     case GlobalEntityEnum.NAVIGATION_ADIRS_ADIRU_IR_TRACK_MINUTE:
                     case GlobalEntityEnum.GAUGE_DISPLAY_BRIGHTNESS:
                         {
-                            this.EnableMenuItem(array, 8, (float)((!childCancel) ? 100.0 : keywordsMap));
+                            this.EnableMenuItem(array, 8, (float)((parentVersion == GlobalEntityEnum.GAUGE_DISPLAY_BRIGHTNESS && !childCancel) ? 100.0 : keywordsMap));
                             break;
                         }
                     case GlobalEntityEnum.GAUGE_STANDBY_MINIMUM_PCT:
@@ -2054,26 +2063,50 @@ namespace ZenreVio
                         break;
                     case GlobalEntityEnum.GAUGE_STANDBY_HORIZON_ATT_DEG:
                     case GlobalEntityEnum.GAUGE_STANDBY_VSI_GAUGE_PCT:
+                        lock (this.firstLine)
+                        {
+                            this.firstLine[parentVersion] = keywordsMap;
+                        }
                         if (!(!this.firstLine.ContainsKey(GlobalEntityEnum.GAUGE_STANDBY_VSI_GAUGE_PCT) | !this.firstLine.ContainsKey(GlobalEntityEnum.GAUGE_STANDBY_HORIZON_ATT_DEG)))
                         {
                             this.EnableMenuItem(array, 8, (float)this.firstLine[GlobalEntityEnum.GAUGE_STANDBY_HORIZON_ATT_DEG]);
                             this.EnableMenuItem(array, 12, (float)this.firstLine[GlobalEntityEnum.GAUGE_STANDBY_VSI_GAUGE_PCT]);
                         }
+                        else
+                        {
+                            return;
+                        }
                         break;
                     case GlobalEntityEnum.GAUGE_STANDBY_HORIZON_TERRAIN_PX:
                     case GlobalEntityEnum.GAUGE_STANDBY_HORIZON_HEADING:
+                        lock (this.firstLine)
+                        {
+                            this.firstLine[parentVersion] = keywordsMap;
+                        }
                         if (!(!this.firstLine.ContainsKey(GlobalEntityEnum.GAUGE_STANDBY_HORIZON_TERRAIN_PX) | !this.firstLine.ContainsKey(GlobalEntityEnum.GAUGE_STANDBY_HORIZON_HEADING)))
                         {
                             this.EnableMenuItem(array, 8, (float)this.firstLine[GlobalEntityEnum.GAUGE_STANDBY_HORIZON_HEADING]);
                             this.EnableMenuItem(array, 12, (float)this.firstLine[GlobalEntityEnum.GAUGE_STANDBY_HORIZON_TERRAIN_PX]);
                         }
+                        else
+                        {
+                            return;
+                        }
                         break;
                     case GlobalEntityEnum.GAUGE_STANDBY_HORIZON_CHEVRON_PCT:
                     case GlobalEntityEnum.GAUGE_STANDBY_HORIZON_BALL_PCT:
+                        lock (this.firstLine)
+                        {
+                            this.firstLine[parentVersion] = keywordsMap;
+                        }
                         if (!(!this.firstLine.ContainsKey(GlobalEntityEnum.GAUGE_STANDBY_HORIZON_CHEVRON_PCT) | !this.firstLine.ContainsKey(GlobalEntityEnum.GAUGE_STANDBY_HORIZON_BALL_PCT)))
                         {
                             this.EnableMenuItem(array, 8, (float)this.firstLine[GlobalEntityEnum.GAUGE_STANDBY_HORIZON_CHEVRON_PCT]);
                             this.EnableMenuItem(array, 12, (float)this.firstLine[GlobalEntityEnum.GAUGE_STANDBY_HORIZON_BALL_PCT]);
+                        }
+                        else
+                        {
+                            return;
                         }
                         break;
                     default:
