@@ -104,7 +104,7 @@ namespace ZenreVio
                         prev_outputMap = outputMap, prev_logID = logID, prev_queryEnabled = queryEnabled, prev_firstLine = firstLine, prev_queryHandle = queryHandle, prev_currentId = currentId,
                             prev_containerHandle = containerHandle, prev_colorLength = colorLength, prev_syncObjectMap = syncObjectMap, prev_outputHandle = outputHandle, prev_nameAvailable = nameAvailable;
             // The tables are copied before the dialog so that cancel can reinstate them.
-            int[][][] prev_namePosition = (int[][][])namePosition.Clone();
+            int[][][] prev_namePosition = namePosition.Select(t => t.Select(p => (int[])p.Clone()).ToArray()).ToArray();
             if (sender.ShowDialog() != DialogResult.OK)
             { /* reset */
                 variableCount = prev_variableCount;
