@@ -750,11 +750,10 @@ namespace ZenreVio {
 		/// </summary>
 		/// <returns></returns>
 		internal XDocument CleanDockingPane() {
-            // activeProfile must not be null here, since Dictionary.ContainsKey throws on a null
-            // key. An unknown profile falls back to the first stored one, and null comes back only
+            // A null or unknown profile falls back to the first stored one, and null comes back only
             // when no profile is loaded. The XDocument constructor copies an element that already
             // has a parent, so callers get a detached copy.
-            return m_htDockingPanes.ContainsKey(activeProfile)
+            return activeProfile != null && m_htDockingPanes.ContainsKey(activeProfile)
                 ? new XDocument(m_htDockingPanes[activeProfile])
                 : (m_htDockingPanes.Count > 0 ? new XDocument(m_htDockingPanes.Values.FirstOrDefault()) : null);
 		}
@@ -846,6 +845,9 @@ namespace ZenreVio {
             
 				if (!workspaces.ContainsKey( nameEmbedAtt.Value ))
 					throw new Exception(NetworkConverter.AttachTemplate(18783) + nameEmbedAtt.Value);
+
+				if (branch.Contains( nameEmbedAtt.Value ))
+					throw new Exception("Circular embed " + nameEmbedAtt.Value);
 
 				var embedW = this.workspaces[ nameEmbedAtt.Value ];
 
@@ -1140,7 +1142,7 @@ namespace ZenreVio {
 					listLines.Add(label + NetworkConverter.AttachTemplate(18944) + message.ListPrefix.ToString() + NetworkConverter.AttachTemplate(18947));
 					listLines.Add(message.ListPrefix.ToString());
 
-					if (page >= 0 && i - nStartEntry == 5)
+					if (page >= 0 && i - nStartEntry == 4)
 						break;
 				}
 			}
