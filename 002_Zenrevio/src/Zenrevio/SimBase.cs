@@ -427,7 +427,7 @@ namespace ZenreVio
                 var reading = BitConverter.ToDouble(ByteArrayOffsetA.Value, offset);
                 totalBagWeight += reading;
             }
-            else if (IntOffsetJ.Value > 0 && IntOffsetJ.Value < 50)
+            else if (IntOffsetJ.Value > 0 && IntOffsetJ.Value <= 50)
             {
                 for (var i = 0; i < IntOffsetJ.Value; ++i)
                 {
