@@ -95,9 +95,11 @@ namespace ZenreVio
                 gaugeHandler.context = context;
                 gaugeHandler.element = gauge;
                 gaugeHandler.element.callback += gaugeHandler.OnChanged;
-                // Seeds the rounded raw value without the scale factor that GaugeHandler uses, so
-                // 0.1-step gauges start unscaled.
-                SetState(gaugeHandler.element.globalEntity, (int)Math.Round(gaugeHandler.element.getValue()), false);
+                // Seeds the rounded value with the same scale factor that GaugeHandler uses, so
+                // 0.1-step gauges start multiplied by ten.
+                int gaugeId = gaugeHandler.element.globalEntity.GetId();
+                double gaugeScale = (gaugeId == (int)GlobalEntityEnum.gsOption || gaugeId == (int)GlobalEntityEnum.gsMode) ? 10.0 : 1.0;
+                SetState(gaugeHandler.element.globalEntity, (int)Math.Round(gaugeHandler.element.getValue() * gaugeScale), false);
             }
             PathTree.EditClient.electrical.electricPanel.lcd.callback += OnElectricLcdChanged;
             context.navigation = PathTree.EditClient.navigation;
@@ -256,7 +258,7 @@ namespace ZenreVio
 
         public Dictionary<GlobalEntityId, int> getInitialState()
         {
-            return states;
+            lock (states) return new Dictionary<GlobalEntityId, int>(states);
         }
 
         public void guard()
@@ -323,16 +325,19 @@ namespace ZenreVio
                             {
                                 // Entities that have no cached state are skipped, and the client
                                 // hears of them only through a later change.
-                                if (states.ContainsKey(id))
+                                int value;
+                                bool known;
+                                lock (states) known = states.TryGetValue(id, out value);
+                                if (known)
                                 {
-                                    panelUpdate update = new panelUpdate(id, states[id]);
+                                    panelUpdate update = new panelUpdate(id, value);
                                     client.parentVersion.pushUpdate(update);
                                 }
                             }
+                            // Skipped if a push throws, so the ids stay pending and are retried
+                            // on the next pass.
+                            client.dataAvailable.Clear();
                         }
-                        // Runs outside the lock, and is skipped if a push throws, so the ids stay
-                        // pending and are retried on the next pass.
-                        client.dataAvailable.Clear();
                     }
                     catch
                     {
@@ -572,27 +577,30 @@ namespace ZenreVio
         public void subscribeForUpdates(GlobalEntityId id)
         {
             IPanelCallback callback = OperationContext.Current.GetCallbackChannel<IPanelCallback>();
-            GroupSerializer client = clients.Where(a => a.parentVersion == callback).FirstOrDefault();
-            if (client != null)
+            lock (clients)
             {
-                if (client.keywordsMap == null)
+                GroupSerializer client = clients.Where(a => a.parentVersion == callback).FirstOrDefault();
+                if (client != null)
                 {
-                    client.keywordsMap = new List<GlobalEntityId>();
-                }
-                else if (client.keywordsMap.Contains(id))
-                {
-                    // An id that is already subscribed is neither added again nor re-sent.
-                    return;
-                }
-                client.keywordsMap.Add(id);
-                if (client.dataAvailable == null)
-                {
-                    client.dataAvailable = new List<GlobalEntityId>();
-                }
-                lock (client.dataAvailable)
-                {
-                    // Queues the id so that UpdateLoop pushes its current value on its next pass.
-                    client.dataAvailable.Add(id);
+                    if (client.keywordsMap == null)
+                    {
+                        client.keywordsMap = new List<GlobalEntityId>();
+                    }
+                    else if (client.keywordsMap.Contains(id))
+                    {
+                        // An id that is already subscribed is neither added again nor re-sent.
+                        return;
+                    }
+                    client.keywordsMap.Add(id);
+                    if (client.dataAvailable == null)
+                    {
+                        client.dataAvailable = new List<GlobalEntityId>();
+                    }
+                    lock (client.dataAvailable)
+                    {
+                        // Queues the id so that UpdateLoop pushes its current value on its next pass.
+                        client.dataAvailable.Add(id);
+                    }
                 }
             }
         }
