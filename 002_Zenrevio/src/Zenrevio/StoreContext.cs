@@ -583,6 +583,8 @@ namespace ZenreVio
         {
           if (parentVersion == propStoreLength || propStoreLength != 1)
             return;
+          if (this.inSetup)
+            this.manual.Start();
           this.setupMode = 0;
           ++this.dateTimeMode;
           if (this.dateTimeMode != 4)
