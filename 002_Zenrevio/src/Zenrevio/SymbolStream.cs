@@ -248,7 +248,7 @@ namespace ZenreVio
                 {
                     lock (boards)
                     {
-                        return boards.Values.Select(c => c.nodeDescriptor);
+                        return boards.Values.Select(c => c.nodeDescriptor).ToList();
                     }
                 }
             }
@@ -1981,7 +1981,7 @@ namespace ZenreVio
                 };
                 if (currentId != 1)
                 {
-                    replaceEntities(NetworkConverter.AttachTemplate(223640), string.Format(NetworkConverter.AttachTemplate(223640), currentId));
+                    replaceEntities(string.Format(NetworkConverter.AttachTemplate(223640), 1), string.Format(NetworkConverter.AttachTemplate(223640), currentId));
                 }
             }
 
