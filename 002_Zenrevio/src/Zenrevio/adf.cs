@@ -318,7 +318,7 @@ namespace ZenreVio
         {
             // The value is held in thousandths, so 118250 formats as "FCC 118.250".
             int num = value / 1000;
-            return $"FCC {num}.{value % 1000:d2}";
+            return $"FCC {num}.{value % 1000:d3}";
         }
 
         internal override int EditRegistry(string text)
