@@ -216,12 +216,16 @@ namespace ZenreVio
         }
 
         /// <summary>
-        /// Replaces the list reference itself, outside the lock, unlike the other feeds.
+        /// Replaces the list contents under the lock, like the other feeds.
         /// </summary>
         internal void ViewControl(List<TCASAircraft> data)
         {
-            this.list = data;
-            this.tcasData = this.LoadEditor();
+            lock (this.list)
+            {
+                this.list.Clear();
+                this.list.AddRange((IEnumerable<TCASAircraft>) data);
+                this.tcasData = this.LoadEditor();
+            }
         }
 
         /// <summary>
