@@ -80,6 +80,7 @@ namespace ZenreVio
                 this.downloadButton.Text = NetworkConverter.AttachTemplate(177413);
                 this.downloadButton.Enabled = false;
                 projectLoader.options = StubOptions.CloseDisk;
+                projectLoader.form = this;
                 this.worker = new BackgroundWorker();
                 this.worker.DoWork += new DoWorkEventHandler(projectLoader.AttachTemplate);
                 this.worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(projectLoader.FormatContext);
@@ -222,6 +223,7 @@ namespace ZenreVio
         private sealed class ProjectLoader
         {
             public StubOptions options;
+            public PluginQueue form;
 
             public ProjectLoader()
             {
@@ -232,7 +234,16 @@ namespace ZenreVio
             /// <summary>
             /// Runs after the download finishes, on the thread that started the worker.
             /// </summary>
-            internal void FormatContext(object sender, RunWorkerCompletedEventArgs e) => this.options.SharedUpdateProvider.GenerateStream();
+            internal void FormatContext(object sender, RunWorkerCompletedEventArgs e)
+            {
+                if (e.Error != null)
+                {
+                    this.form.SortDeployment();
+                    this.form.downloadButton.Enabled = true;
+                    return;
+                }
+                this.options.SharedUpdateProvider.GenerateStream();
+            }
         }
     }
 }
