@@ -529,6 +529,16 @@ namespace BeldaLor
                 && this.transmit == other.transmit;
         }
 
+        public override bool Equals(object obj)
+        {
+            return this.Equals(obj as IntercomStateDescriptor);
+        }
+
+        public override int GetHashCode()
+        {
+            return this.channel.GetHashCode() ^ this.vhf1Vol.GetHashCode() ^ this.transmit.GetHashCode();
+        }
+
         [DataMember]
         public int vhf1Vol
         {
