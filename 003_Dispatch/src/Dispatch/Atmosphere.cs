@@ -190,7 +190,7 @@ namespace Dispatch
 
         public static string InvertHexText(string b)
         {
-            return HexConverter.FormatHex(ReadHex(b));
+            return HexConverter.FormatHex(HexConverter.Invert(ReadHex(b)));
         }
     }
 
