@@ -47,7 +47,7 @@ namespace Dispatch
                 // On success the gate stays taken here. It is not released in this method.
                 ControlExtensions.InvokeOnUi(target, invoker);
             }
-            catch (ObjectDisposedException) when (target.Disposing)
+            catch (Exception ex) when (ex is ObjectDisposedException || ex is InvalidOperationException)
             {
                 gate.Release();
             }
