@@ -237,14 +237,18 @@ namespace Dispatch
 
 		internal override unsafe void WriteTo(IntPtr destPtr)
 		{
-			// Strings are written as UTF-8 plus a terminating zero, so the destination needs room
-			// for the byte count plus one; the length is not checked against Size.
+			// Strings are written as UTF-8 plus a terminating zero; at most Size bytes are written,
+			// and the terminating zero is left out when the text fills the whole slot.
 			if (typeof(T) == typeof(string))
 			{
 				string str = (string)((object)this.Value);
 				byte[] bytes = System.Text.Encoding.UTF8.GetBytes(str);
-				Marshal.Copy(bytes, 0, destPtr, (int)bytes.Length);
-				Marshal.WriteByte(destPtr + (int)bytes.Length, 0);
+				int count = Math.Min((int)bytes.Length, this.Size);
+				Marshal.Copy(bytes, 0, destPtr, count);
+				if (count < this.Size)
+				{
+					Marshal.WriteByte(destPtr + count, 0);
+				}
 			}
 			else if (typeof(T) != typeof(byte[]))
 			{
