@@ -6,8 +6,8 @@ namespace DryIoc
 {
     /// <summary>
     /// A context with a singleton scope but no current scope counts as root, so GetCurrentScope
-    /// returns null there instead of throwing. RootOrSelf falls back to Root only once the
-    /// singleton scope is disposed.
+    /// returns null there instead of throwing. RootOrSelf returns Root when there is one,
+    /// otherwise the context itself.
     /// </summary>
     internal static class ResolverContext
     {
@@ -36,11 +36,11 @@ namespace DryIoc
 
         /// <summary>Returns the root resolver context or the passed one.</summary>
         public static IResolverContext RootOrSelf(this IResolverContext r) =>
-            r.SingletonScope == null ? r : r.SingletonScope.Disposed ? r.Root : r;
+            r.Root ?? r;
 
         /// <summary>Returns corresponding expression for accessing the root or self resolver context.</summary>
         public static Expression GetRootOrSelfExpr(Request request) =>
-            request.IsSingletonOrDependencyOfSingleton ? SingletonScopeExpr : RootOrSelfExpr;
+            request.IsSingletonOrDependencyOfSingleton ? RootOrSelfExpr : FactoryDelegateCompiler.ResolverContextParamExpr;
 
         /// <summary>Returns true if current scope is not null.</summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -58,10 +58,10 @@ namespace DryIoc
         public static IScope GetNamedScope(this IResolverContext r, object name, bool throwIfNotFound)
         {
             // A null name takes the nearest current scope. A name that matches no enclosing scope
-            // throws even when throwIfNotFound is false.
+            // throws only when throwIfNotFound is set, otherwise returns null.
             var currScope = r.CurrentScope;
             if (currScope != null)
-                return name == null ? currScope : currScope.GetNamedMatching(name) ?? Throw.InvalidOperation<IScope>(Error.NoMatchedScopeFound, name, currScope);
+                return name == null ? currScope : currScope.GetNamedMatching(name) ?? (throwIfNotFound ? Throw.InvalidOperation<IScope>(Error.NoMatchedScopeFound, name, currScope) : null);
             // Without a current scope this returns the singleton scope, which may be null, unless
             // throwIfNotFound asks for an error.
             return throwIfNotFound ? Throw.InvalidOperation<IScope>(Error.NoCurrentScope, r) : r.SingletonScope;
