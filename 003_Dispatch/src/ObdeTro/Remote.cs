@@ -42,10 +42,14 @@ namespace ObdeTro
         public BeldaLor.HoldingOp holdingOp;
         public override bool Equals(object obj)
         {
-            // Equality is decided only by comparing GetHashCode results; with no override shown
-            // here that compares object hashes, so separate instances with equal fields need not
-            // be equal.
-            return (obj as LNAVLeg)?.GetHashCode() == GetHashCode();
+            // Equality compares the stored geometry and turn fields of the two legs; trackCode is
+            // left out, as in 006's LNAVLeg.
+            var other = obj as LNAVLeg;
+            return other != null && prevLat == other.prevLat && prevLon == other.prevLon
+                && lat == other.lat && lon == other.lon && course == other.course && turnAnticipation == other.turnAnticipation
+                && flyOver == other.flyOver && navdist == other.navdist && navbear == other.navbear && distance == other.distance
+                && alt == other.alt && turnDirection == other.turnDirection && navLat == other.navLat && navLon == other.navLon
+                && Equals(holdingOp, other.holdingOp);
         }
         public LNAVLeg(string trackCode, double prevLat, double prevLon, double lat, double lon, float course, float navdist, float interceptBear, float distance, int alt, string turnDirection, double navLat, double navLon, float? turnAnticipation, bool flyOver, BeldaLor.HoldingOp holdingOp)
         {
@@ -158,12 +162,12 @@ namespace ObdeTro
         }
 
         /// <summary>
-        /// Inches takes priority over standard: when qnhInches is set, qnhStd is not checked at
-        /// all.
+        /// Standard takes priority over inches: when qnhStd is set, the fixed value is returned
+        /// whatever the unit.
         /// </summary>
         public double effectiveQNHMillibar()
         {
-            if (qnhInches)
+            if (qnhInches && !qnhStd)
             {
                 // Dividing qnhInch by the same factor gives back qnh, apart from float rounding.
                 return qnhInch / 0.02953f;
