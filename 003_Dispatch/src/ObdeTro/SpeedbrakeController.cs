@@ -23,7 +23,7 @@ namespace ObdeTro
             }
             else if (groundSpeed < 40 || speedBrakeDeployed)
             {
-                restowSignaled = false;
+                deploySignaled = false;
             }
             // A deploy from arm needs reversers, more than 70 ground speed, no thrust, an armed
             // lever and landArm not yet set.
