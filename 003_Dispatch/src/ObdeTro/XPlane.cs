@@ -64,6 +64,8 @@ namespace ObdeTro
 
         private static double networkLoad = 0;
 
+        private static readonly object writeLock = new object();
+
         public static void setHost(string host)
         {
             XPlaneConnect.host = host;
@@ -114,9 +116,12 @@ namespace ObdeTro
                 return false;
             try
             {
-                writer.Write((byte)command);
-                writer.Write((ushort) data.Length);
-                writer.Write(data);
+                lock (writeLock)
+                {
+                    writer.Write((byte)command);
+                    writer.Write((ushort) data.Length);
+                    writer.Write(data);
+                }
             }
             catch (IOException)
             {
@@ -155,6 +160,7 @@ namespace ObdeTro
 
         private static void connect()
         {
+            lock (dataRefList)
             foreach (XDataRef dataRef in dataRefList)
             {
                 dataRef.hasData = false;
@@ -163,6 +169,7 @@ namespace ObdeTro
             {
                 if(client != null)
                     client.Close();
+                lock (dataRefList)
                 foreach (XDataRef dataRef in dataRefList)
                 {
                     dataRef.setStatus(0, 0);
@@ -181,6 +188,7 @@ namespace ObdeTro
                     reader = new BinaryReader(client.GetStream());
                     writer = new BinaryWriter(client.GetStream());
                     _connected = true;
+                    lock (dataRefList)
                     foreach (XDataRef dataRef in dataRefList)
                     {
                         registerChannel(dataRef);
@@ -196,6 +204,7 @@ namespace ObdeTro
                 catch (Exception e)
                 {
                     MessageBox.Show($"Failed to connect to the X-Plane plugin on {host}.\nZenrevio was unable to start without this connection, so will now shut down\nException: {e.Message}","GalbeRia CDU");
+                    Environment.Exit(1);
                     return;
                 }
             }
@@ -210,7 +219,11 @@ namespace ObdeTro
                 mainThread.IsBackground = true;
                 mainThread.Start();
             }
-            dataRefList.Add(dataRef);
+            lock (dataRefList)
+            {
+                dataRef.stream = (uint)dataRefList.Count;
+                dataRefList.Add(dataRef);
+            }
         }
 
         internal static bool writeUpdate(XDataRef dataref)
