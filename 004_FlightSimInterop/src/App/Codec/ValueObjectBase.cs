@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 
 namespace App.Codec
 {
@@ -16,13 +17,20 @@ namespace App.Codec
 		{
 			if (obj == null)
 				return false;
-			// Equality compares hash codes only, so two keys with the same hash count as equal.
-			return HashOf(this) == HashOf(obj);
+			// Equality compares the equality keys themselves; without a key, compares references.
+			var other = obj as ValueObjectBase<T>;
+			if (other == null)
+				return false;
+			Object key = GetEqualityKey();
+			Object otherKey = other.GetEqualityKey();
+			if (ReferenceEquals(key, this) || ReferenceEquals(otherKey, other))
+				return ReferenceEquals(this, other);
+			return Object.Equals(key, otherKey);
 		}
 
 		/// <summary>
-		/// Subclasses must override this; the default returns the object itself, so GetHashCode
-		/// would recurse without end.
+		/// The default returns the object itself, which gives reference equality, hashing and
+		/// text.
 		/// </summary>
 		protected virtual Object GetEqualityKey()
 		{
@@ -31,12 +39,14 @@ namespace App.Codec
 
 		public override int GetHashCode()
 		{
-			return GetEqualityKey().GetHashCode();
+			Object key = GetEqualityKey();
+			return ReferenceEquals(key, this) ? RuntimeHelpers.GetHashCode(this) : key.GetHashCode();
 		}
 
 		public override string ToString()
 		{
-			return GetEqualityKey().ToString();
+			Object key = GetEqualityKey();
+			return ReferenceEquals(key, this) ? base.ToString() : key.ToString();
 		}
 
 		protected static bool AreEquivalent(T a, T b)
