@@ -107,8 +107,8 @@ namespace App.Codec
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // Returns the backing array itself as the lock object, not the list.
-                return _items;
+                // Returns the list itself as the lock object, not the backing array.
+                return this;
             }
         }
 
