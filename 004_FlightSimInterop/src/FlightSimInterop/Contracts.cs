@@ -19,7 +19,7 @@ namespace FlightSimInterop {
         [System.Diagnostics.DebuggerStepThrough]
         public static void RequireNotNull(object o, string p, params object[] q) => RequireNotNull<ValueNullException, object>(o, p, q);
         [System.Diagnostics.DebuggerStepThrough]
-        public static void RequireNotEmpty(System.Collections.ICollection o, string p, params object[] q) => RequireNotNull<ValueNullException, System.Collections.ICollection>(o, p, q);
+        public static void RequireNotEmpty(System.Collections.ICollection o, string p, params object[] q) { RequireNotNull<ValueNullException, System.Collections.ICollection>(o, p, q); Require<ValueNullException>(o == null || o.Count > 0, p, q); }
         public static void RequireNotEmpty(string o, string p, params object[] q) => Assert<ValueNullException>(! string.IsNullOrEmpty(o), p, q);
         public static void RequireNotNull<T0, T1>(object o, string p, params object[] q) where T0 : System.Exception, new() => Evaluate((bool)(((dynamic)o) != null), () => ThrowContractException<T0>(p + ". Object of type '" + typeof(T1).FullName + "' cannot be null.", q), ContractFailureKind.Precondition, p, q);
         static string GetCallerName() => (new System.Diagnostics.StackTrace().GetFrame(2).GetMethod().ReflectedType.ToString() + "." + new System.Diagnostics.StackTrace().GetFrame(2).GetMethod().Name);
