@@ -10,8 +10,8 @@ namespace FlightSimInterop
     {
         public static bool IsInFuture(this DateTime value)
         {
-            // Compares against UTC; a local-kind value is compared by raw ticks, not converted.
-            return value > DateTime.UtcNow;
+            // Compares against UTC; a local-kind value is converted to UTC first.
+            return (value.Kind == DateTimeKind.Local ? value.ToUniversalTime() : value) > DateTime.UtcNow;
         }
         public static DateTime Normalize(this DateTime value)
         {
