@@ -15,9 +15,15 @@ namespace FlightSimInterop {
 		/// equal.
 		/// </summary>
 		public bool Equals(T0 b) {
-			if (b != null) {
-				// Compares the hash codes of the two objects.
-				return GetHashCodeOf(this) == GetHashCodeOf(b);
+			EqualityBase<T0> other = b as EqualityBase<T0>;
+			if (other != null) {
+				// Compares the keys of the two objects; without a key, compares references.
+				object key = GetKey();
+				object otherKey = other.GetKey();
+				if (key == (object)this || otherKey == (object)other) {
+					return (object)this == (object)other;
+				}
+				return EqualsOf(key, otherKey);
 			}
 			return false;
 		}
@@ -29,12 +35,20 @@ namespace FlightSimInterop {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetHashCode() {
-			return GetHashCodeOf(GetKey());
+			object key = GetKey();
+			if (key == (object)this) {
+				return RuntimeHelpers.GetHashCode(this);
+			}
+			return GetHashCodeOf(key);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString() {
-			return ToStringOf(GetKey());
+			object key = GetKey();
+			if (key == (object)this) {
+				return base.ToString();
+			}
+			return ToStringOf(key);
 		}
 
 		/// <summary>
