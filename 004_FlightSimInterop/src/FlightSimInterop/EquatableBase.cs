@@ -16,11 +16,17 @@ namespace FlightSimInterop
 
 		public bool Equals(T0 other)
 		{
-			if (other != null)
+			EquatableBase<T0> that = other as EquatableBase<T0>;
+			if (that != null)
 			{
-				// Equality compares only the hash codes of the two keys. Overrides of GetKey must
-				// return keys whose hash codes separate distinct values.
-				return HashOf(this) == HashOf(other);
+				// Equality compares the two keys; without a key, compares references.
+				object key = GetKey();
+				object otherKey = that.GetKey();
+				if (ReferenceEquals(key, this) || ReferenceEquals(otherKey, that))
+				{
+					return ReferenceEquals(this, that);
+				}
+				return ObjectsEqual(key, otherKey);
 			}
 			return false;
 		}
@@ -34,13 +40,15 @@ namespace FlightSimInterop
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetHashCode()
 		{
-			return HashOf(GetKey());
+			object key = GetKey();
+			return ReferenceEquals(key, this) ? RuntimeHelpers.GetHashCode(this) : HashOf(key);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			return TextOf(GetKey());
+			object key = GetKey();
+			return ReferenceEquals(key, this) ? base.ToString() : TextOf(key);
 		}
 
 		protected static bool AreEqualOrNull(T0 left, T0 right)
