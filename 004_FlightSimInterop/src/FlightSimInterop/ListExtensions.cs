@@ -8,16 +8,19 @@ namespace FlightSimInterop
     {
         public static bool ReplaceFirst<T>(this IList<T> list, Func<T, bool> predicate, T replacement)
         {
-            // Matching uses reference or default equality; a matching item that is null counts as
+            // Matching uses the predicate on each item in order; a matching item that is null counts as
             // no match.
-            var match = list.FirstOrDefault(predicate);
-            if (match != null)
+            for (var i = 0; i < list.Count; i++)
             {
-                // IndexOf finds the first equal item, which may sit before the one the predicate
-                // chose if duplicates exist.
-                list[list.IndexOf(match)] = replacement;
+                if (!predicate(list[i]))
+                    continue;
+                if (list[i] == null)
+                    return false;
+                // The item the predicate chose is replaced at its own position.
+                list[i] = replacement;
+                return true;
             }
-            return match != null;
+            return false;
         }
     }
 }
