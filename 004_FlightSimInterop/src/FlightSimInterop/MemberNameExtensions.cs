@@ -34,8 +34,8 @@ namespace FlightSimInterop
             return GetMethodName(expression);
         }
         /// <summary>
-        /// Accepts only a body that is a conversion wrapping a method call, as produced when a
-        /// method returning a value type is boxed to object.
+        /// Accepts a body that is a method call, or a conversion wrapping a method call, as produced
+        /// when a method returning a value type is boxed to object.
         /// </summary>
         public static string GetMethodName<T>(Expression<Func<T, object>> expression)
         {
@@ -59,11 +59,16 @@ namespace FlightSimInterop
             return GetMethodName(expression.Body);
         }
         /// <summary>
-        /// Any body that is not a UnaryExpression becomes null here, so the next call throws
-        /// NullReferenceException rather than ArgumentException.
+        /// Any body that is neither a method call nor a UnaryExpression becomes null here, so the
+        /// next call throws NullReferenceException rather than ArgumentException.
         /// </summary>
         static string GetMethodName(Expression expression)
         {
+            MethodCallExpression callExpression = expression as MethodCallExpression;
+            if (callExpression != null)
+            {
+                return callExpression.Method.Name;
+            }
             UnaryExpression convertExpression = expression as UnaryExpression;
             return GetMethodName(convertExpression);
         }
