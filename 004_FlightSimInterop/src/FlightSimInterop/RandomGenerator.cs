@@ -28,8 +28,8 @@ namespace FlightSimInterop
             var result = new char[length];
             for (var index = 0; index < length; index++)
             {
-                // NextInt is inclusive of its max, so chars.Length is one past the last index.
-                result[index] = chars._QyVCZbzv4G2fwwwmgXmBFqk4hBb(NextInt(0, chars.Length));
+                // NextInt is inclusive of its max, so the max is the last index, chars.Length - 1.
+                result[index] = chars._QyVCZbzv4G2fwwwmgXmBFqk4hBb(NextInt(0, chars.Length - 1));
             }
 
             return new String(result);
