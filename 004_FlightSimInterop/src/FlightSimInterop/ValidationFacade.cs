@@ -89,7 +89,7 @@ namespace FlightSimInterop {
         public static bool ApproximatelyEquals(this double b, double c) {
             var d = false;
             var e = c;
-            var f = Math.Pow(b, 2) + Math.Pow(e, 2);
+            var f = Math.Pow(b - e, 2);
             var g = Math.Sqrt(f);
 
             d = (g < 1 ? true : false);
