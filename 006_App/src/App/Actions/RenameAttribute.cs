@@ -95,10 +95,10 @@ namespace App.Actions
                 case CaseStyle.PascalCase:
                     return NameCasing.ToPascalCase(value, this.Culture);
 
-                // ToLower without an argument uses the current thread culture, not the Culture
-                // property, so the result can differ between machines.
+                // ToLower uses the Culture property, so the result does not depend on the
+                // machine culture.
                 case CaseStyle.LowerCase:
-                    return value.ToLower();
+                    return value.ToLower(this.Culture);
                 
                 // AsIs, and any value not listed, returns the name unchanged.
                 default:
