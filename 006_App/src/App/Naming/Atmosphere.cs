@@ -35,8 +35,8 @@ namespace App.Naming
             var c = Math.Sqrt(SpeedOfSoundFactor * d[1]); // Calculate speed of sound
             // Above the modelled layers d holds zeros, so c is zero and the result is not a usable
             // number.
-            return Math.Sqrt(5.0) * SeaLevelSpeedOfSoundKnots * Math.Sqrt(
-        Math.Pow(d[2] / ReferencePressure * (Math.Pow((airspeed * airspeed / (5 * c * c)) + 1, HeatCapacityRatio / (HeatCapacityRatio - 1)) - 1) + 1, (HeatCapacityRatio - 1) / HeatCapacityRatio) - 1);
+            return Math.Sqrt(5.0) * c * FeetPerSecondToKnots * Math.Sqrt(
+        Math.Pow(ReferencePressure / d[2] * (Math.Pow((airspeed * airspeed / (5 * SeaLevelSpeedOfSoundKnots * SeaLevelSpeedOfSoundKnots)) + 1, HeatCapacityRatio / (HeatCapacityRatio - 1)) - 1) + 1, (HeatCapacityRatio - 1) / HeatCapacityRatio) - 1);
         }
 
         /// <summary>
