@@ -113,7 +113,7 @@ namespace AircraftSystems
 
         public void Refresh()
         {
-            // ClearFaults resets only each lock's lock failure; unlock failures stay triggered.
+            // ClearFaults resets both the lock and the unlock failure of each lock.
             this.uplock.ClearFaults();
             this.downlock.ClearFaults();
         }
