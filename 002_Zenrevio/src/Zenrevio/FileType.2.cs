@@ -340,8 +340,8 @@ namespace ZenreVio
             #region sinLED
 
             // In most groups the high byte is shared and the low byte holds one bit (0x01 to 0x80), so
-            // an entity is placed by its group and bit. 0x1150 does not follow the single-bit pattern,
-            // so check it against the panel before you reuse it.
+            // an entity is placed by its group and bit. Each code below follows the single-bit pattern,
+            // so no two entities in a group share a bit.
             timerCount[GlobalEntityEnum.I_OH_LEDEVICES_EXT_FLAP1] = 0x1101;
             timerCount[GlobalEntityEnum.I_OH_LEDEVICES_FULLEXT_SLAT5] = 0x1102;
             timerCount[GlobalEntityEnum.I_OH_LEDEVICES_FULLEXT_SLAT1] = 0x1104;
@@ -349,7 +349,7 @@ namespace ZenreVio
             timerCount[GlobalEntityEnum.I_OH_LEDEVICES_EXT_SLAT1] = 0x1180;
             timerCount[GlobalEntityEnum.I_OH_LEDEVICES_TRANS_FLAP1] = 0x1110;
             timerCount[GlobalEntityEnum.I_OH_LEDEVICES_TRANS_SLAT1] = 0x1120;
-            timerCount[GlobalEntityEnum.I_OH_LEDEVICES_TRANS_SLAT5] = 0x1150;
+            timerCount[GlobalEntityEnum.I_OH_LEDEVICES_TRANS_SLAT5] = 0x1140;
             timerCount[GlobalEntityEnum.I_OH_FLT_CTRL_LOW_PRESS_B] = 0x1201;
             timerCount[GlobalEntityEnum.I_OH_FLT_CTRL_LOW_PRESS_A] = 0x1202;
             timerCount[GlobalEntityEnum.I_OH_HYD_STBY_LOW_QUANT] = 0x1204;
