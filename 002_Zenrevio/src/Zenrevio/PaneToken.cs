@@ -55,7 +55,7 @@ namespace ZenreVio
 
             // Gear-down is checked first, so if both gear bits are set the result is 1. If neither
             // bit is set the result is 0.
-            entityStates[GlobalEntityEnum.BRAKES] = (switches & (byte)SwitchEnum.GearDown) != 0 ? 1 : (switches & (byte)SwitchEnum.GearUp) != 0 ? 2 : 0;
+            entityStates[GlobalEntityEnum.GEAR_LEVER] = (switches & (byte)SwitchEnum.GearDown) != 0 ? 1 : (switches & (byte)SwitchEnum.GearUp) != 0 ? 2 : 0;
 
             // Flap steps fire only on the press edge, meaning the bit changed and is now set.
             // Holding the button does not repeat the step.
