@@ -125,13 +125,13 @@ internal partial class PanelClient : IHostLifecycle, IPanels
     }
 
     /// <summary>
-    /// Returns the live map itself, not a copy. Callers see later changes to it and share it with
-    /// this client.
+    /// Returns a copy of the map taken under its lock, so the reply is not serialized while the
+    /// handlers change the map.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Dictionary<GlobalEntityId, int> getInitialState()
     {
-        return states;
+        lock (states) return new Dictionary<GlobalEntityId, int>(states);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
