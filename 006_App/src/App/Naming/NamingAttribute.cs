@@ -111,9 +111,8 @@ namespace App.Naming
 			case NameCasing.PascalCase:
 				return CaseConverter.ToPascalCase( result, Culture );
 			case NameCasing.LowerCase:
-				// Lower case uses the current culture, not Culture, unlike the camel and Pascal
-				// branches.
-				return result.ToLower();
+				// Lower case uses Culture, like the camel and Pascal branches.
+				return result.ToLower( Culture );
 			default:
 				return result;
 			}
