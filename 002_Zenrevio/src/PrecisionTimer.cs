@@ -73,7 +73,7 @@ public partial class PrecisionTimer : IDisposable
         {
             ControlInvoker.BeginInvoke(control, _invoker);
         }
-        catch (ObjectDisposedException) when (control.Disposing)
+        catch (Exception ex) when (ex is ObjectDisposedException || ex is InvalidOperationException)
         {
             // The invoke was not queued, so the slot taken above is handed back.
             _dispatchLock.Release();
