@@ -248,7 +248,7 @@ namespace App.Naming
             {
                 ControlInvoker.Invoke(control, invoker);
             }
-            catch (ObjectDisposedException) when (control.Disposing)
+            catch (Exception ex) when (ex is ObjectDisposedException || ex is InvalidOperationException)
             {
                 invokeSemaphore.Release();
             }
