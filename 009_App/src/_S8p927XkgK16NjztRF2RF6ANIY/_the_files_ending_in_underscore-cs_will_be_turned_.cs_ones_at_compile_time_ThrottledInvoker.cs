@@ -56,7 +56,7 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY
             {
                 ControlExtensions.InvokeOnUi(control, _invoker);
             }
-            catch (ObjectDisposedException) when (control.Disposing)
+            catch (Exception ex) when (ex is ObjectDisposedException || ex is InvalidOperationException)
             {
                 _gate.Release();
             }
