@@ -350,6 +350,22 @@ namespace BeldaLor
 
         [DataMember]
         public bool exit;
+
+        /// <summary>
+        /// Equality ignores centerLat, centerLon and exit, as in 006's HoldingOp, so two ops
+        /// differing only there compare equal.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            HoldingOp op = obj as HoldingOp;
+            return (op != null) && (this.isTurn == op.isTurn && this.lat == op.lat && this.lon == op.lon &&
+                this.trueTrack == op.trueTrack && this.radius == op.radius && this.rightTurn == op.rightTurn);
+        }
+
+        public override int GetHashCode()
+        {
+            return this.lat.GetHashCode() ^ this.lon.GetHashCode() ^ this.trueTrack.GetHashCode();
+        }
     }
 
     [DataContract]
