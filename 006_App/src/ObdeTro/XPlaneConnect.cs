@@ -89,6 +89,8 @@ namespace ObdeTro
 
 		private static double networkLoad = 0;
 
+        private static readonly object writeLock = new object();
+
         /// <summary>
         /// Reader loop. The read blocks until a packet arrives, and reconnect attempts repeat while
         /// disconnected.
@@ -171,10 +173,13 @@ namespace ObdeTro
             try
             {
                 // construct message
-                writer.Write((byte)ProtocolCommands.SendCommand);
-                // Fixed frame of 7 bytes: the header plus a 4-byte key.
-                writer.Write((UInt16)(1 + 2 + 4)); // command + length + int key
-                writer.Write((int)key);
+                lock (writeLock)
+                {
+                    writer.Write((byte)ProtocolCommands.SendCommand);
+                    // Fixed frame of 7 bytes: the header plus a 4-byte key.
+                    writer.Write((UInt16)(1 + 2 + 4)); // command + length + int key
+                    writer.Write((int)key);
+                }
 
                 return true;
             }
@@ -193,11 +198,14 @@ namespace ObdeTro
             try
             {
                 // construct message
-                writer.Write((byte)ProtocolCommands.SendButton);
-                // Fixed frame of 8 bytes: the header plus a 4-byte button and a 1-byte state.
-                writer.Write((UInt16)(1 + 2 + 4 + 1)); // command + length + int button + byte state
-                writer.Write((int)button);
-                writer.Write((byte)state);
+                lock (writeLock)
+                {
+                    writer.Write((byte)ProtocolCommands.SendButton);
+                    // Fixed frame of 8 bytes: the header plus a 4-byte button and a 1-byte state.
+                    writer.Write((UInt16)(1 + 2 + 4 + 1)); // command + length + int button + byte state
+                    writer.Write((int)button);
+                    writer.Write((byte)state);
+                }
 
                 return true;
             }
@@ -219,9 +227,12 @@ namespace ObdeTro
                 return false;
             try
             {
-                writer.Write((byte)command);
-                writer.Write((UInt16)(data.Length + 3));
-                writer.Write(data, 0, data.Length);
+                lock (writeLock)
+                {
+                    writer.Write((byte)command);
+                    writer.Write((UInt16)(data.Length + 3));
+                    writer.Write(data, 0, data.Length);
+                }
 
                 return true;
             }
