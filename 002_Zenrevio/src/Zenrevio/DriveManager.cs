@@ -2432,8 +2432,8 @@ namespace ZenreVio
             }
             else if (this.messageInitialized.Value > 0)
             {
-                // Only counts up to 49 are summed. Larger counts give 0.
-                if (this.messageInitialized.Value < 50)
+                // Only counts up to 50 are summed. Larger counts give 0.
+                if (this.messageInitialized.Value <= 50)
                 {
                     for (int n = 0; n < this.messageInitialized.Value; n++)
                     {
