@@ -139,5 +139,27 @@ namespace Suite.Tests
             Assert.Equal("<text size=\"large\"><![CDATA[AB]]><text color=\"cyan\"><![CDATA[C]]></text></text>", nodes[0].ToString(System.Xml.Linq.SaveOptions.DisableFormatting));
             Assert.Equal("<![CDATA[D]]>", nodes[1].ToString());
         }
+
+        // The FSUIPC offsets (Dispatch.cs): a string as long as its slot or longer is written
+        // within the slot, so the bytes after it stay as they were.
+        [Fact]
+        public void FsuipcOffset_StringLongerThanItsSlot_StaysWithinTheSlot()
+        {
+            var offset = new FsuipcOffset<string>(new App.Naming.FsuipcConnection(), "test", 0x3000, 6, false) { Value = "ABCDEFGH" };
+            var buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(16);
+            try
+            {
+                for (int i = 0; i < 16; i++)
+                    System.Runtime.InteropServices.Marshal.WriteByte(buffer, i, 0xFF);
+                offset.WriteTo(buffer);
+                Assert.Equal("ABCDEF", System.Runtime.InteropServices.Marshal.PtrToStringAnsi(buffer, 6));
+                Assert.Equal(0xFF, System.Runtime.InteropServices.Marshal.ReadByte(buffer, 6));
+                Assert.Equal(0xFF, System.Runtime.InteropServices.Marshal.ReadByte(buffer, 8));
+            }
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
+            }
+        }
     }
 }

@@ -31,5 +31,28 @@ namespace Suite.Tests
             Assert.DoesNotContain("flightIllusion", Hal.instance.getActiveDrivers());
             Assert.DoesNotContain("goflight", Hal.instance.getActiveDrivers());
         }
+
+        /// <summary>
+        /// A hardware address as the settings dialog copies it and the cockpit setup saves and loads
+        /// it, on a machine whose decimal separator is a comma: its type and its augmentation 1.5 come
+        /// back.
+        /// </summary>
+        [Fact]
+        public void HardwareAddress_CopiedSavedAndLoadedKeepsTypeAndAugmentation()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var address = new HardwareAddress("TEST", "S1", 2) { ElementType = IOElementType.ANALOG, Augmentation = 1.5 };
+                var loaded = new HardwareAddress(new HardwareAddress(address).ToXml());
+                Assert.Equal(IOElementType.ANALOG, loaded.ElementType);
+                Assert.Equal(1.5, loaded.Augmentation);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }

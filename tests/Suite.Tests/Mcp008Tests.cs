@@ -65,7 +65,7 @@ namespace Suite.Tests
         [Fact]
         public void XPlane_DataSourceReadsTheValueThePluginSendsForItsDataref()
         {
-            // The connection thread walks the dataref list unlocked: let it fail its first try and sleep before the
+            // The connection thread fails its first try: let it sleep before the
             // data source adds its datarefs, and only then open the plugin's port.
             ObdeTro.XPlaneConnect.setHost("127.0.0.1");
             new ObdeTro.XDataRef<float>("sim/time/total_running_time_sec");

@@ -155,6 +155,35 @@ namespace Suite.Tests
         }
 
         /// <summary>
+        /// A switch made with a state callback (a panel key's handler) calls it on every change,
+        /// with the old and the new position.
+        /// </summary>
+        [Fact]
+        public void MultiStateSwitch_CallsItsStateCallback()
+        {
+            var changes = new System.Collections.Generic.List<int[]>();
+            var key = new MultiStateSwitch("Test transfer key", ElementCategory.Overhead, (oldState, newState) => changes.Add(new[] { oldState, newState }), "Off", "Pushed");
+            ((System.Windows.Forms.ComboBox)key.GetControl()).SelectedIndex = 1;
+            Assert.Equal(new[] { 0, 1 }, changes.Single());
+        }
+
+        /// <summary>
+        /// A system that listens to a gate before the gate's control is made still hears the gate
+        /// change.
+        /// </summary>
+        [Fact]
+        public void Gate_KeepsListenersThatSubscribedBeforeItsControl()
+        {
+            var gate = new GateElement("Test exit gate", ElementCategory.Overhead, null, null);
+            int heard = 0;
+            gate.StateChanged += () => heard++;
+            gate.GetControl();
+            gate.Refresh();
+            gate.Apply();
+            Assert.Equal(1, heard);
+        }
+
+        /// <summary>
         /// An encoder that is not detented reports its travel in thousandths since the last reading.
         /// </summary>
         [Fact]
@@ -243,6 +272,40 @@ namespace Suite.Tests
             }
         }
 
+        /// <summary>The audio cues: a cue added in the editor with a file but no name is saved and reads back.</summary>
+        [Fact]
+        public void AudioCue_SavesACueWithoutAName()
+        {
+            AudioCue.AllInstances.Clear();
+            AudioCue.AllInstances.Add(new AudioCue { File = "chime.wav" });
+            try
+            {
+                AudioCue.LoadFromXml(AudioCue.CreateXml());
+                Assert.Equal("chime.wav", AudioCue.AllInstances.Single().File);
+            }
+            finally
+            {
+                AudioCue.AllInstances.Clear();
+            }
+        }
+
+        /// <summary>
+        /// The web server's socket frames: text is UTF-8 both ways, and a pong (no payload) is
+        /// written as its two header bytes.
+        /// </summary>
+        [Fact]
+        public void WebSocketFrame_CarriesUtf8TextAndWritesControlFrames()
+        {
+            var stream = new MemoryStream();
+            new WebSocketFrame("Z\u00fcrich 12\u00b0").Write(new BinaryWriter(stream));
+            Assert.Equal(System.Text.Encoding.UTF8.GetBytes("Z\u00fcrich 12\u00b0"), stream.ToArray().Skip(2).ToArray());
+            Assert.Equal("Z\u00fcrich 12\u00b0", new WebSocketFrame(new BinaryReader(new MemoryStream(stream.ToArray()))).GetPayloadText());
+
+            stream = new MemoryStream();
+            WebSocketFrame.CreateDefault().CreatePong().Write(new BinaryWriter(stream));
+            Assert.Equal(new byte[] { 0x8A, 0 }, stream.ToArray());
+        }
+
         /// <summary>The company routes: the shipped companyroutes.xml (beside the program) gives its route by name and route string.</summary>
         [Fact]
         public void Route_LoadsTheCompanyRoutesOfTheShippedFile()
@@ -276,6 +339,29 @@ namespace Suite.Tests
             }
             finally
             {
+                Airport.SetDataPath(before);
+                Airport.ClearAirportCache();
+            }
+        }
+
+        /// <summary>The shipped airports file reads the same on a machine whose locale writes a decimal comma.</summary>
+        [Fact]
+        public void Airport_ReadsTheShippedFileUnderACommaLocale()
+        {
+            string before = Airport.DataPath;
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            Airport.SetDataPath(Path.Combine(Path.GetDirectoryName(typeof(Airport).Assembly.Location), "Database", "airports.xml"));
+            Airport.ClearAirportCache();
+            try
+            {
+                Airport airport = Airport.GetAllAirports().Single(a => a.Icao == "EDDF");
+                Assert.Equal(50.0333, airport.Latitude, 4);
+                Assert.Equal(8.5706, airport.Longitude, 4);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
                 Airport.SetDataPath(before);
                 Airport.ClearAirportCache();
             }

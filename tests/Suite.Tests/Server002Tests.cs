@@ -82,6 +82,54 @@ namespace Suite.Tests
         }
 
         /// <summary>
+        /// The electrical meters' failure memory (ConditionOptions): with the selectors in the test
+        /// positions, a release steps through the memorized failures to the clear prompt, and a hold
+        /// over 3 seconds there clears them, so the memory failure is not raised again.
+        /// </summary>
+        [Fact]
+        public void FailureMemory_LongHoldAtTheClearPromptClearsTheMemory()
+        {
+            var fault = new Failure("fail.test.memorized", null, new ATA(24), "Memorized", "Electrical", "MEM");
+            var memoryFailure = new Failure("fail.test.memory", null, new ATA(24), "Memory", "Electrical", "MEM");
+            var memory = new[] { new ZenreVio.ConditionOptions.MemoryDictionary(fault, "TITLE", "MESSAGE") };
+            var maint = new Switch("maint test", null, Domain.Electric, "OFF", "ON");
+            var ac = new Switch("ac meters test", null, Domain.Electric, "0", "1", "2", "3", "4", "5", "TEST");
+            var dc = new Switch("dc meters test", null, Domain.Electric, "0", "1", "2", "3", "4", "5", "6", "TEST");
+            var meters = (ZenreVio.ConditionOptions)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ZenreVio.ConditionOptions));
+            Wire(meters, "memory", memory);
+            Wire(meters, "memoryItems", memoryFailure);
+            Wire(meters, "maintSwitch", maint);
+            Wire(meters, "acSwitch", ac);
+            Wire(meters, "dcSwitch", dc);
+            ac.setState(6, true, "test", false);
+            dc.setState(7, true, "test", false);
+
+            fault.set();
+            memory[0].computeFail();
+            fault.reset();
+            meters.processState();
+            Assert.True(memoryFailure.failed);
+
+            // Two short presses: the memorized failure, then the clear prompt.
+            for (int i = 0; i < 2; i++)
+            {
+                maint.setState(1, true, "test", false);
+                meters.processState();
+                maint.setState(0, true, "test", false);
+                meters.processState();
+            }
+            maint.setState(1, true, "test", false);
+            meters.processState();
+            Wire(meters, "button", System.DateTime.Now.AddSeconds(-4));
+            meters.processState();
+            maint.setState(0, true, "test", false);
+            meters.processState();
+
+            Assert.False(memory[0].failure);
+            Assert.False(memoryFailure.failed);
+        }
+
+        /// <summary>
         /// Performance maths: the altitude factor for indicated/true airspeed (1.4 at 20000 ft)
         /// and its inverse, Mach to true airspeed, and the standard-atmosphere temperature.
         /// </summary>
