@@ -206,7 +206,7 @@ namespace ZenreVio
             }
             lock (states)
             {
-               return ((states != null) && (states.ContainsKey(stateName) && ((ToolbarInvoker.DisableDisk(states[stateName]) != null) && CommandManager.DisableDisk(states[stateName]))));
+               return (states.ContainsKey(stateName) && ((ToolbarInvoker.DisableDisk(states[stateName]) != null) && CommandManager.DisableDisk(states[stateName])));
             }
          }
 
