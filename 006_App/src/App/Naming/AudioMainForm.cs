@@ -372,10 +372,10 @@ namespace App.Naming
 			var nextGuard = DateTime.Now;
 			Connect();
 
-			try
+			var busy = false;
+			while (!stopping)
 			{
-				var busy = false;
-				while (!stopping)
+				try
 				{
 					// While clips are still waiting for download, the loop skips the wait so each
 					// pass fetches the next clip at once. Otherwise it waits up to 100 ms or until
@@ -428,10 +428,12 @@ namespace App.Naming
 						Connect();
 					}
 				}
-			}
-			catch
-			{
-				// ignored
+				catch
+				{
+					// The link is marked lost (the channel does not always fault), so the loop links again.
+					busy = false;
+					ServerConnected = false;
+				}
 			}
 		}
 
@@ -512,13 +514,14 @@ namespace App.Naming
                 System.Windows.Forms.MessageBox.Show("Unable to register intercom capture", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            // The handles are applied by index to IntercomCaptures as a whole, but the request
-            // held only the enabled captures. The order must therefore line up with the enabled
-            // captures.
+            // The handles are applied by index to the enabled captures, in the same order as the
+            // request that held only the enabled captures.
+            var enabledCaptures = settings.IntercomCaptures
+                .Where(capture => capture.IsEnabled).ToList();
             for (int i = 0; i < handles.Count; i++)
             {
-                settings.IntercomCaptures[i].SetHandle(handles[i]);
-                settings.IntercomCaptures[i].AttachHub(intercomHub);
+                enabledCaptures[i].SetHandle(handles[i]);
+                enabledCaptures[i].AttachHub(intercomHub);
             }
             var clientDescriptions = settings.IntercomCaptures
                 .Where(capture => capture.IsEnabled).Select(GetClientDescription).ToList();
