@@ -19,7 +19,7 @@ namespace App.Naming
         List<OutputSession> sessions;
         SampleConverter converter;
         byte[] buffer;
-        int volume;
+        int volume = 100;
         readonly int id;
         readonly int sampleRate;
         readonly int channels;
