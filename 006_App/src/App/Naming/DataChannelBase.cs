@@ -25,6 +25,8 @@ namespace App.Naming
 
         private int count;
 
+        private volatile bool released;
+
         public DateTime StartTime
         {
             set
@@ -95,7 +97,7 @@ namespace App.Naming
         {
             bool wasPlaying = false;
             int timeout = 100;
-            while (true)
+            while (!released)
             {
                 if (timeout > 0)
                 {
@@ -144,7 +146,7 @@ namespace App.Naming
             int peak = 0;
             float boost = 0f;
             bool peaked = false;
-            while (true)
+            while (!released)
             {
                 if (DateTime.Now.CompareTo(rampEnd) > 0)
                 {
@@ -256,6 +258,10 @@ namespace App.Naming
         {
             if (disposing)
             {
+                released = true;
+                wakeEvent.Set();
+                gainThread?.Join();
+                controlThread?.Join();
                 writer?.Dispose();
             }
             base.ReleaseResources(disposing);
