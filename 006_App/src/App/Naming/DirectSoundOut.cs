@@ -89,16 +89,19 @@ namespace App.Naming
         {
             if (disposing)
             {
-                StopPlaying();
+                if (isInitialized)
+                {
+                    StopPlaying();
+                }
 
-                foreach (var wh in registeredWaitHandles)
+                foreach (var wh in registeredWaitHandles ?? new WaitHandleRegistration[0])
                 {
                     wh.Dispose();
                 }
             }
 
-            secondarySoundBuffer.Dispose();
-            primarySoundBuffer.Dispose();
+            secondarySoundBuffer?.Dispose();
+            primarySoundBuffer?.Dispose();
         }
 
         /// <summary>
