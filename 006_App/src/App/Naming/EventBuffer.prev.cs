@@ -78,9 +78,9 @@ namespace App.Naming
                 return;
             }
 
-            // If no event matches lastId, this value stays and shifts the next GetPending start
-            // position.
-            this.lastUsedId = lastId;
+            // If no event matches lastId, nothing is removed and the next GetPending starts from
+            // the first event.
+            this.lastUsedId = -1;
             var lastEventToInclude = this.events.LastOrDefault(endSessionFilterPredicate);
             if (lastEventToInclude != null)
             {
