@@ -164,10 +164,14 @@ namespace App.Naming
         /// </summary>
         void DrawStringCore(string a, Font b, Brush c, RectangleF d, StringFormat e, bool f)
         {
-            if (DateTime.Now.Subtract(_lastTextPathClear).TotalSeconds > 10)
+            lock (_textPathCache)
             {
-                _lastTextPathClear = DateTime.Now;
-                _textPathCache.Clear();
+                if (DateTime.Now.Subtract(_lastTextPathClear).TotalSeconds > 10)
+                {
+                    _lastTextPathClear = DateTime.Now;
+                    _textPathCache.Clear();
+                    _textPathKeys.Clear();
+                }
             }
             // When f is set, the text is drawn as a black 0.3-wide outline followed by a fill,
             // instead of a plain DrawString call.
@@ -178,20 +182,20 @@ namespace App.Naming
                 d.X -= (float)0.1;
                 d.Y -= (float)0.15;
 
+                lock (_textPathCache)
+                {
                 GraphicsPath x;
                 if (UseCache)
                 {
                     // Cache the path data
-                    var hash = a.GetHashCode() ^ d.GetHashCode();
-                    if (!_textPathCache.ContainsKey(hash))
+                    var key = Tuple.Create(a, b, e, d);
+                    var hash = key.GetHashCode();
+                    if (!_textPathCache.TryGetValue(hash, out x) || !_textPathKeys[hash].Equals(key))
                     {
                         x = new GraphicsPath();
                         x.AddString(a, b.FontFamily,  GetFontStyle(b), b.Size, d, e);
                         _textPathCache[hash] = x;
-                    }
-                    else
-                    {
-                        x = _textPathCache[hash];
+                        _textPathKeys[hash] = key;
                     }
                 }
                 else
@@ -211,6 +215,7 @@ namespace App.Naming
                     _graphics.DrawPath(outlinePen, x);
                 }
                 _graphics.FillPath(c, x);
+                }
             }
             else
             {
@@ -271,7 +276,9 @@ namespace App.Naming
         {
             var d = Fonts.Get(b);
 
-            var e = _graphics.MeasureString(a, d);
+            var f = _stringFormats.Get(c);
+
+            var e = _graphics.MeasureString(a, d, PointF.Empty, f);
             return new SizeSpec(e.Width, e.Height);
         }
 
@@ -460,6 +467,7 @@ namespace App.Naming
         }
         private static readonly Dictionary<int, System.Drawing.Drawing2D.GraphicsPath> _textPathCache = new Dictionary<int, System.Drawing.Drawing2D.GraphicsPath>();
         private static readonly System.Drawing.Drawing2D.GraphicsPath _sharedTextPath = new System.Drawing.Drawing2D.GraphicsPath();
+        private static readonly Dictionary<int, Tuple<string, Font, StringFormat, RectangleF>> _textPathKeys = new Dictionary<int, Tuple<string, Font, StringFormat, RectangleF>>();
         public static bool UseCache { get => _useCache; set => _useCache = value; }
         private static bool _useCache = true;
         /// <summary>
