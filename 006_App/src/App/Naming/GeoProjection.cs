@@ -179,9 +179,9 @@ namespace App.Naming {
                 double dirEast = 1.0 * Math.Sin(radians);
                 double dirNorth = 1.0 * Math.Cos(radians);
                 double dirLength = Math.Sqrt(dirEast * dirEast + dirNorth * dirNorth);
-                double endEast = center.EastOffset + dirEast;
-                double endNorth = center.NorthOffset + dirNorth;
-                double cross = center.EastOffset * endNorth - endEast * center.NorthOffset;
+                double endEast = dirEast - center.EastOffset;
+                double endNorth = dirNorth - center.NorthOffset;
+                double cross = endEast * center.NorthOffset - center.EastOffset * endNorth;
                 double discriminant = radius * radius * dirLength * dirLength - cross * cross;
                 if (discriminant < 0) {
                     result = new ProjectedPoint(this._projection);
@@ -190,19 +190,19 @@ namespace App.Naming {
                 // A zero discriminant means the line is tangent, so there is a single point.
                 if (discriminant == 0) {
                     result = new ProjectedPoint(this._projection);
-                    result.EastOffset = this.EastOffset + cross * dirNorth / (dirLength * dirLength);
-                    result.NorthOffset = this.NorthOffset + cross * dirEast / (dirLength * dirLength);
+                    result.EastOffset = this.EastOffset + center.EastOffset + cross * dirNorth / (dirLength * dirLength);
+                    result.NorthOffset = this.NorthOffset + center.NorthOffset - cross * dirEast / (dirLength * dirLength);
                 } else {
                     discriminant = Math.Sqrt(discriminant);
                     ProjectedPoint first = new ProjectedPoint(this._projection);
                     ProjectedPoint second = new ProjectedPoint(this._projection);
-                    first.EastOffset = this.EastOffset + (cross * dirNorth + dirEast * discriminant * (dirNorth < 0 ? -1 : 1)) / (dirLength * dirLength);
-                    first.NorthOffset = this.NorthOffset + ((-cross * dirEast) + Math.Abs(dirNorth) * discriminant) / (dirLength * dirLength);
-                    second.EastOffset = this.EastOffset + (cross * dirNorth - dirEast * discriminant * (dirNorth < 0 ? -1 : 1)) / (dirLength * dirLength);
-                    second.NorthOffset = this.NorthOffset + ((-cross * dirEast) - Math.Abs(dirNorth) * discriminant) / (dirLength * dirLength);
-                    double bearingFirst = center.BearingTo(first);
-                    double bearingSecond = center.BearingTo(second);
-                    // Each candidate's bearing from the center is compared with the requested
+                    first.EastOffset = this.EastOffset + center.EastOffset + (cross * dirNorth + dirEast * discriminant * (dirNorth < 0 ? -1 : 1)) / (dirLength * dirLength);
+                    first.NorthOffset = this.NorthOffset + center.NorthOffset + ((-cross * dirEast) + Math.Abs(dirNorth) * discriminant) / (dirLength * dirLength);
+                    second.EastOffset = this.EastOffset + center.EastOffset + (cross * dirNorth - dirEast * discriminant * (dirNorth < 0 ? -1 : 1)) / (dirLength * dirLength);
+                    second.NorthOffset = this.NorthOffset + center.NorthOffset + ((-cross * dirEast) - Math.Abs(dirNorth) * discriminant) / (dirLength * dirLength);
+                    double bearingFirst = this.BearingTo(first);
+                    double bearingSecond = this.BearingTo(second);
+                    // Each candidate's bearing from this point is compared with the requested
                     // bearing. A candidate off by more than 90 degrees is treated as lying behind.
                     double deviationFirst = Math.Abs(ShutdownHandler._wsUFQFucRbaFQLwf9CXhOGjmaEQ(bearing, bearingFirst));
                     double deviationSecond = Math.Abs(ShutdownHandler._wsUFQFucRbaFQLwf9CXhOGjmaEQ(bearing, bearingSecond));
@@ -211,11 +211,11 @@ namespace App.Naming {
                     } else if (deviationSecond > 90 && deviationFirst < 90) {
                         result = first;
                     } else {
-                        double eastFirst = first.EastOffset - center.EastOffset;
-                        double north = first.NorthOffset - center.NorthOffset;
+                        double eastFirst = first.EastOffset - this.EastOffset;
+                        double north = first.NorthOffset - this.NorthOffset;
                         double distanceFirst = Math.Sqrt(eastFirst * eastFirst + north * north);
-                        double eastSecond = second.EastOffset - center.EastOffset;
-                        north = second.NorthOffset - center.NorthOffset;
+                        double eastSecond = second.EastOffset - this.EastOffset;
+                        north = second.NorthOffset - this.NorthOffset;
                         double distanceSecond = Math.Sqrt(eastSecond * eastSecond + north * north);
                         result = distanceFirst < distanceSecond ? first : second;
                     }
@@ -242,9 +242,9 @@ namespace App.Naming {
                 Vector2D relative=velocity - otherVelocity;
                 double relativeSquared=relative.Dot(relative);
                 timeToClosest=0;
-                // With almost no relative motion the separation stays constant. Time stays 0 and
+                // With no relative motion the separation stays constant. Time stays 0 and
                 // the result is the current distance.
-                if(Math.Abs(relativeSquared) > 0.0000001) {
+                if(Math.Abs(relativeSquared) > 0) {
                     Vector2D separation=new Vector2D(this.EastOffset- other.EastOffset,this.NorthOffset-other.NorthOffset);
                     // A negative time means the closest approach is already past; it is not
                     // clamped.
