@@ -53,7 +53,19 @@ namespace App.Naming
             StartSendLoop(client);
             while (!_isCloseTriggered)
             {
-                var udpDataReceiveResult = await client.ReceiveAsync().ConfigureAwait(false);
+                UdpReceiveResult udpDataReceiveResult;
+                try
+                {
+                    udpDataReceiveResult = await client.ReceiveAsync().ConfigureAwait(false);
+                }
+                catch (ObjectDisposedException) when (_isCloseTriggered)
+                {
+                    break;
+                }
+                catch (SocketException) when (_isCloseTriggered)
+                {
+                    break;
+                }
                 if (!_isCloseTriggered)
                 {
                     // Each packet must hold at least a 4-byte port header; shorter ones are
@@ -103,10 +115,21 @@ namespace App.Naming
             IReadableQueue<(int, byte[])> queue = _sendQueue;
             while (!_isCloseTriggered)
             {
-                // The close flag is only checked after a dequeue completes, so an idle loop stays
-                // waiting after Close.
+                // The close flag is checked after a dequeue completes; Close queues an empty item
+                // so an idle loop wakes and stops.
                 var (destinationPort, data) = await queue.DequeueAsync();
-                await SendPacket(destinationPort, data, 0, data.Length);
+                if (_isCloseTriggered)
+                {
+                    break;
+                }
+                try
+                {
+                    await SendPacket(destinationPort, data, 0, data.Length);
+                }
+                catch (ObjectDisposedException) when (_isCloseTriggered)
+                {
+                    break;
+                }
             }
         }
 
@@ -156,6 +179,8 @@ namespace App.Naming
         public void Close()
         {
             _isCloseTriggered = true;
+            _udpDataEventRxTx?.Close();
+            _sendQueue.Queue((0, Array.Empty<byte>()));
             foreach (var transceiver in _intercomToUdpTransceivers.Values)
             {
                 transceiver.Dispose();
