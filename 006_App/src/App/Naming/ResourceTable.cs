@@ -51,7 +51,7 @@ namespace App.Naming
             {
                 ResourceEntry entry = Records[i];
 
-                entry.Chunks = new Chunk[entry.LastIndex - entry.FirstIndex + 1];
+                entry.Chunks = new Chunk[(ushort)(entry.LastIndex + 1) - entry.FirstIndex];
 
                 Array.Copy(chunks, entry.FirstIndex, entry.Chunks, 0, entry.Chunks.Length);
             }
