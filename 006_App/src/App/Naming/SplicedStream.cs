@@ -59,6 +59,8 @@ namespace App.Naming
 
             firstStream = firstSource;
             thirdStream = thirdSource;
+            firstExhausted = firstSource == null;
+            thirdExhausted = thirdSource == null;
         }
 
         public override int Read(byte[] buffer, int offset, int count)
