@@ -159,7 +159,7 @@ namespace App.Naming
             DiagnosticReporter.Instance.SourceName = sourceName;
             DiagnosticReporter.Instance.SessionId = sessionId;
 
-            var sessionStarted = BeldaLor.Reporting.AppEvents.SessionStarted.New(version, isBeta, sessionId);
+            var sessionStarted = BeldaLor.Reporting.AppEvents.SessionStarted.New(version, isBeta, sourceName);
             Publisher.Add(sessionStarted, sessionStarted);
         }
 
