@@ -174,7 +174,7 @@ namespace GalveVio.Weather
 		{
 			{DescriptorEnum.Shallow, "MI"},
 			{DescriptorEnum.Partial, "PR"},
-			{DescriptorEnum.Patches, "DC"},
+			{DescriptorEnum.Patches, "BC"},
 			{DescriptorEnum.Low_Drifting, "DR"},
 			{DescriptorEnum.Blowing, "BL"},
 			{DescriptorEnum.Shower, "SH"},
