@@ -155,7 +155,7 @@ namespace GalveVio.Weather
 
 			if (!int.TryParse(srlz[1].Substring(9, 3), out var parsed2))
 				return false;
-			PrecipitationBase = parsed2;
+			PrecipitationBase = parsed2 * 100;
 
 			if (!Enum.IsDefined(typeof(IcingEnum), (byte)srlz[1][12]))
 				return false;
