@@ -88,12 +88,11 @@ namespace GalveVio.Weather
 				parts[0] = parts[0].Substring(0, parts[0].Length - 2);
 				if (parts[0].StartsWith("M") || parts[0].StartsWith("<"))
 				{
-					// "M" or "<" prefixes (below a minimum) are stored as 200 miles, so "M1/4SM"
-					// gives 321868 m.
-					miles = 200f;
+					// "M" or "<" prefixes (below a minimum) are dropped and the stated value is
+					// kept, so "M1/4SM" gives 402 m.
+					parts[0] = parts[0].Substring(1);
 
 				}
-				else
 				{
 					string fraction = null;
 					string whole = null;
