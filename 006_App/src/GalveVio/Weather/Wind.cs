@@ -165,9 +165,8 @@ namespace GalveVio.Weather
 				{
 					return false;
 				}
-				// Gusting is stored without the unit multiplier, so unlike SpeedKts it stays in
-				// the source unit.
-				Gusting = gusting;
+				// Gusting is converted with the same unit multiplier as SpeedKts.
+				Gusting = (int)Math.Round(gusting * multiplier);
 			}
 
 			SpeedKts = (int)Math.Round(SpeedKts * multiplier);
