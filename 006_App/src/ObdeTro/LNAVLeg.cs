@@ -67,7 +67,7 @@ namespace ObdeTro
                 other.lat == lat && other.lon == lon && other.prevLat == prevLat && other.prevLon == prevLon &&
                 other.navLat == navLat && other.navLon == navLon && other.navdist == navdist &&
                 other.turnAnticipation == turnAnticipation && other.flyOver == flyOver &&
-                (holdingOp == null || holdingOp.Equals(other.holdingOp));
+                (holdingOp == null ? other.holdingOp == null : holdingOp.Equals(other.holdingOp));
         }
 
         /// <summary>
