@@ -51,8 +51,8 @@ namespace Gauges {
         gr.RotateTransform(45);
       }
       // The tick loop leaves the rotation at -225 + 6*45 = 45, so the next line makes the total
-      // rotation equal to angle: Value 0 gives 45 degrees, Value 5 gives 0.
-      var angle = ((float)(45.0 - 45.0 * Value / 5.0));
+      // rotation equal to angle: Value 0 gives 225 degrees, Value 5 gives 450, following the ticks.
+      var angle = ((float)(225.0 + 45.0 * Value));
 
       gr.RotateTransform(-45 + angle);
       pen.StartCap = System.Drawing.Drawing2D.LineCap.Round;
