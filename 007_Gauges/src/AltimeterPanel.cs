@@ -608,9 +608,12 @@ namespace Gauges
                     ApsagsPen.EndCap = LineCap.Triangle;
                     // The transform is undone right after the bug so everything drawn later keeps
                     // the unshifted origin.
-                    g.TranslateTransform(0, apsaltStatus2);
-                    g.DrawPath(ApsagsPen, arrowPath);
-                    g.TranslateTransform(0, -apsaltStatus2);
+                    if (ShowSelectedAltitude)
+                    {
+                        g.TranslateTransform(0, apsaltStatus2);
+                        g.DrawPath(ApsagsPen, arrowPath);
+                        g.TranslateTransform(0, -apsaltStatus2);
+                    }
 
                     ApsaltPen.EndCap = LineCap.Triangle;
 
@@ -657,6 +660,7 @@ namespace Gauges
                     nWheel1000.paint(g, TapeAltitude);
                     nWheel10000.paint(g, TapeAltitude);
 
+                    g.ResetClip();
                     break;
             }
 
