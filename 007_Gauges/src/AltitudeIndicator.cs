@@ -118,7 +118,7 @@ namespace Gauges
 					format);
 				if (this.ShowSourceLabel)
 				{
-					this.format.LineAlignment = StringAlignment.Center;
+					this.format.LineAlignment = StringAlignment.Far;
 					string s = string.Concat(new string[]
 					{
 						this.isDecisionHeight ? "DH" : (this.RadioMode ? "RADIO " : "BARO "),
