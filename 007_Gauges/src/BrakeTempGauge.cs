@@ -51,7 +51,6 @@ namespace Gauges
               this.hotBrakes[index] = false;
             this.temperatures[index] = value[index];
             changed = true;
-            break;
           }
         }
         if (!changed)
