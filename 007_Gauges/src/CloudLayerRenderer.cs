@@ -20,6 +20,7 @@ namespace Gauges
         private Thread timingThread;
         private Thread patternThread;
         private int viewOffset;
+        private volatile bool stopped;
         public int Level;
 
         /// <summary>
@@ -75,6 +76,7 @@ namespace Gauges
         {
             if (CloudRadar.TrySetRange())
             {
+                if (instance != null) instance.stopped = true;
                 instance = new CloudLayerRenderer();
             }
         }
@@ -149,7 +151,7 @@ namespace Gauges
 
         private void TimingLoop() // Radar timing thread
         {
-            while (true)
+            while (!stopped)
             {
                 // About ten redraws per second while enabled.
                 Thread.Sleep(100);
@@ -164,7 +166,7 @@ namespace Gauges
         {
             float lastMaxIntensity = 0;
             List<Cloud> cloudBuffer = new List<Cloud>();
-            while (true)
+            while (!stopped)
             {
                 Thread.Sleep(1000); // query the cloud status once per second
                 if (isEnabled &&
@@ -263,7 +265,7 @@ namespace Gauges
                     }
                 }
             }
-            else if (this.needsRedraw)
+            else if (this.needsRedraw && track.HasValue)
             {
                 CloudRadar newWeatherSection = new CloudRadar(
                     cloudReport.lat,
@@ -301,9 +303,10 @@ namespace Gauges
                             g.FillRectangle(brush, new Rectangle(0, 0, radarImage.Width, radarImage.Height));
                         }
                     }
-                    if (currentRadar != null)
+                    double? lat = this.latitude, lon = this.longitude, hdg = this.heading;
+                    if (currentRadar != null && lat.HasValue && lon.HasValue && hdg.HasValue)
                     {
-                        currentRadar.DrawRadar(g, this.latitude.Value, this.longitude.Value, this.heading.Value, this.range);
+                        currentRadar.DrawRadar(g, lat.Value, lon.Value, hdg.Value, this.range);
                     }
                 }
             }
@@ -311,7 +314,7 @@ namespace Gauges
 
         private void PatternLoop()
         {
-            while (true)
+            while (!stopped)
             {
                 // The one-second timeout makes the loop look at the queue even without a signal.
                 patternRequested.WaitOne(1000);
