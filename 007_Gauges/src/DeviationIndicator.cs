@@ -211,6 +211,7 @@ namespace Gauges {
         g.TranslateTransform((float)(marker.Value / 2.5 * 17), 0);
         pointerPen.Color = System.Drawing.Color.White;
         g.DrawPath(pointerPen, diamondPath);
+        g.TranslateTransform((float)(-marker.Value / 2.5 * 17), 0);
       }
     }
 
