@@ -340,13 +340,13 @@ namespace Gauges
         {
             if (this.InvokeRequired)
             {
-                // Layout changes must run on the UI thread, so the call is marshalled there. This
-                // path also reapplies the label and badge setup.
+                // Layout changes must run on the UI thread, so the call is marshalled there.
                 this.Invoke((MethodInvoker)delegate { this.resizeComponents(); updateFqiLayout(); });
             }
             else
             {
                 resizeComponents();
+                updateFqiLayout();
             }
 
 
