@@ -187,7 +187,7 @@ namespace Gauges
                 if (fduFused != null)
                     ffused = fduFused[0];
 
-                labels.SetFuelUsed(false);
+                labels.SetFuelUsed(ffused);
 
                 string athr = rd.getString("at");
                 rd.getDoubleOrZero("mach");
