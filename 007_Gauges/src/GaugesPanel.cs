@@ -154,7 +154,9 @@ namespace Gauges {
                 graphics.DrawImage(needleImage, -27, -190);
                 graphics.RotateTransform(-firstNeedleAngle);
                 graphics.RotateTransform(secondNeedleAngle);
+                graphics.DrawImage(needleImage, -27, -190);
                 graphics.RotateTransform(-secondNeedleAngle);
+                graphics.DrawImage(hubImage, -70, -74);
             }
             e.Graphics.DrawImage(canvasImage, ClientRectangle, new Rectangle(0, 0, 570, 495), GraphicsUnit.Pixel);
         }
