@@ -124,8 +124,8 @@ namespace Gauges {
 				Boolean[] e = remoteData.getBoolArray("nav1status"), s = remoteData.getBoolArray("nav2status");
 				Double[] t = remoteData.getDoubleArray("nav1data"), u = remoteData.getDoubleArray("nav2data");
 				// With status 1 clear there is no DME reading, shown as null.
-				View.Dme1Distance = e[1] ? new Double?(t[4]) : null;
-				View.Dme2Distance = s[1] ? new Double?(u[4]) : null;
+				View.Dme1Distance = e != null && e[1] ? new Double?(t[4]) : null;
+				View.Dme2Distance = s != null && s[1] ? new Double?(u[4]) : null;
 			}
 		}
 	}
