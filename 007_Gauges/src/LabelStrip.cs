@@ -102,7 +102,7 @@ namespace Gauges
 					sf.Alignment = StringAlignment.Center;
 					sf.LineAlignment = StringAlignment.Center;
 
-					labelRect = new RectangleF(0f, yPos, designWidth, designWidth);
+					labelRect = new RectangleF(0f, yPos, designWidth, 4.5f);
 
 					string s = labels[i];
 					if (s == "FF" && fuelUsed)
