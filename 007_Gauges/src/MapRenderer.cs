@@ -335,13 +335,13 @@ namespace Gauges {
             string  st1 = null;
             string st2 = null;
             if (d.red.Any(i => i.noBearing)) {
-                var av1 = d.red.OrderBy(i => i.distance).FirstOrDefault();
-                st1 = string.Format("RA {0:0.0} ", av1.distance) + string.Format("{0:00}", Math.Round((mapCenterAltitude - av1.alt) / 100));
+                var av1 = d.red.Where(i => i.noBearing).OrderBy(i => i.distance).FirstOrDefault();
+                st1 = string.Format("RA {0:0.0} ", av1.distance) + string.Format("{0:00}", Math.Round((av1.alt - mapCenterAltitude) / 100));
             }
 
             if (d.amber.Any(i => i.noBearing)) {
                 var av2 = d.amber.OrderBy(i => i.distance).FirstOrDefault();
-                st2 = string.Format("TA {0:0.0} ", av2.distance) + string.Format("{0:00}", Math.Round((mapCenterAltitude - av2.alt) / 100));
+                st2 = string.Format("TA {0:0.0} ", av2.distance) + string.Format("{0:00}", Math.Round((av2.alt - mapCenterAltitude) / 100));
             }
             // [0] is an empty string when an amber or red target is off screen, otherwise null.
             return new[] { showStatus ? "" : null, st1, st2 };
