@@ -46,8 +46,8 @@ namespace Gauges
 						// restarts its 10-second timer. Hiding the columns leaves the flags as
 						// they are.
 						this.changeTimes[1] = (this.changeTimes[2] = DateTime.Now);
-						this.highlightFlags[1] = (this.NavModes[1] != NavModeEnum.NONE);
-						this.highlightFlags[2] = (this.NavModes[2] != NavModeEnum.NONE);
+						this.highlightFlags[1] = (this.NavModes != null && this.NavModes[1] != NavModeEnum.NONE);
+						this.highlightFlags[2] = (this.NavModes != null && this.NavModes[2] != NavModeEnum.NONE);
 					}
 					this.needsRedraw = true;
 				}
