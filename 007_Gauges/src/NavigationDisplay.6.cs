@@ -72,9 +72,9 @@ namespace Gauges {
                 g.DrawString(Math.Round(Math.Abs(GlideSlopeDeviation)).ToString(), scaleFont2, Brushes.White, r, a);
             }
             if (isInhibited) {
-                // Green while CourseSetting is below AnpLimit, orange otherwise. CourseSetting is
+                // Green while AnpLimit is below CourseSetting, orange otherwise. CourseSetting is
                 // shown as the RNP value and AnpLimit as the ANP value.
-                Brush brush = CourseSetting < AnpLimit ? Palette.greenBrush : Palette.orangeBrush;
+                Brush brush = AnpLimit < CourseSetting ? Palette.greenBrush : Palette.orangeBrush;
                 RectangleF r2 = new RectangleF(88 - magXOffset, centerY - 5 - 0.25f, 7, 11);
                 StringFormat a2 = new StringFormat();
                 a2.Alignment = StringAlignment.Far;
