@@ -196,7 +196,7 @@ namespace Gauges
             double heading = headingInterpolators[isCaptain ? 0 : 2].value;
             if (horizon != null)
             {
-                horizon.Heading = headingInterpolators[0].isAvailable ? heading : (double?)null;
+                horizon.Heading = headingInterpolators[isCaptain ? 0 : 2].isAvailable ? heading : (double?)null;
             }
             updatables.ForEach(updatable => updatable.PullInterpolatedValues());
             horizon.Course = mcpInterpolators[2].value;
