@@ -25,7 +25,7 @@ namespace Gauges
         private Bitmap customImage;
         private Rectangle bounds;
         private bool settling;
-        private int lastSentIndex;
+        private int lastSentIndex = -1;
         private bool dragging;
 
         public RotaryKnob2(int centerX, int centerY, Size knobSize, GlobalEntityEnum entityId,
@@ -228,6 +228,7 @@ namespace Gauges
         public void ResetPosition()
         {
             dragging = false;
+            lastSentIndex = -1;
             // Drag offsets are measured from this, so it has to run before a drag starts.
             dragValue = dragStart = ToSortedIndex(CurrentIndex);
         }
