@@ -193,7 +193,7 @@ namespace Gauges
             }
  
             double[] heading = ((BeldaLor.RemoteData)data).getDoubleArray("heading");
-            track = (double)heading[1];
+            if (heading != null) { track = (double)heading[1]; }
             latitude = (double)pos[0];
             longitude = (double)pos[1];
             // Terrain is fetched if any display has map option 6 set. The two zoom reads expect at
@@ -291,7 +291,10 @@ namespace Gauges
 
         internal VerticalProfile GetProfile(int range, bool primary)
         {
-            if (profileCache.ContainsKey(range)) return profileCache[range];
+            lock (profileCache)
+            {
+                if (profileCache.ContainsKey(range)) return profileCache[range];
+            }
 
             if (primary)
             {
