@@ -133,6 +133,7 @@ namespace App.Sequences
 		{
 			try
 			{
+				this.packetQueue.Enqueue(x);
 				if (this.serialLink.IsOpen)
 				{
 					// The signal is set whether or not the port is open, so anything waiting on
