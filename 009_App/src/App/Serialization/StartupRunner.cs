@@ -47,7 +47,7 @@ namespace App.Serialization
 			this._title = JoinParts(new string[] { versionText, "", this._itemInfo.Name, "", this._itemInfo.Description });
 			// Mismatch only warns; startup stops only when the application base directory is also
 			// absent.
-			if (!IsSameText(assemblyLocation, versionText, StringComparison.OrdinalIgnoreCase))
+			if (!IsSameText(assemblyLocation, NormalizePath(Application.ExecutablePath), StringComparison.OrdinalIgnoreCase))
 			{
 				string applicationBase = GetApplicationBase(GetDomainSetup(GetCurrentDomain()));
 				bool baseExists = PathExists(applicationBase);
