@@ -16,6 +16,8 @@ namespace TorviTix
 
         private Func<TRemote, (T Value, Stopwatch Stopwatch)> _factory;
 
+        private readonly object _evictionLock = new object();
+
         private TimeSpan EvictionThreshold { get; }
 
         public CacheBase() : this(TimeSpan.FromSeconds(1d))
@@ -32,11 +34,14 @@ namespace TorviTix
 
         public T Get(TRemote remote)
         {
-            var (value, sw) = _cacheDict.GetOrAdd(remote, _factory);
-            // Each Get resets the idle clock, keeping an entry alive while it is requested within
-            // the threshold.
-            sw.Restart();
-            return value;
+            lock (_evictionLock)
+            {
+                var (value, sw) = _cacheDict.GetOrAdd(remote, _factory);
+                // Each Get resets the idle clock, keeping an entry alive while it is requested within
+                // the threshold.
+                sw.Restart();
+                return value;
+            }
         }
 
         private (T, Stopwatch) CreateInternal(TRemote arg) => (Create(arg), Stopwatch.StartNew());
@@ -45,11 +50,15 @@ namespace TorviTix
         {
             foreach (var item in _cacheDict)
             {
-                if (item.Value.Stopwatch.Elapsed <= EvictionThreshold)
-                    continue;
+                (T, Stopwatch) value;
+                lock (_evictionLock)
+                {
+                    if (item.Value.Stopwatch.Elapsed <= EvictionThreshold)
+                        continue;
 
-                // Skip keys another thread already removed.
-                if (!_cacheDict.TryRemove(item.Key, out var value)) continue;
+                    // Skip keys another thread already removed.
+                    if (!_cacheDict.TryRemove(item.Key, out value)) continue;
+                }
 
                 if (value.Item1 is IDisposable d)
                     d.Dispose();
