@@ -93,6 +93,7 @@ namespace TorviTix
         public class CachedFontSource : CacheBase<Font, RemoteFont>
         {
             private static readonly ConcurrentDictionary<string, FontFamily> _familyCache = new ConcurrentDictionary<string, FontFamily>();
+            private static readonly ConcurrentBag<System.Drawing.Text.PrivateFontCollection> _fontCollections = new ConcurrentBag<System.Drawing.Text.PrivateFontCollection>();
 
             protected override Font Create( RemoteFont arg )
             {
@@ -116,23 +117,22 @@ namespace TorviTix
             private static FontFamily LoadFontFamily( byte[] buffer )
             {
                 // The buffer is pinned because AddMemoryFont reads from a raw pointer; the handle
-                // is freed in finally even when loading throws.
+                // is freed only when loading throws, since the loaded family keeps using it.
                 GCHandle h = GCHandle.Alloc( buffer, GCHandleType.Pinned );
                 try
                 {
                     IntPtr ptr = Marshal.UnsafeAddrOfPinnedArrayElement( buffer, 0 );
-                    using ( var collection = new System.Drawing.Text.PrivateFontCollection() )
-                    {
-                        collection.AddMemoryFont( ptr, buffer.Length );
-                        // Only the first family in the collection is returned, and the collection
-                        // is disposed on leaving the using block while the family is still held in
-                        // the static cache.
-                        return collection.Families[ 0 ];
-                    }
+                    var collection = new System.Drawing.Text.PrivateFontCollection();
+                    collection.AddMemoryFont( ptr, buffer.Length );
+                    // Only the first family in the collection is returned; the collection is kept
+                    // alive as long as the family is held in the static cache.
+                    _fontCollections.Add( collection );
+                    return collection.Families[ 0 ];
                 }
-                finally
+                catch
                 {
                     h.Free();
+                    throw;
                 }
             }
         }
@@ -546,10 +546,9 @@ namespace TorviTix
 
                 if ( UseCache )
                 {
-                    // The key mixes only the text and the shifted layout rectangle, so two calls
-                    // that differ only in font, style or format map to the same entry and the
-                    // first cached path is reused for both.
-                    int key = s.GetHashCode() ^ layoutRectangle.GetHashCode();
+                    // The key mixes the text, the shifted layout rectangle, the font family, size
+                    // and style, and the format.
+                    int key = unchecked( ( ( ( ( s.GetHashCode() * 31 ^ layoutRectangle.GetHashCode() ) * 31 ^ font.FontFamily.Name.GetHashCode() ) * 31 ^ font.Size.GetHashCode() ) * 31 ^ GetFontStyle( font ) ) * 31 ^ format.GetHashCode() );
 
                     if ( !_cache.ContainsKey( key ) )
                     {
