@@ -94,13 +94,15 @@ namespace RallaTix
                 foreach (ZipArchiveEntry entry in archive.Entries)
                 {
                     // Each entry loses its first path segment, and existing files are overwritten.
-                    // One failing entry stops the remaining ones, and the catch only logs it.
+                    // One failing entry stops the remaining ones, and the catch logs it and fails the update.
                     entry.ExtractRelativeToDirectory(".", GetPath( entry.FullName),true);
                 }
             }
             catch (Exception ex)
             {
                 log(ex.Message);
+                log("Update failed!");
+                throw;
             }
 
             log("Update finished!");
@@ -127,6 +129,11 @@ namespace RallaTix
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Program.fail = true;
+                MessageBox.Show("Update failed: " + e.Error.Message, "Update", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             Application.Exit();
         }
     }
