@@ -144,7 +144,10 @@ namespace App.Naming
             }
             while (ready_now != null);
 
-            HighResolutionTimer soonest = ListSelectionHelper.MinBy(activeTimers.Values, timeUntilDueSelector);
+            var candidates = activeTimers.Values;
+            if (candidates.Count == 0)
+                return;
+            HighResolutionTimer soonest = ListSelectionHelper.MinBy(candidates, timeUntilDueSelector);
             // Sleep can overshoot by up to one resolution period, so twice the wait error is left
             // for spinning.
             TimeSpan expectedError = waitError + waitError;
