@@ -46,7 +46,7 @@ namespace App.Naming
             {
                 InstrumentDefinition entry = Records[i];
 
-                entry.Chunks = new Chunk[entry.LastIndex - entry.FirstIndex + 1];
+                entry.Chunks = new Chunk[(ushort)(entry.LastIndex + 1) - entry.FirstIndex];
 
                 Array.Copy(chunks, entry.FirstIndex, entry.Chunks, 0, entry.Chunks.Length);
             }
