@@ -256,7 +256,7 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void Job3_ServerLink_RadioCallsStartTheSeatsIdentsAndIntercomClientsJoinAndLeave()
+        public void Job3_ServerLink_RadioCallsStartTheSeatsIdentsAndIntercomClientsJoinAndLeave_AndALostLinkIsLinkedAgain()
         {
             InScratch();
             var server = new AudioServer();
@@ -300,6 +300,12 @@ namespace Suite.Tests
                     form.NotifyRemoveClients(new List<int> { 41 });
                     Pump(() => devices.Count == 1);
                     Assert.Equal(16000, devices[42].SampleRate);
+
+                    // The link drops: the next guard call fails, and the loop links again (under mono the dead channel takes
+                    // a minute to close) and subscribes anew.
+                    var subscribed = server.Subscriptions.Count;
+                    Field<ICommunicationObject>(form, "communicationObject").Abort();
+                    Pump(() => server.Subscriptions.Count == subscribed + 1, 90000);
                 }
                 finally
                 {
@@ -454,6 +460,22 @@ namespace Suite.Tests
                 {
                     Close(form);
                 }
+            }
+        }
+
+        [Fact]
+        public void Job5_Intercom_ClosingTheHubLetsGoOfItsRelaySocket()
+        {
+            using (var relay = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                var hub = new IntercomStreamHub(null, new List<AudioSource>());
+                hub.StartAsync("127.0.0.1", ((IPEndPoint)relay.Client.LocalEndPoint).Port, 7).Wait();
+                var handshake = relay.ReceiveAsync();
+                Assert.True(handshake.Wait(10000));
+                // Closed as a restart of the intercom (new settings) closes it: its socket is let go, the port is free again.
+                hub.Close();
+                using (var probe = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ExclusiveAddressUse = true })
+                    probe.Bind(new IPEndPoint(IPAddress.Any, handshake.Result.RemoteEndPoint.Port));
             }
         }
 
