@@ -623,9 +623,11 @@ namespace App.Naming
 #pragma warning restore CA1416
             }
 
+            private static readonly List<PrivateFontCollection> _fontCollections = new List<PrivateFontCollection>();
+
             /// <summary>
-            /// The byte array stays pinned only while AddMemoryFont runs. The family is returned
-            /// after the collection that loaded it has been disposed.
+            /// The byte array stays pinned and the collection that loaded it is kept, so the
+            /// returned family stays valid.
             /// </summary>
             private static FontFamily LoadFontFamily(byte[] a)
             {
@@ -634,16 +636,16 @@ namespace App.Naming
                 {
                     var ptr = Marshal.UnsafeAddrOfPinnedArrayElement(a, 0);
 
-                    using (var fonts = new PrivateFontCollection())
-                    {
-                        fonts.AddMemoryFont(ptr, a.Length);
-                        // Only the first family in the data is used.
-                        return fonts.Families[0];
-                    }
+                    var fonts = new PrivateFontCollection();
+                    fonts.AddMemoryFont(ptr, a.Length);
+                    lock (_fontCollections) _fontCollections.Add(fonts);
+                    // Only the first family in the data is used.
+                    return fonts.Families[0];
                 }
-                finally
+                catch
                 {
                     x.Free();
+                    throw;
                 }
             }
         }
