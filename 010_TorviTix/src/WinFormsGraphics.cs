@@ -306,7 +306,7 @@ namespace TorviTix
 
         private readonly Graphics _graphics;
         private GraphicsStateManager _stateManager;
-        private static readonly Dictionary<int, GraphicsPath> _cache = new Dictionary<int, GraphicsPath>();
+        private static readonly Dictionary<Tuple<string, RectangleF, string, float, int, StringFormat>, GraphicsPath> _cache = new Dictionary<Tuple<string, RectangleF, string, float, int, StringFormat>, GraphicsPath>();
         private static readonly GraphicsPath _textPath = new GraphicsPath();
 
         public static void ProcessCaches()
@@ -546,9 +546,9 @@ namespace TorviTix
 
                 if ( UseCache )
                 {
-                    // The key mixes the text, the shifted layout rectangle, the font family, size
+                    // The key holds the text, the shifted layout rectangle, the font family, size
                     // and style, and the format.
-                    int key = unchecked( ( ( ( ( s.GetHashCode() * 31 ^ layoutRectangle.GetHashCode() ) * 31 ^ font.FontFamily.Name.GetHashCode() ) * 31 ^ font.Size.GetHashCode() ) * 31 ^ GetFontStyle( font ) ) * 31 ^ format.GetHashCode() );
+                    var key = Tuple.Create( s, layoutRectangle, font.FontFamily.Name, font.Size, GetFontStyle( font ), format );
 
                     if ( !_cache.ContainsKey( key ) )
                     {
