@@ -529,10 +529,13 @@ namespace TorviTix
             // The outline path cache is shared by all instances and emptied at most every ten
             // seconds, so paths built for text that is no longer drawn do not accumulate without
             // bound.
-            if ( (DateTime.Now - _cacheClear).TotalSeconds > 10 )
+            lock ( _cache )
             {
-                _cacheClear = DateTime.Now;
-                _cache.Clear();
+                if ( (DateTime.Now - _cacheClear).TotalSeconds > 10 )
+                {
+                    _cacheClear = DateTime.Now;
+                    _cache.Clear();
+                }
             }
 
             if ( outline )
@@ -542,46 +545,48 @@ namespace TorviTix
                 // of every cached entry.
                 layoutRectangle.X -= 0.1f;
                 layoutRectangle.Y -= 0.15f;
-                GraphicsPath path;
-
-                if ( UseCache )
+                lock ( _cache )
                 {
-                    // The key holds the text, the shifted layout rectangle, the font family, size
-                    // and style, and the format.
-                    var key = Tuple.Create( s, layoutRectangle, font.FontFamily.Name, font.Size, GetFontStyle( font ), format );
+                    GraphicsPath path;
 
-                    if ( !_cache.ContainsKey( key ) )
+                    if ( UseCache )
                     {
-                        path = new GraphicsPath();
-                        // GraphicsPath.AddString takes the style as an int, which is why
-                        // GetFontStyle rebuilds it from the font's flags and casts it.
-                        path.AddString( s, font.FontFamily, GetFontStyle( font ), font.Size, layoutRectangle, format );
-                        _cache[ key ] = path;
+                        // The key holds the text, the shifted layout rectangle, the font family, size
+                        // and style, and the format.
+                        var key = Tuple.Create( s, layoutRectangle, font.FontFamily.Name, font.Size, GetFontStyle( font ), format );
+
+                        if ( !_cache.ContainsKey( key ) )
+                        {
+                            path = new GraphicsPath();
+                            // GraphicsPath.AddString takes the style as an int, which is why
+                            // GetFontStyle rebuilds it from the font's flags and casts it.
+                            path.AddString( s, font.FontFamily, GetFontStyle( font ), font.Size, layoutRectangle, format );
+                            _cache[ key ] = path;
+                        }
+                        else
+                        {
+                            path = _cache[ key ];
+                        }
                     }
                     else
                     {
-                        path = _cache[ key ];
+                        // With caching off, one static path is reset and refilled on each call; the
+                        // lock keeps two concurrent outlined strings from sharing it.
+                        path = _textPath;
+                        path.Reset();
+                        path.AddString( s, font.FontFamily, GetFontStyle( font ), font.Size, layoutRectangle, format );
                     }
-                }
-                else
-                {
-                    // With caching off, one static path is reset and refilled on each call, so
-                    // this branch relies on drawing being serialized; two concurrent outlined
-                    // strings would overwrite each other's figures.
-                    path = _textPath;
-                    path.Reset();
-                    path.AddString( s, font.FontFamily, GetFontStyle( font ), font.Size, layoutRectangle, format );
-                }
 
-                // The outline is stroked first with a thin black pen and then filled with the
-                // requested brush, so the fill covers the inner half of the stroke and only a
-                // narrow dark rim stays visible.
-                using ( Pen pen = new Pen( System.Drawing.Color.Black, 0.3f ) )
-                {
-                    _graphics.DrawPath( pen, path );
-                }
+                    // The outline is stroked first with a thin black pen and then filled with the
+                    // requested brush, so the fill covers the inner half of the stroke and only a
+                    // narrow dark rim stays visible.
+                    using ( Pen pen = new Pen( System.Drawing.Color.Black, 0.3f ) )
+                    {
+                        _graphics.DrawPath( pen, path );
+                    }
 
-                _graphics.FillPath( brush, path );
+                    _graphics.FillPath( brush, path );
+                }
             }
             else
             {
