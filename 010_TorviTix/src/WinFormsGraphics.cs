@@ -666,8 +666,7 @@ namespace TorviTix
         {
             Font f = FontSource.Get( font );
 
-            // Only the font is used when measuring; the format argument is not passed through.
-            SizeF result = _graphics.MeasureString( text, f );
+            SizeF result = _graphics.MeasureString( text, f, PointF.Empty, FormatSource.Get( format ) );
             return new RemoteSize( result.Width, result.Height );
         }
 
