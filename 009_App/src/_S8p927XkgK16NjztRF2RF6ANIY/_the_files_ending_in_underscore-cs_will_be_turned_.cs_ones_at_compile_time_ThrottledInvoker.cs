@@ -18,16 +18,16 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY
         private readonly SemaphoreSlim _gate =
             new SemaphoreSlim(1, 1);
         /// <summary>
-        /// The timer starts at once, so OnTimer can fire before _invoker is assigned if dueTime is
-        /// 0.
+        /// _invoker is assigned before the timer starts, since OnTimer can fire at once when
+        /// dueTime is 0.
         /// </summary>
         public ThrottledInvoker(Control control, System.Action action, int dueTime, int period)
         {
             _control = control;
             _action = action;
+            _invoker = RunOnUi;
             _timer = new System.Threading.Timer(OnTimer,
                 null, dueTime, period);
-            _invoker = RunOnUi;
         }
         private void OnTimer(object state)
         {
