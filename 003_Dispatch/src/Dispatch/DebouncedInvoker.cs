@@ -21,8 +21,8 @@ namespace Dispatch
         {
             this.control = control;
             this.callback = callback;
-            this.timer = new System.Threading.Timer(OnTimerTick, null, dueTime, period);
             this.invoker = InvokeCallback;
+            this.timer = new System.Threading.Timer(OnTimerTick, null, dueTime, period);
         }
 
         private void OnTimerTick(Object state)
