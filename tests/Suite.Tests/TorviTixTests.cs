@@ -87,6 +87,42 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void OutlinedText_DrawnAgainInTheSameBoxWithALargerFont_IsDrawnInThatFont()
+        {
+            int Painted(float size)
+            {
+                using (var bmp = new Bitmap(200, 80))
+                {
+                    using (var g = Graphics.FromImage(bmp))
+                    {
+                        g.Clear(Color.White);
+                        new WinFormsGraphics(g).DrawString("Outlined", new RemoteFont(FontFamily.GenericSansSerif.Name, size), new RemoteSolidBrush(Color.Black), new RectangleF(4, 4, 190, 70), true);
+                    }
+                    int n = 0;
+                    for (int y = 0; y < 80; y++)
+                    for (int x = 0; x < 200; x++)
+                        if (bmp.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) n++;
+                    return n;
+                }
+            }
+
+            int small = Painted(10f), large = Painted(24f);
+            Assert.True(large > 2 * small, $"10pt: {small} pixels, 24pt: {large} pixels");
+        }
+
+        [Fact]
+        public void MeasureString_WithAVerticalFormat_MeasuresTheTextDownwards()
+        {
+            using (var bmp = new Bitmap(1, 1))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                var size = new WinFormsGraphics(g).MeasureString("Measured", new RemoteFont(FontFamily.GenericSansSerif.Name, 12f),
+                    new RemoteStringFormat { FormatFlags = StringFormatFlags.DirectionVertical });
+                Assert.True(size.Height > size.Width, $"{size.Width} x {size.Height}");
+            }
+        }
+
+        [Fact]
         public void Deserialize_RejectsAWrongMagic_AndGivesNullForTruncatedData()
         {
             var bytes = BinarySerializer.Serialize(new RemoteRenderingPackageSource());
