@@ -144,11 +144,12 @@ namespace ObdeTro
                     catch (Exception e)
                     {
                         // close connection and retry
-                        if (!client.Connected || (e is System.IO.EndOfStreamException))
+                        TcpClient current = client;
+                        if (current != null && (!current.Connected || (e is System.IO.EndOfStreamException)))
                         {
                             // Only a closed socket or end of stream drops the link. Other read
                             // errors leave it open.
-                            client.Close();
+                            current.Close();
                             Logger.log("X-Plane: Connection closed \"" + e.Message + "\"");
                             if (XPlaneConnect.onConnectionChanged != null)
                                 XPlaneConnect.onConnectionChanged();
