@@ -32,6 +32,20 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void Updater_WithoutTheArchive_ReportsTheFailedUpdate()
+        {
+            var dir = Programs.Scratch();
+            File.Copy(Path.Combine(Programs.Bin, "updater.exe"), Path.Combine(dir, "updater.exe"));
+
+            // The failure stops at its message box: the test does not wait on it.
+            Assert.False(Programs.Run(Path.Combine(dir, "updater.exe"), "notapid", dir, 15000));
+
+            var log = File.ReadAllText(Path.Combine(dir, "updatelog.txt"));
+            Assert.Contains("Update failed!", log);
+            Assert.DoesNotContain("Update finished!", log);
+        }
+
+        [Fact]
         public void Launcher_StartsTheProgramItsNameMapsTo_AndRefusesOtherNames()
         {
             var dir = Programs.Scratch();

@@ -103,5 +103,19 @@ namespace Suite.Tests
             Assert.Equal("LNAV", data.getString("fmc"));
             Assert.Equal(new[] { NavModeEnum.LNAV }, data.getNavModes());
         }
+
+        [Fact]
+        public void Metar_ReadsPatchesBelowMinimumVisibilityAndMetricGustsAsReported()
+        {
+            var metar = new GalveVio.Weather.Observation("KXYZ 121853Z 27010G20MPS M1/4SM BCFG OVC002 05/04 A2992", false);
+
+            Assert.Equal(19, metar.SurfaceWind.SpeedKts);
+            Assert.Equal(39, metar.SurfaceWind.Gusting);
+            Assert.Equal(402, Assert.Single(metar.Visibilities).Meters);
+            var fog = Assert.Single(metar.Conditions);
+            Assert.Equal(GalveVio.Weather.Condition.DescriptorEnum.Patches, fog.Descriptor);
+            Assert.Equal(GalveVio.Weather.Condition.ConditionEnum.Fog, fog.ConditionInfo);
+            Assert.Equal(200, Assert.Single(metar.SkyConditions).Altitude);
+        }
     }
 }
