@@ -315,5 +315,29 @@ namespace Suite.Tests
             Assert.Contains("Source: getPrimaryData\nouter", log);
             Assert.Contains("Source: inner getPrimaryData\ninner", log);
         }
+
+        [Fact]
+        public void AoaDial_PointsAtTheTickOfItsValue()
+        {
+            var dial = new DialGauge(new PrimaryFlightDisplay(true)) { Size = new Size(120, 120), Value = 2 };
+            var bitmap = new Bitmap(120, 120);
+            dial.DrawToBitmap(bitmap, new Rectangle(0, 0, 120, 120));
+            // Six ticks, 0 to 5, run clockwise from 225 degrees, 45 apart: 2 is up and to the right (315), here 30 px out from the centre.
+            Assert.True(bitmap.GetPixel(81, 39).GetBrightness() > 0.9, "the pointer at tick 2");
+        }
+
+        [Fact]
+        public void BrakeTemps_ShowEveryBrakeThatChanged()
+        {
+            var gauge = new BrakeTempGauge(new FlightControlsPanel()) { Size = new Size(400, 120) };
+            gauge.CreateControl(); // the setter repaints through BeginInvoke
+            gauge.BrakeTemps = new[] { 6.0, 6.0, 1.0, 1.0 };
+            var bitmap = new Bitmap(400, 120);
+            gauge.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 120));
+            Func<int, int, int> orange = (left, right) => Enumerable.Range(left, right - left).Sum(x => Enumerable.Range(0, 120).Count(y => bitmap.GetPixel(x, y).ToArgb() == Palette.orange.ToArgb()));
+            // Both left brakes are hot (5 or above), so both fill their bars orange.
+            Assert.True(orange(0, 85) > 20, "brake 1");
+            Assert.True(orange(85, 200) > 20, "brake 2");
+        }
     }
 }
