@@ -340,7 +340,7 @@ namespace Gauges {
             }
 
             if (d.amber.Any(i => i.noBearing)) {
-                var av2 = d.amber.OrderBy(i => i.distance).FirstOrDefault();
+                var av2 = d.amber.Where(i => i.noBearing).OrderBy(i => i.distance).FirstOrDefault();
                 st2 = string.Format("TA {0:0.0} ", av2.distance) + string.Format("{0:00}", Math.Round((av2.alt - mapCenterAltitude) / 100));
             }
             // [0] is an empty string when an amber or red target is off screen, otherwise null.
