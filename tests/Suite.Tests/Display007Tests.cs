@@ -339,5 +339,39 @@ namespace Suite.Tests
             Assert.True(orange(0, 85) > 20, "brake 1");
             Assert.True(orange(85, 200) > 20, "brake 2");
         }
+
+        [Fact]
+        public void NavigationDisplay_TrafficStatus_ReportsTheUndrawnNoBearingIntruder_WithItsAltitudeAboveAsPlus()
+        {
+            var map = new MapRenderer(new EfisPanel(true, false).NavDisplay);
+            var drawn = new TCASAircraft(1, 0, 5000, 0, 0, 250, 1.0f);
+            var noBearing = new TCASAircraft(0, 0, 5500, 0, 0, 250, 3.0f, true);
+            map.SetTcasData(new TCASData(TCASRAEnum.None, new TCASAircraft[0], new TCASAircraft[0], new TCASAircraft[0], new[] { drawn, noBearing }, false, false, false, false));
+            using (var bitmap = new Bitmap(100, 100))
+            using (var g = Graphics.FromImage(bitmap))
+                Assert.Equal("RA 3.0 05", map.GetTcasTexts(g, 5000)[1]);
+        }
+
+        [Fact]
+        public void RotaryKnob_DraggedToTheFirstStop_SendsIt()
+        {
+            var lever = GlobalEntityId.fromId(422);
+            Assert.True(WaitFor(() => form.client.GetPanelState(lever) == 5), "the switch rests at position 5");
+            var knob = new RotaryKnob2(50, 50, new Size(100, 100), (GlobalEntityEnum)422, 0, 30, 60, 90, 120, 150);
+            knob.ResetPosition();
+            // Five stops up, at 50 pixels a stop.
+            knob.HandleInput(new CockpitPanelBase.PointerArgs { DeltaY = -250 });
+            Assert.True(WaitFor(() => { lock (server.Calls) return server.Calls.Contains("update 422=0 EldaVo"); }, 5000), string.Join(", ", server.Calls));
+        }
+
+        [Fact]
+        public void HeadingPanel_WithoutNavStatus_ShowsNoDme()
+        {
+            var panel = new HeadingPanel(true);
+            panel.ApplyRemoteData(Frame(new Dictionary<string, double[]> { { "nav1data", new double[5] }, { "nav2data", new double[5] } }), null, null, null);
+            panel.PullInterpolatedValues();
+            Assert.Null(panel.View.Dme1Distance);
+            Assert.Null(panel.View.Dme2Distance);
+        }
     }
 }
