@@ -38,13 +38,12 @@ namespace Dispatch
 			ResumeLayout(false);
 		}
 
-		/// <summary>Adds a font held in memory to the form's private font collection.</summary>
+		/// <summary>Adds a font held in memory to the form's private font collection; the memory stays allocated, as the collection reads it.</summary>
 		private void LoadFont(byte[] data)
 		{
 			IntPtr buffer = Marshal.AllocCoTaskMem(data.Length);
 			Marshal.Copy(data, 0, buffer, data.Length);
 			fontCollection.AddMemoryFont(buffer, data.Length);
-			Marshal.FreeCoTaskMem(buffer);
 		}
 
 		/// <summary>
