@@ -170,7 +170,6 @@ namespace App.Naming
                 {
                     _lastTextPathClear = DateTime.Now;
                     _textPathCache.Clear();
-                    _textPathKeys.Clear();
                 }
             }
             // When f is set, the text is drawn as a black 0.3-wide outline followed by a fill,
@@ -189,13 +188,11 @@ namespace App.Naming
                 {
                     // Cache the path data
                     var key = Tuple.Create(a, b, e, d);
-                    var hash = key.GetHashCode();
-                    if (!_textPathCache.TryGetValue(hash, out x) || !_textPathKeys[hash].Equals(key))
+                    if (!_textPathCache.TryGetValue(key, out x))
                     {
                         x = new GraphicsPath();
                         x.AddString(a, b.FontFamily,  GetFontStyle(b), b.Size, d, e);
-                        _textPathCache[hash] = x;
-                        _textPathKeys[hash] = key;
+                        _textPathCache[key] = x;
                     }
                 }
                 else
@@ -465,9 +462,8 @@ namespace App.Naming
             Paths.Initialize();
             _stringFormats.Initialize();
         }
-        private static readonly Dictionary<int, System.Drawing.Drawing2D.GraphicsPath> _textPathCache = new Dictionary<int, System.Drawing.Drawing2D.GraphicsPath>();
+        private static readonly Dictionary<Tuple<string, Font, StringFormat, RectangleF>, System.Drawing.Drawing2D.GraphicsPath> _textPathCache = new Dictionary<Tuple<string, Font, StringFormat, RectangleF>, System.Drawing.Drawing2D.GraphicsPath>();
         private static readonly System.Drawing.Drawing2D.GraphicsPath _sharedTextPath = new System.Drawing.Drawing2D.GraphicsPath();
-        private static readonly Dictionary<int, Tuple<string, Font, StringFormat, RectangleF>> _textPathKeys = new Dictionary<int, Tuple<string, Font, StringFormat, RectangleF>>();
         public static bool UseCache { get => _useCache; set => _useCache = value; }
         private static bool _useCache = true;
         /// <summary>
