@@ -8,7 +8,7 @@ using Board = ZenreVio.ToolbarDictionary.DeploymentConverter.boardTypesEnum;
 
 namespace Suite.Tests
 {
-    public class Configurators022FinTests
+    public class Configurators002Tests
     {
         /// <summary>
         /// The cockpit setup link's configurator: the saved settings load into its statics and are

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Suite.Tests
 {
-    public class Drivers022Tests
+    public class Drivers002Tests
     {
         private static ReleasesData Release(string version, string file, bool licensed = true, bool withdrawn = false)
         {

@@ -19,7 +19,7 @@ namespace Suite.Tests
     /// by a client over loopback as the window opens each of them. Under mono a port takes one
     /// host only, so each test opens its service alone, as openServices opens each.
     /// </summary>
-    public class Services022Tests
+    public class Services002Tests
     {
         private static DiskSet Behind()
         {

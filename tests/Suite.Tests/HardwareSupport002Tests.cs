@@ -6,7 +6,7 @@ using ZenreVio;
 
 namespace Suite.Tests
 {
-    public class HardwareSupport022Tests
+    public class HardwareSupport002Tests
     {
         /// <summary>
         /// The Flight Illusion and GoFlight modules of the hardware setup: whatever the loaded setup

@@ -25,7 +25,7 @@ namespace Suite.Tests
     /// ZenreVio-System's start. Its window's constructor stops at the licence check, so the tests
     /// past it begin behind the check: with the window as it stands there.
     /// </summary>
-    public class ServerStart015Tests
+    public class ServerStart002Tests
     {
         /// <summary>
         /// ZenreVio-System's start (its main window, DiskSet) goes no further than the licence
