@@ -9,7 +9,7 @@ internal partial class StallTest : Element
 	{
 		// The flag picks both the label number and the entity, so the two stall test switches stay
 		// paired as 1 and 2.
-		new MultiStateSwitch("Stall test " + (first ? 1 : 2), EntityResolver.ToEntityId(first ? ObdeTro.GlobalEntityEnum.S_STALL_TEST_1 : ObdeTro.GlobalEntityEnum.S_STALL_TEST_2), _CvAkNWyon2PkGS5TcLvBEgHnoWg._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new MultiStateSwitch.StateChangedHandler(this.OnStallTestSwitch), new string[]
+		new MultiStateSwitch("Stall test " + (first ? 1 : 2), EntityResolver.ToEntityId(first ? ObdeTro.GlobalEntityEnum.S_STALL_TEST_1 : ObdeTro.GlobalEntityEnum.S_STALL_TEST_2), ElementCategory._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new MultiStateSwitch.StateChangedHandler(this.OnStallTestSwitch), new string[]
 		{
 			"Off",
 			"Pushed"

@@ -14,8 +14,8 @@ internal partial class FlightRecorderSwitch : Element
 		this.RemoveChild(this.dcBus);
 		// The OFF lamp registers itself on construction and reports through the overhead warning
 		// group; no reference is kept here.
-		new IndicatorLamp("Flight recorder off", "OFF", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_FLIGHT_REC), _CvAkNWyon2PkGS5TcLvBEgHnoWg._gjoBHtCn6AJ2kTUe4K57zCbzwLx, aircraft.ActiveMode.Nodes[3], new IndicatorLamp.IndicatorStateGetter(this.GetState), (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVERHEAD));
-		this.recorderSwitch = new MultiStateSwitch("Flight recorder", EntityResolver.ToEntityId(GlobalEntityEnum.S_OH_FLIGHT_REC), _CvAkNWyon2PkGS5TcLvBEgHnoWg._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new string[]
+		new IndicatorLamp("Flight recorder off", "OFF", EntityResolver.ToEntityId(GlobalEntityEnum.I_OH_FLIGHT_REC), ElementCategory._gjoBHtCn6AJ2kTUe4K57zCbzwLx, aircraft.ActiveMode.Nodes[3], new IndicatorLamp.IndicatorStateGetter(this.GetState), (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVERHEAD));
+		this.recorderSwitch = new MultiStateSwitch("Flight recorder", EntityResolver.ToEntityId(GlobalEntityEnum.S_OH_FLIGHT_REC), ElementCategory._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new string[]
 		{
 			"Normal",
 			"Test"

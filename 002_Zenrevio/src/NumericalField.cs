@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using AlteLin;
-using _CvAkNWyon2PkGS5TcLvBEgHnoWg = ElementCategory;
 
 /// <summary>
 /// Numeric input element whose value moves by encoder steps, shown on screen through a fixed-width
@@ -23,11 +22,11 @@ public class NumericalField : DeviceElement {
     private BaseFactorGetter baseFactorGetter;
 
     // Creation methods
-    public NumericalField(string name, _CvAkNWyon2PkGS5TcLvBEgHnoWg parent, BaseFactorGetter getter) : this(name, null, parent, getter, 0) { }
+    public NumericalField(string name, ElementCategory parent, BaseFactorGetter getter) : this(name, null, parent, getter, 0) { }
     /// <summary>
     /// The factor defaults to 0 and is returned unchanged by GetBaseFactor.
     /// </summary>
-    public NumericalField(string name, BeldaLor.GlobalEntityId entityId, _CvAkNWyon2PkGS5TcLvBEgHnoWg parent, BaseFactorGetter getter, double factor = 0) : base(name, parent, entityId) {
+    public NumericalField(string name, BeldaLor.GlobalEntityId entityId, ElementCategory parent, BaseFactorGetter getter, double factor = 0) : base(name, parent, entityId) {
         baseFactorGetter = getter;
         label = new Label();
         label.AutoSize = false;

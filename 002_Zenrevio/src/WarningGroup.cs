@@ -4,7 +4,6 @@ using ObdeTro;
 using CyvoTor;
 using System.Runtime.CompilerServices;
 using AlteLin;
-using _CvAkNWyon2PkGS5TcLvBEgHnoWg = ElementCategory;
 
 class WarningGroup : ElementLinkBase
 {
@@ -19,7 +18,7 @@ class WarningGroup : ElementLinkBase
     /// </summary>
     public WarningGroup(string name, GlobalEntityEnum entity)
     {
-        _indicator = new IndicatorLamp("Warn " + name, EntityResolver.ToEntityId(entity), _CvAkNWyon2PkGS5TcLvBEgHnoWg._QO42CQdFvWhayw9qjtrVHhu4Q0, GetIndicatorState, BeldaLor.IndicatorColor.WARNING_YELLOW);
+        _indicator = new IndicatorLamp("Warn " + name, EntityResolver.ToEntityId(entity), ElementCategory._QO42CQdFvWhayw9qjtrVHhu4Q0, GetIndicatorState, BeldaLor.IndicatorColor.WARNING_YELLOW);
         _indicator.IsFlashing = true;
     }
 

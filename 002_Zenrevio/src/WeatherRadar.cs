@@ -23,9 +23,9 @@ internal partial class WeatherRadar : Element
 		this.aircraft = aircraft;
 		// Each new radar replaces the static instance, so the most recently constructed one wins.
 		WeatherRadar.Instance = this;
-		this.gainControl = new AnalogValueElement("Weather Radar Gain", _CvAkNWyon2PkGS5TcLvBEgHnoWg._gjoBHtCn6AJ2kTUe4K57zCbzwLx, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.A_WR_GAIN), 0, 10, true, null);
-		this.tiltControl = new AnalogValueElement("Weather Radar Tilt", _CvAkNWyon2PkGS5TcLvBEgHnoWg._gjoBHtCn6AJ2kTUe4K57zCbzwLx, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.A_WR_TILT), -15, 15, true, null);
-		this.modeSwitch = new MultiStateSwitch("Weather Radar Mode", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_WR_MODE), _CvAkNWyon2PkGS5TcLvBEgHnoWg._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new MultiStateSwitch.StateChangedHandler(this.OnModeChanged), new string[]
+		this.gainControl = new AnalogValueElement("Weather Radar Gain", ElementCategory._gjoBHtCn6AJ2kTUe4K57zCbzwLx, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.A_WR_GAIN), 0, 10, true, null);
+		this.tiltControl = new AnalogValueElement("Weather Radar Tilt", ElementCategory._gjoBHtCn6AJ2kTUe4K57zCbzwLx, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.A_WR_TILT), -15, 15, true, null);
+		this.modeSwitch = new MultiStateSwitch("Weather Radar Mode", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_WR_MODE), ElementCategory._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new MultiStateSwitch.StateChangedHandler(this.OnModeChanged), new string[]
 		{
 			"WX+T",
 			"WX",
@@ -36,7 +36,7 @@ internal partial class WeatherRadar : Element
 		// The TEST button has no lamp and selects position 4 of the mode switch, which is the
 		// "TEST" entry in the mode list.
 		new WeatherRadar.WeatherRadarSwitch(this.modeSwitch, "Weather Radar TEST", ObdeTro.GlobalEntityEnum.S_WR_TEST, null, 4);
-		this.autoSwitch = new MultiStateSwitch("Weather Radar AUTO", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_WR_AUTO), _CvAkNWyon2PkGS5TcLvBEgHnoWg._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new MultiStateSwitch.StateChangedHandler(this.OnAutoChanged), new string[]
+		this.autoSwitch = new MultiStateSwitch("Weather Radar AUTO", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_WR_AUTO), ElementCategory._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new MultiStateSwitch.StateChangedHandler(this.OnAutoChanged), new string[]
 		{
 			"Normal",
 			"Pushed"
@@ -108,7 +108,7 @@ internal partial class WeatherRadar : Element
 			WeatherRadar.WeatherRadarSwitch.SwitchClosure closure = new WeatherRadar.WeatherRadarSwitch.SwitchClosure();
 			closure.Group = group;
 			closure.Position = position;
-			new MultiStateSwitch(name, EntityResolver.ToEntityId(entity), _CvAkNWyon2PkGS5TcLvBEgHnoWg._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new MultiStateSwitch.StateChangedHandler(closure.SetPosition), new string[]
+			new MultiStateSwitch(name, EntityResolver.ToEntityId(entity), ElementCategory._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new MultiStateSwitch.StateChangedHandler(closure.SetPosition), new string[]
 			{
 				"Normal",
 				"Pushed"
@@ -116,7 +116,7 @@ internal partial class WeatherRadar : Element
 			// A null indicator means the button is created without a lamp.
 			if (indicator != null)
 			{
-				new IndicatorLamp(name + " Indicator", EntityResolver.ToEntityId(indicator.Value), _CvAkNWyon2PkGS5TcLvBEgHnoWg._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new IndicatorLamp.IndicatorStateGetter(closure.GetIndicatorState));
+				new IndicatorLamp(name + " Indicator", EntityResolver.ToEntityId(indicator.Value), ElementCategory._gjoBHtCn6AJ2kTUe4K57zCbzwLx, new IndicatorLamp.IndicatorStateGetter(closure.GetIndicatorState));
 			}
 		}
 

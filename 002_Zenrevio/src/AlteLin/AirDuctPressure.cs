@@ -15,7 +15,7 @@ namespace AlteLin
         {
             // The gauge reads PressureReading through a delegate, so it always shows the current
             // field value; the last three arguments are passed as 0, 40 and 80.
-            new GaugeElement("Pressure " + name, _CvAkNWyon2PkGS5TcLvBEgHnoWg._NN8MHRd5X4rnzodYNwOjb1qdJEi, EntityResolver.ToEntityId(entity), "{0:0.00} PSI", new GaugeElement.ValueGetter(() => PressureReading), 0, 40, 80);
+            new GaugeElement("Pressure " + name, ElementCategory._NN8MHRd5X4rnzodYNwOjb1qdJEi, EntityResolver.ToEntityId(entity), "{0:0.00} PSI", new GaugeElement.ValueGetter(() => PressureReading), 0, 40, 80);
         }
 
 

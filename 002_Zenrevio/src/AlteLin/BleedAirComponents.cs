@@ -89,7 +89,7 @@ namespace AlteLin
         public PneumaticIsolationValve(Aircraft aircraft, _lQftOXIhMbTkSIOLVmMLaCrFfag[] primarySwitches, Element leftDuct, Element rightDuct, Element parent, _lQftOXIhMbTkSIOLVmMLaCrFfag[] secondarySwitches)
             :
         base("Pneumatic isolation valve",
-           new MultiStateSwitch("Pneumatic Isolation switch", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_PNEUMATIC_ISOLATION), _CvAkNWyon2PkGS5TcLvBEgHnoWg._NN8MHRd5X4rnzodYNwOjb1qdJEi, new[] { "Auto", "Close", "Open" }), null, null,
+           new MultiStateSwitch("Pneumatic Isolation switch", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_PNEUMATIC_ISOLATION), ElementCategory._NN8MHRd5X4rnzodYNwOjb1qdJEi, new[] { "Auto", "Close", "Open" }), null, null,
             parent, 5, "Isolation valve", "Isolation valve",
             new Element[][] { new Element[] { leftDuct }, new Element[] { rightDuct } })
 

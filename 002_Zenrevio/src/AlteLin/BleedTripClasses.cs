@@ -69,7 +69,7 @@ namespace AlteLin
             new IndicatorLamp("Bleed trip off " + (index + 1) ,
                 "BLEED TRIP OFF",
                 EntityResolver.ToEntityId(index == 0 ? ObdeTro.GlobalEntityEnum.P92_BLEED_TRIP_OFF_L : ObdeTro.GlobalEntityEnum.P92_BLEED_TRIP_OFF_R),
-                _CvAkNWyon2PkGS5TcLvBEgHnoWg._NN8MHRd5X4rnzodYNwOjb1qdJEi,
+                ElementCategory._NN8MHRd5X4rnzodYNwOjb1qdJEi,
                 aircraft.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[0],
                 new IndicatorLamp.IndicatorStateGetter(() => GetIndicatorState()),
                 WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND));

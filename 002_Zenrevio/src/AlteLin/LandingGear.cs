@@ -21,9 +21,9 @@ namespace AlteLin
 			ElectricalSystem2 electrical = aircraft.ActiveMode;
 			// The green down lamp and the red transit lamp both also bind the same combined light
 			// entity, so each leg drives one shared indicator.
-			new IndicatorLamp("Gear " + side, side.ToUpper() + "\nGEAR", EntityResolver.ToEntityId(downLight), _CvAkNWyon2PkGS5TcLvBEgHnoWg._CPqSHIfLtgIx5vi71gka7mxh7Wb, electrical.Nodes[4], new IndicatorLamp.IndicatorStateGetter(this.GetLeverIndicator), IndicatorColor.GREEN).BindEntity(EntityResolver.ToEntityId(combinedLight), false);
-			new IndicatorLamp("Gear " + side + " aft ovh", side.ToUpper() + "\nGEAR", EntityResolver.ToEntityId(aftOverheadLight), _CvAkNWyon2PkGS5TcLvBEgHnoWg._CPqSHIfLtgIx5vi71gka7mxh7Wb, new IndicatorLamp.IndicatorStateGetter(this.GetGearUpIndicator), IndicatorColor.GREEN);
-			new IndicatorLamp("Gear " + side + " transit", side.ToUpper() + "\nGEAR", EntityResolver.ToEntityId(transitLight), _CvAkNWyon2PkGS5TcLvBEgHnoWg._CPqSHIfLtgIx5vi71gka7mxh7Wb, electrical.Nodes[1], new IndicatorLamp.IndicatorStateGetter(this.GetGearDownIndicator), IndicatorColor.RED).BindEntity(EntityResolver.ToEntityId(combinedLight), false);
+			new IndicatorLamp("Gear " + side, side.ToUpper() + "\nGEAR", EntityResolver.ToEntityId(downLight), ElementCategory._CPqSHIfLtgIx5vi71gka7mxh7Wb, electrical.Nodes[4], new IndicatorLamp.IndicatorStateGetter(this.GetLeverIndicator), IndicatorColor.GREEN).BindEntity(EntityResolver.ToEntityId(combinedLight), false);
+			new IndicatorLamp("Gear " + side + " aft ovh", side.ToUpper() + "\nGEAR", EntityResolver.ToEntityId(aftOverheadLight), ElementCategory._CPqSHIfLtgIx5vi71gka7mxh7Wb, new IndicatorLamp.IndicatorStateGetter(this.GetGearUpIndicator), IndicatorColor.GREEN);
+			new IndicatorLamp("Gear " + side + " transit", side.ToUpper() + "\nGEAR", EntityResolver.ToEntityId(transitLight), ElementCategory._CPqSHIfLtgIx5vi71gka7mxh7Wb, electrical.Nodes[1], new IndicatorLamp.IndicatorStateGetter(this.GetGearDownIndicator), IndicatorColor.RED).BindEntity(EntityResolver.ToEntityId(combinedLight), false);
 			this.upLock = new GearLock(index, true);
 			this.downLock = new GearLock(index, false);
 			GlobalEntityEnum manualExtension = index == 0 ? GlobalEntityEnum.S_GEAR_MANUAL_EXTENSION_NOSE : (index == 1 ? GlobalEntityEnum.S_GEAR_MANUAL_EXTENSION_RIGHT : GlobalEntityEnum.S_GEAR_MANUAL_EXTENSION_LEFT);
@@ -31,7 +31,7 @@ namespace AlteLin
 			// construction.
 			if (AircraftOptions.FeatureFlags._odXM3WUwlbYbzbvWKURhkmdg1EE)
 			{
-				new MultiStateSwitch(NativeStringExtensions.ToNativeFormat(side) + " gear manual extension", EntityResolver.ToEntityId(manualExtension), _CvAkNWyon2PkGS5TcLvBEgHnoWg._CPqSHIfLtgIx5vi71gka7mxh7Wb, new MultiStateSwitch.StateChangedHandler(this.ApplyGearPosition), new string[]
+				new MultiStateSwitch(NativeStringExtensions.ToNativeFormat(side) + " gear manual extension", EntityResolver.ToEntityId(manualExtension), ElementCategory._CPqSHIfLtgIx5vi71gka7mxh7Wb, new MultiStateSwitch.StateChangedHandler(this.ApplyGearPosition), new string[]
 				{
 					"Normal",
 					"Pulled"

@@ -33,22 +33,22 @@ namespace AlteLin
         /// The shorter constructors all chain to the full one, passing null for each part they
         /// omit.
         /// </summary>
-        public LeverControl(string name, _CvAkNWyon2PkGS5TcLvBEgHnoWg parent, AnalogValueElement input)
+        public LeverControl(string name, ElementCategory parent, AnalogValueElement input)
             : this(name, parent, input, null, null, null) { }
 
-        public LeverControl(string name, _CvAkNWyon2PkGS5TcLvBEgHnoWg parent, AnalogValueElement input, MultiStateSwitch indicator)
+        public LeverControl(string name, ElementCategory parent, AnalogValueElement input, MultiStateSwitch indicator)
             : this(name, parent, input, null, null, indicator) { }
 
-        public LeverControl(string name, _CvAkNWyon2PkGS5TcLvBEgHnoWg parent, AnalogValueElement input, NumericalField gate)
+        public LeverControl(string name, ElementCategory parent, AnalogValueElement input, NumericalField gate)
             : this(name, parent, input, null, gate, null) { }
 
-        public LeverControl(string name, _CvAkNWyon2PkGS5TcLvBEgHnoWg parent, AnalogValueElement input, GaugeElement gauge) :
+        public LeverControl(string name, ElementCategory parent, AnalogValueElement input, GaugeElement gauge) :
             this(name, parent, input, gauge, null, null) { }
 
-        public LeverControl(string name, _CvAkNWyon2PkGS5TcLvBEgHnoWg parent, AnalogValueElement input, GaugeElement gauge, MultiStateSwitch indicator) :
+        public LeverControl(string name, ElementCategory parent, AnalogValueElement input, GaugeElement gauge, MultiStateSwitch indicator) :
             this(name, parent, input, gauge, null, indicator) { }
 
-        public LeverControl(string name, _CvAkNWyon2PkGS5TcLvBEgHnoWg parent, AnalogValueElement input, GaugeElement gauge,
+        public LeverControl(string name, ElementCategory parent, AnalogValueElement input, GaugeElement gauge,
             NumericalField gate, MultiStateSwitch indicator) :
             base(name, parent, null)
         {

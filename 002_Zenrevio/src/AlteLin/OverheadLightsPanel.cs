@@ -54,7 +54,7 @@ namespace AlteLin
             IndicatorBus._40XkKNBPH7Nc2D7fXokC3ZUeZMj(AircraftPhase.ColdAndDark, lights.strobeLightRight, 0);
             IndicatorBus._40XkKNBPH7Nc2D7fXokC3ZUeZMj(AircraftPhase.Ready, lights.strobeLightRight, 1);
 
-            new MultiStateSwitch("Lights Strobe && Steady", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_LIGHT_STROBE_STEADY), _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj, new MultiStateSwitch.StateChangedHandler(lights.OnStrobeSteadyChanged), new string[] { "Strobe && Steady", "Off", "Steady" });
+            new MultiStateSwitch("Lights Strobe && Steady", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_LIGHT_STROBE_STEADY), ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj, new MultiStateSwitch.StateChangedHandler(lights.OnStrobeSteadyChanged), new string[] { "Strobe && Steady", "Off", "Steady" });
 
             new OverheadLightSwitch("Light Main Fixed L", ObdeTro.GlobalEntityEnum.S_OH_LIGHT_MAIN_FIXED1, 10, context.systems.ActiveMode._euzcZhxQQSHBcX38PH7YXKX1eYU[0]);
             new OverheadLightSwitch("Light Main Fixed R", ObdeTro.GlobalEntityEnum.S_OH_LIGHT_MAIN_FIXED2, 10, context.systems.ActiveMode._euzcZhxQQSHBcX38PH7YXKX1eYU[1]);
@@ -65,8 +65,8 @@ namespace AlteLin
             lights.retractLightRight = new OverheadLightSwitch("Light Main Retract R", ObdeTro.GlobalEntityEnum.S_OH_LIGHT_MAIN_RET2, 10, context.systems.ActiveMode._euzcZhxQQSHBcX38PH7YXKX1eYU[0]);
             // IsBypassed is set to false explicitly so that this three-position switch is not
             // skipped, whatever the default of MultiStateSwitch is.
-            new MultiStateSwitch("Light Main Retract L 3 POS", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_LIGHT_RETRACT_L_3POS), _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj, new MultiStateSwitch.StateChangedHandler(lights.OnRetractLeftChanged), new string[] { "Retracted", "Extended", "On" }) { IsBypassed = false };
-            new MultiStateSwitch("Light Main Retract R 3 POS", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_LIGHT_RETRACT_R_3POS), _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj, new MultiStateSwitch.StateChangedHandler(lights.OnRetractRightChanged), new string[] { "Retracted", "Extended", "On" }) { IsBypassed = false };
+            new MultiStateSwitch("Light Main Retract L 3 POS", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_LIGHT_RETRACT_L_3POS), ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj, new MultiStateSwitch.StateChangedHandler(lights.OnRetractLeftChanged), new string[] { "Retracted", "Extended", "On" }) { IsBypassed = false };
+            new MultiStateSwitch("Light Main Retract R 3 POS", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_LIGHT_RETRACT_R_3POS), ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj, new MultiStateSwitch.StateChangedHandler(lights.OnRetractRightChanged), new string[] { "Retracted", "Extended", "On" }) { IsBypassed = false };
             new OverheadLightSwitch("Lights Taxi", ObdeTro.GlobalEntityEnum.S_OH_LIGHT_TAXI, 2, context.systems.ActiveMode._euzcZhxQQSHBcX38PH7YXKX1eYU[0]);
             // The anti-collision light is the only switch here with a default in ApuStarted, where
             // it stays off (state 0). The other phase-registered switches go from 0 straight to 1
@@ -86,7 +86,7 @@ namespace AlteLin
 
             // State indexes follow this name array: 0 is Off, 1 is Armed and 2 is On. The phase
             // defaults set Off when cold and Armed when ready.
-            emergencyExitSwitch = new MultiStateSwitch("Emer Exit Lights", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_EMERG_EXIT_LIGHTS), _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj, new string[] { "Off", "Armed", "On" });
+            emergencyExitSwitch = new MultiStateSwitch("Emer Exit Lights", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_EMERG_EXIT_LIGHTS), ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj, new string[] { "Off", "Armed", "On" });
             IndicatorBus._40XkKNBPH7Nc2D7fXokC3ZUeZMj(AircraftPhase.ColdAndDark, emergencyExitSwitch, 0);
             IndicatorBus._40XkKNBPH7Nc2D7fXokC3ZUeZMj(AircraftPhase.Ready, emergencyExitSwitch, 1);
 
@@ -96,14 +96,14 @@ namespace AlteLin
                  "Emerg Exit Lights not armed",
                  "NOT ARMED",
                  EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_EMERG_EXIT_LIGHTS),
-                _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+                ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                  new IndicatorLamp.IndicatorStateGetter(context.GetExitLightsIndicatorState),
                  (ElementLinkBase)WarningIndicators.GetItem(ZenreVio.warningGroupEnum.OVERHEAD)
                 );
 
             // The gate reports whether the panel itself is powered, read through the context each
             // time it is queried.
-            EmergencyExitGate = new GateElement("Emerg Exit Lights Gate", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            EmergencyExitGate = new GateElement("Emerg Exit Lights Gate", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_OH_EMERG_EXIT_LIGHTS),
                 new GateElement.GateStateQuery(context.IsPoweredForGate));
             // Subscribe after construction so that the handler fires only on later state changes.
@@ -115,61 +115,61 @@ namespace AlteLin
 
             // Positions are 0 Bright, 1 Dim and 2 Test. The handler updates lights.testMode, which
             // the light test gate reads.
-            lightTestSwitch = new MultiStateSwitch("Light Test", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_LIGHTTEST), _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj, new MultiStateSwitch.StateChangedHandler(lights.OnLightTestChanged), new string[] { "Bright", "Dim", "Test" });
+            lightTestSwitch = new MultiStateSwitch("Light Test", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_LIGHTTEST), ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj, new MultiStateSwitch.StateChangedHandler(lights.OnLightTestChanged), new string[] { "Bright", "Dim", "Test" });
 
-            new GateElement("Master Dim", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            new GateElement("Master Dim", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_LIGHT_MASTER_DIM),
                 new GateElement.GateStateQuery(context.IsMasterDimmed));
 
             // Positions are 0 Dim, 1 Off and 2 Bright. Off sits in the middle, so the index does
             // not increase with brightness.
-            domeLightSwitch = new MultiStateSwitch("Dome light", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_LIGHT_DOME), _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj, new string[] { "Dim", "Off", "Bright" });
+            domeLightSwitch = new MultiStateSwitch("Dome light", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_LIGHT_DOME), ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj, new string[] { "Dim", "Off", "Bright" });
 
-            new GateElement("Light test", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            new GateElement("Light test", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                  EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_LIGHT_TEST),
                  new GateElement.GateStateQuery(context.IsTestActive));
 
-            new GateElement("Domelight master", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            new GateElement("Domelight master", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_DOME_LIGHT_MASTER),
                 new GateElement.GateStateQuery(context.IsDomeMasterOn));
 
-            new GateElement("Domelight dim", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            new GateElement("Domelight dim", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_DOME_LIGHT_DIM),
                 new GateElement.GateStateQuery(context.IsDomeDimmed));
 
-            new GateElement("Domelight bright", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            new GateElement("Domelight bright", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_DOME_LIGHT_BRIGHT),
                 new GateElement.GateStateQuery(context.IsDomeBright));
 
             // This gate is kept in a field so that other code can reach it. Its state comes from
             // the active aircraft mode, not from panel power.
-            OverheadBacklightMaster = new GateElement("Overhead backlight master", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            OverheadBacklightMaster = new GateElement("Overhead backlight master", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_OVERHEAD_BACKLIGHT_MASTER),
                 new GateElement.GateStateQuery(context.IsBacklightAvailable));
 
-            new GateElement("Panel lights captain", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            new GateElement("Panel lights captain", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PANEL_LIGHT_CAPTAIN),
                 new GateElement.GateStateQuery(context.IsCaptainPanelOn));
 
-            new GateElement("Panel lights control stand", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            new GateElement("Panel lights control stand", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PANEL_LIGHT_CONTROL_STAND),
                 new GateElement.GateStateQuery(context.IsControlStandPanelOn));
 
-            new GateElement("Panel lights F/O", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            new GateElement("Panel lights F/O", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PANEL_LIGHT_FO),
                 new GateElement.GateStateQuery(context.IsFoPanelOn));
 
-            new GateElement("Panel lights flood", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            new GateElement("Panel lights flood", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_PANEL_LIGHT_FLOOD),
                 new GateElement.GateStateQuery(context.IsFloodPanelOn));
 
-            new GateElement("Emergency exit lights", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            new GateElement("Emergency exit lights", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.B_EMERGENY_LIGHTS),
                 new GateElement.GateStateQuery(context.IsEmergencyLightOn));
 
             // The analog panel dimmer is stored so it can be driven from outside the panel.
             // Refresh7 runs once here so the value is pushed before first use.
-            PanelLights = new AnalogValueElement("Panel lights", _CvAkNWyon2PkGS5TcLvBEgHnoWg._lpdGrNHw7nNVikVxY2BIUe6XBJj,
+            PanelLights = new AnalogValueElement("Panel lights", ElementCategory._lpdGrNHw7nNVikVxY2BIUe6XBJj,
                 EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.A_MIP_PANEL));
             PanelLights.Refresh7();
         }

@@ -223,13 +223,13 @@ namespace AlteLin {
 		    GlideslopeInhibitHandlers handlers = new GlideslopeInhibitHandlers();
 		    handlers.aircraft = aircraft;
             handlers.owner = this;
-            new MultiStateSwitch("Glideslope push to inhibit", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_GS_PUSH_INHIBIT), _CvAkNWyon2PkGS5TcLvBEgHnoWg._I3F8PqvRa38dic2JNw6ehWmdJcp, handlers.OnCaptainInhibitChanged, 
+            new MultiStateSwitch("Glideslope push to inhibit", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_GS_PUSH_INHIBIT), ElementCategory._I3F8PqvRa38dic2JNw6ehWmdJcp, handlers.OnCaptainInhibitChanged, 
 		        new[]
 		        {
 			        "Normal",
 			        "Pushed"
 		        });
-            new MultiStateSwitch("Glideslope push to inhibit F/O", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_GS_PUSH_INHIBIT_FO), _CvAkNWyon2PkGS5TcLvBEgHnoWg._I3F8PqvRa38dic2JNw6ehWmdJcp, handlers.OnFirstOfficerInhibitChanged, 
+            new MultiStateSwitch("Glideslope push to inhibit F/O", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_MIP_GS_PUSH_INHIBIT_FO), ElementCategory._I3F8PqvRa38dic2JNw6ehWmdJcp, handlers.OnFirstOfficerInhibitChanged, 
 		        new[]
 		        {
 			        "Normal",
@@ -237,8 +237,8 @@ namespace AlteLin {
 		        });
             // The captain lamp takes entry 1 of the active mode's array and the first-officer lamp
             // takes entry 5, so the two sides read different entries.
-            new IndicatorLamp("Below GS CP", "BELOW G/S PUSH INHIBIT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_BELOW_GS_CP), _CvAkNWyon2PkGS5TcLvBEgHnoWg._I3F8PqvRa38dic2JNw6ehWmdJcp, handlers.aircraft.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[1], handlers.GetCaptainIndicatorState, BeldaLor.IndicatorColor.YELLOW);
-            new IndicatorLamp("Below GS FO", "BELOW G/S PUSH INHIBIT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_BELOW_GS_FO), _CvAkNWyon2PkGS5TcLvBEgHnoWg._I3F8PqvRa38dic2JNw6ehWmdJcp, handlers.aircraft.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[5], handlers.GetFirstOfficerIndicatorState, BeldaLor.IndicatorColor.YELLOW);
+            new IndicatorLamp("Below GS CP", "BELOW G/S PUSH INHIBIT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_BELOW_GS_CP), ElementCategory._I3F8PqvRa38dic2JNw6ehWmdJcp, handlers.aircraft.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[1], handlers.GetCaptainIndicatorState, BeldaLor.IndicatorColor.YELLOW);
+            new IndicatorLamp("Below GS FO", "BELOW G/S PUSH INHIBIT", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_MIP_BELOW_GS_FO), ElementCategory._I3F8PqvRa38dic2JNw6ehWmdJcp, handlers.aircraft.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[5], handlers.GetFirstOfficerIndicatorState, BeldaLor.IndicatorColor.YELLOW);
 	    }
 
 	    /// <summary>

@@ -39,7 +39,7 @@ namespace AlteLin
             overheatLamp = new IndicatorLamp("Wing-body overheat " + side,
                 "WING BODY OVERHEAT",
                 EntityResolver.ToEntityId(side == 1 ? ObdeTro.GlobalEntityEnum.P92_WING_BODY_OVERHEAT_L : ObdeTro.GlobalEntityEnum.P92_WING_BODY_OVERHEAT_R),
-                _CvAkNWyon2PkGS5TcLvBEgHnoWg._NN8MHRd5X4rnzodYNwOjb1qdJEi,
+                ElementCategory._NN8MHRd5X4rnzodYNwOjb1qdJEi,
                 new IndicatorLamp.IndicatorStateGetter(() => GetIndicatorState()),
                 WarningIndicators.GetItem(ZenreVio.warningGroupEnum.AIR_COND));
         }

@@ -109,7 +109,7 @@ namespace ZenreVio
 
             overheatLamp = new IndicatorLamp(w + " OVHT", "OVERHEAT",
                 EntityResolver.ToEntityId((ObdeTro.GlobalEntityEnum)(x == 0 ? 222 : 221)),
-                _CvAkNWyon2PkGS5TcLvBEgHnoWg._7y38mVcCojhEn89asZEVEDytv3G,
+                ElementCategory._7y38mVcCojhEn89asZEVEDytv3G,
                 v.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[x == 0 ? 4 : 5],
                 new IndicatorLamp.IndicatorStateGetter(GetOverheatIndicatorState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.HYD));
 

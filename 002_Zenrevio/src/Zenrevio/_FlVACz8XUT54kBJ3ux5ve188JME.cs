@@ -91,9 +91,9 @@ namespace ZenreVio
                    "Standby hydraulic fluid level is too low. Standby pump will not provide pressure.",
                    "Low quantity", "Hydraulic standby", new _Mkk7qW1C9pAqec5fG52v2G6ituc[0]));
             // Both lamps are created only for registration; no reference is kept.
-            new IndicatorLamp("Hyd standby low quantity", "LOW QUANTITY", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_HYD_STBY_LOW_QUANT), _CvAkNWyon2PkGS5TcLvBEgHnoWg._7y38mVcCojhEn89asZEVEDytv3G,
+            new IndicatorLamp("Hyd standby low quantity", "LOW QUANTITY", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_HYD_STBY_LOW_QUANT), ElementCategory._7y38mVcCojhEn89asZEVEDytv3G,
                    x.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[3], new IndicatorLamp.IndicatorStateGetter(GetLowQuantityIndicatorState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
-            new IndicatorLamp("Hyd standby low pressure", "LOW PRESSURE", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_HYD_STBY_LOW_PRESS), _CvAkNWyon2PkGS5TcLvBEgHnoWg._7y38mVcCojhEn89asZEVEDytv3G,
+            new IndicatorLamp("Hyd standby low pressure", "LOW PRESSURE", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_HYD_STBY_LOW_PRESS), ElementCategory._7y38mVcCojhEn89asZEVEDytv3G,
                    x.ActiveMode._Nax0LPZ6DtAh3lz7MFDgE6zG5Bn[3], new IndicatorLamp.IndicatorStateGetter(GetLowPressureIndicatorState), WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FLT_CONT));
         }
 
@@ -143,11 +143,11 @@ namespace ZenreVio
         {
             // When the monitor flag is clear, the lamp is sent channel 0 and intensity 0;
             // otherwise the reading is scaled by 1/100, so 50 gives 0.5.
-            return new CyvoTor.IndicatorState(_CvAkNWyon2PkGS5TcLvBEgHnoWg._6S1dWy7fOZYGe2QTZgGiNvKYKOsU((int)lowQuantityMonitor._IPR7AwLyAbwSktYPqKK0CCrwvYh()), lowQuantityMonitor._x3TJrWcs8Yd93ZOY27toyosZFnkm ? 1 : 0, lowQuantityMonitor._x3TJrWcs8Yd93ZOY27toyosZFnkm ? lowQuantityMonitor._IPR7AwLyAbwSktYPqKK0CCrwvYh() / 100.0 : 0);
+            return new CyvoTor.IndicatorState(ElementCategory._6S1dWy7fOZYGe2QTZgGiNvKYKOsU((int)lowQuantityMonitor._IPR7AwLyAbwSktYPqKK0CCrwvYh()), lowQuantityMonitor._x3TJrWcs8Yd93ZOY27toyosZFnkm ? 1 : 0, lowQuantityMonitor._x3TJrWcs8Yd93ZOY27toyosZFnkm ? lowQuantityMonitor._IPR7AwLyAbwSktYPqKK0CCrwvYh() / 100.0 : 0);
         }
         CyvoTor.IndicatorState GetLowPressureIndicatorState()
         {
-            return new CyvoTor.IndicatorState(_CvAkNWyon2PkGS5TcLvBEgHnoWg._6S1dWy7fOZYGe2QTZgGiNvKYKOsU((int)lowPressureMonitor._IPR7AwLyAbwSktYPqKK0CCrwvYh()), lowPressureMonitor._x3TJrWcs8Yd93ZOY27toyosZFnkm ? 1 : 0, lowPressureMonitor._x3TJrWcs8Yd93ZOY27toyosZFnkm ? lowPressureMonitor._IPR7AwLyAbwSktYPqKK0CCrwvYh() / 100.0 : 0);
+            return new CyvoTor.IndicatorState(ElementCategory._6S1dWy7fOZYGe2QTZgGiNvKYKOsU((int)lowPressureMonitor._IPR7AwLyAbwSktYPqKK0CCrwvYh()), lowPressureMonitor._x3TJrWcs8Yd93ZOY27toyosZFnkm ? 1 : 0, lowPressureMonitor._x3TJrWcs8Yd93ZOY27toyosZFnkm ? lowPressureMonitor._IPR7AwLyAbwSktYPqKK0CCrwvYh() / 100.0 : 0);
         }
     }
 }
