@@ -38,9 +38,9 @@ public enum ElementCategory
     Pedestal,
     Radio,
     Remote,
-    // Under the names the protection gave them (the bell cutout, the master caution and fire
-    // warning lights, the gear horn cutout); which panels they are is in no file.
-    _5CQGXlwzksZM1H0Iysx5XSKBHMg,
-    _QO42CQdFvWhayw9qjtrVHhu4Q0,
-    _A7Vl68RZ6tWmVlF10flFKKvBPmH
+    // The bell cutout's, the master caution and fire warning lights' and the gear horn cutout's
+    // panels, named as the other versions name them (BeldaLor.Domain, AnnunciatorPanel).
+    Fire,
+    Warning,
+    Throttle
 }

@@ -8,7 +8,7 @@ internal partial class GearHornCutoutSwitch : Element
 	public GearHornCutoutSwitch()
 	{
 		// Positions map to indices: 0 is Off, 1 is Pushed; ApplyPosition receives each change.
-		this.CutoutSwitch = new MultiStateSwitch("Gear horn cutout", EntityResolver.ToEntityId(GlobalEntityEnum.S_THROTTLE_GEAR_WARNING_CUTOUT), ElementCategory._A7Vl68RZ6tWmVlF10flFKKvBPmH, new MultiStateSwitch.StateChangedHandler(this.ApplyPosition), new string[]
+		this.CutoutSwitch = new MultiStateSwitch("Gear horn cutout", EntityResolver.ToEntityId(GlobalEntityEnum.S_THROTTLE_GEAR_WARNING_CUTOUT), ElementCategory.Throttle, new MultiStateSwitch.StateChangedHandler(this.ApplyPosition), new string[]
 		{
 			"Off",
 			"Pushed"

@@ -18,7 +18,7 @@ class WarningGroup : ElementLinkBase
     /// </summary>
     public WarningGroup(string name, GlobalEntityEnum entity)
     {
-        _indicator = new IndicatorLamp("Warn " + name, EntityResolver.ToEntityId(entity), ElementCategory._QO42CQdFvWhayw9qjtrVHhu4Q0, GetIndicatorState, BeldaLor.IndicatorColor.WARNING_YELLOW);
+        _indicator = new IndicatorLamp("Warn " + name, EntityResolver.ToEntityId(entity), ElementCategory.Warning, GetIndicatorState, BeldaLor.IndicatorColor.WARNING_YELLOW);
         _indicator.IsFlashing = true;
     }
 

@@ -65,7 +65,7 @@ partial class WarningIndicators : LabeledItem
 
         }
         // A single bell cutout button serves both sides of the cockpit.
-        _bellCutoutSwitch = new MultiStateSwitch("Bell cutout", EntityResolver.ToEntityId(GlobalEntityEnum.S_FIRE_BELL_CUTOUT), ElementCategory._5CQGXlwzksZM1H0Iysx5XSKBHMg, OnBellCutout, "Off", "Pushed");
+        _bellCutoutSwitch = new MultiStateSwitch("Bell cutout", EntityResolver.ToEntityId(GlobalEntityEnum.S_FIRE_BELL_CUTOUT), ElementCategory.Fire, OnBellCutout, "Off", "Pushed");
 
         // Side index runs 1 and 2 only; it picks each side's entities and indexes _recallSwitches
         // as p - 1, so a third side would overrun the two-slot array.
@@ -80,18 +80,18 @@ partial class WarningIndicators : LabeledItem
 
             // The switches and lamps made here register through their own constructors; apart from
             // the recall switches, no reference to them is kept.
-            MultiStateSwitch master_caution_sw = new MultiStateSwitch("Master caution " + p, EntityResolver.ToEntityId(mc_buttonlight), ElementCategory._QO42CQdFvWhayw9qjtrVHhu4Q0, OnMasterCautionPushed, "Off", "Pushed");
+            MultiStateSwitch master_caution_sw = new MultiStateSwitch("Master caution " + p, EntityResolver.ToEntityId(mc_buttonlight), ElementCategory.Warning, OnMasterCautionPushed, "Off", "Pushed");
 
-            _recallSwitches[p - 1] = new MultiStateSwitch("Recall " + p, EntityResolver.ToEntityId(recall), ElementCategory._QO42CQdFvWhayw9qjtrVHhu4Q0, OnRecallPushed, "Off", "Pushed");
+            _recallSwitches[p - 1] = new MultiStateSwitch("Recall " + p, EntityResolver.ToEntityId(recall), ElementCategory.Warning, OnRecallPushed, "Off", "Pushed");
 
-            IndicatorLamp master_caution_ind = new IndicatorLamp("Master caution " + p, EntityResolver.ToEntityId(mc_indicatorlight), ElementCategory._QO42CQdFvWhayw9qjtrVHhu4Q0, GetMasterCautionState, BeldaLor.IndicatorColor.WARNING_YELLOW);
+            IndicatorLamp master_caution_ind = new IndicatorLamp("Master caution " + p, EntityResolver.ToEntityId(mc_indicatorlight), ElementCategory.Warning, GetMasterCautionState, BeldaLor.IndicatorColor.WARNING_YELLOW);
             // Both side lamps read the same state getter, so the two master caution lights always
             // show the same state.
             master_caution_ind.IsFlashing = true;
 
-            MultiStateSwitch fire_warning_sw = new MultiStateSwitch("Fire warning " + p, EntityResolver.ToEntityId(firewarn_l), ElementCategory._QO42CQdFvWhayw9qjtrVHhu4Q0, OnFireWarningPushed, "Off", "Pushed");
+            MultiStateSwitch fire_warning_sw = new MultiStateSwitch("Fire warning " + p, EntityResolver.ToEntityId(firewarn_l), ElementCategory.Warning, OnFireWarningPushed, "Off", "Pushed");
 
-            IndicatorLamp fire_warning_ind = new IndicatorLamp("Fire warning " + p, EntityResolver.ToEntityId(firewarnlight), ElementCategory._QO42CQdFvWhayw9qjtrVHhu4Q0, GetFireWarningState, BeldaLor.IndicatorColor.WARNING_RED);
+            IndicatorLamp fire_warning_ind = new IndicatorLamp("Fire warning " + p, EntityResolver.ToEntityId(firewarnlight), ElementCategory.Warning, GetFireWarningState, BeldaLor.IndicatorColor.WARNING_RED);
             fire_warning_ind.IsFlashing = true;
 
         }
