@@ -24,7 +24,7 @@ public class BoundValue<T0> : IXmlConfigurable
     }
 
     /// <summary>The whitespace mode of the bound text (IXmlConfigurable).</summary>
-    public int _JFAOD6jzm4SNmKYnoidB165j8Sq { private get; set; }
+    public int SpacePreserve { private get; set; }
 
     ValueGetter valueGetter;
     ValueSetter valueSetter;

@@ -20,6 +20,6 @@ namespace AlteLin
         /// The whitespace mode of the binding's text (ElementQuery's extra_behavior_space_preserve);
         /// set only, under the name its one caller uses.
         /// </summary>
-        int _JFAOD6jzm4SNmKYnoidB165j8Sq { set; }
+        int SpacePreserve { set; }
     }
 }

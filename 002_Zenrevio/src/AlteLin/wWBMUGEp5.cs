@@ -30,7 +30,7 @@ namespace AlteLin
         private int priority;
 
         /// <summary>The whitespace mode of the element's text (IXmlConfigurable).</summary>
-        public int _JFAOD6jzm4SNmKYnoidB165j8Sq { private get; set; }
+        public int SpacePreserve { private get; set; }
 
         /// <summary>
         /// Always false for this base element.

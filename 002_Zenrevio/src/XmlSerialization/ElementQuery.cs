@@ -97,7 +97,7 @@ namespace XmlSerialization
                 };
             }
             //Whitespace mode of the value binding, if one was given.
-            if (extra_behavior_space_preserve.HasValue) this.bindings[0]._JFAOD6jzm4SNmKYnoidB165j8Sq = extra_behavior_space_preserve.Value;
+            if (extra_behavior_space_preserve.HasValue) this.bindings[0].SpacePreserve = extra_behavior_space_preserve.Value;
         }
 
         /// <summary>
