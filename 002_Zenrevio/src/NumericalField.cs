@@ -62,8 +62,8 @@ public class NumericalField : DeviceElement {
         CreateSnapshot();
     }
 
-    // The value the steps add up to, under the name the protection gave it.
-    private double _zt9yBzeLNCufHzkZCN8yCL13tyj;
+    // The value the steps add up to.
+    private double stepTotal;
 
     // Under the name the protection gave it; no source holds its body.
     private IEnumerable<string> _z9Rf9ODaHxlgfdxQG75x7yRREzaJ(object p0) {
@@ -72,17 +72,17 @@ public class NumericalField : DeviceElement {
 
     // The step value. Its only trace is the call below, made on BeldaLor, which is a namespace,
     // so it names no member of any file and what it gives shows nowhere; the override runs only
-    // from the hidden code that calls DeviceElement._OorpsxzU0e75mNA6aTruNOnbhyH.
+    // from the hidden code that calls DeviceElement.AddStep.
     private static double getValue(object p0) {
         throw new System.NotSupportedException("NumericalField: hidden body");
     }
 
-    public override void _OorpsxzU0e75mNA6aTruNOnbhyH() {
+    public override void AddStep() {
         // Starts at 1, though the getter must assign it through the out parameter before
         // returning.
         int factor = 1;
         // Each step adds value × getter result × factor × 0.125. For example, value 1, getter
         // result 2 and factor 4 add 1.0.
-        _zt9yBzeLNCufHzkZCN8yCL13tyj += getValue(null) * baseFactorGetter(out factor) * factor * 0.125;
+        stepTotal += getValue(null) * baseFactorGetter(out factor) * factor * 0.125;
     }
 }

@@ -260,10 +260,10 @@ namespace AlteLin
         }
 
         /// <summary>
-        /// Under the name the protection gave it (NumericalField overrides it); no source holds
+        /// Adds one step (NumericalField overrides it); no source holds
         /// its body.
         /// </summary>
-        public virtual void _OorpsxzU0e75mNA6aTruNOnbhyH()
+        public virtual void AddStep()
         {
             throw new NotSupportedException("DeviceElement: hidden body");
         }
