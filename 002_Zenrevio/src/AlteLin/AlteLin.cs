@@ -421,7 +421,7 @@ namespace AlteLin
                         double num3 = position.Longitude + AircraftPosition2._drift[1] * num;
                         // Altitude is converted from feet to metres (× 0.3048) before the lookup.
                         // The result is truncated to int and used as an id.
-                        position.SetId((int)_4Cc9kNKOj3YXHJRKevFD0xE0Djv.kWfbBbgkQnxgucYdgb1DcuYRD21((float)num2, (float)num3, (float)(position.Altitude * 0.3048)));
+                        position.SetId((int)PositionIdLookup.GetId((float)num2, (float)num3, (float)(position.Altitude * 0.3048)));
                     }
                 }
             }
