@@ -28,5 +28,5 @@ internal partial class FlightRecorderSwitch : Element
 
 	private Element dcBus;
 
-	private _lQftOXIhMbTkSIOLVmMLaCrFfag recorderSwitch;
+	private MultiStateSwitch recorderSwitch;
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ObdeTro;
 using AlteLin;
-using _lQftOXIhMbTkSIOLVmMLaCrFfag = MultiStateSwitch;
 
 partial class WarningIndicators : LabeledItem
 {
@@ -27,7 +26,7 @@ partial class WarningIndicators : LabeledItem
     bool _fireActive;
     AudioElement _fireAudio;
     MultiStateSwitch _bellCutoutSwitch;
-    _lQftOXIhMbTkSIOLVmMLaCrFfag[] _recallSwitches = new _lQftOXIhMbTkSIOLVmMLaCrFfag[2];
+    MultiStateSwitch[] _recallSwitches = new MultiStateSwitch[2];
 
     public GearHornCutoutSwitch GearHornCutouts = new GearHornCutoutSwitch();
 

@@ -61,11 +61,11 @@ internal partial class WeatherRadar : Element
 		}
 	}
 
-	private _lQftOXIhMbTkSIOLVmMLaCrFfag modeSwitch;
+	private MultiStateSwitch modeSwitch;
 
-	private _lQftOXIhMbTkSIOLVmMLaCrFfag secondarySwitch;
+	private MultiStateSwitch secondarySwitch;
 
-	private _lQftOXIhMbTkSIOLVmMLaCrFfag autoSwitch;
+	private MultiStateSwitch autoSwitch;
 
 	private bool testDone;
 
@@ -103,7 +103,7 @@ internal partial class WeatherRadar : Element
 		/// Position is the index into the group's state list that this button stands for, and must
 		/// fall within that list.
 		/// </summary>
-		public WeatherRadarSwitch(_lQftOXIhMbTkSIOLVmMLaCrFfag group, string name, ObdeTro.GlobalEntityEnum entity, ObdeTro.GlobalEntityEnum? indicator, int position)
+		public WeatherRadarSwitch(MultiStateSwitch group, string name, ObdeTro.GlobalEntityEnum entity, ObdeTro.GlobalEntityEnum? indicator, int position)
 		{
 			WeatherRadar.WeatherRadarSwitch.SwitchClosure closure = new WeatherRadar.WeatherRadarSwitch.SwitchClosure();
 			closure.Group = group;
@@ -126,7 +126,7 @@ internal partial class WeatherRadar : Element
 			{
 			}
 
-			public _lQftOXIhMbTkSIOLVmMLaCrFfag Group;
+			public MultiStateSwitch Group;
 
 			public int Position;
 		}

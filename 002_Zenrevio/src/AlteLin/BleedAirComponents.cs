@@ -5,10 +5,10 @@ namespace AlteLin
     class ApuBleedValve : PowerComponent
     {
 
-        _lQftOXIhMbTkSIOLVmMLaCrFfag valveSwitch;
+        MultiStateSwitch valveSwitch;
         Aircraft aircraft;
 
-        public ApuBleedValve(string name, Aircraft aircraft, _lQftOXIhMbTkSIOLVmMLaCrFfag valveSwitch, Element parent, int order, string title, string side, params Element[][] connections)
+        public ApuBleedValve(string name, Aircraft aircraft, MultiStateSwitch valveSwitch, Element parent, int order, string title, string side, params Element[][] connections)
             :
         base(name, valveSwitch, EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.F_APU_BLEED_VALVE), new CyvoTor.ATA(new short[] { 36 }), parent, order, title, side, connections)
         {
@@ -35,7 +35,7 @@ namespace AlteLin
     class BleedAirValve : PowerComponent
     {
 
-        _lQftOXIhMbTkSIOLVmMLaCrFfag valveSwitch;
+        MultiStateSwitch valveSwitch;
         int side;
         Aircraft aircraft;
 
@@ -45,7 +45,7 @@ namespace AlteLin
         /// </summary>
         public BleedAirValve(string name, int side, Aircraft aircraft, MultiStateSwitch valveSwitch, Element upstream, Element downstream, Element parent)
             :
-        base(name, (_lQftOXIhMbTkSIOLVmMLaCrFfag)valveSwitch, null, null, parent, 4, "Bleed air valve", side == 0 ? "Left" : "Right",
+        base(name, valveSwitch, null, null, parent, 4, "Bleed air valve", side == 0 ? "Left" : "Right",
             new Element[][] { new Element[] { upstream }, new Element[] { downstream } })
 
         {
@@ -79,14 +79,14 @@ namespace AlteLin
         Element leftDuct;
         Element rightDuct;
         Element parentElement;
-        _lQftOXIhMbTkSIOLVmMLaCrFfag[] primarySwitches;
-        _lQftOXIhMbTkSIOLVmMLaCrFfag[] secondarySwitches;
+        MultiStateSwitch[] primarySwitches;
+        MultiStateSwitch[] secondarySwitches;
 
         /// <summary>
         /// Both switch arrays need at least two entries: index 0 is read for one aircraft and index
         /// 1 for the other.
         /// </summary>
-        public PneumaticIsolationValve(Aircraft aircraft, _lQftOXIhMbTkSIOLVmMLaCrFfag[] primarySwitches, Element leftDuct, Element rightDuct, Element parent, _lQftOXIhMbTkSIOLVmMLaCrFfag[] secondarySwitches)
+        public PneumaticIsolationValve(Aircraft aircraft, MultiStateSwitch[] primarySwitches, Element leftDuct, Element rightDuct, Element parent, MultiStateSwitch[] secondarySwitches)
             :
         base("Pneumatic isolation valve",
            new MultiStateSwitch("Pneumatic Isolation switch", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.S_OH_PNEUMATIC_ISOLATION), ElementCategory._NN8MHRd5X4rnzodYNwOjb1qdJEi, new[] { "Auto", "Close", "Open" }), null, null,

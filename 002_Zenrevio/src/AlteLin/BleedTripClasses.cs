@@ -36,13 +36,13 @@ namespace AlteLin
         NetworkElement highStageLockedClose;
         NetworkElement stageShift;
 
-        _lQftOXIhMbTkSIOLVmMLaCrFfag tripSwitch;
+        MultiStateSwitch tripSwitch;
 
         /// <summary>
         /// Index 0 gives Left and any other index gives Right, while the element and lamp names use
         /// index plus one.
         /// </summary>
-        public BleedSystem(int index, _lQftOXIhMbTkSIOLVmMLaCrFfag tripSwitch, Aircraft aircraft)
+        public BleedSystem(int index, MultiStateSwitch tripSwitch, Aircraft aircraft)
             : base("Bleed" + (index + 1))
         {
             var sidename = index == 0 ? "Left" : "Right";

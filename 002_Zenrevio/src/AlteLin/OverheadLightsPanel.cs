@@ -9,8 +9,8 @@ namespace AlteLin
         internal GateElement OverheadBacklightMaster;
         internal AnalogValueElement PanelLights;
 
-        private _lQftOXIhMbTkSIOLVmMLaCrFfag lightTestSwitch;
-        private _lQftOXIhMbTkSIOLVmMLaCrFfag domeLightSwitch;
+        private MultiStateSwitch lightTestSwitch;
+        private MultiStateSwitch domeLightSwitch;
 
         public enum LightType
         {

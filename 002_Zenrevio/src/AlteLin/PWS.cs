@@ -128,12 +128,12 @@ namespace AlteLin {
     internal class TerrainInhibitLatch : AlertBase
     {
 
-	    private readonly _lQftOXIhMbTkSIOLVmMLaCrFfag _data;
+	    private readonly MultiStateSwitch _data;
 
 	    /// <summary>
 	    /// Priority 11; checked arithmetic on constants is evaluated at compile time.
 	    /// </summary>
-	    internal TerrainInhibitLatch(_lQftOXIhMbTkSIOLVmMLaCrFfag data) : base("Too low terrain", "too_low_terrain.wav", checked(2+3+6))
+	    internal TerrainInhibitLatch(MultiStateSwitch data) : base("Too low terrain", "too_low_terrain.wav", checked(2+3+6))
 	    {
 		    _data = data;
 	    }
@@ -179,9 +179,9 @@ namespace AlteLin {
     internal class FlapInhibitLogic : AlertBase
     {
 
-	    private readonly _lQftOXIhMbTkSIOLVmMLaCrFfag _data;
+	    private readonly MultiStateSwitch _data;
 
-	    internal FlapInhibitLogic(_lQftOXIhMbTkSIOLVmMLaCrFfag data) : base("Too low flap", "too_low_flaps.wav", 6+3+6)
+	    internal FlapInhibitLogic(MultiStateSwitch data) : base("Too low flap", "too_low_flaps.wav", 6+3+6)
 	    {
 		    _data = data;
 	    }
@@ -190,9 +190,9 @@ namespace AlteLin {
     internal class GearInhibitMonitor : AlertBase
     {
 	    private bool _latched;
-	    private readonly _lQftOXIhMbTkSIOLVmMLaCrFfag _data;
+	    private readonly MultiStateSwitch _data;
 
-        internal GearInhibitMonitor(_lQftOXIhMbTkSIOLVmMLaCrFfag data) : base("Too low gear", "too_low_gear.wav", 14)
+        internal GearInhibitMonitor(MultiStateSwitch data) : base("Too low gear", "too_low_gear.wav", 14)
 	    {
 		    _data = data;
 	    }
@@ -274,9 +274,9 @@ namespace AlteLin {
     internal class TerrainInhibitMonitor : AlertBase
     {
 
-	    private readonly _lQftOXIhMbTkSIOLVmMLaCrFfag _data;
+	    private readonly MultiStateSwitch _data;
 
-	    internal TerrainInhibitMonitor(_lQftOXIhMbTkSIOLVmMLaCrFfag data) : base("Sinkrate", "sink_rate.wav", 16)
+	    internal TerrainInhibitMonitor(MultiStateSwitch data) : base("Sinkrate", "sink_rate.wav", 16)
 	    {
 		    _data = data;
 	    }
@@ -284,12 +284,12 @@ namespace AlteLin {
     internal class TerrainInhibitCondition : AlertBase
     {
 
-	    private readonly _lQftOXIhMbTkSIOLVmMLaCrFfag _data;
+	    private readonly MultiStateSwitch _data;
 
         /// <summary>
         /// Priority 6 + 3 - 7 = 2.
         /// </summary>
-        internal TerrainInhibitCondition(_lQftOXIhMbTkSIOLVmMLaCrFfag data) : base("Pullup", "pull_up.wav", 6 + 3 - 7)
+        internal TerrainInhibitCondition(MultiStateSwitch data) : base("Pullup", "pull_up.wav", 6 + 3 - 7)
 	    {
 		    _data = data;
 	    }
@@ -308,9 +308,9 @@ namespace AlteLin {
 	    private bool _latched;
 	    private double? _referenceAltitude;
 	    private bool _useAlternateSource;
-	    private readonly _lQftOXIhMbTkSIOLVmMLaCrFfag _data;
+	    private readonly MultiStateSwitch _data;
 
-        internal FlapInhibitMonitor(_lQftOXIhMbTkSIOLVmMLaCrFfag data) : base("Dont sink", "dont_sink.wav", 17)
+        internal FlapInhibitMonitor(MultiStateSwitch data) : base("Dont sink", "dont_sink.wav", 17)
 	    {
 		    _data = data;
 	    }

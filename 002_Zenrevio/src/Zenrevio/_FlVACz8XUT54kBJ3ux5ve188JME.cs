@@ -58,17 +58,17 @@ namespace ZenreVio
 
         private Element linkedElementB;
 
-        private _lQftOXIhMbTkSIOLVmMLaCrFfag pumpMonitor;
+        private MultiStateSwitch pumpMonitor;
 
-        private _lQftOXIhMbTkSIOLVmMLaCrFfag lowQuantityMonitor;
+        private MultiStateSwitch lowQuantityMonitor;
 
-        private _lQftOXIhMbTkSIOLVmMLaCrFfag lowPressureMonitor;
+        private MultiStateSwitch lowPressureMonitor;
 
         private NetworkElement lowQuantityFailure;
 
         private bool isLatched;
 
-        public StandbyHydraulicPump(string v, Element w, Aircraft x, Element y, Element z, Element aa, _lQftOXIhMbTkSIOLVmMLaCrFfag ab, _lQftOXIhMbTkSIOLVmMLaCrFfag ac, _lQftOXIhMbTkSIOLVmMLaCrFfag ad)
+        public StandbyHydraulicPump(string v, Element w, Aircraft x, Element y, Element z, Element aa, MultiStateSwitch ab, MultiStateSwitch ac, MultiStateSwitch ad)
             : base(v, aa)
         {
             aircraft = x;
