@@ -74,9 +74,9 @@ namespace App.Naming
     /// </summary>
     public abstract class PassthroughStream : WaveStream
     {
-        protected PassthroughStream _woa5Q4zXaXphhuAKMLE44H90CZY;
+        protected PassthroughStream innerStream;
 
-        public AudioFormat _XSjJL4h1uTt7EgFMQVyESvuuaqj => WaveFormat;
+        public AudioFormat Format => WaveFormat;
 
         public abstract AudioFormat GetInnerHandle();
 

@@ -21,20 +21,20 @@ namespace App.Naming
 
         public LoopingStream(PassthroughStream source)
         {
-            _woa5Q4zXaXphhuAKMLE44H90CZY = source;
+            innerStream = source;
             LoopEnabled = true;
         }
 
         public override AudioFormat GetInnerHandle()
         {
-            return base._woa5Q4zXaXphhuAKMLE44H90CZY._XSjJL4h1uTt7EgFMQVyESvuuaqj;
+            return base.innerStream.Format;
         }
 
         public override long Length
         {
             get
             {
-                return base._woa5Q4zXaXphhuAKMLE44H90CZY.Length;
+                return base.innerStream.Length;
             }
         }
 
@@ -42,11 +42,11 @@ namespace App.Naming
         {
             get
             {
-                return base._woa5Q4zXaXphhuAKMLE44H90CZY.Position;
+                return base.innerStream.Position;
             }
             set
             {
-                base._woa5Q4zXaXphhuAKMLE44H90CZY.Position = value;
+                base.innerStream.Position = value;
             }
         }
 
@@ -58,18 +58,18 @@ namespace App.Naming
             // return only happens at the end of the sound.
             while(total < count)
             {
-                int read = base._woa5Q4zXaXphhuAKMLE44H90CZY.Read(buffer, offset + total, count - total);
+                int read = base.innerStream.Read(buffer, offset + total, count - total);
 
                 if(read == 0)
                 {
                     // Zero bytes at position 0 means the source is empty; rewinding would spin
                     // forever, so stop here.
-                    if(base._woa5Q4zXaXphhuAKMLE44H90CZY.Position == 0L || !LoopEnabled)
+                    if(base.innerStream.Position == 0L || !LoopEnabled)
                     {
                         break;
                     }
 
-                    base._woa5Q4zXaXphhuAKMLE44H90CZY.Position = 0L;
+                    base.innerStream.Position = 0L;
                 }
 
                 total += read;

@@ -47,12 +47,12 @@ namespace App.Naming
         {
             // First and third must have the same format value as the inner source, because their
             // bytes go into the same buffer.
-            if (firstSource != null && !object.Equals(innerSource._XSjJL4h1uTt7EgFMQVyESvuuaqj, firstSource._XSjJL4h1uTt7EgFMQVyESvuuaqj))
+            if (firstSource != null && !object.Equals(innerSource.Format, firstSource.Format))
             {
                 throw new ArgumentException();
             }
 
-            if (thirdSource != null && !object.Equals(innerSource._XSjJL4h1uTt7EgFMQVyESvuuaqj, thirdSource._XSjJL4h1uTt7EgFMQVyESvuuaqj))
+            if (thirdSource != null && !object.Equals(innerSource.Format, thirdSource.Format))
             {
                 throw new ArgumentException();
             }
@@ -93,16 +93,16 @@ namespace App.Naming
 
             while (total < count)
             {
-                int num = base._woa5Q4zXaXphhuAKMLE44H90CZY.Read(buffer, offset + total, count - total);
+                int num = base.innerStream.Read(buffer, offset + total, count - total);
 
                 if (num == 0)
                 {
-                    if (base._woa5Q4zXaXphhuAKMLE44H90CZY.Position == 0L || !base.LoopEnabled)
+                    if (base.innerStream.Position == 0L || !base.LoopEnabled)
                     {
                         break;
                     }
 
-                    base._woa5Q4zXaXphhuAKMLE44H90CZY.Position = 0L;
+                    base.innerStream.Position = 0L;
                 }
 
                 total += num;
