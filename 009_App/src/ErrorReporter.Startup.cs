@@ -89,7 +89,7 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY
     /// <summary>
     /// A log entry handed to the logger's dispatch; its members live in the hidden bodies.
     /// </summary>
-    internal class _seDWKdnvP9cf0lSOgKeXtPb7Z8C
+    internal class LogEntry
     {
     }
 }

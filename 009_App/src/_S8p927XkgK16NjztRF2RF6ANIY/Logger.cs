@@ -270,7 +270,7 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY
 			}
 		}
 
-		private static void Dispatch(_seDWKdnvP9cf0lSOgKeXtPb7Z8C item)
+		private static void Dispatch(LogEntry item)
 		{
 			try
 			{
@@ -316,7 +316,7 @@ namespace _S8p927XkgK16NjztRF2RF6ANIY
 
 		private delegate void WriteOptionalHandler(Logger logger, string message, bool alert, bool verbose = false);
 
-		private delegate void DispatchHandler(_seDWKdnvP9cf0lSOgKeXtPb7Z8C item);
+		private delegate void DispatchHandler(LogEntry item);
 
 		private delegate void WriteNodeHandler(TreeNode node, string message, bool alert);
 	}
