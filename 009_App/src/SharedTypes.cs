@@ -200,14 +200,14 @@ internal partial class DelegatingSerializationBinder : SerializationBinder, ITyp
     {
         // The runtime runs a static constructor once per AppDomain, so this shared instance is
         // created only once.
-        _x7NmKsHxkhcn4Cv4UNVhtkRdOhG = new DelegatingSerializationBinder();
+        instance = new DelegatingSerializationBinder();
     }
 
     public DelegatingSerializationBinder()
     {
         // Resolved types are cached per assembly and type name pair, with ResolveTypeFromKey as
         // the resolver.
-        _sqGlGTJ3Dwg7Yv81DsqcdzMCRyI = new _xGArD9O94wgNdre33amcWL131bJ<NamePair<string, string>, Type>(ResolveTypeFromKey);
+        resolverCache = new TypeResolutionCache<NamePair<string, string>, Type>(ResolveTypeFromKey);
     }
 
     private Type ResolveTypeFromKey(NamePair<string, string> e)
@@ -237,7 +237,7 @@ internal partial class DelegatingSerializationBinder : SerializationBinder, ITyp
     [MethodImpl(MethodImplOptions.NoInlining)]
     private Type GetCachedType(NamePair<string, string> e)
     {
-        return _sqGlGTJ3Dwg7Yv81DsqcdzMCRyI._b1yMZNygYFhoDyAhpk9sdXb7QVG(e);
+        return resolverCache.Get(e);
     }
 
     /// <summary>

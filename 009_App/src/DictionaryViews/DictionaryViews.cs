@@ -439,7 +439,7 @@ namespace DictionaryViews
         bool HasEntry(string name);
         string ResolveName(AircraftVariant variant);
     }
-    internal interface IAsyncExecutor<in TRequest, TResult> where TRequest : _8Tg8E0MbMqAqRx4Eiss5s79i4PF<TResult>
+    internal interface IAsyncExecutor<in TRequest, TResult> where TRequest : IResultBase<TResult>
     {
         System.Threading.Tasks.Task<TResult> ExecuteAsync(TRequest request, System.Threading.CancellationToken cancellationToken);
     }
