@@ -16,7 +16,7 @@ namespace Dispatch
 		private int? selectedRow;
 		private ExtraData source;
 		private string[] headers;
-		private string _X2LT48EjaluGcprl2Az1cOtRFNU;
+		private string footerText;
 		private string[] footers;
 		private MenuPanel options;
 

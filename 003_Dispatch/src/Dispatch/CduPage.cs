@@ -161,11 +161,11 @@ namespace Dispatch
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                return _X2LT48EjaluGcprl2Az1cOtRFNU;
+                return footerText;
             }
             [MethodImpl(MethodImplOptions.NoInlining)] private set
             {
-                _X2LT48EjaluGcprl2Az1cOtRFNU = value;
+                footerText = value;
             }
         }
 
