@@ -34,7 +34,7 @@ namespace FlightSimInterop
 		DEGREES,
 		METERS
 	}
-	internal interface _ORcGMgNLSp95zheeBY1n2vG7F9C
+	internal interface ILogSink
 	{
 		void Flush();
 		void Append(LoggingEvent loggingEvent);
