@@ -1,8 +1,10 @@
 // Stand-in for the managed SimConnect API of Microsoft Flight Simulator X (Microsoft.FlightSimulator.SimConnect.dll),
 // and, compiled with P3D defined, of Prepar3D (LockheedMartin.Prepar3D.SimConnect.dll), under the API's own names as the server (002)
-// calls it: called members only. A plain stand-in of the simulator: no simulator is behind it. Opening answers with
+// and the MCP client (008) call it: called members only. A plain stand-in of the simulator: no simulator is behind it. Opening answers with
 // an open message; data set on an object is kept and sent back when it is requested; a transmitted event that is in
-// a notification group comes back as an event. Replies are handed out by ReceiveMessage, as the simulator does.
+// a notification group comes back as an event. Replies are handed out by ReceiveMessage, as the simulator does; the
+// overloads with plain uint ids that 008 calls answer at once instead. SimConnect.MadeUpNames.cs holds what 008
+// calls under made-up names whose real ones the project doesn't show.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -14,8 +16,8 @@ namespace Microsoft.FlightSimulator.SimConnect
 #endif
 {
     public enum SIMCONNECT_DATATYPE { INT32 = 1, FLOAT64 = 4, STRING8 = 5, STRING64 = 7, LATLONALT = 15 }
-    public enum SIMCONNECT_PERIOD { SIM_FRAME = 3, SECOND = 4 }
-    public enum SIMCONNECT_SIMOBJECT_TYPE { AIRCRAFT = 1 }
+    public enum SIMCONNECT_PERIOD { NEVER = 0, ONCE = 1, SIM_FRAME = 3, SECOND = 4 }
+    public enum SIMCONNECT_SIMOBJECT_TYPE { USER = 0, AIRCRAFT = 1 }
     public enum SIMCONNECT_EXCEPTION : uint { WEATHER_UNABLE_TO_GET_OBSERVATION = 15 }
     [Flags] public enum SIMCONNECT_EVENT_FLAG : uint { DEFAULT = 0, GROUPID_IS_PRIORITY = 0x10 }
     [Flags] public enum SIMCONNECT_DATA_SET_FLAG : uint { DEFAULT = 0 }
@@ -65,7 +67,7 @@ namespace Microsoft.FlightSimulator.SimConnect
     public class SIMCONNECT_RECV_SIMOBJECT_DATA_BYTYPE : SIMCONNECT_RECV_SIMOBJECT_DATA { }
 
     /// <summary>The SimConnect handle.</summary>
-    public class SimConnect : IDisposable
+    public partial class SimConnect : IDisposable
     {
         public const uint SIMCONNECT_UNUSED = uint.MaxValue;
 
@@ -127,11 +129,18 @@ namespace Microsoft.FlightSimulator.SimConnect
         }
 
         public void MapClientEventToSimEvent(Enum EventID, string EventName) { }
+        public void MapClientEventToSimEvent(uint EventID, string EventName) { }
         public void SubscribeToSystemEvent(Enum EventID, string SystemEventName) { }
+        public void SubscribeToSystemEvent(uint EventID, string SystemEventName) { }
 
         public void AddClientEventToNotificationGroup(Enum GroupID, Enum EventID, bool bMaskable)
         {
             groupOfEvent[Convert.ToUInt32(EventID)] = Convert.ToUInt32(GroupID);
+        }
+
+        public void AddClientEventToNotificationGroup(uint GroupID, uint EventID, bool bMaskable)
+        {
+            groupOfEvent[EventID] = GroupID;
         }
 
         public void TransmitClientEvent(uint ObjectID, Enum EventID, uint dwData, Enum GroupID, SIMCONNECT_EVENT_FLAG Flags)
@@ -140,12 +149,25 @@ namespace Microsoft.FlightSimulator.SimConnect
                 Reply(() => OnRecvEvent?.Invoke(this, new SIMCONNECT_RECV_EVENT { uGroupID = group, uEventID = Convert.ToUInt32(EventID), dwData = dwData }));
         }
 
+        public void TransmitClientEvent(uint ObjectID, uint EventID, uint dwData, uint GroupID, Enum Flags)
+        {
+            if (groupOfEvent.TryGetValue(EventID, out uint group))
+                OnRecvEvent?.Invoke(this, new SIMCONNECT_RECV_EVENT { uGroupID = group, uEventID = EventID, dwData = dwData });
+        }
+
         public void AddToDataDefinition(Enum DefineID, string DatumName, string UnitsName, SIMCONNECT_DATATYPE DatumType, float fEpsilon, uint DatumID) { }
+        public void AddToDataDefinition(uint DefineID, string DatumName, string UnitsName, Enum DatumType, float fEpsilon, uint DatumID) { }
         public void RegisterDataDefineStruct<T>(Enum dwID) { }
+        public void RegisterDataDefineStruct<T>(uint dwID) { }
 
         public void SetDataOnSimObject(Enum DefineID, uint ObjectID, SIMCONNECT_DATA_SET_FLAG Flags, object pDataSet)
         {
             data[(Convert.ToUInt32(DefineID), ObjectID)] = pDataSet;
+        }
+
+        public void SetDataOnSimObject(uint DefineID, uint ObjectID, SIMCONNECT_DATA_SET_FLAG Flags, object pDataSet)
+        {
+            data[(DefineID, ObjectID)] = pDataSet;
         }
 
         public void RequestDataOnSimObject(Enum RequestID, Enum DefineID, uint ObjectID, SIMCONNECT_PERIOD Period, SIMCONNECT_DATA_REQUEST_FLAG Flags, uint origin, uint interval, uint limit)
@@ -154,17 +176,28 @@ namespace Microsoft.FlightSimulator.SimConnect
                 Reply(() => OnRecvSimobjectData?.Invoke(this, new SIMCONNECT_RECV_SIMOBJECT_DATA { dwRequestID = Convert.ToUInt32(RequestID), dwObjectID = ObjectID, dwDefineID = Convert.ToUInt32(DefineID), dwData = new[] { value } }));
         }
 
+        public void RequestDataOnSimObject(uint RequestID, uint DefineID, uint ObjectID, SIMCONNECT_PERIOD Period, SIMCONNECT_DATA_REQUEST_FLAG Flags, uint origin, uint interval, uint limit)
+        {
+            if (Period != SIMCONNECT_PERIOD.NEVER && data.TryGetValue((DefineID, ObjectID), out object value))
+                OnRecvSimobjectData?.Invoke(this, new SIMCONNECT_RECV_SIMOBJECT_DATA { dwRequestID = RequestID, dwObjectID = ObjectID, dwData = new[] { value } });
+        }
+
         public void RequestDataOnSimObjectType(Enum RequestID, Enum DefineID, uint dwRadiusMeters, SIMCONNECT_SIMOBJECT_TYPE type) { }
+        public void RequestDataOnSimObjectType(uint RequestID, uint DefineID, uint dwRadiusMeters, SIMCONNECT_SIMOBJECT_TYPE type) { }
         public void RequestSystemState(Enum RequestID, string szState) { }
         public void RequestVersion(Enum RequestID) { }
         public void AICreateNonATCAircraft(string szContainerTitle, string szTailNumber, SIMCONNECT_DATA_INITPOSITION InitPos, Enum RequestID) { }
+        public void AICreateNonATCAircraft<T>(string szContainerTitle, string szTailNumber, T InitPos, uint RequestID) { }
         public void AIRemoveObject(uint ObjectID, Enum RequestID) { }
         public void CameraSetRelative6DOF(float fDeltaX, float fDeltaY, float fDeltaZ, float fPitchDeg, float fBankDeg, float fHeadingDeg) { }
         public void WeatherCreateThermal(Enum RequestID, float lat, float lon, float alt, float radius, float height, float coreRate, float coreTurbulence, float sinkRate, float sinkTurbulence, float coreSize, float coreTransitionSize, float sinkLayerSize, float sinkTransitionSize) { }
+        public void WeatherCreateThermal(uint RequestID, float lat, float lon, float alt, float radius, float height, float coreRate, float coreTurbulence, float sinkRate, float sinkTurbulence, float coreSize, float coreTransitionSize, float sinkLayerSize, float sinkTransitionSize) { }
         public void WeatherRemoveThermal(uint ObjectID) { }
         public void WeatherRequestCloudState(Enum RequestID, float minLat, float minLon, float minAlt, float maxLat, float maxLon, float maxAlt, uint dwFlags) { }
         public void WeatherRequestObservationAtNearestStation(Enum RequestID, float lat, float lon) { }
+        public void WeatherRequestObservationAtNearestStation(uint RequestID, float lat, float lon) { }
         public void WeatherRequestObservationAtStation(Enum RequestID, string szICAO) { }
+        public void WeatherRequestObservationAtStation(uint RequestID, string szICAO) { }
         public void WeatherSetModeCustom() { }
         public void WeatherSetModeGlobal() { }
         public void WeatherSetModeTheme(string szThemeName) { }

@@ -12,8 +12,6 @@ using Xunit;
 
 namespace Suite.Tests
 {
-    using UpdatePeriod = Microsoft.FlightSimulator.SimConnect.UpdatePeriod;
-
     public class Mcp008Tests
     {
         /// <summary>Job 1: the window's start reads config.xml through ControlPanel.Load, whose settings object stops at a hidden body.</summary>
@@ -49,15 +47,15 @@ namespace Suite.Tests
         [Fact]
         public void SimConnect_ClientRoutesEventsAndTypedDataByTheirIds()
         {
-            var client = new SimClient<Channel>(new Channel("SolriRia", IntPtr.Zero, 0, null, 0));
+            var client = new SimClient<SimConnect>(new SimConnect("SolriRia", IntPtr.Zero, 0, null, 0));
             uint received = 0;
             client.SubscribeByName("AP_MASTER", data => received = data);
             client.Send(0, "AP_MASTER", 7);
             Assert.Equal(7u, received);
 
-            client.SendTypedObject(ObjectKind.USER, new Altitude { Feet = 1200 });
+            client.SendTypedObject(SIMCONNECT_SIMOBJECT_TYPE.USER, new Altitude { Feet = 1200 });
             double feet = 0;
-            client.RegisterTypedReceiver<Altitude>(ObjectKind.USER, UpdatePeriod.ONCE, a => feet = a.Feet);
+            client.RegisterTypedReceiver<Altitude>(SIMCONNECT_SIMOBJECT_TYPE.USER, SIMCONNECT_PERIOD.ONCE, a => feet = a.Feet);
             Assert.Equal(1200, feet);
         }
 

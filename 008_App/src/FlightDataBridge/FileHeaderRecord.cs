@@ -26,7 +26,7 @@ internal struct FileHeaderRecord
 
 	public NavaidType Created;
 
-	public EngineState Version;
+	public SIMCONNECT_DATA_LATLONALT Version;
 
 	public int Major;
 

@@ -9,12 +9,11 @@ using Microsoft.FlightSimulator.SimConnect;
 
 namespace FlightDataBridge
 {
-  using UpdatePeriod = Microsoft.FlightSimulator.SimConnect.UpdatePeriod;
   /// <summary>
   /// Wraps a channel and matches each reply to the callback registered under the request id or
   /// event id it carries.
   /// </summary>
-  internal class SimClient<TChannel> : IDisposable where TChannel : Channel
+  internal class SimClient<TChannel> : IDisposable where TChannel : SimConnect
   {
     private readonly TChannel _endpoint = default(TChannel);
 
@@ -51,26 +50,26 @@ namespace FlightDataBridge
     private int _objectRequestCounter = 0;
     private int _positionRequestCounter = 0;
 
-    public delegate void ObjectTypeCallback(uint data, ObjectKind objType);
+    public delegate void ObjectTypeCallback(uint data, SIMCONNECT_SIMOBJECT_TYPE objType);
 
     public SimClient(TChannel b)
     {
       _endpoint = b;
 
       // All reply handlers are attached in the constructor, before any request can be sent.
-      Endpoint.CommandReceived += OnCommand;
-      Endpoint.FlaggedReplyReceived += OnFlaggedReply;
-      Endpoint.IdentifiedReplyReceived += OnIdentifiedReply;
-      Endpoint.StringReplyReceived += OnStringReply;
+      Endpoint.OnRecvSimobjectData += OnCommand;
+      Endpoint.OnRecvSimobjectDataBytype += OnFlaggedReply;
+      Endpoint.OnRecvEvent += OnIdentifiedReply;
+      Endpoint.OnRecvWeatherObservation += OnStringReply;
       Endpoint.ObjectReplyReceived += OnObjectReply;
-      Endpoint.UintReplyReceived += OnUintReply;
+      Endpoint.OnRecvAssignedObjectId += OnUintReply;
       Endpoint.SessionEventReceived += OnSessionEvent;
       Endpoint.MappedReplyReceived += OnMappedReply;
 
       _eventIdFactory = CreateEventId;
     }
 
-    private void OnSessionEvent(Channel b, SessionEventArgs c)
+    private void OnSessionEvent(SimConnect b, SessionEventArgs c)
     {
       // Registered handlers run before the public SessionEventReceived event is raised.
       OnIdentifiedReply(b, c);
@@ -87,7 +86,7 @@ namespace FlightDataBridge
     {
       uint q = (uint) Interlocked.Increment(ref _positionRequestCounter);
       _objectIdCallbacks[q] = p;
-      Endpoint.SendPositionRequest(q, b, c, d, e, f, g, h, j, k, l, m, n, o);
+      Endpoint.WeatherCreateThermal(q, b, c, d, e, f, g, h, j, k, l, m, n, o);
     }
 
     public void SendAckRequest(uint b)
@@ -98,12 +97,12 @@ namespace FlightDataBridge
       Endpoint.SendAckRequest(b, c);
     }
 
-    private void OnUintReply(Channel b, UintReply c)
+    private void OnUintReply(SimConnect b, SIMCONNECT_RECV_ASSIGNED_OBJECT_ID c)
     {
       // Object-id callbacks are one-shot. TryRemove means a second reply with the same request id
       // finds nothing.
-      if (_objectIdCallbacks.TryRemove(c.RequestId, out var p))
-        p(c.ObjectId);
+      if (_objectIdCallbacks.TryRemove(c.dwRequestID, out var p))
+        p(c.dwObjectID);
     }
 
     public void RequestPositionByName(string b, PlaneStateData c, Action<uint> d)
@@ -117,7 +116,7 @@ namespace FlightDataBridge
     {
       uint f = (uint) Interlocked.Increment(ref _positionRequestCounter);
       _objectIdCallbacks[f] = e;
-      Endpoint.RequestNamedPosition(b, c, d, f);
+      Endpoint.AICreateNonATCAircraft(b, c, d, f);
     }
 
     public void SendIdNotification(uint b)
@@ -126,7 +125,7 @@ namespace FlightDataBridge
       Endpoint.SendIdNotification(b, c);
     }
 
-    private void OnObjectReply(Channel b, ObjectReply c)
+    private void OnObjectReply(SimConnect b, ObjectReply c)
     {
       // Object callbacks are one-shot and are removed when their reply arrives.
       if (_objectCallbacks.TryRemove(c.RequestId, out var p))
@@ -140,26 +139,26 @@ namespace FlightDataBridge
       Endpoint.RequestObjectReply(d, b);
     }
 
-    private void OnStringReply(Channel b, StringReply c)
+    private void OnStringReply(SimConnect b, SIMCONNECT_RECV_WEATHER_OBSERVATION c)
     {
       Action<string> p;
       // Text callbacks are one-shot and are removed when their reply arrives.
-      if (_textCallbacks.TryRemove(c.RequestId, out p))
-        p(c.Text);
+      if (_textCallbacks.TryRemove(c.dwRequestID, out p))
+        p(c.szMetar);
     }
 
     public void RequestTextAt(float b, float c, Action<string> d)
     {
       uint e = (uint) Interlocked.Increment(ref _textRequestCounter);
       _textCallbacks[e] = d;
-      Endpoint.RequestTextAt(e, b, c);
+      Endpoint.WeatherRequestObservationAtNearestStation(e, b, c);
     }
 
     public void RequestText(string b, Action<string> c)
     {
       uint d = (uint) Interlocked.Increment(ref _textRequestCounter);
       _textCallbacks[d] = c;
-      Endpoint.RequestText(d, b);
+      Endpoint.WeatherRequestObservationAtStation(d, b);
     }
 
     public void RequestTextWithOffset(float b, float c, float d, Action<string> e)
@@ -169,23 +168,23 @@ namespace FlightDataBridge
       Endpoint.RequestTextWithOffset(f, b, c, d);
     }
 
-    private void OnMappedReply(Channel b, MappedReply c)
+    private void OnMappedReply(SimConnect b, MappedReply c)
     {
       // A typed handler takes precedence. The plain uint handler is tried only when no typed
       // handler exists for the event id.
-      if (_typedEventHandlers.TryGetValue(c.EventId, out var d))
+      if (_typedEventHandlers.TryGetValue(c.uEventID, out var d))
       {
-        d(c.Data, c.Kind);
+        d(c.dwData, c.Kind);
         return;
       }
 
       OnIdentifiedReply(b, c);
     }
 
-    private void OnIdentifiedReply(Channel b, IdentifiedReply c)
+    private void OnIdentifiedReply(SimConnect b, SIMCONNECT_RECV_EVENT c)
     {
-      if (_eventHandlers.TryGetValue(c.EventId, out var d))
-        d(c.Data);
+      if (_eventHandlers.TryGetValue(c.uEventID, out var d))
+        d(c.dwData);
     }
 
     public void SubscribeUint(string b, Action<uint> c)
@@ -194,20 +193,20 @@ namespace FlightDataBridge
       // so ids never clash between the typed, plain and mapped handler tables.
       var d = (uint) Interlocked.Increment(ref _eventIdCounter);
       _eventHandlers[d] = c;
-      Endpoint.Subscribe(d, b);
+      Endpoint.SubscribeToSystemEvent(d, b);
     }
 
     public void SubscribeTyped(string b, ObjectTypeCallback c)
     {
       var d = (uint) Interlocked.Increment(ref _eventIdCounter);
       _typedEventHandlers[d] = c;
-      Endpoint.Subscribe(d, b);
+      Endpoint.SubscribeToSystemEvent(d, b);
     }
 
     public void Subscribe(string b)
     {
       uint c = (uint) Interlocked.Increment(ref _eventIdCounter);
-      Endpoint.Subscribe(c, b);
+      Endpoint.SubscribeToSystemEvent(c, b);
     }
 
     public void SubscribeByName(string b, Action<uint> c)
@@ -216,15 +215,15 @@ namespace FlightDataBridge
       // and replace its handler.
       var d = GetEventId(b);
       _eventHandlers[d] = c;
-      Endpoint.AddToNotificationGroup(0, d, false);
+      Endpoint.AddClientEventToNotificationGroup(0, d, false);
     }
 
-    public void SendToObject(ObjectKind b, string c, uint d)
+    public void SendToObject(SIMCONNECT_SIMOBJECT_TYPE b, string c, uint d)
     {
       SendWithOptions((uint) b, c, d, 0, EventFlags.GROUPID_IS_PRIORITY);
     }
 
-    public void SendToObjectWithOptions(ObjectKind b, string c, uint d, uint e, EventFlags f)
+    public void SendToObjectWithOptions(SIMCONNECT_SIMOBJECT_TYPE b, string c, uint d, uint e, EventFlags f)
     {
       SendWithOptions((uint) b, c, d, e, f);
     }
@@ -232,13 +231,13 @@ namespace FlightDataBridge
     public void SendWithOptions(uint b, string c, uint d, uint e, EventFlags f)
     {
       uint g = GetEventId(c);
-      Endpoint.TransmitEvent(b, g, d, e, f);
+      Endpoint.TransmitClientEvent(b, g, d, e, f);
     }
 
     public void Send(uint b, string c, uint d)
     {
       uint e = GetEventId(c);
-      Endpoint.TransmitEvent(b, e, d, 0, EventFlags.GROUPID_IS_PRIORITY);
+      Endpoint.TransmitClientEvent(b, e, d, 0, EventFlags.GROUPID_IS_PRIORITY);
     }
 
     private uint GetEventId(string b)
@@ -249,12 +248,12 @@ namespace FlightDataBridge
     private uint CreateEventId(string b)
     {
       var objectId = (uint) Interlocked.Increment(ref _eventIdCounter);
-      Endpoint.MapEvent(objectId, b);
+      Endpoint.MapClientEventToSimEvent(objectId, b);
       return objectId;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public void SendTypedObject<T>(ObjectKind b, T c)
+    public void SendTypedObject<T>(SIMCONNECT_SIMOBJECT_TYPE b, T c)
     {
       SendTypedObject((uint) b, c);
     }
@@ -262,20 +261,20 @@ namespace FlightDataBridge
     public void SendTypedObject<T>(uint b, T c)
     {
       var d = GetDefinitionId<T>();
-      Endpoint.SetData(d, b, PostOptions.DEFAULT, c);
+      Endpoint.SetDataOnSimObject(d, b, SIMCONNECT_DATA_SET_FLAG.DEFAULT, c);
     }
 
-    public uint RegisterTypedReceiver<T>(ObjectKind b, UpdatePeriod c, Action<T> d)
+    public uint RegisterTypedReceiver<T>(SIMCONNECT_SIMOBJECT_TYPE b, SIMCONNECT_PERIOD c, Action<T> d)
     {
       return RegisterTypedReceiver((uint) b, c, d);
     }
 
-    public uint RegisterTypedReceiver<T>(uint b, UpdatePeriod c, Action<T> d)
+    public uint RegisterTypedReceiver<T>(uint b, SIMCONNECT_PERIOD c, Action<T> d)
     {
       var e = NextRequestId(c);
       var f = GetDefinitionId<T>();
       _dataReceivers[e] = d;
-      Endpoint.RequestData(e, f, b, c, RequestFlags.DEFAULT, 0, 0, 0);
+      Endpoint.RequestDataOnSimObject(e, f, b, c, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT, 0, 0, 0);
       return e;
     }
 
@@ -284,15 +283,15 @@ namespace FlightDataBridge
       // The entry is set to null rather than removed, so a late reply finds a null receiver and
       // OnCommand's null check skips it. The NEVER period stops further updates for this id.
       _dataReceivers[b] = null;
-      Endpoint.RequestData(b, 1, 1, UpdatePeriod.NEVER, RequestFlags.DEFAULT, 0, 0, 0);
+      Endpoint.RequestDataOnSimObject(b, 1, 1, SIMCONNECT_PERIOD.NEVER, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT, 0, 0, 0);
     }
 
-    public void SubscribeOnceTyped<T>(uint b, ObjectKind c, TypedDataCallback<T> d)
+    public void SubscribeOnceTyped<T>(uint b, SIMCONNECT_SIMOBJECT_TYPE c, TypedDataCallback<T> d)
     {
-      var e = NextRequestId(UpdatePeriod.ONCE);
+      var e = NextRequestId(SIMCONNECT_PERIOD.ONCE);
       var f = GetDefinitionId<T>();
       _typedDataCallbacks[e] = d;
-      Endpoint.RequestDataByType(e, f, b, c);
+      Endpoint.RequestDataOnSimObjectType(e, f, b, c);
     }
 
     /// <summary>
@@ -300,12 +299,12 @@ namespace FlightDataBridge
     /// counter that starts at DynamicOffset, so the first is 1000001. Other periods count up from
     /// 1. TakeReceiver relies on this split to decide whether a receiver is dropped after use.
     /// </summary>
-    private uint NextRequestId(UpdatePeriod b)
+    private uint NextRequestId(SIMCONNECT_PERIOD b)
     {
-      if (b == UpdatePeriod.NEVER)
+      if (b == SIMCONNECT_PERIOD.NEVER)
         return uint.MaxValue;
 
-      if (b == UpdatePeriod.ONCE)
+      if (b == SIMCONNECT_PERIOD.ONCE)
         return (uint) ThreadSafeInit.Apply(ref _onceRequestCounter, a =>
         {
           var objectId = (uint) a;
@@ -320,24 +319,24 @@ namespace FlightDataBridge
       return (uint) Interlocked.Increment(ref _requestIdCounter);
     }
 
-    private void OnFlaggedReply(Channel b, FlaggedReply c)
+    private void OnFlaggedReply(SimConnect b, SIMCONNECT_RECV_SIMOBJECT_DATA_BYTYPE c)
     {
       Delegate p;
       // A reply can come in several entries. The callback is kept until the entry whose
       // EntryNumber equals OutOf, and that entry removes it. For example, with OutOf 3, entries 1
       // and 2 only look the callback up, and entry 3 takes it out.
-      if (c.EntryNumber != c.OutOf)
-        _typedDataCallbacks.TryGetValue(c.RequestId, out p);
+      if (c.dwentrynumber != c.dwoutof)
+        _typedDataCallbacks.TryGetValue(c.dwRequestID, out p);
       else
-        _typedDataCallbacks.TryRemove(c.RequestId, out p);
+        _typedDataCallbacks.TryRemove(c.dwRequestID, out p);
       // Only the first data element is passed on. If no callback is registered under the id,
       // nothing is invoked.
-      p?.DynamicInvoke(c.Data[0], c.ObjectId, c.EntryNumber);
+      p?.DynamicInvoke(c.dwData[0], c.dwObjectID, c.dwentrynumber);
     }
 
-    private void OnCommand(Channel b, CommandArgs c)
+    private void OnCommand(SimConnect b, SIMCONNECT_RECV_SIMOBJECT_DATA c)
     {
-      TakeReceiver(c.RequestId)?.DynamicInvoke(c.Data);
+      TakeReceiver(c.dwRequestID)?.DynamicInvoke(c.dwData);
     }
 
     private Delegate TakeReceiver(uint b)
@@ -367,7 +366,7 @@ namespace FlightDataBridge
       {
         var attr = field.GetCustomAttribute<SimVarInfoAttribute>();
         if (attr != null)
-          Endpoint.AddToDefinition(b, attr.Name, attr.Units, GetFieldKind(field), 0.0f, uint.MaxValue);
+          Endpoint.AddToDataDefinition(b, attr.Name, attr.Units, GetFieldKind(field), 0.0f, uint.MaxValue);
       }
     }
 
@@ -421,7 +420,7 @@ namespace FlightDataBridge
         return DataType.MARKERSTATE;
       if (type == typeof(GeoStateRecord))
         return DataType.WAYPOINT;
-      if (type == typeof(EngineState))
+      if (type == typeof(SIMCONNECT_DATA_LATLONALT))
         return DataType.LATLONALT;
       if (type == typeof(Vector3D))
         return DataType.XYZ;
@@ -439,7 +438,7 @@ namespace FlightDataBridge
       var objectId = (uint) Interlocked.Increment(ref _definitionIdCounter);
       // All fields are added to the definition before the struct is registered under the same id.
       AddFields<T>(objectId);
-      Endpoint.RegisterStruct<T>(objectId);
+      Endpoint.RegisterDataDefineStruct<T>(objectId);
       return objectId;
     }
   }

@@ -19,13 +19,13 @@ namespace FlightDataBridge {
 
         public uint Size;
 
-        public EngineState Position;
+        public SIMCONNECT_DATA_LATLONALT Position;
 
         public double Altitude;
 
         public uint RunwayCount;
 
-        public EngineState Location;
+        public SIMCONNECT_DATA_LATLONALT Location;
 
         public double Latitude;
 

@@ -13,7 +13,7 @@ namespace FlightDataBridge
     internal partial class SimulatorConnection : IFloatRegister, IFlightControl
     {
         private bool _connected;
-        private Channel _channel;
+        private SimConnect _channel;
         private bool _paused;
         /// <summary>
         /// 1026 is WM_USER (0x400) plus 2, a private window-message number. It must not clash with
@@ -217,11 +217,11 @@ namespace FlightDataBridge
             public double EngineRunTime;
             public double ApuTime;
             /// <summary>
-            /// These two EngineState fields are embedded in place, so their own layout size also
+            /// These two SIMCONNECT_DATA_LATLONALT fields are embedded in place, so their own layout size also
             /// sets the offsets of FuelTankLeft onward.
             /// </summary>
-            public EngineState PrimaryEngine;
-            public EngineState SecondaryEngine;
+            public SIMCONNECT_DATA_LATLONALT PrimaryEngine;
+            public SIMCONNECT_DATA_LATLONALT SecondaryEngine;
             public double FuelTankLeft;
             public double FuelTankRight;
             public double FuelTankCenter;
@@ -306,32 +306,32 @@ namespace FlightDataBridge
 
         public void RefreshData() { try { ((RefreshDataCall)Module1.Invoke.Invoke(731))(this); } catch { throw; } }
 
-        private void OnRecvOpen(Channel ax, IdentifiedReply ay) { try { ((OnRecvOpenCall)Module1.Invoke.Invoke(732))(this, ax, ay); } catch { throw; } }
+        private void OnRecvOpen(SimConnect ax, SIMCONNECT_RECV_EVENT ay) { try { ((OnRecvOpenCall)Module1.Invoke.Invoke(732))(this, ax, ay); } catch { throw; } }
 
         /// <summary>
         /// NoInlining keeps this and the other small members as separate call targets instead of
         /// letting the JIT fold them into callers.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnRecvException(Channel ax, FlaggedReply ay)
+        private void OnRecvException(SimConnect ax, SIMCONNECT_RECV_SIMOBJECT_DATA_BYTYPE ay)
         {
             // The value is read into a local and not passed on. The handler has no effect on the
             // instance's state.
-            var value = ay.RequestId;
+            var value = ay.dwRequestID;
         }
-        private void OnRecvEvent(Channel ax, CommandArgs ay) { try { ((OnRecvEventCall)Module1.Invoke.Invoke(733))(this, ax, ay); } catch { throw; } }
+        private void OnRecvEvent(SimConnect ax, SIMCONNECT_RECV_SIMOBJECT_DATA ay) { try { ((OnRecvEventCall)Module1.Invoke.Invoke(733))(this, ax, ay); } catch { throw; } }
 
-        private void OnRecvRequest(Channel ax, RequestArgs ay) { try { ((OnRecvRequestCall)Module1.Invoke.Invoke(734))(this, ax, ay); } catch { throw; } }
+        private void OnRecvRequest(SimConnect ax, RequestArgs ay) { try { ((OnRecvRequestCall)Module1.Invoke.Invoke(734))(this, ax, ay); } catch { throw; } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnRecvQuit(Channel ax, FlaggedReply ay)
+        private void OnRecvQuit(SimConnect ax, SIMCONNECT_RECV_SIMOBJECT_DATA_BYTYPE ay)
         {
         }
 
-        private void OnRecvSimObjectData(Channel ax, ResponseArgs ay) { try { ((OnRecvSimObjectDataCall)Module1.Invoke.Invoke(735))(this, ax, ay); } catch { throw; } }
+        private void OnRecvSimObjectData(SimConnect ax, ResponseArgs ay) { try { ((OnRecvSimObjectDataCall)Module1.Invoke.Invoke(735))(this, ax, ay); } catch { throw; } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnRecvData(Channel ax, DataArgs ay)
+        private void OnRecvData(SimConnect ax, DataArgs ay)
         {
             // Setting this flag is the only effect of a data reply. The payload in ay is not read
             // here.
@@ -1003,10 +1003,10 @@ namespace FlightDataBridge
         private delegate void OpenConnectionCall(SimulatorConnection p0);
         private delegate void OnTimerTickCall(SimulatorConnection p0, object p1, EventArgs p2);
         private delegate void RefreshDataCall(SimulatorConnection p0);
-        private delegate void OnRecvOpenCall(SimulatorConnection p0, Channel p1, IdentifiedReply p2);
-        private delegate void OnRecvEventCall(SimulatorConnection p0, Channel p1, CommandArgs p2);
-        private delegate void OnRecvRequestCall(SimulatorConnection p0, Channel p1, RequestArgs p2);
-        private delegate void OnRecvSimObjectDataCall(SimulatorConnection p0, Channel p1, ResponseArgs p2);
+        private delegate void OnRecvOpenCall(SimulatorConnection p0, SimConnect p1, SIMCONNECT_RECV_EVENT p2);
+        private delegate void OnRecvEventCall(SimulatorConnection p0, SimConnect p1, SIMCONNECT_RECV_SIMOBJECT_DATA p2);
+        private delegate void OnRecvRequestCall(SimulatorConnection p0, SimConnect p1, RequestArgs p2);
+        private delegate void OnRecvSimObjectDataCall(SimulatorConnection p0, SimConnect p1, ResponseArgs p2);
         private delegate void RegisterDataDefinitionsCall(SimulatorConnection p0);
         private delegate void CloseConnectionCall(SimulatorConnection p0);
         private delegate double GetAirspeedCall(SimulatorConnection p0);
