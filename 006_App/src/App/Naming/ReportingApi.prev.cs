@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using RestSharp;
-using PayloadFormat = RestSharp.DataFormat;
 
 namespace App.Naming
 {
@@ -27,7 +26,7 @@ namespace App.Naming
 
             var request = new RestSharp.RestRequest(endpoint, Method.POST)
             {
-                RequestFormat = PayloadFormat.Json,
+                RequestFormat = DataFormat.Json,
             }.AddJsonBody(payload);
 
             var response = client.Execute(request);
