@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Concentus;
 using NAudio.Wave;
 using SharpDX.DirectSound;
-using AudioFormat = NAudio.Wave.WaveFormat;
 
 namespace App.Naming
 {
@@ -76,11 +75,11 @@ namespace App.Naming
     {
         protected PassthroughStream innerStream;
 
-        public AudioFormat Format => WaveFormat;
+        public WaveFormat Format => WaveFormat;
 
-        public abstract AudioFormat GetInnerHandle();
+        public abstract WaveFormat GetInnerHandle();
 
-        public override AudioFormat WaveFormat => GetInnerHandle();
+        public override WaveFormat WaveFormat => GetInnerHandle();
     }
 
     /// <summary>A clip part as the server sends it: a wave file in memory.</summary>
@@ -93,7 +92,7 @@ namespace App.Naming
             reader = new WaveFileReader(stream);
         }
 
-        public override AudioFormat GetInnerHandle() => reader.WaveFormat;
+        public override WaveFormat GetInnerHandle() => reader.WaveFormat;
 
         public override long Length => reader.Length;
 

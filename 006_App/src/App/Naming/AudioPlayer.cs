@@ -3,13 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Intercom.Core;
 using NAudio.CoreAudioApi;
-using AudioFormat = NAudio.Wave.WaveFormat;
-using OutputDevice = NAudio.CoreAudioApi.MMDevice;
-using DeviceEnumerator = NAudio.CoreAudioApi.MMDeviceEnumerator;
-using DeviceOutput = NAudio.Wave.WasapiOut;
-using ShareMode = NAudio.CoreAudioApi.AudioClientShareMode;
-using BufferedSampleProvider = NAudio.Wave.BufferedWaveProvider;
-using VolumeSampleProvider = NAudio.Wave.VolumeWaveProvider16;
+using NAudio.Wave;
 
 namespace App.Naming
 {
@@ -89,7 +83,7 @@ namespace App.Naming
             converter?.Dispose();
         }
 
-        public static IEnumerable<OutputDevice> GetRenderDevices() => new DeviceEnumerator().EnumerateAudioEndPoints(DataFlow.Render, DeviceState.Active);
+        public static IEnumerable<MMDevice> GetRenderDevices() => new MMDeviceEnumerator().EnumerateAudioEndPoints(DataFlow.Render, DeviceState.Active);
 
         OutputSession CreateSession(AudioSource a)
         {
@@ -103,19 +97,19 @@ namespace App.Naming
             readonly static TimeSpan MaxBufferedDuration = TimeSpan.FromMilliseconds(20);
             int masterVolume = 100;
             int sourceVolume = 100;
-            BufferedSampleProvider bufferedProvider;
-            VolumeSampleProvider volumeProvider;
-            DeviceOutput output;
+            BufferedWaveProvider bufferedProvider;
+            VolumeWaveProvider16 volumeProvider;
+            WasapiOut output;
             AudioSource source;
             const int LatencyMilliseconds = 20;
 
             public void Start(AudioSource a, int b, int c)
             {
                 source = a;
-                OutputDevice device = GetRenderDevices().FirstOrDefault(_ => _.FriendlyName == a.Device) ?? throw new Exception("Unable to find output device");
-                bufferedProvider = new BufferedSampleProvider(new AudioFormat(b, c));
-                volumeProvider = new VolumeSampleProvider(bufferedProvider);
-                output = new DeviceOutput(device, ShareMode.Shared, true, LatencyMilliseconds);
+                MMDevice device = GetRenderDevices().FirstOrDefault(_ => _.FriendlyName == a.Device) ?? throw new Exception("Unable to find output device");
+                bufferedProvider = new BufferedWaveProvider(new WaveFormat(b, c));
+                volumeProvider = new VolumeWaveProvider16(bufferedProvider);
+                output = new WasapiOut(device, AudioClientShareMode.Shared, true, LatencyMilliseconds);
                 output.Init(volumeProvider);
                 output.Play();
                 a.VolumeChanged += OnSourceVolumeChanged;

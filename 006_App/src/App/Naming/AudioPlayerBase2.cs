@@ -1,28 +1,25 @@
 using System;
-using IAudioSource = NAudio.Wave.IWaveProvider;
-using AudioFormat = NAudio.Wave.WaveFormat;
+using NAudio.Wave;
+using NAudio.Wave.SampleProviders;
 using IWavePlayer = NAudio.Wave.IWavePlayer;
 using PlaybackState = NAudio.Wave.PlaybackState;
-using ChannelFinishedEventArgs = NAudio.Wave.StoppedEventArgs;
-using SampleReader = NAudio.Wave.SampleProviders.SampleChannel;
-using SampleReaderAdapter = NAudio.Wave.SampleProviders.SampleToWaveProvider16;
 
 namespace App.Naming
 {
-    internal abstract class AudioPlayerBase2<TSource> : IDisposable where TSource : IAudioSource
+    internal abstract class AudioPlayerBase2<TSource> : IDisposable where TSource : IWaveProvider
     {
         private readonly IWavePlayer wavePlayer;
 
         private readonly TSource readStream;
-        private readonly SampleReader provider;
+        private readonly SampleChannel provider;
 
         private IWavePlayer WavePlayerAbstraction => wavePlayer;
 
         protected TSource Source => readStream;
 
-        private SampleReader Reader => provider;
+        private SampleChannel Reader => provider;
 
-        public event EventHandler<ChannelFinishedEventArgs> PlaybackStopped
+        public event EventHandler<StoppedEventArgs> PlaybackStopped
         {
             add => WavePlayerAbstraction.PlaybackStopped += value;
             remove => WavePlayerAbstraction.PlaybackStopped -= value;
@@ -44,8 +41,8 @@ namespace App.Naming
         protected AudioPlayerBase2(ChannelConfig config, TSource source)
         {
             readStream = source;
-            IAudioSource stream = Source;
-            AudioFormat format = Source.WaveFormat;
+            IWaveProvider stream = Source;
+            WaveFormat format = Source.WaveFormat;
 
             if (format.Encoding == NAudio.Wave.WaveFormatEncoding.Pcm && format.BitsPerSample == 8)
             {
@@ -60,11 +57,11 @@ namespace App.Naming
                 stream = new Float32toInt16BitStream(stream);
             }
 
-            provider = new SampleReader(stream);
-            SampleReaderAdapter adapter = new SampleReaderAdapter(Reader);
+            provider = new SampleChannel(stream);
+            SampleToWaveProvider16 adapter = new SampleToWaveProvider16(Reader);
 
             // The player comes from the configuration and takes the adapter, not the raw source,
-            // so volume applies in the SampleReader.
+            // so volume applies in the SampleChannel.
             wavePlayer = config.CreateReader();
             WavePlayerAbstraction.Init(adapter);
         }

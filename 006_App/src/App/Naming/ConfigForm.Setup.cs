@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using OutputDevice = NAudio.CoreAudioApi.MMDevice;
+using NAudio.CoreAudioApi;
 
 namespace App.Naming
 {
@@ -46,7 +46,7 @@ namespace App.Naming
         }
 
         /// <summary>The devices the sound system lists; none where it does not answer (no sound device layer).</summary>
-        private static List<OutputDevice> ReadDevices(Func<IEnumerable<OutputDevice>> enumerate)
+        private static List<MMDevice> ReadDevices(Func<IEnumerable<MMDevice>> enumerate)
         {
             try
             {
@@ -55,7 +55,7 @@ namespace App.Naming
             catch (Exception ex)
             {
                 StartupController.Log("No sound devices listed", ex);
-                return new List<OutputDevice>();
+                return new List<MMDevice>();
             }
         }
 

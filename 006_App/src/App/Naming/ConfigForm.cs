@@ -1,11 +1,11 @@
-using OutputDevice = NAudio.CoreAudioApi.MMDevice;
+using NAudio.CoreAudioApi;
 
 namespace App.Naming
 {
     public partial class ConfigForm : System.Windows.Forms.Form
     {
-        private readonly System.Collections.Generic.List<OutputDevice> captureDevices;
-        private readonly System.Collections.Generic.List<OutputDevice> playbackDevices;
+        private readonly System.Collections.Generic.List<MMDevice> captureDevices;
+        private readonly System.Collections.Generic.List<MMDevice> playbackDevices;
         private readonly System.Collections.Generic.List<CaptureDeviceRow> captureRows;
         private readonly System.Collections.Generic.List<IntercomPlayback> playbackRows;
         private System.ComponentModel.IContainer components;
@@ -45,12 +45,12 @@ namespace App.Naming
             get { return playbackTypes; }
         }
 
-        private System.Collections.Generic.List<OutputDevice> CaptureDevices
+        private System.Collections.Generic.List<MMDevice> CaptureDevices
         {
             get { return captureDevices; }
         }
 
-        private System.Collections.Generic.List<OutputDevice> PlaybackDevices
+        private System.Collections.Generic.List<MMDevice> PlaybackDevices
         {
             get { return playbackDevices; }
         }

@@ -1,17 +1,9 @@
 using System;
 using System.Threading;
 using SharpDX.DirectSound;
-using IAudioSource = NAudio.Wave.IWaveProvider;
-using AudioFormat = NAudio.Wave.WaveFormat;
+using NAudio.Wave;
 using IWavePlayer = NAudio.Wave.IWavePlayer;
 using PlaybackState = NAudio.Wave.PlaybackState;
-using ChannelFinishedEventArgs = NAudio.Wave.StoppedEventArgs;
-using SecondaryBuffer = SharpDX.DirectSound.SecondarySoundBuffer;
-using PrimaryBufferPlayer = SharpDX.DirectSound.PrimarySoundBuffer;
-using DirectSoundDevice = SharpDX.DirectSound.DirectSound;
-using BufferCaps = SharpDX.DirectSound.BufferCapabilities;
-using BufferDescription = SharpDX.DirectSound.SoundBufferDescription;
-using BufferLockFlags = SharpDX.DirectSound.LockFlags;
 
 namespace App.Naming
 {
@@ -26,27 +18,27 @@ namespace App.Naming
         /// </summary>
         private readonly int latency;
 
-        AudioFormat waveFormat;
+        WaveFormat waveFormat;
 
-        SecondaryBuffer secondarySoundBuffer;
+        SecondarySoundBuffer secondarySoundBuffer;
         NotificationPosition[] notifies;
         /// <summary>
         /// Size in bytes of one half of the secondary buffer; the buffer itself is twice this.
         /// </summary>
         int bufferSize;
         bool isInitialized;
-        BufferCaps soundBufferCaps;
+        BufferCapabilities soundBufferCaps;
         /// <summary>
         /// Staging array sized to the whole secondary buffer, so it can hold the initial full fill
         /// as well as a half refill.
         /// </summary>
         byte[] silenceBuffer;
 
-        IAudioSource sourceStream;
+        IWaveProvider sourceStream;
 
         WaitHandleRegistration[] registeredWaitHandles;
-        PrimaryBufferPlayer primarySoundBuffer;
-        private readonly DirectSoundDevice device;
+        PrimarySoundBuffer primarySoundBuffer;
+        private readonly DirectSound device;
 
         /// <summary>
         /// Set on Play so the notification for offset 0, which fires as playback starts, does not
@@ -55,9 +47,9 @@ namespace App.Naming
         bool firstRun;
         readonly object lockObject = new object();
 
-        public event EventHandler<ChannelFinishedEventArgs> PlaybackStopped;
+        public event EventHandler<StoppedEventArgs> PlaybackStopped;
 
-        public DirectSoundOut(DirectSoundDevice device, int latency)
+        public DirectSoundOut(DirectSound device, int latency)
         {
             this.device = device;
             this.latency = latency;
@@ -126,7 +118,7 @@ namespace App.Naming
             // without starting the buffer.
             if (FeedBuffer(true, false) == 0)
             {
-                PlaybackStopped?.Invoke(this, new ChannelFinishedEventArgs(null));
+                PlaybackStopped?.Invoke(this, new StoppedEventArgs(null));
 
                 return;
             }
@@ -200,7 +192,7 @@ namespace App.Naming
                 }
             }
 
-            var audioPtr = secondarySoundBuffer.Lock(offset, toWrite, BufferLockFlags.None, out var secondPart);
+            var audioPtr = secondarySoundBuffer.Lock(offset, toWrite, LockFlags.None, out var secondPart);
             audioPtr.Write(silenceBuffer, 0, toWrite);
             secondarySoundBuffer.Unlock(audioPtr, secondPart);
 
@@ -232,7 +224,7 @@ namespace App.Naming
         /// Initialise playback
         /// </summary>
         /// <param name="waveProvider">The source to be played</param>
-        public void Init(IAudioSource waveProvider)
+        public void Init(IWaveProvider waveProvider)
         {
             if (isInitialized)
             {
@@ -250,13 +242,13 @@ namespace App.Naming
         {
             // ==========================================================
             // Open the primary buffer
-            var descPrimary = new BufferDescription
+            var descPrimary = new SoundBufferDescription
             {
                 Flags = BufferFlags.PrimaryBuffer,
                 AlgorithmFor3D = Guid.Empty
             };
 
-            primarySoundBuffer = new PrimaryBufferPlayer(device, descPrimary);
+            primarySoundBuffer = new PrimarySoundBuffer(device, descPrimary);
             // The primary buffer is kept playing so the secondary buffer's mixing stays active
             // with low start-up delay.
             primarySoundBuffer.Play(0, PlayFlags.Looping);
@@ -268,7 +260,7 @@ namespace App.Naming
             // Obtains the size of the buffer based on the provided latency
             bufferSize = waveFormat.ConvertLatencyToByteSize(latency);
 
-            var descSecondary = new BufferDescription
+            var descSecondary = new SoundBufferDescription
             {
                 BufferBytes = bufferSize * 2,
                 Format = waveFormat,
@@ -277,7 +269,7 @@ namespace App.Naming
                 AlgorithmFor3D = Guid.Empty
             };
 
-            secondarySoundBuffer = new SecondaryBuffer(device, descSecondary);
+            secondarySoundBuffer = new SecondarySoundBuffer(device, descSecondary);
 
             soundBufferCaps = secondarySoundBuffer.Capabilities;
 
@@ -315,7 +307,7 @@ namespace App.Naming
         /// </summary>
         public PlaybackState PlaybackState { get; private set; }
 
-        public AudioFormat OutputWaveFormat => waveFormat;
+        public WaveFormat OutputWaveFormat => waveFormat;
 
         public float Volume
         {
@@ -388,7 +380,7 @@ namespace App.Naming
         {
             Array.Clear(silenceBuffer, 0, silenceBuffer.Length);
 
-            var audioPtr = secondarySoundBuffer.Lock(0, 0, BufferLockFlags.EntireBuffer, out var secondPart);
+            var audioPtr = secondarySoundBuffer.Lock(0, 0, LockFlags.EntireBuffer, out var secondPart);
             audioPtr.Write(silenceBuffer, 0, silenceBuffer.Length);
             secondarySoundBuffer.Unlock(audioPtr, secondPart);
         }
@@ -418,7 +410,7 @@ namespace App.Naming
         /// </summary>
         private void PlaybackEnded(object state, bool timedout)
         {
-            PlaybackStopped?.Invoke(this, new ChannelFinishedEventArgs(null));
+            PlaybackStopped?.Invoke(this, new StoppedEventArgs(null));
         }
 
         private struct WaitHandleRegistration : IDisposable

@@ -1,5 +1,5 @@
 using App.Naming;
-using AudioFormat = NAudio.Wave.WaveFormat;
+using NAudio.Wave;
 
 namespace App.Naming
 {
@@ -25,7 +25,7 @@ namespace App.Naming
             LoopEnabled = true;
         }
 
-        public override AudioFormat GetInnerHandle()
+        public override WaveFormat GetInnerHandle()
         {
             return base.innerStream.Format;
         }

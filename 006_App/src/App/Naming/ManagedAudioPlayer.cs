@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SharpDX.Multimedia;
 using BeldaLor;
-using ChannelFinishedEventArgs = NAudio.Wave.StoppedEventArgs;
+using NAudio.Wave;
 
 namespace App.Naming
 {
@@ -317,7 +317,7 @@ namespace App.Naming
             }
         }
 
-        private void OnChannelFinished(object a, ChannelFinishedEventArgs b)
+        private void OnChannelFinished(object a, StoppedEventArgs b)
         {
             // Runs when the channel reports it has finished; this clears the request so the next
             // trigger can start it again.

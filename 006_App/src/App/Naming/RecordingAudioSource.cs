@@ -1,28 +1,26 @@
 using System;
-using IAudioSource = NAudio.Wave.IWaveProvider;
-using AudioFormat = NAudio.Wave.WaveFormat;
-using FileSink = NAudio.Wave.WaveFileWriter;
+using NAudio.Wave;
 
 namespace App.Naming
 {
     /// <summary>
     /// Audio Source class.
     /// </summary>
-    internal class RecordingAudioSource : IDisposable, IAudioSource
+    internal class RecordingAudioSource : IDisposable, IWaveProvider
     {
-        private FileSink _fileSink;
-        private IAudioSource _audioPart;
+        private WaveFileWriter _fileSink;
+        private IWaveProvider _audioPart;
 
         /// <summary>
         /// Creates a source that records the main audio part to a file.
         /// </summary>
         /// <param name="audioPart">Main audio part.</param>
         /// <param name="path">File path.</param>
-        public RecordingAudioSource(IAudioSource audioPart, string path)
+        public RecordingAudioSource(IWaveProvider audioPart, string path)
         {
             _audioPart = audioPart;
             // The file takes the wrapped part's format, matching what Info reports to readers.
-            _fileSink = new FileSink(path, audioPart.WaveFormat);
+            _fileSink = new WaveFileWriter(path, audioPart.WaveFormat);
         }
 
         public int Read(byte[] buffer, int offset, int count)
@@ -36,7 +34,7 @@ namespace App.Naming
             return bytesRead;
         }
 
-        AudioFormat IAudioSource.WaveFormat => _audioPart.WaveFormat;
+        WaveFormat IWaveProvider.WaveFormat => _audioPart.WaveFormat;
 
         /// <summary>
         /// Dispose audio source.

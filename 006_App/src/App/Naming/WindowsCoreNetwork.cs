@@ -5,28 +5,20 @@ using System.Text;
 
 using NAudio.Wave;
 using NAudio.CoreAudioApi;
-using IAudioSource = NAudio.Wave.IWaveProvider;
-using AudioFormat = NAudio.Wave.WaveFormat;
-using PcmFormat = NAudio.Wave.WaveFormat;
-using OutputDevice = NAudio.CoreAudioApi.MMDevice;
-using DeviceEnumerator = NAudio.CoreAudioApi.MMDeviceEnumerator;
-using DeviceOutput = NAudio.Wave.WasapiOut;
-using ShareMode = NAudio.CoreAudioApi.AudioClientShareMode;
-using DataAvailableArgs = NAudio.Wave.WaveInEventArgs;
 
 namespace App.Naming
 {
     public class WasapiAudioSource : IDisposable, ChannelConfig
     {
-        private readonly OutputDevice device;
-        public WasapiAudioSource (OutputDevice device)
+        private readonly MMDevice device;
+        public WasapiAudioSource (MMDevice device)
         {
             this.device = device;
         }
 
         public WasapiAudioSource (string friendlyName) : this(NameToEndpoint(friendlyName)) {}
 
-        private static OutputDevice NameToEndpoint (string friendlyName)
+        private static MMDevice NameToEndpoint (string friendlyName)
         {
             foreach (var endpoint in AudioPlayer.GetRenderDevices ())
             {
@@ -34,12 +26,12 @@ namespace App.Naming
             }
             // If no render device matches the name, the default console render endpoint is used,
             // so no exception is raised.
-            return new DeviceEnumerator ().GetDefaultAudioEndpoint (DataFlow.Render, Role.Console);
+            return new MMDeviceEnumerator ().GetDefaultAudioEndpoint (DataFlow.Render, Role.Console);
         }
 
         public IWavePlayer CreateReader ()
         {
-            return new DeviceOutput (device, ShareMode.Shared, false, 200);
+            return new WasapiOut (device, AudioClientShareMode.Shared, false, 200);
         }
 
         private void Dispose(bool disposing)
@@ -59,14 +51,14 @@ namespace App.Naming
         }
     }
 
-    internal class Pcm24Converter : IAudioSource
+    internal class Pcm24Converter : IWaveProvider
     {
-        private readonly IAudioSource sourceStream;
-        private readonly AudioFormat waveFormat;
+        private readonly IWaveProvider sourceStream;
+        private readonly WaveFormat waveFormat;
 
-        AudioFormat IAudioSource.WaveFormat { get { return waveFormat; } }
+        WaveFormat IWaveProvider.WaveFormat { get { return waveFormat; } }
 
-        public Pcm24Converter (IAudioSource source)
+        public Pcm24Converter (IWaveProvider source)
         {
             sourceStream = source;
             var sourceFormat = source.WaveFormat;
@@ -79,7 +71,7 @@ namespace App.Naming
 
             // The byte rate and block size shrink by 2/3. For example, 48000 Hz stereo goes from
             // 288000 to 192000 bytes per second, and BlockAlign goes from 6 to 4.
-            waveFormat = AudioFormat.CreateCustomFormat
+            waveFormat = WaveFormat.CreateCustomFormat
                 (sourceFormat.Encoding, sourceFormat.SampleRate, sourceFormat.Channels, sourceFormat.AverageBytesPerSecond / 3 * 2, sourceFormat.BlockAlign / 3 * 2, 16);
         }
 
@@ -100,18 +92,18 @@ namespace App.Naming
         }
     }
 
-    internal class Float32toInt16BitStream : IAudioSource
+    internal class Float32toInt16BitStream : IWaveProvider
     {
-        private readonly IAudioSource sourceStream;
-        private readonly AudioFormat waveFormat;
+        private readonly IWaveProvider sourceStream;
+        private readonly WaveFormat waveFormat;
         private bool wasClipped;
 
-        AudioFormat IAudioSource.WaveFormat { get { return waveFormat; } }
+        WaveFormat IWaveProvider.WaveFormat { get { return waveFormat; } }
 
-        public Float32toInt16BitStream (IAudioSource source)
+        public Float32toInt16BitStream (IWaveProvider source)
         {
             sourceStream = source;
-            AudioFormat sourceFormat = source.WaveFormat;
+            WaveFormat sourceFormat = source.WaveFormat;
 
             if (sourceFormat.Encoding != WaveFormatEncoding.IeeeFloat)
                 throw new ArgumentException("Expecting IEEE Float input");
@@ -120,7 +112,7 @@ namespace App.Naming
                 throw new ArgumentException("Expecting 32 bit");
 
             // Each 4-byte float becomes a 2-byte short, so byte rate and block size halve.
-            waveFormat = AudioFormat.CreateCustomFormat
+            waveFormat = WaveFormat.CreateCustomFormat
                 (WaveFormatEncoding.Pcm, sourceFormat.SampleRate, sourceFormat.Channels, sourceFormat.AverageBytesPerSecond / 2, sourceFormat.BlockAlign / 2, 16);
         }
 
@@ -174,17 +166,17 @@ namespace App.Naming
         public bool WasClipped { set { wasClipped = value; } get { return wasClipped; } }
     }
 
-    internal class Pcm8Converter : IAudioSource
+    internal class Pcm8Converter : IWaveProvider
     {
-        private readonly IAudioSource sourceStream;
-        private readonly AudioFormat waveFormat;
+        private readonly IWaveProvider sourceStream;
+        private readonly WaveFormat waveFormat;
 
-        AudioFormat IAudioSource.WaveFormat { get { return waveFormat; } }
+        WaveFormat IWaveProvider.WaveFormat { get { return waveFormat; } }
 
-        public Pcm8Converter (IAudioSource source)
+        public Pcm8Converter (IWaveProvider source)
         {
             sourceStream = source;
-            AudioFormat sourceFormat = source.WaveFormat;
+            WaveFormat sourceFormat = source.WaveFormat;
 
             if (sourceFormat.Encoding != WaveFormatEncoding.Pcm)
                 throw new ArgumentException("Expecting PCM input");
@@ -192,7 +184,7 @@ namespace App.Naming
             if (sourceFormat.BitsPerSample != 8)
                 throw new ArgumentException("Expecting 8 bit");
 
-            waveFormat = AudioFormat.CreateCustomFormat(sourceFormat.Encoding, sourceFormat.SampleRate, sourceFormat.Channels, sourceFormat.AverageBytesPerSecond * 2, sourceFormat.BlockAlign * 2, 16);
+            waveFormat = WaveFormat.CreateCustomFormat(sourceFormat.Encoding, sourceFormat.SampleRate, sourceFormat.Channels, sourceFormat.AverageBytesPerSecond * 2, sourceFormat.BlockAlign * 2, 16);
         }
 
         public int Read(byte[] buffer, int offset, int count)
@@ -270,9 +262,9 @@ namespace App.Naming
 
 
         /// <summary> Quick method to obtain a list of capture devices.</summary> 
-        public static IEnumerable<OutputDevice> EnumerateCaptureDevices ()
+        public static IEnumerable<MMDevice> EnumerateCaptureDevices ()
         {
-            return (new DeviceEnumerator()).
+            return (new MMDeviceEnumerator()).
              EnumerateAudioEndPoints(DataFlow.Capture, DeviceState.Active);
         }
 
@@ -325,21 +317,21 @@ namespace App.Naming
         }
 
         /// <summary> Probes a shared-mode 16 bit capture format, mono first, then with the device's channel count. </summary>
-        public static PcmFormat GetCaptureFormat (AudioClient audioClient)
+        public static WaveFormat GetCaptureFormat (AudioClient audioClient)
         {
-            PcmFormat format = new PcmFormat 
+            WaveFormat format = new WaveFormat 
                                                     (audioClient.MixFormat.SampleRate, 16, 1);
 
             // Mono is tried first, and the device's own channel count is used only if mono is
             // refused.
-            if (audioClient.IsFormatSupported(ShareMode.Shared, format)) return format;
+            if (audioClient.IsFormatSupported(AudioClientShareMode.Shared, format)) return format;
 
-            format = new PcmFormat(audioClient.MixFormat.SampleRate, 16, audioClient.MixFormat.Channels);
-            if (audioClient.IsFormatSupported(ShareMode.Shared, format)) return format;
+            format = new WaveFormat(audioClient.MixFormat.SampleRate, 16, audioClient.MixFormat.Channels);
+            if (audioClient.IsFormatSupported(AudioClientShareMode.Shared, format)) return format;
             throw new NotSupportedException();
         }
 
-        private void OnDataAvailable (object sender, DataAvailableArgs args)
+        private void OnDataAvailable (object sender, WaveInEventArgs args)
         {
             if (args.BytesRecorded == 0) return;
 
@@ -373,7 +365,7 @@ namespace App.Naming
             while (totalConsumed < args.BytesRecorded);
         }
 
-        private int FillFrame (DataAvailableArgs args, int sourceOffset)
+        private int FillFrame (WaveInEventArgs args, int sourceOffset)
         {
             int bytesRead;
 
