@@ -1,8 +1,6 @@
 using System;
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;
-using IWavePlayer = NAudio.Wave.IWavePlayer;
-using PlaybackState = NAudio.Wave.PlaybackState;
 
 namespace App.Naming
 {

@@ -2,8 +2,6 @@ using System;
 using System.Threading;
 using SharpDX.DirectSound;
 using NAudio.Wave;
-using IWavePlayer = NAudio.Wave.IWavePlayer;
-using PlaybackState = NAudio.Wave.PlaybackState;
 
 namespace App.Naming
 {
