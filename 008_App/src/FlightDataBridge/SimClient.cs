@@ -52,9 +52,9 @@ namespace FlightDataBridge
 
     public delegate void ObjectTypeCallback(uint data, SIMCONNECT_SIMOBJECT_TYPE objType);
 
-    public SimClient(TChannel b)
+    public SimClient(TChannel endpoint)
     {
-      _endpoint = b;
+      _endpoint = endpoint;
 
       // All reply handlers are attached in the constructor, before any request can be sent.
       Endpoint.OnRecvSimobjectData += OnCommand;
@@ -69,11 +69,11 @@ namespace FlightDataBridge
       _eventIdFactory = CreateEventId;
     }
 
-    private void OnSessionEvent(SimConnect b, SessionEventArgs c)
+    private void OnSessionEvent(SimConnect sender, SessionEventArgs e)
     {
       // Registered handlers run before the public SessionEventReceived event is raised.
-      OnIdentifiedReply(b, c);
-      SessionEventReceived?.Invoke(this, c);
+      OnIdentifiedReply(sender, e);
+      SessionEventReceived?.Invoke(this, e);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -82,216 +82,216 @@ namespace FlightDataBridge
       Subscribe("Frame");
     }
 
-    public void SendPositionRequest(float b, float c, float d, float e, float f, float g, float h, float j, float k, float l, float m, float n, float o, Action<uint> p)
+    public void SendPositionRequest(float lat, float lon, float alt, float radius, float height, float coreRate, float coreTurbulence, float sinkRate, float sinkTurbulence, float coreSize, float coreTransitionSize, float sinkLayerSize, float sinkTransitionSize, Action<uint> callback)
     {
-      uint q = (uint) Interlocked.Increment(ref _positionRequestCounter);
-      _objectIdCallbacks[q] = p;
-      Endpoint.WeatherCreateThermal(q, b, c, d, e, f, g, h, j, k, l, m, n, o);
+      uint requestId = (uint) Interlocked.Increment(ref _positionRequestCounter);
+      _objectIdCallbacks[requestId] = callback;
+      Endpoint.WeatherCreateThermal(requestId, lat, lon, alt, radius, height, coreRate, coreTurbulence, sinkRate, sinkTurbulence, coreSize, coreTransitionSize, sinkLayerSize, sinkTransitionSize);
     }
 
-    public void SendAckRequest(uint b)
+    public void SendAckRequest(uint objectId)
     {
       // This takes a request id from the position counter but registers no callback, so a reply
       // carrying it is ignored by OnUintReply.
-      uint c = (uint) Interlocked.Increment(ref _positionRequestCounter);
-      Endpoint.SendAckRequest(b, c);
+      uint requestId = (uint) Interlocked.Increment(ref _positionRequestCounter);
+      Endpoint.SendAckRequest(objectId, requestId);
     }
 
-    private void OnUintReply(SimConnect b, SIMCONNECT_RECV_ASSIGNED_OBJECT_ID c)
+    private void OnUintReply(SimConnect sender, SIMCONNECT_RECV_ASSIGNED_OBJECT_ID reply)
     {
       // Object-id callbacks are one-shot. TryRemove means a second reply with the same request id
       // finds nothing.
-      if (_objectIdCallbacks.TryRemove(c.dwRequestID, out var p))
-        p(c.dwObjectID);
+      if (_objectIdCallbacks.TryRemove(reply.dwRequestID, out var callback))
+        callback(reply.dwObjectID);
     }
 
-    public void RequestPositionByName(string b, PlaneStateData c, Action<uint> d)
+    public void RequestPositionByName(string title, PlaneStateData position, Action<uint> callback)
     {
-      uint e = (uint) Interlocked.Increment(ref _positionRequestCounter);
-      _objectIdCallbacks[e] = d;
-      Endpoint.RequestPositionByName(b, c, e);
+      uint requestId = (uint) Interlocked.Increment(ref _positionRequestCounter);
+      _objectIdCallbacks[requestId] = callback;
+      Endpoint.RequestPositionByName(title, position, requestId);
     }
 
-    public void RequestNamedPosition(string b, string c, PlaneStateData d, Action<uint> e)
+    public void RequestNamedPosition(string containerTitle, string tailNumber, PlaneStateData position, Action<uint> callback)
     {
-      uint f = (uint) Interlocked.Increment(ref _positionRequestCounter);
-      _objectIdCallbacks[f] = e;
-      Endpoint.AICreateNonATCAircraft(b, c, d, f);
+      uint requestId = (uint) Interlocked.Increment(ref _positionRequestCounter);
+      _objectIdCallbacks[requestId] = callback;
+      Endpoint.AICreateNonATCAircraft(containerTitle, tailNumber, position, requestId);
     }
 
-    public void SendIdNotification(uint b)
+    public void SendIdNotification(uint objectId)
     {
-      uint c = (uint) Interlocked.Increment(ref _positionRequestCounter);
-      Endpoint.SendIdNotification(b, c);
+      uint requestId = (uint) Interlocked.Increment(ref _positionRequestCounter);
+      Endpoint.SendIdNotification(objectId, requestId);
     }
 
-    private void OnObjectReply(SimConnect b, ObjectReply c)
+    private void OnObjectReply(SimConnect sender, ObjectReply reply)
     {
       // Object callbacks are one-shot and are removed when their reply arrives.
-      if (_objectCallbacks.TryRemove(c.RequestId, out var p))
-        p(c);
+      if (_objectCallbacks.TryRemove(reply.RequestId, out var callback))
+        callback(reply);
     }
 
-    public void RequestObjectReply(string b, Action<ObjectReply> c)
+    public void RequestObjectReply(string type, Action<ObjectReply> callback)
     {
-      uint d = (uint) Interlocked.Increment(ref _objectRequestCounter);
-      _objectCallbacks[d] = c;
-      Endpoint.RequestObjectReply(d, b);
+      uint requestId = (uint) Interlocked.Increment(ref _objectRequestCounter);
+      _objectCallbacks[requestId] = callback;
+      Endpoint.RequestObjectReply(requestId, type);
     }
 
-    private void OnStringReply(SimConnect b, SIMCONNECT_RECV_WEATHER_OBSERVATION c)
+    private void OnStringReply(SimConnect sender, SIMCONNECT_RECV_WEATHER_OBSERVATION reply)
     {
-      Action<string> p;
+      Action<string> callback;
       // Text callbacks are one-shot and are removed when their reply arrives.
-      if (_textCallbacks.TryRemove(c.dwRequestID, out p))
-        p(c.szMetar);
+      if (_textCallbacks.TryRemove(reply.dwRequestID, out callback))
+        callback(reply.szMetar);
     }
 
-    public void RequestTextAt(float b, float c, Action<string> d)
+    public void RequestTextAt(float lat, float lon, Action<string> callback)
     {
-      uint e = (uint) Interlocked.Increment(ref _textRequestCounter);
-      _textCallbacks[e] = d;
-      Endpoint.WeatherRequestObservationAtNearestStation(e, b, c);
+      uint requestId = (uint) Interlocked.Increment(ref _textRequestCounter);
+      _textCallbacks[requestId] = callback;
+      Endpoint.WeatherRequestObservationAtNearestStation(requestId, lat, lon);
     }
 
-    public void RequestText(string b, Action<string> c)
+    public void RequestText(string icao, Action<string> callback)
     {
-      uint d = (uint) Interlocked.Increment(ref _textRequestCounter);
-      _textCallbacks[d] = c;
-      Endpoint.WeatherRequestObservationAtStation(d, b);
+      uint requestId = (uint) Interlocked.Increment(ref _textRequestCounter);
+      _textCallbacks[requestId] = callback;
+      Endpoint.WeatherRequestObservationAtStation(requestId, icao);
     }
 
-    public void RequestTextWithOffset(float b, float c, float d, Action<string> e)
+    public void RequestTextWithOffset(float x, float y, float z, Action<string> callback)
     {
-      uint f = (uint) Interlocked.Increment(ref _textRequestCounter);
-      _textCallbacks[f] = e;
-      Endpoint.RequestTextWithOffset(f, b, c, d);
+      uint requestId = (uint) Interlocked.Increment(ref _textRequestCounter);
+      _textCallbacks[requestId] = callback;
+      Endpoint.RequestTextWithOffset(requestId, x, y, z);
     }
 
-    private void OnMappedReply(SimConnect b, MappedReply c)
+    private void OnMappedReply(SimConnect sender, MappedReply reply)
     {
       // A typed handler takes precedence. The plain uint handler is tried only when no typed
       // handler exists for the event id.
-      if (_typedEventHandlers.TryGetValue(c.uEventID, out var d))
+      if (_typedEventHandlers.TryGetValue(reply.uEventID, out var handler))
       {
-        d(c.dwData, c.Kind);
+        handler(reply.dwData, reply.Kind);
         return;
       }
 
-      OnIdentifiedReply(b, c);
+      OnIdentifiedReply(sender, reply);
     }
 
-    private void OnIdentifiedReply(SimConnect b, SIMCONNECT_RECV_EVENT c)
+    private void OnIdentifiedReply(SimConnect sender, SIMCONNECT_RECV_EVENT reply)
     {
-      if (_eventHandlers.TryGetValue(c.uEventID, out var d))
-        d(c.dwData);
+      if (_eventHandlers.TryGetValue(reply.uEventID, out var handler))
+        handler(reply.dwData);
     }
 
-    public void SubscribeUint(string b, Action<uint> c)
+    public void SubscribeUint(string eventName, Action<uint> handler)
     {
       // SubscribeUint, SubscribeTyped, Subscribe and CreateEventId all draw from _eventIdCounter,
       // so ids never clash between the typed, plain and mapped handler tables.
-      var d = (uint) Interlocked.Increment(ref _eventIdCounter);
-      _eventHandlers[d] = c;
-      Endpoint.SubscribeToSystemEvent(d, b);
+      var eventId = (uint) Interlocked.Increment(ref _eventIdCounter);
+      _eventHandlers[eventId] = handler;
+      Endpoint.SubscribeToSystemEvent(eventId, eventName);
     }
 
-    public void SubscribeTyped(string b, ObjectTypeCallback c)
+    public void SubscribeTyped(string eventName, ObjectTypeCallback handler)
     {
-      var d = (uint) Interlocked.Increment(ref _eventIdCounter);
-      _typedEventHandlers[d] = c;
-      Endpoint.SubscribeToSystemEvent(d, b);
+      var eventId = (uint) Interlocked.Increment(ref _eventIdCounter);
+      _typedEventHandlers[eventId] = handler;
+      Endpoint.SubscribeToSystemEvent(eventId, eventName);
     }
 
-    public void Subscribe(string b)
+    public void Subscribe(string eventName)
     {
-      uint c = (uint) Interlocked.Increment(ref _eventIdCounter);
-      Endpoint.SubscribeToSystemEvent(c, b);
+      uint eventId = (uint) Interlocked.Increment(ref _eventIdCounter);
+      Endpoint.SubscribeToSystemEvent(eventId, eventName);
     }
 
-    public void SubscribeByName(string b, Action<uint> c)
+    public void SubscribeByName(string eventName, Action<uint> handler)
     {
       // GetEventId maps a name only once, so repeated subscriptions to the same name reuse one id
       // and replace its handler.
-      var d = GetEventId(b);
-      _eventHandlers[d] = c;
-      Endpoint.AddClientEventToNotificationGroup(0, d, false);
+      var eventId = GetEventId(eventName);
+      _eventHandlers[eventId] = handler;
+      Endpoint.AddClientEventToNotificationGroup(0, eventId, false);
     }
 
-    public void SendToObject(SIMCONNECT_SIMOBJECT_TYPE b, string c, uint d)
+    public void SendToObject(SIMCONNECT_SIMOBJECT_TYPE objectType, string eventName, uint data)
     {
-      SendWithOptions((uint) b, c, d, 0, EventFlags.GROUPID_IS_PRIORITY);
+      SendWithOptions((uint) objectType, eventName, data, 0, EventFlags.GROUPID_IS_PRIORITY);
     }
 
-    public void SendToObjectWithOptions(SIMCONNECT_SIMOBJECT_TYPE b, string c, uint d, uint e, EventFlags f)
+    public void SendToObjectWithOptions(SIMCONNECT_SIMOBJECT_TYPE objectType, string eventName, uint data, uint groupId, EventFlags flags)
     {
-      SendWithOptions((uint) b, c, d, e, f);
+      SendWithOptions((uint) objectType, eventName, data, groupId, flags);
     }
 
-    public void SendWithOptions(uint b, string c, uint d, uint e, EventFlags f)
+    public void SendWithOptions(uint objectId, string eventName, uint data, uint groupId, EventFlags flags)
     {
-      uint g = GetEventId(c);
-      Endpoint.TransmitClientEvent(b, g, d, e, f);
+      uint eventId = GetEventId(eventName);
+      Endpoint.TransmitClientEvent(objectId, eventId, data, groupId, flags);
     }
 
-    public void Send(uint b, string c, uint d)
+    public void Send(uint objectId, string eventName, uint data)
     {
-      uint e = GetEventId(c);
-      Endpoint.TransmitClientEvent(b, e, d, 0, EventFlags.GROUPID_IS_PRIORITY);
+      uint eventId = GetEventId(eventName);
+      Endpoint.TransmitClientEvent(objectId, eventId, data, 0, EventFlags.GROUPID_IS_PRIORITY);
     }
 
-    private uint GetEventId(string b)
+    private uint GetEventId(string eventName)
     {
-      return _eventIds.GetOrAdd(b, _eventIdFactory);
+      return _eventIds.GetOrAdd(eventName, _eventIdFactory);
     }
 
-    private uint CreateEventId(string b)
+    private uint CreateEventId(string eventName)
     {
       var objectId = (uint) Interlocked.Increment(ref _eventIdCounter);
-      Endpoint.MapClientEventToSimEvent(objectId, b);
+      Endpoint.MapClientEventToSimEvent(objectId, eventName);
       return objectId;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public void SendTypedObject<T>(SIMCONNECT_SIMOBJECT_TYPE b, T c)
+    public void SendTypedObject<T>(SIMCONNECT_SIMOBJECT_TYPE objectType, T data)
     {
-      SendTypedObject((uint) b, c);
+      SendTypedObject((uint) objectType, data);
     }
 
-    public void SendTypedObject<T>(uint b, T c)
+    public void SendTypedObject<T>(uint objectId, T data)
     {
-      var d = GetDefinitionId<T>();
-      Endpoint.SetDataOnSimObject(d, b, SIMCONNECT_DATA_SET_FLAG.DEFAULT, c);
+      var definitionId = GetDefinitionId<T>();
+      Endpoint.SetDataOnSimObject(definitionId, objectId, SIMCONNECT_DATA_SET_FLAG.DEFAULT, data);
     }
 
-    public uint RegisterTypedReceiver<T>(SIMCONNECT_SIMOBJECT_TYPE b, SIMCONNECT_PERIOD c, Action<T> d)
+    public uint RegisterTypedReceiver<T>(SIMCONNECT_SIMOBJECT_TYPE objectType, SIMCONNECT_PERIOD period, Action<T> receiver)
     {
-      return RegisterTypedReceiver((uint) b, c, d);
+      return RegisterTypedReceiver((uint) objectType, period, receiver);
     }
 
-    public uint RegisterTypedReceiver<T>(uint b, SIMCONNECT_PERIOD c, Action<T> d)
+    public uint RegisterTypedReceiver<T>(uint objectId, SIMCONNECT_PERIOD period, Action<T> receiver)
     {
-      var e = NextRequestId(c);
-      var f = GetDefinitionId<T>();
-      _dataReceivers[e] = d;
-      Endpoint.RequestDataOnSimObject(e, f, b, c, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT, 0, 0, 0);
-      return e;
+      var requestId = NextRequestId(period);
+      var definitionId = GetDefinitionId<T>();
+      _dataReceivers[requestId] = receiver;
+      Endpoint.RequestDataOnSimObject(requestId, definitionId, objectId, period, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT, 0, 0, 0);
+      return requestId;
     }
 
-    public void Unsubscribe(uint b)
+    public void Unsubscribe(uint requestId)
     {
       // The entry is set to null rather than removed, so a late reply finds a null receiver and
       // OnCommand's null check skips it. The NEVER period stops further updates for this id.
-      _dataReceivers[b] = null;
-      Endpoint.RequestDataOnSimObject(b, 1, 1, SIMCONNECT_PERIOD.NEVER, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT, 0, 0, 0);
+      _dataReceivers[requestId] = null;
+      Endpoint.RequestDataOnSimObject(requestId, 1, 1, SIMCONNECT_PERIOD.NEVER, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT, 0, 0, 0);
     }
 
-    public void SubscribeOnceTyped<T>(uint b, SIMCONNECT_SIMOBJECT_TYPE c, TypedDataCallback<T> d)
+    public void SubscribeOnceTyped<T>(uint radiusMeters, SIMCONNECT_SIMOBJECT_TYPE objectType, TypedDataCallback<T> callback)
     {
-      var e = NextRequestId(SIMCONNECT_PERIOD.ONCE);
-      var f = GetDefinitionId<T>();
-      _typedDataCallbacks[e] = d;
-      Endpoint.RequestDataOnSimObjectType(e, f, b, c);
+      var requestId = NextRequestId(SIMCONNECT_PERIOD.ONCE);
+      var definitionId = GetDefinitionId<T>();
+      _typedDataCallbacks[requestId] = callback;
+      Endpoint.RequestDataOnSimObjectType(requestId, definitionId, radiusMeters, objectType);
     }
 
     /// <summary>
@@ -299,12 +299,12 @@ namespace FlightDataBridge
     /// counter that starts at DynamicOffset, so the first is 1000001. Other periods count up from
     /// 1. TakeReceiver relies on this split to decide whether a receiver is dropped after use.
     /// </summary>
-    private uint NextRequestId(SIMCONNECT_PERIOD b)
+    private uint NextRequestId(SIMCONNECT_PERIOD period)
     {
-      if (b == SIMCONNECT_PERIOD.NEVER)
+      if (period == SIMCONNECT_PERIOD.NEVER)
         return uint.MaxValue;
 
-      if (b == SIMCONNECT_PERIOD.ONCE)
+      if (period == SIMCONNECT_PERIOD.ONCE)
         return (uint) ThreadSafeInit.Apply(ref _onceRequestCounter, a =>
         {
           var objectId = (uint) a;
@@ -319,36 +319,36 @@ namespace FlightDataBridge
       return (uint) Interlocked.Increment(ref _requestIdCounter);
     }
 
-    private void OnFlaggedReply(SimConnect b, SIMCONNECT_RECV_SIMOBJECT_DATA_BYTYPE c)
+    private void OnFlaggedReply(SimConnect sender, SIMCONNECT_RECV_SIMOBJECT_DATA_BYTYPE reply)
     {
-      Delegate p;
+      Delegate callback;
       // A reply can come in several entries. The callback is kept until the entry whose
       // EntryNumber equals OutOf, and that entry removes it. For example, with OutOf 3, entries 1
       // and 2 only look the callback up, and entry 3 takes it out.
-      if (c.dwentrynumber != c.dwoutof)
-        _typedDataCallbacks.TryGetValue(c.dwRequestID, out p);
+      if (reply.dwentrynumber != reply.dwoutof)
+        _typedDataCallbacks.TryGetValue(reply.dwRequestID, out callback);
       else
-        _typedDataCallbacks.TryRemove(c.dwRequestID, out p);
+        _typedDataCallbacks.TryRemove(reply.dwRequestID, out callback);
       // Only the first data element is passed on. If no callback is registered under the id,
       // nothing is invoked.
-      p?.DynamicInvoke(c.dwData[0], c.dwObjectID, c.dwentrynumber);
+      callback?.DynamicInvoke(reply.dwData[0], reply.dwObjectID, reply.dwentrynumber);
     }
 
-    private void OnCommand(SimConnect b, SIMCONNECT_RECV_SIMOBJECT_DATA c)
+    private void OnCommand(SimConnect sender, SIMCONNECT_RECV_SIMOBJECT_DATA reply)
     {
-      TakeReceiver(c.dwRequestID)?.DynamicInvoke(c.dwData);
+      TakeReceiver(reply.dwRequestID)?.DynamicInvoke(reply.dwData);
     }
 
-    private Delegate TakeReceiver(uint b)
+    private Delegate TakeReceiver(uint requestId)
     {
-      Delegate c;
+      Delegate receiver;
       // Ids at or above DynamicOffset were issued for ONCE requests, so their receiver is removed
       // on first delivery. Lower ids are periodic, and their receiver stays for later replies.
-      if (b >= DynamicOffset)
-        _dataReceivers.TryRemove(b, out c);
+      if (requestId >= DynamicOffset)
+        _dataReceivers.TryRemove(requestId, out receiver);
       else
-        _dataReceivers.TryGetValue(b, out c);
-      return c;
+        _dataReceivers.TryGetValue(requestId, out receiver);
+      return receiver;
     }
 
     private uint GetDefinitionId<T>()
@@ -357,7 +357,7 @@ namespace FlightDataBridge
       return _definitionIds.GetOrAdd(typeof(T), CreateDefinition<T>);
     }
 
-    private void AddFields<T>(uint b)
+    private void AddFields<T>(uint definitionId)
     {
       // Fields are added in the order of their marshalled offset, so the definition follows the
       // struct's memory layout whatever order reflection returns them in. Fields without
@@ -366,16 +366,16 @@ namespace FlightDataBridge
       {
         var attr = field.GetCustomAttribute<SimVarInfoAttribute>();
         if (attr != null)
-          Endpoint.AddToDataDefinition(b, attr.Name, attr.Units, GetFieldKind(field), 0.0f, uint.MaxValue);
+          Endpoint.AddToDataDefinition(definitionId, attr.Name, attr.Units, GetFieldKind(field), 0.0f, uint.MaxValue);
       }
     }
 
-    private DataType GetFieldKind(FieldInfo b)
+    private DataType GetFieldKind(FieldInfo field)
     {
-      var type = b.FieldType;
+      var type = field.FieldType;
       if (type == typeof(string))
       {
-        var attr = b.GetCustomAttribute<MarshalAsAttribute>();
+        var attr = field.GetCustomAttribute<MarshalAsAttribute>();
         // A string without MarshalAs has no fixed size and is mapped as variable-length. A fixed
         // size other than 8, 32, 64, 128, 256 or 260 yields INVALID.
         if (attr == null)
@@ -433,7 +433,7 @@ namespace FlightDataBridge
       Endpoint.Dispose();
     }
 
-    private uint CreateDefinition<T>(Type b)
+    private uint CreateDefinition<T>(Type type)
     {
       var objectId = (uint) Interlocked.Increment(ref _definitionIdCounter);
       // All fields are added to the definition before the struct is registered under the same id.
