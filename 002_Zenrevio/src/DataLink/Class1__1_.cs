@@ -27,9 +27,9 @@ namespace DataLink
             try { ((Initializer)Module1.Invoke.Invoke(15484))(); } catch { throw; }
         }
 
-        public static Snippet LookupItem(string c)
+        public static Snippet LookupItem(string key)
         {
-            try { return ((ItemLookup)Module1.Invoke.Invoke(15485))(c); } catch { throw; }
+            try { return ((ItemLookup)Module1.Invoke.Invoke(15485))(key); } catch { throw; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,16 +50,16 @@ namespace DataLink
             {
             }
 
-            internal bool Matches(Snippet c)
+            internal bool Matches(Snippet snippet)
             {
-                try { return ((Matcher)Module1.Invoke.Invoke(15486))(this, c); } catch { throw; }
+                try { return ((Matcher)Module1.Invoke.Invoke(15486))(this, snippet); } catch { throw; }
             }
 
-            private delegate bool Matcher(ItemFilter filter, Snippet c);
+            private delegate bool Matcher(ItemFilter filter, Snippet snippet);
         }
 
         private delegate void Initializer();
-        private delegate Snippet ItemLookup(string c);
+        private delegate Snippet ItemLookup(string key);
     }
 
     #endregion Class Datalink
@@ -89,9 +89,9 @@ namespace DataLink
             DatalinkRegistry.Initialize();
         }
 
-        public override void Send(string c, string d)
+        public override void Send(string address, string message)
         {
-            try { ((MessageHandler)Module1.Invoke.Invoke(15487))(this, c, d); } catch { throw; }
+            try { ((MessageHandler)Module1.Invoke.Invoke(15487))(this, address, message); } catch { throw; }
         }
 
         private int GetCount()
@@ -100,11 +100,11 @@ namespace DataLink
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void OnReceive(string c)
+        public void OnReceive(string message)
         {
         }
 
-        private delegate void MessageHandler(CpdlcChannel channel, string c, string d);
+        private delegate void MessageHandler(CpdlcChannel channel, string address, string message);
         private delegate int CountGetter(CpdlcChannel channel);
     }
 
@@ -294,12 +294,12 @@ namespace DataLink
         {
         }
 
-        public override void Send(string b, string c)
+        public override void Send(string address, string message)
         {
-            try { ((DispatchHandler)Module1.Invoke.Invoke(15490))(this, b, c); } catch { throw; }
+            try { ((DispatchHandler)Module1.Invoke.Invoke(15490))(this, address, message); } catch { throw; }
         }
 
-        private delegate void DispatchHandler(AocChannel channel, string b, string c);
+        private delegate void DispatchHandler(AocChannel channel, string address, string message);
     }
 
     #endregion Class AOC
@@ -316,14 +316,14 @@ namespace DataLink
             try { return ((OffsetCalculator)Module1.Invoke.Invoke(15491))(d, e); } catch { throw; }
         }
 
-        public static bool IsInBand(int d)
+        public static bool IsInBand(int frequency)
         {
-            try { return ((BandTest)Module1.Invoke.Invoke(15492))(d); } catch { throw; }
+            try { return ((BandTest)Module1.Invoke.Invoke(15492))(frequency); } catch { throw; }
         }
 
-        public static bool IsGuardFrequency(int d)
+        public static bool IsGuardFrequency(int frequency)
         {
-            try { return ((GuardTest)Module1.Invoke.Invoke(15493))(d); } catch { throw; }
+            try { return ((GuardTest)Module1.Invoke.Invoke(15493))(frequency); } catch { throw; }
         }
 
         /// <summary>
@@ -347,17 +347,17 @@ namespace DataLink
             {
             }
 
-            internal bool Matches(int[] d)
+            internal bool Matches(int[] band)
             {
-                try { return ((RangeMatcher)Module1.Invoke.Invoke(15494))(this, d); } catch { throw; }
+                try { return ((RangeMatcher)Module1.Invoke.Invoke(15494))(this, band); } catch { throw; }
             }
 
-            private delegate bool RangeMatcher(RangeFilter filter, int[] d);
+            private delegate bool RangeMatcher(RangeFilter filter, int[] band);
         }
 
         private delegate int OffsetCalculator(int d, int e);
-        private delegate bool BandTest(int d);
-        private delegate bool GuardTest(int d);
+        private delegate bool BandTest(int frequency);
+        private delegate bool GuardTest(int frequency);
     }
 
     #endregion Class Static Methods
@@ -368,11 +368,11 @@ namespace DataLink
     /// </summary>
     internal sealed class AddressParser
     {
-        internal static uint ParseAddress(string b)
+        internal static uint ParseAddress(string address)
         {
-            try { return ((ParseHandler)Module1.Invoke.Invoke(15495))(b); } catch { throw; }
+            try { return ((ParseHandler)Module1.Invoke.Invoke(15495))(address); } catch { throw; }
         }
 
-        private delegate uint ParseHandler(string b);
+        private delegate uint ParseHandler(string address);
     }
 }
