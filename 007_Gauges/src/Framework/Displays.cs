@@ -74,8 +74,8 @@ namespace Gauges
             g.SetClip(new RectangleF(x, y - height / 2, width * digits, height));
             for (int i = -1; i <= 1; i++)
             {
-                int d = ((digit + i) % 10 + 10) % 10;
-                string text = (d * step % (int)Math.Pow(10, digits)).ToString(new string('0', digits));
+                int shownDigit = ((digit + i) % 10 + 10) % 10;
+                string text = (shownDigit * step % (int)Math.Pow(10, digits)).ToString(new string('0', digits));
                 g.DrawString(text, font, brush, x, y - font.Size / 2 + offset - i * lineHeight);
             }
             g.Restore(state);
