@@ -9,14 +9,14 @@ abstract class ValueObject<T0> where T0 : class
     /// <summary>
     /// An argument of another type becomes null through as, so Equals returns false for it.
     /// </summary>
-    public override bool Equals(object b) => Equals(b as T0);
-    public bool Equals(T0 b)
+    public override bool Equals(object obj) => Equals(obj as T0);
+    public bool Equals(T0 value)
     {
-        if (b != null)
+        if (value != null)
         {
             // Equality here compares the equality components themselves; the default component
             // (the object itself) falls back to reference equality.
-            var other = b as ValueObject<T0>;
+            var other = value as ValueObject<T0>;
             if (other == null)
             {
                 return false;
@@ -39,21 +39,21 @@ abstract class ValueObject<T0> where T0 : class
     public override int GetHashCode() => ReferenceEquals(GetEqualityComponent(), this) ? base.GetHashCode() : ValueObject<T0>.ComputeHash(GetEqualityComponent());
     public override string ToString() => ReferenceEquals(GetEqualityComponent(), this) ? base.ToString() : ValueObject<T0>.DescribeValue(GetEqualityComponent());
 
-    protected static bool AreEqual(T0 b, T0 c)
+    protected static bool AreEqual(T0 left, T0 right)
     {
         // With the class constraint this is a reference comparison; it also makes two nulls equal.
-        if (b == c)
+        if (left == right)
         {
             return true;
         }
 
         // Checked before ObjectEquals so Equals is never called on a null receiver.
-        if (b == null || c == null)
+        if (left == null || right == null)
         {
             return false;
         }
 
-        return ValueObject<T0>.ObjectEquals(b, c);
+        return ValueObject<T0>.ObjectEquals(left, right);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -61,7 +61,7 @@ abstract class ValueObject<T0> where T0 : class
     {
     }
 
-    internal static int ComputeHash(object b) => b.GetHashCode();
-    internal static string DescribeValue(object b) => b.ToString();
-    internal static bool ObjectEquals(object b, object c) => b.Equals(c);
+    internal static int ComputeHash(object value) => value.GetHashCode();
+    internal static string DescribeValue(object value) => value.ToString();
+    internal static bool ObjectEquals(object left, object right) => left.Equals(right);
 }

@@ -8,18 +8,18 @@ namespace AircraftSystems
     /// </summary>
     internal abstract class EquatableBase<T0> where T0 : class
     {
-        public override bool Equals(object b)
+        public override bool Equals(object obj)
         {
-            return IsEqualTo(b as T0);
+            return IsEqualTo(obj as T0);
         }
 
-        public bool IsEqualTo(T0 b)
+        public bool IsEqualTo(T0 value)
         {
-            if (b == null)
+            if (value == null)
             {
                 return false;
             }
-            EquatableBase<T0> other = b as EquatableBase<T0>;
+            EquatableBase<T0> other = value as EquatableBase<T0>;
             if (other == null)
             {
                 return false;
@@ -54,18 +54,18 @@ namespace AircraftSystems
             return self == this ? base.ToString() : FormatObject(self);
         }
 
-        protected static bool ReferenceOrValueEquals(T0 b, T0 c)
+        protected static bool ReferenceOrValueEquals(T0 left, T0 right)
         {
-            if ((object)b == (object)c)
+            if ((object)left == (object)right)
             {
                 return true;
             }
-            if (b == null || c == null)
+            if (left == null || right == null)
             {
                 return false;
             }
-            // Both sides are non-null here, so calling Equals on b is safe from null dereference.
-            return AreEqual(b, c);
+            // Both sides are non-null here, so calling Equals on left is safe from null dereference.
+            return AreEqual(left, right);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -73,20 +73,20 @@ namespace AircraftSystems
         {
         }
 
-        internal static int ComputeHashCode(object b)
+        internal static int ComputeHashCode(object value)
         {
             // This throws NullReferenceException on null; callers must check for null first.
-            return b.GetHashCode();
+            return value.GetHashCode();
         }
 
-        internal static string FormatObject(object b)
+        internal static string FormatObject(object value)
         {
-            return b.ToString();
+            return value.ToString();
         }
 
-        internal static bool AreEqual(object b, object c)
+        internal static bool AreEqual(object left, object right)
         {
-            return b.Equals(c);
+            return left.Equals(right);
         }
     }
 }

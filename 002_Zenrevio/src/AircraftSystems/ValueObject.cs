@@ -5,18 +5,18 @@ namespace AircraftSystems {
     /// GetEqualityComponent.
     /// </summary>
     internal abstract class ValueObject<T> where T : class {
-        public override bool Equals(object b) {
-            return Equals(b as T);
+        public override bool Equals(object obj) {
+            return Equals(obj as T);
         }
-        public bool Equals(T b) {
-            if (b != null) {
+        public bool Equals(T value) {
+            if (value != null) {
                 // Equality is decided by comparing the equality components themselves.
                 object component = GetEqualityComponent();
                 if (ReferenceEquals(component, this)) {
-                    return ReferenceEquals(this, b);
+                    return ReferenceEquals(this, value);
                 }
-                ValueObject<T> other = b as ValueObject<T>;
-                object otherComponent = other != null ? other.GetEqualityComponent() : b;
+                ValueObject<T> other = value as ValueObject<T>;
+                object otherComponent = other != null ? other.GetEqualityComponent() : value;
                 return IsEqual(component, otherComponent);
             }
             return false;
@@ -41,28 +41,28 @@ namespace AircraftSystems {
             }
             return GetText(component);
         }
-        protected static bool AreEqual(T b,T c) {
+        protected static bool AreEqual(T left,T right) {
             // Inside this generic class, == on T is a reference comparison, so it does not call
             // back into a subclass's == operator.
-            if (b == c) {
+            if (left == right) {
                 return true;
             }
-            if (b == null || c == null) {
+            if (left == null || right == null) {
                 return false;
             }
-            return IsEqual(b, c);
+            return IsEqual(left, right);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected ValueObject() {
         }
-        internal static int GetHash(object b) {
-            return b.GetHashCode();
+        internal static int GetHash(object value) {
+            return value.GetHashCode();
         }
-        internal static string GetText(object b) {
-            return b.ToString();
+        internal static string GetText(object value) {
+            return value.ToString();
         }
-        internal static bool IsEqual(object b,object c) {
-            return b.Equals(c);
+        internal static bool IsEqual(object left,object right) {
+            return left.Equals(right);
         }
     }
 }

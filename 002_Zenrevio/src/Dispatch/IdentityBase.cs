@@ -3,16 +3,16 @@ namespace Dispatch
 {
     abstract class IdentityBase<T> where T : class
     {
-        public override bool Equals(object b) => Equals(b as T);
+        public override bool Equals(object obj) => Equals(obj as T);
         /// <summary>
         /// Equality compares only the hash codes of the identity objects, not the objects
         /// themselves.
         /// </summary>
-        public bool Equals(T b)
+        public bool Equals(T value)
         {
-            if (b != null)
+            if (value != null)
             {
-                return GetHashCode() == b.GetHashCode();
+                return GetHashCode() == value.GetHashCode();
             }
             return false;
         }
@@ -34,29 +34,29 @@ namespace Dispatch
             object identity = GetIdentityObject();
             return ReferenceEquals(identity, this) ? base.ToString() : ConvertToDisplayString(identity);
         }
-        protected static bool AreSameIdentity(T b, T c)
+        protected static bool AreSameIdentity(T left, T right)
         {
             // The reference check comes first so that two nulls, or the same instance, return true
             // before Equals is ever called on a null.
-            if (b == c)
+            if (left == right)
             {
                 return true;
             }
-            else if (b == null)
+            else if (left == null)
             {
                 return false;
             }
-            else if (c == null)
+            else if (right == null)
             {
                 return false;
             }
             else
             {
-                return AreEqualObjects(b, c);
+                return AreEqualObjects(left, right);
             }
         }
-        internal static int GetIdentityHash(object b) => b.GetHashCode();
-        internal static string ConvertToDisplayString(object b) => b.ToString();
-        internal static bool AreEqualObjects(object b, object c) => b.Equals(c);
+        internal static int GetIdentityHash(object value) => value.GetHashCode();
+        internal static string ConvertToDisplayString(object value) => value.ToString();
+        internal static bool AreEqualObjects(object left, object right) => left.Equals(right);
     }
 }

@@ -6,16 +6,16 @@ namespace FlightSimInterop {
 	/// the object itself.
 	/// </summary>
 	internal abstract class EqualityBase<T0> where T0 : class {
-		public override bool Equals(object b) {
-			return Equals(b as T0);
+		public override bool Equals(object obj) {
+			return Equals(obj as T0);
 		}
 
 		/// <summary>
 		/// A null argument or one of another type, passed in through the object overload, is never
 		/// equal.
 		/// </summary>
-		public bool Equals(T0 b) {
-			EqualityBase<T0> other = b as EqualityBase<T0>;
+		public bool Equals(T0 value) {
+			EqualityBase<T0> other = value as EqualityBase<T0>;
 			if (other != null) {
 				// Compares the keys of the two objects; without a key, compares references.
 				object key = GetKey();
@@ -54,30 +54,30 @@ namespace FlightSimInterop {
 		/// <summary>
 		/// The object casts force reference comparison so an overloaded == on T0 is not re-entered.
 		/// </summary>
-		protected static bool AreSameReference(T0 b, T0 c) {
-			if ((object)b == (object)c) {
+		protected static bool AreSameReference(T0 left, T0 right) {
+			if ((object)left == (object)right) {
 				return true;
 			}
-			if ((object)b == null || (object)c == null) {
+			if ((object)left == null || (object)right == null) {
 				return false;
 			}
-			return EqualsOf(b, c);
+			return EqualsOf(left, right);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected EqualityBase() {
 		}
 
-		internal static int GetHashCodeOf(object b) {
-			return b.GetHashCode();
+		internal static int GetHashCodeOf(object value) {
+			return value.GetHashCode();
 		}
 
-		internal static string ToStringOf(object b) {
-			return b.ToString();
+		internal static string ToStringOf(object value) {
+			return value.ToString();
 		}
 
-		internal static bool EqualsOf(object b, object c) {
-			return b.Equals(c);
+		internal static bool EqualsOf(object left, object right) {
+			return left.Equals(right);
 		}
 	}
 }
