@@ -36,9 +36,9 @@ namespace FlightDataBridge
             remove { ((RemoveTriggeredInvoker)Module1.Invoke.Invoke(388))(this, value); }
         }
 
-        public PortLink? FindEntryByName(String p)
+        public PortLink? FindEntryByName(String name)
         {
-            return ((FindEntryByNameInvoker)Module1.Invoke.Invoke(389))(this, p);
+            return ((FindEntryByNameInvoker)Module1.Invoke.Invoke(389))(this, name);
         }
 
         public double Position
@@ -62,12 +62,12 @@ namespace FlightDataBridge
         public FlightInstrument() { }
 
         /// <summary>
-        /// p goes to digit1 and q to Column; the argument order is the reverse of the field order.
+        /// digit goes to digit1 and column to Column; the argument order is the reverse of the field order.
         /// </summary>
-        public FlightInstrument(int p, int q)
+        public FlightInstrument(int digit, int column)
         {
-            this.Column = q;
-            this.digit1 = p;
+            this.Column = column;
+            this.digit1 = digit;
 
         }
         internal Int32 CurrentValue
@@ -76,13 +76,13 @@ namespace FlightDataBridge
             get { return GetValueAt(CurrentIndex); }
         }
 
-        internal Int32 GetValueAt(Int32 p)
+        internal Int32 GetValueAt(Int32 index)
         {
-            return ((GetValueAtInvoker)Module1.Invoke.Invoke(391))(this, p);
+            return ((GetValueAtInvoker)Module1.Invoke.Invoke(391))(this, index);
         }
-        internal Int32? FindIndexOf(Int32 p)
+        internal Int32? FindIndexOf(Int32 value)
         {
-            return ((FindIndexOfInvoker)Module1.Invoke.Invoke(392))(this, p);
+            return ((FindIndexOfInvoker)Module1.Invoke.Invoke(392))(this, value);
 
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -92,9 +92,9 @@ namespace FlightDataBridge
             // Position last set.
             return GetEntry(CurrentIndex);
         }
-        public PortLink? GetEntry(Int32 p)
+        public PortLink? GetEntry(Int32 index)
         {
-            return ((GetEntryInvoker)Module1.Invoke.Invoke(393))(this, p);
+            return ((GetEntryInvoker)Module1.Invoke.Invoke(393))(this, index);
         }
         public PortLink? GetEntry(Boolean? ident, int p)
         {
@@ -107,9 +107,9 @@ namespace FlightDataBridge
         }
 
 
-        public void AddEntry(PortLink p)
+        public void AddEntry(PortLink link)
         {
-            ((AddEntryInvoker)Module1.Invoke.Invoke(396))(this, p);
+            ((AddEntryInvoker)Module1.Invoke.Invoke(396))(this, link);
         }
 
         /// <summary>
@@ -129,9 +129,9 @@ namespace FlightDataBridge
         /// </summary>
         private static bool isLocked;
 
-        public void Select(Int32 p)
+        public void Select(Int32 index)
         {
-            ((SelectInvoker)Module1.Invoke.Invoke(397))(this, p);
+            ((SelectInvoker)Module1.Invoke.Invoke(397))(this, index);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -141,14 +141,14 @@ namespace FlightDataBridge
             return ToXml((string)null);
         }
 
-        public XElement ToXml(String p)
+        public XElement ToXml(String name)
         {
-            return ((ToXmlNamedInvoker)Module1.Invoke.Invoke(398))(this, p);
+            return ((ToXmlNamedInvoker)Module1.Invoke.Invoke(398))(this, name);
         }
 
-        public void LoadFromXml(XElement p)
+        public void LoadFromXml(XElement element)
         {
-            ((LoadFromXmlInvoker)Module1.Invoke.Invoke(399))(this, p);
+            ((LoadFromXmlInvoker)Module1.Invoke.Invoke(399))(this, element);
         }
 
 
@@ -170,21 +170,21 @@ namespace FlightDataBridge
                 return ((ToXmlInvoker)Module1.Invoke.Invoke(400))(ref this);
             }
 
-            public PortLink(XElement p)
+            public PortLink(XElement element)
             {
                 // input and output are required; a missing attribute makes Attribute return null
                 // and Value throws NullReferenceException, and a non-integer value makes int.Parse
                 // throw FormatException.
-                InputPin = int.Parse(p.Attribute("input").Value);
-                OutputPin = int.Parse(p.Attribute("output").Value);
+                InputPin = int.Parse(element.Attribute("input").Value);
+                OutputPin = int.Parse(element.Attribute("output").Value);
                 // label is required too; an absent label throws rather than leaving Label null.
-                Label = p.Attribute("label").Value;
+                Label = element.Attribute("label").Value;
                 // margin is optional and defaults to 0, so an element without it yields a link
                 // with no margin rather than failing.
                 Margin = 0;
-                if (p.Attribute("margin") != null)
+                if (element.Attribute("margin") != null)
                 {
-                    Margin = int.Parse(p.Attribute("margin").Value);
+                    Margin = int.Parse(element.Attribute("margin").Value);
                 }
 
                 // Hidden is never read from the XML; every link loaded this way starts visible
@@ -196,29 +196,28 @@ namespace FlightDataBridge
             /// The shorter overloads chain down to the five-argument constructor, filling Hidden
             /// with false and Margin with 0 when they are not given.
             /// </summary>
-            public PortLink(int p, int q, String r)
-                : this(p, q, r, false)
+            public PortLink(int inputPin, int outputPin, String label)
+                : this(inputPin, outputPin, label, false)
             { }
 
-            public PortLink(int p, int q, String r, int s) : this(p, q, r, false, s) { }
+            public PortLink(int inputPin, int outputPin, String label, int margin) : this(inputPin, outputPin, label, false, margin) { }
 
-            public PortLink(int p, int q, String r, bool s)
-                : this(p, q, r, s, 0)
+            public PortLink(int inputPin, int outputPin, String label, bool hidden)
+                : this(inputPin, outputPin, label, hidden, 0)
             {
 
             }
 
             /// <summary>
-            /// p is the input pin, q the output pin, r the label, s the hidden flag and t the
-            /// margin; the shorter overloads keep this order.
+            /// The shorter overloads keep this argument order.
             /// </summary>
-            public PortLink(int p, int q, String r, bool s, int t)
+            public PortLink(int inputPin, int outputPin, String label, bool hidden, int margin)
             {
-                this.InputPin = p;
-                this.OutputPin = q;
-                this.Label = r;
-                Margin = t;
-                Hidden = s;
+                this.InputPin = inputPin;
+                this.OutputPin = outputPin;
+                this.Label = label;
+                Margin = margin;
+                Hidden = hidden;
             }
         }
 
