@@ -47,7 +47,7 @@ namespace FlightDataBridge
         /// </summary>
         internal byte reTX = 2;
 
-        public FlightDataClient(ControlPanel u)
+        public FlightDataClient(ControlPanel panel)
         {
 
 
@@ -58,17 +58,17 @@ namespace FlightDataBridge
             readerThread.IsBackground = true;
             // Initialize runs after readerThread is assigned, so it can see the thread even though
             // the field is readonly.
-            Initialize(u);
+            Initialize(panel);
         }
 
-        public void ApplySnapshot(McpPanelCallback u)
+        public void ApplySnapshot(McpPanelCallback callback)
         {
-            ((ApplySnapshotInvoker)Module1.Invoke.Invoke(404))(this, u);
+            ((ApplySnapshotInvoker)Module1.Invoke.Invoke(404))(this, callback);
         }
 
-        public void Initialize(ControlPanel v)
+        public void Initialize(ControlPanel panel)
         {
-            ((InitializeInvoker)Module1.Invoke.Invoke(405))(this, v);
+            ((InitializeInvoker)Module1.Invoke.Invoke(405))(this, panel);
         }
         private void RequestLoop()
         {
@@ -127,9 +127,9 @@ namespace FlightDataBridge
             ((SetAutopilotInvoker)Module1.Invoke.Invoke(413))(this, p, p_2, p_3, p_4, p_5, p_6, p_7, p_8, p_9);
         }
 
-        public void SetMode(string p)
+        public void SetMode(string mode)
         {
-            ((SetModeInvoker)Module1.Invoke.Invoke(414))(this, p);
+            ((SetModeInvoker)Module1.Invoke.Invoke(414))(this, mode);
         }
 
         public void SetEfisData(EFIS[] eFIS)
@@ -163,14 +163,14 @@ namespace FlightDataBridge
         }
 
 
-        public void SetPowered(bool p)
+        public void SetPowered(bool powered)
         {
-            ((SetPoweredInvoker)Module1.Invoke.Invoke(420))(this, p);
+            ((SetPoweredInvoker)Module1.Invoke.Invoke(420))(this, powered);
         }
 
-        public void SetRange(Int32 p)
+        public void SetRange(Int32 range)
         {
-            ((SetRangeInvoker)Module1.Invoke.Invoke(421))(this, p);
+            ((SetRangeInvoker)Module1.Invoke.Invoke(421))(this, range);
         }
 
         public void SetTrim(float p, bool p_3)
@@ -189,9 +189,9 @@ namespace FlightDataBridge
 
         }
 
-        public void SelectLeg(Int32 p)
+        public void SelectLeg(Int32 leg)
         {
-            ((SelectLegInvoker)Module1.Invoke.Invoke(424))(this, p);
+            ((SelectLegInvoker)Module1.Invoke.Invoke(424))(this, leg);
         }
 
         /// <summary>
