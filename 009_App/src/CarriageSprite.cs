@@ -79,11 +79,11 @@ class CarriageSprite : SwitchElement
         }
         catch { throw; }
     }
-    internal override void SetValue(int I)
+    internal override void SetValue(int value)
     {
         try
         {
-            ((ApplyHandler)Module1.Invoke(68))(this, I);
+            ((ApplyHandler)Module1.Invoke(68))(this, value);
         }
         catch { throw; }
     }

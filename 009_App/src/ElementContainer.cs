@@ -12,17 +12,17 @@ internal partial class ElementContainer : System.Windows.Forms.UserControl
     /// Each element gets this container as owner and is registered with the panel before the array
     /// is kept.
     /// </summary>
-    public ElementContainer(System.Drawing.Rectangle e, BitmapPanel f, params PanelElement[] g)
+    public ElementContainer(System.Drawing.Rectangle area, BitmapPanel panel, params PanelElement[] children)
     {
-        bounds = e;
+        bounds = area;
         DoubleBuffered = true;
         // Disabled so mouse input falls through to the panel, which does its own hit testing.
         Enabled = false;
-        foreach (PanelElement k in g)
+        foreach (PanelElement element in children)
         {
-            k.container = this;
-            f.AddElement(k);
+            element.container = this;
+            panel.AddElement(element);
         }
-        elements = g;
+        elements = children;
     }
 }

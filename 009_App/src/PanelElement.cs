@@ -9,42 +9,42 @@ internal abstract partial class PanelElement
     /// <summary>
     /// Single-entity form wraps the value in a one-element array.
     /// </summary>
-    internal PanelElement(ObdeTro.GlobalEntityEnum g, System.Drawing.Rectangle h) : this(new ObdeTro.GlobalEntityEnum[] { g }, h) { }
+    internal PanelElement(ObdeTro.GlobalEntityEnum entity, System.Drawing.Rectangle bounds) : this(new ObdeTro.GlobalEntityEnum[] { entity }, bounds) { }
     internal bool isVisible = true;
     /// <summary>
     /// Areas that accept clicks, in panel surface coordinates; empty means the element takes no
     /// clicks.
     /// </summary>
     internal System.Collections.Generic.List<System.Drawing.Rectangle> hitAreas = new System.Collections.Generic.List<System.Drawing.Rectangle>();
-    internal PanelElement(ObdeTro.GlobalEntityEnum[] g, System.Drawing.Rectangle h)
+    internal PanelElement(ObdeTro.GlobalEntityEnum[] entities, System.Drawing.Rectangle bounds)
     {
-        this.entities = g;
-        this.bounds = h;
+        this.entities = entities;
+        this.bounds = bounds;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal virtual ElementCommands.CommandResult GetCommand(ObdeTro.GlobalEntityEnum g, int h) { return ElementCommands.CommandResult.None; }
+    internal virtual ElementCommands.CommandResult GetCommand(ObdeTro.GlobalEntityEnum entity, int area) { return ElementCommands.CommandResult.None; }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal virtual void Draw(System.Drawing.Graphics g) { }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal virtual void SetValue(int g) { }
+    internal virtual void SetValue(int value) { }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal virtual void Activate() { }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal virtual void SetStep(int g) { }
+    internal virtual void SetStep(int step) { }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal virtual void ApplyEntityChange(ObdeTro.GlobalEntityEnum g, int h) { }
+    internal virtual void ApplyEntityChange(ObdeTro.GlobalEntityEnum entity, int value) { }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal virtual void OnEnter()
     {
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal virtual void SetHighlighted(bool q)
+    internal virtual void SetHighlighted(bool highlighted)
     {
     }
 

@@ -137,11 +137,11 @@ class StationLabel : PanelElement
         }
     }
 
-    internal override void SetValue(int g)
+    internal override void SetValue(int value)
     {
         try
         {
-            ((SetHandler)Module1.Invoke(73))(this, g);
+            ((SetHandler)Module1.Invoke(73))(this, value);
         }
         catch { throw; }
     }

@@ -4,12 +4,12 @@ internal abstract class SwitchElement : PanelElement
     /// <summary>
     /// A null entity gives a null entities array rather than an array holding one value.
     /// </summary>
-    public SwitchElement(System.Nullable<ObdeTro.GlobalEntityEnum> g, System.Drawing.Rectangle h) : base(!g.HasValue ? null : new ObdeTro.GlobalEntityEnum[] { g.Value }, h) { }
+    public SwitchElement(System.Nullable<ObdeTro.GlobalEntityEnum> entity, System.Drawing.Rectangle bounds) : base(!entity.HasValue ? null : new ObdeTro.GlobalEntityEnum[] { entity.Value }, bounds) { }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal override ElementCommands.CommandResult GetCommand(ObdeTro.GlobalEntityEnum g, int h) { return ElementCommands.CommandResult.Switch; }
+    internal override ElementCommands.CommandResult GetCommand(ObdeTro.GlobalEntityEnum entity, int area) { return ElementCommands.CommandResult.Switch; }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal void ApplyLevel(int g)
+    internal void ApplyLevel(int level)
     {
-        this.Level = g;
+        this.Level = level;
     }
 }

@@ -56,11 +56,11 @@ class VehicleSprite : SwitchElement
         }
         catch { throw; }
     }
-    internal override void SetValue(int I)
+    internal override void SetValue(int value)
     {
         try
         {
-            ((ApplyHandler)Module1.Invoke(65))(this, I);
+            ((ApplyHandler)Module1.Invoke(65))(this, value);
         }
         catch { throw; }
     }
