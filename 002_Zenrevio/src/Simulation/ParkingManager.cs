@@ -32,9 +32,9 @@ namespace Simulation
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public void SetWorker(BackgroundWorker t)
+		public void SetWorker(BackgroundWorker value)
 		{
-			worker = t;
+			worker = value;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
@@ -43,14 +43,14 @@ namespace Simulation
 			return statusText;
 		}
 		[SpecialName]
-		public void ShowMessage(string t)
+		public void ShowMessage(string message)
 		{
 			// The body is looked up at run time by a fixed id and cast to its delegate type. The
 			// catch rethrows with a bare throw, so callers see the original exception and stack
 			// trace. The same pattern is used in every wrapper below.
 			try
 			{
-				((ShowMessageHandler)((object)Invoke.Invoke(12525))).Invoke(this, t);
+				((ShowMessageHandler)((object)Invoke.Invoke(12525))).Invoke(this, message);
 				return;
 			}
 			catch
@@ -69,22 +69,22 @@ namespace Simulation
 				throw;
 			}
 		}
-		private static string ReadBlock(Dictionary<string, string> t, out int u)
+		private static string ReadBlock(Dictionary<string, string> block, out int layer)
 		{
 			try
 			{
-				return ((ReadBlockHandler)((object)Invoke.Invoke(12527))).Invoke(t, out u);
+				return ((ReadBlockHandler)((object)Invoke.Invoke(12527))).Invoke(block, out layer);
 			}
 			catch
 			{
 				throw;
 			}
 		}
-		private static string ParseBlock(Dictionary<string, string> t, out int u)
+		private static string ParseBlock(Dictionary<string, string> block, out int layer)
 		{
 			try
 			{
-				return ((ParseBlockHandler)((object)Invoke.Invoke(12528))).Invoke(t, out u);
+				return ((ParseBlockHandler)((object)Invoke.Invoke(12528))).Invoke(block, out layer);
 			}
 			catch
 			{
@@ -95,11 +95,11 @@ namespace Simulation
 		/// The parser delegate turns one key/value block into a name and reports its layer through
 		/// the out value.
 		/// </summary>
-		public static Dictionary<int, string> LoadGates(string t, BlockParser u, bool v = false)
+		public static Dictionary<int, string> LoadGates(string t, BlockParser parser, bool v = false)
 		{
 			try
 			{
-				return ((LoadGatesHandler)((object)Invoke.Invoke(12529))).Invoke(t, u, v);
+				return ((LoadGatesHandler)((object)Invoke.Invoke(12529))).Invoke(t, parser, v);
 			}
 			catch
 			{
@@ -120,11 +120,11 @@ namespace Simulation
 				throw;
 			}
 		}
-		public static Dictionary<int, string> LoadGatesFromText(string t)
+		public static Dictionary<int, string> LoadGatesFromText(string text)
 		{
 			try
 			{
-				return ((LoadGatesFromTextHandler)((object)Invoke.Invoke(12531))).Invoke(t);
+				return ((LoadGatesFromTextHandler)((object)Invoke.Invoke(12531))).Invoke(text);
 			}
 			catch
 			{
@@ -168,14 +168,14 @@ namespace Simulation
 			parkingNames[9] = "NorthWest Parking ";
 			parkingNames[10] = "Gate ";
 			parkingNames[11] = "Dock ";
-			// Adds keys 12 to 37 as "Gate A" to "Gate Z". For example, t = 0 gives key 12 and char
-			// 65 'A', and t = 25 gives key 37 and 'Z'. Changing the bound or the offset shifts
+			// Adds keys 12 to 37 as "Gate A" to "Gate Z". For example, letter = 0 gives key 12 and char
+			// 65 'A', and letter = 25 gives key 37 and 'Z'. Changing the bound or the offset shifts
 			// every lettered gate.
-			int t = 0;
-			while (t < 26)
+			int letter = 0;
+			while (letter < 26)
 			{
-				this.parkingNames[12 + t] = "Gate " + ((char)(65 + t)).ToString();
-				t++;
+				this.parkingNames[12 + letter] = "Gate " + ((char)(65 + letter)).ToString();
+				letter++;
 			}
 		}
 		private void Refresh()
@@ -189,11 +189,11 @@ namespace Simulation
 				throw;
 			}
 		}
-		public bool HasStatus(string t)
+		public bool HasStatus(string status)
 		{
 			try
 			{
-				return ((ValidateGateHandler)((object)Invoke.Invoke(12534))).Invoke(this, t);
+				return ((ValidateGateHandler)((object)Invoke.Invoke(12534))).Invoke(this, status);
 			}
 			catch
 			{
@@ -222,11 +222,11 @@ namespace Simulation
 				throw;
 			}
 		}
-		private string ReadString(BinaryReader t)
+		private string ReadString(BinaryReader reader)
 		{
 			try
 			{
-				return ((ReadStringHandler)((object)Invoke.Invoke(12537))).Invoke(this, t);
+				return ((ReadStringHandler)((object)Invoke.Invoke(12537))).Invoke(this, reader);
 			}
 			catch
 			{
@@ -244,22 +244,22 @@ namespace Simulation
 				throw;
 			}
 		}
-		private string ReadRecord(BinaryReader t, bool u)
+		private string ReadRecord(BinaryReader reader, bool u)
 		{
 			try
 			{
-				return ((ReadRecordFromStreamHandler)((object)Invoke.Invoke(12539))).Invoke(this, t, u);
+				return ((ReadRecordFromStreamHandler)((object)Invoke.Invoke(12539))).Invoke(this, reader, u);
 			}
 			catch
 			{
 				throw;
 			}
 		}
-		private void CollectLines(string t, List<string> u)
+		private void CollectLines(string t, List<string> lines)
 		{
 			try
 			{
-				((CollectLinesHandler)((object)Invoke.Invoke(12540))).Invoke(this, t, u);
+				((CollectLinesHandler)((object)Invoke.Invoke(12540))).Invoke(this, t, lines);
 			}
 			catch
 			{
@@ -349,27 +349,27 @@ namespace Simulation
 			{
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal bool IsZero(byte t)
+			internal bool IsZero(byte value)
 			{
-				return t == 0;
+				return value == 0;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal int SelectKey(KeyValuePair<int, string> t)
+			internal int SelectKey(KeyValuePair<int, string> entry)
 			{
-				return t.Key;
+				return entry.Key;
 			}
 			/// <summary>
 			/// Same result as SelectKey. It is kept as a separate delegate target.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal int SelectKeyAlt(KeyValuePair<int, string> t)
+			internal int SelectKeyAlt(KeyValuePair<int, string> entry)
 			{
-				return t.Key;
+				return entry.Key;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal string SelectValue(KeyValuePair<int, string> t)
+			internal string SelectValue(KeyValuePair<int, string> entry)
 			{
-				return t.Value;
+				return entry.Value;
 			}
 			public static Predicate<byte> IsZeroPredicate;
 			public static Func<KeyValuePair<int, string>, int> KeySelector;
@@ -399,10 +399,10 @@ namespace Simulation
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal void AddLine(string t)
+			internal void AddLine(string line)
 			{
 				// Lines must be assigned before the first call, or this throws.
-				Lines.Add(t);
+				Lines.Add(line);
 			}
 			public ParkingManager Manager;
 			public List<string> Lines;
@@ -420,11 +420,11 @@ namespace Simulation
 			public SortContext()
 			{
 			}
-			internal string FormatEntry(KeyValuePair<int, string> t)
+			internal string FormatEntry(KeyValuePair<int, string> entry)
 			{
 				try
 				{
-					return ((FormatHandler)((object)Invoke.Invoke(12545))).Invoke(this, t);
+					return ((FormatHandler)((object)Invoke.Invoke(12545))).Invoke(this, entry);
 				}
 				catch
 				{
@@ -432,19 +432,19 @@ namespace Simulation
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal void AddLineFromText(string t)
+			internal void AddLineFromText(string line)
 			{
-				Lines.Add(t);
+				Lines.Add(line);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal void AddEntry(string t)
+			internal void AddEntry(string line)
 			{
-				Lines.Add(t);
+				Lines.Add(line);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal void AddSorted(string t)
+			internal void AddSorted(string line)
 			{
-				SortedLines.Add(t);
+				SortedLines.Add(line);
 			}
 
 			public ParkingManager Manager;
