@@ -78,16 +78,16 @@ namespace ZenreVio
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetBacklight(bool m)
+		public void SetBacklight(bool backlight)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetIndicatorColors(Dictionary<IndicatorColor, int[]> m)
+		public void SetIndicatorColors(Dictionary<IndicatorColor, int[]> colors)
 		{
 		}
 
-		public void SetPowered(bool m)
+		public void SetPowered(bool powered)
 		{
 		}
 
@@ -101,7 +101,7 @@ namespace ZenreVio
 		{
 		}
 
-		public void SetHardwareMap(Dictionary<DeviceElement, HardwareAddress[]> m)
+		public void SetHardwareMap(Dictionary<DeviceElement, HardwareAddress[]> map)
 		{
 		}
 
@@ -109,7 +109,7 @@ namespace ZenreVio
 		/// Null means no index, and none is ever found.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int? FindHardwareIndex(HardwareAddress m)
+		public int? FindHardwareIndex(HardwareAddress address)
 		{
 			return null;
 		}
@@ -118,27 +118,27 @@ namespace ZenreVio
 		/// Null means no state is known, and none ever is.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bool? GetHardwareState(HardwareAddress m)
+		public bool? GetHardwareState(HardwareAddress address)
 		{
 			return null;
 		}
 
-		public void SetIndicator(HardwareAddress m, IndicatorSetting n)
+		public void SetIndicator(HardwareAddress address, IndicatorSetting setting)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetIndicator(HardwareAddress m, IndicatorState n, IndicatorColor o)
+		public void SetIndicator(HardwareAddress address, IndicatorState state, IndicatorColor color)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetIndicator(HardwareAddress m, bool n)
+		public void SetIndicator(HardwareAddress address, bool value)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetIndicator(HardwareAddress m, double n)
+		public void SetIndicator(HardwareAddress address, double value)
 		{
 		}
 
@@ -150,13 +150,13 @@ namespace ZenreVio
 		/// Every read returns null whatever the address and arguments.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int? ReadValue(HardwareAddress m, int n, int o)
+		public int? ReadValue(HardwareAddress address, int minimum, int maximum)
 		{
 			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int? ReadIndex(HardwareAddress m)
+		public int? ReadIndex(HardwareAddress address)
 		{
 			return null;
 		}
