@@ -10,62 +10,62 @@ namespace BeldaLor
     [DataContract]
     public class RouteItem
     {
-        public RouteItem(RouteItem.ItemTypeEnum b)
+        public RouteItem(RouteItem.ItemTypeEnum itemType)
         {
-            this.itemType = b;
+            this.itemType = itemType;
         }
 
-        public RouteItem(RouteItem.ItemTypeEnum b, double c, double d)
+        public RouteItem(RouteItem.ItemTypeEnum itemType, double lat, double lon)
         {
-            this.itemType = b;
-            this.lat = c;
-            this.lon = d;
+            this.itemType = itemType;
+            this.lat = lat;
+            this.lon = lon;
         }
 
         /// <summary>
-        /// h is the index of the leg the item belongs to; leg 1 is the active one, so activeWaypoint is
-        /// derived from h rather than passed separately. Example: h = 1 gives true, and h = 0 or 2 gives false.
+        /// speedIndex is the index of the leg the item belongs to; leg 1 is the active one, so activeWaypoint is
+        /// derived from speedIndex rather than passed separately. Example: speedIndex = 1 gives true, and speedIndex = 0 or 2 gives false.
         /// </summary>
-        public RouteItem(RouteItem.ItemTypeEnum b, double c, double d, string e, int? f, DateTime? g, int h, bool j, bool k, bool l = false, string m = null)
+        public RouteItem(RouteItem.ItemTypeEnum itemType, double lat, double lon, string label, int? alt, DateTime? eta, int speedIndex, bool isMissedApproach, bool flyOver, bool isHidden = false, string remark = null)
         {
-            this.itemType = b;
-            this.lat = c;
-            this.lon = d;
-            this.label = e;
-            this.alt = f;
-            this.ETA = g;
-            this.speedIndex = h;
+            this.itemType = itemType;
+            this.lat = lat;
+            this.lon = lon;
+            this.label = label;
+            this.alt = alt;
+            this.ETA = eta;
+            this.speedIndex = speedIndex;
             // Keep this in step with speedIndex. Only the constructors tie the two together, and later
             // writes to speedIndex do not update it.
-            this.activeWaypoint = (h == 1);
-            this.isMissedApproach = j;
-            this.flyOver = k;
-            this.Remark = m;
-            this.IsHidden = l;
+            this.activeWaypoint = (speedIndex == 1);
+            this.isMissedApproach = isMissedApproach;
+            this.flyOver = flyOver;
+            this.Remark = remark;
+            this.IsHidden = isHidden;
         }
 
         /// <summary>
         /// This overload is for turn legs. It always marks the item as flown over and visible, and
         /// it leaves alt unset (null).
         /// </summary>
-        public RouteItem(RouteItem.ItemTypeEnum b, double c, double d, string e, float f, float g, float h, string j, DateTime? k, int l, bool m)
+        public RouteItem(RouteItem.ItemTypeEnum itemType, double lat, double lon, string label, float headingIn, float headingOut, float radius, string turnDirection, DateTime? eta, int speedIndex, bool isMissedApproach)
         {
-            this.itemType = b;
-            this.lat = c;
-            this.lon = d;
-            this.label = e;
-            this.ETA = k;
-            this.headingIn = f;
-            this.headingOut = g;
-            this.radius = h;
-            this.turnDirection = j;
-            this.speedIndex = l;
-            this.activeWaypoint = (l == 1);
+            this.itemType = itemType;
+            this.lat = lat;
+            this.lon = lon;
+            this.label = label;
+            this.ETA = eta;
+            this.headingIn = headingIn;
+            this.headingOut = headingOut;
+            this.radius = radius;
+            this.turnDirection = turnDirection;
+            this.speedIndex = speedIndex;
+            this.activeWaypoint = (speedIndex == 1);
             // Every item built through this overload is flagged as flown over, whatever the caller
             // intends.
             this.flyOver = true;
             this.IsHidden = false;
-            this.isMissedApproach = m;
+            this.isMissedApproach = isMissedApproach;
         }
 
         [DataMember]
@@ -215,13 +215,13 @@ namespace BeldaLor
     [DataContract]
     public class MapItem
     {
-        public MapItem(MapItem.MapItemType b, string c, double d, double e, MapItem.MapItemColorEnum f = MapItem.MapItemColorEnum.Auto)
+        public MapItem(MapItem.MapItemType type, string label, double lat, double lon, MapItem.MapItemColorEnum mapItemColor = MapItem.MapItemColorEnum.Auto)
         {
-            this.type = b;
-            this.label = c;
-            this.lat = d;
-            this.lon = e;
-            this.mapItemColor = f;
+            this.type = type;
+            this.label = label;
+            this.lat = lat;
+            this.lon = lon;
+            this.mapItemColor = mapItemColor;
         }
 
         [DataMember]
@@ -281,12 +281,12 @@ namespace BeldaLor
     [DataContract]
     public class AudioData
     {
-        public AudioData(string b, bool c, bool d, bool e)
+        public AudioData(string name, bool continuous, bool autoVolume, bool defaultOn)
         {
-            this.name = b;
-            this.continuous = c;
-            this.autoVolume = d;
-            this.defaultOn = e;
+            this.name = name;
+            this.continuous = continuous;
+            this.autoVolume = autoVolume;
+            this.defaultOn = defaultOn;
         }
 
         /// <summary>The play styles as the audio settings list shows them (AudioCue.AudioStyle).</summary>
@@ -696,17 +696,17 @@ namespace BeldaLor
     [DataContract]
     public struct TCASAircraft
     {
-        public TCASAircraft(float b, float c, float d, float e, float f, short g, float h, bool j = false, string k = null)
+        public TCASAircraft(float lat, float lon, float alt, float vs, float trueHeading, short groundSpeed, float distance, bool noBearing = false, string callSign = null)
         {
-            this.lat = b;
-            this.lon = c;
-            this.alt = d;
-            this.vs = e;
-            this.trueHeading = f;
-            this.groundSpeed = g;
-            this.distance = h;
-            this.noBearing = j;
-            this.callSign = k;
+            this.lat = lat;
+            this.lon = lon;
+            this.alt = alt;
+            this.vs = vs;
+            this.trueHeading = trueHeading;
+            this.groundSpeed = groundSpeed;
+            this.distance = distance;
+            this.noBearing = noBearing;
+            this.callSign = callSign;
         }
 
         [DataMember]
@@ -742,17 +742,17 @@ namespace BeldaLor
     [DataContract]
     public class TCASData
     {
-        public TCASData(TCASRAEnum b, TCASAircraft[] c, TCASAircraft[] d, TCASAircraft[] e, TCASAircraft[] f, bool g, bool h, bool j, bool k)
+        public TCASData(TCASRAEnum ra, TCASAircraft[] normal, TCASAircraft[] attention, TCASAircraft[] amber, TCASAircraft[] red, bool taOnly, bool off, bool fail, bool test)
         {
-            this.ra = b;
-            this.normal = c;
-            this.attention = d;
-            this.amber = e;
-            this.red = f;
-            this.TAOnly = g;
-            this.off = h;
-            this.fail = j;
-            this.test = k;
+            this.ra = ra;
+            this.normal = normal;
+            this.attention = attention;
+            this.amber = amber;
+            this.red = red;
+            this.TAOnly = taOnly;
+            this.off = off;
+            this.fail = fail;
+            this.test = test;
         }
 
         [DataMember]
@@ -793,14 +793,14 @@ namespace BeldaLor
     [DataContract]
     public struct CameraPOV
     {
-        public CameraPOV(float b = 0f, float c = 0f, float d = 0f, float e = 0f, float f = 0f, float g = 0f)
+        public CameraPOV(float offsetX = 0f, float offsetY = 0f, float offsetZ = 0f, float offsetPitch = 0f, float offsetBank = 0f, float offsetHeading = 0f)
         {
-            this.offsetX = b;
-            this.offsetY = c;
-            this.offsetZ = d;
-            this.offsetPitch = e;
-            this.offsetBank = f;
-            this.offsetHeading = g;
+            this.offsetX = offsetX;
+            this.offsetY = offsetY;
+            this.offsetZ = offsetZ;
+            this.offsetPitch = offsetPitch;
+            this.offsetBank = offsetBank;
+            this.offsetHeading = offsetHeading;
         }
 
         [DataMember]
