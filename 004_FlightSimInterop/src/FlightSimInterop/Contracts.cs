@@ -10,59 +10,59 @@ namespace FlightSimInterop {
         static bool suppressed;
         public static bool Suppressed { get => suppressed; set => suppressed = value; }
         [System.Diagnostics.DebuggerStepThrough]
-        public static void Require(bool o) => Require<AssertionException>(o, string.Empty);
+        public static void Require(bool condition) => Require<AssertionException>(condition, string.Empty);
         [System.Diagnostics.DebuggerStepThrough]
-        public static void Require(bool o, string p, params object[] q) => Require<AssertionException>(o, p, q);
-        public static void Require<T0>(bool o, string p, params object[] q) where T0 : System.Exception, new() => Evaluate(o, () => ThrowContractException<T0>(p, q), ContractFailureKind.Precondition, p, q);
+        public static void Require(bool condition, string message, params object[] args) => Require<AssertionException>(condition, message, args);
+        public static void Require<T0>(bool condition, string message, params object[] args) where T0 : System.Exception, new() => Evaluate(condition, () => ThrowContractException<T0>(message, args), ContractFailureKind.Precondition, message, args);
         [System.Diagnostics.DebuggerStepThrough]
-        public static void RequireNotNull(object o) => RequireNotNull<ValueNullException, object>(o, string.Concat(typeof(object).Name, "==Nothing"));
+        public static void RequireNotNull(object value) => RequireNotNull<ValueNullException, object>(value, string.Concat(typeof(object).Name, "==Nothing"));
         [System.Diagnostics.DebuggerStepThrough]
-        public static void RequireNotNull(object o, string p, params object[] q) => RequireNotNull<ValueNullException, object>(o, p, q);
+        public static void RequireNotNull(object value, string message, params object[] args) => RequireNotNull<ValueNullException, object>(value, message, args);
         [System.Diagnostics.DebuggerStepThrough]
-        public static void RequireNotEmpty(System.Collections.ICollection o, string p, params object[] q) { RequireNotNull<ValueNullException, System.Collections.ICollection>(o, p, q); Require<ValueNullException>(o == null || o.Count > 0, p, q); }
-        public static void RequireNotEmpty(string o, string p, params object[] q) => Assert<ValueNullException>(! string.IsNullOrEmpty(o), p, q);
-        public static void RequireNotNull<T0, T1>(object o, string p, params object[] q) where T0 : System.Exception, new() => Evaluate((bool)(((dynamic)o) != null), () => ThrowContractException<T0>(p + ". Object of type '" + typeof(T1).FullName + "' cannot be null.", q), ContractFailureKind.Precondition, p, q);
+        public static void RequireNotEmpty(System.Collections.ICollection collection, string message, params object[] args) { RequireNotNull<ValueNullException, System.Collections.ICollection>(collection, message, args); Require<ValueNullException>(collection == null || collection.Count > 0, message, args); }
+        public static void RequireNotEmpty(string text, string message, params object[] args) => Assert<ValueNullException>(! string.IsNullOrEmpty(text), message, args);
+        public static void RequireNotNull<T0, T1>(object value, string message, params object[] args) where T0 : System.Exception, new() => Evaluate((bool)(((dynamic)value) != null), () => ThrowContractException<T0>(message + ". Object of type '" + typeof(T1).FullName + "' cannot be null.", args), ContractFailureKind.Precondition, message, args);
         static string GetCallerName() => (new System.Diagnostics.StackTrace().GetFrame(2).GetMethod().ReflectedType.ToString() + "." + new System.Diagnostics.StackTrace().GetFrame(2).GetMethod().Name);
-        public static void Assert(bool o, string p, params object[] q) => Assert<AssertionException>(o, p, q);
-        public static void Assert<T0>(bool o, string p, params object[] q) where T0 : System.Exception, new() => Evaluate(o, () => ThrowContractException<T0>(p, q), ContractFailureKind.PostCondition, p, q);
+        public static void Assert(bool condition, string message, params object[] args) => Assert<AssertionException>(condition, message, args);
+        public static void Assert<T0>(bool condition, string message, params object[] args) where T0 : System.Exception, new() => Evaluate(condition, () => ThrowContractException<T0>(message, args), ContractFailureKind.PostCondition, message, args);
         [System.Diagnostics.DebuggerStepThrough]
-        public static void Assert(bool o) => Assert<AssertionException>(o, string.Empty);
-        public static void Assume(bool o, string p, params object[] q) => Evaluate(o, () => ThrowContractException<AssertionException>(p, q), ContractFailureKind.Assertion, p, q);
-        public static void Assume(bool o) => Evaluate(o, () => ThrowContractException<AssertionException>(string.Empty, null), ContractFailureKind.Assertion, string.Empty, null);
-        public static void Ensure(bool o, string p, params object[] q) => Evaluate(o, () => ThrowContractException<AssertionException>(p, q), ContractFailureKind.Invariant, p, q);
-        public static void Ensure(bool o) => Evaluate(o, () => ThrowContractException<AssertionException>(string.Empty, null), ContractFailureKind.Invariant, string.Empty, null);
-        static string FormatMessage(string o, params object[] p)
+        public static void Assert(bool condition) => Assert<AssertionException>(condition, string.Empty);
+        public static void Assume(bool condition, string message, params object[] args) => Evaluate(condition, () => ThrowContractException<AssertionException>(message, args), ContractFailureKind.Assertion, message, args);
+        public static void Assume(bool condition) => Evaluate(condition, () => ThrowContractException<AssertionException>(string.Empty, null), ContractFailureKind.Assertion, string.Empty, null);
+        public static void Ensure(bool condition, string message, params object[] args) => Evaluate(condition, () => ThrowContractException<AssertionException>(message, args), ContractFailureKind.Invariant, message, args);
+        public static void Ensure(bool condition) => Evaluate(condition, () => ThrowContractException<AssertionException>(string.Empty, null), ContractFailureKind.Invariant, string.Empty, null);
+        static string FormatMessage(string format, params object[] args)
         {
-            if ((null == p))
+            if ((null == args))
             {
-                return o;
+                return format;
             }
-            return string.Format(o, p);
+            return string.Format(format, args);
         }
-        static void Evaluate(bool o, System.Action p, ContractFailureKind q, string r, params object[] s)
+        static void Evaluate(bool condition, System.Action onFailure, ContractFailureKind kind, string message, params object[] args)
         {
             if ((Suppressed == false))
             {
-                if ((o == false))
+                if ((condition == false))
                 {
-                    p();
+                    onFailure();
                 }
             }
         }
-        static void ThrowContractException<T0>(string o, params object[] p) where T0 : System.Exception, new()
+        static void ThrowContractException<T0>(string message, params object[] args) where T0 : System.Exception, new()
         {
-            var q = FormatMessage(o, p);
-            var r = typeof(T0);
-            var s = r.GetConstructor(new Type[] {
-                        q.GetType()});
-            if ((null == s))
+            var text = FormatMessage(message, args);
+            var exceptionType = typeof(T0);
+            var constructor = exceptionType.GetConstructor(new Type[] {
+                        text.GetType()});
+            if ((null == constructor))
             {
-                throw new System.Exception(string.Format("Cannot instantiate an exception of type \'{0}\' because no appropriate constructor is found. Add a constructor with a string argument to your exception class.", r.Name));
+                throw new System.Exception(string.Format("Cannot instantiate an exception of type \'{0}\' because no appropriate constructor is found. Add a constructor with a string argument to your exception class.", exceptionType.Name));
             }
             else
             {
-                throw ((T0)(s.Invoke(new object[] {
-                    q})));
+                throw ((T0)(constructor.Invoke(new object[] {
+                    text})));
             }
         }
         static bool IsEnforced { get { return (!Suppressed); } }
