@@ -18,7 +18,7 @@ namespace TorviTix
 
         public DisplayOperationType Type;
 
-        internal abstract void Play(RemoteRenderingPlayer p);
+        internal abstract void Play(RemoteRenderingPlayer player);
     }
 
     [StructLayout(LayoutKind.Sequential)]
@@ -26,7 +26,7 @@ namespace TorviTix
     {
         public BeginControlOperation() : base(DisplayOperationType.BeginControl) { }
         public int X, Y, Width, Height;
-        internal override void Play(RemoteRenderingPlayer p) => p.Graphics.BeginControl(new Rectangle(X, Y, Width, Height));
+        internal override void Play(RemoteRenderingPlayer player) => player.Graphics.BeginControl(new Rectangle(X, Y, Width, Height));
     }
 
     /// <summary>
@@ -37,11 +37,11 @@ namespace TorviTix
     {
         public SimpleOperation(DisplayOperationType type) : base(type) { }
 
-        internal override void Play(RemoteRenderingPlayer p)
+        internal override void Play(RemoteRenderingPlayer player)
         {
-            if (Type == DisplayOperationType.EndControl) p.Graphics.EndControl();
-            else if (Type == DisplayOperationType.ResetClip) p.Graphics.ResetClip();
-            else p.Graphics.ResetTransform();
+            if (Type == DisplayOperationType.EndControl) player.Graphics.EndControl();
+            else if (Type == DisplayOperationType.ResetClip) player.Graphics.ResetClip();
+            else player.Graphics.ResetTransform();
         }
     }
 
@@ -50,7 +50,7 @@ namespace TorviTix
     {
         public ClearOperation() : base(DisplayOperationType.Clear) { }
         public int Color;
-        internal override void Play(RemoteRenderingPlayer p) => p.Graphics.Clear(new RemoteColor(Color));
+        internal override void Play(RemoteRenderingPlayer player) => player.Graphics.Clear(new RemoteColor(Color));
     }
 
     /// <summary>
@@ -63,10 +63,10 @@ namespace TorviTix
         public int ResourceId;
         public float X, Y, Width, Height, StartAngle, SweepAngle;
 
-        internal override void Play(RemoteRenderingPlayer p)
+        internal override void Play(RemoteRenderingPlayer player)
         {
-            if (Type == DisplayOperationType.DrawArc) p.Graphics.DrawArc(p.Package.Pens[ResourceId], X, Y, Width, Height, StartAngle, SweepAngle);
-            else p.Graphics.FillPie(p.Package.Brushes[ResourceId], X, Y, Width, Height, StartAngle, SweepAngle);
+            if (Type == DisplayOperationType.DrawArc) player.Graphics.DrawArc(player.Package.Pens[ResourceId], X, Y, Width, Height, StartAngle, SweepAngle);
+            else player.Graphics.FillPie(player.Package.Brushes[ResourceId], X, Y, Width, Height, StartAngle, SweepAngle);
         }
     }
 
@@ -80,15 +80,15 @@ namespace TorviTix
         public int ResourceId;
         public float X, Y, Width, Height;
 
-        internal override void Play(RemoteRenderingPlayer p)
+        internal override void Play(RemoteRenderingPlayer player)
         {
-            var g = p.Graphics;
+            var g = player.Graphics;
             switch (Type)
             {
-                case DisplayOperationType.DrawEllipse: g.DrawEllipse(p.Package.Pens[ResourceId], X, Y, Width, Height); break;
-                case DisplayOperationType.DrawRectangle: g.DrawRectangle(p.Package.Pens[ResourceId], X, Y, Width, Height); break;
-                case DisplayOperationType.FillEllipse: g.FillEllipse(p.Package.Brushes[ResourceId], X, Y, Width, Height); break;
-                default: g.FillRectangle(p.Package.Brushes[ResourceId], X, Y, Width, Height); break;
+                case DisplayOperationType.DrawEllipse: g.DrawEllipse(player.Package.Pens[ResourceId], X, Y, Width, Height); break;
+                case DisplayOperationType.DrawRectangle: g.DrawRectangle(player.Package.Pens[ResourceId], X, Y, Width, Height); break;
+                case DisplayOperationType.FillEllipse: g.FillEllipse(player.Package.Brushes[ResourceId], X, Y, Width, Height); break;
+                default: g.FillRectangle(player.Package.Brushes[ResourceId], X, Y, Width, Height); break;
             }
         }
     }
@@ -105,20 +105,20 @@ namespace TorviTix
         public RemoteGraphicsUnit Unit;
         public float Brightness;
 
-        internal override void Play(RemoteRenderingPlayer p)
+        internal override void Play(RemoteRenderingPlayer player)
         {
-            var image = p.Images[ImageId];
+            var image = player.Images[ImageId];
             if (SrcWidth < 0 && DstWidth < 0)
             {
-                if (Brightness == 1) p.Graphics.DrawImage(image, DstX, DstY);
-                else p.Graphics.DrawImage(image, DstX, DstY, Brightness);
+                if (Brightness == 1) player.Graphics.DrawImage(image, DstX, DstY);
+                else player.Graphics.DrawImage(image, DstX, DstY, Brightness);
             }
             else if (SrcWidth < 0)
-                p.Graphics.DrawImage(image, (int)DstX, (int)DstY, (int)DstWidth, (int)DstHeight);
+                player.Graphics.DrawImage(image, (int)DstX, (int)DstY, (int)DstWidth, (int)DstHeight);
             else if (Brightness != 1)
-                p.Graphics.DrawImage(image, new Rectangle((int)DstX, (int)DstY, (int)DstWidth, (int)DstHeight), (int)SrcX, (int)SrcY, (int)SrcWidth, (int)SrcHeight, Unit, Brightness);
+                player.Graphics.DrawImage(image, new Rectangle((int)DstX, (int)DstY, (int)DstWidth, (int)DstHeight), (int)SrcX, (int)SrcY, (int)SrcWidth, (int)SrcHeight, Unit, Brightness);
             else
-                p.Graphics.DrawImage(image, new RectangleF(DstX, DstY, DstWidth, DstHeight), new RectangleF(SrcX, SrcY, SrcWidth, SrcHeight), Unit);
+                player.Graphics.DrawImage(image, new RectangleF(DstX, DstY, DstWidth, DstHeight), new RectangleF(SrcX, SrcY, SrcWidth, SrcHeight), Unit);
         }
     }
 
@@ -128,7 +128,7 @@ namespace TorviTix
         public DrawLineOperation() : base(DisplayOperationType.DrawLine) { }
         public int PenId;
         public float X1, Y1, X2, Y2;
-        internal override void Play(RemoteRenderingPlayer p) => p.Graphics.DrawLine(p.Package.Pens[PenId], X1, Y1, X2, Y2);
+        internal override void Play(RemoteRenderingPlayer player) => player.Graphics.DrawLine(player.Package.Pens[PenId], X1, Y1, X2, Y2);
     }
 
     /// <summary>
@@ -141,10 +141,10 @@ namespace TorviTix
         public int ResourceId;
         public int PathId;
 
-        internal override void Play(RemoteRenderingPlayer p)
+        internal override void Play(RemoteRenderingPlayer player)
         {
-            if (Type == DisplayOperationType.DrawPath) p.Graphics.DrawPath(p.Package.Pens[ResourceId], p.Package.Paths[PathId]);
-            else p.Graphics.FillPath(p.Package.Brushes[ResourceId], p.Package.Paths[PathId]);
+            if (Type == DisplayOperationType.DrawPath) player.Graphics.DrawPath(player.Package.Pens[ResourceId], player.Package.Paths[PathId]);
+            else player.Graphics.FillPath(player.Package.Brushes[ResourceId], player.Package.Paths[PathId]);
         }
     }
 
@@ -157,10 +157,10 @@ namespace TorviTix
         public StateOperation(DisplayOperationType type) : base(type) { }
         public int Id;
 
-        internal override void Play(RemoteRenderingPlayer p)
+        internal override void Play(RemoteRenderingPlayer player)
         {
-            if (Type == DisplayOperationType.Save) p.States[Id] = p.Graphics.Save();
-            else p.Graphics.Restore(p.States[Id]);
+            if (Type == DisplayOperationType.Save) player.States[Id] = player.Graphics.Save();
+            else player.Graphics.Restore(player.States[Id]);
         }
     }
 
@@ -173,11 +173,11 @@ namespace TorviTix
         public TransformChangeOperation(DisplayOperationType type) : base(type) { }
         public float X, Y;
 
-        internal override void Play(RemoteRenderingPlayer p)
+        internal override void Play(RemoteRenderingPlayer player)
         {
-            if (Type == DisplayOperationType.RotateTransform) p.Graphics.RotateTransform(X);
-            else if (Type == DisplayOperationType.ScaleTransform) p.Graphics.ScaleTransform(X, Y);
-            else p.Graphics.TranslateTransform(X, Y);
+            if (Type == DisplayOperationType.RotateTransform) player.Graphics.RotateTransform(X);
+            else if (Type == DisplayOperationType.ScaleTransform) player.Graphics.ScaleTransform(X, Y);
+            else player.Graphics.TranslateTransform(X, Y);
         }
     }
 
@@ -190,9 +190,9 @@ namespace TorviTix
         public SetModeOperation(DisplayOperationType type) : base(type) { }
         public int Mode;
 
-        internal override void Play(RemoteRenderingPlayer p)
+        internal override void Play(RemoteRenderingPlayer player)
         {
-            var g = p.Graphics;
+            var g = player.Graphics;
             switch (Type)
             {
                 case DisplayOperationType.SetSmoothingMode: g.SmoothingMode = (SmoothingMode)Mode; break;
@@ -211,7 +211,7 @@ namespace TorviTix
         public SetClipType ClipType = SetClipType.Rectangle;
         public float X, Y, Width, Height;
         public RemoteCombineMode CombineMode;
-        internal override void Play(RemoteRenderingPlayer p) => p.Graphics.SetClip(new RectangleF(X, Y, Width, Height), CombineMode);
+        internal override void Play(RemoteRenderingPlayer player) => player.Graphics.SetClip(new RectangleF(X, Y, Width, Height), CombineMode);
     }
 
     [StructLayout(LayoutKind.Sequential)]
@@ -221,7 +221,7 @@ namespace TorviTix
         public SetClipType ClipType = SetClipType.Path;
         public int PathId;
         public RemoteCombineMode CombineMode;
-        internal override void Play(RemoteRenderingPlayer p) => p.Graphics.SetClip(p.Package.Paths[PathId], CombineMode);
+        internal override void Play(RemoteRenderingPlayer player) => player.Graphics.SetClip(player.Package.Paths[PathId], CombineMode);
     }
 
     /// <summary>
@@ -232,7 +232,7 @@ namespace TorviTix
         public DrawLinesOperation() : base(DisplayOperationType.DrawLines) { }
         public int PenId;
         public RemotePoint[] Points;
-        internal override void Play(RemoteRenderingPlayer p) => p.Graphics.DrawLines(p.Package.Pens[PenId], Points);
+        internal override void Play(RemoteRenderingPlayer player) => player.Graphics.DrawLines(player.Package.Pens[PenId], Points);
     }
 
     public class FillPolygonOperation : DisplayOperation
@@ -240,7 +240,7 @@ namespace TorviTix
         public FillPolygonOperation() : base(DisplayOperationType.FillPolygon) { }
         public int BrushId;
         public RemotePoint[] Points;
-        internal override void Play(RemoteRenderingPlayer p) => p.Graphics.FillPolygon(p.Package.Brushes[BrushId], Points);
+        internal override void Play(RemoteRenderingPlayer player) => player.Graphics.FillPolygon(player.Package.Brushes[BrushId], Points);
     }
 
     public class DrawStringOperation : DisplayOperation
