@@ -11,19 +11,19 @@ namespace AlteLin
         public ForwardedException() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ForwardedException(string b) : base(b)
+        public ForwardedException(string message) : base(message)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ForwardedException(string b, System.Exception c) : base(b, c) { }
+        public ForwardedException(string message, System.Exception innerException) : base(message, innerException) { }
 
         /// <summary>
         /// Deserialization uses this constructor to rebuild the exception from saved state.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected ForwardedException(SerializationInfo b, StreamingContext c) :
-            base(b, c)
+        protected ForwardedException(SerializationInfo info, StreamingContext context) :
+            base(info, context)
         { }
 
 

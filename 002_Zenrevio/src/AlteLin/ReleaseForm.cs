@@ -16,9 +16,9 @@ namespace AlteLin
         /// The link is stored before InitializeComponent runs, so any setup that reads it sees the
         /// value.
         /// </summary>
-        public ReleaseForm(string d)
+        public ReleaseForm(string downloadLink)
         {
-            this.downloadLink = d;
+            this.downloadLink = downloadLink;
             this.InitializeComponent();
         }
         private delegate void ClickHandler(ReleaseForm p0, object p1, EventArgs p2);
@@ -26,11 +26,11 @@ namespace AlteLin
         /// The click handler receives this form along with the sender and arguments, since the
         /// delegate at index 3 is static.
         /// </summary>
-        private void OkButton_Click(object d, EventArgs e)
+        private void OkButton_Click(object sender, EventArgs e)
         {
             try
             {
-                ((ClickHandler)Module1.Invoke.Invoke(3))(this, d, e);
+                ((ClickHandler)Module1.Invoke.Invoke(3))(this, sender, e);
             }
             catch
             {

@@ -19,7 +19,7 @@ namespace Dispatch
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected AppExceptionBase(string m) : base(m)
+        protected AppExceptionBase(string message) : base(message)
         {
         }
 
@@ -28,7 +28,7 @@ namespace Dispatch
         /// under the new message.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected AppExceptionBase(string m, Exception x) : base(m, x)
+        protected AppExceptionBase(string message, Exception innerException) : base(message, innerException)
         {
         }
     }
@@ -44,12 +44,12 @@ namespace Dispatch
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public RequestException(string m) : base(m)
+        public RequestException(string message) : base(message)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public RequestException(string m, Exception x) : base(m, x)
+        public RequestException(string message, Exception innerException) : base(message, innerException)
         {
         }
     }
@@ -62,12 +62,12 @@ namespace Dispatch
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ConfigException(string m) : base(m)
+        public ConfigException(string message) : base(message)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ConfigException(string m, Exception x) : base(m, x)
+        public ConfigException(string message, Exception innerException) : base(message, innerException)
         {
         }
     }
@@ -80,12 +80,12 @@ namespace Dispatch
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DataException(string m) : base(m)
+        public DataException(string message) : base(message)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DataException(string m, Exception x) : base(m, x)
+        public DataException(string message, Exception innerException) : base(message, innerException)
         {
         }
     }
@@ -98,12 +98,12 @@ namespace Dispatch
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ServiceException(string m) : base(m)
+        public ServiceException(string message) : base(message)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ServiceException(string m, Exception x) : base(m, x)
+        public ServiceException(string message, Exception innerException) : base(message, innerException)
         {
         }
     }

@@ -25,11 +25,11 @@ namespace Dispatch
 		/// Meant to be registered for UI-thread exceptions; HandleUnhandledException covers the
 		/// AppDomain-wide event.
 		/// </summary>
-		public static void HandleThreadException(object c, ThreadExceptionEventArgs d)
+		public static void HandleThreadException(object sender, ThreadExceptionEventArgs e)
 		{
 			try
 			{
-				((ThreadExceptionHandler)Module1.Invoke.Invoke(3467)).Invoke(c, d);
+				((ThreadExceptionHandler)Module1.Invoke.Invoke(3467)).Invoke(sender, e);
 			}
 			catch
 			{
@@ -37,11 +37,11 @@ namespace Dispatch
 			}
 		}
 
-		public static void HandleUnhandledException(object c, UnhandledExceptionEventArgs d)
+		public static void HandleUnhandledException(object sender, UnhandledExceptionEventArgs e)
 		{
 			try
 			{
-				((UnhandledExceptionHandler)Module1.Invoke.Invoke(3468)).Invoke(c, d);
+				((UnhandledExceptionHandler)Module1.Invoke.Invoke(3468)).Invoke(sender, e);
 			}
 			catch
 			{

@@ -174,31 +174,31 @@ namespace Dispatch
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void ResetButton_Click(object m, EventArgs n)
+		private void ResetButton_Click(object sender, EventArgs e)
 		{
 			GlyphCell.Reset();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void CounterUpButton_Click(object m, EventArgs n)
+		private void CounterUpButton_Click(object sender, EventArgs e)
 		{
 			ChangeCounter(1);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void CounterDownButton_Click(object m, EventArgs n)
+		private void CounterDownButton_Click(object sender, EventArgs e)
 		{
 			ChangeCounter(-1);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void DelayUpButton_Click(object m, EventArgs n)
+		private void DelayUpButton_Click(object sender, EventArgs e)
 		{
 			ChangeDelay(1);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void DelayDownButton_Click(object m, EventArgs n)
+		private void DelayDownButton_Click(object sender, EventArgs e)
 		{
 			ChangeDelay(-1);
 		}

@@ -128,7 +128,7 @@ namespace Dispatch
 
         /** Forces the UI to refresh itself every time the refresh timer fires */
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnRefreshTick(object w, EventArgs x) {
+        private void OnRefreshTick(object sender, EventArgs e) {
           RefreshView();
         }
 
