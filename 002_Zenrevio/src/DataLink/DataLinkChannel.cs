@@ -9,7 +9,7 @@ namespace DataLink
     public class DataLinkChannel : MessageQueue<DataLinkMessage>
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DataLinkChannel(string b) : base(b)
+        public DataLinkChannel(string name) : base(name)
         {
         }
 
@@ -17,11 +17,11 @@ namespace DataLink
         /// Internal, so only code in this assembly can send on a generic channel. The string array
         /// carries extra parts alongside the two strings.
         /// </summary>
-        internal void Send(string b, string c, string[] d)
+        internal void Send(string address, string message, string[] parts)
         {
-            try { ((SendHandler)Module1.Invoke.Invoke(15483))(this, b, c, d); } catch { throw; }
+            try { ((SendHandler)Module1.Invoke.Invoke(15483))(this, address, message, parts); } catch { throw; }
         }
 
-        private delegate void SendHandler(DataLinkChannel channel, string b, string c, string[] d);
+        private delegate void SendHandler(DataLinkChannel channel, string address, string message, string[] parts);
     }
 }

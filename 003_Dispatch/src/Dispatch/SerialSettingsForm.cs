@@ -86,7 +86,7 @@ namespace Dispatch
 		/// Fills every control from the given settings; a null argument throws when the first
 		/// property is read.
 		/// </summary>
-		public SerialSettingsForm(ConnectionSettings m)
+		public SerialSettingsForm(ConnectionSettings settings)
 		{
 			InitializeComponent();
 
@@ -105,11 +105,11 @@ namespace Dispatch
 				// its position after the placeholder. With ports COM1 and COM3 and a stored COM3,
 				// the selection becomes 2.
 				selectedIndex3++;
-				if (item == m.Title)
+				if (item == settings.Title)
 				{
 					selectedIndex = selectedIndex3;
 				}
-				if (item == m.Footer)
+				if (item == settings.Footer)
 				{
 					selectedIndex2 = selectedIndex3;
 				}
@@ -118,42 +118,42 @@ namespace Dispatch
 			}
 			PortComboBox.SelectedIndex = selectedIndex;
 			SecondPortComboBox.SelectedIndex = selectedIndex2;
-			PortNameBox.Text = m.HostAddress;
-			AutoOpenCheckBox.Checked = m.IsEnabled;
-			EchoCheckBox.Checked = m.AutoConnect;
-			ParityCheckBox.Checked = m.EnableLogging;
-			DtrEnableCheckBox.Checked = m.IsReadOnly;
-			DtrCheckBox.Checked = m.ShowBorder;
-			RtsCheckBox.Checked = m.isPowerOn;
-			HandshakeCheckBox.Checked = m.HandshakeEnabled;
-			TimestampCheckBox.Checked = m.AllowResize;
-			BufferTextBox.Text = m.Tooltip;
+			PortNameBox.Text = settings.HostAddress;
+			AutoOpenCheckBox.Checked = settings.IsEnabled;
+			EchoCheckBox.Checked = settings.AutoConnect;
+			ParityCheckBox.Checked = settings.EnableLogging;
+			DtrEnableCheckBox.Checked = settings.IsReadOnly;
+			DtrCheckBox.Checked = settings.ShowBorder;
+			RtsCheckBox.Checked = settings.isPowerOn;
+			HandshakeCheckBox.Checked = settings.HandshakeEnabled;
+			TimestampCheckBox.Checked = settings.AllowResize;
+			BufferTextBox.Text = settings.Tooltip;
 			// Zero or negative values show as an empty box rather than as a number; the same rule
 			// applies to the other numeric boxes below.
-			TimeoutTextBox.Text = ((m.Width > 0) ? m.Width.ToString() : "");
-			RetryCountBox.Text = ((m.Height > 0) ? m.Height.ToString() : "");
-			PrimaryHintButton.Text = m.PrimaryHint;
-			ResolvedHintButton.Text = m.ResolvedHint;
-			HexSendCheckBox.Checked = m.HexSend;
-			LoopCheckBox.Checked = m.IsLocked;
-			RtsEnableCheckBox.Checked = m.IsDirty;
-			TimeStampSendCheckBox.Checked = m.IsSelected;
+			TimeoutTextBox.Text = ((settings.Width > 0) ? settings.Width.ToString() : "");
+			RetryCountBox.Text = ((settings.Height > 0) ? settings.Height.ToString() : "");
+			PrimaryHintButton.Text = settings.PrimaryHint;
+			ResolvedHintButton.Text = settings.ResolvedHint;
+			HexSendCheckBox.Checked = settings.HexSend;
+			LoopCheckBox.Checked = settings.IsLocked;
+			RtsEnableCheckBox.Checked = settings.IsDirty;
+			TimeStampSendCheckBox.Checked = settings.IsSelected;
 			// The stored value is used directly as an index, so it must lie within the combo box's
 			// item range or the assignment throws.
-			BaudRateComboBox.SelectedIndex = m.Sequence;
-			StopBitsCheckBox.Checked = m.UseDarkTheme;
-			ShowSentCheckBox.Checked = m.ShowHeader;
-			AutoScrollCheckBox.Checked = m.ShowToolbar;
-			HeaderTextBox.Text = m.Label;
-			LimitTextBox.Text = ((m.Index > 0) ? m.Index.ToString() : "");
-			TerminatorTextBox.Text = m.Terminator;
-			DelayTextBox.Text = ((m.Offset > 0) ? m.Offset.ToString() : "");
+			BaudRateComboBox.SelectedIndex = settings.Sequence;
+			StopBitsCheckBox.Checked = settings.UseDarkTheme;
+			ShowSentCheckBox.Checked = settings.ShowHeader;
+			AutoScrollCheckBox.Checked = settings.ShowToolbar;
+			HeaderTextBox.Text = settings.Label;
+			LimitTextBox.Text = ((settings.Index > 0) ? settings.Index.ToString() : "");
+			TerminatorTextBox.Text = settings.Terminator;
+			DelayTextBox.Text = ((settings.Offset > 0) ? settings.Offset.ToString() : "");
 			// A negative stored value falls back to the first entry instead of throwing.
-			DataBitsComboBox.SelectedIndex = ((m.Priority >= 0) ? m.Priority : 0);
+			DataBitsComboBox.SelectedIndex = ((settings.Priority >= 0) ? settings.Priority : 0);
 			// No stored value shows as an empty box, while zero is still shown.
-			CounterTextBox.Text = (m.OptionalId.HasValue ? m.OptionalId.Value.ToString() : "");
-			CountCheckBox.Checked = m.IsVisible;
-			CommandTextBox.Text = ((m.Subtitle == null) ? "" : m.Subtitle);
+			CounterTextBox.Text = (settings.OptionalId.HasValue ? settings.OptionalId.Value.ToString() : "");
+			CountCheckBox.Checked = settings.IsVisible;
+			CommandTextBox.Text = ((settings.Subtitle == null) ? "" : settings.Subtitle);
 			// A null device list leaves the device box empty and unselected.
 			string[] array = PanelController.GetDeviceList();
 			if (array != null)
@@ -163,9 +163,9 @@ namespace Dispatch
 			int num = -1;
 			// The device selection is set only when the stored name appears in the current list;
 			// otherwise the box keeps no selection.
-			if (m.DeviceName != null && array != null)
+			if (settings.DeviceName != null && array != null)
 			{
-				num = Array.IndexOf(array, m.DeviceName);
+				num = Array.IndexOf(array, settings.DeviceName);
 			}
 			if (num != -1)
 			{
