@@ -17,18 +17,18 @@ namespace Electrical
         public bool RequiresAcPower;
 
         /// <summary>
-        /// The component under its panel input w, on owner z, fed through the groups ad. Its failure
-        /// (entity x, ATA chapter y, title ab, side ac) is attached to it; with a light name its
+        /// The component under its panel input, on owner, fed through the groups feeds. Its failure
+        /// (failureEntity, ATA chapter failureAta, failureTitle, failureSide) is attached to it; with a light name its
         /// light (entity lightEntity, powered from lightPower) is lit while the component's on
-        /// state is lightWhenOpen. aa is its indicator index (negative: none).
+        /// state is lightWhenOpen. indicatorIndex is its indicator index (negative: none).
         /// </summary>
-        public PowerComponent(string v, IndicatorKey w, BeldaLor.GlobalEntityId x, CyvoTor.ATA y, Element z, string lightName, BeldaLor.GlobalEntityId lightEntity, Element lightPower, bool lightWhenOpen, int aa, string ab, string ac, params Element[][] ad)
-            : base(null, ad)
+        public PowerComponent(string name, IndicatorKey input, BeldaLor.GlobalEntityId failureEntity, CyvoTor.ATA failureAta, Element owner, string lightName, BeldaLor.GlobalEntityId lightEntity, Element lightPower, bool lightWhenOpen, int indicatorIndex, string failureTitle, string failureSide, params Element[][] feeds)
+            : base(null, feeds)
         {
-            Name = v;
-            _owner = z;
-            _indicatorIndex = aa;
-            NotifyAnnotation(new NetworkElement(v + " failure", x, y, null, ab, ac));
+            Name = name;
+            _owner = owner;
+            _indicatorIndex = indicatorIndex;
+            NotifyAnnotation(new NetworkElement(name + " failure", failureEntity, failureAta, null, failureTitle, failureSide));
             if (lightName != null)
             {
                 _lightWhenOpen = lightWhenOpen;

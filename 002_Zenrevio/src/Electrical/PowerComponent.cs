@@ -21,8 +21,8 @@ namespace Electrical
         public bool Available{[MethodImpl(MethodImplOptions.NoInlining)]get{return _available;}[MethodImpl(MethodImplOptions.NoInlining)]set{_available=value;}}
         private bool _active;
         public bool Active{[MethodImpl(MethodImplOptions.NoInlining)]get{return _active;}[MethodImpl(MethodImplOptions.NoInlining)]private set{_active=value;}}
-        public PowerComponent(string v, IndicatorKey w, Element x, int y, params Element[][] z) : this(v, w, null, null, x, null, null, null, false, y, null, null, z) { }
-        public PowerComponent(string v, IndicatorKey w, BeldaLor.GlobalEntityId x, CyvoTor.ATA y, Element z, int aa, string ab, string ac, params Element[][] ad) : this(v, w, x, y, z, null, null, null, false, aa, ab, ac, ad) { }
+        public PowerComponent(string name, IndicatorKey input, Element owner, int indicatorIndex, params Element[][] feeds) : this(name, input, null, null, owner, null, null, null, false, indicatorIndex, null, null, feeds) { }
+        public PowerComponent(string name, IndicatorKey input, BeldaLor.GlobalEntityId failureEntity, CyvoTor.ATA failureAta, Element owner, int indicatorIndex, string failureTitle, string failureSide, params Element[][] feeds) : this(name, input, failureEntity, failureAta, owner, null, null, null, false, indicatorIndex, failureTitle, failureSide, feeds) { }
 
         public override void OnRender()
         {
@@ -44,9 +44,9 @@ namespace Electrical
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetOwner(Element v)
+        public void SetOwner(Element owner)
         {
-            _owner = v;
+            _owner = owner;
         }
 
         public override void OnClose()
