@@ -104,76 +104,76 @@ namespace Gauges
         void UpdateLayout()
         {
             // Positions and sizes are laid out on a 1920 by 1920 grid and scaled separately on
-            // each axis. At a width of 960, e is 0.5, so the left N1 dial starts at x 75. The int
+            // each axis. At a width of 960, scaleX is 0.5, so the left N1 dial starts at x 75. The int
             // casts truncate.
-            float e = Width / 1920f;
-            float s = Height / 1920f;
+            float scaleX = Width / 1920f;
+            float scaleY = Height / 1920f;
 
-            n1Gauges[0].Location = new Point((int)(151 * e), (int)(327 * s));
-            n1Gauges[0].Width = (int)(370 * e);
-            n1Gauges[0].Height = (int)(370 * s);
+            n1Gauges[0].Location = new Point((int)(151 * scaleX), (int)(327 * scaleY));
+            n1Gauges[0].Width = (int)(370 * scaleX);
+            n1Gauges[0].Height = (int)(370 * scaleY);
 
-            n1Gauges[1].Location = new Point((int)(586 * e), (int)(327 * s));
-            n1Gauges[1].Width = (int)(370 * e);
-            n1Gauges[1].Height = (int)(370 * s);
+            n1Gauges[1].Location = new Point((int)(586 * scaleX), (int)(327 * scaleY));
+            n1Gauges[1].Width = (int)(370 * scaleX);
+            n1Gauges[1].Height = (int)(370 * scaleY);
 
-            egtGauges[0].Location = new Point((int)(151 * e), (int)(707 * s));
-            egtGauges[0].Width = (int)(370 * e);
-            egtGauges[0].Height = (int)(370 * s);
+            egtGauges[0].Location = new Point((int)(151 * scaleX), (int)(707 * scaleY));
+            egtGauges[0].Width = (int)(370 * scaleX);
+            egtGauges[0].Height = (int)(370 * scaleY);
 
-            egtGauges[1].Location = new Point((int)(586 * e), (int)(707 * s));
-            egtGauges[1].Width = (int)(370 * e);
-            egtGauges[1].Height = (int)(370 * s);
+            egtGauges[1].Location = new Point((int)(586 * scaleX), (int)(707 * scaleY));
+            egtGauges[1].Width = (int)(370 * scaleX);
+            egtGauges[1].Height = (int)(370 * scaleY);
 
-            n2Gauges[0].Location = new Point((int)(151 * e), (int)(1080 * s));
-            n2Gauges[0].Width = (int)(370 * e);
-            n2Gauges[0].Height = (int)(370 * s);
+            n2Gauges[0].Location = new Point((int)(151 * scaleX), (int)(1080 * scaleY));
+            n2Gauges[0].Width = (int)(370 * scaleX);
+            n2Gauges[0].Height = (int)(370 * scaleY);
 
-            n2Gauges[1].Location = new Point((int)(586 * e), (int)(1080 * s));
-            n2Gauges[1].Width = (int)(370 * e);
-            n2Gauges[1].Height = (int)(370 * s);
+            n2Gauges[1].Location = new Point((int)(586 * scaleX), (int)(1080 * scaleY));
+            n2Gauges[1].Width = (int)(370 * scaleX);
+            n2Gauges[1].Height = (int)(370 * scaleY);
 
-            fuelFlowGauges[0].Location = new Point((int)(151 * e), (int)(1405 * s));
-            fuelFlowGauges[0].Width = (int)(370 * e);
-            fuelFlowGauges[0].Height = (int)(370 * s);
+            fuelFlowGauges[0].Location = new Point((int)(151 * scaleX), (int)(1405 * scaleY));
+            fuelFlowGauges[0].Width = (int)(370 * scaleX);
+            fuelFlowGauges[0].Height = (int)(370 * scaleY);
 
-            fuelFlowGauges[1].Location = new Point((int)(586 * e), (int)(1405 * s));
-            fuelFlowGauges[1].Width = (int)(370 * e);
-            fuelFlowGauges[1].Height = (int)(370 * s);
+            fuelFlowGauges[1].Location = new Point((int)(586 * scaleX), (int)(1405 * scaleY));
+            fuelFlowGauges[1].Width = (int)(370 * scaleX);
+            fuelFlowGauges[1].Height = (int)(370 * scaleY);
 
-            autothrottleText.Location = new Point((int)(409 * e), (int)(65 * s));
-            autothrottleText.Width = (int)(294 * e);
-            autothrottleText.Height = (int)(66 *s);
+            autothrottleText.Location = new Point((int)(409 * scaleX), (int)(65 * scaleY));
+            autothrottleText.Width = (int)(294 * scaleX);
+            autothrottleText.Height = (int)(66 *scaleY);
 
-            tatText.Location = new Point((int)(1451 * e), (int)(108 * s));
-            tatText.Width = (int)(150 * e);
-            tatText.Height = (int)(63 * s);
+            tatText.Location = new Point((int)(1451 * scaleX), (int)(108 * scaleY));
+            tatText.Width = (int)(150 * scaleX);
+            tatText.Height = (int)(63 * scaleY);
 
-            oilQuantityTexts[0].Location = new Point((int)(1324 * e), (int)(914 * s));
-            oilQuantityTexts[1].Location = new Point((int)(1587 * e), (int)(914 * s));
-            oilQuantityTexts[0].Width = oilQuantityTexts[1].Width = (int)(130 * e);
-            oilQuantityTexts[0].Height = oilQuantityTexts[1].Height = (int)(66 * s);
-            hydraulicQuantityTexts[0].Location = new Point((int)(1324 * e), (int)(1656 * s));
-            hydraulicQuantityTexts[1].Location = new Point((int)(1587 * e), (int)(1656 * s));
-            hydraulicQuantityTexts[0].Width = hydraulicQuantityTexts[1].Width = (int)(130 * e);
-            hydraulicQuantityTexts[0].Height = hydraulicQuantityTexts[1].Height = (int)(66 * s);
+            oilQuantityTexts[0].Location = new Point((int)(1324 * scaleX), (int)(914 * scaleY));
+            oilQuantityTexts[1].Location = new Point((int)(1587 * scaleX), (int)(914 * scaleY));
+            oilQuantityTexts[0].Width = oilQuantityTexts[1].Width = (int)(130 * scaleX);
+            oilQuantityTexts[0].Height = oilQuantityTexts[1].Height = (int)(66 * scaleY);
+            hydraulicQuantityTexts[0].Location = new Point((int)(1324 * scaleX), (int)(1656 * scaleY));
+            hydraulicQuantityTexts[1].Location = new Point((int)(1587 * scaleX), (int)(1656 * scaleY));
+            hydraulicQuantityTexts[0].Width = hydraulicQuantityTexts[1].Width = (int)(130 * scaleX);
+            hydraulicQuantityTexts[0].Height = hydraulicQuantityTexts[1].Height = (int)(66 * scaleY);
 
-            oilPressureGauges[0].Location = new Point((int)(1250 * e), (int)(280 * s));
-            oilPressureGauges[1].Location = new Point((int)(1560 * e), (int)(280 * s));
-            oilPressureGauges[0].Width = oilPressureGauges[1].Width = (int)(270 * e);
-            oilPressureGauges[0].Height = oilPressureGauges[1].Height = (int)(270 * s);
-            oilTemperatureGauges[0].Location = new Point((int)(1250 * e), (int)(608 * s));
-            oilTemperatureGauges[1].Location = new Point((int)(1560 * e), (int)(608 * s));
-            oilTemperatureGauges[0].Width = oilTemperatureGauges[1].Width = (int)(270 * e);
-            oilTemperatureGauges[0].Height = oilTemperatureGauges[1].Height = (int)(270 * s);
-            vibrationGauges[0].Location = new Point((int)(1250 * e), (int)(1020 * s));
-            vibrationGauges[1].Location = new Point((int)(1560 * e), (int)(1020 * s));
-            vibrationGauges[0].Width = vibrationGauges[1].Width = (int)(270 * e);
-            vibrationGauges[0].Height = vibrationGauges[1].Height = (int)(270 * s);
-            hydraulicPressureGauges[0].Location = new Point((int)(1250 * e), (int)(1360 * s));
-            hydraulicPressureGauges[1].Location = new Point((int)(1560 * e), (int)(1360 * s));
-            hydraulicPressureGauges[0].Width = hydraulicPressureGauges[1].Width = (int)(270 * e);
-            hydraulicPressureGauges[0].Height = hydraulicPressureGauges[1].Height = (int)(270 * s);
+            oilPressureGauges[0].Location = new Point((int)(1250 * scaleX), (int)(280 * scaleY));
+            oilPressureGauges[1].Location = new Point((int)(1560 * scaleX), (int)(280 * scaleY));
+            oilPressureGauges[0].Width = oilPressureGauges[1].Width = (int)(270 * scaleX);
+            oilPressureGauges[0].Height = oilPressureGauges[1].Height = (int)(270 * scaleY);
+            oilTemperatureGauges[0].Location = new Point((int)(1250 * scaleX), (int)(608 * scaleY));
+            oilTemperatureGauges[1].Location = new Point((int)(1560 * scaleX), (int)(608 * scaleY));
+            oilTemperatureGauges[0].Width = oilTemperatureGauges[1].Width = (int)(270 * scaleX);
+            oilTemperatureGauges[0].Height = oilTemperatureGauges[1].Height = (int)(270 * scaleY);
+            vibrationGauges[0].Location = new Point((int)(1250 * scaleX), (int)(1020 * scaleY));
+            vibrationGauges[1].Location = new Point((int)(1560 * scaleX), (int)(1020 * scaleY));
+            vibrationGauges[0].Width = vibrationGauges[1].Width = (int)(270 * scaleX);
+            vibrationGauges[0].Height = vibrationGauges[1].Height = (int)(270 * scaleY);
+            hydraulicPressureGauges[0].Location = new Point((int)(1250 * scaleX), (int)(1360 * scaleY));
+            hydraulicPressureGauges[1].Location = new Point((int)(1560 * scaleX), (int)(1360 * scaleY));
+            hydraulicPressureGauges[0].Width = hydraulicPressureGauges[1].Width = (int)(270 * scaleX);
+            hydraulicPressureGauges[0].Height = hydraulicPressureGauges[1].Height = (int)(270 * scaleY);
         }
 
         internal override void ApplyRemoteData(ObdeTro.RemoteData re, ObdeTro.EFIS[] efis, ObdeTro.RouteData rd, BeldaLor.TCASData tcasData)
