@@ -64,12 +64,12 @@ namespace AlteLin
     }
 
     /// <summary>
-    /// Duplicates in w are ignored by the set; a null w throws.
+    /// Duplicates in items are ignored by the set; a null items argument throws.
     /// </summary>
-    private static void AddAll<T0>(HashSet<T0> v, IEnumerable<T0> w)
+    private static void AddAll<T0>(HashSet<T0> set, IEnumerable<T0> items)
     {
-      foreach (T0 y in w)
-        v.Add(y);
+      foreach (T0 item in items)
+        set.Add(item);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -78,14 +78,14 @@ namespace AlteLin
       Element.Locked = true;
     }
 
-    public Element(string v)
+    public Element(string name)
     {
-      this.Name = v;
+      this.Name = name;
       // Only CreationLockedDefault triggers this warning; LockCreation sets the separate Locked
       // flag and does not affect it. The element is still created and registered after the
       // warning.
       if (CreationLockedDefault)
-        Logger.Current.Log("System", "Attempt to create element " + v + " outside of initialisation", false);
+        Logger.Current.Log("System", "Attempt to create element " + name + " outside of initialisation", false);
       // Every constructed element goes into the static list and is never removed here, so all
       // instances stay reachable for the life of the process.
       Element.allElements.Add(this);
@@ -96,23 +96,23 @@ namespace AlteLin
     /// resolve back to itself.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public Element(params Element[] v)
-      : this((string) null, v)
+    public Element(params Element[] children)
+      : this((string) null, children)
     {
     }
 
     public Element(
-      string v,
-      params Element[] w)
+      string name,
+      params Element[] children)
     {
-      this.Name = v;
+      this.Name = name;
       if (CreationLockedDefault)
-        Logger.Current.Log("System", "Attempt to create element " + v + " outside of initialisation", false);
+        Logger.Current.Log("System", "Attempt to create element " + name + " outside of initialisation", false);
       Element.allElements.Add(this);
       // Children are attached in argument order after registration, so the parent is already in
       // the static list when AddChild runs.
-      foreach (Element z in w)
-        this.AddChild(z);
+      foreach (Element child in children)
+        this.AddChild(child);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -154,17 +154,17 @@ namespace AlteLin
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void SetThreshold(double v)
+    public void SetThreshold(double threshold)
     {
       // Replaces any earlier threshold; Threshold stays null until this is first called.
-      this.Threshold = new double?(v);
+      this.Threshold = new double?(threshold);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public virtual void ScaleTo(double v)
+    public virtual void ScaleTo(double offset)
     {
       // Throws NullReferenceException if no layer has been assigned to ActiveLayer yet.
-      this.ActiveLayer.SetOffset(v);
+      this.ActiveLayer.SetOffset(offset);
     }
 
     private static bool Locked

@@ -9,11 +9,11 @@ namespace Dispatch
 		/// <summary>
 		/// Runs the method through the control's UI-thread helper; the delegate takes no arguments.
 		/// </summary>
-		public static void InvokeOnUi(this Control c, MethodInvoker d)
+		public static void InvokeOnUi(this Control control, MethodInvoker method)
 		{
 			try
 			{
-				((ControlInvokeHandler)Module1.Invoke.Invoke(3465)).Invoke(c, d);
+				((ControlInvokeHandler)Module1.Invoke.Invoke(3465)).Invoke(control, method);
 			}
 			catch
 			{
@@ -25,11 +25,11 @@ namespace Dispatch
 		/// This overload accepts any ISynchronizeInvoke, with the arguments passed separately in an
 		/// array.
 		/// </summary>
-		public static void InvokeOnUi(this ISynchronizeInvoke c, Delegate d, object[] e)
+		public static void InvokeOnUi(this ISynchronizeInvoke target, Delegate method, object[] args)
 		{
 			try
 			{
-				((SynchronizeInvokeHandler)Module1.Invoke.Invoke(3466)).Invoke(c, d, e);
+				((SynchronizeInvokeHandler)Module1.Invoke.Invoke(3466)).Invoke(target, method, args);
 			}
 			catch
 			{
