@@ -16,20 +16,20 @@ namespace Electrical
         double _voltage;
         int _unit;
 
-        public TransformerRectifier(Element v, Element w, string x, int y) : this(v, w, x, null, y)
+        public TransformerRectifier(Element input, Element output, string name, int unit) : this(input, output, name, null, unit)
         {
         }
 
-        public TransformerRectifier(Element v, Element w, string x, BeldaLor.GlobalEntityId y, int z) : base(x)
+        public TransformerRectifier(Element input, Element output, string name, BeldaLor.GlobalEntityId failureEntity, int unit) : base(name)
         {
-            RemoveChild(v);
-            w.RemoveChild(this);
-            _input = v;
-            _output = w;
-            _unit = z;
+            RemoveChild(input);
+            output.RemoveChild(this);
+            _input = input;
+            _output = output;
+            _unit = unit;
             // Registers a failure entry named after the unit, with no failure effects.
-            NotifyAnnotation(new NetworkElement(x + " failure", y, new CyvoTor.ATA(new short[] { 24 ,30}), "Transformer/Rectifier unit has failed and will not provide DC power.", "TR Failure", x, Array.Empty<Interop.GenerationMode>()));
-            new NumericalField("Ampere " + x, FieldUnit.Default2, new NumericalField.BaseFactorGetter(ReadVoltage));
+            NotifyAnnotation(new NetworkElement(name + " failure", failureEntity, new CyvoTor.ATA(new short[] { 24 ,30}), "Transformer/Rectifier unit has failed and will not provide DC power.", "TR Failure", name, Array.Empty<Interop.GenerationMode>()));
+            new NumericalField("Ampere " + name, FieldUnit.Default2, new NumericalField.BaseFactorGetter(ReadVoltage));
         }
 
         public override void OnUpdate()
@@ -77,13 +77,13 @@ namespace Electrical
         }
 
         /// <summary>
-        /// Reports the unit number through v, mapping unit 2 to 4.
+        /// Reports the unit number through unit, mapping unit 2 to 4.
         /// </summary>
-        private double ReadVoltage(out int v)
+        private double ReadVoltage(out int unit)
         {
-            v=_unit;
+            unit=_unit;
             if(_unit!=2) return _voltage;
-            v=4;
+            unit=4;
             return _voltage;
         }
     }
