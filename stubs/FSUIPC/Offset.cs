@@ -1,6 +1,6 @@
-// Stand-in for the FSUIPC client's typed offset (FSUIPC.Offset<T>), which 008 calls under the names Offset<T>,
-// ConstantSlot<T> and Segment<T>, and for its offset group (OffsetProxy). A plain stand-in of the simulator: there is
-// no simulator behind it, so an offset holds the last value written to it.
+// Stand-in for the FSUIPC client's typed offset (FSUIPC.Offset<T>), which 002, 006 and 008 call, and for its offset
+// group (OffsetProxy). A plain stand-in of the simulator: there is no simulator behind it, so an offset holds the last
+// value written to it.
 namespace FSUIPC
 {
     /// <summary>The group that offsets are declared in.</summary>
