@@ -70,12 +70,12 @@ namespace ObdeTro
         /// For example, with 2.23 release, "2.23.5" passes, while a beta with build 4 fails against
         /// "2.23.5".
         /// </summary>
-        public static bool hasMinVersion(string v)
+        public static bool hasMinVersion(string minimumVersion)
         {
             try
             {
                 // A malformed or null string throws here, and the catch turns that into false.
-                System.Version minVersion = new System.Version(v);
+                System.Version minVersion = new System.Version(minimumVersion);
                 System.Version actualVersion = new System.Version(string.Format("{0}.{1}.{2}", majorRelease, minorRelease, beta ? build : 999));
                 return actualVersion.CompareTo(minVersion) >= 0;
             }

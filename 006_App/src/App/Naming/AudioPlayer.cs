@@ -19,46 +19,46 @@ namespace App.Naming
         readonly int channels;
         readonly IntercomDevice device;
 
-        public AudioPlayer(int a, int b, int c, IntercomDevice d, List<AudioSource> e)
+        public AudioPlayer(int id, int sampleRate, int channels, IntercomDevice device, List<AudioSource> sources)
         {
-            sources = e;
-            id = a;
-            sampleRate = b;
-            channels = c;
-            device = d;
+            this.sources = sources;
+            this.id = id;
+            this.sampleRate = sampleRate;
+            this.channels = channels;
+            this.device = device;
             Initialize();
         }
 
-        public AudioPlayer(IntercomDescription a, List<AudioSource> b) : this(a.Id, a.SampleRate, a.Channels, a.Device, b) { }
+        public AudioPlayer(IntercomDescription description, List<AudioSource> sources) : this(description.Id, description.SampleRate, description.Channels, description.Device, sources) { }
 
         void Initialize()
         {
             // Sized for 20 ms of 16-bit samples: SampleRate / 50 frames, 2 bytes each, per
             // channel. Example: 48000 Hz stereo gives 960 * 2 * 2 = 3840 bytes. Integer division
             // drops any remainder below 50 Hz.
-            int a = SampleRate / 50 * 2 * Channels;
-            buffer = new byte[a];
+            int bufferSize = SampleRate / 50 * 2 * Channels;
+            buffer = new byte[bufferSize];
             converter = new SampleConverter(SampleRate, Channels);
             // Only sources enabled at construction get a session; enabling a source later does not
             // add one.
             sessions = sources.Where(_ => _.Enabled).Select(CreateSession).ToList();
         }
 
-        public void ReceiveSamples(byte[] a, int b, int c)
+        public void ReceiveSamples(byte[] data, int offset, int count)
         {
             // A single zero byte is the end-of-speech marker, not audio: it flushes the converter
             // and every session instead of being played.
-            if (c == 1 && a[b] == 0)
+            if (count == 1 && data[offset] == 0)
             {
                 converter.Flush();
                 sessions?.ForEach(_ => _.Flush());
                 return;
             }
-            int d = converter.Convert(a, b, c, buffer);
-            sessions?.ForEach(_ => _.Write(buffer, 0, d));
+            int converted = converter.Convert(data, offset, count, buffer);
+            sessions?.ForEach(_ => _.Write(buffer, 0, converted));
         }
 
-        public void BroadcastSamples(byte[] a, int b, int c) => sessions?.ForEach(_ => _.Write(a, b, c));
+        public void BroadcastSamples(byte[] data, int offset, int count) => sessions?.ForEach(_ => _.Write(data, offset, count));
 
         public int Id => id;
         public int SampleRate => sampleRate;
@@ -85,11 +85,11 @@ namespace App.Naming
 
         public static IEnumerable<MMDevice> GetRenderDevices() => new MMDeviceEnumerator().EnumerateAudioEndPoints(DataFlow.Render, DeviceState.Active);
 
-        OutputSession CreateSession(AudioSource a)
+        OutputSession CreateSession(AudioSource source)
         {
-            OutputSession b = new OutputSession();
-            b.Start(a, SampleRate, Channels);
-            return b;
+            OutputSession session = new OutputSession();
+            session.Start(source, SampleRate, Channels);
+            return session;
         }
 
         class OutputSession : IDisposable
@@ -103,34 +103,34 @@ namespace App.Naming
             AudioSource source;
             const int LatencyMilliseconds = 20;
 
-            public void Start(AudioSource a, int b, int c)
+            public void Start(AudioSource source, int sampleRate, int channels)
             {
-                source = a;
-                MMDevice device = GetRenderDevices().FirstOrDefault(_ => _.FriendlyName == a.Device) ?? throw new Exception("Unable to find output device");
-                bufferedProvider = new BufferedWaveProvider(new WaveFormat(b, c));
+                this.source = source;
+                MMDevice device = GetRenderDevices().FirstOrDefault(_ => _.FriendlyName == source.Device) ?? throw new Exception("Unable to find output device");
+                bufferedProvider = new BufferedWaveProvider(new WaveFormat(sampleRate, channels));
                 volumeProvider = new VolumeWaveProvider16(bufferedProvider);
                 output = new WasapiOut(device, AudioClientShareMode.Shared, true, LatencyMilliseconds);
                 output.Init(volumeProvider);
                 output.Play();
-                a.VolumeChanged += OnSourceVolumeChanged;
+                source.VolumeChanged += OnSourceVolumeChanged;
                 // Applied after subscribing, so the session starts at the source's current volume
                 // rather than the default 100.
-                SetSourceVolume(a.Volume);
+                SetSourceVolume(source.Volume);
             }
 
-            void OnSourceVolumeChanged(int a) => SetSourceVolume(a);
+            void OnSourceVolumeChanged(int volume) => SetSourceVolume(volume);
 
-            public void Write(byte[] a, int b, int c)
+            public void Write(byte[] data, int offset, int count)
             {
                 // Once more than 20 ms is queued, the backlog is dropped before writing, so
                 // latency stays capped at the cost of skipped audio.
                 if (bufferedProvider.BufferedDuration > MaxBufferedDuration) { bufferedProvider.ClearBuffer(); }
-                bufferedProvider.AddSamples(a, b, c);
+                bufferedProvider.AddSamples(data, offset, count);
             }
 
-            void SetSourceVolume(int a)
+            void SetSourceVolume(int volume)
             {
-                sourceVolume = a;
+                sourceVolume = volume;
                 UpdateVolume();
             }
 
@@ -139,13 +139,13 @@ namespace App.Naming
             {
                 // Percentages combine with integer math before scaling: master 50 and source 50
                 // give 25, so volume 0.25. Truncation happens here, e.g. 33 * 33 / 100 = 10.
-                int a = (sourceVolume * masterVolume) / 100;
-                volumeProvider.Volume = a / 100F;
+                int combined = (sourceVolume * masterVolume) / 100;
+                volumeProvider.Volume = combined / 100F;
             }
 
-            public void SetMasterVolume(int a)
+            public void SetMasterVolume(int volume)
             {
-                masterVolume = a;
+                masterVolume = volume;
                 UpdateVolume();
             }
 

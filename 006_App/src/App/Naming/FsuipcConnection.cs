@@ -104,7 +104,7 @@ namespace App.Naming
         /// The first check runs without the lock to return quickly. It is repeated under the lock
         /// so only one connect task is ever started.
         /// </summary>
-        public Task ConnectAsync(byte a = 0)
+        public Task ConnectAsync(byte classInstance = 0)
         {
             if (IsConnected || connecting)
             {
@@ -118,7 +118,7 @@ namespace App.Naming
                 }
                 // The continuation clears the connecting flag whether the connect succeeded or
                 // failed, and reports any fault rather than rethrowing it.
-                connectTask = Task.Run(() => ConnectCoreAsync(a)).ContinueWith( (t) => {
+                connectTask = Task.Run(() => ConnectCoreAsync(classInstance)).ContinueWith( (t) => {
                     connecting = false;
                     if(t.IsFaulted) {
                         ErrorReporter.Report(t.Exception);
@@ -128,7 +128,7 @@ namespace App.Naming
             }
             return connectTask;
         }
-        async Task ConnectCoreAsync(byte a)
+        async Task ConnectCoreAsync(byte classInstance)
         {
             // An updater from an earlier connection means old resources still exist, so they are
             // released before new ones are made.
@@ -137,7 +137,7 @@ namespace App.Naming
                 Disconnect(true);
             }
             System.Threading.Interlocked.Increment(ref connectionCount);
-            if (a == 0)
+            if (classInstance == 0)
             {
                 windowHandle = FindWindowEx(IntPtr.Zero, IntPtr.Zero, "UIPCMAIN", IntPtr.Zero);
                 if (windowHandle == IntPtr.Zero) {
@@ -146,7 +146,7 @@ namespace App.Naming
             }
             else
             {
-                windowHandle = FindWindowEx(IntPtr.Zero, IntPtr.Zero, "FS98MAIN" + a.ToString("D2"), IntPtr.Zero);
+                windowHandle = FindWindowEx(IntPtr.Zero, IntPtr.Zero, "FS98MAIN" + classInstance.ToString("D2"), IntPtr.Zero);
                 legacyWindow = true;
             }
             if (windowHandle == IntPtr.Zero)
@@ -315,9 +315,9 @@ namespace App.Naming
             LogTiming("ProcessInternalAsync: done", true);
         }
 
-        void RemoveGroup(string a)
+        void RemoveGroup(string groupName)
         {
-            offsetGroups.TryRemove(a, out var group);
+            offsetGroups.TryRemove(groupName, out var group);
             // Assumes the group exists. The internal group is always registered before this is
             // called.
             foreach (var request in group.Values)
@@ -366,9 +366,9 @@ namespace App.Naming
             await SendRequestsOnUiAsync(requests);
         }
 
-        private unsafe void WriteTerminator(IntPtr a)
+        private unsafe void WriteTerminator(IntPtr position)
         {
-            NativeMemory.Write<int>(a.ToPointer(), 0);
+            NativeMemory.Write<int>(position.ToPointer(), 0);
         }
         private unsafe bool AppendRequest(FsuipcOffset request, List<(FsuipcOffset,nint)> requests, ref nint position, ref int size)
         {
@@ -407,19 +407,19 @@ namespace App.Naming
         /// The message is sent from the UI context, whose message pump delivers the
         /// SendMessageCallback reply.
         /// </summary>
-        async Task SendRequestsOnUiAsync(List<(FsuipcOffset,nint)> a)
+        async Task SendRequestsOnUiAsync(List<(FsuipcOffset,nint)> requests)
         {
             if (SynchronizationContext.Current == uiContext)
             {
-                await SendRequestAsync(a).ConfigureAwait(false);
+                await SendRequestAsync(requests).ConfigureAwait(false);
             }
             else
             {
-                await UiDispatcher.RunAsync(uiContext, () => SendRequestAsync(a)).ConfigureAwait(false);
+                await UiDispatcher.RunAsync(uiContext, () => SendRequestAsync(requests)).ConfigureAwait(false);
             }
         }
 
-        async Task SendRequestAsync(List<(FsuipcOffset,nint)> a)
+        async Task SendRequestAsync(List<(FsuipcOffset,nint)> requests)
         {
             LogTiming("SendRequestAsync: SendMessageAsync start", true);
             int attempts = 0;
@@ -447,20 +447,20 @@ namespace App.Naming
                     throw new FsuipcException(FsuipcErrorCode.FSUIPC_ERR_SENDMSG, "Error sending message to FSUIPC.");
             }
             LogTiming("SendRequestAsync: Read", true);
-            foreach (var (request, address) in a)
+            foreach (var (request, address) in requests)
                 request.ReadFrom(address);
             LogTiming("SendRequestAsync: Read done", true);
         }
-        private void OnMessageSent(IntPtr a, uint b, UIntPtr c, IntPtr d)
+        private void OnMessageSent(IntPtr hWnd, uint uMsg, UIntPtr dwData, IntPtr lResult)
         {
             LogTiming("SendMessageCb", true);
-            if (pendingMessages.TryRemove(c, out var completion))
+            if (pendingMessages.TryRemove(dwData, out var completion))
             {
                 completion.TrySetResult(true);
             }
             LogTiming("SendMessageCb done", true);
         }
-        async Task<bool> SendMessageAsync(IntPtr a, uint b, IntPtr c, IntPtr d, int e)
+        async Task<bool> SendMessageAsync(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam, int timeoutMilliseconds)
         {
             long id = Interlocked.Increment(ref messageCounter);
             // On 32-bit the id is cut to 32 bits so it fits a UIntPtr without overflowing. The
@@ -473,7 +473,7 @@ namespace App.Naming
             pendingMessages[key] = completion;
             LogTiming("SendMessageAsync: Post", true);
             LogTiming("SendMessageAsync: SendMessageCallback", true);
-            var sent = SendMessageCallback(a, b, c, d,
+            var sent = SendMessageCallback(hWnd, msg, wParam, lParam,
                 messageCallback, key);
             LogTiming("SendMessageAsync: SendMessageCallback done", true);
             if (!sent)
@@ -482,12 +482,12 @@ namespace App.Naming
                 return false;
             }
             LogTiming("SendMessageAsync: SetResult done", true);
-            if (e > 0)
+            if (timeoutMilliseconds > 0)
             {
                 LogTiming("SendMessageAsync: wait timeout", true);
                 // When the timeout wins, the key is removed so a late callback finds nothing. The
                 // result is then false.
-                await Task.WhenAny(Task.Delay(e), completion.Task);
+                await Task.WhenAny(Task.Delay(timeoutMilliseconds), completion.Task);
                 LogTiming("SendMessageAsync: TryRemove", true);
                 pendingMessages.TryRemove(key, out _);
                 return completion.Task.IsCompleted && completion.Task.Result;
@@ -504,19 +504,19 @@ namespace App.Naming
             Disconnect(true);
         }
 
-        private void Disconnect(bool a)
+        private void Disconnect(bool waitForUpdater)
         {
             lock (syncRoot)
-                DisconnectCore(a);
+                DisconnectCore(waitForUpdater);
         }
 
-        private void DisconnectCore(bool a)
+        private void DisconnectCore(bool waitForUpdater)
         {
             IsConnected = false;
             Version = default;
             // Waiting only when the caller allows it. From inside the updater, waiting on its own
             // task would deadlock.
-            if (a && updaterTask != null && updaterTask.Status == TaskStatus.Running)
+            if (waitForUpdater && updaterTask != null && updaterTask.Status == TaskStatus.Running)
                 updaterTask.Wait();
             updaterTask = null;
 
@@ -554,15 +554,15 @@ namespace App.Naming
         {
             Close();
         }
-        public void RegisterOffset(FsuipcOffset a)
+        public void RegisterOffset(FsuipcOffset offset)
         {
             // A duplicate id within a group is ignored. The request registered first stays.
-            offsetGroups.AddOrUpdate(a.Name, name => new ConcurrentDictionary<long, FsuipcOffset>() { [a.Id] = a }, (name, existing) => { existing.TryAdd(a.Id, a); return existing; });
+            offsetGroups.AddOrUpdate(offset.Name, name => new ConcurrentDictionary<long, FsuipcOffset>() { [offset.Id] = offset }, (name, existing) => { existing.TryAdd(offset.Id, offset); return existing; });
         }
-        public void UnregisterOffset(FsuipcOffset a)
+        public void UnregisterOffset(FsuipcOffset offset)
         {
-            if (offsetGroups.TryGetValue(a.Name, out var group) &&
-                group.TryRemove(a.Id, out var removed))
+            if (offsetGroups.TryGetValue(offset.Name, out var group) &&
+                group.TryRemove(offset.Id, out var removed))
             {
                 removed.Disconnect();
             }
@@ -571,20 +571,20 @@ namespace App.Naming
         /// Repeat requests for a group that is still pending share one completion. Callers awaiting
         /// the same group all finish with the same read.
         /// </summary>
-        public Task RequestUpdateAsync(string a = "") => requestedGroups.AddOrUpdate(a, CreateCompletion, KeepCompletion).Task;
-        private TaskCompletionSource<bool> CreateCompletion(string a) => new TaskCompletionSource<bool>();
-        private TaskCompletionSource<bool> KeepCompletion(string a, TaskCompletionSource<bool> b) => b;
+        public Task RequestUpdateAsync(string groupName = "") => requestedGroups.AddOrUpdate(groupName, CreateCompletion, KeepCompletion).Task;
+        private TaskCompletionSource<bool> CreateCompletion(string groupName) => new TaskCompletionSource<bool>();
+        private TaskCompletionSource<bool> KeepCompletion(string groupName, TaskCompletionSource<bool> existing) => existing;
 
         /// <summary>
         /// This will start processing of a request to FSUIPC and return a Task that waits until it has completed.
         /// </summary>
-        public Task RequestUpdateAsync(IEnumerable<string> a) => Task.WhenAll(a.Select(RequestUpdateAsync).ToArray());
-        public void RequestUpdate(string a = "") => TaskBlocker.Wait(RequestUpdateAsync(a));
-        public void RequestUpdate(IEnumerable<string> a) => TaskBlocker.Wait(RequestUpdateAsync(a));
+        public Task RequestUpdateAsync(IEnumerable<string> groupNames) => Task.WhenAll(groupNames.Select(RequestUpdateAsync).ToArray());
+        public void RequestUpdate(string groupName = "") => TaskBlocker.Wait(RequestUpdateAsync(groupName));
+        public void RequestUpdate(IEnumerable<string> groupNames) => TaskBlocker.Wait(RequestUpdateAsync(groupNames));
 
-        public void RegisterBeforeProcess(System.Action a)
+        public void RegisterBeforeProcess(System.Action action)
         {
-            beforeProcessActions.Add(a);
+            beforeProcessActions.Add(action);
         }
 
         private async void StartUpdater(object state)
