@@ -105,10 +105,10 @@ namespace App.Naming
             }
         }
 
-        internal AudioPlayerBase(ChannelConfig a, CaptainIntercomRow b)
+        internal AudioPlayerBase(ChannelConfig config, CaptainIntercomRow row)
         {
-            owner = b;
-            DisplayChannel = new BufferedAudioChannel(a, AudioMainForm.StaticSoundStream, true);
+            owner = row;
+            DisplayChannel = new BufferedAudioChannel(config, AudioMainForm.StaticSoundStream, true);
         }
 
         internal virtual void BeginPlayback()
@@ -128,9 +128,9 @@ namespace App.Naming
         /// Only the managed playback object is released, and only on an explicit Dispose; the
         /// finalizer path releases nothing.
         /// </summary>
-        protected virtual void ReleaseResources(bool a)
+        protected virtual void ReleaseResources(bool disposing)
         {
-            if (a)
+            if (disposing)
             {
                 DisplayChannel?.Dispose();
             }

@@ -88,9 +88,9 @@ namespace App.Naming
         /// <summary>
         /// Turns a percentage into a linear gain, for example 100 becomes 1.0 and 35 becomes 0.35.
         /// </summary>
-        public static float PercentToGain(double a)
+        public static float PercentToGain(double percent)
         {
-            return (float)(a * 0.01);
+            return (float)(percent * 0.01);
         }
 
         public AudioData Source
@@ -112,9 +112,9 @@ namespace App.Naming
             }
         }
 
-        public static ManagedAudioPlayer FindByName(string a)
+        public static ManagedAudioPlayer FindByName(string name)
         {
-            return ActiveChannels.FirstOrDefault(b => b.Name == a);
+            return ActiveChannels.FirstOrDefault(player => player.Name == name);
         }
 
         private void UpdateStatus()
@@ -317,7 +317,7 @@ namespace App.Naming
             }
         }
 
-        private void OnChannelFinished(object a, StoppedEventArgs b)
+        private void OnChannelFinished(object sender, StoppedEventArgs e)
         {
             // Runs when the channel reports it has finished; this clears the request so the next
             // trigger can start it again.

@@ -6,12 +6,12 @@ namespace App.Naming {
     #region Source File: myd3mon_src.cs
 internal class MarkerBeaconPatternProvider:DataChannelBase
 				{
-					internal MarkerBeaconPatternProvider(ChannelConfig a,CaptainIntercomRow b):base(a,b){}
-					internal override int[]GetIds(string a)
+					internal MarkerBeaconPatternProvider(ChannelConfig config,CaptainIntercomRow row):base(config,row){}
+					internal override int[]GetIds(string source)
 					{
-						if(a!=null)
+						if(source!=null)
 						{
-							switch(a)
+							switch(source)
 							{
 								case"o":
 									return new int[]{320,150};
@@ -24,9 +24,9 @@ internal class MarkerBeaconPatternProvider:DataChannelBase
 		  					// Null and unknown names land here, while GetCount returns 0 for them.
 		  					return new int[]{1000,1000};
 					}
-					internal override int GetCount(string a)
+					internal override int GetCount(string source)
 					{
-						switch(a)
+						switch(source)
 						{
 							case"o":
 								return 400;
@@ -43,35 +43,35 @@ internal class MarkerBeaconPatternProvider:DataChannelBase
 				internal class MorsePatternProvider:DataChannelBase
 				{
 					private const int DotLength = 120;
-					public MorsePatternProvider(ChannelConfig a,CaptainIntercomRow b):base(a,b){}
-					internal override int[]GetIds(string a)
+					public MorsePatternProvider(ChannelConfig config,CaptainIntercomRow row):base(config,row){}
+					internal override int[]GetIds(string source)
 					{
-						if(a==null)return Array.Empty<int>();
-						var b = new List<int>();
-						var c = true;
-						foreach(var x in a)
+						if(source==null)return Array.Empty<int>();
+						var durations = new List<int>();
+						var first = true;
+						foreach(var x in source)
 						{
-							var d = MorseTable.GetCode(x);
-							if(d!=null)
+							var code = MorseTable.GetCode(x);
+							if(code!=null)
 							{
 								// The letter gap goes only between coded characters; characters
 								// without a code add nothing.
-								if(!c)b.Add(360);
-								for(var h=0;h<d.Length;h++)
+								if(!first)durations.Add(360);
+								for(var i=0;i<code.Length;i++)
 								{
-									if(h>0)b.Add(DotLength);
+									if(i>0)durations.Add(DotLength);
 									// True entries are dots (120), false ones dashes (360); a code
 									// {true,false} yields 120,120,360.
-									b.Add(d[h]?DotLength:360);
+									durations.Add(code[i]?DotLength:360);
 								}
-								c = false;
+								first = false;
 							}
 						}
 						// An empty string still yields {5000}; only null gives an empty array.
-						b.Add(5000);
-						return b.ToArray();
+						durations.Add(5000);
+						return durations.ToArray();
 					}
-					internal override int GetCount(string a){return 1020;}
+					internal override int GetCount(string source){return 1020;}
 				}
     #endregion
 }

@@ -99,37 +99,37 @@ namespace App.Naming
                 SoundCard);
         }
 
-        public void LoadFromForm(ConfigForm a)
+        public void LoadFromForm(ConfigForm form)
         {
-            ServerAddress = a.hostnameTextBox.Text;
-            StartMinimized = a.startMinimizedCheck.Checked;
-            UseWasapi = a.useWasapiCheck.Checked;
-            AllowShutdown = a.allowShutdownCheck.Checked;
+            ServerAddress = form.hostnameTextBox.Text;
+            StartMinimized = form.startMinimizedCheck.Checked;
+            UseWasapi = form.useWasapiCheck.Checked;
+            AllowShutdown = form.allowShutdownCheck.Checked;
             // With no selection the sound card is stored as an empty string.
             SoundCard =
-                a.audioCardCombo.SelectedIndex >= 0
-                    ? a.audioCardCombo.Items[a.audioCardCombo.SelectedIndex].ToString()
+                form.audioCardCombo.SelectedIndex >= 0
+                    ? form.audioCardCombo.Items[form.audioCardCombo.SelectedIndex].ToString()
                     : "";
             // These take the form's lists themselves, so later changes to the form's rows show up
             // here too.
-            IntercomCaptures = a.CaptureRows;
-            IntercomPlaybacks = a.PlaybackRows;
+            IntercomCaptures = form.CaptureRows;
+            IntercomPlaybacks = form.PlaybackRows;
         }
 
-        public int GetVolume(string a)
+        public int GetVolume(string name)
         {
-            if (!Volumes.ContainsKey(a)) return 100;
-            return Volumes[a];
+            if (!Volumes.ContainsKey(name)) return 100;
+            return Volumes[name];
         }
 
-        public bool IsEnabled(string a)
+        public bool IsEnabled(string name)
         {
-            return EnabledAudio.Contains(a);
+            return EnabledAudio.Contains(name);
         }
 
-        public void SetVolume(string a, int b)
+        public void SetVolume(string name, int volume)
         {
-            Volumes[a] = b;
+            Volumes[name] = volume;
         }
 
         /// <summary>

@@ -18,12 +18,12 @@ internal struct PlatformSegmentRange
     public int End          => _end;
     public IntPtr Reserved    => _reserved;
 
-    public PlatformSegmentRange(int a, int b)
+    public PlatformSegmentRange(int start, int end)
     {
         // The marker follows bitness: 1 in a 32-bit process, 4 in a 64-bit one.
         _tag = IntPtr.Size == 4 ? 1 : 4;
-        _start = a;
-        _end = b;
+        _start = start;
+        _end = end;
         _reserved = IntPtr.Zero;
     }
 }
@@ -33,12 +33,12 @@ internal struct SegmentRange
     private readonly int _tag;
     private readonly int _start;
     private readonly int _end;
-    public SegmentRange(int a, int b)
+    public SegmentRange(int start, int end)
     {
         // The marker is always 2; no pointer slot.
         _tag = 2;
-        _start = a;
-        _end = b;
+        _start = start;
+        _end = end;
     }
     public int Tag => _tag;
     public int Start => _start;
