@@ -51,15 +51,15 @@ namespace ZenreVio
     /// <summary>
     /// Non-airport items whose speed index is at most 1.
     /// </summary>
-    private bool AttachRegistry(RouteItem w) => w.itemType != RouteItem.ItemTypeEnum.Waypoint && w.speedIndex <= 1;
+    private bool AttachRegistry(RouteItem item) => item.itemType != RouteItem.ItemTypeEnum.Waypoint && item.speedIndex <= 1;
 
-    private bool GenerateAssistant(RouteItem w) => w.vnavMiles.HasValue;
+    private bool GenerateAssistant(RouteItem item) => item.vnavMiles.HasValue;
 
-    private bool QuoteWindow(RouteItem w) => w.itemType != RouteItem.ItemTypeEnum.Waypoint;
+    private bool QuoteWindow(RouteItem item) => item.itemType != RouteItem.ItemTypeEnum.Waypoint;
 
-    private bool ClearStore(RouteItem w) => w.itemType == RouteItem.ItemTypeEnum.Waypoint;
+    private bool ClearStore(RouteItem item) => item.itemType == RouteItem.ItemTypeEnum.Waypoint;
 
-    private bool DeployStub(RouteItem w) => w.speedIndex == 1 || w.speedIndex == 2;
+    private bool DeployStub(RouteItem item) => item.speedIndex == 1 || item.speedIndex == 2;
 
     private sealed class TemplateAttribute
     {
@@ -69,11 +69,11 @@ namespace ZenreVio
       /// A leg with a track code that lacks the proposed marker passes outright; otherwise its
       /// altitude must be set and above parentVersion.
       /// </summary>
-      internal bool AttachTemplate(Leg l)
+      internal bool AttachTemplate(Leg leg)
       {
-        if (l.trackCode != null && !l.trackCode.EndsWith(common.DRAW_PROPOSED))
+        if (leg.trackCode != null && !leg.trackCode.EndsWith(common.DRAW_PROPOSED))
           return true;
-        double? alt = l.alt;
+        double? alt = leg.alt;
         double threshold = this.parentVersion;
         // Written this way a missing altitude never passes, because GetValueOrDefault gives 0 but
         // HasValue is false.

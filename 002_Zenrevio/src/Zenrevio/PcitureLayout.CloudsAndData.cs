@@ -38,9 +38,9 @@ namespace ZenreVio
 			{
 				public SimConnect DownloadSetting;
 
-				internal void DefineMenu(DriveContext d)
+				internal void DefineMenu(DriveContext context)
 				{
-					d.BatchBuildStub(DownloadSetting);
+					context.BatchBuildStub(DownloadSetting);
 				}
 			}
 

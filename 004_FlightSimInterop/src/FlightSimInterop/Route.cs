@@ -13,10 +13,10 @@ internal class Route
 	/// <summary>
 	/// Stores the list reference as given, without copying, and accepts null.
 	/// </summary>
-	public Route(string d, int e, List<int[]> f)
+	public Route(string label, int count, List<int[]> paths)
 	{
-		Label = d;
-		Count = e;
-		Paths = f;
+		Label = label;
+		Count = count;
+		Paths = paths;
 	}
 }
