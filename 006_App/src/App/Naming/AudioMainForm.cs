@@ -245,20 +245,20 @@ namespace App.Naming
 			return 0;
 		}
 
-		private int GetDeviceVolume(IntercomDevice device, int b)
+		private int GetDeviceVolume(IntercomDevice device, int panelVolume)
 		{
 			// Both factors are percentages, so the result stays within 0 to 100; for example, a
 			// device volume of 80 and a panel volume of 50 give 40. Integer division truncates, so
 			// 33 and 50 give 16.
-			return GetDeviceVolume(device) * b / 100;
+			return GetDeviceVolume(device) * panelVolume / 100;
 		}
 
 		private int GetDeviceVolume(IntercomDevice device)
 		{
 			var targetDevice = device;
-			bool MatchesDevice(IntercomChannelRow a)
+			bool MatchesDevice(IntercomChannelRow row)
 			{
-				return IntercomDevice.OperatorEquals(a.Device, targetDevice);
+				return IntercomDevice.OperatorEquals(row.Device, targetDevice);
 			}
 
 			var channelRow = intercomChannelRows.FirstOrDefault(MatchesDevice);
@@ -266,30 +266,30 @@ namespace App.Naming
 			return channelRow?.Enabled != true ? 0 : channelRow.Volume;
 		}
 
-		private int GetRadioVolume(IntercomStateDescriptor a, RadioIDEnum? b)
+		private int GetRadioVolume(IntercomStateDescriptor state, RadioIDEnum? radio)
 		{
 			// A talker with no transmit radio selected is heard at zero volume.
-			if (!b.HasValue)
+			if (!radio.HasValue)
 			{
 				return 0;
 			}
 
-			switch (b.Value)
+			switch (radio.Value)
 			{
 				case RadioIDEnum.COM1:
-					if (!a.vhf1Enabled)
+					if (!state.vhf1Enabled)
 					{
 						return 0;
 					}
 
-					return a.vhf1Vol;
+					return state.vhf1Vol;
 				case RadioIDEnum.COM2:
-					if (!a.vhf2Enabled)
+					if (!state.vhf2Enabled)
 					{
 						return 0;
 					}
 
-					return a.vhf2Vol;
+					return state.vhf2Vol;
 				default:
 					return 0;
 			}
@@ -498,9 +498,9 @@ namespace App.Naming
 				// here, the form stays disconnected and the guard loop tries again.
 				ServerConnected = true;
 			}
-			catch (Exception f)
+			catch (Exception ex)
 			{
-				StartupController.Log(f);
+				StartupController.Log(ex);
 			}
 		}
 
@@ -528,7 +528,7 @@ namespace App.Naming
             intercomHub.UpdateDevices(clientDescriptions);
         }
 
-        private byte[] DownloadAudioContent(string name, int b)
+        private byte[] DownloadAudioContent(string name, int part)
         {
             List<Byte> content = new List<byte>();
             var offset = 0;
@@ -536,7 +536,7 @@ namespace App.Naming
             for (;;)
             {
                 byte[] chunk =
-                    audioProvider.getAudioContent(name, b,
+                    audioProvider.getAudioContent(name, part,
                         offset, chunkSize);
                 if (chunk == null)
                 {
@@ -557,7 +557,7 @@ namespace App.Naming
             return content.ToArray();
 		}
 
-		private void LoadAudioPart(ManagedAudioPlayer player, int b)
+		private void LoadAudioPart(ManagedAudioPlayer player, int part)
 		{
 			try
 			{
@@ -568,10 +568,10 @@ namespace App.Naming
 				}
 
 				var data =
-					DownloadAudioContent(player.Name, b);
+					DownloadAudioContent(player.Name, part);
 				if (data == null)
 				{
-					if (b == 1)
+					if (part == 1)
 					{
 						player.Enabled = false;
 					}
@@ -579,12 +579,12 @@ namespace App.Naming
 					return;
 				}
 
-				if (b == 0)
+				if (part == 0)
 				{
 					// Parts 0 and 2 are optional; a null download leaves them unset.
 					player.Source.StartData = data;
 				}
-				else if (b == 1)
+				else if (part == 1)
 				{
 					player.Source.LoopData = data;
 				}
@@ -593,9 +593,9 @@ namespace App.Naming
 					player.Source.StopData = data;
 				}
 			}
-			catch (Exception f)
+			catch (Exception ex)
 			{
-				StartupController.Log(f);
+				StartupController.Log(ex);
 			}
 		}
 
@@ -1007,10 +1007,10 @@ namespace App.Naming
             }
         }
 
-        public void setMasterVolume(bool b, double vol)
+        public void setMasterVolume(bool captain, double vol)
         {
             // True selects seat row 0 and false selects row 1. The observer row is never set here.
-            captainRows[b ? 0 : 1].MasterVolume = vol;
+            captainRows[captain ? 0 : 1].MasterVolume = vol;
         }
 
         public void NotifyNewClients(List<IntercomDescription> clients)
@@ -1093,11 +1093,11 @@ namespace App.Naming
             }
         }
 
-        private void SetCaptureActive(bool b, IntercomCaptureType captureType)
+        private void SetCaptureActive(bool active, IntercomCaptureType captureType)
         {
-            bool MatchesType(CaptureDeviceRow a)
+            bool MatchesType(CaptureDeviceRow row)
             {
-                return a.Type == captureType;
+                return row.Type == captureType;
             }
 
             var captures = settings.IntercomCaptures
@@ -1105,7 +1105,7 @@ namespace App.Naming
 
             foreach (var capture in captures)
             {
-                if (b)
+                if (active)
                 {
                     capture.StartCapture();
                 }
