@@ -326,33 +326,33 @@ namespace ZenreVio
 
 			public static Func<Tuple<string, double>, bool> BuildAsRenderer;
 
-			internal bool CreateMenu(KeyValuePair<uint, DateTime> p)
+			internal bool CreateMenu(KeyValuePair<uint, DateTime> entry)
 			{
 				DateTime now = DateTime.Now;
 				// True once the time stamp is one minute or more behind the local clock.
-				return now.Subtract(p.Value).TotalMinutes >= 1.0;
+				return now.Subtract(entry.Value).TotalMinutes >= 1.0;
 			}
 
-			internal uint NavigateOptions(KeyValuePair<uint, DateTime> p)
+			internal uint NavigateOptions(KeyValuePair<uint, DateTime> entry)
 			{
-				return p.Key;
+				return entry.Key;
 			}
 
-			internal uint OrderClient(KeyValuePair<uint, Tuple<DateTime, Network>> p)
+			internal uint OrderClient(KeyValuePair<uint, Tuple<DateTime, Network>> entry)
 			{
-				return p.Key;
+				return entry.Key;
 			}
 
-			internal string QueryView(KeyValuePair<uint, Tuple<DateTime, Network>> p)
+			internal string QueryView(KeyValuePair<uint, Tuple<DateTime, Network>> entry)
 			{
-				return p.Key.ToString();
+				return entry.Key.ToString();
 			}
 
-			internal bool InsertNode(Tuple<string, double> p)
+			internal bool InsertNode(Tuple<string, double> entry)
 			{
-				if (p.Item1 != null)
+				if (entry.Item1 != null)
 				{
-					return p.Item1.Contains(NetworkConverter.AttachTemplate(100840));
+					return entry.Item1.Contains(NetworkConverter.AttachTemplate(100840));
 				}
 				return false;
 			}
@@ -1113,25 +1113,25 @@ namespace ZenreVio
 			return colorLength != null && colorLength[4];
 		}
 
-		private TCASAircraft CheckGroup(KeyValuePair<uint, Tuple<DateTime, Network>> p)
+		private TCASAircraft CheckGroup(KeyValuePair<uint, Tuple<DateTime, Network>> entry)
 		{
-            Network item = p.Value.Item2;
+            Network item = entry.Value.Item2;
             float d1 = (float)item.parentVersion;
-            Network item2 = p.Value.Item2;
+            Network item2 = entry.Value.Item2;
             float d2 = (float)item2.propStoreLength;
-            Network item3 = p.Value.Item2;
+            Network item3 = entry.Value.Item2;
             float d3 = (float)item3.keywordsMap;
-            Network item4 = p.Value.Item2;
+            Network item4 = entry.Value.Item2;
             float d4 = (float)item4.dataAvailable;
-			Network item5 = p.Value.Item2;
+			Network item5 = entry.Value.Item2;
 			float d5 = (float)item5.activePath;
-			Network item6 = p.Value.Item2;
+			Network item6 = entry.Value.Item2;
 			short d6 = (short)item6.managerLength;
 			double aLat = currentId.propStoreLength;
 			double aLon = currentId.keywordsMap;
-			Network item7 = p.Value.Item2;
+			Network item7 = entry.Value.Item2;
 			double bLat = item7.parentVersion;
-			Network item8 = p.Value.Item2;
+			Network item8 = entry.Value.Item2;
 			// The distance runs from the own aircraft position to the intruder's first two fields,
 			// used as latitude and longitude.
 			return new TCASAircraft(d1, d2, d3, d4, d5, d6, (float)BeldaLor.util.distance(aLat, aLon, bLat, item8.propStoreLength), false, MenuItemDesigner.parentVersion);
