@@ -160,12 +160,12 @@ namespace App.Naming
             Enabled = !Enabled;
         }
 
-        public ManagedAudioPlayer(string a, int b, System.Windows.Forms.DataGridViewRow c, ChannelConfig d)
+        public ManagedAudioPlayer(string name, int volume, System.Windows.Forms.DataGridViewRow gridRow, ChannelConfig channelConfig)
         {
-            Name = a;
-            config = d;
-            row = c;
-            Volume = b;
+            Name = name;
+            config = channelConfig;
+            row = gridRow;
+            Volume = volume;
             // Registering the player is what gets it into UpdateAll; a player is never removed
             // from the list here.
             lock (ActiveChannels)

@@ -5,9 +5,9 @@ namespace App.Naming
         /// <summary>
         /// Returns the enum member's name, or null when the value has no named member.
         /// </summary>
-        public static string GetPackageName(this BeldaLor.PackageEnum a)
+        public static string GetPackageName(this BeldaLor.PackageEnum package)
         {
-            return System.Enum.GetName(typeof(BeldaLor.PackageEnum), a);
+            return System.Enum.GetName(typeof(BeldaLor.PackageEnum), package);
         }
     }
 }
