@@ -12,8 +12,8 @@ class CircleMarker : PanelElement
     int centerY;
     Rectangle leftIndicatorArea;
     Rectangle rightIndicatorArea;
-    public CircleMarker(int X, int Y, GlobalEntityEnum v)
-        : base(v, new Rectangle(X - 21, Y - 21, 42, 42))
+    public CircleMarker(int X, int Y, GlobalEntityEnum entity)
+        : base(entity, new Rectangle(X - 21, Y - 21, 42, 42))
     {
         centerX = X;
         centerY = Y;

@@ -8,8 +8,8 @@ using ObdeTro;
 /// </summary>
 class SmallVehicleSprite : VehicleSprite
 {
-    internal SmallVehicleSprite(int X, int Y, GlobalEntityEnum v)
-        : base(X - 19, Y - 5, 72, true, v, false)
+    internal SmallVehicleSprite(int X, int Y, GlobalEntityEnum entity)
+        : base(X - 19, Y - 5, 72, true, entity, false)
     {
         LeftImage = PanelView.OnImage.Clone(new Rectangle(270, 176, 71, 50), PanelView.OnImage.PixelFormat);
         RightImage = PanelView.OnImage.Clone(new Rectangle(270, 176, 71, 50), PanelView.OnImage.PixelFormat);

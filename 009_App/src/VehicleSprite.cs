@@ -12,11 +12,11 @@ class VehicleSprite : SwitchElement
     internal Bitmap RightImage;
     bool isVertical;
     internal int BodyOffset = 25;
-    internal VehicleSprite(int X, int Y, bool V, GlobalEntityEnum v) : this(X, Y, 28, V, v, false)
+    internal VehicleSprite(int X, int Y, bool vertical, GlobalEntityEnum entity) : this(X, Y, 28, vertical, entity, false)
     {
     }
 
-    internal VehicleSprite(int X, int Y, bool IsTooltipOn, GlobalEntityEnum v,bool showAsMamual) : this(X, Y, 28, IsTooltipOn, v, showAsMamual)
+    internal VehicleSprite(int X, int Y, bool IsTooltipOn, GlobalEntityEnum entity,bool showAsMamual) : this(X, Y, 28, IsTooltipOn, entity, showAsMamual)
     {
     }
 
@@ -25,17 +25,17 @@ class VehicleSprite : SwitchElement
     /// Base bounds sit 16 pixels left of and 39 pixels above X, Y; the height is 90 when vertical
     /// and 75 when horizontal.
     /// </summary>
-    internal VehicleSprite(int X, int Y, int width, bool V, GlobalEntityEnum v, bool placed)
-        : base(v, V ? new Rectangle(X - 16, Y - 39, width, 90) : new Rectangle(X - 16, Y - 39, width, 75))
+    internal VehicleSprite(int X, int Y, int width, bool vertical, GlobalEntityEnum entity, bool placed)
+        : base(entity, vertical ? new Rectangle(X - 16, Y - 39, width, 90) : new Rectangle(X - 16, Y - 39, width, 75))
     {
-        isVertical = V;
+        isVertical = vertical;
         isPlaced = placed;
         LeftImage = PanelView.OnImage.Clone(new Rectangle(221, 180, 28, 50), PanelView.OnImage.PixelFormat);
         RightImage = PanelView.OnImage.Clone(new Rectangle(221, 180, 28, 50), PanelView.OnImage.PixelFormat);
 
         // Vertical: the right image is the left one flipped top to bottom. Horizontal: both are
         // turned 270 degrees, and the right one is also mirrored.
-        if (V)
+        if (vertical)
             RightImage.RotateFlip(RotateFlipType.Rotate180FlipX);
         else
         {
@@ -44,7 +44,7 @@ class VehicleSprite : SwitchElement
         }
         // One hit area covers the whole switch; for the 28x50 vertical body it is 58x100 starting
         // at (X-31, Y-59).
-        if (V) hitAreas.Add(new Rectangle(X - 31, Y - 59, RightImage.Width + 30, RightImage.Height + 50));
+        if (vertical) hitAreas.Add(new Rectangle(X - 31, Y - 59, RightImage.Width + 30, RightImage.Height + 50));
         else hitAreas.Add(new Rectangle(X - 36, Y - 54, RightImage.Width + 20, RightImage.Height + 60));
     }
 
