@@ -236,11 +236,11 @@ internal class CockpitSettings : ICockpitSettings
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override void LoadProfile(string k)
+    public override void LoadProfile(string profileName)
     {
         // Only SetupProfile's static state is passed the name. The profile field is left as it
         // was.
-        SetupProfile.Load(k);
+        SetupProfile.Load(profileName);
     }
 
     public override void RemoveSetting(string k)

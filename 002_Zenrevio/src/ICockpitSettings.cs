@@ -18,7 +18,7 @@ internal abstract class ICockpitSettings
 
     public abstract void SetSetting(string k);
 
-    public abstract void LoadProfile(string k);
+    public abstract void LoadProfile(string profileName);
 
     public abstract void RemoveSetting(string k);
 }

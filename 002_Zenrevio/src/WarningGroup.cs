@@ -23,19 +23,19 @@ class WarningGroup : ElementLinkBase
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override void ConnectInput(ElementLink p)
+    public override void ConnectInput(ElementLink link)
     {
-        WarningIndicators.Instance.Attach(p);
+        WarningIndicators.Instance.Attach(link);
     }
 
     /// <summary>
     /// Replaces any earlier value for the same key, so binding a key again never adds a duplicate
     /// entry.
     /// </summary>
-    public void Bind(ElementLink p, ElementLink value)
+    public void Bind(ElementLink link, ElementLink value)
     {
         bool wasActive = HasActiveLink();
-        _links[p] = value;
+        _links[link] = value;
         // Resets only when the active state flips while the group is not latched active.
         if (wasActive != HasActiveLink() && !_isActive)
         {
@@ -47,7 +47,7 @@ class WarningGroup : ElementLinkBase
     Dictionary<ElementLink, ElementLink> _links = new Dictionary<ElementLink, ElementLink>();
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override void ConnectOutput(ElementLink e) { _outputs.Add(e); }
+    public override void ConnectOutput(ElementLink link) { _outputs.Add(link); }
 
     bool _lastState;
 

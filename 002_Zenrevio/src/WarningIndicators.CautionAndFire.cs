@@ -10,16 +10,16 @@ partial class WarningIndicators
     readonly List<ElementLink> _attached = new List<ElementLink>();
 
     /// <summary>Adds a warning input that fired: the master caution lights until it is cleared.</summary>
-    public void Attach(ElementLink p)
+    public void Attach(ElementLink link)
     {
-        if (!_attached.Contains(p))
-            _attached.Add(p);
+        if (!_attached.Contains(link))
+            _attached.Add(link);
     }
 
-    /// <summary>Binds p to value in p's warning group.</summary>
-    public void Bind(ElementLink p, ElementLink value)
+    /// <summary>Binds link to value in link's warning group.</summary>
+    public void Bind(ElementLink link, ElementLink value)
     {
-        GetItem(p.Selector).Bind(p, value);
+        GetItem(link.Selector).Bind(link, value);
     }
 
     /// <summary>The warning group enum under which the given group is kept.</summary>

@@ -18,7 +18,7 @@ partial class WarningIndicators : LabeledItem
     /// Throws KeyNotFoundException for any enum value that the constructor skipped, since only the
     /// mapped groups are added.
     /// </summary>
-    public static WarningGroup GetItem(ZenreVio.warningGroupEnum p) { return Instance._groups[p]; }
+    public static WarningGroup GetItem(ZenreVio.warningGroupEnum group) { return Instance._groups[group]; }
 
     public bool IsArmed;
     bool _lightTest;
@@ -97,9 +97,9 @@ partial class WarningIndicators : LabeledItem
         
     }
 
-    public void Bind(ElementLink p)
+    public void Bind(ElementLink link)
     {
-        Bind(p, null);
+        Bind(link, null);
     }
 
     /// <summary>
