@@ -31,70 +31,70 @@ namespace FlightSimInterop {
 
     class ReportFactory
     {
-        public static ValidationReport Create(object b)
+        public static ValidationReport Create(object model)
         {
-            object a = b;
-            var f = new List<ValidationResult>();
-            var g = new ValidationReport
+            object instance = model;
+            var errors = new List<ValidationResult>();
+            var report = new ValidationReport
             {
                 IsValid = true,
                 ValidationResults = new List<ValidationResult> { new ValidationResult("Data model is null") },
 
             };
 
-            if (null != a)
+            if (null != instance)
             {
-                PropertyInfo h = null;
-                var i = a.GetType();
-                var j = i.GetProperties().Length;
+                PropertyInfo property = null;
+                var type = instance.GetType();
+                var index = type.GetProperties().Length;
 
-                List<ValidationAttribute> l = null;
-                while (j > 0)
+                List<ValidationAttribute> attributes = null;
+                while (index > 0)
                 {
-                    j--;
-                    h = i.GetProperties()[j];
+                    index--;
+                    property = type.GetProperties()[index];
                     {
-                        var k = h.GetCustomAttributes(typeof(ValidationAttribute), false);
-                        l = new List<ValidationAttribute>() { };
-                        var m = k.Length;
+                        var customAttributes = property.GetCustomAttributes(typeof(ValidationAttribute), false);
+                        attributes = new List<ValidationAttribute>() { };
+                        var remaining = customAttributes.Length;
 
-                        while (m > 0)
+                        while (remaining > 0)
                         {
-                            m--;
-                            l.Add(k[m] as ValidationAttribute);
+                            remaining--;
+                            attributes.Add(customAttributes[remaining] as ValidationAttribute);
                         }
                     }
 
-                    foreach (var c in l)
+                    foreach (var attribute in attributes)
                     {
-                        var o = h.GetValue(a, null);
-                        var p = c.IsValid(o);
-                        if (false == p)
+                        var value = property.GetValue(instance, null);
+                        var valid = attribute.IsValid(value);
+                        if (false == valid)
                         {
-                            f.Add(new ValidationResult(c.FormatErrorMessage(h.Name), new List<string>() { h.Name }));
-                            g.IsValid = false;
+                            errors.Add(new ValidationResult(attribute.FormatErrorMessage(property.Name), new List<string>() { property.Name }));
+                            report.IsValid = false;
                         }
                     }
                 }
-                g.ValidationResults = ((false == g.IsValid) ? f : (IEnumerable<ValidationResult>)null);
-                return g;
+                report.ValidationResults = ((false == report.IsValid) ? errors : (IEnumerable<ValidationResult>)null);
+                return report;
             }
 
-            g.IsValid = false;
-            return g;
+            report.IsValid = false;
+            return report;
         }
     }
 
     static class NumericExtensions {
-        public static bool ApproximatelyEquals(this double b, double c) {
-            var d = false;
-            var e = c;
-            var f = Math.Pow(b - e, 2);
-            var g = Math.Sqrt(f);
+        public static bool ApproximatelyEquals(this double value, double other) {
+            var result = false;
+            var compared = other;
+            var squared = Math.Pow(value - compared, 2);
+            var distance = Math.Sqrt(squared);
 
-            d = (g < 1 ? true : false);
+            result = (distance < 1 ? true : false);
 
-            return d;
+            return result;
         }
     }
 }
