@@ -53,14 +53,14 @@ namespace Dispatch
         private Pen highlightPen = new Pen(Color.Yellow, 2.0f);
         private Timer keyScanTimer = new Timer();
         /** Create a user control in 'home' state
-         * @param w common logic object
-         * @param x TRUE for the captain's side CDU
+         * @param panel common logic object
+         * @param captainSide TRUE for the captain's side CDU
          */
-        public CduKeypadControl(MenuPanel w, bool x) {
+        public CduKeypadControl(MenuPanel panel, bool captainSide) {
             DoubleBuffered = true;
-            SetRenderFlags(true, x);
-            menuPanel = w;
-            isCaptainSide = x;
+            SetRenderFlags(true, captainSide);
+            menuPanel = panel;
+            isCaptainSide = captainSide;
             // A failure loading the picture is swallowed and keyboardImage stays null, so drawing
             // code must allow for a missing image.
             try {
@@ -73,13 +73,13 @@ namespace Dispatch
             clickSounds [ClickSound.clickIn] = new SoundPlayer ("audio\\push1.wav");
             clickSounds [ClickSound.clickOut] = new SoundPlayer ("audio\\push2.wav");
             // All notifications updates the user interface
-            w.Opened += new MenuPanel.ChangeHandler(HandleDeviceUpdate);
-            w.Closed += new MenuPanel.ChangeHandler(HandleDeviceUpdate);
-            w.Changed  += new MenuPanel.ChangeHandler(HandleDeviceUpdate);
-            w.Scrolled  += new MenuPanel.ChangeHandler(HandleDeviceUpdate);
-            w.Scrolled  += new MenuPanel.ChangeHandler(UpdateLayout);
-            w.Refreshed += new MenuPanel.ChangeHandler(UpdateLayout);
-            w.Changed  += new MenuPanel.ChangeHandler(UpdateLayout);
+            panel.Opened += new MenuPanel.ChangeHandler(HandleDeviceUpdate);
+            panel.Closed += new MenuPanel.ChangeHandler(HandleDeviceUpdate);
+            panel.Changed  += new MenuPanel.ChangeHandler(HandleDeviceUpdate);
+            panel.Scrolled  += new MenuPanel.ChangeHandler(HandleDeviceUpdate);
+            panel.Scrolled  += new MenuPanel.ChangeHandler(UpdateLayout);
+            panel.Refreshed += new MenuPanel.ChangeHandler(UpdateLayout);
+            panel.Changed  += new MenuPanel.ChangeHandler(UpdateLayout);
             Initialize();
             // Create keyboard labels
             for (int i = 0; i < 26; ++i) {
@@ -117,13 +117,13 @@ namespace Dispatch
         }
 
         /** Removes the tag codes like [x] or [/x] from its input.
-        * @param w A line of color-coded text
+        * @param line A line of color-coded text
         */
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private string StripTags(string w) {
+        private string StripTags(string line) {
           // Removes only tags holding exactly one word character: "[c]ABC[/c]" becomes "ABC",
           // while "[cy]" or "[]" stay in the text.
-          return Regex.Replace(w, @"\[\/?\w\]", "");
+          return Regex.Replace(line, @"\[\/?\w\]", "");
         }
 
         /** Forces the UI to refresh itself every time the refresh timer fires */
