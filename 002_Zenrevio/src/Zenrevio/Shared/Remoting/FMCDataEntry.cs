@@ -20,19 +20,19 @@ namespace ZenreVio.Shared.Remoting
         [DataMember]
         public FMCColorEnum color;
 
-        public FMCDataEntry(string n, string v, FMCColorEnum c=FMCColorEnum.White)
+        public FMCDataEntry(string name, string value, FMCColorEnum color=FMCColorEnum.White)
         {
-            name = n;
-            value = v;
-            color = c;
+            this.name = name;
+            this.value = value;
+            this.color = color;
         }
         /// <summary>
         /// Single-argument form stores the text as value and leaves name null, always in white.
         /// </summary>
-        public FMCDataEntry(string n)
+        public FMCDataEntry(string value)
         {
             name = null;
-            value = n;
+            this.value = value;
             color = FMCColorEnum.White;
         }
     };
