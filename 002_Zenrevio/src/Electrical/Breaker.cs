@@ -14,9 +14,9 @@ namespace Electrical
         /// <summary>
         /// A new breaker starts closed.
         /// </summary>
-        public Breaker(string v, double w) : base((v))
+        public Breaker(string name, double rating) : base((name))
         {
-            _rating = w;
+            _rating = rating;
             Close();
         }
 
@@ -33,9 +33,9 @@ namespace Electrical
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetClosed(bool v)
+        public void SetClosed(bool closed)
         {
-            _closed=v;
+            _closed=closed;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

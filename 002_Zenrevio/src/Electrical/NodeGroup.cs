@@ -14,21 +14,21 @@ namespace Electrical
         /// Each argument is one configuration, a list of element groups. Every distinct element is
         /// registered as a child only once, even if it appears in several groups or configurations.
         /// </summary>
-        public NodeGroup(params Element[][][] v)
+        public NodeGroup(params Element[][][] configurations)
         {
 
-            _configurations = v;
-            List<Element> w = new List<Element>();
-            foreach (Element[][] z in v)
+            _configurations = configurations;
+            List<Element> registered = new List<Element>();
+            foreach (Element[][] configuration in configurations)
             {
-                foreach (Element[] zz in z)
+                foreach (Element[] group in configuration)
                 {
-                    foreach (Element zzz in zz)
+                    foreach (Element element in group)
                     {
-                        if (!w.Contains(zzz))
+                        if (!registered.Contains(element))
                         {
-                            w.Add(zzz);
-                            zzz.AddChild(this);
+                            registered.Add(element);
+                            element.AddChild(this);
                         }
                     }
                 }
@@ -47,42 +47,42 @@ namespace Electrical
         /// Only the first group that contains this node, is all available and has no faulted member
         /// is yielded. If no group qualifies, nothing is yielded.
         /// </summary>
-        public override IEnumerable<Element> SelectChildren(Element v)
+        public override IEnumerable<Element> SelectChildren(Element parent)
         {
-            foreach (var vv in _configurations[GetValue()])
+            foreach (var group in _configurations[GetValue()])
             {
-                bool s = false;
-                bool z = true;
-                foreach (Element x in vv)
+                bool containsThis = false;
+                bool noneFaulted = true;
+                foreach (Element member in group)
                 {
-                    if (x == this) s = true;
-                    if (x.IsFaulted(null) == true) z = false;
+                    if (member == this) containsThis = true;
+                    if (member.IsFaulted(null) == true) noneFaulted = false;
                 }
-                if (s == true && AllAvailable (vv) == true && z == true)
+                if (containsThis == true && AllAvailable (group) == true && noneFaulted == true)
                 {
-                    foreach (Element x in vv)
+                    foreach (Element member in group)
                     {
                         // Energized takes the previous Powered value before a forced state can
                         // override both.
-                        x.Energized = x.Powered;
-                        bool zz = x.Mode == ElementMode.Auto;
+                        member.Energized = member.Powered;
+                        bool automatic = member.Mode == ElementMode.Auto;
 
                         // ForcedState 1 forces the member on and 0 forces it off. Either one also
                         // turns off automatic output for that member.
-                        if (x.ForcedState == 1 && s == true)
+                        if (member.ForcedState == 1 && containsThis == true)
                         {
-                            x.Powered = true;
-                            x.Energized = true;
-                            zz = false;
+                            member.Powered = true;
+                            member.Energized = true;
+                            automatic = false;
                         }
-                        else if (x.ForcedState == 0 && s == true)
+                        else if (member.ForcedState == 0 && containsThis == true)
                         {
-                            x.Powered = false;
-                            x.Energized = false;
-                            zz = false;
+                            member.Powered = false;
+                            member.Energized = false;
+                            automatic = false;
                         }
-                        x.SetOutput(zz);
-                        yield return x;
+                        member.SetOutput(automatic);
+                        yield return member;
                     }
                     break;
                 }
