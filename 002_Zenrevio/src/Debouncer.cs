@@ -39,14 +39,14 @@ class Debouncer
     private DateTime startTime = DateTime.MinValue;
     private readonly int delaySeconds = 1;
 
-    public Debouncer(ConditionCheck b)
+    public Debouncer(ConditionCheck condition)
     {
-        condition = b;
+        this.condition = condition;
     }
 
-    public Debouncer(int b, ConditionCheck c) : this(c)
+    public Debouncer(int delaySeconds, ConditionCheck condition) : this(condition)
     {
-        delaySeconds = b;
+        this.delaySeconds = delaySeconds;
     }
 
     internal delegate bool ConditionCheck();

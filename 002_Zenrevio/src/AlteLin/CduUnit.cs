@@ -7,13 +7,13 @@ namespace AlteLin
 {
 	public class CduUnit
 	{
-		private CduUnit(int o, ObdeTro.ICDUClient p)
+		private CduUnit(int id, ObdeTro.ICDUClient client)
 		{
-			this.Id = o;
-			this.client = p;
+			this.Id = id;
+			this.client = client;
 			// Registers through the indexer, so a second unit with the same id replaces the
 			// earlier entry instead of throwing; the dictionary is static and unsynchronized.
-			CduUnit.instances[o] = this;
+			CduUnit.instances[id] = this;
 		}
 
 		public int Id
@@ -31,9 +31,9 @@ namespace AlteLin
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private string PassThrough(string o)
+		private string PassThrough(string text)
 		{
-			return o;
+			return text;
 		}
 
 		public bool isEnabled;
