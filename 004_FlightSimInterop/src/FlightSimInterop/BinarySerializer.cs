@@ -8,11 +8,11 @@ namespace FlightSimInterop {
 
     internal static class BinarySerializer {
 
-        public static Byte[] Serialize(Object o) {
+        public static Byte[] Serialize(Object graph) {
             var bf = new BinaryFormatter { };
             var ms = new MemoryStream { };
 
-            bf.Serialize(ms, o);
+            bf.Serialize(ms, graph);
             ms.Flush();
             ms.Close(); ms.Dispose();
 
@@ -21,11 +21,11 @@ namespace FlightSimInterop {
             return buffer;
         }
 
-        public static T Deserialize<T>(Byte[] b) where T : class {
+        public static T Deserialize<T>(Byte[] data) where T : class {
             using (var ms = new MemoryStream()) {
                 var bf = new BinaryFormatter();
 
-                ms.Write(b, 0, b.Length);
+                ms.Write(data, 0, data.Length);
                 ms.Seek(0, SeekOrigin.Begin);
 
                 return (bf.Deserialize(ms) as T);

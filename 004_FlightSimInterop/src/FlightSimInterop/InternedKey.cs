@@ -10,12 +10,12 @@ namespace FlightSimInterop
 
         private readonly int _hashCode;
 
-        internal InternedKey(string b)
+        internal InternedKey(string value)
         {
-            _value = string.Intern(b);
+            _value = string.Intern(value);
             // Hashing the argument rather than the interned copy gives the same result, since both
             // hold equal text.
-            _hashCode = b.GetHashCode();
+            _hashCode = value.GetHashCode();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -24,12 +24,12 @@ namespace FlightSimInterop
             return _hashCode;
         }
 
-        public override bool Equals(object b)
+        public override bool Equals(object obj)
         {
             try
             {
                 // The comparison is fetched from Module1 on every call, not cached here.
-                return ((EqualityHandler)(object)Module1.Invoke.Invoke(1484))(this, b);
+                return ((EqualityHandler)(object)Module1.Invoke.Invoke(1484))(this, obj);
             }
             catch
             {

@@ -49,13 +49,13 @@ namespace App.Codec
 			return ReferenceEquals(key, this) ? base.ToString() : key.ToString();
 		}
 
-		protected static bool AreEquivalent(T a, T b)
+		protected static bool AreEquivalent(T left, T right)
 		{
-			if (a == b)
+			if (left == right)
 				return true;
-			if (a == null || b == null)
+			if (left == null || right == null)
 				return false;
-			return a.Equals(b);
+			return left.Equals(right);
 		}
 
 		internal static int HashOf(Object obj)
@@ -68,9 +68,9 @@ namespace App.Codec
 			return obj.ToString();
 		}
 
-		internal static bool ObjectEquals(Object a, Object b)
+		internal static bool ObjectEquals(Object left, Object right)
 		{
-			return a.Equals(b);
+			return left.Equals(right);
 		}
 	}
 }

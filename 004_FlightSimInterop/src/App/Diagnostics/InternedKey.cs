@@ -8,11 +8,11 @@ namespace App.Diagnostics
         private readonly string _name;
         private readonly int _hashCode;
 
-        internal InternedKey(string b)
+        internal InternedKey(string name)
         {
             // Interning makes equal names share one string instance.
-            _name = string.Intern(b);
-            _hashCode = b.GetHashCode();
+            _name = string.Intern(name);
+            _hashCode = name.GetHashCode();
         }
 
         public override int GetHashCode()
@@ -20,9 +20,9 @@ namespace App.Diagnostics
             return _hashCode;
         }
 
-        public override bool Equals(object b)
+        public override bool Equals(object obj)
         {
-            return ((EqualsHandler)Module1.Invoke.Invoke(1483)).Invoke(this, b);
+            return ((EqualsHandler)Module1.Invoke.Invoke(1483)).Invoke(this, obj);
         }
 
         private delegate bool EqualsHandler(InternedKey key, object other);
