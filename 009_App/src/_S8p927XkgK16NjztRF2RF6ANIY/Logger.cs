@@ -340,10 +340,10 @@ namespace BeldaLor
 		[System.Runtime.Serialization.DataMember]
 		public double? dState;
 
-		public panelUpdate(BeldaLor.GlobalEntityId b, int c)
+		public panelUpdate(BeldaLor.GlobalEntityId entity, int state)
 		{
-			entity = b;
-			state = c;
+			this.entity = entity;
+			this.state = state;
 			dState = null;
 		}
 
@@ -352,11 +352,11 @@ namespace BeldaLor
 		/// uses banker's rounding, so 2.5 gives 2 and 3.5 gives 4; values outside the int range
 		/// give an unspecified result when cast.
 		/// </summary>
-		public panelUpdate(BeldaLor.GlobalEntityId b, double c)
+		public panelUpdate(BeldaLor.GlobalEntityId entity, double value)
 		{
-			entity = b;
-			state = (int)Math.Round(c);
-			dState = c;
+			this.entity = entity;
+			state = (int)Math.Round(value);
+			dState = value;
 		}
 	}
 }
