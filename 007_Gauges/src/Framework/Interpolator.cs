@@ -84,22 +84,22 @@ namespace BeldaLor
                 feed(values[index]);
         }
 
-        public void feed(double v)
+        public void feed(double newValue)
         {
             DateTime now = DateTime.Now;
             if (fedAt != DateTime.MinValue)
                 period = Math.Min(1.0, now.Subtract(fedAt).TotalSeconds);
             double current = value;
-            double step = wrap ? Math.Abs(((v - current) % 360 + 540) % 360 - 180) : Math.Abs(v - current);
-            start = double.IsNaN(current) || (!inhibitJump && step > jumpThreshold) ? v : current;
-            target = v;
+            double step = wrap ? Math.Abs(((newValue - current) % 360 + 540) % 360 - 180) : Math.Abs(newValue - current);
+            start = double.IsNaN(current) || (!inhibitJump && step > jumpThreshold) ? newValue : current;
+            target = newValue;
             fedAt = now;
         }
 
         /// <summary>Sets the value at once, with no smoothing.</summary>
-        public void set(double v)
+        public void set(double newValue)
         {
-            start = target = v;
+            start = target = newValue;
             fedAt = DateTime.Now;
         }
     }
