@@ -109,7 +109,7 @@ namespace ZenreVio
 			return remainder;
 		}
 
-        private double ScaleDown(double s) { return s / AircraftController.Instance.UnitDivisor; }
+        private double ScaleDown(double value) { return value / AircraftController.Instance.UnitDivisor; }
         public bool IsInRange(double? p = null)
         {
             // A null LowerBound compares false, so an unparsed range is out of range. The argument
