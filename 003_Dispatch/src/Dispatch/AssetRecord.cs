@@ -66,13 +66,13 @@ namespace Dispatch
             _weight = weight;
         }
 
-        public override bool Equals(object e)
+        public override bool Equals(object obj)
         {
             try
             {
                 // The object fetched under key 3863 must be a delegate matching
                 // ObjectEqualsHandler, or the cast throws InvalidCastException.
-                return ((ObjectEqualsHandler)Module1.Invoke.Invoke(3863)).Invoke(ref this, e);
+                return ((ObjectEqualsHandler)Module1.Invoke.Invoke(3863)).Invoke(ref this, obj);
             }
             catch
             {

@@ -13,17 +13,17 @@ namespace Dispatch
 		/// Only the tooltip, width and height are copied from the settings; the settings object
 		/// itself is not kept.
 		/// </summary>
-		internal CduLink(ConnectionSettings m, MenuPanel n)
+		internal CduLink(ConnectionSettings settings, MenuPanel panel)
 		{
-			this.tooltip = m.Tooltip;
-			this.width = m.Width;
-			this.height = m.Height;
-			this.menuPanel = n;
+			this.tooltip = settings.Tooltip;
+			this.width = settings.Width;
+			this.height = settings.Height;
+			this.menuPanel = panel;
 			// The panel's events are hooked up before the loop starts, so the panel can call these
 			// handlers before any connection exists.
-			n.Scrolled += this.OnScrolled;
-			n.Changed += this.OnChanged;
-			n.Refreshed += this.OnRefreshed;
+			panel.Scrolled += this.OnScrolled;
+			panel.Changed += this.OnChanged;
+			panel.Refreshed += this.OnRefreshed;
 			// Panel codes are not in key order: digits, letters and line-select keys each use
 			// their own scattered codes, so each entry must stay paired with its code as written.
 			// A code absent from this map has no simulator key.
