@@ -61,9 +61,9 @@ namespace Gauges
 		/// Maps a scale value to a logical y. The top tick sits 5 units down and each step adds 6,
 		/// so 0 maps to 5 and 15 maps to 95.
 		/// </summary>
-		private float ToScale(double v)
+		private float ToScale(double value)
 		{
-			return 5f + (float)(6.0 * v);
+			return 5f + (float)(6.0 * value);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)

@@ -159,14 +159,14 @@ namespace Gauges
             yield break;
         }
 
-        public RectangleF GetScaledBounds(DisplayBase r)
+        public RectangleF GetScaledBounds(DisplayBase display)
         {
             // Scales the position and image size by display size over originalSize; e.g.
             // originalSize 800x600, display 1600x1200, location (100,50) gives (200,100) and
             // 190x194. A zero originalSize dimension yields an infinite or NaN float, not an
             // exception.
-            float num = (float)r.Width / (float)this.originalSize.Width;
-            float num2 = (float)r.Height / (float)this.originalSize.Height;
+            float num = (float)display.Width / (float)this.originalSize.Width;
+            float num2 = (float)display.Height / (float)this.originalSize.Height;
             return new RectangleF((float)this.location.X * num, (float)this.location.Y * num2, num * (float)ToggleSwitch.backgroundImage.Width, num2 * (float)ToggleSwitch.backgroundImage.Height);
         }
 
