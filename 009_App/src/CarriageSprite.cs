@@ -17,17 +17,17 @@ class CarriageSprite : SwitchElement
     int frameIndex;
     bool lastState;
     int statusIndex;
-    internal CarriageSprite(int X, int Y, ObdeTro.GlobalEntityEnum e, bool IsVertical, int[] ballPositionData)
-        : this(X, Y, e, IsVertical, ballPositionData, null)
+    internal CarriageSprite(int X, int Y, ObdeTro.GlobalEntityEnum entity, bool IsVertical, int[] ballPositionData)
+        : this(X, Y, entity, IsVertical, ballPositionData, null)
     {
     }
     /// <summary>
     /// When dispenserStatus is given, statusIndex is the first position whose offset equals 1, or
     /// -1 when no position holds 1.
     /// </summary>
-    internal CarriageSprite(int X, int Y, ObdeTro.GlobalEntityEnum e, bool IsVertical, int[] ballPositionData, bool[] dispenserStatus
+    internal CarriageSprite(int X, int Y, ObdeTro.GlobalEntityEnum entity, bool IsVertical, int[] ballPositionData, bool[] dispenserStatus
         )
-        : base(e, IsVertical ? new Rectangle(X, Y, 55, 75) : new Rectangle(X, Y, 75, 55))
+        : base(entity, IsVertical ? new Rectangle(X, Y, 55, 75) : new Rectangle(X, Y, 75, 55))
     {
         positionOffsets = ballPositionData;
         isVertical = IsVertical;
