@@ -252,11 +252,11 @@ namespace TorviTix
         public int FormatId;
         public bool Outline;
 
-        internal override void Play(RemoteRenderingPlayer p)
+        internal override void Play(RemoteRenderingPlayer player)
         {
-            var raw = p.Package.Fonts[FontId];
-            var font = new RemoteFont(p.Package.FontFamilies[raw.FontFamily], raw.Size, raw.Style, raw.Unit);
-            p.Graphics.DrawString(Text, font, p.Package.Brushes[BrushId], new RectangleF(X, Y, Width, Height), p.Package.Formats[FormatId], Outline);
+            var raw = player.Package.Fonts[FontId];
+            var font = new RemoteFont(player.Package.FontFamilies[raw.FontFamily], raw.Size, raw.Style, raw.Unit);
+            player.Graphics.DrawString(Text, font, player.Package.Brushes[BrushId], new RectangleF(X, Y, Width, Height), player.Package.Formats[FormatId], Outline);
         }
     }
 
