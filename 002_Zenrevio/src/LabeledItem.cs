@@ -3,9 +3,9 @@ using System.Collections.Generic;
 public class LabeledItem
 {
     public string Label;
-    public LabeledItem(string d)
+    public LabeledItem(string label)
     {
-        Label = d;
+        Label = label;
         // Every constructed item joins the shared registry and is never removed here, so it
         // receives all later start and stop calls.
         Registry.Add(this);

@@ -36,14 +36,14 @@ internal partial class WinEventHook : IDisposable
 	private WinEventProc eventProc;
 	private EventHandler eventHandler;
 
-	internal WinEventHook(uint c, uint d, EventHandler e)
+	internal WinEventHook(uint processId, uint threadId, EventHandler handler)
 	{
-		eventHandler = e;
+		eventHandler = handler;
 		// The delegate is kept in a field so it stays reachable for as long as native code may
 		// call back into it.
 		eventProc = new WinEventProc(WinEventCallback);
 		// A failed hook throws, so no instance is left holding an unset handle.
-		if (!NativeMethods.SetWinEventHook(ref hookHandle, NativeMethods.EventId, eventProc, IntPtr.Zero, c, d,
+		if (!NativeMethods.SetWinEventHook(ref hookHandle, NativeMethods.EventId, eventProc, IntPtr.Zero, processId, threadId,
 			32u))
 			throw new Exception();
 	}

@@ -431,13 +431,13 @@ namespace ZenreVio
             }
         }
 
-        static internal XElement SavePackage(string s)
+        static internal XElement SavePackage(string serial)
         {
             // Returns null for an unknown serial instead of throwing.
-            if (!nodeAvailable.ContainsKey(s))
+            if (!nodeAvailable.ContainsKey(serial))
                 return null;
 
-            return nodeAvailable[s];
+            return nodeAvailable[serial];
         }
 
 

@@ -230,11 +230,11 @@ namespace ZenreVio {
       /// <summary>
       /// Constructor
       /// </summary>
-      /// <param name="e">corresponding to the failure entity</param>
+      /// <param name="failure">corresponding to the failure entity</param>
       /// <param name="title">the string content on the MAINT DU failure title</param>
       /// <param name="message">the string content on the MAINT DU failure content</param>
-      public MemoryDictionary(Failure e, string title, string message) {
-        this.armedFailure = e;
+      public MemoryDictionary(Failure failure, string title, string message) {
+        this.armedFailure = failure;
         this.title = title;
         this.message = message;
       }

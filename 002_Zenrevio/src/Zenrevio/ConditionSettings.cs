@@ -20,7 +20,7 @@ namespace ZenreVio
         #endregion
 
         #region Initialization
-        public ConditionSettings(string idtext, string v)
+        public ConditionSettings(string idtext, string version)
         {
             this.status = statusEnum.NEW; 
             this.inView = false;// was not viewed
@@ -28,7 +28,7 @@ namespace ZenreVio
 
             // Set at creation, so it holds the creation time until something else updates it.
             this.LastViewed = DateTime.Now; 
-            this.version = v; 
+            this.version = version; 
         }
         #endregion
 

@@ -5,10 +5,10 @@ namespace ZenreVio
     /// </summary>
     sealed class FunctionList : FileSite
     {
-        public FunctionList(int i) : base(i, "")
+        public FunctionList(int code) : base(code, "")
         {
         }
-        public FunctionList(FunctionDesigner.ErrorCodes c) : base(c, "")
+        public FunctionList(FunctionDesigner.ErrorCodes code) : base(code, "")
         {
         }
     }

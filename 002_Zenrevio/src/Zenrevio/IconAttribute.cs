@@ -587,11 +587,11 @@ namespace ZenreVio
 
 			return sb.ToString();
 		}
-		private ProcessInfo ToDistanceFromStart(ProcessInfo a)
+		private ProcessInfo ToDistanceFromStart(ProcessInfo info)
 		{
 			// Turns a distance from the end into a distance from the start; the label is passed
 			// first to match the swapped constructor.
-			return new ProcessInfo(a.propStoreLength, planLength - a.parentVersion);
+			return new ProcessInfo(info.propStoreLength, planLength - info.parentVersion);
 		}
 
 		internal struct ViewInfo

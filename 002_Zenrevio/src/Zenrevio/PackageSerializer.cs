@@ -334,9 +334,9 @@ namespace ZenreVio
                         }
                 }
 
-                private bool FreeNode(CyvoTor.Airport a)
+                private bool FreeNode(CyvoTor.Airport airport)
                 {
-                        return BeldaLor.util.distance(a.lat, a.lon, this.downloadLat, this.downloadLon) <= 120.0;
+                        return BeldaLor.util.distance(airport.lat, airport.lon, this.downloadLat, this.downloadLon) <= 120.0;
                 }
 
                 private List<CyvoTor.Airport> airports;

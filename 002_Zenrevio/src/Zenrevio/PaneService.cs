@@ -16,9 +16,9 @@ namespace ZenreVio
         private double temp = 0;
 
         private Consumer leak;
-        public PaneService(int index, PathTree p, Switch tempTestSwitch, Element duct) : base(string.Format("duct-Z0{0:00}", index))
+        public PaneService(int index, PathTree pathTree, Switch tempTestSwitch, Element duct) : base(string.Format("duct-Z0{0:00}", index))
         {
-            aircraft = p;
+            aircraft = pathTree;
             overheatTestSwitch = tempTestSwitch;
             airduct = duct;
             // The leak consumer is attached to the duct but stays off until the failure is active.

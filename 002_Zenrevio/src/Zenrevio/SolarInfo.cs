@@ -38,10 +38,10 @@ namespace ZenreVio
             return norm(h + ra - 0.06571 * t - 6.622 - lngHour, 24.0);
         }
 
-        private static double norm(double v, double range)
+        private static double norm(double value, double range)
         {
-            v %= range;
-            return v < 0 ? v + range : v;
+            value %= range;
+            return value < 0 ? value + range : value;
         }
     }
 }

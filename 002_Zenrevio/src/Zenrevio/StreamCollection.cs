@@ -5,10 +5,10 @@ namespace ZenreVio
     /// </summary>
     sealed class StreamCollection : FileSite
     {
-        public StreamCollection(int i) : base(i, "")
+        public StreamCollection(int code) : base(code, "")
         {
         }
-        public StreamCollection(FunctionDesigner.ErrorCodes c) : base(c, "")
+        public StreamCollection(FunctionDesigner.ErrorCodes code) : base(code, "")
         {
         }
         public override string ToString()

@@ -26,11 +26,11 @@ namespace ZenreVio
         /// <summary>
         /// Must run before first use of CloseDisk; a null table is rejected.
         /// </summary>
-        public static void DetachPciture(ToolboxTable t)
+        public static void DetachPciture(ToolboxTable table)
         {
-            if (t == null)
+            if (table == null)
                 throw new ArgumentNullException(NetworkConverter.AttachTemplate(177207));
-            StubOptions.toolboxTable = t;
+            StubOptions.toolboxTable = table;
         }
 
         /// <summary>

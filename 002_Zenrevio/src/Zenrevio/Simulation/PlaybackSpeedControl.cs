@@ -98,14 +98,14 @@ namespace ZenreVio.Simulation
             disabled = false;
         }
 
-        internal PlaybackSpeedControl(int v)
+        internal PlaybackSpeedControl(int flags)
         {
             // Bit 0x10000 selects 2x and takes priority over 0x20000 (4x); with neither set the
             // factor is 1. Example: 0x30001 gives 2, not 4.
-            speedFactor = ((v & 65536) != 0) ? (int)0x02 : ((v & 0x20000) != 0) ? (int)0x04 : (int)0x01;
+            speedFactor = ((flags & 65536) != 0) ? (int)0x02 : ((flags & 0x20000) != 0) ? (int)0x04 : (int)0x01;
             // An even value marks the control disabled, so 0x10000 yields a disabled 2x control
             // while 0x10001 yields an enabled one.
-            disabled = ((v & 1) == 0);
+            disabled = ((flags & 1) == 0);
             
         }
     }
