@@ -38,9 +38,9 @@ namespace AlteLin
         public bool Energized { get; set; }
 
         /// <summary>Sets the element's output, which the elements downstream read as Powered.</summary>
-        public void SetOutput(bool v)
+        public void SetOutput(bool powered)
         {
-            Powered = v;
+            Powered = powered;
         }
 
         /// <summary>The elements that power passes on to from this one, reached from parent; a

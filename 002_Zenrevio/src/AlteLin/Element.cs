@@ -149,7 +149,7 @@ namespace AlteLin
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public virtual void FlushBuffers(double v)
+    public virtual void FlushBuffers(double value)
     {
     }
 

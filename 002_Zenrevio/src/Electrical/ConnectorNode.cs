@@ -14,16 +14,16 @@ namespace Electrical
         private bool _locked;
 
         public bool IsLocked{[MethodImpl(MethodImplOptions.NoInlining)]get{return _locked;}[MethodImpl(MethodImplOptions.NoInlining)]set{_locked=value;}}
-        public ConnectorNode(Element v, params Element[] w)
+        public ConnectorNode(Element input, params Element[] outputs)
         {
             IsLocked=false;
-            _input = v;
-            _outputs = w;
-            foreach (Element z in w)
+            _input = input;
+            _outputs = outputs;
+            foreach (Element output in outputs)
             {
-                RemoveChild(z);
+                RemoveChild(output);
             }
-            v.RemoveChild(this);
+            input.RemoveChild(this);
         }
 
         /// <summary>

@@ -7,12 +7,12 @@ namespace Electrical
         private Element _target;
         private bool _flowing;
 
-        public NodeLink(Element v, Element w)
+        public NodeLink(Element source, Element target)
         {
-            _source = v;
-            _target = w;
-            RemoveChild(v);
-            w.RemoveChild(this);
+            _source = source;
+            _target = target;
+            RemoveChild(source);
+            target.RemoveChild(this);
         }
 
         public override void OnRender()

@@ -55,9 +55,9 @@ namespace Electrical
             return Index;
         }
 
-        /// <summary>Puts the source's reading into v; false (v left as it is) while it gives none,
+        /// <summary>Puts the source's reading into value; false (value left as it is) while it gives none,
         /// and no file feeds one.</summary>
-        public bool Evaluate(ref double v)
+        public bool Evaluate(ref double value)
         {
             return false;
         }

@@ -111,9 +111,9 @@ namespace Electrical
         public bool IsFullyOn{[MethodImpl(MethodImplOptions.NoInlining)]get{return State==1;}}
         public bool IsOff{[MethodImpl(MethodImplOptions.NoInlining)]get{return State==0;}}
         /// <summary>
-        /// Returns v unchanged when Source.Evaluate fails, apart from the State updates above.
+        /// Returns state unchanged when Source.Evaluate fails, apart from the State updates above.
         /// </summary>
-        public virtual bool Evaluate(ref bool v)
+        public virtual bool Evaluate(ref bool state)
         {
             if(Source.IsEngine)
             {
@@ -143,12 +143,12 @@ namespace Electrical
                 // The fault flag is raised when Reading is outside the range 12 to just under 18.
                 // For example, 11.9 or 18.0 raise it, while 14 does not. It is also raised by the
                 // indicator index check, or for engines whose indicator value is below 50.
-                v=((GalberiaEnums1.EiEngEecSwitch.EEC_OFF == (GalberiaEnums1.EiEngEecSwitch)_indicatorIndex || Reading >= 18.0 || Reading < 12.0 || (Source.IsEngine && _indicatorValue < 50.0)) ? true : false);
+                state=((GalberiaEnums1.EiEngEecSwitch.EEC_OFF == (GalberiaEnums1.EiEngEecSwitch)_indicatorIndex || Reading >= 18.0 || Reading < 12.0 || (Source.IsEngine && _indicatorValue < 50.0)) ? true : false);
             }
             double engineState=State;
             OnRender();
             if(Source.IsEngine) State=engineState;
-            return v;
+            return state;
         }
     }
 }

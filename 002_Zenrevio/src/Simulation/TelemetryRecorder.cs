@@ -31,11 +31,11 @@ namespace Simulation
 				current = value;
 			}
 		}
-		public override void FlushBuffers(double v)
+		public override void FlushBuffers(double value)
 		{
 			try
 			{
-				((RecordHandler)((object)Invoke.Invoke(12547))).Invoke(this, v);
+				((RecordHandler)((object)Invoke.Invoke(12547))).Invoke(this, value);
 			}
 			catch
 			{
