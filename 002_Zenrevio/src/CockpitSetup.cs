@@ -95,12 +95,12 @@ internal partial class CockpitProfile
     /// <summary>
     /// Creates a copy instance of setup file.
     /// </summary>
-    internal CockpitProfile(CockpitProfile o)
+    internal CockpitProfile(CockpitProfile other)
     {
         // The copy takes values only; its name stays null until set.
-        foreach (CockpitSetupItemsEnum key in o.itemValues.Keys)
+        foreach (CockpitSetupItemsEnum key in other.itemValues.Keys)
         {
-            itemValues[key] = o.itemValues[key];
+            itemValues[key] = other.itemValues[key];
         }
     }
 

@@ -8,10 +8,10 @@ internal class RouteEvaluator
 {
 	private RouteItem[] routeItems;
 
-	public RouteEvaluator(IEnumerable<RouteItem> d)
+	public RouteEvaluator(IEnumerable<RouteItem> items)
 	{
 		// ToArray copies the sequence once, so later changes to the source don't alter this
 		// snapshot.
-		routeItems = d.ToArray();
+		routeItems = items.ToArray();
 	}
 }

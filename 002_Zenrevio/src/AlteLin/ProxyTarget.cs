@@ -2,9 +2,9 @@ namespace AlteLin
 {
 	internal class ProxyTarget
 	{
-		public ProxyTarget(Airport o)
+		public ProxyTarget(Airport airport)
 		{
-			this.source = o;
+			this.source = airport;
 			// Only this constructor sets the flag, so it is true for every instance.
 			this.isInitialized = true;
 		}

@@ -48,13 +48,13 @@ namespace AlteLin
         /// The array of option flags must hold at least eleven entries, read in order into option1
         /// to option11; a shorter array throws IndexOutOfRangeException.
         /// </summary>
-        public RadioSettingsForm(List<ValvaFen.FDS.IRadio> e, bool f, bool[] g)
+        public RadioSettingsForm(List<ValvaFen.FDS.IRadio> devices, bool autoStart, bool[] options)
         {
             InitializeComponent();
-            autoStartCheck.Checked = f;
+            autoStartCheck.Checked = autoStart;
             // Stored before the combos are filled, because SetRadioId and SetComboEnabled run
             // after this and may read the device list.
-            devices = e;
+            this.devices = devices;
             // Each radio combo is tied to one radio identifier; keep the pairs matched or a panel
             // is assigned to the wrong radio.
             SetRadioId(nav1Combo, BeldaLor.RadioIDEnum.NAV1);
@@ -67,17 +67,17 @@ namespace AlteLin
             // first swap choice from the second.
             SetComboEnabled(firstSwapCombo, true);
             SetComboEnabled(secondSwapCombo, false);
-            option1CheckBox.Checked = g[0];
-            option2CheckBox.Checked = g[1];
-            option3CheckBox.Checked = g[2];
-            option4CheckBox.Checked = g[3];
-            option5CheckBox.Checked = g[4];
-            option6CheckBox.Checked = g[5];
-            option7CheckBox.Checked = g[6];
-            option8CheckBox.Checked = g[7];
-            option9CheckBox.Checked = g[8];
-            option10CheckBox.Checked = g[9];
-            option11CheckBox.Checked = g[10];
+            option1CheckBox.Checked = options[0];
+            option2CheckBox.Checked = options[1];
+            option3CheckBox.Checked = options[2];
+            option4CheckBox.Checked = options[3];
+            option5CheckBox.Checked = options[4];
+            option6CheckBox.Checked = options[5];
+            option7CheckBox.Checked = options[6];
+            option8CheckBox.Checked = options[7];
+            option9CheckBox.Checked = options[8];
+            option10CheckBox.Checked = options[9];
+            option11CheckBox.Checked = options[10];
         }
 
         /// <summary>

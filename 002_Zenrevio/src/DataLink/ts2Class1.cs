@@ -74,9 +74,9 @@ namespace DataLink
             Label = null;
         }
 
-        public MenuElement(string e)
+        public MenuElement(string label)
         {
-            Label = e;
+            Label = label;
         }
 
         /// <summary>

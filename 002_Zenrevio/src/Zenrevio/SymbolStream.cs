@@ -1103,10 +1103,10 @@ namespace ZenreVio
                 manager.sendCommand(0x51, payload);
             }
 
-            public virtual void setOutput(BeldaLor.GlobalEntityId entity, double v)
+            public virtual void setOutput(BeldaLor.GlobalEntityId entity, double value)
             {
                 // Any nonzero value lights the output as state 2; zero turns it off.
-                setOutput(entity, v != 0d ? (CyvoTor.IndicatorState)2 : (CyvoTor.IndicatorState)0);
+                setOutput(entity, value != 0d ? (CyvoTor.IndicatorState)2 : (CyvoTor.IndicatorState)0);
             }
 
             public virtual void setOutput(BeldaLor.GlobalEntityId entity, CyvoTor.IndicatorState on)
