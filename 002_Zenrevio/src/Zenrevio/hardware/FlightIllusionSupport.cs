@@ -31,12 +31,12 @@ namespace ZenreVio.hardware {
 			return CyvoTor.GateSelectorEnum.DROPDOWN;
 		}
 
-		public override void loadConfig(XElement e) {
-			base.loadConfig(e);
+		public override void loadConfig(XElement config) {
+			base.loadConfig(config);
 
 			// Runs after the base load so the flag overrides any stored value, including an
 			// explicit false.
-			foreach (var element in getConfigElements(e)) {
+			foreach (var element in getConfigElements(config)) {
 				element.SetAttributeValue("altSpeedCombined", true);
 			}
 		}

@@ -57,9 +57,9 @@ namespace ZenreVio.hardware
     internal abstract class SystemSerialPortConfig : SerialPortConfigBase
     {
         /// <summary>The configurator's elements in e (e itself, as the hardware layer hands it over).</summary>
-        protected IEnumerable<XElement> getConfigElements(XElement e)
+        protected IEnumerable<XElement> getConfigElements(XElement element)
         {
-            return e.DescendantsAndSelf(xmlName);
+            return element.DescendantsAndSelf(xmlName);
         }
     }
 

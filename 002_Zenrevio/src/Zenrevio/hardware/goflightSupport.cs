@@ -46,10 +46,10 @@ namespace ZenreVio.hardware {
 			}
 		}
 
-		public override void loadConfig(XElement e) {
-			base.loadConfig(e);
+		public override void loadConfig(XElement config) {
+			base.loadConfig(config);
 			// Runs after the base load so the loaded value cannot turn the combined flag off.
-			foreach (var element in getConfigElements(e)) {
+			foreach (var element in getConfigElements(config)) {
 				element.SetAttributeValue("altSpeedCombined", true);
 			}
 		}

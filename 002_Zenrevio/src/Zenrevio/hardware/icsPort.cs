@@ -37,8 +37,8 @@ namespace ZenreVio.hardware {
             get { return true; }
         }
 
-        public override void loadConfig(XElement e) {
-            base.loadConfig(e);
+        public override void loadConfig(XElement config) {
+            base.loadConfig(config);
         }
 
         public override IEnumerable<XElement> createConfig() {
