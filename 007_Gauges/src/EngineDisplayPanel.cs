@@ -124,7 +124,7 @@ namespace Gauges
             DoubleBuffered = true;
         }
 
-        internal override void ApplyRemoteData(ObdeTro.RemoteData rd, ObdeTro.EFIS[] e, ObdeTro.RouteData rt, BeldaLor.TCASData tci)
+        internal override void ApplyRemoteData(ObdeTro.RemoteData rd, ObdeTro.EFIS[] efis, ObdeTro.RouteData rt, BeldaLor.TCASData tci)
         {
             // Kept so RefreshGauges can read flags that are not smoothed; it stays null until the
             // first feed.

@@ -87,7 +87,7 @@ namespace Gauges
             drawGauge(g, 20, 20, Weight.fromKg(_readingKG), Weight.fromKg(_tankNumber == 1 ? 13000 : 3915), _tankNumber == 1 ? "CTR" : _tankNumber == 0 ? "1" : "2", kg);
         }
 
-        internal override void ApplyRemoteData(ObdeTro.RemoteData powerData, EFIS[] e, RouteData route, TCASData tcasData)
+        internal override void ApplyRemoteData(ObdeTro.RemoteData powerData, EFIS[] efis, RouteData route, TCASData tcasData)
         {
             if (powerData != null)
             {

@@ -149,7 +149,7 @@ namespace Gauges
             
         }
 
-        internal override void ApplyRemoteData(ObdeTro.RemoteData powerData, EFIS[] e, RouteData route, TCASData tcasData)
+        internal override void ApplyRemoteData(ObdeTro.RemoteData powerData, EFIS[] efis, RouteData route, TCASData tcasData)
         {
             if (powerData != null)
             {
