@@ -42,11 +42,11 @@ namespace AlteLin
         /// <summary>
         /// The disposing flag is passed through unchanged to the delegate at index 4.
         /// </summary>
-        protected override void Dispose(bool d)
+        protected override void Dispose(bool disposing)
         {
             try
             {
-                ((DisposeHandler)Module1.Invoke.Invoke(4))(this, d);
+                ((DisposeHandler)Module1.Invoke.Invoke(4))(this, disposing);
             }
             catch
             {

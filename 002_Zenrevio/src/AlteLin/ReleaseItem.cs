@@ -20,14 +20,14 @@ namespace AlteLin
         public int HashCode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return GetHashCode(); } }
         public string Title;
         public string Description;
-        public ReleaseItem(String b, String c)
+        public ReleaseItem(String title, String description)
         {
             Status = ReleaseStatus.NEW;
             IsViewed = false;
-            Title = b;
+            Title = title;
             // Local time at construction, not UTC.
             Timestamp = System.DateTime.Now;
-            Description = c;
+            Description = description;
         }
     }
 }

@@ -11,6 +11,6 @@ namespace SharpAdditions
         /// On .NET Framework the seconds are rounded to the nearest millisecond, so 1.0004 gives 1
         /// second.
         /// </summary>
-        public static TimeSpan ToTimeSpan(double n) => TimeSpan.FromSeconds(n);
+        public static TimeSpan ToTimeSpan(double seconds) => TimeSpan.FromSeconds(seconds);
     }
 }
