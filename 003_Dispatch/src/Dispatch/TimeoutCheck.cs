@@ -10,15 +10,15 @@ namespace Dispatch
         private int           delay;
         private ConditionCheck condition;
 
-        public TimeoutCheck(int            b,
-                            ConditionCheck c)
+        public TimeoutCheck(int            delay,
+                            ConditionCheck condition)
         {
             // The stopwatch is created but not running; timing starts only when it is started
             // elsewhere.
             stopwatch = new Stopwatch();
             // The delay is kept as given; no unit or range is checked here.
-            delay     = b;
-            condition = c;
+            this.delay     = delay;
+            this.condition = condition;
         }
 
         public delegate bool ConditionCheck();
