@@ -21,12 +21,12 @@ namespace FlightSimInterop
 
         public Maybe(
 
-            T0 b
+            T0 value
 
         )
         {
 
-            _value = b;
+            _value = value;
         }
 
         public bool HasValue => _value != null;
@@ -39,11 +39,11 @@ namespace FlightSimInterop
                 {
                     // Frame 1 is the caller of this getter, so the message names the method that
                     // read an absent value.
-                    string b =
+                    string caller =
 
                         new global::System.Diagnostics.StackFrame(1, true).GetMethod().Name;
 
-                    string c =
+                    string typeName =
 
                         typeof(T0).Name;
 
@@ -53,9 +53,9 @@ namespace FlightSimInterop
 
                             "Maybe.Value requested in {0} while the value is null. Type of requested value is {1}.",
 
-                            b,
+                            caller,
 
-                            c
+                            typeName
                         )
                     );
                 }
@@ -70,47 +70,47 @@ namespace FlightSimInterop
         /// </summary>
         public bool Equals4(
 
-            object b
+            object obj
 
         )
         {
 
             if (
 
-                b != null
+                obj != null
 
                 &&
 
-                !(b is Maybe<T0>)
+                !(obj is Maybe<T0>)
             )
             {
 
                 return false;
             }
 
-            Maybe<T0> c = (Maybe<T0>)b;
+            Maybe<T0> other = (Maybe<T0>)obj;
 
             if (
 
-                c == null
+                other == null
 
                 ||
 
-                !c.HasValue
+                !other.HasValue
             )
             {
 
                 return !HasValue;
             }
 
-            // At this point c has a value, so this returns false when this instance is empty.
+            // At this point other has a value, so this returns false when this instance is empty.
             if (
 
                 HasValue
 
                 ^
 
-                c.HasValue
+                other.HasValue
             )
             {
 
@@ -124,7 +124,7 @@ namespace FlightSimInterop
 
                     .Equals(
 
-                        (object)c.Value
+                        (object)other.Value
                     );
         }
 
@@ -132,19 +132,19 @@ namespace FlightSimInterop
 
         public static bool AreEqual(
 
-            Maybe<T0> b,
+            Maybe<T0> left,
 
-            Maybe<T0> c
+            Maybe<T0> right
         )
         {
 
             if (
 
-                b == null
+                left == null
 
                 &&
 
-                c == null
+                right == null
             )
             {
 
@@ -155,30 +155,30 @@ namespace FlightSimInterop
             // one.
             if (
 
-                b == null
+                left == null
             )
             {
 
                 return
 
-                    c.Equals4(
+                    right.Equals4(
 
-                        b
+                        left
                     );
             }
 
             return
 
-                b.Equals4(c);
+                left.Equals4(right);
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
 
         public static bool AreNotEqual(
 
-            Maybe<T0> b,
+            Maybe<T0> left,
 
-            Maybe<T0> c
+            Maybe<T0> right
         )
         {
 
@@ -186,9 +186,9 @@ namespace FlightSimInterop
 
                 !AreEqual(
 
-                    b,
+                    left,
 
-                    c
+                    right
                 );
         }
 

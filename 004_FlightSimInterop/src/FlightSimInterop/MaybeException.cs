@@ -33,11 +33,11 @@ namespace FlightSimInterop
 
         public MaybeException(
 
-            string b
+            string message
 
         ) : base(
 
-            b
+            message
 
         )
         {
@@ -52,15 +52,15 @@ namespace FlightSimInterop
 
         public MaybeException(
 
-            string b,
+            string message,
 
-            global::System.Exception c
+            global::System.Exception innerException
 
         ) : base(
 
-            b,
+            message,
 
-            c
+            innerException
 
         )
         {
@@ -79,15 +79,15 @@ namespace FlightSimInterop
 
         protected MaybeException(
 
-            global::System.Runtime.Serialization.SerializationInfo b,
+            global::System.Runtime.Serialization.SerializationInfo info,
 
-            global::System.Runtime.Serialization.StreamingContext c
+            global::System.Runtime.Serialization.StreamingContext context
 
         ) : base(
 
-            b,
+            info,
 
-            c
+            context
 
         )
         {
