@@ -613,35 +613,35 @@ namespace Gauges {
             routeDash.DashStyle = DashStyle.Solid;
             g.Restore(gs);
         }
-        void renderCDUFix(Graphics g, CDUFixData d, double rotationAngle) {
+        void renderCDUFix(Graphics g, CDUFixData fix, double rotationAngle) {
             float x, y;
             GraphicsState gs = g.Save();
-            ToScreen(d.lat, d.lon, out x, out y);
+            ToScreen(fix.lat, fix.lon, out x, out y);
             g.TranslateTransform(x, y);
 
             //draw symbol + name
-            g.DrawPath(routePath, mapItemSymbols[d.itemType]);
-            display.DrawText(g, d.name, textFont, Palette.greenBrush, 2f, 1f);
+            g.DrawPath(routePath, mapItemSymbols[fix.itemType]);
+            display.DrawText(g, fix.name, textFont, Palette.greenBrush, 2f, 1f);
 
             g.DrawEllipse(runwayHeading, -3, -3, 6, 6);
-            if (d.bearings != null) {
-                foreach (CDUFixBearing b in d.bearings) {
+            if (fix.bearings != null) {
+                foreach (CDUFixBearing bearing in fix.bearings) {
                     float x1, y1;
-                    ToScreen(b.endLat, b.endLon, out x1, out y1);
+                    ToScreen(bearing.endLat, bearing.endLon, out x1, out y1);
                     // Endpoints are made relative to the fix because the graphics origin is at the
                     // fix.
                     g.DrawLine(runwayHeading, 0, 0, x1 - x, y1 - y);
                 }
             }
 
-            if (d.abeam.HasValue) {
+            if (fix.abeam.HasValue) {
                 float x1, y1;
-                ToScreen(d.abeam.Value.endLat, d.abeam.Value.endLon, out x1, out y1);
+                ToScreen(fix.abeam.Value.endLat, fix.abeam.Value.endLon, out x1, out y1);
                 g.DrawLine(runwayHeading, 0, 0, x1 - x, y1 - y);
             }
 
-            if (d.distances != null) {
-                foreach (double distance in d.distances) {
+            if (fix.distances != null) {
+                foreach (double distance in fix.distances) {
                     float r = (float)(distance * nauticalMilesPerScreenPixel);
                     g.DrawEllipse(runwayHeading, -r, -r, 2 * r, 2 * r);
                     RectangleF rect = new RectangleF(-r - 30, -10, 29, 20);
@@ -654,11 +654,11 @@ namespace Gauges {
                 }
             }
 
-            if (d.radials != null) {
+            if (fix.radials != null) {
                 // Radials are flat lat/lon pairs, so the array length must be even.
-                for (int r = 0; r < d.radials.Length; r += 2) {
+                for (int r = 0; r < fix.radials.Length; r += 2) {
                     float x1, y1;
-                    ToScreen(d.radials[r], d.radials[r + 1], out x1, out y1);
+                    ToScreen(fix.radials[r], fix.radials[r + 1], out x1, out y1);
                     g.DrawLine(runwayHeading, 0, 0, x1 - x, y1 - y);
                 }
             }
