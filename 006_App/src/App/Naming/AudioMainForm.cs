@@ -667,9 +667,9 @@ namespace App.Naming
 					continue;
 				}
 
-				bool MatchesCaptainRow(CaptainIntercomRow a)
+				bool MatchesCaptainRow(CaptainIntercomRow row)
 				{
-					return a.Key == enabledName;
+					return row.Key == enabledName;
 				}
 
 				var captainRow = captainRows.FirstOrDefault(MatchesCaptainRow);
@@ -682,9 +682,9 @@ namespace App.Naming
 					continue;
 				}
 
-				bool MatchesChannelRow(IntercomChannelRow a)
+				bool MatchesChannelRow(IntercomChannelRow row)
 				{
-						return a.Key == enabledName;
+						return row.Key == enabledName;
 				}
 
 				var channelRow = intercomChannelRows.FirstOrDefault(MatchesChannelRow);
