@@ -92,10 +92,10 @@ class WarningGroup : ElementLinkBase
     /// The group is looked up only when p is one of this group's outputs; otherwise the result is
     /// false.
     /// </summary>
-    bool IsLinkedGroupActive(ElementLink p)
+    bool IsLinkedGroupActive(ElementLink link)
     {
-        int count = _outputs.Where(output => output == p).Count();
-        WarningGroup group = count >= 1 ? WarningIndicators.GetItem(p.Selector) : null;
+        int count = _outputs.Where(output => output == link).Count();
+        WarningGroup group = count >= 1 ? WarningIndicators.GetItem(link.Selector) : null;
 
         return group != null ? group.GetIsActive() : false;
     }

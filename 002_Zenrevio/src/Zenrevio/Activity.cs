@@ -1111,31 +1111,31 @@ namespace ZenreVio
 		/// Adds three controls in a fixed order that setExpanded depends on. The toggle's Tag holds
 		/// the panel it shows or hides, and the panel starts hidden.
 		/// </summary>
-		Label addCollapsibleRow(TableLayoutPanel wrap, string title, Control panel, Font f = null)
+		Label addCollapsibleRow(TableLayoutPanel wrap, string title, Control panel, Font font = null)
 		{
 			panel.Visible = false;
 
-			Label b = new Label();
-			b.Text = "+";
-			b.AutoSize = false;
-			b.Tag = panel;
-			b.Padding = new Padding(0, 3, 0, 0);
-			b.Click += headerEvent;
-			wrap.Controls.Add(b);
+			Label toggle = new Label();
+			toggle.Text = "+";
+			toggle.AutoSize = false;
+			toggle.Tag = panel;
+			toggle.Padding = new Padding(0, 3, 0, 0);
+			toggle.Click += headerEvent;
+			wrap.Controls.Add(toggle);
 
-			Label l = new Label();
-			l.Text = title;
-			l.AutoSize = true;
-			l.Padding = new Padding(0, 1, 0, 0);
-			if (f != null)
-				l.Font = f;
+			Label titleLabel = new Label();
+			titleLabel.Text = title;
+			titleLabel.AutoSize = true;
+			titleLabel.Padding = new Padding(0, 1, 0, 0);
+			if (font != null)
+				titleLabel.Font = font;
 
-			wrap.Controls.Add(l);
+			wrap.Controls.Add(titleLabel);
 
 			wrap.Controls.Add(panel);
 			wrap.SetColumnSpan(panel, 2);
 
-			return l;
+			return titleLabel;
 		}
 
 		private void buildCombinedConfig()
@@ -1177,22 +1177,22 @@ namespace ZenreVio
 
 		Dictionary<Domain, TableLayoutPanel> domainCache = new Dictionary<Domain, TableLayoutPanel>();
 		Dictionary<Domain, Label> domainLabels = new Dictionary<Domain, Label>();
-		void fillDomain(Domain d, IEnumerable<CyvoTor.IOElement> gauges, bool expand)
+		void fillDomain(Domain domain, IEnumerable<CyvoTor.IOElement> gauges, bool expand)
 		{
 			// The combined layout is the first control placed in Panel2 by buildCombinedConfig, so
 			// that method must run before any fill.
 			TableLayoutPanel mainLayout = ((TableLayoutPanel)splitContainer1.Panel2.Controls[0]);
 			mainLayout.SuspendLayout();
-			var panel = domainCache[d];
+			var panel = domainCache[domain];
 			
 			panel.Controls.Clear();
 
-			var v = gauges.Where(c => c.domain == d).ToArray();
-			int sensorCount = v.Count();
+			var domainGauges = gauges.Where(c => c.domain == domain).ToArray();
+			int sensorCount = domainGauges.Count();
 
-			domainLabels[d].Text = d.ToString() + ": " + sensorCount + " elements";
+			domainLabels[domain].Text = domain.ToString() + ": " + sensorCount + " elements";
 
-			addTypeGroups(panel, v, expand);
+			addTypeGroups(panel, domainGauges, expand);
 
 			// A domain is expanded only if asked and it has elements, so an empty search result
 			// stays collapsed.

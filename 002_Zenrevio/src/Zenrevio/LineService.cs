@@ -344,21 +344,21 @@ namespace ZenreVio
         /// Each knob step is handed to the radio together with the current standby value, and the
         /// result becomes this side's new standby.
         /// </summary>
-        void TuneStandbyOuter(int d)
+        void TuneStandbyOuter(int steps)
         {
             if (on)
             {
                 if (activeRadio.HasValue)
-                    standby = PathTree.EditClient.currentId[activeRadio.Value].ViewResource(d, standby);
+                    standby = PathTree.EditClient.currentId[activeRadio.Value].ViewResource(steps, standby);
             }
         }
 
-        void TuneStandbyInner(int d)
+        void TuneStandbyInner(int steps)
         {
             if (on)
             {
                 if (activeRadio.HasValue)
-                    standby = PathTree.EditClient.currentId[activeRadio.Value].AttachRegistry(d, standby);
+                    standby = PathTree.EditClient.currentId[activeRadio.Value].AttachRegistry(steps, standby);
             }
         }
 

@@ -249,9 +249,9 @@ namespace ZenreVio
             string s = $"!{outdata1}:{outdata2}:{chkSum & 0xff}\r\n";
             Connect(s);
         }
-        void Connect(string s)
+        void Connect(string line)
         {
-            Connect(Encoding.ASCII.GetBytes(s));
+            Connect(Encoding.ASCII.GetBytes(line));
         }
         protected void Connect(byte[] line)
         {
