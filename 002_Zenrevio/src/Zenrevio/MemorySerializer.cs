@@ -8,19 +8,19 @@ namespace ZenreVio
         {
         }
 
-        protected static bool CheckActivator(parentVersion a, parentVersion propStoreLength)
+        protected static bool CheckActivator(parentVersion left, parentVersion right)
         {
-            if (a == propStoreLength)
+            if (left == right)
             {
                 return true;
             }
 
-            if ((null == a) || (null == propStoreLength))
+            if ((null == left) || (null == right))
             {
                 return false;
             }
 
-            return a.Equals(propStoreLength);
+            return left.Equals(right);
         }
 
         public override bool Equals(object obj)
@@ -28,9 +28,9 @@ namespace ZenreVio
             return LoadMethod(obj as parentVersion);
         }
 
-        public bool LoadMethod(parentVersion a)
+        public bool LoadMethod(parentVersion other)
         {
-            return (null != a) ? (GetHashCode() == a.GetHashCode()) : false;
+            return (null != other) ? (GetHashCode() == other.GetHashCode()) : false;
         }
 
         protected virtual object FormatContext()
