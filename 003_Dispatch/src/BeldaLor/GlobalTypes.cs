@@ -675,17 +675,17 @@ namespace BeldaLor
         /// <summary>
         /// Both operands may be null; object.Equals handles that before dispatching.
         /// </summary>
-        public static bool operator ==(IntercomStateDescriptor e, IntercomStateDescriptor f)
+        public static bool operator ==(IntercomStateDescriptor left, IntercomStateDescriptor right)
         {
-            return object.Equals(e, f);
+            return object.Equals(left, right);
         }
 
         /// <summary>
         /// Defined through == so that the two operators cannot disagree.
         /// </summary>
-        public static bool operator !=(IntercomStateDescriptor e, IntercomStateDescriptor f)
+        public static bool operator !=(IntercomStateDescriptor left, IntercomStateDescriptor right)
         {
-            return !(e == f);
+            return !(left == right);
         }
     }
 

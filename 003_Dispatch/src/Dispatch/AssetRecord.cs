@@ -115,18 +115,18 @@ namespace Dispatch
         private delegate int HashCodeHandler(ref AssetRecord p0);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool operator ==(AssetRecord e, AssetRecord f)
+        public static bool operator ==(AssetRecord left, AssetRecord right)
         {
             // Equality routes through Equals(AssetRecord) so == stays consistent with it, while !=
             // is resolved separately under its own key.
-            return e.Equals(f);
+            return left.Equals(right);
         }
 
-        public static bool operator !=(AssetRecord e, AssetRecord f)
+        public static bool operator !=(AssetRecord left, AssetRecord right)
         {
             try
             {
-                return ((EqualityHandler)Module1.Invoke.Invoke(3866)).Invoke(e, f);
+                return ((EqualityHandler)Module1.Invoke.Invoke(3866)).Invoke(left, right);
             }
             catch
             {
