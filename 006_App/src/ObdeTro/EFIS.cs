@@ -105,8 +105,8 @@ namespace ObdeTro
 		/// </summary>
 		public double indicatedToPressureAlt(double indicatedAlt, double trueQnh, double setQnh)
 		{
-			double s = qnhStd ? 1013 : setQnh;
-			return indicatedAlt - 27 * (s - trueQnh);
+			double usedQnh = qnhStd ? 1013 : setQnh;
+			return indicatedAlt - 27 * (usedQnh - trueQnh);
 		}
 
 		/// <summary>
@@ -114,8 +114,8 @@ namespace ObdeTro
 		/// </summary>
 		public double indicatedAlt(double trueAlt, double trueQnh, double setQnh)
 		{
-			double s = qnhStd ? 1013 : setQnh;
-			return trueAlt + 27 * (s - trueQnh);
+			double usedQnh = qnhStd ? 1013 : setQnh;
+			return trueAlt + 27 * (usedQnh - trueQnh);
 		}
 
 		public double effectiveQNHMillibar()

@@ -29,14 +29,14 @@ namespace App.Naming
         /// </summary>
         public static double CalibratedToTrueAirspeed(double airspeed, double altitude)
         {
-            var d = GetConditionsAtAltitude(altitude);
-            // SpeedOfSoundFactor holds gamma times R in feet squared, so c comes out in feet per
-            // second from a temperature in kelvin.
-            var c = Math.Sqrt(SpeedOfSoundFactor * d[1]); // Calculate speed of sound
-            // Above the modelled layers d holds zeros, so c is zero and the result is not a usable
-            // number.
-            return Math.Sqrt(5.0) * c * FeetPerSecondToKnots * Math.Sqrt(
-        Math.Pow(ReferencePressure / d[2] * (Math.Pow((airspeed * airspeed / (5 * SeaLevelSpeedOfSoundKnots * SeaLevelSpeedOfSoundKnots)) + 1, HeatCapacityRatio / (HeatCapacityRatio - 1)) - 1) + 1, (HeatCapacityRatio - 1) / HeatCapacityRatio) - 1);
+            var conditions = GetConditionsAtAltitude(altitude);
+            // SpeedOfSoundFactor holds gamma times R in feet squared, so speedOfSound comes out in
+            // feet per second from a temperature in kelvin.
+            var speedOfSound = Math.Sqrt(SpeedOfSoundFactor * conditions[1]); // Calculate speed of sound
+            // Above the modelled layers conditions holds zeros, so speedOfSound is zero and the
+            // result is not a usable number.
+            return Math.Sqrt(5.0) * speedOfSound * FeetPerSecondToKnots * Math.Sqrt(
+        Math.Pow(ReferencePressure / conditions[2] * (Math.Pow((airspeed * airspeed / (5 * SeaLevelSpeedOfSoundKnots * SeaLevelSpeedOfSoundKnots)) + 1, HeatCapacityRatio / (HeatCapacityRatio - 1)) - 1) + 1, (HeatCapacityRatio - 1) / HeatCapacityRatio) - 1);
         }
 
         /// <summary>

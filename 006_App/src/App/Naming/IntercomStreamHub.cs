@@ -141,8 +141,8 @@ namespace App.Naming
             var bw = new BinaryWriter(newBuffer);
             bw.Write(destinationPort);
             bw.Write(buffer, offset, length);
-            var b = newBuffer.ToArray();
-            await _udpDataEventRxTx.SendAsync(b, b.Length).ConfigureAwait(false);
+            var packet = newBuffer.ToArray();
+            await _udpDataEventRxTx.SendAsync(packet, packet.Length).ConfigureAwait(false);
         }
 
         public void UpdateDevices(List<IntercomDescription> devices)
