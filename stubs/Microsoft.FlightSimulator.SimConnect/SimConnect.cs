@@ -1,10 +1,10 @@
 // Stand-in for the managed SimConnect API of Microsoft Flight Simulator X (Microsoft.FlightSimulator.SimConnect.dll),
-// and, compiled with P3D defined, of Prepar3D (LockheedMartin.Prepar3D.SimConnect.dll), under the API's own names as the server (002)
-// and the MCP client (008) call it: called members only. A plain stand-in of the simulator: no simulator is behind it. Opening answers with
-// an open message; data set on an object is kept and sent back when it is requested; a transmitted event that is in
-// a notification group comes back as an event. Replies are handed out by ReceiveMessage, as the simulator does; the
-// overloads with plain uint ids that 008 calls answer at once instead. SimConnect.MadeUpNames.cs holds what 008
-// calls under made-up names whose real ones the project doesn't show.
+// and, compiled with P3D defined, of Prepar3D (LockheedMartin.Prepar3D.SimConnect.dll), under the API's own names as
+// the server (002) and the MCP client (008) call it: called members only. A plain stand-in of the simulator: no
+// simulator is behind it. Opening answers with an open message; data set on an object is kept and sent back when it
+// is requested; a transmitted event that is in a notification group comes back as an event. Replies are handed out
+// by ReceiveMessage, as the simulator does; the overloads with plain uint ids that 008 calls answer at once instead.
+// SimConnect.MadeUpNames.cs holds what 008 calls under made-up names whose real ones the project doesn't show.
 using System;
 using System.Collections.Generic;
 using System.Threading;
