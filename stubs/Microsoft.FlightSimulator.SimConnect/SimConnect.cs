@@ -135,7 +135,7 @@ namespace Microsoft.FlightSimulator.SimConnect
 
         public void AddClientEventToNotificationGroup(Enum GroupID, Enum EventID, bool bMaskable)
         {
-            groupOfEvent[Convert.ToUInt32(EventID)] = Convert.ToUInt32(GroupID);
+            AddClientEventToNotificationGroup(Convert.ToUInt32(GroupID), Convert.ToUInt32(EventID), bMaskable);
         }
 
         public void AddClientEventToNotificationGroup(uint GroupID, uint EventID, bool bMaskable)
@@ -162,7 +162,7 @@ namespace Microsoft.FlightSimulator.SimConnect
 
         public void SetDataOnSimObject(Enum DefineID, uint ObjectID, SIMCONNECT_DATA_SET_FLAG Flags, object pDataSet)
         {
-            data[(Convert.ToUInt32(DefineID), ObjectID)] = pDataSet;
+            SetDataOnSimObject(Convert.ToUInt32(DefineID), ObjectID, Flags, pDataSet);
         }
 
         public void SetDataOnSimObject(uint DefineID, uint ObjectID, SIMCONNECT_DATA_SET_FLAG Flags, object pDataSet)
