@@ -176,6 +176,12 @@ namespace AlteLin
             {
                 payloadLength = (ulong)IPAddress.NetworkToHostOrder((long)reader.ReadUInt64());
             }
+            //A frame of more than 1 MB is refused before any of it is buffered (RFC 6455 section 10.4)
+            const ulong maxPayloadLength = 1 << 20;
+            if (payloadLength > maxPayloadLength)
+            {
+                throw new InvalidDataException("WebSocket frame of " + payloadLength + " bytes, more than " + maxPayloadLength);
+            }
             maskingKey = isMasked ? reader.ReadBytes(4) : null;
             const int readChunkSize = 81920;
             using (MemoryStream received = new MemoryStream())
