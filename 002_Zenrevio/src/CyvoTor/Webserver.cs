@@ -195,6 +195,9 @@ namespace CyvoTor
                 foreach (byte b in extended)
                     length = (length << 8) | b;
             }
+            // A frame of more than 1 MB closes the socket before any of it is buffered (RFC 6455 section 10.4).
+            if ((ulong)length > 1 << 20)
+                return null;
             byte[] mask = masked ? readExactly(stream, 4) : null;
             byte[] payload = readExactly(stream, (int)length);
             if (payload == null || (masked && mask == null))
