@@ -26,7 +26,7 @@ internal partial class FuelPump : Element {
 	
 	/// <summary>
 	/// Builds the pump, its OFF/ON switch, its failure entry and its LOW PRESSURE lamp, then
-	/// unlinks the pump from the source and unlinks the target from the pump.
+	/// links the source below the pump and the pump below the target.
 	/// </summary>
 	public FuelPump(Aircraft aircraft, string name, string category, GlobalEntityEnum switchEntity, GlobalEntityEnum lightEntity, Element source, Element target, int pumpNumber, bool isAuxiliary) {
 		this.aircraft = aircraft;
@@ -54,9 +54,8 @@ internal partial class FuelPump : Element {
 		// Auxiliary pumps take their lamp power from light source 5 and the others from light
 		// source 0, so the two kinds can lose their lamps separately.
 		this.lowPressureLight = new IndicatorLamp((name + " LP"), "LOW PRESSURE", EntityResolver.ToEntityId(lightEntity), ElementCategory.Fuel, aircraft.ActiveMode.LightSources[( isAuxiliary ? 5 : 0)], new IndicatorLamp.IndicatorStateGetter(new IndicatorLamp.IndicatorStateGetter(this.GetLowPressureState)), ((ElementLinkBase)(WarningIndicators.GetItem(ZenreVio.warningGroupEnum.FUEL))));
-		// This unlinks the source from the pump, not the pump from the source.
-		this.RemoveChild(source);
-		target.RemoveChild(this);
+		this.AddChild(source);
+		target.AddChild(this);
 	}
 	
 	public IndicatorLamp GetLowPressureWarning() {
