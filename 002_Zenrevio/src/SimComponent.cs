@@ -89,9 +89,7 @@ public class SimComponent : Element, IControl
 		// constructor.
 		if ( ! owner.IsBound)
 		{
-			// Press flushes 0.0 and Release flushes 1.0, while FlushBuffers reads 1.0 as active,
-			// so the two mappings run opposite ways.
-			FlushBuffers ( 0.0 );
+			FlushBuffers ( 1.0 );
 
 			if (activatedHandlers != null)
 			{
@@ -106,7 +104,7 @@ public class SimComponent : Element, IControl
 
 		if ( ! owner.IsBound)
 		{
-			FlushBuffers ( 1.0 );
+			FlushBuffers ( 0.0 );
 
 			if (deactivatedHandlers != null)
 			{
