@@ -76,6 +76,8 @@ class RadioPanel2 : HardwareElement
             szValue = szValue.Insert(13 + i, displayValues[12 - i].ToString());
         }
 
+        GF46_SetAlpha(this.DeviceIndex, szValue);
+
         //numeric
         for (int i = 0; i <= 12; i++)
         {
@@ -84,9 +86,6 @@ class RadioPanel2 : HardwareElement
             szValue = szValue.Remove(13 + i, 1);
             szValue = szValue.Insert(13 + i, displayValues[12 - i + 13].ToString());
         }
-
-        GF46_SetAlpha(this.DeviceIndex, szValue);
-
 
         // Values 13 to 15 become a three-digit number, value 15 giving the hundreds; for 4, 2 and
         // 1 in slots 13, 14 and 15 it is 124.
