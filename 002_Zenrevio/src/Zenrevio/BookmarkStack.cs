@@ -105,6 +105,8 @@ namespace ZenreVio
 			TcpClient cl = args as TcpClient;
 			StreamWriter writer = new StreamWriter(cl.GetStream());
 			// klapprig aber es geht zuverlässig...
+			// Each reader keeps what it last sent, so every value reaches every reader.
+			Dictionary<string, string> sent = new Dictionary<string, string>();
 
 			while (true)
 			{
@@ -112,6 +114,9 @@ namespace ZenreVio
 				{
 					foreach (KeyValuePair<string, string> kvp in outputValues)
 					{
+						string last;
+						if (sent.TryGetValue(kvp.Key, out last) && last == kvp.Value) continue;
+						sent[kvp.Key] = kvp.Value;
 						try
 						{
 							// msg: Name=Wert
@@ -123,7 +128,6 @@ namespace ZenreVio
 							Log.log(driver, NetworkConverter.AttachTemplate(23929), ex, false);
 						}
 					}
-					outputValues.Clear();
 				}
 				System.Threading.Thread.Sleep(200);
 			}
