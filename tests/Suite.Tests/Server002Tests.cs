@@ -180,6 +180,26 @@ namespace Suite.Tests
         }
 
         /// <summary>
+        /// An IRS unit's alignment bits (its position and heading lights, the FMS position choice):
+        /// in ATT it has no position, and a heading only once one is entered; in NAV it has both.
+        /// </summary>
+        [Fact]
+        public void Irs_AttModeHasNoPositionAndHeadingOnlyOnceEntered()
+        {
+            var irs = (ZenreVio.CommandHelper.ConfigFactory)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ZenreVio.CommandHelper.ConfigFactory));
+            Wire(irs, "totalFault", new Failure("fail.test.irs.total", null, new ATA(34), "IRS", "Navigation", "IRS"));
+            Wire(irs, "posFault", new Failure("fail.test.irs.pos", null, new ATA(34), "IRS position", "Navigation", "IRS"));
+            irs.mode = ZenreVio.CommandHelper.ConfigFactory.INSMode.ATT;
+            Assert.False(irs.hasPosition);
+            Assert.False(irs.hasHeading);
+            Wire(irs, "knowsHeading", true);
+            Assert.True(irs.hasHeading);
+            Assert.False(irs.hasPosition);
+            irs.mode = ZenreVio.CommandHelper.ConfigFactory.INSMode.NAV;
+            Assert.True(irs.hasPosition);
+        }
+
+        /// <summary>
         /// Updates: a stable release counts as newer than its own betas, and betas order by build;
         /// equal text is the same version whatever its case.
         /// </summary>

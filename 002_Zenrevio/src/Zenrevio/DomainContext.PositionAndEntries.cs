@@ -101,9 +101,9 @@ namespace ZenreVio
 
         /// <summary>
         /// Blended position as latitude and longitude. Switch state 1 forces IRS 1 and state 2
-        /// forces IRS 2. Otherwise the first IRS without status bit 2 is chosen, checking IRS 2
-        /// first. When both have bit 2 set, the midpoint of the two is used, then any position
-        /// shift is applied.
+        /// forces IRS 2. Otherwise an IRS with a position (status bit 2) is chosen: IRS 2 when IRS 1
+        /// has none, IRS 1 when IRS 2 has none. When both have one, the midpoint of the two is used,
+        /// then any position shift is applied.
         /// </summary>
         public double[] RemoveOutline()
         {
@@ -111,8 +111,8 @@ namespace ZenreVio
 
             int irsSelection = PathTree.EditClient.navigation.fmcSwitch.getState();
             var irsArr = PathTree.EditClient.navigation.adirs.irs;
-            var irs1Bad = ( (int)irsArr[0].information & 2 ) != 0;
-            var irs2Bad = ( (int)irsArr[1].information & 2 ) != 0;
+            var irs1HasPos = ( (int)irsArr[0].information & 2 ) != 0;
+            var irs2HasPos = ( (int)irsArr[1].information & 2 ) != 0;
             double lat;
             double lon;
 
@@ -126,12 +126,12 @@ namespace ZenreVio
                 lat = irs[2];
                 lon = irs[3];
             }
-            else if ( !irs1Bad )
+            else if ( !irs1HasPos )
             {
                 lat = irs[2];
                 lon = irs[3];
             }
-            else if ( !irs2Bad )
+            else if ( !irs2HasPos )
             {
                 lat = irs[0];
                 lon = irs[1];

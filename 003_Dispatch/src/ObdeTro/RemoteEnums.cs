@@ -10,10 +10,10 @@ namespace ObdeTro
         HasAtt = 1,
         HasPos = 2,
         HasHeading = 4,
-        FULL_ALIGN,
-        PARTIAL_ALIGN,
-        ATT_ONLY,
-        NO_ALIGN
+        FULL_ALIGN = HasHeading,
+        PARTIAL_ALIGN = HasPos,
+        ATT_ONLY = HasAtt,
+        NO_ALIGN = None
     }
 
     /// <summary>
