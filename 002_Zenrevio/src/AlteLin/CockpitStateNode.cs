@@ -161,7 +161,7 @@ namespace AlteLin
             // or autobrake.
             air.AddWaypoint(new SwitchMenuItem(EntityResolver.ToEntityId(GlobalEntityEnum.S_THROTTLE_FLAP), 0));
             air.AddWaypoint(new SwitchMenuItem(EntityResolver.ToEntityId(GlobalEntityEnum.S_MIP_GEAR), 2));
-            final.AddWaypoint(new SwitchMenuItem(EntityResolver.ToEntityId(GlobalEntityEnum.S_MIP_GEAR), 2));
+            final.AddWaypoint(new SwitchMenuItem(EntityResolver.ToEntityId(GlobalEntityEnum.S_THROTTLE_FLAP), 2));
             final.AddWaypoint(new SwitchMenuItem(EntityResolver.ToEntityId(GlobalEntityEnum.S_MIP_GEAR), 2));
             // Final30 sets its own flap and gear values. The gear is 1 here, where air and final
             // use 2.
