@@ -40,7 +40,7 @@ namespace AlteLin {
 			// Panel slot 6 belongs to the left side and slot 7 to the right.
 			var z1 = w.ActiveMode.PanelElements[v ? 6 : 7];
 			new IndicatorLamp("EEC Altn " + y, EntityResolver.ToEntityId(v ? GlobalEntityEnum.CB_EEC_ALTN_1 : GlobalEntityEnum.CB_EEC_ALTN_2), ElementCategory.Engine, z1, context.GetFirstIndicatorState, (ElementLinkBase)WarningIndicators.GetItem(warningGroupEnum.ENG));
-			new IndicatorLamp("EEC On " + y, EntityResolver.ToEntityId(v ? GlobalEntityEnum.CB_EEC_ON_1 : GlobalEntityEnum.CB_EEC_ON_2), ElementCategory.Engine, w.ActiveMode.LeftEngine[1], context.GetSecondIndicatorState);
+			new IndicatorLamp("EEC On " + y, EntityResolver.ToEntityId(v ? GlobalEntityEnum.CB_EEC_ON_1 : GlobalEntityEnum.CB_EEC_ON_2), ElementCategory.Engine, v ? w.ActiveMode.LeftEngine[1] : w.ActiveMode.RightEngine[1], context.GetSecondIndicatorState);
 			new IndicatorLamp("Engine control " + y, "ENGINE CONTROL", EntityResolver.ToEntityId(v ? GlobalEntityEnum.CB_ENGINE_CONTROL_1 : GlobalEntityEnum.CB_ENGINE_CONTROL_2), ElementCategory.Engine, context.GetThirdIndicatorState, (ElementLinkBase)WarningIndicators.GetItem(warningGroupEnum.ENG));
 
 			InitializeIndicators();
