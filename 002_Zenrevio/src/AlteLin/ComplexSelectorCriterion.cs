@@ -391,10 +391,24 @@ namespace AlteLin
 
         internal override bool Matches(string path)
         {
-            // A null child is skipped, and all remaining children must match. With both null, the
-            // result is true.
-            return !(new[] { second, first }
-                .Where(o => o != null).Select(o => o.Matches(path)).Any(o => !o));
+            return Combine(new[] { second, first }
+                .Where(o => o != null).Select(o => o.Matches(path) != o.IsNegated));
+        }
+
+        private bool Combine(System.Collections.Generic.IEnumerable<bool> results)
+        {
+            // A null child is skipped, and a negated child counts when it does not match. NONE
+            // joins the rest as AND does, so with both children null the result is true; OR and
+            // XOR then give false.
+            switch (conjunction)
+            {
+                case Ionic.LogicalConjunction.OR:
+                    return results.Any(o => o);
+                case Ionic.LogicalConjunction.XOR:
+                    return results.Aggregate(false, (a, o) => a ^ o);
+                default:
+                    return !results.Any(o => !o);
+            }
         }
 
         public override string ToString()
@@ -406,8 +420,8 @@ namespace AlteLin
 
         internal override bool Matches(FileItem item)
         {
-            return !(new[] { second, first }
-                .Where(o => o != null).Select(o => o.Matches(item)).Any(o => !o));
+            return Combine(new[] { second, first }
+                .Where(o => o != null).Select(o => o.Matches(item) != o.IsNegated));
         }
     }
 }
