@@ -101,7 +101,7 @@ namespace Gauges {
             p = new GraphicsPath();
             p.AddLines(new PointF[] { new PointF(-1.5F, 0.0F), new PointF(0.0F - 2.6F, 0.0F - 0.7F), new PointF(0.0F - 1.8F, 0.0F - 2.2F), new PointF(0.0F - 0.7F, 0.0F - 1.5F), new PointF(0.7F, 0.0F - 1.5F), new PointF(1.8F, 0.0F - 2.2F), new PointF(2.6F, 0.0F - 0.7F), new PointF(1.5F, 0.0F), new PointF(0.7F, 1.5F), new PointF(0.7F, 2.7F), new PointF(0.0F - 0.7F, 2.7F), new PointF(0.0F - 0.7F, 1.5F), new PointF(-1.5F, 0.0F) });
             // Both types share one path instance.
-            mapItemSymbols[MapItem.MapItemType.DME] = mapItemSymbols[MapItem.MapItemType.DME] = p;
+            mapItemSymbols[MapItem.MapItemType.DME] = mapItemSymbols[MapItem.MapItemType.FIX] = p;
 
             p = new GraphicsPath();
             p.AddLines(new PointF[] { new PointF(-1.5F, 2), new PointF(1.5F, 2), new PointF(0.0F, -2), new PointF(-1.5F, 2) });

@@ -174,7 +174,6 @@ namespace Suite.Tests
         public void NavigationDisplay_DrawsTheRouteAndTrafficTheServerLinkHandsIt()
         {
             var leg = RouteItem.ItemTypeEnum.StraightPathTo;
-            server.Map = new[] { new MapItem(MapItem.MapItemType.VORDME, "SEA", 47.43, -122.31) };
             server.Route = new RouteData { runways = new MapRunway[0], actRoute = new[] { new RouteItem(leg, 47.45, -122.3), new RouteItem(leg, 47.6, -122.0), new RouteItem(leg, 47.3, -121.8) } };
             server.Traffic = new TCASData(TCASRAEnum.None, new TCASAircraft[0], new TCASAircraft[0], new[] { new TCASAircraft(47.48f, -122.24f, 5200, 500, 270, 250, 3) }, new TCASAircraft[0], false, false, false, false);
             var container = OpenCaptainNd();
@@ -216,6 +215,24 @@ namespace Suite.Tests
             Assert.True(Count(fed, red) > Count(bare, red) + 500, Count(fed, red) + " red pixels");
         }
 
+        [Fact]
+        public void NavigationDisplay_WithTheWaypointsShown_DrawsTheFixesAround()
+        {
+            server.Route = new RouteData { runways = new MapRunway[0], actRoute = new RouteItem[0] };
+            var container = OpenCaptainNd();
+            var nd = ((EfisPanel)container.Panel).NavDisplay;
+            Assert.True(WaitFor(() => nd.Route != null && form.client.GetMapData(47.45, -122.3) != null), "route and map data came over the link");
+            var bare = Draw(container);
+            server.Waypoints = true;
+            Assert.True(WaitFor(() => nd.Efis.mapOptions[2]));
+            var shown = Draw(container);
+            container.OnMenuItemClick(container.MenuItem, EventArgs.Empty);
+            server.Route = null;
+            server.Waypoints = false;
+            Func<Color, bool> cyan = c => c.R < 80 && c.G > 120 && c.B > 120;
+            Assert.True(Count(shown, cyan) > Count(bare, cyan) + 10, "the fix FIXA");
+        }
+
         /// <summary>Shows the captain's ND alone at 300 x 300 (the PFD takes a frame with nav1status for a full data set, which the ND's frame is not).</summary>
         private DisplayContainer OpenCaptainNd()
         {
@@ -251,10 +268,11 @@ namespace Suite.Tests
         {
             public readonly List<string> Calls = new List<string>();
             public double Pressure = 1500;
-            public MapItem[] Map;
+            /// <summary>What every map layer gets: the window loads it once, for its first ND.</summary>
+            public MapItem[] Map = { new MapItem(MapItem.MapItemType.VORDME, "SEA", 47.43, -122.31), new MapItem(MapItem.MapItemType.FIX, "FIXA", 47.5, -122.25) };
             public RouteData Route;
             public TCASData Traffic;
-            public bool Terrain;
+            public bool Terrain, Waypoints;
             public DemData Dem;
             public MapItem[] getMapData(MapDataEnum type, int offset) { return offset == 0 ? Map : new MapItem[0]; }
             public RouteData getRouteData() { return Route; }
@@ -272,6 +290,7 @@ namespace Suite.Tests
                     new Dictionary<Zentenor429.DataLabelsEnum, Zentenor429.DataStruct[]> { { Zentenor429.DataLabelsEnum.IR_HEADING, new[] { new Zentenor429.DataStruct(120, Zentenor429.DataFlags.NO), new Zentenor429.DataStruct(120, Zentenor429.DataFlags.NO) } } });
                 frame.tcasData = Traffic;
                 frame.getEfis()[0].mapOptions[6] = Terrain;
+                frame.getEfis()[0].mapOptions[2] = Waypoints;
                 return frame;
             }
             public bool subscribe(int protocol) { return true; }
