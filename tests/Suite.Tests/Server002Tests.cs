@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using BeldaLor;
 using CyvoTor;
 using Xunit;
@@ -251,6 +252,30 @@ namespace Suite.Tests
                 settings.Close();
             }
             Assert.Throws<System.ArgumentOutOfRangeException>(() => new ZenreVio.MatrixOrbitalSettingsForm(601, false));
+        }
+
+        /// <summary>
+        /// The landing gear's brake switch (LandingGearSystem): moving it to position 1 disarms an
+        /// armed autobrake and still leaves the full brake command of 100 on both brakes.
+        /// </summary>
+        [Fact]
+        public void Brakes_PositionOneDisarmsTheAutobrakeAndKeepsFullBrake()
+        {
+            var sim = (ZenreVio.FormAttribute)FormatterServices.GetUninitializedObject(typeof(ZenreVio.FormAttribute));
+            Wire(sim, "namesCache", Enumerable.Range(0, 2).Select(_ => (ObdeTro.XDataRef<float>)FormatterServices.GetUninitializedObject(typeof(ObdeTro.XDataRef<float>))).ToArray());
+            var aircraft = (ZenreVio.PathTree)FormatterServices.GetUninitializedObject(typeof(ZenreVio.PathTree));
+            Wire(aircraft, "outputMap", sim);
+            var gear = (ZenreVio.LandingGearSystem)FormatterServices.GetUninitializedObject(typeof(ZenreVio.LandingGearSystem));
+            gear.autobrake = (ZenreVio.LandingGearSystem.ComponentEditor)FormatterServices.GetUninitializedObject(typeof(ZenreVio.LandingGearSystem.ComponentEditor));
+            Wire(gear.autobrake, "aircraft", aircraft);
+            var listener = System.Activator.CreateInstance(typeof(ZenreVio.LandingGearSystem).GetNestedType("SwitchStateListener", BindingFlags.NonPublic), true);
+            listener.GetType().GetField("aircraft").SetValue(listener, aircraft);
+            listener.GetType().GetField("owner").SetValue(listener, gear);
+
+            listener.GetType().GetMethod("OnStateChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(listener, new object[] { 0, 1 });
+            Assert.True(gear.autobrake.isDisarmed);
+            Assert.Equal(100, aircraft.CopyServer(0));
+            Assert.Equal(100, aircraft.CopyServer(1));
         }
     }
 }

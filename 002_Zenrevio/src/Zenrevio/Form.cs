@@ -42,8 +42,6 @@ namespace ZenreVio
 				// written on a real change.
 				if (oldState != newState)
 				{
-					// Position 1 commands 100 and every other position commands 0.
-					this.aircraft.IncreaseGroup(newState == 1 ? 100 : 0);
 					if (newState == 1)
 					{
 						// Moving to position 1 also disarms an armed autobrake, so the autobrake
@@ -53,6 +51,9 @@ namespace ZenreVio
 							this.owner.autobrake.PublishImage();
 						}
 					}
+					// Position 1 commands 100 and every other position commands 0; written after
+					// the disarm, whose release would otherwise zero the full brake command.
+					this.aircraft.IncreaseGroup(newState == 1 ? 100 : 0);
 				}
 			}
 		}
