@@ -277,5 +277,18 @@ namespace Suite.Tests
             Assert.Equal(100, aircraft.CopyServer(0));
             Assert.Equal(100, aircraft.CopyServer(1));
         }
+
+        /// <summary>
+        /// The simulator link's payload total (PcitureLayout.RemoveToolbar) adds up the station
+        /// weights that were set: 80 kg and 1000 kg give 1080 kg.
+        /// </summary>
+        [Fact]
+        public void SimulatorLink_PayloadTotalAddsTheStationWeights()
+        {
+            var sim = (ZenreVio.PcitureLayout)FormatterServices.GetUninitializedObject(typeof(ZenreVio.PcitureLayout));
+            sim.ChangeAction(0, Weight.fromKg(80));
+            sim.ChangeAction(3, Weight.fromKg(1000));
+            Assert.Equal(1080, sim.RemoveToolbar().kg, 6);
+        }
     }
 }

@@ -298,13 +298,13 @@ namespace ZenreVio
         }
 
         /// <summary>
-        /// Sums only the entries whose value is zero or negative. An empty list gives 0 kg.
+        /// Sums the entries whose value is above zero. An empty list gives 0 kg.
         /// </summary>
         public Weight RemoveToolbar()
         {
             double num = 0.0;
             var enumerable = from item in this.ViewMenuItem
-                            where item.Item2 <= 0.0
+                            where item.Item2 > 0.0
                             select item;
             foreach (Tuple<string, double> tuple in enumerable)
             {
