@@ -80,9 +80,8 @@ namespace ZenreVio.Systems
 		public ApuSystem(Element supply, Element child, Element aux, MultiStateSwitch externalSwitchInput, Element lampPower)
 			: base("APU")
 		{
-			// Runs before the child links below are set up, while the unit is still fully
-			// unconfigured.
-			bleedAir.RemoveChild(this);
+			// Links the unit to its bleed air element before the child links below are set up.
+			bleedAir.AddChild(this);
 			supplyElement = supply;
 			childElement = child;
 			auxElement = aux;
@@ -93,9 +92,8 @@ namespace ZenreVio.Systems
 			IndicatorBus.NotifyPhase(AircraftPhase.ApuStarted, apuSwitch, 2);
 			externalSwitch = externalSwitchInput;
 			lowOilPressureLamp = new IndicatorLamp("APU Low oil pressure", "LOW OIL PRESSURE", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_APU_LOW_OIL_PRESSURE), ElementDefaults.Default2, lampPower, new IndicatorLamp.IndicatorStateGetter(GetLowOilPressureState));
-			// Unlinks the child element from this unit right after it is stored; the field still
-			// keeps the reference for later use.
-			RemoveChild(child);
+			// Links the child element to this unit; the field keeps the reference as well.
+			AddChild(child);
 			NotifyAnnotation(apuFault);
 			// The overspeed lamp always reads OFF; no overspeed condition drives it.
 			_ = new IndicatorLamp("APU Overspeed", "OVERSPEED", EntityResolver.ToEntityId(ObdeTro.GlobalEntityEnum.I_OH_APU_OVERSPEED), ElementDefaults.Default2, lampPower, new IndicatorLamp.IndicatorStateGetter(() => CyvoTor.IndicatorState.OFF));
