@@ -290,5 +290,32 @@ namespace Suite.Tests
             sim.ChangeAction(3, Weight.fromKg(1000));
             Assert.Equal(1080, sim.RemoveToolbar().kg, 6);
         }
+
+        /// <summary>
+        /// A flight state read from XML (Line, root "state") sets the aircraft's NAV1 radio from its
+        /// NAV1 attribute: "117.30" gives 11730.
+        /// </summary>
+        [Fact]
+        public void FlightState_ReadsTheRadioAttributes()
+        {
+            var aircraft = (ZenreVio.PathTree)FormatterServices.GetUninitializedObject(typeof(ZenreVio.PathTree));
+            Wire(aircraft, "outputMap", new ZenreVio.VectorType());
+            var nav1 = (ZenreVio.QueueConverter)FormatterServices.GetUninitializedObject(typeof(ZenreVio.QueueConverter));
+            Wire(nav1, "aircraft", aircraft);
+            aircraft.currentId = new System.Collections.Generic.Dictionary<RadioIDEnum, ZenreVio.QueueConverter> { [RadioIDEnum.NAV1] = nav1 };
+            var instance = typeof(BaseAircraft).GetField("_aircraft", BindingFlags.Static | BindingFlags.NonPublic);
+            object before = instance.GetValue(null);
+            instance.SetValue(null, aircraft);
+            try
+            {
+                var state = (ZenreVio.Line)new System.Xml.Serialization.XmlSerializer(typeof(ZenreVio.Line)).Deserialize(new System.IO.StringReader("<state NAV1=\"117.30\" course1=\"90\" />"));
+                Assert.Equal(90, state.course1);
+                Assert.Equal(11730, nav1.activeInt);
+            }
+            finally
+            {
+                instance.SetValue(null, before);
+            }
+        }
     }
 }

@@ -231,42 +231,42 @@ namespace ZenreVio {
 		/// These radio attributes read and write shared EditClient state rather than this record,
 		/// so deserializing one overwrites the current radio strings.
 		/// </summary>
-		[XmlAttribute("NAV1")] private string Nav1 {
+		[XmlAttribute("NAV1")] public string Nav1 {
 			get {
 				return PathTree.EditClient.currentId[RadioIDEnum.NAV1].activeString;
 			} set {
 				PathTree.EditClient.currentId[RadioIDEnum.NAV1].activeString = value;
 			}
 		}
-		[XmlAttribute("NAV2")] private string Nav2 {
+		[XmlAttribute("NAV2")] public string Nav2 {
 			get {
 				return PathTree.EditClient.currentId[RadioIDEnum.NAV2].activeString;
 			} set  {
 				PathTree.EditClient.currentId[RadioIDEnum.NAV2].activeString = value;
 			}
 		}
-		[XmlAttribute("COM1")] private string Com1 {
+		[XmlAttribute("COM1")] public string Com1 {
 			get {
 				return PathTree.EditClient.currentId[RadioIDEnum.COM1].activeString;
 			} set {
 				PathTree.EditClient.currentId[RadioIDEnum.COM1].activeString = value;
 			}
 		}
-		[XmlAttribute("COM2")] private string Com2 {
+		[XmlAttribute("COM2")] public string Com2 {
 			get {
 				return PathTree.EditClient.currentId[RadioIDEnum.COM2].activeString;
 			} set {
 				PathTree.EditClient.currentId[RadioIDEnum.COM2].activeString = value;
 			}
 		}
-		[XmlAttribute("ADF1")] private string Adf1 {
+		[XmlAttribute("ADF1")] public string Adf1 {
 			get {
 				return PathTree.EditClient.currentId[RadioIDEnum.ADF1].activeString;
 			} set {
 				PathTree.EditClient.currentId[RadioIDEnum.ADF1].activeString = value;
 			}
 		}
-		[XmlAttribute("ADF2")] private string Adf2 {
+		[XmlAttribute("ADF2")] public string Adf2 {
 			get {
 				return PathTree.EditClient.currentId[RadioIDEnum.ADF2].activeString;
 			} set {
