@@ -42,10 +42,10 @@ namespace Suite.Tests
         /// <summary>
         /// The displays ask the aircraft data service for the map's airports: it lists the known
         /// airports, leaving out those whose longest runway is 1700 or shorter (an airport with
-        /// no runway known stays in).
+        /// no runway known stays in), and for its navaid layers the navaids.
         /// </summary>
         [Fact]
-        public void AircraftData_MapListsTheAirportsWithALongEnoughRunway()
+        public void AircraftData_MapListsTheAirportsWithALongEnoughRunwayAndTheNavaids()
         {
             var big = new CyvoTor.Airport { icao = "XLNG", lat = 50.0, lon = 8.0 };
             big.runways.Add(new CyvoTor.Airport.Runway { id = "25", length = 3000 });
@@ -55,6 +55,9 @@ namespace Suite.Tests
             small.register();
             var unknown = new CyvoTor.Airport { icao = "XNRW", lat = 50.2, lon = 8.2 };
             unknown.register();
+            var navaids = (List<CyvoTor.Navaid>)typeof(CyvoTor.DataBase).GetField("navaids", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(CyvoTor.DataBase.instance);
+            navaids.Add(new CyvoTor.Navaid { ident = "XVR", mapItemType = MapItem.MapItemType.VOR });
+            navaids.Add(new CyvoTor.Navaid { ident = "XHI", mapItemType = MapItem.MapItemType.VOR, highOnly = true });
 
             DiskSet window = Behind();
             int port = Programs.FreePort();
@@ -67,12 +70,16 @@ namespace Suite.Tests
                 Assert.Contains("XLNG", labels);
                 Assert.Contains("XNRW", labels);
                 Assert.DoesNotContain("XSHT", labels);
+                // Its navaids: all that have a map symbol, and the high ones alone for the high layer.
+                Assert.Equal(new[] { "XVR", "XHI" }, factory.CreateChannel().getMapData(MapDataEnum.Navaids, 0).Select(item => item.label));
+                Assert.Equal(new[] { "XHI" }, factory.CreateChannel().getMapData(MapDataEnum.HighNavaids, 0).Select(item => item.label));
             }
             finally
             {
                 factory.Abort();
                 foreach (ServiceHost host in window.services)
                     host.Abort();
+                navaids.Clear();
             }
         }
 
