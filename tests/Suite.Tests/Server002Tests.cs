@@ -187,7 +187,7 @@ namespace Suite.Tests
         [Fact]
         public void Irs_AttModeHasNoPositionAndHeadingOnlyOnceEntered()
         {
-            var irs = (ZenreVio.CommandHelper.ConfigFactory)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ZenreVio.CommandHelper.ConfigFactory));
+            var irs = (ZenreVio.CommandHelper.ConfigFactory)FormatterServices.GetUninitializedObject(typeof(ZenreVio.CommandHelper.ConfigFactory));
             Wire(irs, "totalFault", new Failure("fail.test.irs.total", null, new ATA(34), "IRS", "Navigation", "IRS"));
             Wire(irs, "posFault", new Failure("fail.test.irs.pos", null, new ATA(34), "IRS position", "Navigation", "IRS"));
             irs.mode = ZenreVio.CommandHelper.ConfigFactory.INSMode.ATT;

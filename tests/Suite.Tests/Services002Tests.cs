@@ -66,13 +66,14 @@ namespace Suite.Tests
             try
             {
                 Assert.Single(window.services);
-                string[] labels = factory.CreateChannel().getMapData(MapDataEnum.Airports, 0).Select(item => item.label).ToArray();
+                IAircraftDataSource channel = factory.CreateChannel();
+                string[] labels = channel.getMapData(MapDataEnum.Airports, 0).Select(item => item.label).ToArray();
                 Assert.Contains("XLNG", labels);
                 Assert.Contains("XNRW", labels);
                 Assert.DoesNotContain("XSHT", labels);
                 // Its navaids: all that have a map symbol, and the high ones alone for the high layer.
-                Assert.Equal(new[] { "XVR", "XHI" }, factory.CreateChannel().getMapData(MapDataEnum.Navaids, 0).Select(item => item.label));
-                Assert.Equal(new[] { "XHI" }, factory.CreateChannel().getMapData(MapDataEnum.HighNavaids, 0).Select(item => item.label));
+                Assert.Equal(new[] { "XVR", "XHI" }, channel.getMapData(MapDataEnum.Navaids, 0).Select(item => item.label));
+                Assert.Equal(new[] { "XHI" }, channel.getMapData(MapDataEnum.HighNavaids, 0).Select(item => item.label));
             }
             finally
             {
