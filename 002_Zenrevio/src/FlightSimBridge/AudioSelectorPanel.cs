@@ -64,7 +64,7 @@ namespace FlightSimBridge
 		/// B filter mode
 		/// </summary>
 		[DataPoint]
-		public bool IsFilterLocked => panelIndex == 3;
+		public bool IsFilterLocked => filterModeControl.GetIdentityNumber() == 0;
 
 		/// <summary>
 		/// V filter mode
