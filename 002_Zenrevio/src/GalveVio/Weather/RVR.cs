@@ -16,20 +16,27 @@ namespace GalveVio.Weather {
         [DataMember]
         public string Runway { get; set; }
 
+        /// <summary>
+        /// Set when the group had no FT suffix, so its values are in metres.
+        /// </summary>
+        [DataMember]
+        public bool Metres { get; set; }
+
         public bool IsValid(string c) {
             // A single range, with an optional < or > prefix and an optional FT suffix; the prefix
             // is not kept.
-            Regex r0000i = new Regex(@"^R(?<runway>[0-9]{2}[LRC]?)/[<>]?(?<rangemin>[0-9]{4})(?:FT)?(?:/?[UDN])?$")
+            Regex r0000i = new Regex(@"^R(?<runway>[0-9]{2}[LRC]?)/[<>]?(?<rangemin>[0-9]{4})(?<ft>FT)?(?:/?[UDN])?$")
             ;
             // A varying range with no end anchor, so trailing text such as a tendency letter is
             // still accepted.
-            Regex r0300i = new Regex(@"^R(?<runway>[0-9]{2}[LRC]?)/[<>]?(?<rangemin>[0-9]{4})V[<>]?(?<rangemax>[0-9]{4})");
+            Regex r0300i = new Regex(@"^R(?<runway>[0-9]{2}[LRC]?)/[<>]?(?<rangemin>[0-9]{4})V[<>]?(?<rangemax>[0-9]{4})(?<ft>FT)?");
 
             Match m = r0000i.Match(c);
             if (m.Success) {
                 Runway = m.Groups["runway"].Value;
 
                 Range = int.Parse(m.Groups["rangemin"].Value);
+                Metres = !m.Groups["ft"].Success;
 
                 return true;
             }
@@ -40,6 +47,7 @@ namespace GalveVio.Weather {
 
                 Min = int.Parse(m.Groups["rangemin"].Value);
                 Max = int.Parse(m.Groups["rangemax"].Value);
+                Metres = !m.Groups["ft"].Success;
 
                 return true;
             }
@@ -52,9 +60,10 @@ namespace GalveVio.Weather {
 
             res = Runway == null ? "" : Runway + " ";
 
-            // A group with no single Range is written as a From/To range, and the unit is always
-            // given as ft.
-            res += Range != null ? Range + " ft" : "From " + Min + " to " + Max + " ft";
+            // A group with no single Range is written as a From/To range, and the unit is given as
+            // m for a group read without the FT suffix, else ft.
+            string unit = Metres ? " m" : " ft";
+            res += Range != null ? Range + unit : "From " + Min + " to " + Max + unit;
 
             return res;
         }
