@@ -90,6 +90,7 @@ class TrimActuator : AircraftBase
         try
         {
             UdpClient v1 = new UdpClient("192.168.2.123", 45000);
+            v1.Client.ReceiveTimeout = 1000;
             v1.Send(v, 0);
             var v2 = new IPEndPoint(IPAddress.Any, 0);
             v = v1.Receive(ref v2);
