@@ -167,6 +167,26 @@ namespace Suite.Tests
             Assert.Contains("checked", align.AddMenu(1));
         }
 
+        /// <summary>
+        /// Cockpit setup: a profile file cut short by a partial write is not taken as an empty one,
+        /// so the next save cannot replace the stored profiles with the defaults.
+        /// </summary>
+        [Fact]
+        public void CockpitSetup_CutShortProfileFileIsNotTakenAsEmpty()
+        {
+            string dir = Programs.Scratch(), before = System.Environment.CurrentDirectory;
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "@"), "<profiles><menu name=\"Club\"><item");
+            System.Environment.CurrentDirectory = dir;
+            try
+            {
+                Assert.Throws<System.Xml.XmlException>(() => ZenreVio.SetupProfile.CloseDisk());
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = before;
+            }
+        }
+
         /// <summary>The about dialog opens with the licence text, one line higher per line of it.</summary>
         [Fact]
         public void Dialogs_AboutShowsTheLicence()

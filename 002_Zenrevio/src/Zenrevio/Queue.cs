@@ -49,8 +49,8 @@ namespace ZenreVio {
 
 		internal static void CloseDisk() {
 			try {
-				// Any failure while loading, including a missing file, leaves whatever profiles
-				// were read so far and falls through to ensuring a default exists.
+				// A missing file falls through to ensuring a default exists; a file that cannot
+				// be read or parsed throws, so no later save replaces its profiles with defaults.
 				foreach (XElement node in XDocument.Load("@").Descendants("menu")) {
 					var menu = new SetupProfile(node);
 					lock (profiles)
@@ -58,7 +58,6 @@ namespace ZenreVio {
 				}
 			}
 			catch (System.IO.FileNotFoundException) {}
-			catch (Exception) {}
 			// Guarantees the default profile exists so BatchBuildMethod and the profile list
 			// always have an entry.
 			if (!profiles.ContainsKey("")) {
