@@ -111,7 +111,7 @@ namespace AircraftSystems
 
         private GlobalEntityId ResolveEntityId(string panelName, string key)
         {
-            return GetId(GlobalEntityEnum.MCDU_MDU_SYSTEM_CENTER, cduIndex);
+            return EntityLookup.GetId((GlobalEntityEnum)Enum.Parse(typeof(GlobalEntityEnum), $"I_CDU{cduIndex}_{key}"));
         }
     }
 }
