@@ -125,7 +125,7 @@ namespace AlteLin
                 // An activity that has not started is never complete, whatever the clock reads.
                 if (startTime == DateTime.MinValue)
                     return false;
-                return simTime.AddSeconds(-duration) > _B3MKzrsGej9CzrPKdeTQdPzyA1z._VfUdLFir07dLkx9R9QujeuLRwB0;
+                return simTime.AddSeconds(duration) < _B3MKzrsGej9CzrPKdeTQdPzyA1z._VfUdLFir07dLkx9R9QujeuLRwB0;
             }
         }
         public void Start()
