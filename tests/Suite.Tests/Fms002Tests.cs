@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Runtime.Serialization;
 using CyvoTor;
 using Xunit;
 
@@ -53,6 +55,41 @@ namespace Suite.Tests
             Assert.StartsWith("No Waypoint: LEGS PLACE ALPHA", page);
             Assert.Contains("\na11/o", page);
             Assert.True(page.IndexOf("\na11/o") < page.IndexOf("\na12/o"));
+        }
+
+        /// <summary>
+        /// The speed target in descent (DomainContext.CloneToolbox) follows the descent schedule: the default
+        /// descent restriction of 240 kt below 10000 ft wins over the managed 280 kt on a leg at 5000 ft.
+        /// </summary>
+        [Fact]
+        public void SpeedTarget_DescentTakesTheDescentRestriction()
+        {
+            // The climb schedule reads the take-off speeds through the aircraft: a speed reference
+            // selector at AUTO, no speeds entered.
+            var aircraft = (ZenreVio.PathTree)FormatterServices.GetUninitializedObject(typeof(ZenreVio.PathTree));
+            var misc = (ZenreVio.ToolbarSet)FormatterServices.GetUninitializedObject(typeof(ZenreVio.ToolbarSet));
+            misc.spdRefSwitch = (ZenreVio.IconEditor)FormatterServices.GetUninitializedObject(typeof(ZenreVio.IconEditor));
+            typeof(ZenreVio.IconEditor).GetField("selector", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(misc.spdRefSwitch, new Switch("spd ref", null, BeldaLor.Domain.MIP, "AUTO", "V1"));
+            typeof(ZenreVio.PathTree).GetProperty("misc").SetValue(aircraft, misc);
+            var fms = (ZenreVio.DomainContext)FormatterServices.GetUninitializedObject(typeof(ZenreVio.DomainContext));
+            typeof(ZenreVio.DomainContext).GetProperty("flightPhase").SetValue(fms, ObdeTro.FlightPhaseEnum.PHASE_DESCENT);
+            fms.desMode = (ZenreVio.DomainContext.climbModeEnum)280;
+            fms.defaultSpeedRestrictionDes = new[] { 240, 10000 };
+            var plan = new ZenreVio.OptionsCollection.PluginEditor();
+            plan.namesInitialized.Add(Leg.fromLatLon(47.0, 8.0));
+            plan.namesInitialized.Add(Leg.fromLatLon(47.5, 8.5));
+            plan.namesInitialized[1]._actAlt = 5000;
+            var instance = typeof(BaseAircraft).GetField("_aircraft", BindingFlags.Static | BindingFlags.NonPublic);
+            object before = instance.GetValue(null);
+            instance.SetValue(null, aircraft);
+            try
+            {
+                Assert.Equal(240, fms.CloneToolbox(1, plan)[0]);
+            }
+            finally
+            {
+                instance.SetValue(null, before);
+            }
         }
     }
 }

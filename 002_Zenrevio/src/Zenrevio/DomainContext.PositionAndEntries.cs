@@ -971,15 +971,15 @@ namespace ZenreVio
 
         internal int[] CloneToolbox( int index, OptionsCollection.PluginEditor flightPlan )
         {
-            // Descent, approach and final use NavigateWindow, parking uses SortXmlFile, and every
-            // other phase uses BuildProcess.
+            // Descent, approach and final use the descent schedule (getSafeSpeedLimits), climb uses
+            // the climb schedule (NavigateWindow), and every other phase uses BuildProcess.
             if ( flightPhase == FlightPhaseEnum.PHASE_DESCENT || flightPhase == FlightPhaseEnum.PHASE_APPROACH || flightPhase == FlightPhaseEnum.PHASE_FINAL )
             {
-                return NavigateWindow( index, flightPlan );
-            }
-            else if ( flightPhase == FlightPhaseEnum.PHASE_PARKING )
-            {
                 return getSafeSpeedLimits( index, flightPlan );
+            }
+            else if ( flightPhase == FlightPhaseEnum.PHASE_CLIMB )
+            {
+                return NavigateWindow( index, flightPlan );
             }
             else
             {
