@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using CyvoTor;
@@ -88,6 +89,37 @@ namespace Suite.Tests
             }
             finally
             {
+                instance.SetValue(null, before);
+            }
+        }
+
+        /// <summary>
+        /// The CDU's UTC clock texts (FunctionService) show the whole time of the aircraft's clock: hour,
+        /// minute and second ("UTC 14.32.45"), and hour, minute and tenths with month and day ("UTC 1432.7  3/7").
+        /// </summary>
+        [Fact]
+        public void UtcClock_ShowsHourMinuteAndSecond()
+        {
+            // Setup item Time at 0: the aircraft's clock is the local wall clock.
+            var options = FormatterServices.GetUninitializedObject(typeof(ZenreVio.OptionsOptions));
+            typeof(ZenreVio.OptionsOptions).GetField("settings", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(options, ZenreVio.SetupProfile.BatchBuildStub("no such profile"));
+            var optionsInstance = typeof(ZenreVio.OptionsOptions).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
+            var instance = typeof(BaseAircraft).GetField("_aircraft", BindingFlags.Static | BindingFlags.NonPublic);
+            object optionsBefore = optionsInstance.GetValue(null), before = instance.GetValue(null);
+            optionsInstance.SetValue(null, options);
+            instance.SetValue(null, FormatterServices.GetUninitializedObject(typeof(ZenreVio.PathTree)));
+            try
+            {
+                var cdu = (ZenreVio.FunctionService)FormatterServices.GetUninitializedObject(typeof(ZenreVio.FunctionService));
+                System.DateTime start = System.DateTime.Now;
+                string clock = cdu.NavigateWindow(), clockAndDate = cdu.IncreaseDirectory();
+                System.DateTime end = System.DateTime.Now;
+                Assert.Contains(clock, new[] { start, end }.Select(t => string.Format("UTC {0:00}.{1:00}.{2:00}", t.Hour, t.Minute, t.Second)));
+                Assert.Contains(clockAndDate, new[] { start, end }.Select(t => string.Format("UTC {0:00}{1:00}.{2}  {3}/{4}", t.Hour, t.Minute, t.Second / 6, t.Month, t.Day)));
+            }
+            finally
+            {
+                optionsInstance.SetValue(null, optionsBefore);
                 instance.SetValue(null, before);
             }
         }

@@ -693,15 +693,16 @@ namespace ZenreVio
 		internal string NavigateWindow()
 		{
 			DateTime dateTime = PathTree.EditClient.currentTime();
-			// The custom format applies to the hour alone; minute and second are passed but not
-			// referenced by the format string.
-			return "UTC " + string.Format("{0:0N'.'00'.'00}", dateTime.Hour, dateTime.Minute, dateTime.Second);
+			// Hour, minute and second, two digits each: 14:32:45 gives "UTC 14.32.45".
+			return "UTC " + string.Format("{0:00}.{1:00}.{2:00}", dateTime.Hour, dateTime.Minute, dateTime.Second);
 		}
 
 		internal string IncreaseDirectory()
 		{
 			DateTime dateTime = PathTree.EditClient.currentTime();
-			return string.Format("UTC {0:0N'.'00'.'00}  {1}/{2}", new object[]
+			// Hours, minutes and tenths of a minute, then month and day: 14:32:45 on 7 March gives
+			// "UTC 1432.7  3/7".
+			return string.Format("UTC {0:00}{1:00}.{2}  {3}/{4}", new object[]
 			{
 				dateTime.Hour,
 				dateTime.Minute,
