@@ -70,11 +70,11 @@ namespace Gauges
             this.originalBitmapSize = imageSize;
             if (greenKnob)
             {
-                this.bitmap = ORANGE;
+                this.bitmap = GREEN;
             }
             else
             {
-                this.bitmap = GREEN;
+                this.bitmap = ORANGE;
             }
             this.minAngleDeg = minAngleDeg;
             this.maxAngleDeg = maxAngleDeg;

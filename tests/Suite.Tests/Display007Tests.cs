@@ -384,6 +384,19 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void RotaryKnob_Green_DrawsItsIndicatorLineOverTheFixedKnob()
+        {
+            // A green knob, as the cockpit panel's three unbound ones: its face stays put and a gray line points at the value (here straight up).
+            var knob = new Gauges.RotaryKnob(70, 70, 0f, 0f, 500, true, new Size(140, 140));
+            using (var bitmap = new Bitmap(140, 140))
+            {
+                using (var g = Graphics.FromImage(bitmap))
+                    knob.Paint(g);
+                Assert.Equal(Color.Gray.ToArgb(), bitmap.GetPixel(70, 50).ToArgb());
+            }
+        }
+
+        [Fact]
         public void HeadingPanel_WithoutNavStatus_ShowsNoDme()
         {
             var panel = new HeadingPanel(true);
