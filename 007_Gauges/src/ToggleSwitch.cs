@@ -112,14 +112,14 @@ namespace Gauges
             bool flag = this.isLit;
             if (flag)
             {
-                image = ToggleSwitch.backgroundImage;
+                image = ToggleSwitch.backgroundImageLit;
             }
             else
             {
                 bool flag2 = this.isActive;
                 if (flag2)
                 {
-                    image = ToggleSwitch.backgroundImageLit;
+                    image = ToggleSwitch.backgroundImage;
                 }
             }
             bool flag3 = image != null;

@@ -397,6 +397,30 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ToggleSwitch_Lit_DrawsTheLitOverlay()
+        {
+            // Neither entity has a value yet, so the switch counts as lit.
+            var toggle = new ToggleSwitch("A/P P/RST", GlobalEntityEnum.PFD_AP_PULLTAB_TRIG, GlobalEntityEnum.PFD_AP_DATA, GlobalEntityEnum.PFD_AP_TEXT, 0, 0, new Size(100, 100));
+            var lit = (Bitmap)typeof(ToggleSwitch).GetField("backgroundImageLit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            using (var g = Graphics.FromImage(lit))
+                g.Clear(Color.Lime);
+            try
+            {
+                using (var bitmap = new Bitmap(100, 100))
+                {
+                    using (var g = Graphics.FromImage(bitmap))
+                        toggle.Paint(g);
+                    Assert.Equal(Color.Lime.ToArgb(), bitmap.GetPixel(48, 48).ToArgb());
+                }
+            }
+            finally
+            {
+                using (var g = Graphics.FromImage(lit))
+                    g.Clear(Color.Transparent);
+            }
+        }
+
+        [Fact]
         public void HeadingPanel_WithoutNavStatus_ShowsNoDme()
         {
             var panel = new HeadingPanel(true);
