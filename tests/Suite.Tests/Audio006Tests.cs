@@ -504,6 +504,65 @@ namespace Suite.Tests
             Assert.Contains("RalteTec", Field<Label>(new AboutForm(PackageEnum.GalbeRiaAudio, ObdeTro.ProtocolData.version), "content").Text);
         }
 
+        /// <summary>The SDK service: its first data ref registration fails, the later ones are taken.</summary>
+        [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+        private class SdkServer : GalveVio.ISDK
+        {
+            public int Registrations;
+
+            public bool RegisterDataRef(string name, int channel, int interval)
+            {
+                if (Interlocked.Increment(ref Registrations) == 1) throw new FaultException("not ready");
+                return true;
+            }
+
+            public void Subscribe() { }
+            public void Subscribe(int version) { }
+            public object ReadDataRef(string name) => throw new NotSupportedException();
+            public bool WriteDataRef(int channel, object value) => throw new NotSupportedException();
+            public GalveVio.DataRefDescription[] getAllDescriptions() => throw new NotSupportedException();
+            public int createArmedFailure(string[] failure, GalveVio.FailureCondition failureCondition) => throw new NotSupportedException();
+            public void resetArmedFailure(int p) { }
+            public bool createTCASConflict(int distance, int verticalSeparation, int bearing) => throw new NotSupportedException();
+            public bool createWindshear(bool earlyDetection, int passingAltitude) => throw new NotSupportedException();
+            public bool setUnusualAttitude(float pitch, float roll) => throw new NotSupportedException();
+            public void clearWindshear() { }
+            public bool windshearArmed() => throw new NotSupportedException();
+            public void setSDKPriorityMode(bool priority) { }
+            public void subscribeWeather(string requestId, string station, bool periodic) { }
+            public void unsubscribeWeather(string requestId) { }
+            public void setWeather(GalveVio.Weather.Observation observation) { }
+            public void setWeatherTheme(string weatherTheme) { }
+            public void setWeatherDynamicUpdateRate(uint rate) { }
+            public void createAiTraffic(GalveVio.RepositionData repositionData, string aircraftTitle = null) { }
+            public void removeAiTraffic(uint id) { }
+            public void removeAllCreatedAiTraffic() { }
+            public GalveVio.LicensingInfo GetLicensingInfo() => throw new NotSupportedException();
+        }
+
+        [Fact]
+        public void SdkLink_ADataRefWhoseRegistrationFailsOnANewChannelKeepsTheLinkDownUntilTheGuardRegistersItAgain()
+        {
+            var server = new SdkServer();
+            var host = new ServiceHost(server, new Uri("net.tcp://127.0.0.1:8082/"));
+            host.AddServiceEndpoint(typeof(GalveVio.ISDK), new NetTcpBinding(SecurityMode.None), "SDK");
+            host.Open();
+            var link = new SdkConnection();
+            try
+            {
+                var dataRef = new App.Naming.DataRef("aircraft.altitude", link);
+                Assert.Throws<SdkConnectionException>(() => link.Connect());
+                Pump(() => link.IsConnected, 10000);
+                Assert.Equal(2, server.Registrations);
+                Assert.Equal(App.Naming.DataRefState.Subscribed, dataRef.State);
+            }
+            finally
+            {
+                link.Dispose();
+                host.Abort();
+            }
+        }
+
         [Fact]
         public void Job6_Watchdog_LogsWhenTheWindowThreadStalls()
         {

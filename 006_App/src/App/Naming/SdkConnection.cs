@@ -183,7 +183,8 @@ namespace App.Naming
 			try
 			{
 				// The state is Valid while the registration call is in flight. If the call throws,
-				// the state stays Valid instead of becoming Subscribed or Invalid.
+				// the state stays Valid instead of becoming Subscribed or Invalid, and the error
+				// reaches the caller, so OpenChannel leaves IsConnected false.
 				dataRef.State = DataRefState.Valid;
 				dataRef.State = (DataRefState)(this.sdk.RegisterDataRef(dataRef.Name, dataRef.handle, dataRef.Priority)
 					? DataRefState.Subscribed
@@ -191,6 +192,7 @@ namespace App.Naming
 			}
 			catch
 			{
+				throw;
 			}
 			return false;
 		}
