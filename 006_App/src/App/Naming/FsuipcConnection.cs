@@ -117,9 +117,10 @@ namespace App.Naming
                     return connectTask;
                 }
                 // The continuation clears the connecting flag whether the connect succeeded or
-                // failed, and reports any fault rather than rethrowing it.
+                // failed, and reports any fault rather than rethrowing it. It clears it under the
+                // lock, so a connect that fails at once cannot clear it before it is set below.
                 connectTask = Task.Run(() => ConnectCoreAsync(classInstance)).ContinueWith( (t) => {
-                    connecting = false;
+                    lock (syncRoot) connecting = false;
                     if(t.IsFaulted) {
                         ErrorReporter.Report(t.Exception);
                     }
