@@ -564,6 +564,21 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void SdkLink_AWriteThatCannotReachTheServiceFails()
+        {
+            var link = new SdkConnection();
+            try
+            {
+                var dataRef = new App.Naming.DataRef("aircraft.altitude", link);
+                Assert.Throws<SdkUnavailableException>(() => dataRef.Value = 1000.0);
+            }
+            finally
+            {
+                link.Dispose();
+            }
+        }
+
+        [Fact]
         public void Job6_Watchdog_LogsWhenTheWindowThreadStalls()
         {
             bool Logged()

@@ -285,7 +285,7 @@ namespace App.Naming
 			catch
 			{
 			}
-			return true;
+			return false;
 		}
 		// END ------------------------------------------------------------------------------
 
