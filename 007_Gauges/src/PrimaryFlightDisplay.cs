@@ -429,8 +429,8 @@ namespace Gauges
 
                 // Valid only when both elements 0 and 2 are set.
                 bool navValid = navStatus[0] && navStatus[2];
-                bool ap = flightmodes[isCaptainSide ? 0 : 1] && navModes[2] != ObdeTro.NavModeEnum.NONE && navModes[2] != ObdeTro.NavModeEnum.ATTENTION,
-                    fd1 = flightmodes[isCaptainSide ? 0 : 1] && navModes[1] != ObdeTro.NavModeEnum.NONE && navModes[2] != ObdeTro.NavModeEnum.ATTENTION;
+                bool ap = flightmodes[isCaptainSide ? 0 : 1] && navModes[2] != ObdeTro.NavModeEnum.NONE && navModes[2] != ObdeTro.NavModeEnum.FLARE,
+                    fd1 = flightmodes[isCaptainSide ? 0 : 1] && navModes[1] != ObdeTro.NavModeEnum.NONE && navModes[2] != ObdeTro.NavModeEnum.FLARE;
                 bool atOrAltMode = flightmodes[2];
                 bool altHold = flightmodes[3];
                 bool directorFlying = flightmodes[5];
@@ -592,9 +592,9 @@ namespace Gauges
                 // assigned further down. A NaN deviation fails both the > 1 and < 1 tests.
                 bool groundDeviations = (radioAltitudeValue.value < 1500 && altHold && Math.Abs(localizerBar.Deviation) > 1) ||
                     isFinalMode ||
-                    (navModes[1] == ObdeTro.NavModeEnum.land && (navModes[3] == ObdeTro.NavModeEnum.dual || navModes[3] == ObdeTro.NavModeEnum.single) && radioAltitudeValue.value <= 1000);
+                    (navModes[1] == ObdeTro.NavModeEnum.LNAV && (navModes[3] == ObdeTro.NavModeEnum.VORLOC || navModes[3] == ObdeTro.NavModeEnum.BACKCOURSE) && radioAltitudeValue.value <= 1000);
                 bool deviationsOnly = ((radioAltitudeValue.value < 1500 && altHold && Math.Abs(glideslopeBar.Position) > 1) || isFinalMode);
-                bool deviationsFlag = Math.Abs(localizerBar.Deviation) < 1 && (navModes[1] == ObdeTro.NavModeEnum.dual || navModes[1] == ObdeTro.NavModeEnum.single || navModes[1] == ObdeTro.NavModeEnum.FLARE);
+                bool deviationsFlag = Math.Abs(localizerBar.Deviation) < 1 && (navModes[1] == ObdeTro.NavModeEnum.VORLOC || navModes[1] == ObdeTro.NavModeEnum.BACKCOURSE || navModes[1] == ObdeTro.NavModeEnum.FLARE);
                 if (finalModeStart == DateTime.MinValue && isFinalMode)
                     finalModeStart = DateTime.Now;
                 if (finalModeStart != DateTime.MinValue && radioAltitudeValue.value > 1500)

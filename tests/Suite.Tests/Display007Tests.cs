@@ -421,6 +421,24 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void CaptainPfd_InFlare_TakesTheDirectorBarsAway()
+        {
+            var pfd = new PrimaryFlightDisplay(true);
+            pfd.CreateControl(); // the frame's minimums reach the UI thread through BeginInvoke
+            // A full data set (nav1status) with the captain's director on, roll mode LNAV and pitch mode FLARE.
+            var frame = Frame(new[] { "flapSpeed", "nav1data", "nav2data", "speed", "mcp", "maxSpeed", "alt", "irsState", "fd", "app1data", "scaleTypeCapt", "vspeeds" }.ToDictionary(k => k, k => new double[0]),
+                new[] { "nav1status", "flightmodes", "aas", "warnings", "min", "DEU", "ILSCourseMismatch", "instrSwitch", "features" }.ToDictionary(k => k, k => new[] { k == "flightmodes" }),
+                new[] { "afds", "approachStrings", "spdRefText" });
+            frame.getNavModes()[1] = NavModeEnum.LNAV;
+            frame.getNavModes()[2] = NavModeEnum.FLARE;
+            pfd.ApplyRemoteData(frame, null, null, null);
+            pfd.PullInterpolatedValues();
+            Application.DoEvents();
+            Assert.False(pfd.attitudeIndicator.ShowLocalizer);
+            Assert.False(pfd.attitudeIndicator.ShowTrackBug);
+        }
+
+        [Fact]
         public void HeadingPanel_WithoutNavStatus_ShowsNoDme()
         {
             var panel = new HeadingPanel(true);
