@@ -76,9 +76,9 @@ class TrimActuator : AircraftBase
 
 	internal void Connect(IPAddress v, int w)
 	{
-        // The connect result is not checked, so Online becomes true even when the native init
-        // returns false.
-        init_e2m(v.ToString(), Convert.ToInt32(w));
+        // A native init that fails leaves Online false and sends no reset.
+        if (!init_e2m(v.ToString(), Convert.ToInt32(w)))
+            return;
         // The reset is sent right after connecting, before Online is set.
         sendReset();
         Online = true;
