@@ -365,10 +365,10 @@ namespace ZenreVio
                     {
                         // Rate of change of ResolveImage() per second since the previous tick,
                         // smoothed with weight 0.9 on the old value. Example: old 100, sample 200
-                        // gives 0.9*100 + 0.1*200 = 110. NaN comes from 0/0 on a zero interval,
-                        // and that sample is skipped.
+                        // gives 0.9*100 + 0.1*200 = 110. A zero interval gives NaN (no change) or
+                        // infinity (a change), and that sample is skipped.
                         double num = (this.ResolveImage() - this.messageHandle.Value) / DateTime.Now.Subtract(this.keywordsCount).TotalSeconds;
-                        if (!double.IsNaN(num))
+                        if (!double.IsNaN(num) && !double.IsInfinity(num))
                         {
                             this.syncObject = 0.9 * this.syncObject + (1.0 - 0.9) * num;
                         }
