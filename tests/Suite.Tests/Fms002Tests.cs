@@ -94,6 +94,31 @@ namespace Suite.Tests
         }
 
         /// <summary>
+        /// A Fahrenheit temperature deviation on PERF INIT (DomainContext.NavigateMethod) is checked as the
+        /// deviation it stores: +18 F at a standard -4 C is 6 C, inside a 0..20 C limit.
+        /// </summary>
+        [Fact]
+        public void PerfInit_FahrenheitDeviationIsCheckedAsADeviation()
+        {
+            var fms = (ZenreVio.DomainContext)FormatterServices.GetUninitializedObject(typeof(ZenreVio.DomainContext));
+            var perfInit = new ZenreVio.MenuItemTree[2];
+            perfInit[1].dataAvailable = 10000;
+            typeof(ZenreVio.DomainContext).GetField("perfInit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fms, perfInit);
+            var limits = typeof(ZenreVio.PackageDictionary).GetField("uriInitialized", BindingFlags.Static | BindingFlags.NonPublic);
+            object before = limits.GetValue(null);
+            limits.SetValue(null, new[] { new[] { 0.0 }, new[] { 20.0 } });
+            try
+            {
+                Assert.True(fms.NavigateMethod(18));
+                Assert.Equal(10, perfInit[1].parentNames);
+            }
+            finally
+            {
+                limits.SetValue(null, before);
+            }
+        }
+
+        /// <summary>
         /// The CDU's UTC clock texts (FunctionService) show the whole time of the aircraft's clock: hour,
         /// minute and second ("UTC 14.32.45"), and hour, minute and tenths with month and day ("UTC 1432.7  3/7").
         /// </summary>

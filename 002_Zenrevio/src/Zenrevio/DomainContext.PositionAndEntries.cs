@@ -745,13 +745,13 @@ namespace ZenreVio
 
         internal bool NavigateMethod( int temp )
         {
-            // The entry is in Fahrenheit and the stored Celsius deviation is derived from it. The
-            // validation adds the Fahrenheit entry converted to Celsius to cruiseTemp.
+            // The entry is a deviation in Fahrenheit and the stored Celsius deviation is derived
+            // from it. The validation checks cruiseTemp moved by that deviation, as stored below.
             int cruiseTemp = (int)perfInit[1].InsertNode;
 
             if ( temp != Int32.MinValue )
             {
-                if ( PackageDictionary.SplitAddin( cruiseTemp + util.toCelcius( (double)temp ), perfInit[1].dataAvailable ) == false )
+                if ( PackageDictionary.SplitAddin( util.toCelcius( util.toFahrenheit( (double)cruiseTemp ) + temp ), perfInit[1].dataAvailable ) == false )
                 {
                     return false;
                 }
