@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Threading;
 
 internal partial class PanelConnection : IQtgDataSource {
@@ -499,6 +500,7 @@ internal partial class PanelConnection : IQtgDataSource {
 	private int ReadInt32() {
 		return IPAddress.NetworkToHostOrder(reader.ReadInt32());
 	}
+	[MethodImpl(MethodImplOptions.Synchronized)]
 	private void Send(params object[] args) {
 		// The wire type is derived from the first and last arguments together, so appending an
 		// argument changes the message type as well as its length.
@@ -600,6 +602,7 @@ internal partial class PanelConnection : IQtgDataSource {
 				break;
 		}
 	}
+	[MethodImpl(MethodImplOptions.Synchronized)]
 	private void UpdateTiller() {
 		bool active = HardwareInputs.Instance.IsOn(PanelControl.Tiller);
 		// Only a change of tiller switch state sends a message; the tiller position is read at
@@ -627,12 +630,14 @@ internal partial class PanelConnection : IQtgDataSource {
 			Send(305, config.autoThrottle);
 		}
 	}
+	[MethodImpl(MethodImplOptions.Synchronized)]
 	private void SendCode(uint code, int value) {
 		WriteHeader(0, 5);
 		writer.Write(IPAddress.HostToNetworkOrder(770));
 		writer.Write(code);
 		writer.Write(value);
 	}
+	[MethodImpl(MethodImplOptions.Synchronized)]
 	public void Notify() {
 		WriteHeader(0, 5);
 		writer.Write(IPAddress.HostToNetworkOrder(641));
