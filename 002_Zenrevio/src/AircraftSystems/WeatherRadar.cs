@@ -96,9 +96,8 @@ namespace AircraftSystems
             ResourceStore.Entry e = Open(ResourceStore.Get(fileName));
             try
             {
-                // The last read below ends at 0x10 + 4 = 20 bytes, but the float at 0x2c needs
-                // 0x2c + 4 = 48 bytes. A shorter file throws and lands in the catch. Values
-                // already assigned by then keep their new contents.
+                // The short at 0x34 needs 0x34 + 2 = 54 bytes. A shorter file throws and lands in
+                // the catch. Values already assigned by then keep their new contents.
                 byte[] z = e.ReadBytes(e.Length);
 
                 // Each field takes the little-endian bytes at the file offset given in its name,
@@ -109,6 +108,8 @@ namespace AircraftSystems
                 data0A.Value = BitConverter.ToInt16(z, 0x06);
                 // The file is read as a whole, so the assignment order does not matter.
                 data2C.Value = BitConverter.ToSingle(z, 0x2c);
+                data30.Value = BitConverter.ToSingle(z, 0x30);
+                data34.Value = BitConverter.ToInt16(z, 0x34);
                 data20.Value = BitConverter.ToUInt16(z, 0x20);
                 data24.Value = BitConverter.ToUInt16(z, 0x24);
                 data22.Value = BitConverter.ToInt16(z, 0x22);
