@@ -279,8 +279,9 @@ namespace ObdeTro
         }
 
         /// <summary>
-        /// Checks that v matches the current release one dot part at a time; v longer than the
-        /// release string fails at once.
+        /// Checks that the current release is at least v, one dot part at a time: the first part
+        /// that differs decides, compared as numbers. v longer than the release string fails at
+        /// once.
         /// </summary>
         public static bool hasMinVersion(String v)
         {
@@ -301,7 +302,8 @@ namespace ObdeTro
             {
                 if (verParts[i] != actVerParts[i])
                 {
-                    return false;
+                    int actual, minimum;
+                    return int.TryParse(actVerParts[i], out actual) && int.TryParse(verParts[i], out minimum) && actual > minimum;
                 }
             }
             return true;
