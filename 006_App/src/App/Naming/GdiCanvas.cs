@@ -427,12 +427,12 @@ namespace App.Naming
         public bool IsSupported(ICanvas _) => true;
 
         /// <summary>
-        /// A Graphics passed in from outside is disposed here as well, including the one that
-        /// belongs to PaintEventArgs.
+        /// Only a bitmap-backed canvas disposes its Graphics; one passed in from outside, such as
+        /// the one that belongs to PaintEventArgs, is left to its owner.
         /// </summary>
         public void Dispose()
         {
-            _graphics?.Dispose();
+            if (_bitmap != null) _graphics?.Dispose();
             _bitmap?.Dispose();
         }
         private static readonly PenCache _pens = new PenCache();
