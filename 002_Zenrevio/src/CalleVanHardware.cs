@@ -6,7 +6,7 @@ using CyvoTor;
 /// </summary>
 internal class CalleVanHardware : HardwareConstructor
 {
-	private static readonly string calleVanName;
+	internal static readonly string calleVanName;
 
 	public override bool IsSupported4
 	{
