@@ -33,7 +33,7 @@ namespace AlteLin
 
         public override IPanelView createImplementor(int slot)
         {
-            return new IPanelView(this, slot);
+            return new StickShakerDriver(RemoteEndPoint);
         }
 
         public override CyvoTor.GateSelectorEnum needGateSelector(CyvoTor.HardwareEntry entry)
